@@ -1,0 +1,30 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+using AutoVPRSPlugin.Util;
+
+namespace PlateRecognition.Client.Configurator.VitSettingsEditor.DirectionEditor
+{
+    /// <summary>
+    /// Binds a group of radio buttons to one VodiMotiondir. Each button passes its own direction as
+    /// the ConverterParameter.
+    /// </summary>
+    class RadioButtonToVodiMotionDirConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            VodiMotiondir dir = (VodiMotiondir)value;
+            if (((VodiMotiondir)parameter).Equals(dir))
+                return true;
+            else
+                return false;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // The direction of the button that writes back becomes the bound value.
+            return (VodiMotiondir)parameter;
+        }
+    }
+}

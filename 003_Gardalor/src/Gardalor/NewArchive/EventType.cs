@@ -1,0 +1,11 @@
+namespace Gardalor.NewArchive
+{
+    /// <summary>
+    /// default(EventType) is Open, the first member.
+    /// </summary>
+    internal enum EventType
+    {
+        Open,
+        Close,
+    }
+}

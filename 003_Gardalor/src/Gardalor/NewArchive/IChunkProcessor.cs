@@ -1,0 +1,10 @@
+namespace Gardalor.NewArchive
+{
+    internal interface IChunkProcessor
+    {
+        /// <summary>
+        /// Processes one chunk of data.
+        /// </summary>
+        void ProcessChunk(ChunkData chunk);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Gardalor.NewArchive
+{
+    internal interface IFileInfoLoader
+    {
+        /// <summary>
+        /// Loads file info for the given key.
+        /// </summary>
+        FileInfoResult LoadFileInfo(FileInfoKey key);
+    }
+}

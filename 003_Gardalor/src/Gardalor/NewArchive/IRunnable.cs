@@ -1,0 +1,7 @@
+namespace Gardalor.NewArchive
+{
+    internal interface IRunnable
+    {
+        void Run();
+    }
+}

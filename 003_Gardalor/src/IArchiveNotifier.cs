@@ -1,0 +1,7 @@
+/// <summary>
+/// Receives archive change notices.
+/// </summary>
+internal interface IArchiveNotifier
+{
+    void OnArchiveChanged(ArchiveEventArgs args);
+}

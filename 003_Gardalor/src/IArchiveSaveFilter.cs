@@ -1,0 +1,14 @@
+using Gardalor.RealTimeFrameProviding;
+
+/// <summary>
+/// Buffers frames before they are saved to the archive.
+/// </summary>
+internal interface IArchiveSaveFilter
+{
+    void ProcessFrameForArchiveSave(RawFrameWrapper frame);
+    /// <summary>
+    /// Returns through its bool whether frames are ready. The end-of-archive flag changes what is
+    /// released.
+    /// </summary>
+    bool QueryFrameForArchiveSave(out RawFrameWrapper[] frames, bool sourceReachEndOfArchive);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Receives one frame event at a time.
+/// </summary>
+internal interface IEventSink
+{
+    void HandleEvent(FrameEvent frameEvent);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Pushes buffered data out.
+/// </summary>
+internal interface IFlushable
+{
+    void Flush();
+}

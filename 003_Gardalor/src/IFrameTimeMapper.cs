@@ -1,0 +1,7 @@
+/// <summary>
+/// Maps a double position onto a frame cursor.
+/// </summary>
+internal interface IFrameTimeMapper
+{
+    IFrameCursor CreateCursor(double position);
+}

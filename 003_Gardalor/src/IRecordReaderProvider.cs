@@ -1,0 +1,7 @@
+/// <summary>
+/// Opens a record reader for one folder key.
+/// </summary>
+internal interface IRecordReaderProvider
+{
+    RecordReader OpenReader(ArchiveFolderKey key);
+}

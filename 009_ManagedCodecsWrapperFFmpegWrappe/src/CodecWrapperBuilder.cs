@@ -1,0 +1,26 @@
+using Gardalor.Core;
+
+namespace ManagedCodecsWrapper.FFmpegWrapper
+{
+    public class CodecWrapperBuilder : Builder
+    {
+        private static string GetExportName()
+        {
+            // GetExecutingAssembly is the assembly holding this code, so the export name follows
+            // the assembly name and changes if the assembly is renamed.
+            string exportName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
+            return exportName;
+        }
+
+        public CodecWrapperBuilder()
+            : base(GetExportName())
+        {
+        }
+
+        protected override void CustomBuild(IInternalPluginHost pluginHost)
+        {
+            // Maps the decoder factory interface to the H.264 factory type.
+            pluginHost.RegisterInterfaceRealization(typeof(Gardalor.Decoders.CodecWrapper.ICodecWrapperDecoderFabric), typeof(H264VideoDecoderFabric));
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.ServiceModel;
+using System.Xml.Serialization;
+using Gardalor.ClientServer.Onvif.ServiceReferences.Schema;
+
+namespace Gardalor.ClientServer.Onvif.ServiceReferences.Media2
+{
+    [EditorBrowsable(EditorBrowsableState.Advanced)]
+    [DebuggerStepThrough]
+    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [MessageContract(WrapperNamespace = "http://www.onvif.org/ver20/media/wsdl", WrapperName = "GetMetadataConfigurationsResponse", IsWrapped = true)]
+    internal class GetMetadataConfigurationsResponse1
+    {
+
+        [XmlElement("Configurations")]
+        [MessageBodyMember(Namespace = "http://www.onvif.org/ver20/media/wsdl", Order = 0)]
+        public MetadataConfiguration[] Configurations;
+
+        public GetMetadataConfigurationsResponse1()
+        {
+        }
+
+        public GetMetadataConfigurationsResponse1(MetadataConfiguration[] Configurations)
+        {
+            this.Configurations = Configurations;
+        }
+    }
+}

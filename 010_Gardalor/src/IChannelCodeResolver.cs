@@ -1,0 +1,5 @@
+interface IChannelCodeResolver
+{
+	uint GetChannelKey(ChannelIdentity channel);
+	ushort GetChannelShortId(ChannelIdentity channel);
+}

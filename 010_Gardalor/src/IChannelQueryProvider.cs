@@ -1,0 +1,7 @@
+using Gardalor;
+
+public interface IChannelQueryProvider : IService
+{
+	IReplicationArchiveEvents ExecuteQuery(PortSettings settings);
+	IReplicationArchiveEvents CreateDefaultQuery();
+}

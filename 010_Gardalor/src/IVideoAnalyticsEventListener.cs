@@ -1,0 +1,7 @@
+using Gardalor;
+using Gardalor.VideoAnalyticsServer;
+
+public interface IVideoAnalyticsEventListener : IService
+{
+	void OnServerEvent(VideoAnalyticsServerEvent serverEvent);
+}

@@ -1,0 +1,8 @@
+using System;
+
+class MelviRixAttribute : Attribute
+{
+	public MelviRixAttribute(string comment)
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Gardalor.Analysis.VideoAnalysts;
+using Gardalor.RealTimeFrameProviding;
+using CommonTools.Algorithms.Tracking;
+using Tracking.Common;
+
+internal class AlertZoneDetector : ZoneEventRule
+{
+    public AlertZoneDetector(TrackingAlertZone settings, bool notifyAllChanges) : base(settings, notifyAllChanges)
+    {
+        // A polygon needs three corners to enclose an area.
+        if (settings.Points.Count < 3)
+            throw new ArgumentException("settings.Points.Count < 3");
+    }
+    public override IReadOnlyList<RawEvent> Process(Trajectory trajectory)
+    {
+        var events = new List<RawEvent>();
+        // Trajectories failing this check yield an empty list, not an exception.
+        if (!_fr4uLekFFlIcYdbG3WJueShJYXs(trajectory, out var detectionClass, out var detectionCategory)) return events;
+        if (_oEgEnVL44ZuNe93bPHvFd1Vfv0G(trajectory)) return events;
+        var lastNode = trajectory.Nodes.Last();
+        // Only the newest node is tested; earlier positions inside the zone raise nothing.
+        if (!IsPointInZone(lastNode)) return events;
+        // A node counts as periodic when at least the set interval has passed since the last
+        // periodic one; only then does the stored time move forward, so non-periodic events in
+        // between don't reset the interval.
+        bool isSendPeriodEvent = (lastNode.Time - _xaDaa3M4z4geXP477vqhfFaxTHx) >= _YC5dkexsfrgy46su4yLeqtAFW2G;
+        if (isSendPeriodEvent) _xaDaa3M4z4geXP477vqhfFaxTHx = lastNode.Time;
+        var @event = GetEventInternal(lastNode, trajectory.Id, isSendPeriodEvent, detectionClass, detectionCategory);
+        events.Add(@event);
+        return events;
+    }
+    protected bool IsPointInZone(TrajectoryNode trajectoryNode)
+    {
+        var contains = GeometryHelper._W8nDtCsk8BIxddjWySfOhyCHClt(trajectoryNode.ObjPoint, AlertZoneSettings.Points);
+        return contains;
+    }
+}

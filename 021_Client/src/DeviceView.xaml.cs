@@ -1,0 +1,13 @@
+#region Using Directives
+
+using System.Windows.Controls;
+
+#endregion
+
+internal partial class DeviceView : UserControl
+{
+    public DeviceView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows;
+
+/// <summary>
+/// Interaction logic for LanvizaSettingsWindow.xaml
+/// </summary>
+internal partial class LanvizaSettingsWindow : Window {
+    /// <summary>
+    /// Builds the window from its XAML definition.
+    /// </summary>
+    public LanvizaSettingsWindow() {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,1 @@
+using System; using Analysis.Bricks; struct BackgroundState { internal SafeBackgroundResult FirstBackground; internal SafeBackgroundResult SecondBackground; internal SafeBackgroundResult ThirdBackground; internal bool IsReady; internal bool HasStaticPixels; internal bool HasTriggered; }

@@ -1,0 +1,1 @@
+using System; public struct DetectionParameters { public int BaseFrames; public int ExtraFrames; public int MaxKeyFrames; public double ColorTolerance; public double IntensityTolerance; public double ContrastTolerance; public double EdgeTolerance; }

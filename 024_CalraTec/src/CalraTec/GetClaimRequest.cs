@@ -1,0 +1,23 @@
+namespace CalraTec {
+    using System.Xml.Serialization;
+    using System.ServiceModel;
+    using System.CodeDom.Compiler;
+    
+    
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetClaim", WrapperNamespace="http://www.rusguardsecurity.ru", IsWrapped=true)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    public partial class GetClaimRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.rusguardsecurity.ru", Order=0)]
+        public string claimId;
+        
+        public GetClaimRequest() {
+        }
+        
+        public GetClaimRequest(string claimId) {
+            this.claimId = claimId;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace CalraTec
+{
+  using System.Xml.Serialization;
+  using System.ServiceModel;
+  
+  
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+  [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+  [System.Diagnostics.DebuggerStepThroughAttribute()]
+  [System.ServiceModel.MessageContractAttribute(WrapperName="MoveEmployeesToGroup", WrapperNamespace="http://www.rusguardsecurity.ru", IsWrapped=true)]
+  public class MoveEmployeesToGroupRequest
+  {
+    
+    [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.rusguardsecurity.ru", Order=0)]
+    public string groupId;
+    
+    [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.rusguardsecurity.ru", Order=1)]
+    [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
+    [System.Xml.Serialization.XmlArrayItemAttribute("guid", Namespace="http://schemas.microsoft.com/2003/10/Serialization/Arrays", IsNullable=false)]
+    public string[] employeesIDs;
+    
+    public MoveEmployeesToGroupRequest()
+    {
+    }
+    
+    public MoveEmployeesToGroupRequest(string groupId, string[] employeesIDs)
+    {
+      this.groupId = groupId;
+      this.employeesIDs = employeesIDs;
+    }
+  }
+}

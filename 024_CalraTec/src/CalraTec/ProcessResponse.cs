@@ -1,0 +1,16 @@
+namespace CalraTec {
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System.ServiceModel;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [MessageContractAttribute(WrapperName="ProcessResponse", WrapperNamespace="http://www.beltanosecurity.ru", IsWrapped=true)]
+    public class ProcessResponse {
+        
+        public ProcessResponse() {
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace CalraTec
+{
+  using System.Xml.Serialization;
+  using System.ServiceModel;
+  
+  
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+  [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+  [System.Diagnostics.DebuggerStepThroughAttribute()]
+  [System.ServiceModel.MessageContractAttribute(WrapperName="RemoveEmployeeSchedule", WrapperNamespace="http://www.rusguardsecurity.ru", IsWrapped=true)]
+  public class RemoveEmployeeScheduleRequest
+  {
+    
+    [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.rusguardsecurity.ru", Order=0)]
+    [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
+    [System.Xml.Serialization.XmlArrayItemAttribute("guid", Namespace="http://schemas.microsoft.com/2003/10/Serialization/Arrays", IsNullable=false)]
+    public string[] ids;
+    
+    [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.rusguardsecurity.ru", Order=1)]
+    public bool partOfCreateOperation;
+    
+    public RemoveEmployeeScheduleRequest()
+    {
+    }
+    
+    public RemoveEmployeeScheduleRequest(string[] ids, bool partOfCreateOperation)
+    {
+      this.ids = ids;
+      this.partOfCreateOperation = partOfCreateOperation;
+    }
+  }
+}

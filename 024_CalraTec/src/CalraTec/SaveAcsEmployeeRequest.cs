@@ -1,0 +1,31 @@
+namespace CalraTec
+{
+  using System.Xml.Serialization;
+  using System.ServiceModel;
+  
+  
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+  [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+  [System.Diagnostics.DebuggerStepThroughAttribute()]
+  [System.ServiceModel.MessageContractAttribute(WrapperName="SaveAcsEmployee", WrapperNamespace="http://www.rusguardsecurity.ru", IsWrapped=true)]
+  public class SaveAcsEmployeeRequest
+  {
+    
+    [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.rusguardsecurity.ru", Order=0)]
+    public string id;
+    
+    [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.rusguardsecurity.ru", Order=1)]
+    [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+    public AcsEmployeeSaveData data;
+    
+    public SaveAcsEmployeeRequest()
+    {
+    }
+    
+    public SaveAcsEmployeeRequest(string id, AcsEmployeeSaveData data)
+    {
+      this.id = id;
+      this.data = data;
+    }
+  }
+}

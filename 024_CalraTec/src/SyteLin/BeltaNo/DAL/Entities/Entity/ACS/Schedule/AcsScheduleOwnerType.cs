@@ -1,0 +1,15 @@
+namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.Schedule {
+	
+	
+	[System.Runtime.Serialization.DataContractAttribute(Name="AcsScheduleOwnerType", Namespace="http://schemas.datacontract.org/2004/07/SyteLin.RusGuard.DAL.Entities.Entity." +
+	    "ACS.Schedule")]
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+	public enum AcsScheduleOwnerType : int {
+		
+		[System.Runtime.Serialization.EnumMemberAttribute()]
+		ACSSchedule = 0,
+		
+		[System.Runtime.Serialization.EnumMemberAttribute()]
+		ReactionSchedule = 1,
+	}
+}

@@ -1,0 +1,9 @@
+using System.Windows.Controls;
+
+partial class ReceiptSubstringListView
+{
+    public ReceiptSubstringListView()
+    {
+        InitializeComponent();    
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using Gardalor.Analysis.SearchStructures;
+
+internal interface IIndexManager
+{
+    IObjectIndexBuilder GetIndexBuilder(Guid channelID);
+
+    _kxvmZDIIdb1m9yvCnVVr1ZM6qYe GetIndexSearcher();
+
+    void SaveStructures();
+
+    /// <summary>
+    /// Index builders are obtained and destroyed per channel id.
+    /// </summary>
+    void Destroy(Guid channelID);
+}

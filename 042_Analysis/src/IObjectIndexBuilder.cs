@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+using Gardalor.Analysis.SearchStructures;
+
+public interface IObjectIndexBuilder
+{
+    void PushObject(_MbHoi9SM9A8t8ejw0qi1CrGB2CO abstractIndex, Guid objectGuid, DateTime timeStamp, Guid channelId);
+
+    /// <summary>
+    /// The values come back through ref; the bool reports whether an entry was available.
+    /// </summary>
+    bool TryGetIndexes(ref List<int> quickIndexes, ref Guid objectGuid, ref DateTime timeStamp, ref Guid channelId);
+}

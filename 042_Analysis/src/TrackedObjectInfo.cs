@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using Gardalor.Common.Tools.BaseStructures;
+using System.Drawing;
+using COMMON=Gardalor.Common;
+using Gardalor.Common.Interop.Macroscop;
+using Gardalor.Analysis;
+using Gardalor.Analysis.Clustering;
+
+/// <summary>
+/// A struct, so copies share the Objects list but not the scalar fields.
+/// </summary>
+public struct TrackedObjectInfo
+{
+    /// <summary>
+    /// Мотионмап на котором был создан объект
+    /// </summary>
+    public _vtuk8DtFyQShiRS5src932gUxFd Region;
+    /// <summary>
+    /// Южная точка MinRect в кадре
+    /// </summary>
+    public int BottomY;
+    /// <summary>
+    /// ChannelObject объекта
+    /// </summary>
+    public _ZgCrJNpoa0tEILRMZk3VLIZokef Descriptor;
+    /// <summary>
+    /// Объекты, с которыми объединялся
+    /// </summary>
+    public List<_jMnDxYHo4GlgHWp7Mx6bX1uBNHk> Objects;
+}

@@ -1,0 +1,22 @@
+namespace CommonTools.Algorithms.Tracking
+{
+    /// <summary>
+    /// Состояние траектории. если траектория потеряна, то состояние будет равно Undefined.
+    /// если не удалось хотя бы минимально точно определить, то также Undefined
+    /// </summary>
+    public enum StuckStatus
+    {
+        /// <summary>
+        /// Не определён
+        /// </summary>
+        Undefined = 0,
+        /// <summary>
+        /// Двигается
+        /// </summary>
+        Moving = 1,
+        /// <summary>
+        /// Стоит
+        /// </summary>
+        Stuck = 2
+    }
+}

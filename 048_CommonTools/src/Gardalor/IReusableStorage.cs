@@ -1,0 +1,8 @@
+namespace Gardalor
+{
+    public interface IReusableStorage<T>
+    {
+        T[] AcquireData(int size);
+        void ReleaseData(T[] array);
+    }
+}

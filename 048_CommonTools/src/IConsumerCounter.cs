@@ -1,0 +1,5 @@
+public interface IConsumerCounter
+{
+    void AddConsumers(int cnt);
+    void DelConsumers(int cnt);
+}

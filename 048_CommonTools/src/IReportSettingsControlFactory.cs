@@ -1,0 +1,7 @@
+using Gardalor;
+using Gardalor.ScheduledReports;
+
+public interface IReportSettingsControlFactory
+{
+    IReportSettingsControl CreateReportSettingsControl(IScheduledReportSettings reportSettings, IPluginClientToolSet pluginClientToolSet);
+}

@@ -1,0 +1,7 @@
+using System;
+
+public interface ITimedItem
+{
+    IRecordKey Track { get; }
+    DateTime Timestamp { get; }
+}

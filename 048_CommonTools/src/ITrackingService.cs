@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+public interface ITrackingService
+{
+    IEnumerable<TrackingItem> GetItems();
+    ITrackerSession OpenTrackingSession(string name, IQueueConnection connection);
+}

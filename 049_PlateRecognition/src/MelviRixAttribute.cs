@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// The constructor ignores its argument, so the attribute holds no data.
+/// </summary>
+internal class MelviRixAttribute : Attribute
+{
+	public MelviRixAttribute(string value)
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace PlateRecognition.Rest.Dto
+{
+    [Serializable]
+    internal class RestVitPlateRecognitionSettings
+    {
+        public RestVitPlateChannelSettings ChannelSettings { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+/// <summary>
+/// The constructor ignores its argument and the type has no members.
+/// </summary>
+class MelviRixAttribute : Attribute
+{
+	public MelviRixAttribute(string dummy)
+	{ }
+}

@@ -1,0 +1,9 @@
+using Gardalor;
+
+/// <summary>
+/// Hands out the IQueueClient instance to be used.
+/// </summary>
+internal interface IQueueClientProvider : IService
+{
+    IQueueClient GetQueueClient();
+}

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// The constructor ignores its argument and the attribute holds no state.
+/// </summary>
+class MelviRixAttribute : Attribute
+{
+    public MelviRixAttribute(string placeholder)
+    {
+    }
+}

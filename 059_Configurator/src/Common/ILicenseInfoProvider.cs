@@ -1,0 +1,9 @@
+using System;
+
+namespace Configurator.Common
+{
+    interface ILicenseInfoProvider
+    {
+        int GetUsedChannelsLicense(Guid serverId);
+    }
+}

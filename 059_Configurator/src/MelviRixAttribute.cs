@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Marker attribute; the constructor ignores its feature argument.
+/// </summary>
+internal class MelviRixAttribute : Attribute
+{
+    public MelviRixAttribute(string feature)
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+using Gardalor.GUI;
+
+namespace Configurator.PermissionsEditor.Masters
+{
+    public partial class GroupPropertiesView : UserControl
+    {
+        /// <summary>
+        /// Layout for GroupPropertiesVm, which is set as its DataContext.
+        /// </summary>
+        public GroupPropertiesView()
+        {
+            InitializeComponent();
+        }
+    }
+}

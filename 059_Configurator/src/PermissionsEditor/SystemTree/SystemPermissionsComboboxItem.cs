@@ -1,0 +1,54 @@
+using GUISDK.Helpers;
+
+namespace Configurator.PermissionsEditor.SystemTree
+{
+	/// <summary>
+	/// One single-choice option under an editable tree item.
+	/// </summary>
+	public class SystemPermissionsComboboxItem : BaseViewModel
+	{
+		private readonly EditableSystemPermissionsTreeItem _parent;
+
+		public bool? IsChecked
+		{
+			get
+			{
+				return NotifyPropertyGet(() => IsChecked);
+			}
+			set
+			{
+				if (!(IsChecked == value))
+				{
+					// Checking an option makes it the parent's SelectedItem. Unchecking leaves the
+					// parent's selection unchanged.
+					if (value == true && _parent != null)
+					{
+						_parent.SelectedItem = this;
+					}
+					NotifyPropertySet(() => IsChecked, value);
+				}
+			}
+		}
+
+		public string Name
+		{
+			get
+			{
+				return NotifyPropertyGet(() => Name);
+			}
+			private set
+			{
+				NotifyPropertySet(() => Name, value);
+			}
+		}
+
+		public SystemRight SystemRight { get; }
+
+		public SystemPermissionsComboboxItem(string name, SystemRight systemRight, EditableSystemPermissionsTreeItem parent)
+		{
+			Name = name;
+			SystemRight = systemRight;
+			_parent = parent;
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using Configurator.TabCameras.CommonConfigLogic;
+
+namespace Configurator.SettingsValidator.MotionDetection
+{
+	/// <summary>
+	/// Counts channels that generate motion start and end events, and all channels.
+	/// </summary>
+	internal class MotionStartEndIsActiveMultiChannelValidator : IMultiChannelValidator
+	{
+		private readonly IChannelMotionDetectionSettings _channelMotionDetectionSettings;
+
+		public MotionStartEndIsActiveMultiChannelValidator(IChannelMotionDetectionSettings channelMotionDetectionSettings)
+		{
+			_channelMotionDetectionSettings = channelMotionDetectionSettings;
+		}
+		public int? GetCountOfChannelsWithFeatureEnabled()
+		{
+			return _channelMotionDetectionSettings.GetCountOfChannelsWithGeneratingMotionStartEndEventsIsActive();
+		}
+
+		public int GetAllChannelsCount()
+		{
+			return _channelMotionDetectionSettings.ChannelGeneralSettings.GetAllChannelsCount();
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using Gardalor.Config;
+
+namespace Configurator.TabCameras.CommonConfigLogic
+{
+    /// <summary>
+    /// Passes the channel's on-device storage settings through to the editor; a null flag is stored
+    /// as false.
+    /// </summary>
+    internal class ChannelDeviceArchiveSettings : IChannelDeviceArchiveSettings
+    {
+        public ChannelDeviceArchiveSettings(SecChannel secChannel)
+        {
+            SecChannel = secChannel;
+        }
+
+        public SecChannel SecChannel { get; }
+
+        public DeviceStorageType DeviceStorageType
+        {
+            get { return SecChannel.DeviceStorageType; }
+            set { SecChannel.DeviceStorageType = value; }
+        }
+
+        /// <summary>
+        /// Setting null switches device archiving off, since GetValueOrDefault yields false.
+        /// </summary>
+        public bool? IsDeviceArchiveActive
+        {
+            get { return SecChannel.IsUseDeviceArchive; }
+            set { SecChannel.IsUseDeviceArchive = value.GetValueOrDefault(); }
+        }
+
+        public bool? IsDeviceArchiveSyncActive
+        {
+            get { return SecChannel.DeviceArchiveSynchronization; }
+            set { SecChannel.DeviceArchiveSynchronization = value.GetValueOrDefault(); }
+        }
+
+        public bool? SdVideoCorrectionIsActive
+        {
+            get { return SecChannel.SDVideoCorrectionEnabled; }
+            set { SecChannel.SDVideoCorrectionEnabled = value.GetValueOrDefault(); }
+        }
+
+        public bool? SdVideoStabilizationIsActive
+        {
+            get { return SecChannel.SDVideoStabilizationEnabled; }
+            set { SecChannel.SDVideoStabilizationEnabled = value.GetValueOrDefault(); }
+        }
+    }
+}

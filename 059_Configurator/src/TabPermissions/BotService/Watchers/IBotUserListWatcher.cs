@@ -1,0 +1,16 @@
+using System.Threading.Tasks;
+using Gardalor.MessengerBotIntegrationDTO;
+
+namespace Configurator.TabPermissions.BotService.Watchers
+{
+	/// <summary>
+	/// AccountAuthorizedCallback returns the service response, so the caller can check it for
+	/// errors.
+	/// </summary>
+	internal interface IBotUserListWatcher
+	{
+		Task<BotServiceResponse> AccountAuthorizedCallback();
+
+		void AccountUnauthorizedCallback();
+	}
+}

@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using Brirarel;
+using BraroNex.Modules.Common;
+using BraroNex.CustomControls;
+
+namespace Configurator.TabServers
+{
+    /// <summary>
+    /// Interaction logic for ArchiveDriveConflictResolver.xaml
+    /// </summary>
+    internal partial class ArchiveDriveConflictResolver : UserControl
+    {
+        public ArchiveDriveConflictResolver()
+        {
+            // Loads the layout from the paired XAML markup; it must run before the control is
+            // displayed.
+            InitializeComponent();
+        }
+    }
+}

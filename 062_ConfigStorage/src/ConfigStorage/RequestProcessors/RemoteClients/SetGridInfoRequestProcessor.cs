@@ -1,0 +1,29 @@
+using Gardalor.ClientServer;
+using Gardalor.ClientServer.RemoteClientControl;
+using Gardalor.ClientServer.RemoteClientControl.Processors;
+
+namespace ConfigStorage.RequestProcessors.RemoteClients
+{
+	/// <summary>
+	/// Forwards a grid change to the monitor named in the request.
+	/// </summary>
+	[RequestProcessorRegInfo(NeedAuth = true, NeedConfig = true, NeedLicense = true, NeedSameVersion = true)]
+	class SetGridInfoRequestProcessor : RemoteClientCommandRequestProcessor<SetGridInfoRemoteClientCommandRequest>
+	{
+		public SetGridInfoRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService, CommandProcessorExecContext commandProcessorExecContext) 
+			: base(serverProvidingService, configStorageService, commandProcessorExecContext)
+		{
+		}
+
+		/// <summary>
+		/// The monitor id is set after construction, so the processor must accept it as a settable
+		/// property.
+		/// </summary>
+		protected override ClientSideProcessor GetClientCommandProcessor(SetGridInfoRemoteClientCommandRequest request)
+		{
+			var processor = new SetGridInfoProcessor(request.GridInfo) 
+								{ MonitorId = request.MonitorId };
+			return processor;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace ConfigStorage.Rest.Configure.Objects.Channels
+{
+	/// <summary>
+	/// Numeric values are serialized; keep them stable.
+	/// </summary>
+	[global::System.Serializable]
+	[global::System.AlarusSerializable]
+	internal enum RestMotionDetectorExpertMode
+	{
+		DetectWithOptimizedRate = 0,
+		DetectWithOptimizedRateAndOnlyIFrames = 1,
+		DetectWithCustomDetectionFrameRate = 2
+	}
+}

@@ -1,0 +1,11 @@
+using Alarus.Config;
+using Alarus.Monitoring;
+using System.Threading.Tasks;
+
+/// <summary>
+/// Sends monitoring data to an explicit URL.
+/// </summary>
+internal interface IMonitoringSender
+{
+	Task SendMonitoringInfoAsync(MonitoringStructureInfo monitoringStructureInfo, MonitoringInfo monitoringInfo, string urlToSend);
+}

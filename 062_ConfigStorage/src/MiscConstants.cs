@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds shared numeric constants of the configuration store.
+/// </summary>
+internal static class MiscConstants
+{
+    public const int DefaultValue = 4;
+}

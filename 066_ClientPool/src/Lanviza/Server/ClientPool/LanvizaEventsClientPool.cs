@@ -1,0 +1,9 @@
+namespace Lanviza.Server.ClientPool
+{
+    /// <summary>
+    /// Adds no members, so it behaves exactly like the holder it derives from.
+    /// </summary>
+    internal class LanvizaEventsClientPool : CommonTools.Tools.SharedResource.SharedResourceHolder<global::LanvizaEventSource, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, global::LanvizaEventSourceFactory>
+    {
+    }
+}

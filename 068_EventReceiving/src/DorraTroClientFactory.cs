@@ -1,0 +1,25 @@
+using System.Threading.Tasks;
+using System.Threading;
+using CommonTools.Tools.SharedResource;
+using DorraTro.Settings.GeneralSettings;
+
+/// <summary>
+/// Реализация <see cref="IResourceFactory{TResource,TKey}"/> для <see cref="DorraTroClient"/>
+/// </summary>
+internal class DorraTroClientFactory : IResourceFactory<DorraTroClient, DorraTroGeneralSettings>
+{
+    #region IResourceFactory Members
+
+    /// <summary>
+    /// Completes synchronously; the cancellation token is not observed because creation does no
+    /// waiting.
+    /// </summary>
+    public Task<DorraTroClient> CreateResourceAsync(DorraTroGeneralSettings settings, CancellationToken cancellationToken)
+    {
+        var DorraTroEventsClient = new DorraTroApiClient(settings);
+        // The polling period from general settings is the client's interval in milliseconds.
+        return Task.FromResult(new DorraTroClient(DorraTroEventsClient, settings.PollingPeriodMs));
+    }
+
+    #endregion
+}

@@ -1,0 +1,131 @@
+using System;
+
+using System.Runtime.InteropServices;
+using System.Threading;
+
+using ExternalSystems.Common;
+using ExternalSystems.Common.Events;
+using ExternalSystems.Common.StatesSynchronizing;
+
+using CommonTools.Tools.SharedResource;
+using Gardalor;
+using Gardalor.RealTimeFrameProviding;
+using DorraTro.EventReceiving;
+using DorraTro.Tools;
+using DorraTro.Settings.GeneralSettings;
+using DorraTro.Settings.ChannelSettings;
+
+[PluginHasSettings]
+[Guid("60177BAA-8E9E-4038-943A-2789B2FDB126")]
+[PluginGUILocalizedName("Plugins.Integration.DorraTro.PluginName")]
+internal class DorraTroEventProcessor : EventProcessor
+{
+    #region Поля
+
+    private DorraTroEventHandler _eventHandler;
+    private CancellationTokenSource _cancellationTokenSource = null;
+    private DorraTroClient _client;
+    private bool _isConfigured;
+
+    #endregion
+
+    #region IEventProcessorConfigurator
+
+    /// <summary>
+    /// async void, so the host never sees failures; every exception is caught and logged here
+    /// instead of propagating.
+    /// </summary>
+    public override async void ConfigureAsync(PluginSettings settings)
+    {
+        if (settings.generalSettings == null || settings.channelSpecificSettings == null)
+        {
+            DorraTroPlugin.Log.LogError("An error occured while initialize DorraTro plugin. Empty configuration.");
+            return;
+        }
+        // Set before the client is obtained, so Stop cancels and releases a consumer even if the
+        // awaited pool request fails or is still pending.
+        _isConfigured = true;
+
+        try
+        {
+            // A fresh token per configuration; Stop cancels it to abort a pool request that has
+            // not finished yet.
+            _cancellationTokenSource = new CancellationTokenSource();
+
+            var generalSettings = settings.generalSettings.InfinityCast<DorraTroGeneralSettings>();
+            var channelSettings = settings.channelSpecificSettings.InfinityCast<DorraTroChannelSettings>();
+
+            _eventHandler = new DorraTroEventHandler(channelSettings.EventReceivingSettings, GenerateEvent);
+
+            // The pool hands out one client per general settings, so channels with equal settings
+            // share a single polling client.
+            _client = await DorraTroEventsClientPool.Instance.GetResourceAsync(generalSettings, _cancellationTokenSource.Token);
+            // Subscribed only after the handler exists, so no event arrives before it can be
+            // handled.
+            _client.EventReceived += OnEventReceived;
+        }
+        catch (OperationCanceledException ex)
+        {
+            DorraTroPlugin.Log.LogDebugException(ex, "DorraTro plugin was stopped while trying to initialize");
+        }
+        catch (Exception ex)
+        {
+            DorraTroPlugin.Log.LogException(ex, "An error occured while initializing DorraTro plugin");
+        }
+    }
+
+    public override PluginSettings SetSettings(PluginSettings settings)
+    {
+        throw new NotImplementedException("SetSettings moved to IEventProcessorConfigurator");
+    }
+
+    public override void Stop()
+    {
+        // Stop on an unconfigured processor must not decrement the pool's consumer count.
+        if (!_isConfigured)
+            return;
+
+        _cancellationTokenSource?.Cancel();
+
+        // Releases this processor's share of the pooled client; the client stays alive while other
+        // consumers remain.
+        DorraTroEventsClientPool.Instance.RemoveConsumer();
+
+        if (_client != null)
+        {
+            // Unsubscribing matters because the shared client outlives this processor and would
+            // otherwise keep calling it.
+            _client.EventReceived -= OnEventReceived;
+        }
+
+        DorraTroPlugin.Log.LogDebug($"DorraTro stopped event processor. Current number of active consumers = {DorraTroEventsClientPool.Instance.ConsumersCount}");
+    }
+
+    #endregion
+
+    #region Другие методы
+
+    private void OnEventReceived(object sender, DorraTroEvent dorraTroEvent)
+    {
+        _eventHandler.HandleExternalSystemEvent(dorraTroEvent);
+    }
+
+    #endregion
+}
+
+
+/// <summary>
+/// Класс извлечения информации из события
+/// </summary>
+internal class DorraTroEventObjectInfoExtractor : IEventObjectInfoExtractor<DorraTroEvent>
+{
+    public static readonly DorraTroEventObjectInfoExtractor Instance = new DorraTroEventObjectInfoExtractor();
+
+    public bool TryGetObjectKey(DorraTroEvent eventDto, ExternalSystemObjectTypes objectType, out string objectKey)
+    {
+        // Every event yields a key regardless of the requested object type, so lookup never fails
+        // here.
+        objectKey = eventDto.GetObjectKey();
+        return true;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Exposes info as display text.
+/// </summary>
+public interface IInfo
+{
+    string GetText();
+}

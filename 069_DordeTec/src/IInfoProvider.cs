@@ -1,0 +1,7 @@
+/// <summary>
+/// Supplies the current IInfo on request.
+/// </summary>
+public interface IInfoProvider
+{
+    IInfo GetInfo();
+}

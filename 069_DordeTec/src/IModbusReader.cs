@@ -1,0 +1,7 @@
+/// <summary>
+/// Reads one holding register by address.
+/// </summary>
+internal interface IModbusReader
+{
+    ushort ReadRegister(ushort register);
+}

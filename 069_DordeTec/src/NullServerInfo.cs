@@ -1,0 +1,58 @@
+/// <summary>
+/// Placeholder before the first poll: no state text, not running, port 8080.
+/// </summary>
+public class NullServerInfo :
+  IInfo
+{
+  public string GetStateDescription()
+  {
+    return string.Empty;
+  }
+
+  public bool HasWarning()
+  {
+    return false;
+  }
+
+  public string GetStateText()
+  {
+    return string.Empty;
+  }
+
+  /// <summary>
+  /// Same default port as ServerInfoView when no server info is available.
+  /// </summary>
+  public int GetServerPort()
+  {
+    return 8080;
+  }
+
+  public bool IsAcceptingClients()
+  {
+    return false;
+  }
+
+  public bool IsLocalServer => false;
+
+  public bool IsOffline()
+  {
+    return false;
+  }
+
+  public bool IsNotRunning()
+  {
+    return false;
+  }
+
+  public bool IsServerRemote => false;
+
+  public bool IsOnline()
+  {
+    return false;
+  }
+
+  public string GetStatusDetails()
+  {
+    return string.Empty;
+  }
+}

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Thrown for invalid plugin configuration.
+/// </summary>
+public class ExternalSystemConfigurationException : Exception
+{
+    public ExternalSystemConfigurationException(string detailedMessage) : base(detailedMessage)
+    {
+    }
+}

@@ -1,0 +1,19 @@
+internal class ServiceRegistrar : ServiceRegistrarBase
+{
+    /// <summary>
+    /// No work is needed before registration for this edition.
+    /// </summary>
+    public override void ConfigurePreRegistration(PreRegistrationContext preRegistrationContext, RegistrationContext context)
+    {
+    }
+
+    public override void RegisterServices(ServiceContainer container, RegistrationContext context)
+    {
+        // Each line maps a contract to the implementation this edition provides; the four together
+        // make up the edition's service set.
+        container._3yOqaeSjMUoEq14fisWB85nP8j<RegistryKeyProviderBase, UpdateRegistryKeyProvider>();
+        container._3yOqaeSjMUoEq14fisWB85nP8j<IFeatureFlags, FeatureFlags>();
+        container._3yOqaeSjMUoEq14fisWB85nP8j<IProductInfo, ProductInfoProvider>();
+        container._3yOqaeSjMUoEq14fisWB85nP8j<IProductEditionUpdater, ProductEditionUpdater>();
+    }
+}

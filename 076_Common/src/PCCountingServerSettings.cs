@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Gardalor.Analysis;
+using Gardalor.Analysis.TrackerNS;
+
+public class LegacyAnalystSettingsAttribute : AnalystSettingsCompatibilityAttribute
+{
+    public override object Deserialize(byte[] serializedAnalystSettings, SerializationBinder binder = null)
+    {
+        var serializationBinders = new List<SerializationBinder> {new AnalysisTypeBinder()};
+
+        if (binder != null)
+            serializationBinders.Add(binder);
+
+        var amalgamatedBinder = new CompositeSerializationBinder(serializationBinders);
+        
+        return ObjectSerializer.BinaryDeserialize(serializedAnalystSettings, amalgamatedBinder);
+    }
+}
+
+internal class AnalysisTypeBinder : SerializationBinder
+{
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+        if (typeName.Contains("AlertType"))
+            return typeof(AlertType);
+
+        if (typeName.Contains("Direction"))
+            return typeof(Direction);
+
+        return null;
+    }
+}

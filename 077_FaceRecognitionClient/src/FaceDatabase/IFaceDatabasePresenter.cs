@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Media.Imaging;
+
+using Gardalor;
+using Gardalor.Debug.Tools;
+using Gardalor.Debug.Tools.ExceptionTools;
+using Gardalor.NET.Common.Client.LogicalObjectDescriptions.EventDescriptions.VideoAnalytic;
+using Gardalor.NET.Common.Client.Protocol.Descriptions.Commands.Filtering;
+using CommonTools.Async;
+using FaceRecognition.Client.Properties;
+using FaceRecognition.Commands;
+using FaceRecognition.Common;
+using Macroscop;
+
+namespace FaceRecognition.Client.FaceDatabase {
+    /// <summary>
+    /// Opens and drives the face database window; subscribers hear about edits and closing through
+    /// the two events.
+    /// </summary>
+    interface IFaceDatabasePresenter {
+
+        event Action FaceDatabaseModified;
+        event Action FaceDatabaseClosed;
+        void AddNewRecord(Guid recordId, BitmapFrame faceBitmap);
+        void UpdateRecord(BitmapFrame faceBitmap);
+        /// <summary>
+        /// When the flag is true, the database opens with the unrecognition filter already applied.
+        /// </summary>
+        void ShowFaceDatabase(Boolean applyUnrecognitionFilter = false);
+        
+        void SelectRecord(Guid recordId);
+    }
+}

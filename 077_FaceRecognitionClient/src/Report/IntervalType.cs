@@ -1,0 +1,13 @@
+using CommonTools.Localization;
+using FaceRecognition.Client.Properties;
+
+namespace FaceRecognition.Client.Report {
+    /// <summary>
+    /// How a report time interval is given; OnlyEnd uses just the end bound.
+    /// </summary>
+    internal enum IntervalType {
+        Standard,
+
+        OnlyEnd,
+    }
+}
