@@ -10,7 +10,7 @@ namespace DorraTro.EventReceiving
         /// Channel receiving settings decide which events become server events; the key extractor
         /// is the shared singleton.
         /// </summary>
-        public DorraTroEventHandler(DorraTroEventReceivingSettings eventReceivingSettings, Action_.GenerateEventDelegate generateEventDelegate)
+        public DorraTroEventHandler(DorraTroEventReceivingSettings eventReceivingSettings, Gardalor.Action_.GenerateEventDelegate generateEventDelegate)
             : base(eventReceivingSettings, DorraTroEventObjectInfoExtractor.Instance, generateEventDelegate)
         {
         }

@@ -5,13 +5,13 @@ namespace ExternalSystems.Common.Events
     public abstract class ExternalSystemEventHandler<TEventDto> where TEventDto : IEventDto
     {
         private readonly EventReceivingSettings _eventReceivingSettings;
-        private readonly Action_.GenerateEventDelegate _generateEventDelegate;
+        private readonly Gardalor.Action_.GenerateEventDelegate _generateEventDelegate;
         private readonly IEventObjectInfoExtractor<TEventDto> _eventObjectInfoExtractor;
 
         protected ExternalSystemEventHandler(
             EventReceivingSettings eventReceivingSettings,
             IEventObjectInfoExtractor<TEventDto> eventObjectInfoExtractor,
-            Action_.GenerateEventDelegate generateEventDelegate)
+            Gardalor.Action_.GenerateEventDelegate generateEventDelegate)
         {
             _eventReceivingSettings = eventReceivingSettings;
             _generateEventDelegate = generateEventDelegate;

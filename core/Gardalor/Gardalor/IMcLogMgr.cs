@@ -1,0 +1,10 @@
+namespace Gardalor
+{
+    /// <summary>
+    /// Hands out named loggers that all write to the program's log; logs itself under the name "Main".
+    /// </summary>
+    public interface IMcLogMgr : IMcLogger
+    {
+        IMcLogger GetLogger(string name);
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace Gardalor
+{
+    /// <summary>
+    /// The program's plug-in host: finds the IPlugin classes in the plug-in assemblies, creates each and
+    /// calls Initialize, and keeps what each registers for the program to use. A plug-in that fails
+    /// to load or initialize is logged and skipped; the others still load.
+    /// </summary>
+    public class PluginHost : IPluginHost, IPluginHostFactory
+    {
+        private readonly IMcLogMgr _logManager;
+        private readonly IJsonConverter _jsonConverter;
+        private readonly IMcLogger _logger;
+
+        public PluginHost(IMcLogMgr logManager, IJsonConverter jsonConverter)
+        {
+            _logManager = logManager;
+            _jsonConverter = jsonConverter;
+            _logger = logManager.GetLogger("PluginHost");
+        }
+
+        public List<IPlugin> Plugins { get; } = new List<IPlugin>();
+
+        public List<Type> ExternalEvents { get; } = new List<Type>();
+
+        public List<Type> EventProcessors { get; } = new List<Type>();
+
+        public List<Type> Analysts { get; } = new List<Type>();
+
+        public List<Type> AnalystClients { get; } = new List<Type>();
+
+        public List<Type> ExternalActions { get; } = new List<Type>();
+
+        public Dictionary<Guid, Type> EventProcessorConfigurators { get; } = new Dictionary<Guid, Type>();
+
+        /// <summary>
+        /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
+        /// </summary>
+        public void LoadPlugins(string folder)
+        {
+            var assemblies = new List<Assembly>();
+            foreach (string file in Directory.GetFiles(folder, "*.dll").OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+            {
+                try
+                {
+                    assemblies.Add(Assembly.LoadFrom(file));
+                }
+                catch (BadImageFormatException)
+                {
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogException(ex, "Failed to load " + file);
+                }
+            }
+
+            LoadPlugins(assemblies);
+        }
+
+        /// <summary>
+        /// Creates each IPlugin class of the assemblies, in the order given, and initializes it.
+        /// </summary>
+        public void LoadPlugins(IEnumerable<Assembly> assemblies)
+        {
+            foreach (Assembly assembly in assemblies)
+            {
+                foreach (Type type in PluginTypes(assembly))
+                {
+                    try
+                    {
+                        var plugin = (IPlugin)Activator.CreateInstance(type, true);
+                        plugin.Initialize(this);
+                        Plugins.Add(plugin);
+                        _logger.LogInfo("Plug-in loaded: " + plugin.Name + " (" + type.FullName + ")");
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.LogException(ex, "Failed to initialize the plug-in " + type.FullName);
+                    }
+                }
+            }
+        }
+
+        private IEnumerable<Type> PluginTypes(Assembly assembly)
+        {
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+
+            return types.Where(t => t.IsClass && !t.IsAbstract && typeof(IPlugin).IsAssignableFrom(t)
+                                    && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
+        }
+
+        public void RegisterExternalEvent(Type eventType)
+        {
+            Add(ExternalEvents, eventType);
+        }
+
+        public void RegisterEventProcessor(Type eventProcessorType)
+        {
+            Add(EventProcessors, eventProcessorType);
+        }
+
+        public void RegisterAnalyst(Type analystType)
+        {
+            Add(Analysts, analystType);
+        }
+
+        public void RegisterAnalystClient(Type analystClientType)
+        {
+            Add(AnalystClients, analystClientType);
+        }
+
+        public void RegisterExternalAction(Type externalActionType)
+        {
+            Add(ExternalActions, externalActionType);
+        }
+
+        public void RegisterEventProcessorConfigurator(Guid configuratorId, Type configuratorType)
+        {
+            EventProcessorConfigurators[configuratorId] = configuratorType;
+        }
+
+        public IMcLogMgr GetLogManager()
+        {
+            return _logManager;
+        }
+
+        public IJsonConverter GetJsonConverter()
+        {
+            return _jsonConverter;
+        }
+
+        public IPluginHostFactory CreatePluginHostFabric()
+        {
+            return this;
+        }
+
+        private static void Add(List<Type> registered, Type type)
+        {
+            if (!registered.Contains(type))
+            {
+                registered.Add(type);
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace Gardalor.RealTimeFrameProviding
+{
+    /// <summary>
+    /// Says whether an event type is sent on to the archive servers, and whether it is sent from them.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    public sealed class DistributeEventOnArchiveServerAttribute : Attribute
+    {
+        public DistributeEventOnArchiveServerAttribute(bool toArchiveServer, bool fromArchiveServer)
+        {
+            ToArchiveServer = toArchiveServer;
+            FromArchiveServer = fromArchiveServer;
+        }
+
+        public bool ToArchiveServer { get; }
+
+        public bool FromArchiveServer { get; }
+    }
+}

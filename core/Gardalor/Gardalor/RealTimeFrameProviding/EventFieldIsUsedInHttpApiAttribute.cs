@@ -1,0 +1,18 @@
+using System;
+
+namespace Gardalor.RealTimeFrameProviding
+{
+    /// <summary>
+    /// Marks an event field that the HTTP API hands out, under the given name.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public sealed class EventFieldIsUsedInHttpApiAttribute : Attribute
+    {
+        public EventFieldIsUsedInHttpApiAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+}

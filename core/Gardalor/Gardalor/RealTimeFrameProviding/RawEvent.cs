@@ -1,0 +1,23 @@
+using System;
+
+namespace Gardalor.RealTimeFrameProviding
+{
+    /// <summary>
+    /// The base of every event the program raises, saves and hands to scenarios. A plug-in makes its
+    /// own event types by deriving from it and registering them with
+    /// <see cref="IPluginHost.RegisterExternalEvent"/>; the event's identity is its class's Guid attribute.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class RawEvent
+    {
+        /// <summary>
+        /// The channel the event belongs to; Guid.Empty for a system-wide event.
+        /// </summary>
+        public Guid ChannelId;
+
+        /// <summary>
+        /// When the event happened, in UTC.
+        /// </summary>
+        public DateTime EventTime = DateTime.UtcNow;
+    }
+}
