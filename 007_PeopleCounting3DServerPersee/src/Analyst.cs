@@ -5,7 +5,7 @@ using PeopleCounting3D.Common;
 
 namespace PeopleCounting3D.Server.Persee
 {
-    [Gardalor.PluginGUIName("Plugins.PeopleCounting3D.Pc3DPerseePluginName")]
+    [Gardalor.PluginGUILocalizedName("Plugins.PeopleCounting3D.Pc3DPerseePluginName")]
     [System.Runtime.InteropServices.Guid("19E81851-F745-4F71-AE70-1D4B7BC3900B")]
     internal sealed class Analyst : PeopleCounting3DAnalyst
     {

@@ -8,7 +8,6 @@ using Gardalor.Archiving;
 using Gardalor.ArchiveEpisodes;
 using Gardalor.ClientServer.WebSockets;
 using Gardalor.RealTimeFrameProviding;
-using Gardalor.Recordkeeping;
 using ServerLib.Owin.WebSockets.DTO;
 
 public class ArchiveEpisodeDownloader : IArchiveDownloadTracker
@@ -51,6 +50,10 @@ public class ArchiveEpisodeDownloader : IArchiveDownloadTracker
 	{
 		return _userObject;
 	}
+
+	public object CurrentFrame => GetCurrentFrame();
+
+	public ArchiveEpisodeDownloadStatus Status => DownloadStatus;
 
 	public ArchiveEpisodeDownloadStatus DownloadStatus
 	{
@@ -102,6 +105,7 @@ public class ArchiveEpisodeDownloader : IArchiveDownloadTracker
 			// Only one item is taken per call; it returns InProcess for each frame until the end
 			// marker arrives or the token cancels the wait.
 			object dequeuedItem = await _dataQueue.DequeueAsync(_cancellationTokenSource.Token);
+			_userObject = dequeuedItem;
 
 			if (dequeuedItem is EndOfArchiveFrame)
 			{

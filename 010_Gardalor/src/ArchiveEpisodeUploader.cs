@@ -19,7 +19,7 @@ public class ArchiveEpisodeUploader : IDisposable
     private const int AckTimeoutMs = 35000;
     private const int FramesPackageSize = 10;
     private readonly WebSocketConnection _connection;
-    private readonly ArchiveFrameReader _frameReader;
+    private readonly IArchiveFrameEnumerator _frameReader;
     private readonly Timer _resendTimer;
     private readonly Guid _uploadId;
     private readonly long _episodeId;
@@ -40,7 +40,7 @@ public class ArchiveEpisodeUploader : IDisposable
     public ArchiveEpisodeUploader(
         WebSocketConnection connection,
         long episodeId,
-        ArchiveFrameReader frameReader)
+        IArchiveFrameEnumerator frameReader)
     {
         _connection = connection;
         _connection.Disconnected +=

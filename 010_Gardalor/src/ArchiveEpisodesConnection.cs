@@ -50,7 +50,7 @@ public class ArchiveEpisodesConnection : IDisposable, IArchiveUploadConnection
     }
 
     public async Task<ArchiveEpisodeUploadStatus> UploadEpisodeAsync(
-        long episodeId, ArchiveEpisode uploadRequest, CancellationToken cancellationToken)
+        long episodeId, IArchiveFrameEnumerator uploadRequest, CancellationToken cancellationToken)
     {
         // Any exception, including cancellation, is logged and mapped to Fatal, so callers only
         // ever see a status.

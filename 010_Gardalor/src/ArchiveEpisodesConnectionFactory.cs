@@ -28,7 +28,7 @@ class ArchiveEpisodesConnectionFactory : IService, IArchiveConnectionFactory, IA
     }
 
     public ArchiveEpisodeUploader GetArchiveFrame(
-        WebSocketConnection connection, long episodeId, ArchiveEpisode uploadRequest) =>
+        WebSocketConnection connection, long episodeId, IArchiveFrameEnumerator uploadRequest) =>
         new ArchiveEpisodeUploader(connection, episodeId, uploadRequest);
 
     public ArchiveEpisodeDownloader StartArchiveFramesDownload(

@@ -20,22 +20,6 @@ public interface IArchiveEpisodeService : IService {
     Task<IArchiveDownloadTracker> DownloadArchiveFramesAsync(ArchiveFramesReceiverParams receiverParams, int maxFramesCount, long requestId, CancellationToken cancellationToken);
 }
 
-internal interface IVideoFragmentSource {
-    IEnumerable<VideoFragment> GetVideoFragments(Guid channelId, DateTime startTime, DateTime endTime);
-}
-
-/// <summary>
-/// Reads archive records; it is disposable and must be disposed after reading.
-/// </summary>
-internal interface IArchiveRecordReader : IDisposable {
-    uint GetRecordSize(ArchiveRecord record);
-    ushort GetRecordChannel(ArchiveRecord record);
-    /// <summary>
-    /// Returns referenced byte buffers, at most count of them.
-    /// </summary>
-    ReferencedEnumerable<IReferencedBytes> ReadReferencedBytes(int count);
-}
-
 internal interface IEpisodeUploadQueue : IService {
     IArchiveFrameEnumerator GetEpisodeFrames(ArchiveEpisodeInfo episodeInfo, CancellationToken cancellationToken);
 }
@@ -43,18 +27,6 @@ internal interface IEpisodeUploadQueue : IService {
 public interface IArchiveFrameProvider {
     ArchiveEpisodeUploader GetArchiveFrame(WebSocketConnection connection, long requestId, IArchiveFrameEnumerator frameEnumerator);
     ArchiveEpisodeDownloader StartArchiveFramesDownload(WebSocketConnection connection, ArchiveFramesReceiverParams receiverParams, int maxFramesCount, long requestId);
-}
-
-/// <summary>
-/// Opens record sets and RTSP sources on a shared memory manager; disposable.
-/// </summary>
-internal interface IArchiveRecordStore : IDisposable {
-    /// <summary>
-    /// Null recordSize or recordChannel leaves that value unset.
-    /// </summary>
-    ArchiveRecordSet OpenRecordSet(IBytesMemoryManager memoryManager, RtspConnectionParameters connectionParameters, Guid channelId, uint? recordSize, ushort? recordChannel);
-    RtspSource OpenRtspSource(IBytesMemoryManager memoryManager, RtspConnectionParameters connectionParameters, Guid channelId);
-    IArchiveRecordReader ReadRecords(ArchiveRecordSet recordSet, ReadOnlyCollection<IMediaPacket> packets, IBytesMemoryManager memoryManager);
 }
 
 /// <summary>
@@ -70,4 +42,9 @@ public interface IArchiveFrameEnumerator : IDisposable {
 /// </summary>
 public interface IArchiveDownloadTracker {
     Task<ArchiveEpisodeDownloadStatus> GetDownloadStatusAsync();
+    /// <summary>
+    /// The status the last GetDownloadStatusAsync left, and the frame it took.
+    /// </summary>
+    ArchiveEpisodeDownloadStatus Status { get; }
+    object CurrentFrame { get; }
 }

@@ -5,11 +5,11 @@ using Gardalor.Config.Services;
 using Gardalor.Util;
 using Gardalor.Util.TaskUtility;
 
-abstract class ArchiveServiceProxyProcessor : HttpHandlerBase
+abstract class ArchiveServiceProxyRequestProcessor : HttpHandlerBase
 {
 	readonly ICommonConfigReader _commonConfigReader;
 
-	protected ArchiveServiceProxyProcessor(ICommonConfigReader commonConfigReader)
+	protected ArchiveServiceProxyRequestProcessor(ICommonConfigReader commonConfigReader)
 	{
 		_commonConfigReader = commonConfigReader;
 	}

@@ -40,7 +40,7 @@ class ArchiveUploadService : IService, IArchiveEpisodeService {
 	public async Task<ArchiveEpisodeUploadStatus> GetEpisodeUploadStatusAsync( ArchiveEpisodeInfo episode, CancellationToken token ) {
 		EnsureConnection( );
 
-		using ( var archiveStream = _uploadQueue.OpenEpisodeStream( episode, token ) ) {
+		using ( var archiveStream = _uploadQueue.GetEpisodeFrames( episode, token ) ) {
 			var response = await _connection.UploadEpisodeAsync( episode.EpisodeNumber, archiveStream, token );
 			return response;
 		}

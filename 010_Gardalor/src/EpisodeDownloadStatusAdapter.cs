@@ -18,6 +18,10 @@ public class EpisodeDownloadStatusAdapter : IArchiveDownloadTracker
 
     public ArchiveEpisodeDownloadStatus Result => _result;
 
+    public ArchiveEpisodeDownloadStatus Status => Result;
+
+    public object CurrentFrame => StatusObject;
+
     public Task<ArchiveEpisodeDownloadStatus> GetDownloadStatusAsync()
     {
         // Returns a completed task holding the status passed to the constructor.

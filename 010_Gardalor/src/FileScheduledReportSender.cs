@@ -77,8 +77,9 @@ internal class FileScheduledReportSender : IScheduledReportSender<FileScheduledR
         {
             token.ThrowIfCancellationRequested();
 
-            var uniqueName = UniqueNameGenerator.GenerateUniqueName(baseFileName, names, " ({0})") + ".xlsx";
+            var uniqueName = UniqueNameGenerator.GenerateUniqueName(baseFileName, names, " ({0})");
             names.Add(uniqueName);
+            uniqueName += ".xlsx";
 
             // CreateNew throws if the file already exists, so existing output is never
             // overwritten.
@@ -107,6 +108,7 @@ internal class FileScheduledReportSender : IScheduledReportSender<FileScheduledR
             // Uniqueness is decided on the raw camera name. Characters are replaced only
             // afterwards.
             var name = UniqueNameGenerator.GenerateUniqueName(report.CameraName, names, " ({0})");
+            names.Add(name);
             // Each run of characters not allowed in Windows file names becomes one underscore, so
             // "Cam:1/2" gives "Cam_1_2" and "a<>b" gives "a_b".
             name = new System.Text.RegularExpressions.Regex("[\\/:*?\"<>|]+").Replace(name, "_");
@@ -114,7 +116,6 @@ internal class FileScheduledReportSender : IScheduledReportSender<FileScheduledR
             // The camera name is joined to the shared base with a space, giving one CSV per camera
             // next to the other reports.
             var uniquePath = baseFileName + " " + name + ".csv";
-            names.Add(uniquePath);
 
             using (var stream = new StreamWriter(uniquePath))
             {

@@ -6,6 +6,6 @@ using Gardalor.Archiving;
 
 public interface IArchiveUploadConnection : IDisposable
 {
-	Task<ArchiveEpisodeUploadStatus> UploadEpisodeAsync(long episodeId, EpisodeUploadInfo uploadInfo, CancellationToken token);
+	Task<ArchiveEpisodeUploadStatus> UploadEpisodeAsync(long episodeId, IArchiveFrameEnumerator uploadInfo, CancellationToken token);
 	Task<IArchiveDownloadTracker> ReceiveFramesAsync(long packetReceiverId, ArchiveFramesReceiverParams framesReceiverParams, int maxPacketSize, CancellationToken token);
 }

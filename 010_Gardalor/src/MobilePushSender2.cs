@@ -6,7 +6,7 @@ using Gardalor.MobilePush;
 using System.Collections.Generic;
 using System.Linq;
 
-public class MobilePushSender2 : IService, IPushSender
+public class MobilePushSender2 : IService, IMobilePushSender
 {
   private readonly IMobilePushDeviceService mobilePushDeviceService;
   private readonly IServerRegistry serverRegistry;

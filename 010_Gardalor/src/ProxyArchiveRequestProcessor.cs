@@ -55,7 +55,7 @@ class DrivesRequestProcessor : ArchiveServiceProxyRequestProcessor
 }
 
 [RawRequestProcessorRegInfo(NeedAuth = false, RequestName = "episode-fragments",
-    RequestProcessorType = typeof(EpisodeFragmentsEmbedded))]
+    RequestProcessorType = typeof(EpisodeFragmentsRequestProcessor))]
 class EpisodeFragmentsRequestProcessor : ArchiveServiceProxyRequestProcessor
 {
     public EpisodeFragmentsRequestProcessor(ICommonConfigReader commonConfigReader) : base(commonConfigReader)
@@ -69,7 +69,7 @@ class EpisodeFragmentsRequestProcessor : ArchiveServiceProxyRequestProcessor
 }
 
 [RawRequestProcessorRegInfo(NeedAuth = false, RequestName = "archive-service-graphql",
-    RequestProcessorType = typeof(EpisodeFragmentsEmbedded))]
+    RequestProcessorType = typeof(ArchiveServiceGraphqlRequestProcessor))]
 class ArchiveServiceGraphqlRequestProcessor : ArchiveServiceProxyRequestProcessor
 {
     public ArchiveServiceGraphqlRequestProcessor(ICommonConfigReader commonConfigReader) : base(commonConfigReader)

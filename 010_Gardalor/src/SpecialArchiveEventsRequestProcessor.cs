@@ -61,7 +61,7 @@ internal class SpecialArchiveEventsRequestProcessor : RawRequestProcessorBase
             return;
         }
 
-        IArchiveEventsReader eventReader = _eventsReaderFactory.Create();
+        IArchiveEventsReader eventReader = _eventsReaderFactory.CreateArchiveEventsReader();
 
         // With no channelid, every channel whose archive the user's group may access is searched;
         // a given channelid the user cannot access gives an empty channel set.

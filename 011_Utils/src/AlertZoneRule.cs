@@ -63,6 +63,14 @@ internal abstract class AlertZoneRule
 	}
 
 	/// <summary>
+	/// A trajectory whose object was not found in the latest frame is lost.
+	/// </summary>
+	protected bool IsTrajectoryLost(Trajectory trajectory)
+	{
+		return trajectory.FramesWithoutUpdate > 0;
+	}
+
+	/// <summary>
 	/// Stuck objects are ignored only when a class filter is in use.
 	/// </summary>
 	protected bool IsStatic(Trajectory trajectory)
@@ -70,7 +78,7 @@ internal abstract class AlertZoneRule
 		if (IsUseAllDetectionClasses)
 			return false;
 
-		return trajectory.StuckStatus != StuckStatus.Dynamic;
+		return trajectory.StuckStatus != StuckStatus.Moving;
 	}
 
 	protected RawEvent GetEventInternal(TrajectoryNode node,

@@ -21,7 +21,7 @@ internal class LineCrossRule : AlertZoneRule
 		_p2 = Zone.Points[1];
 		if(Zone.Direction == AlertZoneDirection.Both)
 			_mode = RequestMode.LineCrossBoth;
-		else if(Zone.Direction == AlertZoneDirection.Dir1)
+		else if(Zone.Direction == AlertZoneDirection.DirectionOne)
 			_mode = RequestMode.LineCrossDir1;
 		else 
 			_mode = RequestMode.LineCrossDir2;

@@ -8,13 +8,13 @@ internal static class ProcessorFactory
 		bool useAdvancedTracking)
 	{
 		AlertZoneRule zoneProcessor;
-		// Any type other than Line or Wait is handled as a zone rule.
+		// Any type other than LineIntersection or LongTimeZoneMoving is handled as a zone rule.
 		switch (settings.Type)
 		{
-			case AlertZoneType.Line:
+			case AlertZoneType.LineIntersection:
 				zoneProcessor = new LineCrossRule(settings, useAdvancedTracking);
 				break;
-			case AlertZoneType.Wait:
+			case AlertZoneType.LongTimeZoneMoving:
 				zoneProcessor = new DwellRule(settings, useAdvancedTracking);
 				break;
 			default:

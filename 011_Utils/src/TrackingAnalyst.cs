@@ -19,6 +19,7 @@ using Tracking.Common.Events.StatusEvents;
 [Guid("86C4DA90-11F3-4EF6-9420-8EAEB1D565A0")]
 [PluginGUILocalizedName("Tracker.Plugins.TrackerPluginName")]
 [PluginHasSettings]
+[TrackerSettingsCompatibility]
 class TrackingAnalyst : DependentVideoAnalyst
 {
 	private static readonly Guid _realPluginId = Guid.Parse("86C4DA90-11F3-4EF6-9420-8EAEB1D565A0");
@@ -72,7 +73,7 @@ class TrackingAnalyst : DependentVideoAnalyst
 		}
 		catch (Exception e)
 		{
-			PluginServices.GetLogger()?.LogException(e, "Failed to initialize tracking");
+			PluginContext.Logger?.LogException(e, "Failed to initialize tracking");
 		}
 	}
 
@@ -98,7 +99,7 @@ class TrackingAnalyst : DependentVideoAnalyst
 		}
 		catch(Exception e)
 		{
-			PluginServices.GetLogger()?.LogException(e, "Failed to process tracking");
+			PluginContext.Logger?.LogException(e, "Failed to process tracking");
 		}
 	}
 

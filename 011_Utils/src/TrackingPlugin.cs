@@ -16,7 +16,7 @@ internal class TrackingPlugin : IPlugin
 	/// </summary>
 	public void Initialize(IPluginHost host)
 	{
-		PluginServices.Initialize(host);
+		PluginContext.Configure(host);
 		host.RegisterAnalyst(typeof(TrackingAnalyst));
 	}
 }

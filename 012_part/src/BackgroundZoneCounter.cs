@@ -70,7 +70,7 @@ public class BackgroundZoneCounter : ZoneCounterBase
     /// for every zone while either background model is still learning. It returns null if the frame
     /// cannot be scaled.
     /// </summary>
-    public override int[] Motions(ImageData source, MotionMap map, List<DetectZoneDef> zones, QueueCounterSettings settings)
+    public override int[] GetAnalysisValues(ImageData source, MotionMap map, List<DetectZoneDef> zones, QueueCounterSettings settings)
     {
         _queueCounterSettings = settings;
         int[] results;
@@ -78,7 +78,7 @@ public class BackgroundZoneCounter : ZoneCounterBase
         var size = new Size(_frameWidth, _frameHeight);
         int stride_8u3 = size.Width*source.BitPerPixel/8;
         // Cleared every frame so the mask only holds the foreground from this call.
-        // GetVerificatorParamsHolder returns this same array.
+        // GetRawFrame returns this same array.
         for (int i = 0; i < _mask.Length; i++)
             _mask[i] = 0;
 
@@ -111,13 +111,13 @@ public class BackgroundZoneCounter : ZoneCounterBase
                     {
                         var backgroundDataFast = new SafeBackgroundData(image, 0);
                         _bgFast.Update(backgroundDataFast);
-                        var isBackgroundReadyFast = _bgFast.GetState() == UpdateState.Completed;
+                        var isBackgroundReadyFast = _bgFast.GetState() == UpdateState.Ready;
                         var backgroundFast = _bgFast.GetResult();
                         var backgroundDataSlow = new SafeBackgroundData(image, 0);
                         _bgSlow.Update(backgroundDataSlow);
-                        var isBackgroundReadySlow = _bgSlow.GetState() == UpdateState.Completed;
+                        var isBackgroundReadySlow = _bgSlow.GetState() == UpdateState.Ready;
                         var backgroundSlow = _bgSlow.GetResult();
-                        // Both models must be Completed. Until then, -1 tells the caller there is
+                        // Both models must be Ready. Until then, -1 tells the caller there is
                         // no estimate yet rather than zero people.
                         if (isBackgroundReadyFast && isBackgroundReadySlow)
                             results = CheckZonesByBackgroundModel(backgroundFast, backgroundSlow, zones);
@@ -132,7 +132,7 @@ public class BackgroundZoneCounter : ZoneCounterBase
         return results;
     }
 
-    public override RawFrame GetVerificatorParamsHolder()
+    public override RawFrame GetRawFrame()
     {
         return new RawFrame
         {
@@ -214,10 +214,12 @@ public class BackgroundZoneCounter : ZoneCounterBase
         return results;
     }
 
-    public override bool NeedAnalize(DetectZoneDef zone)
+    public override bool CheckZone(DetectZoneDef zone)
     {
         return true;
     }
+
+    public override int AnalysisAreaId => -1;
     public override void Dispose()
     {
         // Disposes both models under the lock so two Dispose calls cannot run at the same time.

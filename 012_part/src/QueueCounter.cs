@@ -31,7 +31,7 @@ public class QueueCounterAnalyst : VideoAnalyst
         _countsHistory = new List<FrameCountSample>();
     }
 
-    public override void InitializeAnalyst(
+    public override void Initialize(
         Guid channelId,
         IPluginAnalystToolSet toolSet,
         PluginEnvironment environment)
@@ -78,13 +78,13 @@ public class QueueCounterAnalyst : VideoAnalyst
         // throw.
         switch (_settings.QueueCountingMethod)
         {
-            case QcMethod.HcObjDetector:
+            case QcMethod.BricksBackground:
                 _detectors.Add(new BackgroundZoneCounter(
                     toolSet.ImageResizer, 
                     toolSet.ImageCreator,
                     sensitivity));
                 break;
-            case QcMethod.YoloV8:
+            case QcMethod.OldMethod:
                 _detectors.Add(new MotionQueueCounter());
                 break;
             default:
@@ -180,7 +180,7 @@ public class QueueCounterAnalyst : VideoAnalyst
             // count suspect groups
             foreach (var detector in _detectors.Where(detector => detector.IsEnabled))
                 lock (detector)
-                    counts.Add(detector.CountZones(
+                    counts.Add(detector.GetAnalysisValues(
                         imageData,
                         motionMap,
                         _settings.DetectionAreas,
@@ -232,9 +232,9 @@ public class QueueCounterAnalyst : VideoAnalyst
                     // when an alert is raised.
                     if (cnt > _settings.DetectionAreas[i].CntMax)
                     {
-                        var alertEvent = new QueueCountAlertEvent(Localization.Strings.Plugins.QueueCounter.AlertMessage)
+                        var alertEvent = new QueueCountAlertEvent(Guid.Empty, zone.Name, cnt, frameTimeStamp)
                         {
-                            ZoneName = zone.Name
+                            Comment = Localization.Strings.Plugins.QueueCounter.AlertMessage
                         };
                         GenerateEvent(alertEvent, true);
 
@@ -268,7 +268,7 @@ public class QueueCounterAnalyst : VideoAnalyst
         }
     }
 
-    public override PluginSettings ConfigureSettings(
+    public override PluginSettings SetSettings(
         Guid channelId, 
         ISettingsHost settingsHost, 
         PluginSettings currentSettings)
@@ -276,7 +276,7 @@ public class QueueCounterAnalyst : VideoAnalyst
         return currentSettings;
     }
 
-    public override void Release()
+    public override void Dispose()
     {
     }
 
@@ -337,6 +337,7 @@ internal struct ResizeParameters
     public float Contrast;
 
     public float Smoothing;
+    public float TimeFast;
     public System.Drawing.Size TargetSize;
 }
 

@@ -77,7 +77,7 @@ internal class CloudConfigMerger : IService, ConfigMerger
             // Must run after MergeServers and before MergeCameras: peer cameras are compared
             // against cloud cameras while the two camera sets are still separate. Modules are
             // removed only from the peer cameras; cloud cameras keep theirs.
-            warnings = ApplyCloudConfigMergeChanges(peerConfig, cloudConfig);
+            warnings = ApplyCloudConfigMergeChanges(cloudConfig, peerConfig);
             MergeCameras(peerConfig, cloudConfig);
         }
         catch (Exception e)

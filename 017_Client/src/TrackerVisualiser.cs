@@ -105,7 +105,7 @@ class TrackerVisualiser : PluginVisualiser
         _alertList = new AlertListViewModel();
         alertHoldPanel.DataContext = _alertList;
     }
-    public override void InitializeVisualiser(Guid pluginId, IPluginClientToolSet pluginClientToolSet, IPluginVisualizerSet visualizerParams)
+    public override void Initialize(Guid pluginId, IPluginClientToolSet pluginClientToolSet, IPluginVisualizerSet visualizerParams)
     {
         base.Initialize(pluginId, pluginClientToolSet, visualizerParams);
         PluginVisualizerParams p_visualizeParams = visualizerParams.VisualizeParams;
@@ -156,12 +156,12 @@ class TrackerVisualiser : PluginVisualiser
             _alertList.PutMessage((Tracking.Common.Events.StatusEvents.StatusEvent)chEv);
         }
     }
-    public override void ClearDrawing()
+    public override void Clear()
     {
         // Opening and closing a render context with nothing drawn leaves the visual empty.
         drawingVisual.RenderOpen().Close();
     }
-    public override void ReleaseResources()
+    public override void Release()
     {
         ControlsContrainer.SizeChanged -= ControlsContainer_SizeChanged;
         _forcedUpdateTimer.Elapsed -= ForcedUpdateTimer_Elapsed;
@@ -352,9 +352,9 @@ class TrackerVisualiser : PluginVisualiser
         Point p21 = new Point();
         Point p22 = new Point();
         Point p23 = new Point();
-        // Direction Right draws only the second arrow and Left draws only the first. Any other
-        // value draws both.
-        if (zone.Direction != AlertZoneDirection.Right)
+        // Direction DirectionSecond draws only the second arrow and DirectionOne only the first.
+        // Both draws both.
+        if (zone.Direction != AlertZoneDirection.DirectionSecond)
         {
             DrawArrowHelper.GetArrowCrd(true, p0.X, p0.Y, p1p.X, p1p.Y, ref p11, ref p12, ref p21, ref p22, ref p13, ref p23);
             dc.DrawLine(p1, p11, p12);
@@ -364,7 +364,7 @@ class TrackerVisualiser : PluginVisualiser
             dc.DrawLine(p2, p21, p22);
             dc.DrawLine(p2, p13, p23);
         }
-        if (zone.Direction != AlertZoneDirection.Left)
+        if (zone.Direction != AlertZoneDirection.DirectionOne)
         {
             DrawArrowHelper.GetArrowCrd(false, p0.X, p0.Y, p1p.X, p1p.Y, ref p11, ref p12, ref p21, ref p22, ref p13, ref p23);
             dc.DrawLine(p1, p11, p12);

@@ -10,8 +10,6 @@ using Gardalor.GUI;
 using Gardalor.IO;
 using Gardalor.RealTimeFrameProviding;
 using GUISDK.Helpers;
-using GUISDK.Language;
-using GUISDK.Providers;
 using Localization;
 using PeopleCounting3D.Client.GUI;
 using PeopleCounting3D.Common;
@@ -27,7 +25,10 @@ namespace PeopleCounting3D.Client
 	/// </summary>
 	public sealed class Visualizer : PluginVisualiser
 	{
-		public override DrawingVisual NullableDrawingVisual { get; }
+		/// <summary>
+		/// None: DrawingHelper adds its own visual to the drawing panel.
+		/// </summary>
+		public override DrawingVisual GetVisual() => null;
 
 		private readonly VisualizerCommandHandler _commandHandler;
 		private readonly DrawingHelper _drawingHelper;

@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Gardalor;
-using Gardalor.Gui;
 using Gardalor.IO;
-using Gardalor.Value;
 using QueueCounter.Common;
 using QueueCounter.Common.Events;
 // ReSharper disable HeuristicUnreachableCode
@@ -27,6 +25,7 @@ internal sealed class QueueCounterPlugin : IPlugin
         // Every event type the plugin raises has to be registered here. DebugVisualizationEvent is
         // not listed separately.
         host.RegisterExternalEvent(typeof(QueueCountEvent));
+        host.RegisterExternalEvent(typeof(QueueCountVisEvent));
         host.RegisterExternalEvent(typeof(VisualizationEvent));
         host.RegisterExternalEvent(typeof(QueueCountAlertEvent));
         host.RegisterExternalEvent(typeof(ModuleNotInstalledEvent));

@@ -8,7 +8,7 @@ public class TrackerSettingsCompatibility : AnalystSettingsCompatibilityAttribut
     /// The binder passed in by the caller is ignored; old types are always resolved with
     /// OldTypesBinder.
     /// </summary>
-    public override object DeserializeSettings(byte[] serializedSettings, SerializationBinder binder = null)
+    public override object Deserialize(byte[] serializedSettings, SerializationBinder binder = null)
     {
         var serializationBinder = new OldTypesBinder();
         var convertedInstance = SettingsSerializer.DeserializeByLegacyBer(serializedSettings, serializationBinder);

@@ -295,7 +295,7 @@ public class AccessEventRecord : AccessEventBase
 		/// Only TimeLabel is converted. What happens on null or unparseable text depends on
 		/// DorraTroDateTimeHelper.ParseLocalToUtc.
 		/// </summary>
-		public DateTime GetTimeLabelUtc()
+		public override DateTime GetTimeLabelUtc()
 		{
 			return DorraTroDateTimeHelper.ParseLocalToUtc(TimeLabel);
 		}

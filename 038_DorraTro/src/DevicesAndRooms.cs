@@ -4,8 +4,8 @@ using System.Collections.Generic;
 internal class DevicesAndRooms
 {
 	/// <summary> The devices.</summary>
-	public List<DeviceNode> Devices { get; set; }
+	public List<IMonitorableObject> Devices { get; set; }
 
 	/// <summary> The rooms.</summary>
-	public List<INamedItem> Rooms { get; set; }
+	public List<IExternalObject> Rooms { get; set; }
 }

@@ -18,20 +18,20 @@ public class DorraTroApiHandler
 
 	/// <summary> Returns the rooms with their devices from DorraTro server.</summary>
 	/// <returns> The devices and rooms.</returns>
-	public async Task<DeviceCatalog> GetRoomsWithDevicesAsync(CancellationToken cancellationToken)
+	public async Task<ExternalObjectsIndex> GetRoomsWithDevicesAsync(CancellationToken cancellationToken)
 	{
 		var rooms = await _resourceClient.GetResourceAsync<List<LocationNode>>("api/rooms/withDevices", cancellationToken);
 		var tree = ConvertToTree(rooms);
 
-		var deviceList = new DeviceCatalog()
+		var deviceList = new ExternalObjectsIndex()
 		{
-			BasicObjects = new Dictionary<ExternalSystemObjectTypes, List<DeviceNode>>()
+			MonitorableObjectsByType = new Dictionary<ExternalSystemObjectTypes, List<IMonitorableObject>>()
 			{
-				{ ExternalSystemObjectTypes.Device, tree.Devices }
+				{ ExternalSystemObjectTypes.Devices, tree.Devices }
 			},
-			Rooms = new Dictionary<ExternalSystemObjectTypes, List<INamedItem>>()
+			ExternalObjectsByType = new Dictionary<ExternalSystemObjectTypes, List<IExternalObject>>()
 			{
-				{ ExternalSystemObjectTypes.Device, tree.Rooms }
+				{ ExternalSystemObjectTypes.Devices, tree.Rooms }
 			}
 		};
 
@@ -40,8 +40,8 @@ public class DorraTroApiHandler
 
 	private DevicesAndRooms ConvertToTree(List<LocationNode> rooms)
 	{
-		var devices = new List<DeviceNode>();
-		var roomsList = new List<INamedItem>();
+		var devices = new List<IMonitorableObject>();
+		var roomsList = new List<IExternalObject>();
 
 		var tree = new DevicesAndRooms
 		{
@@ -62,10 +62,10 @@ public class DorraTroApiHandler
 			// Node types are matched exactly and case-sensitively; a node of any other type is
 			// skipped but its children are still walked.
 			if (current.NodeType == "device")
-				devices.Add((DeviceNode)current);
+				devices.Add((IMonitorableObject)current);
 
 			if (current.NodeType == "room")
-				roomsList.Add((INamedItem)current);
+				roomsList.Add((IExternalObject)current);
 			// A leaf node may come with null Children, and skipping here avoids a
 			// NullReferenceException.
 			if (current.Children == null)

@@ -28,7 +28,7 @@ public class DorraTroResourceClient
         }
         catch (JsonReaderException ex)
         {
-            throw new DeserializationException(jsonResponse, ex);
+            throw new ResponseFormatException(jsonResponse, ex);
         }
     }
 
@@ -92,7 +92,7 @@ public class DorraTroResourceClient
         }
         catch (JsonReaderException ex)
         {
-            throw new DeserializationException(jsonResponse, ex);
+            throw new ResponseFormatException(jsonResponse, ex);
         }
     }
 }

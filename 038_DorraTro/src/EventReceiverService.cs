@@ -9,21 +9,21 @@ using ExternalSystems.Common.Events;
 /// </summary>
 public class EventReceiverService : IDisposable
 {
-    private readonly ConnectionProvider _connectionProvider;
+    private readonly DorraTroConnector _connectionProvider;
     private readonly int _timeout;
 
     private readonly System.Threading.CancellationTokenSource _cancellationSource =
         new System.Threading.CancellationTokenSource();
 
     private readonly EventReceiverLogic<AccessEventRecord> _receiverLogic =
-        new EventReceiverLogic<AccessEventRecord>(EventHandlers.Default);
+        new EventReceiverLogic<AccessEventRecord>(UtcDateTimeProvider.Instance);
 
     /// <summary>
     ///     Initializes a new instance of the <see cref="EventReceiverService" /> class.
     /// </summary>
     /// <param name="connectionProvider">Connection provider.</param>
-    /// <param name="timeout">Timeout in seconds for waiting events in one request.</param>
-    public EventReceiverService(ConnectionProvider connectionProvider, int timeout)
+    /// <param name="timeout">Polling period in milliseconds: the least time between two requests.</param>
+    public EventReceiverService(DorraTroConnector connectionProvider, int timeout)
     {
         _connectionProvider = connectionProvider;
         _timeout = timeout;
@@ -55,7 +55,7 @@ public class EventReceiverService : IDisposable
         System.Threading.CancellationToken token =
             _cancellationSource.Token;
         // Created once outside the reconnect loop, so the pacing state survives reconnections.
-        StreamPosition streamPosition = new StreamPosition(_timeout);
+        DeadlineDelay streamPosition = new DeadlineDelay(_timeout);
 
         // The outer loop reconnects after any failure; a non-cancellation error is logged and a
         // fresh connection is opened on the next pass.
@@ -76,7 +76,7 @@ public class EventReceiverService : IDisposable
                         new EventReceiver<AccessEventRecord>(
                             eventsProvider,
                             _receiverLogic,
-                            EventHandlers.Default);
+                            UtcDateTimeProvider.Instance);
 
                     // Inner loop reuses one connection until cancellation or an exception drops
                     // out to reconnect.
@@ -91,7 +91,7 @@ public class EventReceiverService : IDisposable
 
                         // Pauses between requests; cancelling the token ends the wait and the
                         // loop.
-                        await streamPosition.WaitAsync(token)
+                        await streamPosition.WaitSettleTimeoutAsync(token)
                             .ConfigureAwait(false);
                     }
                 }

@@ -27,10 +27,10 @@ internal class EventSystemEventsProvider : IEventsProvider<AccessEventRecord>
         };
 
         var res = await _client.GetAllPagesAsync<AccessEventRecord>(pathAndQuery, pairs, cancellationToken);
-        // Pages are joined in server order, so the result is sorted by EventDateTime afterwards;
+        // Pages are joined in server order, so the result is sorted by OccurredAtUtc afterwards;
         // OrderBy is stable, keeping equal times in page order.
         var list = System.Linq.Enumerable.ToList(
-            System.Linq.Enumerable.OrderBy(res, j => j.EventDateTime)
+            System.Linq.Enumerable.OrderBy(res, j => j.OccurredAtUtc)
         );
         return list;
     }

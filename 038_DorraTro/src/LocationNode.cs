@@ -9,7 +9,7 @@ using System.Diagnostics;
 /// One node of the location tree; only "device" and "room" node types are supported by ZoneId and
 /// ToMonitoringObject, and any other type makes them throw.
 /// </summary>
-public class LocationNode : DeviceNode, INamedItem
+public class LocationNode : IMonitorableObject, IExternalObject
 {
     public const string DeviceType = "device";
     public const string RoomType = "room";
@@ -38,31 +38,11 @@ public class LocationNode : DeviceNode, INamedItem
         set => _id = value;
     }
 
-    string DeviceNode.GetId()
-    {
-        return Id;
-    }
-
-    string INamedItem.GetId()
-    {
-        return Id;
-    }
-
     [JsonProperty("name")]
     public string Name
     {
         get => _name;
         set => _name = value;
-    }
-
-    string INamedItem.GetName()
-    {
-        return Name;
-    }
-
-    string DeviceNode.GetName()
-    {
-        return Name;
     }
 
     [JsonProperty("parent_id")]
@@ -127,15 +107,13 @@ public class LocationNode : DeviceNode, INamedItem
         }
     }
 
-    string INamedItem.GetZoneId()
-    {
-        return ZoneId;
-    }
+    /// <summary>
+    /// In the object tree a node hangs under its zone: a device under its access zone, a room under
+    /// its parent.
+    /// </summary>
+    string IExternalObject.ParentId => ZoneId;
 
-    string DeviceNode.GetZoneId()
-    {
-        return ZoneId;
-    }
+    string IMonitorableObject.ParentId => ZoneId;
 
     /// <summary>
     /// Only device nodes map to a monitoring object; its key is DeviceId, not the node Id, so the

@@ -6,8 +6,14 @@ using System.Diagnostics;
 /// so null or empty ids pass through unchanged.
 /// </summary>
 [DebuggerDisplay("{Name} {Id}")]
-public class NamedItem : INamedItem
+public class NamedItem : IExternalObject
 {
+    public string Name => _name;
+
+    public string Id => _id;
+
+    public string ParentId => _zoneId;
+
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private string _name;
 

@@ -18,7 +18,7 @@ public class RestClient : HttpTransport, IDisposable
     /// <param name="authToken"> The authorization Token.</param>
     public RestClient(string url, string authToken)
     {
-        _perWebHttpClient = HttpClientFactory.GetHttpClient();
+        _perWebHttpClient = HttpClientFactory.BuildHttpClient();
         // BaseAddress has to be set before the first request is sent on this client.
         _perWebHttpClient.BaseAddress = new Uri(url);
         _authToken = authToken;
@@ -35,7 +35,7 @@ public class RestClient : HttpTransport, IDisposable
     /// <param name="url"> The URI the request is sent to.</param>
     /// <param name="cancellationToken"> The cancellation token.</param>
     /// <returns> Returned from DorraTro data.</returns>
-    /// <exception cref="RestClientException"> Wrap underling HttpRequestException.</exception>
+    /// <exception cref="SocketConnectionException"> Wrap underling HttpRequestException.</exception>
     public async Task<string> GetContentAsync(string url, CancellationToken cancellationToken)
     {
         // The caller's url must already hold a query string, because the token is added after "&"
@@ -50,7 +50,7 @@ public class RestClient : HttpTransport, IDisposable
     /// <param name="url"> The URI the request is sent to.</param>
     /// <param name="cancellationToken"> The cancellation token.</param>
     /// <returns> The task object representing the asynchronous operation.</returns>
-    /// <exception cref="RestClientException"> Wrap underling HttpRequestException.</exception>
+    /// <exception cref="SocketConnectionException"> Wrap underling HttpRequestException.</exception>
     private async Task<HttpResponseMessage> SendGetHttpRequestAsync(string url, CancellationToken cancellationToken)
     {
         try
@@ -59,9 +59,9 @@ public class RestClient : HttpTransport, IDisposable
             // an absolute string here throws UriFormatException, which is not wrapped.
             var requestUri = new Uri(url, UriKind.Relative);
             var response = await _perWebHttpClient.GetAsync(requestUri, cancellationToken);
-            // Any HttpRequestException raised by validation is turned into a RestClientException
+            // Any HttpRequestException raised by validation is turned into a SocketConnectionException
             // carrying the token-free url.
-            await ResponseValidator.HandleResponseAsync(response);
+            await ResponseValidator.EnsureSuccessStatusCodeAsync(response);
 
             return response;
         }
@@ -70,7 +70,7 @@ public class RestClient : HttpTransport, IDisposable
             // Everything from "&token=" onward is cut off, so the auth token never appears in the
             // exception message; only the path and any earlier query parameters are kept.
             var safeUrl = url.Split(new[] { "&token=" }, StringSplitOptions.None)[0];
-            throw new RestClientException(
+            throw new SocketConnectionException(
                 $"DorraTro. RestClient. Error while sending GET request {safeUrl}", exception);
         }
     }

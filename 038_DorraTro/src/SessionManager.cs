@@ -21,7 +21,7 @@ internal class SessionClient
         // Host is appended as-is, so it may carry a port but must not include a scheme or trailing
         // slash.
         _rootUri = _protocol + "://" + host;
-        _httpClient = HttpClientFactory.Create();
+        _httpClient = HttpClientFactory.BuildHttpClient();
     }
 
     public static SessionClient FromSettings(DorraTro.Settings.GeneralSettings.DorraTroGeneralSettings generalSettings)
@@ -50,14 +50,14 @@ internal class SessionClient
             // The body is read before validation so the success path can deserialize it; the
             // validator reads it again on failure.
             responseAsString = await response.Content.ReadAsStringAsync();
-            // A non-success status is turned into TokenExpiredException (401) or
-            // ApiErrorException; only HttpRequestException is wrapped below, so these pass through
+            // A non-success status is turned into HttpUnauthorizedException (401) or
+            // ExternalSystemException; only HttpRequestException is wrapped below, so these pass through
             // unwrapped.
             await ResponseValidator.EnsureSuccessStatusCodeAsync(response);
         }
         catch (HttpRequestException exception)
         {
-            throw new RestClientException("DorraTro. SessionManager. Error creating login session", exception);
+            throw new SocketConnectionException("DorraTro. SessionManager. Error creating login session", exception);
         }
 
         // Throws NullReferenceException if the body is empty or "null", since DeserializeObject
@@ -92,8 +92,8 @@ internal static class ResponseValidator
 
         // Raised on any 401, including rejected credentials at login, not only expired tokens.
         if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
-            throw new TokenExpiredException("(DorraTro. Error creating login session. Response: " + errorResponse?.Error + ")");
+            throw new HttpUnauthorizedException("(DorraTro. Error creating login session. Response: " + errorResponse?.Error + ")");
 
-        throw new ApiErrorException("(" + errorResponse?.Error + ")");
+        throw new ExternalSystemException("(" + errorResponse?.Error + ")");
     }
 }

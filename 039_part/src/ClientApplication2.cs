@@ -68,7 +68,7 @@ internal class ClientApplication2 : IApplication, IClientApplicationHost
 
         // This channel carries the system events of old servers. It also serves as the
         // RealTimeSystemEventsChannel used for subscriptions.
-        _rtSystemEventsChannel = new ServerSystemEventsChannel();
+        _rtSystemEventsChannel = new ServerSystemEventsChannel(serviceLocator.GetService<IServerUrlsSet>());
         _clientAuthenticator = new ClientAuthenticator(_commandLineArgs, _commonConfigController, clientDataFolders, capabilityManager);
 
         var iframeReceiveService = caps.GetIFrameReceiveService();
@@ -291,7 +291,7 @@ internal class ClientApplication2 : IApplication, IClientApplicationHost
     private ICommonConfigController _commonConfigController;
     private ClientAuthenticator _clientAuthenticator;
     // системные (общие) события старых серверов
-    private IServerSystemEventsChannel _rtSystemEventsChannel;
+    private ISystemEventsGeneratorHost _rtSystemEventsChannel;
     private IChannelsConfigReader _channelsConfigReader;
     private SpecialIframeProvider _specialIframeProvider;
     private PluginClientToolSet _plugins;
@@ -310,8 +310,8 @@ internal class ClientApplication2 : IApplication, IClientApplicationHost
 
 
         // The warning dialog closes itself after 20.
-        AutoCloseDialog dlg = new AutoCloseDialog(Common.DialogTitle, tb, System.Drawing.SystemIcons.Warning, 20,
-                                true, Common.DialogOkValue, Common.DialogNoValue, true);
+        AutoCloseDialog dlg = new AutoCloseDialog(Strings.Common.DialogTitle, tb, System.Drawing.SystemIcons.Warning, 20,
+                                true, Strings.Common.DialogOkValue, Strings.Common.DialogNoValue, true);
         dlg.ShowDialog();
     }
 }

@@ -120,6 +120,7 @@ internal class CommonConfigService : ICommonConfigController, ICommonConfigReade
     public event Action<CommonConfigChangingEventArgs> CommonConfigChanging;
     public event Action CommonConfigRestartRequired;
     public event Action CommonConfigApplied;
+    public event Action ConfigOnServerChanged;
 
     public void SynchronizedBlock(Action action)
     {
@@ -332,7 +333,7 @@ public class ClientApplication : System.Windows.Application
         this.Activated += new System.EventHandler(this.OnApplicationActivated);
         this.Deactivated += new System.EventHandler(this.OnApplicationDeactivated);
         this.DispatcherUnhandledException += new System.Windows.Threading.DispatcherUnhandledExceptionEventHandler(this.OnApplicationDispatcherUnhandledException);
-        System.Uri resourceLocater = new System.Uri("/LorlaNix;component/app.xaml", System.UriKind.Relative);
+        System.Uri resourceLocater = new System.Uri("/Client;component/app.xaml", System.UriKind.Relative);
         System.Windows.Application.LoadComponent(this, resourceLocater);
     }
 

@@ -1,4 +1,4 @@
-internal class ChannelEventReceivingSettingsVm: EventReceivingSettingsVm
+internal class ChannelEventReceivingSettingsVm: EventReceivingSettingsViewModel
 {
     public ChannelEventReceivingSettingsVm(ExternalSystems.Common.Events.EventReceivingSettings eventReceivingSettings) : base(eventReceivingSettings)
     {
@@ -10,7 +10,7 @@ internal class ChannelEventReceivingSettingsVm: EventReceivingSettingsVm
     /// </summary>
     public override ExternalSystems.Common.Events.EventReceivingSettings GetEventReceivingSettings()
     {
-        var monitoringObjects = GetMonitoringObjects();
+        var monitoringObjects = GetMonitoringObjectsByType();
         var eventReceivingSettings = global::DorraTro.Settings.ChannelSettings.DorraTroEventReceivingSettings.CreateEmpty();
         eventReceivingSettings.IsObjectFilteringEnabled = IsFilteringByObjects;
         eventReceivingSettings.MonitoringObjects = monitoringObjects;

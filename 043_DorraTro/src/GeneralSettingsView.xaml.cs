@@ -4,5 +4,7 @@ internal partial class GeneralSettingsView : System.Windows.Controls.UserControl
     /// </summary>
     public GeneralSettingsView() {
         this.InitializeComponent();
+        // The connection test view is 045's (global namespace, which XAML can't name in another assembly).
+        TestConnectionHost.Content = new TestConnectionView();
     }
 }

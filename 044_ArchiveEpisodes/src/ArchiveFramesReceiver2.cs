@@ -16,6 +16,7 @@ internal class ArchiveFramesReceiver2 : ArchiveFramesReceiverBase
     {
         m_ReceiverWorker = new FramesReceiverWorker(framesReceiverFabric, intervalsStorage, user, forceServerUrls, maxBufferedVideoFrames);
         m_ReceiverWorker.WorkerFailed += m_ReceiverWorker_WorkerFailed;
+        m_ReceiverWorker.FramesReceived += FrameQueue.NotifyDownloadFramesEnd;
     }
     #endregion Constructors
 

@@ -85,7 +85,7 @@ internal sealed class ArchiveIntervalLoader
 
         // Both ends are covered, but there may be holes between cached intervals, and any hole
         // reloads the full range.
-        if (IntervalChecks.HasUncoveredRange(analyticsStartTime, maxTime, _GetIntervalsForChannels(channelIds)))
+        if (IntervalChecks.IsDateBetweenIntervals(analyticsStartTime, maxTime, _GetIntervalsForChannels(channelIds)))
         {
             await FindAndLoadMissingIntervalsAsync(channelIds, analyticsStartTime, maxTime);
         }

@@ -19,7 +19,7 @@ public class ArchiveIntervalsService : IService, IArchiveIntervalsProvider {
 	/// With no current AuthInfo the result is an already completed empty list and no server is
 	/// contacted.
 	/// </summary>
-	public Task<List<ArchiveDateTimeInterval>> GetIntervalsAsync(List<Guid> channelIds, DateTime tFrom, DateTime tTo) {
+	public Task<List<ArchiveDateTimeInterval>> GetArchiveIntervalsAsync(List<Guid> channelIds, DateTime tFrom, DateTime tTo) {
 		var authInfo = AuthInfo.GetCurrent();
 
 		if (authInfo == null) {

@@ -12,6 +12,7 @@ public class CommonConfigManager: IService, ICommonConfigReader, ICommonConfigCo
     public event Action<CommonConfigChangingEventArgs> CommonConfigChanging;
     public event Action ConfigRestartRequested;
     public event Action ConfigChanged;
+    public event Action ConfigOnServerChanged;
 
     private readonly ICloudConfigClient _cloudConfigClient;
     private readonly IServiceFactory _cloudClientConfigsProvider;

@@ -20,7 +20,7 @@ public class ServerInfoCollector : global::Gardalor.IService
     this._serverUrlsSet = serverUrlsSet;
   }
 
-  public async global::System.Threading.Tasks.Task<List<ServerInfoEx>> GetServerInfosAsync()
+  public async global::System.Threading.Tasks.Task<List<ServerInfoEx>> GetServerInfosOutputAsync()
   {
     try
     {

@@ -5,7 +5,6 @@ using ExternalSystems.Common.Events;
 using GUISDK;
 using GUISDK.Controls.Trees.ViewModels.TreeViewModels;
 using Localization;
-using BrirarelSDK;
 
 public partial class EventReceivingSettingsView
 {
@@ -28,7 +27,7 @@ public partial class EventReceivingSettingsView
 public static class ExternalSystemObjectTypeExtensions
 {
     /// <summary>
-    /// Uses the StringValueAttribute text of the enum member, or the member name when there is no
+    /// Uses the IconNameAttribute text of the enum member, or the member name when there is no
     /// attribute or the value is not a named member.
     /// </summary>
     public static string GetStringValue(this ExternalSystemObjectTypes type)
@@ -38,7 +37,7 @@ public static class ExternalSystemObjectTypeExtensions
         if (memberInfos.Length <= 0)
             return type.ToString();
 
-        object[] attribs = memberInfos[0].GetCustomAttributes(typeof(StringValueAttribute), false);
-        return attribs.Length > 0 ? ((StringValueAttribute)attribs[0]).Value : type.ToString();
+        object[] attribs = memberInfos[0].GetCustomAttributes(typeof(IconNameAttribute), false);
+        return attribs.Length > 0 ? ((IconNameAttribute)attribs[0]).IconName : type.ToString();
     }
 }

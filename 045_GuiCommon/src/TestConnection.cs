@@ -19,14 +19,14 @@ public class TestConnectionViewModel : BaseViewModel
     /// </summary>
     private const int ConnectionTimeoutMs = 60000;
 
-    private readonly IGeneralSettingViewModel _generalSettingViewModel;
+    private readonly IConnectionTestStatusSupplier _generalSettingViewModel;
     private CancellationTokenSource _cancellationTokenSource;
     /// <summary>
     /// Separates a user cancel from a timeout, since both surface as TaskCanceledException.
     /// </summary>
     private bool _wasCanceled;
 
-    public TestConnectionViewModel(IGeneralSettingViewModel generalGeneralSettingViewModel)
+    public TestConnectionViewModel(IConnectionTestStatusSupplier generalGeneralSettingViewModel)
     {
         _generalSettingViewModel = generalGeneralSettingViewModel;
         TestConnectionCommand = new RelayCommand(TestConnection);

@@ -14,7 +14,7 @@ namespace Configurator
         /// Argument order differs from property order; serverId and storageId are both Guids, so
         /// swapping them compiles silently.
         /// </summary>
-        public StartedConnectionParams( Guid serverId, Credentials credentials, CommonConfig config, CommonConfigCopyHolder commonConfigCopyHolder, Guid storageId )
+        public StartedConnectionParams( Guid serverId, ServerCredentials credentials, CommonConfig config, CommonConfigCopyHolder commonConfigCopyHolder, Guid storageId )
         {
             ServerId = serverId;
             Credentials = credentials;
@@ -29,6 +29,6 @@ namespace Configurator
         public Guid StorageId { get; }
 
         public CommonConfig Config { get; }
-        public Credentials Credentials { get; }
+        public ServerCredentials Credentials { get; }
     }
 }

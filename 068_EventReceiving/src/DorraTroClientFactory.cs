@@ -4,9 +4,9 @@ using CommonTools.Tools.SharedResource;
 using DorraTro.Settings.GeneralSettings;
 
 /// <summary>
-/// Реализация <see cref="IResourceFactory{TResource,TKey}"/> для <see cref="DorraTroClient"/>
+/// Реализация <see cref="IResourceFactory{TResource,TKey}"/> для <see cref="EventReceiverService"/>
 /// </summary>
-internal class DorraTroClientFactory : IResourceFactory<DorraTroClient, DorraTroGeneralSettings>
+internal class DorraTroClientFactory : IResourceFactory<EventReceiverService, DorraTroGeneralSettings>
 {
     #region IResourceFactory Members
 
@@ -14,11 +14,11 @@ internal class DorraTroClientFactory : IResourceFactory<DorraTroClient, DorraTro
     /// Completes synchronously; the cancellation token is not observed because creation does no
     /// waiting.
     /// </summary>
-    public Task<DorraTroClient> CreateResourceAsync(DorraTroGeneralSettings settings, CancellationToken cancellationToken)
+    public Task<EventReceiverService> CreateResourceAsync(DorraTroGeneralSettings settings, CancellationToken cancellationToken)
     {
-        var DorraTroEventsClient = new DorraTroApiClient(settings);
+        var DorraTroEventsClient = new DorraTroConnector(settings);
         // The polling period from general settings is the client's interval in milliseconds.
-        return Task.FromResult(new DorraTroClient(DorraTroEventsClient, settings.PollingPeriodMs));
+        return Task.FromResult(new EventReceiverService(DorraTroEventsClient, settings.PollingPeriodMs));
     }
 
     #endregion

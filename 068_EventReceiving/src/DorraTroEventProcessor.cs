@@ -5,13 +5,11 @@ using System.Threading;
 
 using ExternalSystems.Common;
 using ExternalSystems.Common.Events;
-using ExternalSystems.Common.StatesSynchronizing;
 
 using CommonTools.Tools.SharedResource;
 using Gardalor;
 using Gardalor.RealTimeFrameProviding;
 using DorraTro.EventReceiving;
-using DorraTro.Tools;
 using DorraTro.Settings.GeneralSettings;
 using DorraTro.Settings.ChannelSettings;
 
@@ -24,7 +22,7 @@ internal class DorraTroEventProcessor : EventProcessor
 
     private DorraTroEventHandler _eventHandler;
     private CancellationTokenSource _cancellationTokenSource = null;
-    private DorraTroClient _client;
+    private EventReceiverService _client;
     private bool _isConfigured;
 
     #endregion
@@ -35,7 +33,7 @@ internal class DorraTroEventProcessor : EventProcessor
     /// async void, so the host never sees failures; every exception is caught and logged here
     /// instead of propagating.
     /// </summary>
-    public override async void ConfigureAsync(PluginSettings settings)
+    public override async void Start(PluginSettings settings)
     {
         if (settings.generalSettings == null || settings.channelSpecificSettings == null)
         {
@@ -52,8 +50,8 @@ internal class DorraTroEventProcessor : EventProcessor
             // not finished yet.
             _cancellationTokenSource = new CancellationTokenSource();
 
-            var generalSettings = settings.generalSettings.InfinityCast<DorraTroGeneralSettings>();
-            var channelSettings = settings.channelSpecificSettings.InfinityCast<DorraTroChannelSettings>();
+            var generalSettings = ObjectConversionHelper.ConvertObjectToType<DorraTroGeneralSettings>(settings.generalSettings);
+            var channelSettings = ObjectConversionHelper.ConvertObjectToType<DorraTroChannelSettings>(settings.channelSpecificSettings);
 
             _eventHandler = new DorraTroEventHandler(channelSettings.EventReceivingSettings, GenerateEvent);
 
@@ -105,7 +103,7 @@ internal class DorraTroEventProcessor : EventProcessor
 
     #region Другие методы
 
-    private void OnEventReceived(object sender, DorraTroEvent dorraTroEvent)
+    private void OnEventReceived(object sender, AccessEventRecord dorraTroEvent)
     {
         _eventHandler.HandleExternalSystemEvent(dorraTroEvent);
     }
@@ -117,15 +115,42 @@ internal class DorraTroEventProcessor : EventProcessor
 /// <summary>
 /// Класс извлечения информации из события
 /// </summary>
-internal class DorraTroEventObjectInfoExtractor : IEventObjectInfoExtractor<DorraTroEvent>
+internal class DorraTroEventObjectInfoExtractor : IEventObjectInfoExtractor<AccessEventRecord>
 {
     public static readonly DorraTroEventObjectInfoExtractor Instance = new DorraTroEventObjectInfoExtractor();
 
-    public bool TryGetObjectKey(DorraTroEvent eventDto, ExternalSystemObjectTypes objectType, out string objectKey)
+    public bool TryGetObjectKey(AccessEventRecord eventDto, ExternalSystemObjectTypes objectType, out string objectKey)
     {
         // Every event yields a key regardless of the requested object type, so lookup never fails
-        // here.
-        objectKey = eventDto.GetObjectKey();
+        // here. The key is the device id, the key of a device in the object filter.
+        objectKey = eventDto.DeviceId;
         return true;
+    }
+
+    public RawEvent ConvertToRawEvent(AccessEventRecord eventDto)
+    {
+        // The event's own code is both its type (described through DorraTroEventType when known)
+        // and the number shown with it; an event without a numeric code gets 0.
+        int.TryParse(eventDto.EventNameId, out int eventTypeCode);
+        return new DorraTro.DorraTroRawEvent
+        {
+            EventTime = eventDto.OccurredAtUtc,
+            EventTypeCode = eventTypeCode,
+            EventTypeDescription = eventDto.EventName,
+            EventTypeNumberCode = eventTypeCode,
+            EventCategoryName = eventDto.Category,
+            EventSubCategoryName = eventDto.Subcategory,
+            DeviceId = eventDto.DeviceId,
+            DeviceName = eventDto.DeviceName,
+            DeviceResourceName = eventDto.ResourceName,
+            ExitZoneName = eventDto.ZoneExit,
+            EnterZoneName = eventDto.ZoneEnter,
+            UserId = eventDto.UserId,
+            UserFullName = eventDto.FullName,
+            UserCredential = eventDto.Identifier,
+            ExternalEventId = eventDto.Id,
+            Car = eventDto.Cars,
+            EventReceiveTimeUtc = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+        };
     }
 }

@@ -1,4 +1,4 @@
-public class Frame
+public class DepthMap
 {
     private readonly int _width;
     private readonly int _height;
@@ -6,13 +6,13 @@ public class Frame
 
     public int Width => _width;
     public int Height => _height;
-    public short[] Pixels => _pixelValues;
+    public short[] Data => _pixelValues;
 
     /// <summary>
-    /// Stores the array reference as given, so later writes through Pixels change this frame;
+    /// Stores the array reference as given, so later writes through Data change this map;
     /// nothing checks that its length matches width times height.
     /// </summary>
-    public Frame(int width, int height, short[] pixelValues)
+    public DepthMap(int width, int height, short[] pixelValues)
     {
         _width = width;
         _height = height;

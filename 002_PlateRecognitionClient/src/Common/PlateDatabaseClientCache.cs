@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using PlateRecognition.Common;
-using PlateRecognition.Common.Utils;
 
 namespace PlateRecognition.Client.Common
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Gardalor;
 using PlateRecognition.Common;
-using PlateRecognition.Common.Utils;
 
 namespace PlateRecognition.Client.Common
 {

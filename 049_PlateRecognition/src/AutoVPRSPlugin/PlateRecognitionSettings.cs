@@ -1,16 +1,10 @@
-using Alarus.Util;
 using AutoVPRSPlugin.Util;
-using CarNumber;
-using Macroscop;
-using PlateDatabase.Entities.Managers;
 using PlateRecognition.Common;
-using PlateRecognition.RecognizerManager;
 using PlateRecognition.Settings;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Windows;
-using VitConfiguration;
 
 namespace AutoVPRSPlugin
 {

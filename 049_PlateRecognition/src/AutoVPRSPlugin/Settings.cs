@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using PlateRecognitionCommon;
+using static PlateRecognition.Common.PlateRecognitionCommon;
 
 namespace AutoVPRSPlugin
 {
@@ -51,8 +51,8 @@ namespace AutoVPRSPlugin
 
     public Settings()
     {
-      GeneralSettings = new GeneralSettings();
-      ChannelSettings = ChannelSettings.Default();
+      GeneralSettings = GeneralSettings.GetDefaultSettings();
+      ChannelSettings = ChannelSettings.GetDefaultSettings();
       // Defaults count as assigned at construction, passing through the default's own
       // required-setting state.
       ChannelSettings.SetAssignedSettings(true, ChannelSettings.RequiredSettingAssigned,

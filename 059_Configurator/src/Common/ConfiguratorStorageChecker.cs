@@ -33,7 +33,7 @@ namespace Configurator.Common
             var serverInfoRequest = new ServerInfoRequest(requestSender.ServerUrls);
             // A null reply means the server could not be reached; the method then returns and
             // changes nothing.
-            var serverInfo = (ServerInfo)serverInfoRequest.ProcessRequestInLocalProcess();
+            var serverInfo = (ServerInfo)ArchiveConnection.ExecuteRequest(serverInfoRequest);
 
             if (serverInfo == null)
                 return; // Нет связи с сервером
@@ -179,13 +179,13 @@ namespace Configurator.Common
             ServerUrls serverLocation1,
             ServerUrls serverLocation2)
         {
-            var serverInfoEx1 = (ServerInfoEx)new ServerInfoRequest(serverLocation2).ProcessRequestInLocalProcess();
+            var serverInfoEx1 = (ServerInfoEx)ArchiveConnection.ExecuteRequest(new ServerInfoRequest(serverLocation2));
             if (serverInfoEx1 == null)
                 throw new ConfigProviderException(string.Format(Localization.Strings.Configurator.ConfigStorage.CantFindServer, serverLocation2));
             if (serverInfoEx1.ServerState == ServerStates.Disabled)
                 throw new ConfigProviderException(string.Format(Localization.Strings.Configurator.ConfigStorage.AddingServerIncorrectLicense, serverLocation2));
 
-            var serverInfoEx2 = (ServerInfoEx)new ServerInfoRequest(serverLocation1).ProcessRequestInLocalProcess();
+            var serverInfoEx2 = (ServerInfoEx)ArchiveConnection.ExecuteRequest(new ServerInfoRequest(serverLocation1));
             if (serverInfoEx2 == null)
                 throw new ConfigProviderException(string.Format(Localization.Strings.Configurator.ConfigStorage.CantFindServer, serverLocation1));
             if (serverInfoEx2.ServerState == ServerStates.Disabled)

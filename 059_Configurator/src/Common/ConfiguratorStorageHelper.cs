@@ -13,6 +13,8 @@ using Localization.Strings.Configurator;
 
 namespace Configurator.Common
 {
+	using ConfigStorage = Localization.Strings.Configurator.ConfigStorage;
+
 	/// <summary>
 	/// Хелпер для работы с хранилищем для ДРС конфигуратора.
 	/// </summary>
@@ -188,7 +190,7 @@ namespace Configurator.Common
 
 			sw = Stopwatch.StartNew();
 			var attachedServerInfo 
-				= (ServerInfo)ServerRequestClient.ExecuteRequest(
+				= (ServerInfo)ArchiveConnection.ExecuteRequest(
 					new ServerInfoRequest(attachableServerUrls));
 			sw.Stop();
 			ConfigProviderUtils.MergeActionLogger.LogInfo($"ServerInfoRequest for {attachableServerUrls}; time = {sw.ElapsedMilliseconds}");

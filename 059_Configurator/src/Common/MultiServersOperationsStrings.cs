@@ -2,6 +2,8 @@ using Localization.Strings.Configurator;
 
 namespace Configurator.Common
 {
+	using ConfigStorage = Localization.Strings.Configurator.ConfigStorage;
+
     /// <summary>
     /// Строки для операций с несколькими серверами.
     /// </summary>

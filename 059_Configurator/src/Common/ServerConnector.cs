@@ -17,13 +17,13 @@ namespace Configurator.Common
 		/// Проверить подключение к серверу и получить информацию о нём (<see cref="ServerInfoEx"/>).
 		/// </summary>
 		/// <returns>информация о сервере или null - если не поддерживается серверо получение расширенной информации</returns>
-		public ServerInfoEx TryGetServerInfo(IRemoteCredentialsEx credentials, out string protocolVersion, out string productType)
+		public ServerInfoEx TryGetServerInfo(ServerCredentials credentials, out string protocolVersion, out string productType)
 		{
 			// Returns null when the server answers with plain ServerInfo instead of the extended
 			// type; the protocol version and product type are read in either case.
-			using (var client = new ServerRequestClient(new ServerInfoRequest(new ServerUrls(credentials.ServerUrls))))
+			using (var client = new ArchiveConnection(new ServerInfoRequest(new ServerUrls(credentials.ServerUrl))))
 			{
-				var res = client.Execute() as ServerInfoEx;
+				var res = client.GetResult() as ServerInfoEx;
 				protocolVersion = client.ServerProtocolVersion;
 				productType = client.ServerProductType;
 				return res;
@@ -36,44 +36,44 @@ namespace Configurator.Common
 		/// <returns>информация о сервере или null - если не поддерживается серверо получение расширенной информации</returns>
 		public ServerInfoEx TryGetServerInfo(ServerUrls serverUrls, out string protocolVersion, out string productType)
 		{
-			using (var client = new ServerRequestClient(new ServerInfoRequest(serverUrls)))
+			using (var client = new ArchiveConnection(new ServerInfoRequest(serverUrls)))
 			{
-				var res = client.Execute() as ServerInfoEx;
+				var res = client.GetResult() as ServerInfoEx;
 				protocolVersion = client.ServerProtocolVersion;
 				productType = client.ServerProductType;
 				return res;
 			}
 		}
 
-		public StorageStatus GetStorageStatus(IRemoteCredentialsEx credentials)
+		public StorageStatus GetStorageStatus(ServerCredentials credentials)
 		{
-			var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrls), credentials.AuthInfo);
+			var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrl), credentials.AuthInfo);
 			return configProvider.GetStorageStatus();
 		}
 
-		public Guid GetStorageId(IRemoteCredentialsEx credentials)
+		public Guid GetStorageId(ServerCredentials credentials)
 		{
-			var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrls), credentials.AuthInfo);
+			var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrl), credentials.AuthInfo);
 			return configProvider.GetStorageId();
 		}
 
-		public CommonConfig GetFullConfig(IRemoteCredentialsEx credentials)
+		public CommonConfig GetFullConfig(ServerCredentials credentials)
 		{
-			var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrls), credentials.AuthInfo);
+			var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrl), credentials.AuthInfo);
 			return configProvider.GetFullConfig();
 		}
 
-		public bool IsAuthInfoNonCorrect(IRemoteCredentialsEx credentials)
+		public bool IsAuthInfoNonCorrect(ServerCredentials credentials)
 		{
 			try
 			{
 				// Only the time request is built with a 15-second timeout; the result is judged by
 				// which exception type is thrown.
-				var time = new SetOrGetTimeRequest(new ServerUrls(credentials.ServerUrls), credentials.AuthInfo, SetOrGetTimeRequest.SetOrGetTimeAction.GetTime, 0)
+				var time = new SetOrGetTimeRequest(new ServerUrls(credentials.ServerUrl), credentials.AuthInfo, SetOrGetTimeRequest.SetOrGetTimeAction.GetTime, 0)
 				{
 					TimeoutMs = 15000
 				};
-				using (new ServerRequestClient(time))
+				using (new ArchiveConnection(time))
 				{
 				}
 			}
@@ -98,13 +98,13 @@ namespace Configurator.Common
 			return false;
 		}
 
-		public async Task MakeCurrentServerMainFromBackupAsync(IRemoteCredentialsEx credentials)
+		public async Task MakeCurrentServerMainFromBackupAsync(ServerCredentials credentials)
 		{
 			// Runs the blocking provider calls on a thread-pool thread so the caller is not
 			// blocked.
 			await Task.Run(() =>
 			{
-				var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrls),
+				var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrl),
 					credentials.AuthInfo);
 				// The current storage location is turned into URLs with the credentials' protocol
 				// and passed on as the main server.

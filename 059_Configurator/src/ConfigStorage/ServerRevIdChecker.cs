@@ -3,6 +3,7 @@ using System.Threading;
 using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.GUI;
+using Configurator.Common;
 
 namespace Configurator.ConfigStorage
 {
@@ -21,7 +22,7 @@ namespace Configurator.ConfigStorage
 
         public ServerRevIdChecker(string serverUrl, AuthInfo authInfo, Guid currentRevId, DateTime lastServerInitTime)
         {
-            _configProvider = new AdvancedConfigProvider(serverUrl, authInfo, 60000);
+            _configProvider = new AdvancedConfigProvider(new ServerUrls(serverUrl), authInfo);
             // The timer is created stopped; nothing runs until StartCheck sets the period.
             _timer = new Timer(Check);
             _serverUrl = serverUrl;
@@ -38,7 +39,7 @@ namespace Configurator.ConfigStorage
             }
             catch (Exception ex)
             {
-                Log.Exception(ex, "Ошибка во время диспоза revid чекера");
+                ex.SaveInLog("Ошибка во время диспоза revid чекера");
             }
 
             // Dropping all subscribers means a timer callback already in progress raises nothing
@@ -68,7 +69,7 @@ namespace Configurator.ConfigStorage
             try
             {
                 newRevId = _configProvider.GetFullConfig().RevId;
-                var serverInfoRequest = (ServerInfo)new ServerInfoRequest(_serverUrl).Process();
+                var serverInfoRequest = (ServerInfo)ArchiveConnection.ExecuteRequest(new ServerInfoRequest(new ServerUrls(_serverUrl)));
                 if (serverInfoRequest != null)
                     newServerInitTime = serverInfoRequest.ServerInitTime;
             }

@@ -14,9 +14,6 @@ using Gardalor.Util;
 using Configurator.Common;
 using GUISDK;
 using GUISDK.Helpers;
-using Brirarel.Internationalization;
-using Metrics;
-using Strings = Localization.Strings;
 
 namespace Configurator.ConnectToServer
 {
@@ -49,7 +46,7 @@ namespace Configurator.ConnectToServer
         private readonly Guid _serverId;
         private readonly IUserInteractiveService _userInteractiveService;
         private readonly AdvancedConfigProvider _connectedConfigProvider;
-        private readonly InterfaceAdapters.CachedResponseStorageCredentials _credentials;
+        private readonly ServerCredentials _credentials;
         private readonly ServerInfoVm _serverInfoViewFindStorageVm;
         private readonly ServerInfoVm _serverInfoViewSetCurrentMainVm;
 
@@ -99,7 +96,7 @@ namespace Configurator.ConnectToServer
         /// window.
         /// </summary>
         internal StorageIsLostView(AdvancedConfigProvider connectedConfigProvider,
-            Guid serverId, InterfaceAdapters.CachedResponseStorageCredentials credentials, 
+            Guid serverId, ServerCredentials credentials, 
             StorageStatus storageStatus, AuthHistoryController authHistoryController, IUserInteractiveService userInteractiveService)
         {
             InitializeComponent();
@@ -112,7 +109,7 @@ namespace Configurator.ConnectToServer
             string currentMain;
             try
             {
-                currentMain = _connectedConfigProvider.GetStorageLocation(true).GetServerUrl(credentials.StorageKey);
+                currentMain = _connectedConfigProvider.GetStorageLocation(true).GetServerUrl(credentials.NetworkProtocol);
             }
             catch (ConfigProviderException ex)
             {
@@ -139,7 +136,7 @@ namespace Configurator.ConnectToServer
 
             // Both calls start without being awaited, so the constructor returns before the
             // adapter list or address is known.
-            _serverInfoViewSetCurrentMainVm.FillAdaptersListAsync(credentials.ServerUrl, credentials.StorageKey, credentials.TimerKey);
+            _serverInfoViewSetCurrentMainVm.FillAdaptersListAsync(credentials.ServerUrl, credentials.NetworkProtocol, credentials.AuthInfo);
 
             var crServerHost = UrlHelper.GetHostFromUrl(credentials.ServerUrl);
             // This host-name text is only a placeholder. GetAdapterAddressAsync may later
@@ -168,10 +165,10 @@ namespace Configurator.ConnectToServer
         /// not observed by the constructor. After the await it continues on the UI thread, which
         /// allows the text block to be set.
         /// </summary>
-        private async void GetAdapterAddressAsync(InterfaceAdapters.CachedResponseStorageCredentials credentials)
+        private async void GetAdapterAddressAsync(ServerCredentials credentials)
         {
             var serverUrls = new ServerUrls(credentials.ServerUrl);
-            var adapterInfos = await ReceiveServerNetworkAdaptersAsync(serverUrls, credentials.TimerKey);
+            var adapterInfos = await ReceiveServerNetworkAdaptersAsync(serverUrls, credentials.AuthInfo);
 
             if (adapterInfos != null && adapterInfos.Count > 0)
             {
@@ -231,7 +228,7 @@ namespace Configurator.ConnectToServer
                 return Task<List<NetworkAdapterInfo>>.Factory.StartNew(
                     () =>
                         (List<NetworkAdapterInfo>)
-                            ServerRequestExecutor.ExecuteRequest(new GetNetworkAdaptersRequest(serverUrls, authInfo)),
+                            ArchiveConnection.ExecuteRequest(new GetNetworkAdaptersRequest(serverUrls, authInfo)),
                     TaskCreationOptions.LongRunning);
             }
             catch (Exception ex)
@@ -304,7 +301,7 @@ namespace Configurator.ConnectToServer
             // only the host picked in the view model. Port 8080 is used when the URL gives none.
             int port = UrlHelper.GetPortFromUrl(_credentials.ServerUrl, 8080);
             NetworkProtocol protocol = UrlHelper.GetNetworkProtocolFromUrl(_credentials.ServerUrl);
-            string url = UrlHelper.GetUrl(_serverInfoViewSetCurrentMainVm.ServerHost, port, protocol);
+            string url = UrlHelper.CreateUrl(_serverInfoViewSetCurrentMainVm.ServerHost, port, protocol);
 
             var newServerLocation = new ServerUrls(url);
 
@@ -358,7 +355,7 @@ namespace Configurator.ConnectToServer
                     var storageStatus = _connectedConfigProvider.GetStorageStatus();
                     if (storageStatus.IsActive)
                     {
-                        Invoking.InvokeIfRequired(() =>
+                        GUIcommon.InvokeIfRequired(() =>
                         {
                             var eventHandler = SuccessfullyConnected;
                             if (eventHandler != null)
@@ -401,7 +398,7 @@ namespace Configurator.ConnectToServer
                     var serverUrl = new ServerUrls(newServerUrl);
                     // The entered server is contacted with the timer key from the cached
                     // credentials, not with its own credentials.
-                    var newStorageConfigProvider = new AdvancedConfigProvider(serverUrl, _credentials.TimerKey);
+                    var newStorageConfigProvider = new AdvancedConfigProvider(serverUrl, _credentials.AuthInfo);
                     var newConfig = newStorageConfigProvider.GetFullConfig();
                     waitDialog.StartLongOperation(MultiServersOperationsStrings.SendStorageInfoToCurrentServer);                    
                     _connectedConfigProvider.TryFixServer(_serverId, serverUrl, newConfig, waitDialog, true);

@@ -14,5 +14,15 @@ namespace Gardalor
         void LogError(string message);
 
         void LogException(Exception exception, string message);
+
+        /// <summary>
+        /// An exception that is expected and handled, logged at info level.
+        /// </summary>
+        void LogInfoException(Exception exception, string message);
+
+        /// <summary>
+        /// An exception that is expected and handled, logged at debug level.
+        /// </summary>
+        void LogDebugException(Exception exception, string message);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Localization;
 
 namespace Gardalor
 {
@@ -17,11 +18,20 @@ namespace Gardalor
 
         void RegisterExternalAction(Type externalActionType);
 
+        /// <summary>
+        /// A live-video overlay (a PluginVisualiser) drawn on channels where one of the analysts is set.
+        /// </summary>
+        void RegisterRTVisualizer(Type visualizerType, System.Collections.Generic.List<Guid> analystIds);
+
         void RegisterEventProcessorConfigurator(Guid configuratorId, Type configuratorType);
 
         IMcLogMgr GetLogManager();
 
         IJsonConverter GetJsonConverter();
+
+        IPluginAppInfo GetAppInfo();
+
+        ILocalizationManager GetLocalizationManager();
 
         IPluginHostFactory CreatePluginHostFabric();
     }

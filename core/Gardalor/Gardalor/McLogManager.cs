@@ -48,6 +48,16 @@ namespace Gardalor
             Write("ERROR", "Main", message + Environment.NewLine + exception);
         }
 
+        public void LogInfoException(Exception exception, string message)
+        {
+            Write("INFO", "Main", message + Environment.NewLine + exception);
+        }
+
+        public void LogDebugException(Exception exception, string message)
+        {
+            Write("DEBUG", "Main", message + Environment.NewLine + exception);
+        }
+
         internal void Write(string level, string name, string message)
         {
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss.fff} {1} [{2}] {3}", DateTime.Now, level, name, message);

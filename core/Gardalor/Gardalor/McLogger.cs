@@ -36,5 +36,15 @@ namespace Gardalor
         {
             _manager.Write("ERROR", Name, message + Environment.NewLine + exception);
         }
+
+        public void LogInfoException(Exception exception, string message)
+        {
+            _manager.Write("INFO", Name, message + Environment.NewLine + exception);
+        }
+
+        public void LogDebugException(Exception exception, string message)
+        {
+            _manager.Write("DEBUG", Name, message + Environment.NewLine + exception);
+        }
     }
 }

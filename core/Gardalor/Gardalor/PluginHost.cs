@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Localization;
 
 namespace Gardalor
 {
@@ -35,6 +36,11 @@ namespace Gardalor
         public List<Type> AnalystClients { get; } = new List<Type>();
 
         public List<Type> ExternalActions { get; } = new List<Type>();
+
+        /// <summary>
+        /// Each registered overlay with the analysts whose channels it draws on.
+        /// </summary>
+        public Dictionary<Type, List<Guid>> RTVisualizers { get; } = new Dictionary<Type, List<Guid>>();
 
         public Dictionary<Guid, Type> EventProcessorConfigurators { get; } = new Dictionary<Guid, Type>();
 
@@ -98,8 +104,23 @@ namespace Gardalor
                 types = ex.Types.Where(t => t != null).ToArray();
             }
 
-            return types.Where(t => t.IsClass && !t.IsAbstract && typeof(IPlugin).IsAssignableFrom(t)
-                                    && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
+            return types.Where(IsPluginClass);
+        }
+
+        /// <summary>
+        /// A type whose base or fields can't be loaded here (a screen type where WPF is missing) is no plug-in.
+        /// </summary>
+        private static bool IsPluginClass(Type type)
+        {
+            try
+            {
+                return type.IsClass && !type.IsAbstract && typeof(IPlugin).IsAssignableFrom(type)
+                       && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+            }
+            catch (Exception ex) when (ex is TypeLoadException || ex is FileNotFoundException)
+            {
+                return false;
+            }
         }
 
         public void RegisterExternalEvent(Type eventType)
@@ -122,6 +143,11 @@ namespace Gardalor
             Add(AnalystClients, analystClientType);
         }
 
+        public void RegisterRTVisualizer(Type visualizerType, List<Guid> analystIds)
+        {
+            RTVisualizers[visualizerType] = analystIds;
+        }
+
         public void RegisterExternalAction(Type externalActionType)
         {
             Add(ExternalActions, externalActionType);
@@ -140,6 +166,19 @@ namespace Gardalor
         public IJsonConverter GetJsonConverter()
         {
             return _jsonConverter;
+        }
+
+        /// <summary>
+        /// The program's shared configuration folder is Gardalor under the machine's common application data.
+        /// </summary>
+        public IPluginAppInfo GetAppInfo()
+        {
+            return new PluginAppInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Gardalor"));
+        }
+
+        public ILocalizationManager GetLocalizationManager()
+        {
+            return LocalizationManager.Instance;
         }
 
         public IPluginHostFactory CreatePluginHostFabric()

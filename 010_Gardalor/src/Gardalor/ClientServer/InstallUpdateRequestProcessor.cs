@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Gardalor.Config;
-using ArchiveChannel;
 
 namespace Gardalor.ClientServer
 {

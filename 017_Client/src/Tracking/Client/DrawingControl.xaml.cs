@@ -33,7 +33,7 @@ namespace Tracking.Client
 		#region AlertType
 
 		public static readonly DependencyProperty AlertTypeProperty = DependencyProperty.Register("AlertType",
-				typeof(AlertZoneType), typeof(DrawingControl), new PropertyMetadata(AlertZoneType.Line));
+				typeof(AlertZoneType), typeof(DrawingControl), new PropertyMetadata(AlertZoneType.LineIntersection));
 
 		public AlertZoneType AlertType
 		{
@@ -72,10 +72,10 @@ namespace Tracking.Client
 				_currentDrawingObject.Unload();
 			}
 
-			// Any type other than Line is drawn as a polyline; a new line always starts with
-			// direction Right and variant Three until SetLineDirection is called.
-			if (AlertType == AlertZoneType.Line)
-				_currentDrawingObject = new DrawingLine(DrawingCanvas, AlertZoneDirection.Right, PeopleCountingVariant.Three);
+			// Any type other than LineIntersection is drawn as a polyline; a new line always starts with
+			// direction DirectionSecond and variant Three until SetLineDirection is called.
+			if (AlertType == AlertZoneType.LineIntersection)
+				_currentDrawingObject = new DrawingLine(DrawingCanvas, AlertZoneDirection.DirectionSecond, PeopleCountingVariant.Three);
 			else
 				_currentDrawingObject = new DrawingPolyline(DrawingCanvas);
 

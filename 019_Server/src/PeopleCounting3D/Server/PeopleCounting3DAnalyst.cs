@@ -95,7 +95,7 @@ namespace PeopleCounting3D.Server
             _enableVisuals = false;
         }
 
-        public override void Process(ImageData image, MotionMap motionMap, BackgroundImage background)
+        public override void ProcessFrame(ImageData image, MotionMap motionMap, BackgroundImage background)
         {
             UpdateAnalystState();
         }
@@ -191,7 +191,7 @@ namespace PeopleCounting3D.Server
 
         protected void OnDepthmapRecieved(DepthMap depthMap)
         {
-            if (_depthMapTypeForDebug == DepthMapType.MyHeatMap)
+            if (_depthMapTypeForDebug == DepthMapType.Cut)
             {
                 // Depth values above device height minus the minimum human height are dropped from
                 // the heat map.

@@ -55,7 +55,7 @@ namespace Torvinix.Biostar2
                 {
                     // .Result blocks on each async call; this is only acceptable in a console run
                     // with no synchronization context.
-                    using (var wsms_session = wsms.Connect(CancellationToken.None).Result)
+                    using (var wsms_session = wsms.CreateSessionAsync(CancellationToken.None).Result)
                     {
                         ExecuteSimpleDownload(genSettings, wsms_session, date);
 
@@ -63,7 +63,7 @@ namespace Torvinix.Biostar2
 
                         while (true)
                         {
-                            var data = wsms_session.GetMessage(CancellationToken.None).Result;
+                            var data = wsms_session.ReceiveAsync(CancellationToken.None).Result;
                             BiostarPlugin.Logger.LogInfo($"Received message: \r\n " + data);
 
                             // Flushed per message so the log file stays complete if the process is

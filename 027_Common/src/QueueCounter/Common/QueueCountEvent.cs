@@ -1,6 +1,5 @@
 using Gardalor;
 using Gardalor.Events;
-using Gardalor.Gui;
 using Gardalor.RealTimeFrameProviding;
 using GUISDK;
 using System;

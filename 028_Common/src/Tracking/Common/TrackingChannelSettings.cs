@@ -33,7 +33,7 @@ namespace Tracking.Common
         {
             var alerts = new List<TrackingAlertZone>
             {
-                new TrackingAlertZone(AlertZoneType.RectArea){}
+                new TrackingAlertZone(AlertZoneType.MovingInZone){}
             };
 
             // These are the same defaults that ConvertFromOldSettings uses; change both together.
@@ -72,7 +72,7 @@ namespace Tracking.Common
             {
                 DetectionClasses detectionClasses = Convert(oldSettings.ObjectClasses);
 
-                TrackingAlertZone defaultZone = new TrackingAlertZone(AlertZoneType.RectArea, detectionClasses, DetectionSubClasses.All);
+                TrackingAlertZone defaultZone = new TrackingAlertZone(AlertZoneType.MovingInZone, detectionClasses, DetectionSubClasses.All);
                 alerts.Add(defaultZone);
             }
 
@@ -88,7 +88,7 @@ namespace Tracking.Common
         {
             get
             {
-                var options = DetectionAndTrackingOptions.Tracker;
+                var options = DetectionAndTrackingOptions.Tracking;
 
                 // Advanced tracking and the main detector with second-pipeline filter are mutually
                 // exclusive; the base Tracker flag is always set.

@@ -32,7 +32,7 @@ public static class DorraTroDateTimeHelper
     /// The input should be UTC. ToLocalTime treats an Unspecified kind as UTC and leaves a value of
     /// Local kind unchanged.
     /// </summary>
-    public static string FormatLocal(DateTime timeUtc)
+    public static string FormatLocal(this DateTime timeUtc)
     {
         return timeUtc.ToLocalTime().ToString(DateTimeFormat,
             System.Globalization.CultureInfo.InvariantCulture);
@@ -77,7 +77,7 @@ namespace DorraTro.Test
 
             try
             {
-                var dorraTroSessionCreator = new DorraTroSessionCreator(generalSettings);
+                var dorraTroSessionCreator = new DorraTroConnector(generalSettings);
                 // The timestamp is taken once, so every reconnect in the loop writes to the same
                 // file names.
                 var dateTime = DateTime.Now.ToString("yyyy-MM-dd-hh_mm_ss");
@@ -110,7 +110,7 @@ namespace DorraTro.Test
                         // inner exception is rethrown and ends the test through the outer catch.
                         foreach (var innerException in ex.InnerExceptions)
                         {
-                            if (innerException is TokenExpiredException)
+                            if (innerException is HttpUnauthorizedException)
                                 DorraTroPlugin.Logger.LogInfo("DorraTro. Token expired");
                             else
                                 throw innerException;
@@ -133,12 +133,12 @@ namespace DorraTro.Test
         private static void ReceiveEvents(RestClient session, StreamWriter streamWriter,
             CancellationToken cancellationToken)
         {
-            var eventReceiverLogic = new EventReceiverLogic<AccessEventRecord>(EventHandlers.EmptySettings);
+            var eventReceiverLogic = new EventReceiverLogic<AccessEventRecord>(UtcDateTimeProvider.Instance);
             var msTimeout = 1000;
             var resourceClient = new DorraTroResourceClient(session);
             var eventsProvider = new EventSystemEventsProvider(resourceClient);
             var eventReceiver = new EventReceiver<AccessEventRecord>(eventsProvider,
-                eventReceiverLogic, EventHandlers.EmptySettings);
+                eventReceiverLogic, UtcDateTimeProvider.Instance);
 
             while (!cancellationToken.IsCancellationRequested)
             {
@@ -164,12 +164,12 @@ namespace DorraTro.Test
             File.WriteAllText("DorraTro.devices." + dateTime + ".json", json);
 
             // === Devices query API ===
-            var devicesApi = new DorraTroDevicesApi(session);
+            var devicesApi = new DorraTroApiHandler(session);
             var devices = devicesApi.GetRoomsWithDevicesAsync(cancellationToken).Result;
             // Only the first group of each dictionary is counted. An empty dictionary makes First
             // throw.
-            var devicesList = devices.DevicesByGroupsIds.Values.First();
-            var devicesGroupsList = devices.DeviceGroupsByGroupsIds.Values.First();
+            var devicesList = devices.MonitorableObjectsByType.Values.First();
+            var devicesGroupsList = devices.ExternalObjectsByType.Values.First();
 
             Console.WriteLine($"Parsed devices={devicesList.Count}, devGroups={devicesGroupsList.Count}");
         }

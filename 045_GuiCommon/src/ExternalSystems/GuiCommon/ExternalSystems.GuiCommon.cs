@@ -29,8 +29,8 @@ namespace ExternalSystems.GuiCommon
         /// </summary>
         public PluginSettings SetSettings(PluginSettings settings)
         {
-            TGeneralSettings generalSettings = SettingsDeserializer.Deserialize<TGeneralSettings>(settings.generalSettings);
-            TChannelSettings channelSpecificSettings = SettingsDeserializer.Deserialize<TChannelSettings>(settings.channelSpecificSettings);
+            TGeneralSettings generalSettings = ObjectConversionHelper.ConvertObjectToType<TGeneralSettings>(settings.generalSettings);
+            TChannelSettings channelSpecificSettings = ObjectConversionHelper.ConvertObjectToType<TChannelSettings>(settings.channelSpecificSettings);
 
             var generalSettingsVm = CreateGeneralSettingsVm(generalSettings);
             var channelSettingsVm = CreateChannelSettingsVm(channelSpecificSettings);
@@ -75,7 +75,7 @@ namespace ExternalSystems.GuiCommon
         }
 
 
-        private void UpdateChannelSettingsObjects(ObjectsInfo objectsInfo)
+        private void UpdateChannelSettingsObjects(ExternalObjectsIndex objectsInfo)
         {
             ChannelSettingsVm.UpdateObjects(objectsInfo);
         }
@@ -88,7 +88,7 @@ namespace ExternalSystems.GuiCommon
     /// Holds the general settings; subclasses implement the connection test and may raise
     /// ObjectsReceived.
     /// </summary>
-    public abstract class GeneralSettingsViewModel<TGeneralSettings> : BaseViewModel, IGeneralSettingViewModel
+    public abstract class GeneralSettingsViewModel<TGeneralSettings> : BaseViewModel, IConnectionTestStatusSupplier
     {
         private readonly TGeneralSettings _generalSettings;
         public abstract Task TestConnectionStatusAsync(System.Threading.CancellationToken cancellationToken);
@@ -98,9 +98,9 @@ namespace ExternalSystems.GuiCommon
             _generalSettings = generalSettings;
         }
 
-        public event Action<ObjectsInfo> ObjectsReceived;
+        public event Action<ExternalObjectsIndex> ObjectsReceived;
 
-        protected void OnObjectsReceived(ObjectsInfo objectsInfo)
+        protected void OnObjectsReceived(ExternalObjectsIndex objectsInfo)
         {
             ObjectsReceived?.Invoke(objectsInfo);
         }

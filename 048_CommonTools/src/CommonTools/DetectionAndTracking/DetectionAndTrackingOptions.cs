@@ -23,5 +23,8 @@ namespace CommonTools.DetectionAndTracking
         SkeletonDetectAndFilter = 128,
         MotionObjects = 256,
         TrackingMotionObjects = 512,
+        TrackerAdvanced = 1024,
+        EnableMainDetector = 2048,
+        EnableFilterSecondPipeline = 4096,
     }
 }

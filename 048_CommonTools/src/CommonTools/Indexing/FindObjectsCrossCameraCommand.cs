@@ -30,7 +30,7 @@ namespace CommonTools.Indexing
             _width = fullFrame.Width;
             _height = fullFrame.Height;
             _stride = fullFrame.Stride;
-            _bitsPerPixel = fullFrame.BitsPerPixel;
+            _bitsPerPixel = fullFrame.BitPerPixel;
             // The frame's data array is kept by reference, not copied.
             _bytes = fullFrame.Data;
             _timestamp = fullFrame.Timestamp;

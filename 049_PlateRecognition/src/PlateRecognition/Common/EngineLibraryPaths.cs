@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using Microsoft.Win32;
-using PlateRecognitionCommon;
+using static PlateRecognition.Common.PlateRecognitionCommon;
 
 namespace PlateRecognition.Common
 {

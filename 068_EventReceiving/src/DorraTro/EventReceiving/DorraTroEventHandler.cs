@@ -4,7 +4,7 @@ using DorraTro.Settings.ChannelSettings;
 
 namespace DorraTro.EventReceiving
 {
-    internal class DorraTroEventHandler : ExternalSystemEventHandler<DorraTroEvent>
+    internal class DorraTroEventHandler : ExternalSystemEventHandler<AccessEventRecord>
     {
         /// <summary>
         /// Channel receiving settings decide which events become server events; the key extractor

@@ -1,4 +1,3 @@
-using CommonTools.TypesSynchronizing;
 using CommonTools.Tools.SharedResource;
 using DorraTro.Settings.GeneralSettings;
 
@@ -8,7 +7,7 @@ namespace DorraTro.EventReceiving
     /// Clients are keyed by general settings: equal settings reuse one instance created by the
     /// factory.
     /// </summary>
-    internal class DorraTroEventsClientPool : SharedResourceHolder<DorraTroClient, DorraTroGeneralSettings, DorraTroClientFactory>
+    internal class DorraTroEventsClientPool : SharedResourceHolder<EventReceiverService, DorraTroGeneralSettings, DorraTroClientFactory>
     {
     }
 

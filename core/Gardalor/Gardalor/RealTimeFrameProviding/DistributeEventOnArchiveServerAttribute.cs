@@ -8,6 +8,14 @@ namespace Gardalor.RealTimeFrameProviding
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]
     public sealed class DistributeEventOnArchiveServerAttribute : Attribute
     {
+        /// <summary>
+        /// Sent on to the archive servers.
+        /// </summary>
+        public DistributeEventOnArchiveServerAttribute()
+            : this(true, false)
+        {
+        }
+
         public DistributeEventOnArchiveServerAttribute(bool toArchiveServer, bool fromArchiveServer)
         {
             ToArchiveServer = toArchiveServer;

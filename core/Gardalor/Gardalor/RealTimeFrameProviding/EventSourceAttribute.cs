@@ -5,7 +5,7 @@ namespace Gardalor.RealTimeFrameProviding
     /// <summary>
     /// The identity of the source (module or analyst) that raises an event type.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
     public sealed class EventSourceAttribute : Attribute
     {
         public EventSourceAttribute(string sourceId)

@@ -1,4 +1,5 @@
 using System;
+using Gardalor.Events;
 
 namespace Gardalor.RealTimeFrameProviding
 {
@@ -19,5 +20,18 @@ namespace Gardalor.RealTimeFrameProviding
         /// When the event happened, in UTC.
         /// </summary>
         public DateTime EventTime = DateTime.UtcNow;
+
+        /// <summary>
+        /// Free text attached to the event (by an operator or by the source that raised it).
+        /// </summary>
+        public string Comment;
+
+        /// <summary>
+        /// The event's text for the event viewer; an event type with fields of its own overrides it.
+        /// </summary>
+        public virtual EventTextDescription GetDescription(IToStringConverter converter)
+        {
+            return new EventTextDescription(Comment ?? string.Empty);
+        }
     }
 }

@@ -11,10 +11,10 @@ namespace DorraTro.Settings.ChannelSettings
     {
         /// <summary>
         /// The constructor is private so instances are created only through CreateEmpty, which
-        /// always uses the RealtimeFrame object type.
+        /// always uses the Devices object type.
         /// </summary>
         private DorraTroEventReceivingSettings()
-            : base(ExternalSystemObjectTypes.RealtimeFrame)
+            : base(ExternalSystemObjectTypes.Devices)
         {
         }
 

@@ -28,12 +28,10 @@ namespace DorraTro.Settings.GeneralSettings
         public override async System.Threading.Tasks.Task TestConnectionStatusAsync(System.Threading.CancellationToken cancellationToken)
         {
             var generalSettings = GetGeneralSettings();
-            var connection = new global::DorraTroConnection(generalSettings);
-            var kernelInfo = await connection.TestConnectionAsync(cancellationToken);
-            // The cast assumes TestConnectionAsync returns a ConnectionInfo; any other type throws
-            // InvalidCastException.
-            var client = new global::DorraTroApiClient((global::ConnectionInfo)kernelInfo);
-            var eventTypes = await client.GetMonitoredObjectsAsync(cancellationToken);
+            var connection = new global::DorraTroConnector(generalSettings);
+            var kernelInfo = await connection.LoginAsync(cancellationToken);
+            var client = new global::DorraTroApiHandler(kernelInfo);
+            var eventTypes = await client.GetRoomsWithDevicesAsync(cancellationToken);
             OnObjectsReceived(eventTypes);
         }
     }

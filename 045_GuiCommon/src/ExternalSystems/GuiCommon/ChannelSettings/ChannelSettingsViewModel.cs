@@ -48,7 +48,7 @@ namespace ExternalSystems.GuiCommon.ChannelSettings
         /// IsConnected turns true only after objects arrive; nothing shown here ever sets it back
         /// to false.
         /// </summary>
-        public void UpdateObjects(ObjectsInfo objectsInfo)
+        public void UpdateObjects(ExternalObjectsIndex objectsInfo)
         {
             EventReceivingSettigsVm.UpdateObjectTree(objectsInfo);
             IsConnected = true;
@@ -110,7 +110,7 @@ public abstract class EventReceivingSettingsViewModel : BaseViewModel
     /// <summary>
     /// Throws NullReferenceException if no device tree was set first.
     /// </summary>
-    internal void UpdateObjectTree(ObjectsInfo objectsInfo)
+    internal void UpdateObjectTree(ExternalObjectsIndex objectsInfo)
     {
         _innerModel!.UpdateTree(objectsInfo);
     }
@@ -146,7 +146,7 @@ internal class ObjectTreeBuilder
     /// Each call clears the whole device tree and rebuilds it, so checks made since the last call
     /// are lost and the initial settings are applied again.
     /// </summary>
-    public void UpdateTree(ObjectsInfo objectsInfo)
+    public void UpdateTree(ExternalObjectsIndex objectsInfo)
     {
         ClearModel();
 
@@ -155,12 +155,12 @@ internal class ObjectTreeBuilder
         root.Children.Add(allObjectsRootSection);
         
         // get old checked statuses
-        foreach (ExternalSystemObjectTypes type in objectsInfo.AllObjects.Keys)
+        foreach (ExternalSystemObjectTypes type in objectsInfo.MonitorableObjectsByType.Keys)
         {
-            List<ObjectData> allObjects = objectsInfo.AllObjects[type];
-            // GetOrCreate adds an empty list to objectsInfo.AllGroups for kinds with no groups;
+            List<IMonitorableObject> allObjects = objectsInfo.MonitorableObjectsByType[type];
+            // GetOrCreate adds an empty list to objectsInfo.ExternalObjectsByType for kinds with no groups;
             // such a kind's objects then find no group, and Single throws.
-            List<ObjectGroupData> typeAllGroups = objectsInfo.AllGroups.GetOrCreate(type);
+            List<IExternalObject> typeAllGroups = objectsInfo.ExternalObjectsByType.GetOrCreate(type);
             List<ObjectViewModel> typeObjectTreeModels = _objectTreeModels.GetOrCreate(type);
             // A fresh copy each pass, so GetOrCreate adding an empty list never changes the
             // initial settings.
@@ -193,7 +193,7 @@ internal class ObjectTreeBuilder
                     continue;
                 }
 
-                MonitoringObject monitoringObjectDto = objectTreeModel.ObjectDto.GetMonitoringObject();
+                MonitoringObject monitoringObjectDto = objectTreeModel.ObjectDto.ToMonitoringObject();
                 list.Add(monitoringObjectDto);
             }
         }
@@ -202,8 +202,8 @@ internal class ObjectTreeBuilder
     }
 
     private void AddObjectTypeSection(ExternalSystemObjectTypes type,
-        List<ObjectData> typeObjects,
-        List<ObjectGroupData> typeAllGroups,
+        List<IMonitorableObject> typeObjects,
+        List<IExternalObject> typeAllGroups,
         List<ObjectViewModel> typeObjectTreeModels,
         List<MonitoringObject> typeCheckedObjects,
         FolderViewModel allObjectsRootSection)
@@ -216,17 +216,17 @@ internal class ObjectTreeBuilder
             
         List<ObjectGroupViewModel> allGroupTreeModels = CreateGroupModels(typeAllGroups, folderTreeModel);
             
-        foreach (ObjectData objectItem in typeObjects)
+        foreach (IMonitorableObject objectItem in typeObjects)
         {
             void CreateModel()
             {
-                ObjectData objectData = objectItem;
+                IMonitorableObject objectData = objectItem;
                 ObjectViewModel objectTreeModel = new ObjectViewModel(objectData, fileExtension);
-                var monitoringObject = objectData.GetMonitoringObject();
-                // Each object must match exactly one group by name; none or duplicate names throw
+                var monitoringObject = objectData.ToMonitoringObject();
+                // Each object must match exactly one group by id; none or duplicate ids throw
                 // InvalidOperationException.
                 ObjectGroupViewModel groupTreeModel = allGroupTreeModels.Single(model =>
-                    model.ObjectGroupDto.GroupName == objectData.ChannelGroupName);
+                    model.ObjectGroupDto.Id == objectData.ParentId);
                 groupTreeModel.Children.Add(objectTreeModel);
                 // Objects are matched to the saved choices by Key, not by reference.
                 objectTreeModel.IsChecked = typeCheckedObjects.Any(g => g.Key == monitoringObject.Key);
@@ -238,29 +238,29 @@ internal class ObjectTreeBuilder
     }
 
     /// <summary>
-    /// Builds groups level by level: first groups with no parent name, then groups whose parent was
+    /// Builds groups level by level: first groups with no parent id, then groups whose parent was
     /// added in the previous level. Groups whose parent never appears, or that form a cycle, are
     /// left out.
     /// </summary>
-    private List<ObjectGroupViewModel> CreateGroupModels(List<ObjectGroupData> allGroups,
+    private List<ObjectGroupViewModel> CreateGroupModels(List<IExternalObject> allGroups,
         FolderViewModel folderTreeModel)
     {
         List<ObjectGroupViewModel> res = new List<ObjectGroupViewModel>();
-        List<ObjectGroupData> bindingPoints = allGroups.ToList();
-        var filtered = allGroups.Where(s => string.IsNullOrEmpty(s.ChannelGroupName));
-        List<ObjectGroupData> lastLevelClassificationGroups = filtered.ToList();
+        List<IExternalObject> bindingPoints = allGroups.ToList();
+        var filtered = allGroups.Where(s => string.IsNullOrEmpty(s.ParentId));
+        List<IExternalObject> lastLevelClassificationGroups = filtered.ToList();
         while (bindingPoints.Count > 0 && lastLevelClassificationGroups.Count > 0)
         {
-            foreach (ObjectGroupData _classificationGroup in lastLevelClassificationGroups)
+            foreach (IExternalObject _classificationGroup in lastLevelClassificationGroups)
             {
                 void Do()
                 {
-                    ObjectGroupData classificationGroup = _classificationGroup;
+                    IExternalObject classificationGroup = _classificationGroup;
                     ObjectGroupViewModel treeModel = new ObjectGroupViewModel(classificationGroup);
-                    // With duplicate group names the first one built is used as parent; when none
+                    // With duplicate group ids the first one built is used as parent; when none
                     // matches, the group goes straight under the kind folder.
                     FolderViewModel paredModelWIthChildren = res.FirstOrDefault(g =>
-                        g.ObjectGroupDto.GroupName == classificationGroup.ChannelGroupName) ?? folderTreeModel;
+                        g.ObjectGroupDto.Id == classificationGroup.ParentId) ?? folderTreeModel;
                     paredModelWIthChildren.Children.Add(treeModel);
                     bindingPoints.Remove(classificationGroup);
                     res.Add(treeModel);
@@ -270,7 +270,7 @@ internal class ObjectTreeBuilder
             }
 
             var nextLevelClassificationGroups = bindingPoints
-                .Where(g => lastLevelClassificationGroups.Select(clg => clg.GroupName).Contains(g.ChannelGroupName))
+                .Where(g => lastLevelClassificationGroups.Select(clg => clg.Id).Contains(g.ParentId))
                 .ToList();
             lastLevelClassificationGroups = nextLevelClassificationGroups;
         }
@@ -294,26 +294,26 @@ internal class ObjectTreeBuilder
 internal class ObjectViewModel : CheckableTreeViewModelWithIcon
 {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private readonly ObjectData _objectDto;
+    private readonly IMonitorableObject _objectDto;
 
-    public ObjectViewModel(ObjectData objectDto, string fileExtension) : base(objectDto.Name, fileExtension)
+    public ObjectViewModel(IMonitorableObject objectDto, string fileExtension) : base(objectDto.Name, fileExtension)
     {
         _objectDto = objectDto;
     }
 
-    public ObjectData ObjectDto => _objectDto;
+    public IMonitorableObject ObjectDto => _objectDto;
 }
 
 [System.Diagnostics.DebuggerDisplay("{ObjectGroupDto.Name}")]
 internal class ObjectGroupViewModel : FolderViewModel
 {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-    private readonly ObjectGroupData _objectGroupDto;
+    private readonly IExternalObject _objectGroupDto;
 
-    public ObjectGroupViewModel(ObjectGroupData objectGroupDto) : base(objectGroupDto.Name)
+    public ObjectGroupViewModel(IExternalObject objectGroupDto) : base(objectGroupDto.Name)
     {
         _objectGroupDto = objectGroupDto;
     }
 
-    public ObjectGroupData ObjectGroupDto => _objectGroupDto;
+    public IExternalObject ObjectGroupDto => _objectGroupDto;
 }

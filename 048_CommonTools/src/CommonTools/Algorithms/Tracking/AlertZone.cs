@@ -28,7 +28,11 @@ namespace CommonTools.Algorithms.Tracking
         /// Долгое перемещение в зоне
         /// </summary>
         [Description("Common.Tracker.TrackerUtils.DescriptionLongTimeZoneMoving")]
-        LongTimeZoneMoving
+        LongTimeZoneMoving,
+        /// <summary>
+        /// Alarm: the overlay lists every event of this type, not only the first per trajectory
+        /// </summary>
+        Alarm
     }
 
     /// <summary>

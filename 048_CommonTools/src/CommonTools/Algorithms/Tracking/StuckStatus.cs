@@ -17,6 +17,10 @@ namespace CommonTools.Algorithms.Tracking
         /// <summary>
         /// Стоит
         /// </summary>
-        Stuck = 2
+        Stuck = 2,
+        /// <summary>
+        /// Returned (the overlay draws such a track white)
+        /// </summary>
+        Returned = 3
     }
 }

@@ -9,14 +9,14 @@ namespace Gardalor.ScheduledReports.ReportResults
         /// The list is copied, so later changes to the caller's list do not show here; a null list
         /// stays null.
         /// </summary>
-        public ChartReportResult(List<ImageData2> charts, string resultSummary)
+        public ChartReportResult(List<ChartItem> charts, string resultSummary)
         {
             Charts = charts != null ? charts.ToList() : null;
             ResultSummary = resultSummary;
         }
 
-        public ScheduledReportType ReportType { get { return ScheduledReportType.Analytics; } }
-        public List<ImageData2> Charts { get; }
+        public ScheduledReportType ReportType { get { return ScheduledReportType.HtmlChart; } }
+        public List<ChartItem> Charts { get; }
         public string ResultSummary { get; }
     }
 }

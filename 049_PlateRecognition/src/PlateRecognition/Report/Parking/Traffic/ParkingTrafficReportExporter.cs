@@ -29,8 +29,8 @@ namespace PlateRecognition.Report.Parking.Traffic
             Localization.Strings.AutoVPRSPlugin.Reports.EntryTime,
             Localization.Strings.AutoVPRSPlugin.Reports.ExitDate,
             Localization.Strings.AutoVPRSPlugin.Reports.ExitTime,
-            GUI.Tracker.AlertCommonControl.Time,
-            Configurator.MDZoneEditor.Zone,
+            Strings.GUI.Tracker.AlertCommonControl.Time,
+            Strings.Configurator.MDZoneEditor.Zone,
             FaceRecognitionPlugin.Groups,
             Localization.Strings.AutoVPRSPlugin.Reports.AllowableTime,
             Localization.Strings.AutoVPRSPlugin.Reports.ParkingExceededTimeValue

@@ -38,18 +38,18 @@ namespace PlateRecognition.Report.Parking.Traffic
 
             var res = new List<ParkingTrafficRecord>();
 
-            // With the precedence of && over ||, this is (None and Out) or Unknown or empty
+            // With the precedence of && over ||, this is (In and Out) or Unknown or empty
             // filter.
-            var needAll = dirFilter.Contains((int) Directions.None) &&
+            var needAll = dirFilter.Contains((int) Directions.In) &&
                           dirFilter.Contains((int) Directions.Out)
                           || dirFilter.Contains((int) Directions.Unknown)
                           || dirFilter.Count == 0;
-            // Out without None keeps records with a real entry and drops records with no real
+            // Out without In keeps records with a real entry and drops records with no real
             // entry.
             var showRealOnly = dirFilter.Contains((int) Directions.Out) &&
-                               !dirFilter.Contains((int) Directions.None);
-            // None without Out keeps records with no real entry only.
-            var showAbstractOnly = dirFilter.Contains((int) Directions.None) &&
+                               !dirFilter.Contains((int) Directions.In);
+            // In without Out keeps records with no real entry only.
+            var showAbstractOnly = dirFilter.Contains((int) Directions.In) &&
                                    !dirFilter.Contains((int) Directions.Out);
 
             foreach (var e in eventsList)

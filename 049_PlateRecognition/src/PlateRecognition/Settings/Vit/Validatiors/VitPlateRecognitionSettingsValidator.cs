@@ -1,5 +1,5 @@
 using System.Text.RegularExpressions;
-using Alarus.Rest.Exceptions;
+using Gardalor.Rest.Exceptions;
 using AutoVPRSPlugin;
 using PlateRecognition.Common;
 

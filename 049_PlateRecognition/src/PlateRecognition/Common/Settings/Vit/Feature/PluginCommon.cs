@@ -1,6 +1,6 @@
 using System.IO;
 using Microsoft.Win32;
-using PlateRecognitionCommon;
+using static PlateRecognition.Common.PlateRecognitionCommon;
 
 namespace PlateRecognition.Common.Settings.Vit.Feature
 {

@@ -1,0 +1,7 @@
+/// <summary>
+/// A message of the Biostar event stream; messages that are no event (answers, notices) stay of
+/// this type.
+/// </summary>
+public class BiostarEvent
+{
+}

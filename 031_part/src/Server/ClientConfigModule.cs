@@ -1,0 +1,7 @@
+/// <summary>
+/// The server's module for the clients' configurations: the server's parts bring no registrations of their own here; their
+/// services and request processors are found by ServerCoreModule and ProtocolModule.
+/// </summary>
+public class ClientConfigModule : ModuleBase
+{
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Gardalor;
+using Gardalor.Config;
+using Gardalor.RealTimeFrameProviding;
+using Gardalor.Services;
+
+/// <summary>
+/// The server's channels. At start it runs each enabled channel of the common config that is bound to
+/// this server (the config's server with the address and port of the start settings): the channel's
+/// analysis with its video analysts (ChannelAnalyserFactory) and each event processor the channel
+/// attaches, created from the loaded plug-ins, handed its settings and started. Both raise their events
+/// into EventReceiver. Stop stops them. No camera stream runs here, so no real-time camera channel is given out.
+/// </summary>
+public class RtChannelsHandler : IRtChannelsController, IService, IStartable
+{
+    private readonly ICommonConfigReader _commonConfigReader;
+    private readonly IPluginsConfigReader _pluginsConfigReader;
+    private readonly ServerStartSettings _settings;
+    private readonly ServerPlugins _plugins;
+    private readonly ChannelAnalyserFactory _analyserFactory;
+    private readonly IMcLogger _logger = LoggerFactory.GetLogger("Channels");
+    private readonly Dictionary<Guid, ChannelAnalyser> _analysers = new Dictionary<Guid, ChannelAnalyser>();
+    private readonly List<EventProcessor> _eventProcessors = new List<EventProcessor>();
+
+    public RtChannelsHandler(ICommonConfigReader commonConfigReader, IChannelsConfigReader channelsConfigReader,
+        ReservingService reservingService, IPluginsConfigReader pluginsConfigReader, ServerStartSettings settings, ServerPlugins plugins)
+    {
+        _commonConfigReader = commonConfigReader;
+        _pluginsConfigReader = pluginsConfigReader;
+        _settings = settings;
+        _plugins = plugins;
+        var analystToolSet = new AnalystToolSet(commonConfigReader, null, new ImageResizer(), new ImageCreator());
+        _analyserFactory = new ChannelAnalyserFactory(channelsConfigReader, reservingService, null, null, null, null, analystToolSet);
+    }
+
+    public ServerEventReceiver EventReceiver { get; } = new ServerEventReceiver(Guid.NewGuid());
+
+    /// <summary>The running channels' analyses, by channel id.</summary>
+    public IReadOnlyDictionary<Guid, ChannelAnalyser> Analysers
+    {
+        get { return _analysers; }
+    }
+
+    public IReadOnlyList<EventProcessor> EventProcessors
+    {
+        get { return _eventProcessors; }
+    }
+
+    public void Start()
+    {
+        _plugins.Start();
+        CommonConfig config;
+        try
+        {
+            config = _commonConfigReader.GetCommonConfig();
+        }
+        catch (CommonConfigNotFoundException)
+        {
+            _logger.LogInfo("The server has no common config yet: no channel runs");
+            return;
+        }
+        SecServer server = config.GetServer(_settings.Address, _settings.Port);
+        if (server == null)
+        {
+            _logger.LogInfo("The common config has no server " + _settings.Address + ":" + _settings.Port + ": no channel runs");
+            return;
+        }
+        foreach (SecChannel channel in config.ChannelsConfig.SecChannels.Where(channel => !channel.IsDisabled).ToList())
+        {
+            ChannelBindings bindings;
+            if (config.ChannelsBindings.TryGetValue(channel.Id, out bindings) && bindings.ServerId == server.Id)
+            {
+                StartChannel(channel);
+            }
+        }
+    }
+
+    public void Stop()
+    {
+        RemoveAllRtChannels();
+    }
+
+    public RealTimeCameraChannel GetRealTimeCameraChannel(Guid channelId)
+    {
+        return null;
+    }
+
+    public void RemoveAllRtChannels()
+    {
+        foreach (EventProcessor eventProcessor in _eventProcessors)
+        {
+            try
+            {
+                eventProcessor.Stop();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException(ex, "Event processor " + eventProcessor.GetType().Name + " failed to stop");
+            }
+        }
+        _eventProcessors.Clear();
+        foreach (ChannelAnalyser analyser in _analysers.Values)
+        {
+            analyser.Dispose();
+        }
+        _analysers.Clear();
+    }
+
+    private void StartChannel(SecChannel channel)
+    {
+        _analysers[channel.Id] = _analyserFactory.CreateChannelAnalyser(channel, EventReceiver, ChannelInServerType.Normal, true);
+        foreach (Guid processorId in channel.AttachedEventProcessors)
+        {
+            Type processorType = PluginManager.GetInstance().FindPluginType(processorId);
+            if (processorType == null || !typeof(EventProcessor).IsAssignableFrom(processorType))
+            {
+                _logger.LogError("Event processor " + processorId + " of channel " + channel.Id + " is not loaded");
+                continue;
+            }
+            try
+            {
+                var eventProcessor = (EventProcessor)Activator.CreateInstance(processorType);
+                Guid channelId = channel.Id;
+                eventProcessor.EventSink = (rawEvent, immediately) => EventReceiver.ReceiveEvent(channelId, rawEvent, true);
+                eventProcessor.Start(_pluginsConfigReader.GetFullPluginSettingsForChannel(processorId, channelId));
+                _eventProcessors.Add(eventProcessor);
+                _logger.LogInfo("Event processor " + processorType.Name + " runs on channel " + channelId);
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException(ex, "Event processor " + processorType.Name + " failed to start on channel " + channel.Id);
+            }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Gardalor;
+using Gardalor.ClientServer;
+
+/// <summary>
+/// The server as its application host runs it. Run creates every service the modules mapped that is an
+/// IService and starts those that are IStartable, then the request host listens on the address and port
+/// of the start settings with the request processors the modules registered. Release stops the
+/// listener, then the services, the last started first.
+/// </summary>
+public class ServerApplication : IApplication
+{
+    private readonly IMcLogger _logger = LoggerFactory.GetLogger("Server");
+    private readonly List<IStartable> _started = new List<IStartable>();
+    private ServiceContainer _services;
+    private RequestListener _listener;
+
+    public RequestProcessorHost RequestHost { get; private set; }
+
+    public RequestListener Listener
+    {
+        get { return _listener; }
+    }
+
+    /// <summary>The services created at start.</summary>
+    public List<object> Services { get; } = new List<object>();
+
+    public void Construct(IServiceLocator serviceLocator)
+    {
+        _services = (ServiceContainer)serviceLocator;
+    }
+
+    /// <summary>The terminator is the application host, which holds the request processors the modules registered.</summary>
+    public void Run(IAppTerminator appTerminator)
+    {
+        foreach (Type serviceType in _services.MappedImplementationTypes.Where(type => typeof(IService).IsAssignableFrom(type)))
+        {
+            try
+            {
+                object service = _services.GetService(serviceType);
+                Services.Add(service);
+                var startable = service as IStartable;
+                if (startable != null)
+                {
+                    startable.Start();
+                    _started.Add(startable);
+                }
+                _logger.LogInfo("Service " + serviceType.FullName + " started");
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException(ex, "Service " + serviceType.FullName + " failed to start");
+            }
+        }
+        var settings = _services.GetService<ServerStartSettings>();
+        RequestHost = new RequestProcessorHost(_services, ((AppHostFactory)appTerminator).Processors);
+        _listener = new RequestListener(RequestHost, settings.Address, settings.Port);
+        _listener.Start();
+    }
+
+    public void Release()
+    {
+        _listener?.Stop();
+        for (int i = _started.Count - 1; i >= 0; i--)
+        {
+            try
+            {
+                _started[i].Stop();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException(ex, "Service " + _started[i].GetType().FullName + " failed to stop");
+            }
+        }
+        _started.Clear();
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+/// <summary>
+/// The server's parts: the assemblies beside the program that are built on the product core (and
+/// are not the core itself). The modules find the parts' services and request processors in them.
+/// </summary>
+public static class ServerAssemblies
+{
+    private static IReadOnlyList<Assembly> _current;
+
+    /// <summary>The parts of the running server; loaded from the program's folder on first use.</summary>
+    public static IReadOnlyList<Assembly> Current
+    {
+        get { return _current ?? (_current = Load(AppDomain.CurrentDomain.BaseDirectory)); }
+        set { _current = value; }
+    }
+
+    public static IReadOnlyList<Assembly> Load(string folder)
+    {
+        string coreName = typeof(Gardalor.IService).Assembly.GetName().Name;
+        var parts = new List<Assembly>();
+        foreach (string file in Directory.GetFiles(folder, "*.dll").OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+        {
+            try
+            {
+                Assembly assembly = Assembly.LoadFrom(file);
+                if (assembly.GetName().Name != coreName
+                    && assembly.GetReferencedAssemblies().Any(reference => reference.Name == coreName))
+                {
+                    parts.Add(assembly);
+                }
+            }
+            catch (BadImageFormatException)
+            {
+            }
+        }
+        return parts;
+    }
+
+    /// <summary>The classes of the parts that can be created: not abstract, not generic.</summary>
+    public static IEnumerable<Type> ConcreteTypes(IEnumerable<Assembly> assemblies)
+    {
+        foreach (Assembly assembly in assemblies)
+        {
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types.Where(type => type != null).ToArray();
+            }
+            foreach (Type type in types.Where(type => type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters))
+            {
+                yield return type;
+            }
+        }
+    }
+}

@@ -1,0 +1,4 @@
+internal enum AppEventType
+{
+    ApplicationStarted
+}

@@ -1,0 +1,5 @@
+internal enum ExitingReason
+{
+    Normal,
+    OutOfMemory
+}

@@ -1,0 +1,21 @@
+using Gardalor;
+using Gardalor.Archiving;
+
+/// <summary>
+/// The client's archive services: where channels' archives are, their intervals (loaded, cached and
+/// merged), the servers' features and the event archive readers.
+/// </summary>
+internal class ArchiveModule : ServiceModule
+{
+    public override void RegisterServices(ServiceBinder services, BindingContext context)
+    {
+        services.Bind<ArchiveIntervalsSource, ArchiveIntervalsSourceImpl>();
+        services.Bind<IArchiveIntervalsProvider, ArchiveIntervalsService>();
+        services.Bind<ArchiveClient, RemoteArchiveIntervalsReceiver>();
+        services.Bind<FrameDecoderKey, ServerInfoCollector>();
+        services.Bind<IArchiveEventsReaderFactory, ArchiveEventsReaderProvider>();
+        services.Bind<IMultiServerEventsProvider, MultiServerEventsProvider>();
+        // The client plays no archive through a receiver factory of its own: the event readers get none.
+        services.BindInstance<ArchiveFramesReceiverFactory>(null);
+    }
+}

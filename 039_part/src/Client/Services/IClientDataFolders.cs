@@ -1,0 +1,7 @@
+using Gardalor;
+
+/// <summary>The client's data: its plug-ins' host.</summary>
+internal interface IClientDataFolders
+{
+    IPluginHostFactory GetImgProvFactory();
+}

@@ -1,0 +1,4 @@
+/// <summary>Makes the client's windows.</summary>
+internal interface IClientGuiFabric
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>The client as one whole, for its parts.</summary>
+internal interface IClientUnity
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>Receives the key frames (I-frames) of channels that show only those.</summary>
+internal interface IIFrameReceiveService
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>Keeps the client's window layouts.</summary>
+internal interface ISaveLayoutManager
+{
+}

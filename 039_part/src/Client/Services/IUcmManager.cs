@@ -1,0 +1,4 @@
+/// <summary>Receives the servers' messages to the client's user.</summary>
+internal interface IUcmManager
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>Makes the client's video viewers.</summary>
+internal interface IVideoGuiFabric
+{
+}

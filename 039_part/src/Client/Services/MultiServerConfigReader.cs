@@ -1,0 +1,5 @@
+using Gardalor.Config;
+
+internal class MultiServerConfigReader : IMultiServerConfigReader
+{
+}

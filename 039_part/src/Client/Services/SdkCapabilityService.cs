@@ -1,0 +1,13 @@
+using System;
+
+internal class SdkCapabilityService : ISdkCapabilityService, IIFrameReceiveService, IDisposable
+{
+    public IIFrameReceiveService GetIFrameReceiveService()
+    {
+        return this;
+    }
+
+    public void Dispose()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+internal class UcmManager : IUcmManager, IDisposable
+{
+    public void Dispose()
+    {
+    }
+}

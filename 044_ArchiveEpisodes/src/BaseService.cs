@@ -1,0 +1,4 @@
+/// <summary>The base of the client's services.</summary>
+public abstract class BaseService
+{
+}

@@ -1,0 +1,8 @@
+namespace Gardalor.GUI.ArchiveEpisodes
+{
+    public enum SortOrder
+    {
+        Ascending,
+        Descending
+    }
+}

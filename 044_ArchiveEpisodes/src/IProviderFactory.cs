@@ -1,0 +1,7 @@
+using System;
+
+/// <summary>Makes frame providers for channels.</summary>
+public interface IProviderFactory
+{
+    IFrameProvider Create(bool forForward, Guid channelId, bool oneVideoFrameOnly);
+}

@@ -1,0 +1,7 @@
+using Gardalor.Config;
+
+/// <summary>The last config received.</summary>
+internal class SingleUserConfigCache
+{
+    public CommonConfig CommonConfig { get; set; }
+}

@@ -1,0 +1,19 @@
+using System;
+using Gardalor.RealTimeFrameProviding;
+
+/// <summary>
+/// The client's relay of events to the servers and of system-event subscriptions (the name is the one
+/// its implementation spells).
+/// </summary>
+public interface _vFufcG9APfEG3XjMWhhcJeMBLQH
+{
+    void GenerateCoreEventOnServer(CoreEvent coreEvent);
+
+    void SubscribeSystemEvent(Guid subscriberId, Type systemEventType, NewChannelEventEventHandler handler);
+
+    void SubscribeSystemEvent(Guid subscriberId, NewChannelEventEventHandler handler);
+
+    void UnsubscribeSystemEvent(Guid subscriberId);
+
+    void UnsubscribeAllSystemEvents();
+}

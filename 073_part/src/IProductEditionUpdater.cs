@@ -1,0 +1,11 @@
+using Gardalor.Config;
+
+/// <summary>
+/// Brings a configuration made for another edition to this product edition.
+/// </summary>
+public interface IProductEditionUpdater
+{
+    bool NeedToUpdate(CommonConfig config);
+
+    void Update(CommonConfig config);
+}

@@ -1,0 +1,7 @@
+namespace Gardalor.GUI
+{
+    /// <summary>How the program renders video.</summary>
+    public interface IGlobalRenderService
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Gardalor.GUI.Reports
+{
+    /// <summary>A report the client offers.</summary>
+    public interface IReport
+    {
+    }
+}

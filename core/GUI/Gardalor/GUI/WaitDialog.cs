@@ -1,0 +1,46 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Gardalor.GUI
+{
+    /// <summary>
+    /// A small window that tells the user an operation is running: a status text and a progress bar
+    /// (running without end until a progress is set).
+    /// </summary>
+    public class WaitDialog : Window
+    {
+        private readonly TextBlock _statusText = new TextBlock { TextWrapping = TextWrapping.Wrap, Margin = new Thickness(0, 0, 0, 8) };
+        private readonly ProgressBar _progressBar = new ProgressBar { Height = 16, Minimum = 0, Maximum = 100, IsIndeterminate = true };
+
+        public WaitDialog()
+        {
+            Width = 400;
+            SizeToContent = SizeToContent.Height;
+            ResizeMode = ResizeMode.NoResize;
+            WindowStyle = WindowStyle.ToolWindow;
+            WindowStartupLocation = WindowStartupLocation.CenterScreen;
+            var panel = new StackPanel { Margin = new Thickness(16) };
+            panel.Children.Add(_statusText);
+            panel.Children.Add(_progressBar);
+            Content = panel;
+        }
+
+        public void SetStatusText(string text)
+        {
+            _statusText.Text = text;
+        }
+
+        /// <summary>The progress in percent; from the first call on the bar shows it instead of running.</summary>
+        public void SetProgress(double percent)
+        {
+            _progressBar.IsIndeterminate = false;
+            _progressBar.Value = percent;
+        }
+
+        /// <summary>Shows or hides the running bar (for operations without a known progress).</summary>
+        public void SetLoadingIndicatorVisible(bool isVisible)
+        {
+            _progressBar.Visibility = isVisible ? Visibility.Visible : Visibility.Collapsed;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace GUISDK.GuiEngine
+{
+    /// <summary>Shows view models in windows, each in the view its View attribute names.</summary>
+    public interface IWindowPresenter
+    {
+        /// <summary>Shows the view model with OK and Cancel; returns when the window closes.</summary>
+        void ShowOkCancel(ViewModelWithOkCancelOptions viewModel, WindowPresenterOptions options);
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Threading.Tasks;
+using GUISDK.Helpers;
+
+namespace GUISDK.GuiEngine
+{
+    /// <summary>
+    /// A view model shown in a window with OK and Cancel. OK goes through only when the view model
+    /// allows it and processes it successfully; then SuccesfullyOk is raised. Cancel likewise.
+    /// </summary>
+    public abstract class ViewModelWithOkCancelOptions : BaseViewModel
+    {
+        protected ViewModelWithOkCancelOptions(string title, string okErrorText)
+        {
+            Title = title;
+            OkErrorText = okErrorText;
+        }
+
+        public event Action SuccesfullyOk;
+
+        public event Action SuccesfullyCancel;
+
+        public string Title
+        {
+            get { return NotifyPropertyGet(() => Title); }
+            set { NotifyPropertySet(() => Title, value); }
+        }
+
+        /// <summary>The text shown when OK can't go through.</summary>
+        public string OkErrorText { get; }
+
+        /// <summary>
+        /// True once OK went through; read after the dialog closed.
+        /// </summary>
+        public bool IsOkPressed { get; private set; }
+
+        public virtual bool CanProcessOk(object parameter)
+        {
+            return true;
+        }
+
+        public virtual bool CanProcessCancel(object parameter)
+        {
+            return true;
+        }
+
+        public virtual Task<bool> TryProcessOkAsync()
+        {
+            return Task.FromResult(true);
+        }
+
+        public virtual bool TryProcessCancel()
+        {
+            return true;
+        }
+
+        /// <summary>What the OK button does; true when the window may close.</summary>
+        public async Task<bool> ProcessOkAsync()
+        {
+            if (!CanProcessOk(null) || !await TryProcessOkAsync())
+            {
+                return false;
+            }
+            IsOkPressed = true;
+            SuccesfullyOk?.Invoke();
+            return true;
+        }
+
+        /// <summary>What the Cancel button does; true when the window may close.</summary>
+        public bool ProcessCancel()
+        {
+            if (!CanProcessCancel(null) || !TryProcessCancel())
+            {
+                return false;
+            }
+            SuccesfullyCancel?.Invoke();
+            return true;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace GUISDK.GuiEngine
+{
+    /// <summary>The colours of a presented window.</summary>
+    public enum WindowPresenterColorScheme
+    {
+        OnWhite,
+        WhiteBackground
+    }
+}

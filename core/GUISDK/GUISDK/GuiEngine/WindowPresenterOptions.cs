@@ -1,0 +1,22 @@
+namespace GUISDK.GuiEngine
+{
+    /// <summary>How a view model is presented in a window.</summary>
+    public class WindowPresenterOptions
+    {
+        public WindowPresenterOptions(bool isResizable, WindowBottomButtons bottomButtons, WindowPresenterColorScheme colorScheme, bool isModal)
+        {
+            IsResizable = isResizable;
+            BottomButtons = bottomButtons;
+            ColorScheme = colorScheme;
+            IsModal = isModal;
+        }
+
+        public bool IsResizable { get; }
+
+        public WindowBottomButtons BottomButtons { get; }
+
+        public WindowPresenterColorScheme ColorScheme { get; }
+
+        public bool IsModal { get; }
+    }
+}

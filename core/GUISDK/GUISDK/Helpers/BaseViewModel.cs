@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq.Expressions;
+
+namespace GUISDK.Helpers
+{
+    /// <summary>
+    /// Base of the view models: keeps the values of the properties declared through
+    /// NotifyPropertyGet/NotifyPropertySet and raises PropertyChanged when one of them changes.
+    /// </summary>
+    public abstract class BaseViewModel : INotifyPropertyChanged
+    {
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// The property's stored value; default(T) until it is first set.
+        /// </summary>
+        protected T NotifyPropertyGet<T>(Expression<Func<T>> property)
+        {
+            return _values.TryGetValue(PropertyName(property), out object value) ? (T)value : default(T);
+        }
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged when it differs from the stored one.
+        /// </summary>
+        protected void NotifyPropertySet<T>(Expression<Func<T>> property, T value)
+        {
+            string name = PropertyName(property);
+            if (_values.TryGetValue(name, out object old) && Equals(old, value))
+            {
+                return;
+            }
+
+            _values[name] = value;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+        }
+
+        private readonly Dictionary<string, string> _errors = new Dictionary<string, string>();
+
+        /// <summary>
+        /// True while no property is marked invalid.
+        /// </summary>
+        public bool AreAllPropertiesValid => _errors.Count == 0;
+
+        /// <summary>
+        /// Clears the property's invalid mark.
+        /// </summary>
+        protected void MarkPropertyValid<T>(Expression<Func<T>> property)
+        {
+            bool wasValid = AreAllPropertiesValid;
+            _errors.Remove(PropertyName(property));
+            OnValidityChanged(wasValid);
+        }
+
+        /// <summary>
+        /// Marks the property invalid, with the text that tells the user why.
+        /// </summary>
+        protected void MarkPropertyInvalid<T>(Expression<Func<T>> property, string error = null)
+        {
+            bool wasValid = AreAllPropertiesValid;
+            _errors[PropertyName(property)] = error ?? string.Empty;
+            OnValidityChanged(wasValid);
+        }
+
+        private void OnValidityChanged(bool wasValid)
+        {
+            if (wasValid != AreAllPropertiesValid)
+            {
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(AreAllPropertiesValid)));
+            }
+        }
+
+        private static string PropertyName<T>(Expression<Func<T>> property)
+        {
+            return ((MemberExpression)property.Body).Member.Name;
+        }
+    }
+}

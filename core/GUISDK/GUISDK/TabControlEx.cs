@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace GUISDK
+{
+    /// <summary>
+    /// The theme's tab control.
+    /// </summary>
+    public class TabControlEx : TabControl
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Gardalor;
+using Gardalor.ClientServer;
+
+/// <summary>
+/// Sends requests to other servers under a user's credentials (HTTP basic authorization): to the
+/// local address, and to the external one when the local address cannot be reached.
+/// </summary>
+public static class AuthorizationHelper
+{
+    private static readonly HttpClient Client = new HttpClient();
+
+    public static void SetupUser(AuthorizedHttpRequest request, AuthInfo authInfo)
+    {
+        request.AuthInfo = authInfo;
+    }
+
+    public static async Task<HttpResponseMessage> GetResponseAsync(AuthorizedHttpRequest request, ServerUrls urls, CancellationToken cancellationToken)
+    {
+        try
+        {
+            return await SendAsync(request, urls.LocalUrl, cancellationToken);
+        }
+        catch (HttpRequestException) when (!string.IsNullOrEmpty(urls.ExternalUrl))
+        {
+            return await SendAsync(request, urls.ExternalUrl, cancellationToken);
+        }
+    }
+
+    private static Task<HttpResponseMessage> SendAsync(AuthorizedHttpRequest request, string url, CancellationToken cancellationToken)
+    {
+        var message = new HttpRequestMessage(HttpMethod.Get, url);
+        if (request.AuthInfo != null)
+        {
+            string credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(request.AuthInfo.UserName + ":" + request.AuthInfo.Password));
+            message.Headers.Authorization = new AuthenticationHeaderValue("Basic", credentials);
+        }
+        return Client.SendAsync(message, cancellationToken);
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using Gardalor;
+
+/// <summary>
+/// The library code's entry to the program's log (the same log as AppLog). Some callers name its
+/// members under scrambled names; those are the same calls.
+/// </summary>
+public static class ErrorLogger
+{
+    public static IMcLogger GetLogger(string name)
+    {
+        return AppLog.Manager.GetLogger(name);
+    }
+
+    public static IMcLogger GetAppLogger()
+    {
+        return AppLog.Manager;
+    }
+
+    public static void LogException(Exception exception, string message)
+    {
+        AppLog.Manager.LogException(exception, message);
+    }
+
+    public static void LogError(string message)
+    {
+        AppLog.Manager.LogError(message);
+    }
+
+    public static void LogError(Exception exception, string message)
+    {
+        AppLog.Manager.LogException(exception, message);
+    }
+
+    public static void ErrorException(Exception exception, string message)
+    {
+        AppLog.Manager.LogException(exception, message);
+    }
+
+    public static void Log(Exception exception, string message)
+    {
+        AppLog.Manager.LogException(exception, message);
+    }
+
+    public static void Emergency(Exception exception, string message)
+    {
+        AppLog.Manager.LogException(exception, "EMERGENCY " + message);
+    }
+
+    /// <summary>LogException under the name its callers use.</summary>
+    public static void _FshVHgBN5UTBBjc8MNLtmq1XrCb(Exception exception, string message)
+    {
+        LogException(exception, message);
+    }
+
+    /// <summary>LogError under the name its callers use.</summary>
+    public static void _0VTiLM4CUwJCxXm9E2hG0IuAtr4(string message)
+    {
+        LogError(message);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Gardalor;
+
+/// <summary>
+/// Logs errors and access events under the name of the object they happened in.
+/// </summary>
+public static class ExceptionLogger
+{
+    public static void LogMessage(object source, Exception exception, string message)
+    {
+        AppLog.Manager.LogException(exception, source + ": " + message);
+    }
+
+    /// <summary>Something a user did on the server that the access log keeps.</summary>
+    public static void LogAccessEvent(object source, string message)
+    {
+        AppLog.ForTag("Access").LogInfo(source + ": " + message);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Gardalor.ArchiveEpisodes
+{
+    public enum ArchiveEpisodeDownloadMessageCode
+    {
+        Start,
+        Stop,
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace Gardalor.Archiving
+{
+    /// <summary>
+    /// What an archive server tells of its archive: the archives it keeps.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class ArchiveServerInfo
+    {
+        public List<ArchiveTypes> AvailableArchiveTypes { get; set; } = new List<ArchiveTypes>();
+    }
+}

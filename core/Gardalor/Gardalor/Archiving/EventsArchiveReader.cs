@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Gardalor.RealTimeFrameProviding;
+using Newtonsoft.Json;
+
+namespace Gardalor.Archiving
+{
+    /// <summary>
+    /// Reads the server's event archive: a folder with one file per UTC day ("yyyy-MM-dd.jsonl"),
+    /// each line one saved event as JSON, {"ChannelId", "EventCategory", "RawEvent"}, the event
+    /// carrying its type ("$type"). A search takes the days of its time range, keeps the events of
+    /// its channels, type (Guid.Empty: any) and categories, orders them (IsReversed: newest first),
+    /// skips FirstEventIndex and returns at most MaxEventsCount (0: all).
+    /// </summary>
+    public class EventsArchiveReader : IArchiveEventsReader
+    {
+        public static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+
+        private readonly string _folder;
+
+        public EventsArchiveReader(string folder)
+        {
+            _folder = folder;
+        }
+
+        public FindSpecialEventsResult FindSpecialEvents(SpecialEventsSearchParams searchParams)
+        {
+            IEnumerable<ArchiveEvent> found = ReadEvents(searchParams.StartTime, searchParams.EndTime)
+                .Where(e => searchParams.ChannelIds == null || searchParams.ChannelIds.IsSelected(e.ChannelId))
+                .Where(e => searchParams.TypeId == Guid.Empty || e.RawEvent.GetType().GUID == searchParams.TypeId)
+                .Where(e => searchParams.EventCategories == null || searchParams.EventCategories.IsSelected(e.EventCategory));
+            found = searchParams.IsReversed ? found.OrderByDescending(e => e.RawEvent.EventTime) : found.OrderBy(e => e.RawEvent.EventTime);
+            found = found.Skip(searchParams.FirstEventIndex);
+            if (searchParams.MaxEventsCount > 0)
+            {
+                found = found.Take(searchParams.MaxEventsCount);
+            }
+            return new FindSpecialEventsResult(found.ToArray<IArchiveEvent>());
+        }
+
+        public Task<FindSpecialEventsResult> RequestEventsAsync(SpecialEventsSearchParams searchParams)
+        {
+            return Task.Run(() => FindSpecialEvents(searchParams));
+        }
+
+        public List<RawChannelInfo> GetChannels(SelectedItemsStrict<Guid> channelIds = null)
+        {
+            return ReadEvents(null, null)
+                .Select(e => e.ChannelId)
+                .Distinct()
+                .Where(id => channelIds == null || channelIds.IsSelected(id))
+                .Select(id => new RawChannelInfo(id, id.ToString()))
+                .ToList();
+        }
+
+        private IEnumerable<ArchiveEvent> ReadEvents(DateTime? startTime, DateTime? endTime)
+        {
+            if (!Directory.Exists(_folder))
+            {
+                yield break;
+            }
+            foreach (string file in Directory.GetFiles(_folder, "*.jsonl").OrderBy(f => f, StringComparer.Ordinal))
+            {
+                DateTime day;
+                if (!DateTime.TryParseExact(Path.GetFileNameWithoutExtension(file), "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out day)
+                    || (startTime != null && day.AddDays(1) <= startTime.Value.ToUniversalTime())
+                    || (endTime != null && day > endTime.Value.ToUniversalTime()))
+                {
+                    continue;
+                }
+                foreach (string line in File.ReadLines(file).Where(l => l.Trim().Length > 0))
+                {
+                    ArchiveEvent archiveEvent = JsonConvert.DeserializeObject<ArchiveEvent>(line, JsonSettings);
+                    DateTime time = archiveEvent.RawEvent.EventTime.ToUniversalTime();
+                    if ((startTime == null || time >= startTime.Value.ToUniversalTime()) && (endTime == null || time <= endTime.Value.ToUniversalTime()))
+                    {
+                        yield return archiveEvent;
+                    }
+                }
+            }
+        }
+    }
+}

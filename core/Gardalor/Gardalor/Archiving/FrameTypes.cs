@@ -1,0 +1,9 @@
+namespace Gardalor.Archiving
+{
+    /// <summary>The media of a frame.</summary>
+    public enum FrameTypes
+    {
+        Video,
+        Sound
+    }
+}

@@ -1,0 +1,9 @@
+namespace Gardalor
+{
+    /// <summary>How the client signs in: with the program's own form, or through a web sign-in form.</summary>
+    public enum AuthenticationMode
+    {
+        Program,
+        Web
+    }
+}

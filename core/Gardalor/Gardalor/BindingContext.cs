@@ -1,0 +1,9 @@
+namespace Gardalor
+{
+    /// <summary>
+    /// The registration context of the application host.
+    /// </summary>
+    public class BindingContext : RegistrationContext
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Gardalor
+{
+    /// <summary>How the client content closes.</summary>
+    public enum ClientCloseOptions
+    {
+        AsyncEnd
+    }
+}

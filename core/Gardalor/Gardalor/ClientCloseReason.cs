@@ -1,0 +1,8 @@
+namespace Gardalor
+{
+    /// <summary>Why the client content closes.</summary>
+    public enum ClientCloseReason
+    {
+        UserClosedClient
+    }
+}

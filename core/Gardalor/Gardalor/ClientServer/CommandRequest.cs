@@ -1,0 +1,17 @@
+using System;
+
+namespace Gardalor.ClientServer
+{
+    /// <summary>
+    /// A request the server carries out without an answer: it only reports an error (see
+    /// ClientServerExchange.ExecSrvCmd).
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public abstract class CommandRequest : ServerRequest
+    {
+        protected CommandRequest(ServerUrls serverUrls, AuthInfo authInfo)
+            : base(serverUrls, authInfo)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using Gardalor.Config;
+using Gardalor.ConfigProviding;
+
+namespace Gardalor.ClientServer
+{
+    /// <summary>Asks a server for its network adapters (answer: a list of NetworkAdapterInfo).</summary>
+    [Serializable, GardalorSerializable]
+    public class GetNetworkAdaptersRequest : Request
+    {
+        public GetNetworkAdaptersRequest(ServerUrls serverUrls, AuthInfo authInfo)
+            : base(serverUrls, authInfo)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace Gardalor.ClientServer
+{
+    /// <summary>
+    /// A request of the client to a server: where it goes, whose credentials it carries and how long
+    /// the client waits for the server to answer. ArchiveConnection sends it.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public abstract class Request
+    {
+        protected Request(ServerUrls serverUrls, AuthInfo authInfo)
+        {
+            ServerUrls = serverUrls;
+            AuthInfo = authInfo;
+        }
+
+        public ServerUrls ServerUrls { get; set; }
+
+        public AuthInfo AuthInfo { get; set; }
+
+        public int TimeoutMs { get; set; } = 30000;
+    }
+}

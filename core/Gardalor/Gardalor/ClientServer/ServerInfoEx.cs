@@ -1,0 +1,14 @@
+using System;
+
+namespace Gardalor.ClientServer
+{
+    /// <summary>What a server tells about itself (the extended form of ServerInfo).</summary>
+    [Serializable, GardalorSerializable]
+    public class ServerInfoEx : ServerInfo
+    {
+        public bool IsArchiveIntervalsSupported { get; set; }
+
+        /// <summary>The client's address as the server sees it.</summary>
+        public string ClientIp { get; set; }
+    }
+}

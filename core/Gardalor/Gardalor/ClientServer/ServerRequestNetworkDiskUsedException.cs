@@ -1,0 +1,16 @@
+using System;
+
+namespace Gardalor.ClientServer
+{
+    /// <summary>
+    /// Settings that remove a network drive the archive still uses.
+    /// </summary>
+    [Serializable]
+    public class ServerRequestNetworkDiskUsedException : ServerRequestErrorException
+    {
+        public ServerRequestNetworkDiskUsedException(string message)
+            : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using Gardalor.Config;
+using Gardalor.ConfigProviding;
+
+namespace Gardalor.ClientServer
+{
+    /// <summary>Reads or sets a server's clock.</summary>
+    [Serializable, GardalorSerializable]
+    public class SetOrGetTimeRequest : Request
+    {
+        public SetOrGetTimeRequest(ServerUrls serverUrls, AuthInfo authInfo, SetOrGetTimeAction action, long time)
+            : base(serverUrls, authInfo)
+        {
+            Action = action;
+            Time = time;
+        }
+
+        /// <summary>Read the clock or set it.</summary>
+        public enum SetOrGetTimeAction
+        {
+            GetTime,
+            SetTime
+        }
+
+        public SetOrGetTimeAction Action { get; }
+
+        /// <summary>The time to set (ticks, UTC); unused when the clock is read.</summary>
+        public long Time { get; }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace Gardalor.ClientServer.WebSockets
+{
+    /// <summary>
+    /// A response or message that comes over a web socket: the command it answers (RequestId), what
+    /// it reports and its content (UTF-8 JSON).
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class CommandResponse
+    {
+        public Guid RequestId { get; set; }
+
+        public CommandType CommandType { get; set; }
+
+        public MessageCode MessageCode { get; set; }
+
+        public byte[] Data { get; set; }
+
+        public Guid _QjfwfwfFgvVSaAiBT4ZxVfTC8Hh()
+        {
+            return RequestId;
+        }
+
+        public CommandType GetCommandType()
+        {
+            return CommandType;
+        }
+
+        public MessageCode GetMessageCode()
+        {
+            return MessageCode;
+        }
+
+        public byte[] GetContent()
+        {
+            return Data;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Gardalor.ClientServer.WebSockets
+{
+    /// <summary>
+    /// The kind of a command sent over a web socket, and of the response to it.
+    /// </summary>
+    public enum CommandType
+    {
+        KeepAlive,
+        MessageService,
+        ArchiveEpisodeDownload,
+        ArchiveEpisodeUpload,
+    }
+}

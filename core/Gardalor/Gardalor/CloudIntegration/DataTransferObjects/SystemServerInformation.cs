@@ -1,0 +1,9 @@
+using System;
+
+namespace Gardalor.CloudIntegration.DataTransferObjects
+{
+    public class SystemServerInformation
+    {
+        public Guid ServerGuid { get; set; }
+    }
+}

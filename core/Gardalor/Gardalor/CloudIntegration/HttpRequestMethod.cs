@@ -1,0 +1,10 @@
+namespace Gardalor.CloudIntegration
+{
+    public enum HttpRequestMethod
+    {
+        Get,
+        Post,
+        Put,
+        Delete
+    }
+}

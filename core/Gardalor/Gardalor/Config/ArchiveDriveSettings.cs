@@ -1,0 +1,25 @@
+using System;
+
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// One drive of the archive: the drive (its root), the folder on it, and its limits in megabytes.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class ArchiveDriveSettings
+    {
+        public string DriveName { get; set; }
+
+        public string Path { get; set; }
+
+        public Guid DriveId { get; set; }
+
+        public ArchiveDriveStatus DriveStatus { get; set; }
+
+        /// <summary>The most the archive may take on the drive, MB.</summary>
+        public int MaxArchiveSize { get; set; }
+
+        /// <summary>The free space the archive leaves on the drive, MB.</summary>
+        public int MinFreeSpace { get; set; }
+    }
+}

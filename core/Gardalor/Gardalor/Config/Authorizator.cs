@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// Checks credentials against the common configuration: a user's password is kept as its MD5
+    /// (PassHash), the system account as SuperUser and SuperPass.
+    /// </summary>
+    public class Authorizator : IAuthorizator
+    {
+        private readonly ICommonConfigReader _commonConfigReader;
+
+        public Authorizator(ICommonConfigReader commonConfigReader)
+        {
+            _commonConfigReader = commonConfigReader;
+        }
+
+        public bool AuthenticateSuperUser(AuthInfo authInfo)
+        {
+            CommonConfig config = _commonConfigReader.GetCommonConfig();
+            return authInfo != null && !string.IsNullOrEmpty(config.SuperUser)
+                   && authInfo.UserName == config.SuperUser && authInfo.Password == config.SuperPass;
+        }
+
+        public bool CanConfigure(AuthInfo authInfo)
+        {
+            User user = TryGetAuthenticatedUser(authInfo);
+            return user != null && user.Group.CanConfigure;
+        }
+
+        public User TryGetAuthenticatedUser(AuthInfo authInfo)
+        {
+            if (authInfo == null || string.IsNullOrEmpty(authInfo.UserName))
+            {
+                return null;
+            }
+            return _commonConfigReader.GetCommonConfig().Users.FirstOrDefault(user =>
+                user.Name == authInfo.UserName && user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password));
+        }
+
+        public bool IsGrantedArchiveForUser(User user, Guid channelId)
+        {
+            ChannelBindings bindings;
+            return user != null
+                   && _commonConfigReader.GetCommonConfig().ChannelsConfig.GetChannel(channelId) != null
+                   && (!_commonConfigReader.GetCommonConfig().ChannelsBindings.TryGetValue(channelId, out bindings)
+                       || !bindings.IsArchiveForbidden(user.Group));
+        }
+    }
+}

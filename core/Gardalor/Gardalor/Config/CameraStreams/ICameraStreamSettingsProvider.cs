@@ -1,0 +1,11 @@
+namespace Gardalor.Config.CameraStreams
+{
+    /// <summary>
+    /// The settings of the cameras' streams.
+    /// </summary>
+    public interface ICameraStreamSettingsProvider
+    {
+        /// <summary>The UDP port a stream of this kind is sent to by multicast.</summary>
+        int GetMulticastPort(StreamTypes streamType);
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+
+namespace Gardalor.Config
+{
+    /// <summary>Which server a channel is bound to.</summary>
+    public class ChannelBindings
+    {
+        public Guid ServerId { get; set; }
+
+        /// <summary>The channel's index (its cell) on each map it is placed on, by map id.</summary>
+        public Dictionary<Guid, int> SecMapIndexes { get; set; } = new Dictionary<Guid, int>();
+
+        public bool MapContainsSecMap(SecMap secMap)
+        {
+            return SecMapIndexes.ContainsKey(secMap.Id);
+        }
+
+        public int MapIndexBySecMap(SecMap secMap)
+        {
+            return SecMapIndexes[secMap.Id];
+        }
+
+        /// <summary>The server that reserves the channel; Guid.Empty for none.</summary>
+        public Guid ReservingServerId { get; set; }
+
+        /// <summary>The user groups that may not view the channel's archive.</summary>
+        public List<Guid> ArchiveForbiddenGroups { get; set; } = new List<Guid>();
+
+        public bool IsArchiveForbidden(UserGroup group)
+        {
+            return ArchiveForbiddenGroups.Contains(group.Id);
+        }
+
+        /// <summary>The user groups that may not configure the channel.</summary>
+        public List<Guid> ConfigureForbiddenGroups { get; set; } = new List<Guid>();
+
+        public bool IsConfigureForbidden(UserGroup group)
+        {
+            return ConfigureForbiddenGroups.Contains(group.Id);
+        }
+    }
+}

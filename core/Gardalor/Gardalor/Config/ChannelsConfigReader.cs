@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// The channels of the common configuration, each with its bindings (empty bindings where the
+    /// configuration has none).
+    /// </summary>
+    public class ChannelsConfigReader : IChannelsConfigReader
+    {
+        private readonly ICommonConfigReader _commonConfigReader;
+
+        public ChannelsConfigReader(ICommonConfigReader commonConfigReader)
+        {
+            _commonConfigReader = commonConfigReader;
+        }
+
+        public IEnumerable<ChannelConfig> GetAllConfigs()
+        {
+            CommonConfig config = _commonConfigReader.GetCommonConfig();
+            return config.ChannelsConfig.SecChannels.Select(channel => CreateConfig(config, channel)).ToList();
+        }
+
+        public ChannelConfig FindChannelConfig(Guid channelId)
+        {
+            CommonConfig config = _commonConfigReader.GetCommonConfig();
+            SecChannel channel = config.ChannelsConfig.GetChannel(channelId);
+            if (channel == null)
+            {
+                throw new GardalorException("Channel " + channelId + " is not in the configuration.");
+            }
+            return CreateConfig(config, channel);
+        }
+
+        private static ChannelConfig CreateConfig(CommonConfig config, SecChannel channel)
+        {
+            ChannelBindings bindings;
+            if (!config.ChannelsBindings.TryGetValue(channel.Id, out bindings))
+            {
+                bindings = new ChannelBindings();
+            }
+            return new ChannelConfig(channel, bindings);
+        }
+    }
+}

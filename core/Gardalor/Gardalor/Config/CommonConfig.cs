@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Gardalor.Gis;
+using Newtonsoft.Json;
+
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// The whole configuration of a system: its servers, the channels tree and the channels' bindings to
+    /// servers, users and groups, plans, GIS and cloud settings.
+    /// </summary>
+    public class CommonConfig
+    {
+        public Guid Id { get; set; }
+
+        public string Name { get; set; }
+
+        public List<SecServer> Servers { get; set; } = new List<SecServer>();
+
+        public ChannelsConfig ChannelsConfig { get; set; } = new ChannelsConfig();
+
+        public Dictionary<Guid, ChannelBindings> ChannelsBindings { get; set; } = new Dictionary<Guid, ChannelBindings>();
+
+        public List<User> Users { get; set; } = new List<User>();
+
+        public List<UserGroup> UserGroups { get; set; } = new List<UserGroup>();
+
+        public List<SecMap> SecMaps { get; set; } = new List<SecMap>();
+
+        public List<Plan> Plans { get; set; } = new List<Plan>();
+
+        public GisConfig GisConfig { get; set; } = new GisConfig();
+
+        public CloudSettings CloudSettings { get; set; } = new CloudSettings();
+
+        public bool ConsiderTimeZones { get; set; }
+
+        /// <summary>The serialized general settings of each plug-in (one for all channels), by plug-in id.</summary>
+        public Dictionary<Guid, byte[]> GeneralPluginsSettings { get; set; } = new Dictionary<Guid, byte[]>();
+
+        /// <summary>The edition of the product the system runs as.</summary>
+        public ProductEditions ProductEdition { get; set; }
+
+        /// <summary>Lets the group configure the channel.</summary>
+        public void AllowChannelToConfigure(Guid channelId, UserGroup group)
+        {
+            ChannelBindings bindings;
+            if (ChannelsBindings.TryGetValue(channelId, out bindings))
+            {
+                bindings.ConfigureForbiddenGroups.Remove(group.Id);
+            }
+        }
+
+        /// <summary>Lets the group use the server.</summary>
+        public void AllowServer(Guid groupId, Guid serverId)
+        {
+            UserGroup group = UserGroups.FirstOrDefault(g => g.Id == groupId);
+            if (group != null)
+            {
+                group.ForbiddenServers.Remove(serverId);
+            }
+        }
+
+        public void SetChannelsConfig(ChannelsConfig channelsConfig)
+        {
+            ChannelsConfig = channelsConfig;
+        }
+
+        public SecServer GetServer(Guid serverId)
+        {
+            return Servers.FirstOrDefault(server => server.Id == serverId);
+        }
+
+        /// <summary>The server with the address, or null.</summary>
+        public SecServer GetServer(string host, int port)
+        {
+            return Servers.FirstOrDefault(server => string.Equals(server.Ip, host, StringComparison.OrdinalIgnoreCase) && server.Port == port);
+        }
+
+        public void AddServer(SecServer server)
+        {
+            Servers.Add(server);
+        }
+
+        public void AddUser(User user)
+        {
+            Users.Add(user);
+        }
+
+        public void AddMap(SecMap map)
+        {
+            SecMaps.Add(map);
+        }
+
+        /// <summary>The maps the group may see.</summary>
+        public List<SecMap> GetUsersGroupSecMaps(Guid groupId)
+        {
+            UserGroup group = UserGroups.FirstOrDefault(g => g.Id == groupId);
+            if (group == null)
+            {
+                return new List<SecMap>();
+            }
+            return SecMaps.Where(map => group.AllowedSecMaps.Contains(map.Id)).ToList();
+        }
+
+        /// <summary>A deep copy: nothing of the copy is shared with this config.</summary>
+        public CommonConfig Clone()
+        {
+            var settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+            return JsonConvert.DeserializeObject<CommonConfig>(JsonConvert.SerializeObject(this, settings), settings);
+        }
+
+        /// <summary>The log of config checks and fixes.</summary>
+        public static readonly IMcLogger CommonConfigLogger = LoggerFactory.GetLogger("CommonConfig");
+
+        /// <summary>The revision of the config; each save to the storage gives a new one.</summary>
+        public Guid RevId { get; set; }
+
+        /// <summary>When the config was last saved to the storage.</summary>
+        public DateTime TimeStamp { get; set; }
+
+        public List<SecMapsSwitcher> SecMapsSwitchers { get; set; } = new List<SecMapsSwitcher>();
+
+        /// <summary>The serialized settings of each plug-in, by plug-in id.</summary>
+        public Dictionary<Guid, byte[]> PluginSettings { get; set; } = new Dictionary<Guid, byte[]>();
+
+        public bool OnlySecureConnectionsAllowedForInternalClients { get; set; }
+
+        public int ServersCount
+        {
+            get { return Servers.Count; }
+        }
+
+        public bool UserGroupHasSecMap(Guid userGroupId, SecMap secMap)
+        {
+            UserGroup group = UserGroups.FirstOrDefault(g => g.Id == userGroupId);
+            return group != null && group.AllowedSecMaps.Contains(secMap.Id);
+        }
+
+        public void AllowSecMap(Guid userGroupId, SecMap secMap)
+        {
+            UserGroup group = UserGroups.FirstOrDefault(g => g.Id == userGroupId);
+            if (group != null && !group.AllowedSecMaps.Contains(secMap.Id))
+            {
+                group.AllowedSecMaps.Add(secMap.Id);
+            }
+        }
+
+        public void ForbidSecMap(Guid userGroupId, SecMap secMap)
+        {
+            UserGroups.FirstOrDefault(g => g.Id == userGroupId)?.AllowedSecMaps.Remove(secMap.Id);
+        }
+
+        public void AddMapSwitcher(SecMapsSwitcher secMapsSwitcher)
+        {
+            SecMapsSwitchers.Add(secMapsSwitcher);
+        }
+
+        public void RemoveMapSwitcher(SecMapsSwitcher secMapsSwitcher)
+        {
+            SecMapsSwitchers.Remove(secMapsSwitcher);
+        }
+
+        /// <summary>Removes the map, its place in every channel's bindings and every group's right to it.</summary>
+        public void RemoveMap(SecMap secMap)
+        {
+            SecMaps.Remove(secMap);
+            foreach (ChannelBindings bindings in ChannelsBindings.Values)
+            {
+                bindings.SecMapIndexes.Remove(secMap.Id);
+            }
+            foreach (UserGroup group in UserGroups)
+            {
+                group.AllowedSecMaps.Remove(secMap.Id);
+            }
+        }
+
+        /// <summary>Puts the channel at the index (its cell) of the map.</summary>
+        public void BindChannelToMap(Guid channelId, SecMap secMap, int index)
+        {
+            ChannelBindings bindings;
+            if (!ChannelsBindings.TryGetValue(channelId, out bindings))
+            {
+                bindings = new ChannelBindings();
+                ChannelsBindings[channelId] = bindings;
+            }
+            bindings.SecMapIndexes[secMap.Id] = index;
+        }
+
+        public void UnbindChannelFromMap(Guid channelId, SecMap secMap)
+        {
+            ChannelBindings bindings;
+            if (ChannelsBindings.TryGetValue(channelId, out bindings))
+            {
+                bindings.SecMapIndexes.Remove(secMap.Id);
+            }
+        }
+
+        public User GetUserById(Guid userId)
+        {
+            return Users.FirstOrDefault(user => user.Id == userId);
+        }
+
+        /// <summary>The user the credentials name (user name and password hash); null when none matches.</summary>
+        public User FindUserByAuthInfo(AuthInfo authInfo)
+        {
+            return Users.FirstOrDefault(user => user.Name == authInfo.UserName
+                && string.Equals(user.PassHash ?? string.Empty, authInfo.Password ?? string.Empty, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Checks that the config hangs together: every user has a group and no id is used twice among
+        /// servers, users and channels. A user without a group is given an empty one; a repeated id
+        /// can't be fixed and throws.
+        /// </summary>
+        public void CheckConfigIntegrityAndFixIfCan()
+        {
+            foreach (User user in Users.Where(user => user.Group == null))
+            {
+                CommonConfigLogger.LogInfo("User " + user.Name + " had no group; an empty group is given.");
+                user.Group = new UserGroup();
+            }
+            CheckIdsAreUnique(Servers.Select(server => server.Id), "server");
+            CheckIdsAreUnique(Users.Select(user => user.Id), "user");
+            CheckIdsAreUnique(ChannelsConfig.SecChannels.Select(channel => channel.Id), "channel");
+        }
+
+        private static void CheckIdsAreUnique(IEnumerable<Guid> ids, string kind)
+        {
+            Guid repeated = ids.GroupBy(id => id).Where(group => group.Count() > 1).Select(group => group.Key).FirstOrDefault();
+            if (repeated != Guid.Empty)
+            {
+                throw new InvalidOperationException("The config has more than one " + kind + " with id " + repeated + ".");
+            }
+        }
+
+        /// <summary>The account servers of one system use with each other.</summary>
+        public string SuperUser { get; set; }
+
+        public string SuperPass { get; set; }
+
+        public ArchiveServiceSettings ArchiveServiceSettings { get; set; } = new ArchiveServiceSettings();
+
+        public MonitoringInfo MonitoringInfo { get; set; } = new MonitoringInfo();
+    }
+}

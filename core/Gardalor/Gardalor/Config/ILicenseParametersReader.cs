@@ -1,0 +1,10 @@
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// Gives the parameters of the server's licence; null while no licence is in force.
+    /// </summary>
+    public interface ILicenseParametersReader
+    {
+        LicParams LicenseParameters { get; }
+    }
+}

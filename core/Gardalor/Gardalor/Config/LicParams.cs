@@ -1,0 +1,75 @@
+using System;
+
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// The parameters of a server's licence: its edition, counts and the features it leaves out.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class LicParams
+    {
+        public SystemEditions SystemEdition { get; set; }
+
+        public ProductEditions ProductEdition { get; set; }
+
+        public int MaxServers { get; set; }
+
+        public int MaxCameras { get; set; }
+
+        /// <summary>How many channels of video recorders the licence allows.</summary>
+        public int RegistratorChannels { get; set; }
+
+        public bool IsVideoWallDisabled { get; set; }
+
+        public bool IsMessengerDisabled { get; set; }
+
+        public bool IsDuplicateArchiveDisabled { get; set; }
+
+        public bool IsArchiveThinningDisabled { get; set; }
+
+        public bool IsMonitoringDisabled { get; set; }
+
+        public bool IsActiveDirectoryAuthDisabled { get; set; }
+
+        public bool IsPriorityPtzDisabled { get; set; }
+
+        public bool IsAlarmOnPlansDisabled { get; set; }
+
+        public bool IsRestConfigurationDisabled { get; set; }
+
+        public bool IsArchiveEpisodesFeatureDisabled { get; set; }
+
+        /// <summary>The junior administrator's features (advanced PTZ, events and episodes, alarm details) are off.</summary>
+        public bool IsJuniorAdminDisabled { get; set; }
+
+        /// <summary>The features this licence leaves out.</summary>
+        public DisabledFeaturesInfo GetDisabledFeaturesInfo()
+        {
+            return new DisabledFeaturesInfo
+            {
+                VideowallDisabled = IsVideoWallDisabled,
+                ActionsDispatcherEnabled = !IsMessengerDisabled,
+                DuplicateArchiveDisabled = IsDuplicateArchiveDisabled,
+                ArchiveThinningHddDays = IsArchiveThinningDisabled,
+                MonitoringDisabled = IsMonitoringDisabled,
+                ActiveDirectoryDisabled = IsActiveDirectoryAuthDisabled,
+                PriorityPtzDisabled = IsPriorityPtzDisabled,
+                IgnoreAlarmDuringPlanDisabled = IsAlarmOnPlansDisabled,
+                IsRestConfigurationDisabled = IsRestConfigurationDisabled,
+                IsArchiveEpisodesDisabled = IsArchiveEpisodesFeatureDisabled,
+                IsAdvancedPtzDisabled = IsJuniorAdminDisabled,
+                IsEventsAndEpisodesTabDisabled = IsJuniorAdminDisabled,
+                IsSignalizationDeetailsEnabled = IsJuniorAdminDisabled
+            };
+        }
+
+        /// <summary>
+        /// Two licences fit one system when they are of the same product and leave out the same features.
+        /// </summary>
+        public bool AreLicParamsCompatible(LicParams other)
+        {
+            return other != null && ProductEdition == other.ProductEdition
+                && GetDisabledFeaturesInfo().Equals(other.GetDisabledFeaturesInfo());
+        }
+    }
+}

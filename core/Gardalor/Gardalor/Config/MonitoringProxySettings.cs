@@ -1,0 +1,13 @@
+using System;
+
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// Whether the server hands requests on to the monitoring server.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class MonitoringProxySettings
+    {
+        public bool IsProxyServerEnabled { get; set; }
+    }
+}

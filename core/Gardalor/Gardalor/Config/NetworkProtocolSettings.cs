@@ -1,0 +1,20 @@
+using Gardalor.ClientServer;
+
+namespace Gardalor.Config
+{
+    /// <summary>The protocol the client uses to reach servers (Http unless set).</summary>
+    public static class NetworkProtocolSettings
+    {
+        private static volatile NetworkProtocol _protocol = NetworkProtocol.Http;
+
+        public static NetworkProtocol GetProtocol()
+        {
+            return _protocol;
+        }
+
+        public static void SetProtocol(NetworkProtocol protocol)
+        {
+            _protocol = protocol;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Gardalor.Config
+{
+    /// <summary>Peer-to-peer access through the cloud: the user that the cloud signs in as.</summary>
+    public class PeerToPeerSettings
+    {
+        public User PeerToPeerUser { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using Gardalor.PlatformDependent.PlatformInfo;
+
+namespace Gardalor.Config
+{
+    /// <summary>
+    /// What the server knows of the platform it runs on.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class PlatformInformation
+    {
+        public PlatformDisabledFeatures PlatformDisabledFeatures { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Gardalor.Config
+{
+    /// <summary>The product a licence or a server belongs to.</summary>
+    public enum ProductEditions
+    {
+        Undefined,
+        Monoblock,
+        Lite
+    }
+}

@@ -1,0 +1,6 @@
+namespace Gardalor.Config
+{
+    public class SingleServerConfigReader : ISingleServerConfigReader
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Gardalor.Config
+{
+    /// <summary>The edition of the system a licence is issued for.</summary>
+    public enum SystemEditions
+    {
+        Undefined,
+        Professional,
+        Enterprise
+    }
+}

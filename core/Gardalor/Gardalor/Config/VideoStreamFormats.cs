@@ -1,0 +1,7 @@
+namespace Gardalor.Config
+{
+    /// <summary>The video format of a camera stream.</summary>
+    public enum VideoStreamFormats
+    {
+    }
+}

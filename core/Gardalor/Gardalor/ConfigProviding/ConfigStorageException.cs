@@ -1,0 +1,20 @@
+using System;
+using Gardalor.ClientServer;
+
+namespace Gardalor.ConfigProviding
+{
+    /// <summary>The config storage failed a request.</summary>
+    [Serializable]
+    public class ConfigStorageException : ConfigProviderException
+    {
+        public ConfigStorageException(string message)
+            : base(message)
+        {
+        }
+
+        public ConfigStorageException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+
+namespace Gardalor
+{
+    /// <summary>
+    /// A channel as the program's services describe it: its identity, name and the device it reads.
+    /// </summary>
+    public interface IChannelDescription
+    {
+        Guid Id { get; }
+
+        string Name { get; }
+
+        /// <summary>
+        /// The device's address, "host" or "host:port".
+        /// </summary>
+        string IpAndPort { get; }
+
+        string Password { get; }
+
+        /// <summary>
+        /// The ids of the video analysts (plug-in analysts) that work on the channel.
+        /// </summary>
+        List<Guid> AttachedAnalysts { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Gardalor
+{
+    /// <summary>Scales images for plug-in windows.</summary>
+    public interface IImageResizer
+    {
+    }
+}

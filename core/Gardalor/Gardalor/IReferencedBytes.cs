@@ -1,0 +1,14 @@
+using System;
+
+namespace Gardalor
+{
+    /// <summary>
+    /// A buffer lent by an <see cref="IBytesMemoryManager"/>; disposing it gives it back.
+    /// </summary>
+    public interface IReferencedBytes : IDisposable
+    {
+        byte[] Data { get; }
+
+        int Length { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Gardalor
+{
+    /// <summary>A security object or a channel as the editors name it.</summary>
+    public interface ISecObjectOrChanelDescription
+    {
+        string Name { get; }
+    }
+}

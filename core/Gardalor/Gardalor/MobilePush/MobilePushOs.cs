@@ -1,0 +1,8 @@
+namespace Gardalor.MobilePush
+{
+    public enum MobilePushOs
+    {
+        Android,
+        Apple,
+    }
+}

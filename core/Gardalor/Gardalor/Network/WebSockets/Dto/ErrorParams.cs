@@ -1,0 +1,10 @@
+using System;
+
+namespace Gardalor.Network.WebSockets.Dto
+{
+    [Serializable, GardalorSerializable]
+    public class ErrorParams
+    {
+        public string Message { get; set; }
+    }
+}

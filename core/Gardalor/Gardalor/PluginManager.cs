@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Gardalor
+{
+    /// <summary>
+    /// The server's plug-ins: the video analyst and event processor classes the plug-in host collected
+    /// from the loaded plug-ins, by the Guid of their class (the id a channel lists them under).
+    /// </summary>
+    public class PluginManager
+    {
+        private static readonly PluginManager Instance = new PluginManager();
+
+        public static PluginManager GetInstance()
+        {
+            return Instance;
+        }
+
+        public Dictionary<Guid, RegisteredPlugin> RegisteredPlugins { get; } = new Dictionary<Guid, RegisteredPlugin>();
+
+        public void Register(PluginHost pluginHost)
+        {
+            lock (RegisteredPlugins)
+            {
+                foreach (Type pluginType in pluginHost.Analysts.Concat(pluginHost.EventProcessors))
+                {
+                    RegisteredPlugins[pluginType.GUID] = new RegisteredPlugin(pluginType);
+                }
+            }
+        }
+
+        /// <summary>The loaded class of that id, or null.</summary>
+        public Type FindPluginType(Guid pluginId)
+        {
+            lock (RegisteredPlugins)
+            {
+                RegisteredPlugin plugin;
+                return RegisteredPlugins.TryGetValue(pluginId, out plugin) ? plugin.PluginType : null;
+            }
+        }
+    }
+}

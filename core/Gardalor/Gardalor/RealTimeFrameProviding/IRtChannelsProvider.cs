@@ -1,0 +1,11 @@
+using System;
+
+namespace Gardalor.RealTimeFrameProviding
+{
+    /// <summary>Gives the program's running camera channels.</summary>
+    public interface IRtChannelsProvider
+    {
+        /// <summary>The running channel, or null.</summary>
+        RealTimeCameraChannel GetRealTimeCameraChannel(Guid channelId);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Gardalor.RealTimeFrameProviding
+{
+    /// <summary>
+    /// Motion in a channel's picture: it began at EventTime and ended at EndMotionTimeUtc.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    [Guid("3D5E0B7C-6A41-4E2B-9F18-7C2D4A6B8E05")]
+    [EventIsUsedInHttpApi]
+    public class MotionDetectedEvent : RawEvent
+    {
+        [EventFieldIsUsedInHttpApi]
+        public DateTime EndMotionTimeUtc;
+    }
+}

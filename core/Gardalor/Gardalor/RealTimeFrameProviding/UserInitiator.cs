@@ -1,0 +1,31 @@
+using System;
+
+namespace Gardalor.RealTimeFrameProviding
+{
+    /// <summary>
+    /// An event caused by a user: who, from where (the login's domain or the client's address), and
+    /// the domain of an outside sign-in.
+    /// </summary>
+    [Serializable, GardalorSerializable]
+    public class UserInitiator : EventInitiator
+    {
+        public UserInitiator(Guid userId, string userLogin, string computerName, int processId, string authUserDomain)
+        {
+            UserId = userId;
+            UserLogin = userLogin;
+            ComputerName = computerName;
+            ProcessId = processId;
+            AuthUserDomain = authUserDomain;
+        }
+
+        public Guid UserId { get; }
+
+        public string UserLogin { get; }
+
+        public string ComputerName { get; }
+
+        public int ProcessId { get; }
+
+        public string AuthUserDomain { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Gardalor.Rest.Exceptions
+{
+    /// <summary>
+    /// A REST request or its settings JSON could not be read: the message says which value and why.
+    /// </summary>
+    [Serializable]
+    public class RestParsingException : Exception
+    {
+        public RestParsingException(string message)
+            : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Gardalor.Server
+{
+    /// <summary>
+    /// The editions of the server.
+    /// </summary>
+    public enum ServerEditions
+    {
+        Trial,
+        Business,
+        Lite,
+        Ultra,
+        Universal,
+        Universal_net6,
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Gardalor.Util.TaskUtility
+{
+    public static class TaskLauncher
+    {
+        /// <summary>Runs the asynchronous function on the thread pool and waits for its result.</summary>
+        public static T RunTaskSynchronously<T>(Func<Task<T>> function)
+        {
+            return Task.Run(function).GetAwaiter().GetResult();
+        }
+
+        /// <summary>Starts the asynchronous function without waiting; an exception is logged with the message.</summary>
+        public static void LaunchTask(Func<Task> function, string errorMessage)
+        {
+            Task.Run(function).ContinueWith(task => ErrorLogger.LogException(task.Exception, errorMessage),
+                TaskContinuationOptions.OnlyOnFaulted);
+        }
+    }
+}

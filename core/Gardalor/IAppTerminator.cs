@@ -1,0 +1,6 @@
+/// <summary>
+/// Ends the running application with an exit code; the reason goes to the log.
+/// </summary>
+public interface IAppTerminator : Gardalor.IApplicationTerminator
+{
+}

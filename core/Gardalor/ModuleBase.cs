@@ -1,0 +1,23 @@
+/// <summary>
+/// A unit of registration for the application host (AppHostFactory): a module names the modules it
+/// needs, maps service types to their implementations, registers ready instances and the request
+/// processors it brings. The host walks the modules once each, the nested ones first.
+/// </summary>
+public abstract class ModuleBase
+{
+    public virtual void RegisterModules(IModuleRegistry registry, IRegistrationContext context)
+    {
+    }
+
+    public virtual void RegisterTypeMappings(ITypeMapRegistry registry, IRegistrationContext context)
+    {
+    }
+
+    public virtual void RegisterInstances(ITypeMapRegistry registry, IRegistrationContext context)
+    {
+    }
+
+    public virtual void RegisterProcessors(IProcessorRegistry registry, IRegistrationContext context)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// What an edition registrar sees before its services are registered.
+/// </summary>
+public class PreRegistrationContext
+{
+}

@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using Gardalor;
+using Gardalor.ClientServer;
+using Gardalor.Config;
+using Newtonsoft.Json;
+
+/// <summary>
+/// The server's video server: the server settings in force (kept in the data folder), the event
+/// archive, the web gateway and the archive server it writes to.
+/// </summary>
+public class VideoServerProvider
+{
+    private readonly object _sync = new object();
+
+    /// <summary>The settings in force: those last applied, or new settings when none were.</summary>
+    public ServerSettings GetServerSettings()
+    {
+        lock (_sync)
+        {
+            if (GlobalSettings.ServerSettings == null)
+            {
+                string file = AppDataPaths.ServerSettingsFile();
+                GlobalSettings.ServerSettings = File.Exists(file)
+                    ? JsonConvert.DeserializeObject<ServerSettings>(File.ReadAllText(file))
+                    : new ServerSettings();
+            }
+            return GlobalSettings.ServerSettings;
+        }
+    }
+
+    /// <summary>
+    /// Puts new settings in force and keeps them; they get a new VersionId, so settings edited from
+    /// an older version are refused.
+    /// </summary>
+    public void SetNewServerSettings(ServerSettings settings)
+    {
+        lock (_sync)
+        {
+            settings.VersionId = Guid.NewGuid();
+            Directory.CreateDirectory(AppDataPaths.DataFolder);
+            File.WriteAllText(AppDataPaths.ServerSettingsFile(), JsonConvert.SerializeObject(settings, Formatting.Indented));
+            GlobalSettings.ServerSettings = settings;
+        }
+    }
+}

@@ -1,0 +1,192 @@
+// Stands in for a DorraTro access-control server: its HTTP API (sign-in, rooms with devices, the
+// event log by time window, paged) on 127.0.0.1, serving the users, rooms and events a test puts in.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Stubs.DorraTro
+{
+    public sealed class DorraTroServerStub : IDisposable
+    {
+        private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
+
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly Dictionary<string, string> _passwords = new Dictionary<string, string>();
+        private readonly HashSet<string> _tokens = new HashSet<string>();
+        private readonly List<JObject> _events = new List<JObject>();
+        private readonly object _sync = new object();
+
+        public DorraTroServerStub()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+            _listener.Start();
+            Task.Run(ServeAsync);
+        }
+
+        public int Port { get; }
+
+        /// <summary>
+        /// The JSON array answered for api/rooms/withDevices.
+        /// </summary>
+        public string RoomsJson { get; set; } = "[]";
+
+        /// <summary>
+        /// Every request the stub answered, as "METHOD path?query".
+        /// </summary>
+        public List<string> Requests { get; } = new List<string>();
+
+        public void AddUser(string login, string password)
+        {
+            _passwords[login] = password;
+        }
+
+        /// <summary>
+        /// An event row of the log; its "time_label" (local time) places it in the time windows.
+        /// </summary>
+        public void AddEvent(JObject eventRow)
+        {
+            lock (_sync)
+            {
+                _events.Add(eventRow);
+            }
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+
+        private async Task ServeAsync()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = await _listener.GetContextAsync();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception ex)
+                {
+                    Write(context.Response, 500, new JObject { ["error"] = ex.Message });
+                }
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            HttpListenerRequest request = context.Request;
+            string path = request.Url.AbsolutePath.TrimEnd('/');
+            lock (_sync)
+            {
+                Requests.Add(request.HttpMethod + " " + request.Url.PathAndQuery);
+            }
+
+            if (request.HttpMethod == "POST" && path == "/api/system/auth")
+            {
+                JObject body = JObject.Parse(new StreamReader(request.InputStream).ReadToEnd());
+                string login = (string)body["login"];
+                if (login == null || !_passwords.TryGetValue(login, out string password) || password != (string)body["password"])
+                {
+                    Write(context.Response, 401, new JObject { ["error"] = "Wrong login or password" });
+                    return;
+                }
+
+                string token = Guid.NewGuid().ToString("N");
+                lock (_sync)
+                {
+                    _tokens.Add(token);
+                }
+
+                Write(context.Response, 200, new JObject { ["token"] = token });
+                return;
+            }
+
+            bool signedIn;
+            lock (_sync)
+            {
+                signedIn = _tokens.Contains(request.QueryString["token"] ?? string.Empty);
+            }
+
+            if (!signedIn)
+            {
+                Write(context.Response, 401, new JObject { ["error"] = "Token expired" });
+                return;
+            }
+
+            if (request.HttpMethod == "GET" && path == "/api/rooms/withDevices")
+            {
+                Write(context.Response, 200, JToken.Parse(RoomsJson));
+                return;
+            }
+
+            if (request.HttpMethod == "GET" && path == "/api/eventsystem")
+            {
+                Write(context.Response, 200, EventsPage(request));
+                return;
+            }
+
+            Write(context.Response, 404, new JObject { ["error"] = "Not found" });
+        }
+
+        private JObject EventsPage(HttpListenerRequest request)
+        {
+            DateTime begin = ParseTime(request.QueryString["beginDatetime"]);
+            DateTime end = ParseTime(request.QueryString["endDatetime"]);
+            int rows = int.Parse(request.QueryString["rows"], CultureInfo.InvariantCulture);
+            int page = int.Parse(request.QueryString["page"], CultureInfo.InvariantCulture);
+            List<JObject> inWindow;
+            lock (_sync)
+            {
+                inWindow = _events.Where(e =>
+                {
+                    DateTime time = ParseTime((string)e["time_label"]);
+                    return time >= begin && time <= end;
+                }).ToList();
+            }
+
+            return new JObject
+            {
+                ["rows"] = new JArray(inWindow.Skip((page - 1) * rows).Take(rows)),
+                ["page"] = page,
+                ["total"] = (inWindow.Count + rows - 1) / rows,
+                ["records"] = inWindow.Count
+            };
+        }
+
+        private static DateTime ParseTime(string text)
+        {
+            return DateTime.ParseExact(text, TimeFormat, CultureInfo.InvariantCulture);
+        }
+
+        private static void Write(HttpListenerResponse response, int statusCode, JToken body)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
+            response.StatusCode = statusCode;
+            response.ContentType = "application/json";
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
+        }
+    }
+}
