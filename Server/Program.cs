@@ -7,13 +7,13 @@ using Gardalor;
 /// <summary>
 /// The server's start: reads the start settings (Server.exe.config), builds 031_part's
 /// InstallationModule in the application host, which starts every service and the request host,
-/// and runs until Ctrl+C or the end of the process, then stops cleanly.
+/// and runs until Ctrl+C or "stop" on its console, then stops cleanly.
 /// </summary>
 internal static class Program
 {
     private static int Main(string[] args)
     {
-        ServerStartSettings settings = ServerStartSettings.Read();
+        ServerStartSettings settings = ServerStartSettings.Current;
         AppDataPaths.DataFolder = settings.DataFolder;
         Directory.CreateDirectory(settings.DataFolder);
 
@@ -33,7 +33,7 @@ internal static class Program
         Console.WriteLine("Services started: " + application.Services.Count);
         Console.WriteLine("Native requests: " + string.Join(", ", application.RequestHost.RequestTypes.Select(type => type.Name)));
         Console.WriteLine("HTTP requests: " + string.Join(", ", application.RequestHost.RawRequestNames.Concat(application.RequestHost.QueryNames)));
-        Console.WriteLine("Listening on " + application.Listener.Prefix + " (data folder " + settings.DataFolder + "); Ctrl+C stops");
+        Console.WriteLine("Listening on " + application.Listener.Prefix + " (data folder " + settings.DataFolder + "); Ctrl+C or \"stop\" stops");
 
         var stopped = new ManualResetEvent(false);
         Console.CancelKeyPress += (sender, e) =>
@@ -41,11 +41,25 @@ internal static class Program
             e.Cancel = true;
             stopped.Set();
         };
-        AppDomain.CurrentDomain.ProcessExit += (sender, e) => stopped.Set();
+        new Thread(() => WaitForStopCommand(stopped)) { IsBackground = true }.Start();
         stopped.WaitOne();
 
         host.Shutdown("The server was stopped");
         Console.WriteLine("Server stopped");
         return 0;
+    }
+
+    /// <summary>"stop" on the console stops the server; a console that is closed or absent does not.</summary>
+    private static void WaitForStopCommand(ManualResetEvent stopped)
+    {
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            if (line.Trim().Equals("stop", StringComparison.OrdinalIgnoreCase))
+            {
+                stopped.Set();
+                return;
+            }
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace PeopleCounting3D.Client.Persee
     internal sealed class PerseeClient : IVideoAnalystClient
     {
         public PluginSettings SetSettings(Guid channel, ISettingsHost settingsHost, PluginSettings settings,
-            object decodingService)
+            object decodingService, IPluginClientToolSet pluginClientToolSet)
         {
             // Missing or foreign-typed settings fall back to defaults; otherwise the dialog edits
             // a copy, so cancelling leaves the host's object untouched.
@@ -62,6 +62,11 @@ namespace PeopleCounting3D.Client.Persee
         {
             // No zones are reported, whatever the channel settings.
             return new List<VideoAnalystZone>();
+        }
+
+        public object GetChannelSpecificSettingsCopy(object channelSpecificSettings)
+        {
+            return new ChannelSpecificSettings((ChannelSpecificSettings)channelSpecificSettings, true);
         }
     }
 }

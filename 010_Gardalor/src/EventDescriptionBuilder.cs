@@ -177,7 +177,7 @@ public class EventDescriptionBuilder
             {
                 // The enum description is only looked for on attributes that are not the HTTP API
                 // one. Its presence switches the field from Primitive to EnumCollection typing.
-                var intAttribute = fieldAttribute as EventEnumDescriptionForIntField;
+                var intAttribute = fieldAttribute as EventEnumDescriptionForIntFieldAttribute;
                 if (intAttribute != null)
                 {
                     enumType = intAttribute.EnumType;

@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 /// Writes one scheduled report result into a folder. The file format follows the result's
 /// ReportType, and every output name starts from the same base path.
 /// </summary>
-internal class FileScheduledReportSender : IScheduledReportSender<FileScheduledReportSettingsForSend>
+internal class FileScheduledReportSender : IService, IScheduledReportSender<FileScheduledReportSettingsForSend>
 {
     /// <summary>
     /// Set at the start of each SendAsync call and read by the writers, so one instance serves one

@@ -105,7 +105,7 @@ class HttpEventJsonSerializer
     private static string ConvertFieldValueToString(HttpEventParameter fieldDescriptionFieldInfo)
     {
         var fieldValue = fieldDescriptionFieldInfo.Value;
-        var dataType = fieldDescriptionFieldInfo.FieldDataType;
+        var dataType = fieldDescriptionFieldInfo.Type;
         var enumType = fieldDescriptionFieldInfo.ValueType;
 
         var addQuotationMarks = false;

@@ -134,6 +134,15 @@ internal class SpecialArchiveEventsRequestProcessor : RawRequestProcessorBase
         return true;
     }
 
+    private bool CheckParametersCorrect(string parameterName, out DateTime parameterValue)
+    {
+        parameterValue = DateTime.MinValue;
+
+        return GetParameters().ContainsKey(parameterName) && DateTime.TryParse(GetParameters()[parameterName],
+            System.Globalization.CultureInfo.InvariantCulture,
+            System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out parameterValue);
+    }
+
     private bool CheckParametersCorrect(string parameterName, out Guid parameterValue)
     {
         // Reset first so the out value is Guid.Empty whenever the parameter is missing.
@@ -174,7 +183,7 @@ internal class SpecialArchiveEventsRequestProcessor : RawRequestProcessorBase
         {
             // Events whose type is not serializable are skipped, so the result may hold fewer
             // items than were found.
-            if (EventDescriptionBuilder.IsSerializableEventType(eventItem.RawEvent.GetType()))
+            if (EventDescriptionBuilder.HasHttpApiAttribute(eventItem.RawEvent.GetType()))
             {
                 EventDescription eventDescription = EventDescriptionList.GetInstance().EventDescriptions[eventItem.RawEvent.GetType().GUID];
                 var item = new EventEnvelope(

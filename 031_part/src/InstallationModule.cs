@@ -27,6 +27,8 @@ public class InstallationModule : ModuleBase
         // The installation type is fixed to Lite here and registered as a single ready instance,
         // not a mapped type.
         registry.RegisterInstance<IInstallationConfig>(new InstallationTypeOption(InstallationTypes.Lite));//Устанавливает тип конфигурации
+        // The edition's own registrar (073_part's ServiceRegistrar) registers the edition's services.
+        ServerAssemblies.AddEditionRegistrars((RegistrationContext)context);
     }
 
     /// <summary>

@@ -87,11 +87,11 @@ public partial class QueueCounterOptionsWindow : INotifyPropertyChanged
 		}
 
 		//Укажем здесь те значения чувствительности, что мы готовы поддерживать
+		SensitivityComboBox.Items.Add(BackgroundSensitivity.Minimum);
 		SensitivityComboBox.Items.Add(BackgroundSensitivity.Low);
-		SensitivityComboBox.Items.Add(BackgroundSensitivity.Normal);
+		SensitivityComboBox.Items.Add(BackgroundSensitivity.Medium);
 		SensitivityComboBox.Items.Add(BackgroundSensitivity.High);
-		SensitivityComboBox.Items.Add(BackgroundSensitivity.UltraHigh);
-		SensitivityComboBox.Items.Add(BackgroundSensitivity.Extreme);
+		SensitivityComboBox.Items.Add(BackgroundSensitivity.Maximum);
 
 		//Укажем, что для текущих настроек определена текущая чувствительность
 		SensitivityComboBox.SelectedItem = Settings.BkgSensitivity;
@@ -169,7 +169,7 @@ public partial class QueueCounterOptionsWindow : INotifyPropertyChanged
 		Settings.CntMaxTotal = Convert.ToInt32(MaxTotalTextBox.Text);
 		Settings.CntMedTotal = Convert.ToInt32(MedTotalTextBox.Text);
 		// The counting method is always set to background subtraction, whatever was stored before.
-		Settings.QueueCountingMethod = QcMethod.BackgroundSubtraction;
+		Settings.QueueCountingMethod = QcMethod.BricksBackground;
 
 		//выписываем из панели настроек
 		Settings.BkgSensitivity = (BackgroundSensitivity)SensitivityComboBox.SelectedItem;
@@ -247,7 +247,8 @@ internal class QueueCounterAnalystClient : IVideoAnalystClient
 	public PluginSettings SetSettings(Guid channel,
 									  ISettingsHost settingsHost,
 									  PluginSettings settings,
-									  object decodingService)
+									  object decodingService,
+									  IPluginClientToolSet pluginClientToolSet)
 	{
 		QueueCounterSettings valueSettings = new QueueCounterSettings((QueueCounterSettings)settings.channelSpecificSettings);
 		QueueCounterOptionsWindow win = new QueueCounterOptionsWindow(channel, valueSettings);
@@ -283,6 +284,11 @@ internal class QueueCounterAnalystClient : IVideoAnalystClient
 			zones.Add(new VideoAnalystZone(Guid.Empty, zSettings.DetectionAreas[i].Name));
 		}
 		return zones;
+	}
+
+	public object GetChannelSpecificSettingsCopy(object channelSpecificSettings)
+	{
+		return new QueueCounterSettings((QueueCounterSettings)channelSpecificSettings);
 	}
 }
 

@@ -1,5 +1,6 @@
 using Gardalor;
 using Gardalor.Archiving;
+using Gardalor.ClientServer;
 using Gardalor.PlatformDependent;
 
 /// <summary>

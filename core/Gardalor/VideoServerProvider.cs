@@ -12,6 +12,29 @@ using Newtonsoft.Json;
 public class VideoServerProvider
 {
     private readonly object _sync = new object();
+    private readonly Gardalor.VGC.VideoServer.VideoServer _videoServer;
+
+    public VideoServerProvider(Gardalor.Archiving.IArchiveEventsReaderFactory archiveEventsReaderFactory)
+    {
+        _videoServer = new Gardalor.VGC.VideoServer.VideoServer(archiveEventsReaderFactory);
+    }
+
+    public Gardalor.VGC.VideoServer.VideoServer GetVideoServer()
+    {
+        return _videoServer;
+    }
+
+    /// <summary>The archive server this server records to: itself.</summary>
+    public Guid GetArchiveServerId()
+    {
+        return GlobalSettings.GetServerId();
+    }
+
+    /// <summary>The web gateway the server settings name.</summary>
+    public GatewayResolver GetGatewayResolver()
+    {
+        return new GatewayResolver(GetServerSettings().GatewaySettings.GatewayUrl);
+    }
 
     /// <summary>The settings in force: those last applied, or new settings when none were.</summary>
     public ServerSettings GetServerSettings()

@@ -25,18 +25,17 @@ namespace Tracking.Tests
             new TrackingChannelSettings(alerts.ToList(), new Rect(0, 0, 0.05, 0.05), new Rect(0, 0, 0.7, 0.7), new ZoneBase(40, 30), false);
 
         [Fact]
-        public void TheClientPluginRegistersTheEditorAndOverlayOfTheTrackingAnalyst()
+        public void TheAnalystClientReportsZonesAndCopiesSettingsAsTheConfigStoresThem()
         {
-            var host = new PluginHost(new McLogManager(Path.Combine(Path.GetTempPath(), "tracking-client-tests.log")), new NewtonsoftJsonConverter());
-            host.LoadPlugins(new[] { typeof(TrackingAnalystClient).Assembly });
-            var client = (IVideoAnalystClient)Activator.CreateInstance(host.AnalystClients.Single(), true);
+            // The plug-in class registers it with the overlay, whose WPF drawing types Mono can't load.
+            IVideoAnalystClient client = new TrackingAnalystClient();
             var settings = Settings(new TrackingAlertZone(AlertZoneType.LineIntersection), new TrackingAlertZone(AlertZoneType.MovingInZone));
 
             var copy = (TrackingChannelSettings)client.GetChannelSpecificSettingsCopy(settings);
 
-            Assert.Equal(TrackingAnalystId, host.AnalystClients.Single().GUID);
-            Assert.Equal(new[] { TrackingAnalystId }, host.RTVisualizers.Single().Value);
+            Assert.Equal(TrackingAnalystId, client.GetType().GUID);
             Assert.Equal(settings.Alerts.Select(a => a.ZoneId), client.GetZones(settings).Select(z => z.Id));
+            Assert.Empty(client.GetZones(null));
             Assert.NotSame(settings.Alerts[0], copy.Alerts[0]);
             Assert.Equal(settings.Alerts[0].Points, copy.Alerts[0].Points);
         }

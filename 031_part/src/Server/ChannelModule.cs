@@ -9,5 +9,6 @@ public class ChannelModule : ModuleBase
     public override void RegisterTypeMappings(ITypeMapRegistry registry, IRegistrationContext context)
     {
         registry.Map<IPluginsConfigReader, PluginsConfigReader>();
+        registry.Map<Gardalor.Config.CameraStreams.ICameraStreamSettingsProvider, Gardalor.Config.CameraStreams.CameraStreamSettingsProvider>();
     }
 }

@@ -19,6 +19,8 @@ public class CommonConfigController : ICommonConfigController
 
     public event Action<CommonConfigChangingEventArgs> CommonConfigChanging;
 
+    public event Action ConfigOnServerChanged;
+
     public static string ConfigPath
     {
         get { return Path.Combine(AppDataPaths.DataFolder, "ConfigStorage", "Config.CmnConf"); }
@@ -53,6 +55,7 @@ public class CommonConfigController : ICommonConfigController
             File.WriteAllText(ConfigPath, JsonConvert.SerializeObject(commonConfig, Formatting.Indented, JsonSettings));
             _config = commonConfig;
         }
+        ConfigOnServerChanged?.Invoke();
     }
 
     /// <summary>The stored config changed: it is read again.</summary>
@@ -62,6 +65,7 @@ public class CommonConfigController : ICommonConfigController
         {
             _config = ReadConfig();
         }
+        ConfigOnServerChanged?.Invoke();
     }
 
     public void OnConfigChangedCritical()

@@ -11,7 +11,8 @@ using Gardalor.Services;
 /// this server (the config's server with the address and port of the start settings): the channel's
 /// analysis with its video analysts (ChannelAnalyserFactory) and each event processor the channel
 /// attaches, created from the loaded plug-ins, handed its settings and started. Both raise their events
-/// into EventReceiver. Stop stops them. No camera stream runs here, so no real-time camera channel is given out.
+/// into EventReceiver. Each running channel is given out as a real-time camera channel, whose commands
+/// (events a client generates) go to the server's event listeners; no camera stream runs here. Stop stops them.
 /// </summary>
 public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 {
@@ -23,10 +24,14 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
     private readonly IMcLogger _logger = LoggerFactory.GetLogger("Channels");
     private readonly Dictionary<Guid, ChannelAnalyser> _analysers = new Dictionary<Guid, ChannelAnalyser>();
     private readonly List<EventProcessor> _eventProcessors = new List<EventProcessor>();
+    private readonly Dictionary<Guid, RealTimeCameraChannel> _rtChannels = new Dictionary<Guid, RealTimeCameraChannel>();
+    private readonly CoreEventsDistributor _coreEventsDistributor;
 
     public RtChannelsHandler(ICommonConfigReader commonConfigReader, IChannelsConfigReader channelsConfigReader,
-        ReservingService reservingService, IPluginsConfigReader pluginsConfigReader, ServerStartSettings settings, ServerPlugins plugins)
+        ReservingService reservingService, IPluginsConfigReader pluginsConfigReader, ServerStartSettings settings, ServerPlugins plugins,
+        CoreEventsDistributor coreEventsDistributor)
     {
+        _coreEventsDistributor = coreEventsDistributor;
         _commonConfigReader = commonConfigReader;
         _pluginsConfigReader = pluginsConfigReader;
         _settings = settings;
@@ -50,6 +55,7 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 
     public void Start()
     {
+        Gardalor.ClientServer.GlobalSettings.RtChannelsProvider = this;
         _plugins.Start();
         CommonConfig config;
         try
@@ -84,7 +90,8 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 
     public RealTimeCameraChannel GetRealTimeCameraChannel(Guid channelId)
     {
-        return null;
+        RealTimeCameraChannel channel;
+        return _rtChannels.TryGetValue(channelId, out channel) ? channel : null;
     }
 
     public void RemoveAllRtChannels()
@@ -106,11 +113,13 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
             analyser.Dispose();
         }
         _analysers.Clear();
+        _rtChannels.Clear();
     }
 
     private void StartChannel(SecChannel channel)
     {
         _analysers[channel.Id] = _analyserFactory.CreateChannelAnalyser(channel, EventReceiver, ChannelInServerType.Normal, true);
+        _rtChannels[channel.Id] = new RealTimeCameraChannel(channel.Id, new ServerChannelCommandProcessor(_coreEventsDistributor));
         foreach (Guid processorId in channel.AttachedEventProcessors)
         {
             Type processorType = PluginManager.GetInstance().FindPluginType(processorId);

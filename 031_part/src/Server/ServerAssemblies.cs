@@ -41,6 +41,15 @@ public static class ServerAssemblies
         return parts;
     }
 
+    /// <summary>Adds an instance of each edition registrar (ServiceRegistrarBase) of the parts to the context.</summary>
+    public static void AddEditionRegistrars(RegistrationContext context)
+    {
+        foreach (Type registrar in ConcreteTypes(Current).Where(type => typeof(ServiceRegistrarBase).IsAssignableFrom(type)))
+        {
+            context.ServiceRegistrars.Add((ServiceRegistrarBase)Activator.CreateInstance(registrar, true));
+        }
+    }
+
     /// <summary>The classes of the parts that can be created: not abstract, not generic.</summary>
     public static IEnumerable<Type> ConcreteTypes(IEnumerable<Assembly> assemblies)
     {

@@ -1,10 +1,15 @@
 /// <summary>
-/// The server's own settings: the start settings of its settings file.
+/// The server's own settings: the start settings of its settings file, and the server settings in force.
 /// </summary>
 public class ServerConfigModule : ModuleBase
 {
     public override void RegisterInstances(ITypeMapRegistry registry, IRegistrationContext context)
     {
-        registry.RegisterInstance(ServerStartSettings.Read());
+        registry.RegisterInstance(ServerStartSettings.Current);
+    }
+
+    public override void RegisterTypeMappings(ITypeMapRegistry registry, IRegistrationContext context)
+    {
+        registry.Map<Gardalor.Config.ConfigProviding.IServerSettingsCache, Gardalor.Config.ConfigProviding.ServerSettingsCache>();
     }
 }

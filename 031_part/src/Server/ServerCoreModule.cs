@@ -27,7 +27,7 @@ public class ServerCoreModule : ModuleBase
 
     private static bool IsServiceContract(Type contract)
     {
-        return contract != typeof(IService) && contract != typeof(IStartable) && !contract.IsGenericType
+        return contract != typeof(IService) && contract != typeof(IStartable) && !contract.ContainsGenericParameters
                && !(contract.Namespace ?? string.Empty).StartsWith("System", StringComparison.Ordinal);
     }
 

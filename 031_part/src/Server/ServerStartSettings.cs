@@ -22,6 +22,15 @@ public class ServerStartSettings
 
     public string PluginsFolder { get; set; }
 
+    private static ServerStartSettings _current;
+
+    /// <summary>The settings the server runs with: read from its settings file on first use.</summary>
+    public static ServerStartSettings Current
+    {
+        get { return _current ?? (_current = Read()); }
+        set { _current = value; }
+    }
+
     public static ServerStartSettings Read()
     {
         return Read(ConfigurationManager.AppSettings, AppDomain.CurrentDomain.BaseDirectory);

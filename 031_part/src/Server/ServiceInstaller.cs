@@ -35,6 +35,6 @@ public class ServiceInstaller : System.ServiceProcess.ServiceInstaller
 
     public void UpdateStartMode(ServiceStartMode startMode)
     {
-        StartMode = startMode;
+        StartType = startMode;
     }
 }

@@ -73,8 +73,10 @@ namespace Configurator.Common
 				{
 					TimeoutMs = 15000
 				};
-				using (new ArchiveConnection(time))
+				using (var connection = new ArchiveConnection(time))
 				{
+					// The answer, or the server's refusal, is read only here.
+					connection.GetResult();
 				}
 			}
 			catch (Exception ex)

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.ClientServer.ClientLib;
 using Gardalor.ConfigProviding;

@@ -52,5 +52,20 @@ namespace Gardalor
                 OutOfMemoryHandler?.Invoke();
             }
         }
+
+        public static void LogInfo(string message)
+        {
+            Manager.LogInfo(message);
+        }
+
+        public static void LogError(string message)
+        {
+            Manager.LogError(message);
+        }
+
+        public static void LogException(Exception exception, string message)
+        {
+            Manager.LogException(exception, message);
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace Gardalor
     {
         IPluginsConfigReader ConfigReader { get; }
 
+        Gardalor.Archiving.IArchiveEventsReader ArchiveEventsReader { get; }
+
         /// <summary>
         /// Sends a command to the plug-in's server side on each of the channels and waits for the
         /// answers: channel id to the answer object; a channel that did not answer is missing.

@@ -17,7 +17,7 @@ namespace Gardalor
             return Instance;
         }
 
-        /// <summary>The analyst types the plug-in host loaded.</summary>
+        /// <summary>The analyst types the plug-in hosts registered.</summary>
         public List<Type> AnalystTypes { get; } = new List<Type>();
 
         public ILocalizationManager LocalizationManager { get; set; } = Localization.LocalizationManager.Instance;

@@ -136,6 +136,7 @@ namespace Gardalor
         public void RegisterAnalyst(Type analystType)
         {
             Add(Analysts, analystType);
+            LocalizedDependencyForAnalyticsNames.GetInstance().AnalystTypes.Add(analystType);
         }
 
         public void RegisterAnalystClient(Type analystClientType)

@@ -16,6 +16,11 @@ namespace Localization
 
         public static LocalizationManager Instance { get; } = new LocalizationManager();
 
+        /// <summary>
+        /// The language the texts are shown in: the user interface culture.
+        /// </summary>
+        public System.Globalization.CultureInfo CurrentLanguage => System.Globalization.CultureInfo.CurrentUICulture;
+
         public string Translate(string key)
         {
             int lastDot = key?.LastIndexOf('.') ?? -1;

@@ -28,7 +28,7 @@ namespace Gardalor.ClientServer
 
             // The subscription is found by the channel and stream type together, so both must
             // match the client's stream.
-            var key = new MulticastServiceStreamKey(request.ChannelId, request.StreamType);
+            var key = new ChannelDescriptor(request.ChannelId, request.StreamType);
             multicastServerService.ReassignSubscription(key, request.ClientId);            
         }
     }

@@ -21,7 +21,7 @@ namespace Gardalor.ClientServer
             if (multicastTransmitter == null)
                 return;
 
-            var id = new MulticastStreamKey(request.ChannelId, request.StreamType);
+            var id = new ChannelDescriptor(request.ChannelId, request.StreamType);
             multicastTransmitter.AddSubscription(id, request.ClientId);
         }
     }

@@ -25,6 +25,7 @@ namespace Tracking.Client
         {
             var channelSettings = settings.channelSpecificSettings as TrackingChannelSettings ?? TrackingChannelSettings.GetDefaultSettings();
             var viewModel = new TrackingChannelViewModel(channel, (TrackingChannelSettings)GetChannelSpecificSettingsCopy(channelSettings));
+            FieldInjector.Inject(viewModel);
             var window = new TrackingSettingsWindow(viewModel)
             {
                 Owner = Application.Current?.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive)
@@ -48,11 +49,14 @@ namespace Tracking.Client
 
         public List<VideoAnalystZone> GetZones(object channelSpecificSettings)
         {
+            var zones = new List<VideoAnalystZone>();
             var settings = channelSpecificSettings as TrackingChannelSettings;
             if (settings == null)
-                return new List<VideoAnalystZone>();
+                return zones;
 
-            return settings.Alerts.Select(alert => new VideoAnalystZone(alert.ZoneId, alert.Name)).ToList();
+            foreach (var alert in settings.Alerts)
+                zones.Add(new VideoAnalystZone(alert.ZoneId, alert.Name));
+            return zones;
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace GUISDK.Controls
         /// <summary>
         /// OK needs the smallest object to fit in the largest one (and, when asked, to be a pixel at least).
         /// </summary>
-        public override bool CanProcessOk(object parameter)
+        protected override bool CanProcessOk(object parameter)
         {
             bool fits = MinWidth <= MaxWidth && MinHeight <= MaxHeight;
             if (MinFitsToMinimalResolution && RecommendedWidth > 0 && RecommendedHeight > 0)

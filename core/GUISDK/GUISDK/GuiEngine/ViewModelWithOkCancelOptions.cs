@@ -34,22 +34,22 @@ namespace GUISDK.GuiEngine
         /// </summary>
         public bool IsOkPressed { get; private set; }
 
-        public virtual bool CanProcessOk(object parameter)
+        protected virtual bool CanProcessOk(object parameter)
         {
             return true;
         }
 
-        public virtual bool CanProcessCancel(object parameter)
+        protected virtual bool CanProcessCancel(object parameter)
         {
             return true;
         }
 
-        public virtual Task<bool> TryProcessOkAsync()
+        protected virtual Task<bool> TryProcessOkAsync()
         {
             return Task.FromResult(true);
         }
 
-        public virtual bool TryProcessCancel()
+        protected virtual bool TryProcessCancel()
         {
             return true;
         }

@@ -46,6 +46,11 @@ namespace GUISDK.Helpers
         public bool AreAllPropertiesValid => _errors.Count == 0;
 
         /// <summary>
+        /// Raised when AreAllPropertiesValid turns.
+        /// </summary>
+        public event Action AreAllPropertiesValidChanged;
+
+        /// <summary>
         /// Clears the property's invalid mark.
         /// </summary>
         protected void MarkPropertyValid<T>(Expression<Func<T>> property)
@@ -70,6 +75,7 @@ namespace GUISDK.Helpers
             if (wasValid != AreAllPropertiesValid)
             {
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(AreAllPropertiesValid)));
+                AreAllPropertiesValidChanged?.Invoke();
             }
         }
 

@@ -13,6 +13,21 @@ namespace GUISDK.Themes
 
         public static SolidColorBrush WhiteBrush { get; } = Frozen(Colors.White);
 
+        public static Brush BlueBrushForMouseOver { get; } = Frozen(Color.FromRgb(0x42, 0xA5, 0xF5));
+
+        public static Brush DarkBlueBrush { get; } = Frozen(Color.FromRgb(0x15, 0x65, 0xC0));
+
+        public static Brush LightBlueBrush { get; } = Frozen(Color.FromRgb(0xE3, 0xF2, 0xFD));
+
+        public static Brush LightBrush { get; } = Frozen(Color.FromRgb(0xE0, 0xE0, 0xE0));
+
+        public static Brush DisabledGrayBrush { get; } = Frozen(Color.FromRgb(0xBD, 0xBD, 0xBD));
+
+        public static Brush MainGrayBackgroundBrush { get; } = Frozen(Color.FromRgb(0xF5, 0xF5, 0xF5));
+
+        /// <summary>The check boxes of the configurator's sign-in: the theme's font, blue when checked.</summary>
+        public static System.Windows.Style CheckBoxStyleForConfigurator { get; } = CreateCheckBoxStyle();
+
         /// <summary>
         /// The font of the theme's ordinary text.
         /// </summary>
@@ -27,6 +42,15 @@ namespace GUISDK.Themes
             style.Setters.Add(new System.Windows.Setter(System.Windows.Controls.TextBlock.FontFamilyProperty, RegularFontFamily));
             style.Setters.Add(new System.Windows.Setter(System.Windows.Controls.TextBlock.FontSizeProperty, fontSize));
             style.Setters.Add(new System.Windows.Setter(System.Windows.Controls.TextBlock.ForegroundProperty, Frozen(color)));
+            style.Seal();
+            return style;
+        }
+
+        private static System.Windows.Style CreateCheckBoxStyle()
+        {
+            var style = new System.Windows.Style(typeof(System.Windows.Controls.CheckBox));
+            style.Setters.Add(new System.Windows.Setter(System.Windows.Controls.Control.FontFamilyProperty, RegularFontFamily));
+            style.Setters.Add(new System.Windows.Setter(System.Windows.Controls.Control.BorderBrushProperty, BlueBrush));
             style.Seal();
             return style;
         }

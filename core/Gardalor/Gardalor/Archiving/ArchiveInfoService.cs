@@ -53,6 +53,12 @@ namespace Gardalor.Archiving
             return new Dictionary<Guid, object>(_archiveInfos);
         }
 
+        /// <summary>The answers that are archive server infos, by server id.</summary>
+        public Dictionary<Guid, ArchiveServerInfo> GetArchiveServerInfos()
+        {
+            return _archiveInfos.Where(info => info.Value is ArchiveServerInfo).ToDictionary(info => info.Key, info => (ArchiveServerInfo)info.Value);
+        }
+
         /// <summary>The URLs of the servers of the current common config.</summary>
         public List<ServerUrls> GetServersUrls()
         {

@@ -1,5 +1,6 @@
 using System;
 using Gardalor.RealTimeFrameProviding;
+using Newtonsoft.Json;
 
 namespace Gardalor.Archiving
 {
@@ -12,6 +13,14 @@ namespace Gardalor.Archiving
     [Serializable, GardalorSerializable]
     public class SpecialEventsSearchParams
     {
+        /// <summary>A search with no associated object and no raw query: newest first when descending.</summary>
+        public SpecialEventsSearchParams(SelectedItemsStrict<Guid> channelIds, Guid typeId, SelectedItems<EventCategories> eventCategories,
+            DateTime? startTime, DateTime? endTime, bool descending, int offsetCount, int itemsCount)
+            : this(channelIds, typeId, eventCategories, startTime, endTime, descending, offsetCount, itemsCount, null, null)
+        {
+        }
+
+        [JsonConstructor]
         public SpecialEventsSearchParams(SelectedItemsStrict<Guid> channelIds, Guid typeId, SelectedItems<EventCategories> eventCategories,
             DateTime? startTime, DateTime? endTime, bool isReversed, int firstEventIndex, int maxEventsCount,
             string associatedObjectId, RawQueryOptions rawQueryOptions, bool withEventData = true, SelectedItemsStrict<Guid> sourceIds = null)

@@ -36,6 +36,24 @@ namespace Gardalor.ClientServer
             _currentSession = session;
         }
 
+        /// <summary>This server's id, made once and kept in the data folder.</summary>
+        public static Guid GetServerId()
+        {
+            lock (typeof(GlobalSettings))
+            {
+                string file = Path.Combine(AppDataPaths.DataFolder, "ServerId");
+                Guid serverId;
+                if (File.Exists(file) && Guid.TryParse(File.ReadAllText(file).Trim(), out serverId))
+                {
+                    return serverId;
+                }
+                serverId = Guid.NewGuid();
+                Directory.CreateDirectory(AppDataPaths.DataFolder);
+                File.WriteAllText(file, serverId.ToString());
+                return serverId;
+            }
+        }
+
         public static ServerStates GetCurrentServerState()
         {
             return File.Exists(AppDataPaths.ServerBlockedFile()) ? ServerStates.Blocked : ServerStates.ReadyOk;

@@ -1,3 +1,7 @@
+using System;
+using Gardalor.Config;
+using Gardalor.RealTimeFrameProviding;
+
 namespace Gardalor.ClientServer
 {
     /// <summary>
@@ -5,5 +9,31 @@ namespace Gardalor.ClientServer
     /// </summary>
     public class RequestValidator
     {
+        private readonly IAuthorizator _authorizator;
+
+        public RequestValidator(IAuthorizator authorizator)
+        {
+            _authorizator = authorizator;
+        }
+
+        /// <summary>
+        /// The reason to refuse a channel command, or null: the credentials must name a user (or be the
+        /// system account), and every channel of the command must run on this server.
+        /// </summary>
+        public Exception ValidateChannelCommandRequest(AuthInfo authInfo, ChannelCommand command, ClientRequestData clientData)
+        {
+            if (_authorizator.TryGetAuthenticatedUser(authInfo) == null && !_authorizator.AuthenticateSuperUser(authInfo))
+            {
+                return new ServerAccessDeniedException("Incorrect login or password for a command from " + (clientData == null ? "?" : clientData.UserDomain));
+            }
+            foreach (Guid channelId in command.ChannelIds)
+            {
+                if (GlobalSettings.GetServerRealTimeCameraChannel(channelId) == null)
+                {
+                    return new ServerRequestErrorException("Channel " + channelId + " does not run on this server");
+                }
+            }
+            return null;
+        }
     }
 }

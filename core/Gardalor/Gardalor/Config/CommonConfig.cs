@@ -117,6 +117,30 @@ namespace Gardalor.Config
         /// <summary>The revision of the config; each save to the storage gives a new one.</summary>
         public Guid RevId { get; set; }
 
+        /// <summary>How many times the config was saved to the storage.</summary>
+        public int RevNum { get; set; }
+
+        /// <summary>The revision this one was saved over.</summary>
+        public Guid PrevRevId { get; set; }
+
+        /// <summary>The last revision whose changes need the clients to reconnect.</summary>
+        public Guid CriticalRevId { get; set; }
+
+        /// <summary>A deep copy (Clone under the name its callers use).</summary>
+        public CommonConfig GetDeepCopy()
+        {
+            return Clone();
+        }
+
+        /// <summary>Recomputes the settings hash of every channel.</summary>
+        public void UpdateHashStringsOfAllChannels()
+        {
+            foreach (SecChannel channel in ChannelsConfig.SecChannels)
+            {
+                channel.UpdateHashString();
+            }
+        }
+
         /// <summary>When the config was last saved to the storage.</summary>
         public DateTime TimeStamp { get; set; }
 

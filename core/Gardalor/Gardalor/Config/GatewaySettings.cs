@@ -12,5 +12,8 @@ namespace Gardalor.Config
         public bool ForbidGateway { get; set; }
 
         public bool ForbidProxy { get; set; }
+
+        /// <summary>The web gateway's address; requests for its sites go there.</summary>
+        public string GatewayUrl { get; set; }
     }
 }

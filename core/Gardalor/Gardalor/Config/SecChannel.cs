@@ -35,6 +35,16 @@ namespace Gardalor.Config
 
         public bool MulticastEnabled { get; set; }
 
+        /// <summary>A hash of the channel's settings, as UpdateHashString last computed it.</summary>
+        public string HashString { get; set; }
+
+        /// <summary>Computes HashString from the channel's settings (HashString itself left out).</summary>
+        public void UpdateHashString()
+        {
+            HashString = null;
+            HashString = MD5Helper.MD5Hash(Newtonsoft.Json.JsonConvert.SerializeObject(this));
+        }
+
         /// <summary>The multicast group address the channel is sent to.</summary>
         public string MulticastGroup { get; set; }
     }

@@ -17,10 +17,8 @@ namespace Gardalor.MobilePush
     {
         private static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
-        private static string ServiceUrl
-        {
-            get { return (ConfigurationManager.AppSettings["PushServiceUrl"] ?? string.Empty).TrimEnd('/'); }
-        }
+        /// <summary>The push service's address; the "PushServiceUrl" application setting unless set here.</summary>
+        public static string ServiceUrl { get; set; } = (ConfigurationManager.AppSettings["PushServiceUrl"] ?? string.Empty).TrimEnd('/');
 
         /// <summary>POSTs the device's messages as JSON to /push; false when the service refuses or cannot be reached.</summary>
         public bool SendPushMessagesForDevice(MobilePushDeviceInfo device, IEnumerable<MobilePushMessage> messages, string serverId, string identity)

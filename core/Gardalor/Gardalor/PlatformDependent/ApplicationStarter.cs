@@ -3,10 +3,15 @@ using System.Diagnostics;
 namespace Gardalor.PlatformDependent
 {
     /// <summary>
-    /// Finds the running programs of the product.
+    /// Starts and finds the programs of the product.
     /// </summary>
     public class ApplicationStarter
     {
+        public Process StartProcess(ProcessStartInfo startInfo)
+        {
+            return Process.Start(startInfo);
+        }
+
         public Process[] GetAllProcessesByName(ProcessName processName)
         {
             return Process.GetProcessesByName(processName.Name);

@@ -43,7 +43,7 @@ namespace Gardalor.RealTimeFrameProviding
             get
             {
                 return EventType.GetFields(BindingFlags.Instance | BindingFlags.Public)
-                    .ToDictionary(field => field.Name, field => new EventFieldDescription(field));
+                    .ToDictionary(fieldInfo => fieldInfo.Name, fieldInfo => new EventFieldDescription(fieldInfo));
             }
         }
     }

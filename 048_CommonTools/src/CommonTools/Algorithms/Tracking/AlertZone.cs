@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using Localization.Strings.Common.Tracker;
+using static Localization.Strings.Common.Tracker;
 using Newtonsoft.Json;
 
 namespace CommonTools.Algorithms.Tracking

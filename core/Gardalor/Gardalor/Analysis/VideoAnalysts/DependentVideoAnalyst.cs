@@ -28,6 +28,14 @@ namespace Gardalor.Analysis.VideoAnalysts
         public abstract void Initialize(Guid analyticChannelIdentifier, IPluginAnalystToolSet tools, PluginEnvironment pluginEnvironment,
             BaseVideoAnalyst dependencyBaseVideoAnalyst);
 
+        /// <summary>
+        /// Started like any analyst, before its base analyst is known to it.
+        /// </summary>
+        public override void Initialize(Guid channelId, IPluginAnalystToolSet analystToolSet, PluginEnvironment pluginEnv)
+        {
+            Initialize(channelId, analystToolSet, pluginEnv, null);
+        }
+
         public abstract void ProcessFrame(ImageData imageData, MotionMap motionMap, IVideoAnalystBaseData dependencyBif);
 
         public abstract void OnStop();

@@ -11,6 +11,12 @@ namespace Gardalor.Util.TaskUtility
             return Task.Run(function).GetAwaiter().GetResult();
         }
 
+        /// <summary>Runs a long computation on its own thread.</summary>
+        public static Task<T> RunLongRunningTaskAsync<T>(Func<T> function)
+        {
+            return Task.Factory.StartNew(function, TaskCreationOptions.LongRunning);
+        }
+
         /// <summary>Starts the asynchronous function without waiting; an exception is logged with the message.</summary>
         public static void LaunchTask(Func<Task> function, string errorMessage)
         {

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 
-namespace Gardalor
+namespace Gardalor.ClientServer
 {
     /// <summary>
     /// Writes a response body to a client: a write that the client does not take within the time

@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace Gardalor
+namespace Gardalor.ClientServer
 {
     /// <summary>
     /// The platform's HTTP helpers the server's web handlers use.

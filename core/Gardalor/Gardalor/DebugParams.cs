@@ -1,0 +1,12 @@
+namespace Gardalor
+{
+    /// <summary>
+    /// Service parameters an installation may change (application settings), with their defaults.
+    /// </summary>
+    public class DebugParams
+    {
+        public static DebugParams Instance { get; } = new DebugParams();
+
+        public DebugServicesParams DebugServicesParams { get; } = new DebugServicesParams();
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Gardalor;
+using Gardalor.Config;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Server.Tests
+{
+    /// <summary>
+    /// The server as its Main starts it (InstallationModule in the application host), on a free port of
+    /// 127.0.0.1 with its own data and plug-ins folders, with the given parts.
+    /// </summary>
+    internal sealed class TestServer : IDisposable
+    {
+        public TestServer(IReadOnlyList<Assembly> parts, CommonConfig config = null)
+        {
+            DataFolder = Path.Combine(Path.GetTempPath(), "server-test-" + Guid.NewGuid().ToString("N"));
+            Settings = new ServerStartSettings
+            {
+                Address = "127.0.0.1",
+                Port = FreePort(),
+                DataFolder = DataFolder,
+                PluginsFolder = Path.Combine(DataFolder, "Plugins")
+            };
+            Directory.CreateDirectory(Settings.PluginsFolder);
+            ServerStartSettings.Current = Settings;
+            AppDataPaths.DataFolder = DataFolder;
+            ServerAssemblies.Current = parts;
+            if (config != null)
+            {
+                StoreConfig(config);
+            }
+            Application = new ServerApplication();
+            Host = AppHostFactory.Create<InstallationModule>(Application, new CommandLineArgs2(null, false));
+        }
+
+        public string DataFolder { get; }
+
+        public ServerStartSettings Settings { get; }
+
+        public ServerApplication Application { get; }
+
+        public AppHostFactory Host { get; }
+
+        public string Url
+        {
+            get { return "http://127.0.0.1:" + Settings.Port; }
+        }
+
+        /// <summary>Stores the server's common config, as the config storage does.</summary>
+        public void StoreConfig(CommonConfig config)
+        {
+            new CommonConfigController().SetCommonConfig(config);
+        }
+
+        public TestServer Start()
+        {
+            Host.Start();
+            return this;
+        }
+
+        public void Dispose()
+        {
+            Host.Shutdown("test end");
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Gardalor;
+using Gardalor.Archiving;
+using Gardalor.Config;
+using Gardalor.Config.ConfigProviding;
+using Gardalor.GUI;
+using Gardalor.RealTimeFrameProviding;
+using Xunit;
+
+public class ClientStartTests
+{
+    /// <summary>Takes from the locator what ClientApplication2.Construct takes, without the windows.</summary>
+    private class Probe : IApplication
+    {
+        public readonly Dictionary<Type, object> Services = new Dictionary<Type, object>();
+        public bool Ran;
+        public bool Released;
+
+        public void Construct(IServiceLocator serviceLocator)
+        {
+            foreach (Type type in new[]
+            {
+                typeof(IServerForChannelResolver), typeof(IMultiServerManager), typeof(IUcmManager), typeof(ISdkCapabilityService),
+                typeof(IRtChannelsController), typeof(ICommonConfigController), typeof(ISdkGuiFabric), typeof(IPluginLoader),
+                typeof(IClientGuiFabric), typeof(IVideoGuiFabric), typeof(ICapabilityManager), typeof(ISaveLayoutManager),
+                typeof(IArchiveDataSourceProvider), typeof(IOutputsLayoutManager), typeof(IChannelDataSourceProvider),
+                typeof(IMouseIdlingService), typeof(IClientDataFolders), typeof(IGlobalRenderService), typeof(IChannelsConfigReader),
+                typeof(IMultiServerConfigReader), typeof(IMultiServerEventsProvider), typeof(IIframeFilter), typeof(IAuthorizator),
+                typeof(IGeneralConfigParamsReader), typeof(IServerUrlsSet), typeof(ICommonConfigReader), typeof(IRtChannelsProvider)
+            })
+            {
+                Services[type] = serviceLocator.GetService(type);
+            }
+            Services[typeof(IArchiveEventsReader)] = serviceLocator.GetService<IMultiServerEventsProvider>().GetArchiveEventsReader();
+        }
+
+        public void Run(IAppTerminator appTerminator)
+        {
+            Ran = true;
+        }
+
+        public void Release()
+        {
+            Released = true;
+        }
+    }
+
+    [Fact]
+    public void TheClientModuleGivesEveryServiceTheClientApplicationTakes()
+    {
+        var probe = new Probe();
+        var host = AppHostFactory.Create<ClientServiceModule>(probe, new CommandLineArgs2(new string[0], true));
+
+        host.Start();
+        host.Shutdown("test");
+
+        Assert.All(probe.Services, pair => Assert.True(pair.Value != null, pair.Key.Name));
+        Assert.IsType<CommonConfigService>(probe.Services[typeof(ICommonConfigController)]);
+        Assert.Same(probe.Services[typeof(ICommonConfigController)], probe.Services[typeof(ICommonConfigReader)]);
+        Assert.Same(probe.Services[typeof(IRtChannelsController)], probe.Services[typeof(IRtChannelsProvider)]);
+        Assert.True(probe.Ran);
+        Assert.True(probe.Released);
+    }
+
+    [Fact]
+    public void AServiceWithoutImplementationIsNamedInTheError()
+    {
+        var host = AppHostFactory.Create<ClientServiceModule>(new MissingService(), new CommandLineArgs2(new string[0], true));
+
+        var error = Assert.Throws<InvalidOperationException>(() => host.Start());
+
+        Assert.Contains(nameof(IDisposable), error.Message);
+    }
+
+    private class MissingService : IApplication
+    {
+        public void Construct(IServiceLocator serviceLocator)
+        {
+            serviceLocator.GetService<IDisposable>();
+        }
+
+        public void Run(IAppTerminator appTerminator)
+        {
+        }
+
+        public void Release()
+        {
+        }
+    }
+}
