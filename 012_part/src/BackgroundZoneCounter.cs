@@ -7,6 +7,7 @@ using Gardalor.Analysis;
 using Analysis.Bricks;
 using QueueCounter.Common;
 using Rect = System.Windows.Rect;
+using IImageResizer = Gardalor.Services.IImageResizer;
 
 public class BackgroundZoneCounter : ZoneCounterBase
 {

@@ -3,6 +3,7 @@ using System.IO;
 using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.Config;
+using Gardalor.Security;
 using Newtonsoft.Json;
 
 /// <summary>
@@ -36,7 +37,10 @@ public class VideoServerProvider
         return new GatewayResolver(GetServerSettings().GatewaySettings.GatewayUrl);
     }
 
-    /// <summary>The settings in force: those last applied, or new settings when none were.</summary>
+    /// <summary>
+    /// The settings in force: those last applied, or new settings with the server's default certificate
+    /// (named after the machine) when none were.
+    /// </summary>
     public ServerSettings GetServerSettings()
     {
         lock (_sync)
@@ -46,10 +50,16 @@ public class VideoServerProvider
                 string file = AppDataPaths.ServerSettingsFile();
                 GlobalSettings.ServerSettings = File.Exists(file)
                     ? JsonConvert.DeserializeObject<ServerSettings>(File.ReadAllText(file))
-                    : new ServerSettings();
+                    : new ServerSettings { SslCertificate = DefaultCertificate() };
             }
             return GlobalSettings.ServerSettings;
         }
+    }
+
+    private static SslCertificate DefaultCertificate()
+    {
+        var info = new SslCertificateInfo(Environment.MachineName);
+        return new SslCertificate(CertificateType.Default, info, info);
     }
 
     /// <summary>

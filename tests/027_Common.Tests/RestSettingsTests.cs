@@ -13,7 +13,7 @@ namespace QueueCounter.Common.Tests
         [Fact]
         public void ZonesSentOverRestReplaceTheChannelsZones()
         {
-            string json = _converter.SerializeSettings(new PluginSettings());
+            string json = _converter.SerializeSettings(new PluginSettings { channelSpecificSettings = Tills() });
             json = json.Replace("\"MaxAllowedCount\":0", "\"MaxAllowedCount\":12").Replace("\"ShouldAlertOnMaxCount\":false", "\"ShouldAlertOnMaxCount\":true");
 
             var settings = (ChannelSpecificSettings)_converter.DeserializeSettings(json, new PluginSettings()).channelSpecificSettings;
@@ -22,17 +22,23 @@ namespace QueueCounter.Common.Tests
             Assert.Equal(12, zone.MaxAllowedCount);
             Assert.True(zone.ShouldAlertOnMaxCount);
             Assert.Equal(SmoothingMode.Interval10Sec, zone.SmoothingMode);
-            Assert.Equal(ChannelSpecificSettings.GetDefaultSettings().DetectionZones[0].Name, zone.Name);
+            Assert.Equal("Tills 1", zone.Name);
         }
 
         [Fact]
         public void JsonWithoutZonesKeepsTheChannelsZones()
         {
-            var current = ChannelSpecificSettings.GetDefaultSettings();
+            var current = Tills();
 
             var settings = (ChannelSpecificSettings)_converter.DeserializeSettings("{}", new PluginSettings { channelSpecificSettings = current }).channelSpecificSettings;
 
             Assert.Same(current.DetectionZones, settings.DetectionZones);
+        }
+
+        private static ChannelSpecificSettings Tills()
+        {
+            var zone = new QueueDetectionZone(System.Guid.NewGuid(), new GUISDK.ZonePolygon("Tills 1"), SmoothingMode.Interval10Sec, Sensitivity.Medium, 0, false);
+            return new ChannelSpecificSettings(new System.Collections.Generic.List<QueueDetectionZone> { zone });
         }
 
         [Theory]

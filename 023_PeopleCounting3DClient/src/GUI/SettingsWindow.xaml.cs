@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interop;
-using Localization.Strings.GUI.Common;
+using Localization;
 using Localization.Strings.GUI.Tracker;
 using Localization.Strings.GUI.Tracker.ResetsList;
 using PeopleCounting3D.Common;

@@ -12,6 +12,8 @@ namespace Gardalor
 
         string Name { get; }
 
+        bool IsDisabled { get; }
+
         /// <summary>
         /// The device's address, "host" or "host:port".
         /// </summary>

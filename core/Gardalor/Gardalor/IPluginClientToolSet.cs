@@ -13,6 +13,14 @@ namespace Gardalor
 
         Gardalor.Archiving.IArchiveEventsReader ArchiveEventsReader { get; }
 
+        /// <summary>What the signed-in user may do.</summary>
+        IPluginClientRights PluginClientRights { get; }
+
+        /// <summary>The client's screens the plug-in may open.</summary>
+        IPluginInteractionController InteractionController { get; }
+
+        Gardalor.RealTimeFrameProviding.IToStringConverter ToStringConverter { get; }
+
         /// <summary>
         /// Sends a command to the plug-in's server side on each of the channels and waits for the
         /// answers: channel id to the answer object; a channel that did not answer is missing.

@@ -24,6 +24,11 @@ namespace Gardalor
         ISecObjectDescription RootSecObjectDescription { get; }
 
         /// <summary>
+        /// All channels of the configuration.
+        /// </summary>
+        System.Collections.Generic.IEnumerable<IChannelDescription> GetChannels();
+
+        /// <summary>
         /// The plug-in's general settings (one for all channels); null when none are stored.
         /// </summary>
         object FindGeneralPluginSettings(Guid pluginId);

@@ -12,7 +12,7 @@ namespace Gardalor
     /// config, the running channels and an image scaler. Channel commands go through the channels'
     /// command processors.
     /// </summary>
-    public class PluginClientToolSet : IPluginClientToolSet, IDisposable
+    public class PluginClientToolSet : IPluginClientToolSet, IToStringConverter, IDisposable
     {
         private readonly ICommonConfigReader _commonConfigReader;
         private readonly IRtChannelsProvider _rtChannelsProvider;
@@ -37,6 +37,31 @@ namespace Gardalor
         public ISystemInfoProvider SystemInfoProvider { get; }
 
         public IPluginsConfigReader ConfigReader { get; set; }
+
+        /// <summary>The signed-in user's rights, set by the program once the user is known.</summary>
+        public IPluginClientRights PluginClientRights { get; set; }
+
+        /// <summary>Set by the program that shows the screens (the client).</summary>
+        public IPluginInteractionController InteractionController { get; set; }
+
+        public IToStringConverter ToStringConverter => this;
+
+        /// <summary>
+        /// The name an event type's EventLocalizedName gives it, among the events the plug-ins registered.
+        /// </summary>
+        public bool TryConvertToEventName(Guid eventId, out string eventName)
+        {
+            Type eventType = (PluginHost as PluginHost)?.ExternalEvents.FirstOrDefault(type => type.GUID == eventId);
+            var attribute = (EventLocalizedNameAttribute)eventType?.GetCustomAttributes(typeof(EventLocalizedNameAttribute), false).FirstOrDefault();
+            eventName = attribute == null ? null : Localization.LocalizationManager.Instance.Translate(attribute.Key);
+            return eventName != null;
+        }
+
+        public bool TryConvertToChannelName(Guid channelId, out string channelName)
+        {
+            channelName = ConfigReader?.FindChannel(channelId)?.Name;
+            return channelName != null;
+        }
 
         /// <summary>
         /// Sends the command to each channel that runs (wrapped as a PluginChannelCommand for the plug-in);

@@ -52,6 +52,11 @@ namespace Gardalor
             get { return Config.ChannelsConfig.RootSecObject; }
         }
 
+        public IEnumerable<IChannelDescription> GetChannels()
+        {
+            return RootSecObjectDescription.GetAllChildrenChannelDescriptions();
+        }
+
         public object FindGeneralPluginSettings(Guid pluginId)
         {
             byte[] serialized;

@@ -1,0 +1,11 @@
+namespace Gardalor
+{
+    /// <summary>
+    /// The state of one report build, as the report sees it while it builds.
+    /// </summary>
+    public interface IReportBuildingContext
+    {
+        /// <summary>Throws OperationCanceledException when the build was cancelled.</summary>
+        void ThrowIfCancellationRequested();
+    }
+}
