@@ -2,7 +2,7 @@ using Gardalor.ClientServer;
 using Gardalor.Config;
 
 [RawRequestProcessorRegInfo(NeedAuth = false, RequestName = "episodes-storage-status", RequestProcessorType = typeof(EpisodesStorageStatusProcessor))]
-class EpisodesStorageStatusProcessor : ArchiveServiceProxyProcessor
+class EpisodesStorageStatusProcessor : ArchiveServiceProxyRequestProcessor
 {
 	public EpisodesStorageStatusProcessor(ICommonConfigReader commonConfigReader) : base(commonConfigReader)
 	{ }

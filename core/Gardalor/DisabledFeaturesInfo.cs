@@ -32,6 +32,17 @@ public class DisabledFeaturesInfo
 
     public bool IsSignalizationDeetailsEnabled { get; set; }
 
+    /// <summary>
+    /// True when the licence leaves every feature in: then even the rights of the administrators'
+    /// groups may be narrowed.
+    /// </summary>
+    public bool CanNotBeDisabled()
+    {
+        return !(VideowallDisabled || DuplicateArchiveDisabled || MonitoringDisabled || ActiveDirectoryDisabled
+            || PriorityPtzDisabled || IgnoreAlarmDuringPlanDisabled || IsRestConfigurationDisabled
+            || IsArchiveEpisodesDisabled || IsAdvancedPtzDisabled || IsEventsAndEpisodesTabDisabled);
+    }
+
     public override bool Equals(object obj)
     {
         var other = obj as DisabledFeaturesInfo;

@@ -44,7 +44,8 @@ namespace QueueCounter.Tests
             Assert.Equal("0:14;", _events.Select(e => e.Item1).OfType<QueueCountEvent>().Last().Comment);
             var alert = _events.Single(e => e.Item1 is QueueCountAlertEvent);
             Assert.True(alert.Item2);
-            Assert.Equal(14, ((QueueCountAlertEvent)alert.Item1).CurrentCount);
+            // Alerts follow the count smoothed over 10 s: the first above CntMax (10) is 11; then 120 s pass before the next.
+            Assert.Equal(11, ((QueueCountAlertEvent)alert.Item1).CurrentCount);
             Assert.Equal(QueueCounterSettings.DefaultSettings().DetectionAreas[0].Name, ((QueueCountAlertEvent)alert.Item1).ZoneName);
         }
 

@@ -17,5 +17,16 @@ namespace GUISDK
             ChannelId = channelId;
             Position = position;
         }
+
+        /// <summary>The event marked on the video once the frame of its moment is shown.</summary>
+        public Guid VisualizedEventId { get; private set; }
+
+        public DateTime VisualizedEventTime { get; private set; }
+
+        public void VisualizeEventAfterFrameCame(Guid eventId, DateTime eventTime)
+        {
+            VisualizedEventId = eventId;
+            VisualizedEventTime = eventTime;
+        }
     }
 }

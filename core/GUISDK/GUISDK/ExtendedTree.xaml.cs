@@ -7,7 +7,7 @@ namespace GUISDK
     /// unseen root, so clearing <see cref="Collection"/> empties the tree and nodes added under
     /// <see cref="GetRoot"/> show at the top.
     /// </summary>
-    public partial class ExtendedTree
+    public partial class ExtendedTree : IExtendedTree
     {
         private readonly TreeViewModel _root = new TreeViewModel(string.Empty);
 

@@ -16,7 +16,15 @@ namespace GUISDK
             Children.CollectionChanged += OnChildrenChanged;
         }
 
-        public string Name { get; }
+        public TreeViewModel(TreeItemType treeItemType) : this((string)null)
+        {
+            TreeItemType = treeItemType;
+        }
+
+        public string Name { get; set; }
+
+        /// <summary>What the node stands for.</summary>
+        public TreeItemType TreeItemType { get; }
 
         public TreeViewModel Parent { get; private set; }
 

@@ -6,6 +6,15 @@ namespace GUISDK
     public enum ValidationStatus
     {
         OK,
-        Error
+        Error,
+        /// <summary>No message to show.</summary>
+        None,
+        /// <summary>Nothing wrong, as a group check tells it.</summary>
+        No,
+        Success,
+        /// <summary>The value may be used; a note tells what follows.</summary>
+        Warning,
+        /// <summary>The value may be used; a note tells the state it puts the channel in.</summary>
+        Status
     }
 }

@@ -23,6 +23,12 @@ namespace Gardalor
             return new AuthInfo { UserName = userName, Password = password };
         }
 
+        /// <summary>The credentials of a new system's administrator ("root", no password).</summary>
+        public static AuthInfo GetDefault()
+        {
+            return CreateFromStrings("root", string.Empty);
+        }
+
         /// <summary>The signed-in user's credentials; null before sign-in.</summary>
         public static AuthInfo GetCurrent()
         {

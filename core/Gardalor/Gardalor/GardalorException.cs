@@ -9,6 +9,10 @@ namespace Gardalor
     [Serializable]
     public class GardalorException : Exception
     {
+        public GardalorException()
+        {
+        }
+
         public GardalorException(string message)
             : base(message)
         {

@@ -25,6 +25,16 @@ namespace Gardalor
 
         void RegisterEventProcessorConfigurator(Guid configuratorId, Type configuratorType);
 
+        /// <summary>
+        /// A report the client offers (a BasePluginReport with its ReportAttachToPlugin attribute).
+        /// </summary>
+        void RegisterReport(Type reportType);
+
+        /// <summary>
+        /// An entry of the client's menu (an IClientPluginMenuItem).
+        /// </summary>
+        void RegisterClientMenuItem(Type menuItemType);
+
         IMcLogMgr GetLogManager();
 
         IJsonConverter GetJsonConverter();

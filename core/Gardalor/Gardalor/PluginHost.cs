@@ -44,6 +44,10 @@ namespace Gardalor
 
         public Dictionary<Guid, Type> EventProcessorConfigurators { get; } = new Dictionary<Guid, Type>();
 
+        public List<Type> Reports { get; } = new List<Type>();
+
+        public List<Type> ClientMenuItems { get; } = new List<Type>();
+
         /// <summary>
         /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
         /// </summary>
@@ -157,6 +161,16 @@ namespace Gardalor
         public void RegisterEventProcessorConfigurator(Guid configuratorId, Type configuratorType)
         {
             EventProcessorConfigurators[configuratorId] = configuratorType;
+        }
+
+        public void RegisterReport(Type reportType)
+        {
+            Add(Reports, reportType);
+        }
+
+        public void RegisterClientMenuItem(Type menuItemType)
+        {
+            Add(ClientMenuItems, menuItemType);
         }
 
         public IMcLogMgr GetLogManager()

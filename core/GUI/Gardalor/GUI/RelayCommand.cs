@@ -9,17 +9,32 @@ namespace Gardalor.GUI
     public class RelayCommand : ICommand
     {
         private readonly Action<object> _execute;
+        private readonly Predicate<object> _canExecute;
+
+        public RelayCommand(Action execute) : this(parameter => execute())
+        {
+        }
 
         public RelayCommand(Action<object> execute)
         {
             _execute = execute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        /// <param name="canExecute">Whether the command may run now; WPF asks again as the user acts.</param>
+        public RelayCommand(Action<object> execute, Predicate<object> canExecute) : this(execute)
+        {
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
 
         public bool CanExecute(object parameter)
         {
-            return true;
+            return _canExecute == null || _canExecute(parameter);
         }
 
         public void Execute(object parameter)

@@ -28,5 +28,11 @@ namespace Gardalor.GUI
         {
             return _dependencies.OfType<T>().FirstOrDefault();
         }
+
+        /// <summary>Fills the target's empty [InjectableField] fields with the dependencies of their types.</summary>
+        public void InjectDependencies(object target)
+        {
+            new GUISDK.Helpers.FieldDependenciesInjector(type => _dependencies.FirstOrDefault(type.IsInstanceOfType)).InjectDependencies(target);
+        }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -7,8 +10,13 @@ namespace Gardalor.GUI
     /// A small window that tells the user an operation is running: a status text and a progress bar
     /// (running without end until a progress is set).
     /// </summary>
-    public class WaitDialog : Window
+    public class WaitDialog : Window, IDisposable, IWaitDialogProgress
     {
+        /// <summary>The operation run while the dialog shows; its result is what Run returns.</summary>
+        public delegate object WaitDialogAction(WaitDialog host);
+
+        private readonly WaitDialogAction _action;
+
         private readonly TextBlock _statusText = new TextBlock { TextWrapping = TextWrapping.Wrap, Margin = new Thickness(0, 0, 0, 8) };
         private readonly ProgressBar _progressBar = new ProgressBar { Height = 16, Minimum = 0, Maximum = 100, IsIndeterminate = true };
 
@@ -23,6 +31,51 @@ namespace Gardalor.GUI
             panel.Children.Add(_statusText);
             panel.Children.Add(_progressBar);
             Content = panel;
+        }
+
+        /// <summary>A dialog with the text that runs the action (see Run); the owner may be null.</summary>
+        public WaitDialog(Window owner, string statusText, WaitDialogAction action) : this()
+        {
+            Owner = owner;
+            WindowStartupLocation = owner == null ? WindowStartupLocation.CenterScreen : WindowStartupLocation.CenterOwner;
+            SetStatusText(statusText);
+            _action = action;
+        }
+
+        /// <summary>
+        /// Shows the dialog while the action runs on a worker and closes it when the action ends;
+        /// returns the action's result or throws its exception.
+        /// </summary>
+        public object Run()
+        {
+            object result = null;
+            Exception error = null;
+            Loaded += async (sender, args) =>
+            {
+                try
+                {
+                    result = await Task.Run(() => _action(this));
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                Close();
+            };
+            ShowDialog();
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+            return result;
+        }
+
+        public void Dispose()
+        {
+            if (IsLoaded)
+            {
+                Close();
+            }
         }
 
         public void SetStatusText(string text)

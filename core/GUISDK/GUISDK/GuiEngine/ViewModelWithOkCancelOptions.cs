@@ -66,6 +66,11 @@ namespace GUISDK.GuiEngine
             return true;
         }
 
+        /// <summary>Releases what the view model holds once its window is closed.</summary>
+        public virtual void Dispose()
+        {
+        }
+
         /// <summary>What the Cancel button does; true when the window may close.</summary>
         public bool ProcessCancel()
         {

@@ -4,6 +4,7 @@ namespace GUISDK.GuiEngine
     public enum WindowBottomButtons
     {
         None,
-        OkCancel
+        OkCancel,
+        CloseOnly
     }
 }

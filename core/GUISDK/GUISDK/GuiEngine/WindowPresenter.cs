@@ -52,6 +52,18 @@ namespace GUISDK.GuiEngine
                 content.Children.Add(buttons);
             }
 
+            if (options.BottomButtons == WindowBottomButtons.CloseOnly)
+            {
+                var close = new Button { Content = Localization.Strings.GUISDK.WindowPresenter.Close, IsCancel = true, MinWidth = 80, Margin = new Thickness(4), HorizontalAlignment = HorizontalAlignment.Right };
+                close.Click += (sender, args) =>
+                {
+                    if (viewModel.ProcessCancel())
+                        window.Close();
+                };
+                DockPanel.SetDock(close, Dock.Bottom);
+                content.Children.Add(close);
+            }
+
             content.Children.Add(view);
             if (options.IsModal)
                 window.ShowDialog();

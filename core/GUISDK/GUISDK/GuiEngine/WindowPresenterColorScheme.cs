@@ -4,6 +4,7 @@ namespace GUISDK.GuiEngine
     public enum WindowPresenterColorScheme
     {
         OnWhite,
-        WhiteBackground
+        WhiteBackground,
+        Light
     }
 }

@@ -3,7 +3,8 @@ namespace GUISDK.GuiEngine
     /// <summary>How a view model is presented in a window.</summary>
     public class WindowPresenterOptions
     {
-        public WindowPresenterOptions(bool isResizable, WindowBottomButtons bottomButtons, WindowPresenterColorScheme colorScheme, bool isModal)
+        public WindowPresenterOptions(bool isResizable = false, WindowBottomButtons bottomButtons = WindowBottomButtons.OkCancel,
+            WindowPresenterColorScheme colorScheme = WindowPresenterColorScheme.OnWhite, bool isModal = true)
         {
             IsResizable = isResizable;
             BottomButtons = bottomButtons;

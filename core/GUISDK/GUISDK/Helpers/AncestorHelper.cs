@@ -36,5 +36,11 @@ namespace GUISDK.Helpers
 
             return (T)parent;
         }
+
+        /// <summary>The name most callers use for <see cref="FindVisualParent{T}"/>.</summary>
+        public static T FindAncestor<T>(DependencyObject child) where T : DependencyObject
+        {
+            return FindVisualParent<T>(child);
+        }
     }
 }

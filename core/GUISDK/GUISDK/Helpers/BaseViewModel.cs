@@ -13,6 +13,14 @@ namespace GUISDK.Helpers
     {
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
+        /// <summary>
+        /// The view model's [InjectableField] fields get the program's services.
+        /// </summary>
+        protected BaseViewModel()
+        {
+            FieldDependenciesInjectorProvider.GetDependenciesInjector().InjectDependencies(this);
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -36,6 +44,12 @@ namespace GUISDK.Helpers
 
             _values[name] = value;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+        }
+
+        /// <summary>Tells the views that the property changed (one that was changed in place).</summary>
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         private readonly Dictionary<string, string> _errors = new Dictionary<string, string>();

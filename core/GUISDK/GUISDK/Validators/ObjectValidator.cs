@@ -12,12 +12,22 @@ namespace GUISDK.Validators
 
         protected T ObjectToValidate { get; private set; }
 
+        /// <summary>The result last raised; null before the first validation or after a reset.</summary>
+        protected ValidationResult PreviousResult { get; set; }
+
         public void UpdateValidationObject(T objectToValidate)
         {
             ObjectToValidate = objectToValidate;
-            ValidationStatusChanged?.Invoke(GetValidationResult());
+            PreviousResult = GetValidationResult();
+            ValidationStatusChanged?.Invoke(PreviousResult);
         }
 
         protected abstract ValidationResult GetValidationResult();
+
+        /// <summary>The result of a value with nothing to tell about it.</summary>
+        protected ValidationResult GetEmptyValidationResult()
+        {
+            return ValidationResult.Empty;
+        }
     }
 }

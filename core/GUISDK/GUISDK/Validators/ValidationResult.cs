@@ -16,5 +16,11 @@ namespace GUISDK.Validators
         public ValidationStatus Status { get; }
 
         public string Message { get; }
+
+        /// <summary>The same text as Message, under the name the validators read.</summary>
+        public string ErrorMessage
+        {
+            get { return Message; }
+        }
     }
 }

@@ -5,5 +5,15 @@ namespace Gardalor.Analysis
     /// </summary>
     public interface ISettingsHost
     {
+        /// <summary>
+        /// Asks the plug-in's server side (null: its information about itself, else the command given)
+        /// and returns its answer.
+        /// </summary>
+        object GetAdditionalInfoFromServer(object request);
+
+        IChannelSettings GetChannelSettingsInfo();
+
+        /// <summary>The channel's live frames go to the handler (null: to none).</summary>
+        void SetFramesHandler(OnFrameReceivedHandler handler);
     }
 }

@@ -20,5 +20,28 @@ namespace Gardalor.ClientServer
         public AuthInfo AuthInfo { get; set; }
 
         public int TimeoutMs { get; set; } = 30000;
+
+        /// <summary>Sends the request and returns the server's answer (ArchiveConnection.ExecuteRequest).</summary>
+        public object Do()
+        {
+            return ArchiveConnection.ExecuteRequest(this);
+        }
+
+        /// <summary>The same as Do, under the names its callers use.</summary>
+        public object DoAndGet()
+        {
+            return Do();
+        }
+
+        public object Response()
+        {
+            return Do();
+        }
+
+        /// <summary>Sends the request; the server's error, or null when it succeeded.</summary>
+        public Exception DoAndGetErrorIfHave()
+        {
+            return ArchiveConnection.SendRequest(this);
+        }
     }
 }

@@ -24,6 +24,14 @@ namespace Gardalor.Config
         /// <summary>The server that reserves the channel; Guid.Empty for none.</summary>
         public Guid ReservingServerId { get; set; }
 
+        /// <summary>The same server as ReservingServerId, under the name the configurator and storage use.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public Guid ReservedServerId
+        {
+            get { return ReservingServerId; }
+            set { ReservingServerId = value; }
+        }
+
         /// <summary>The user groups that may not view the channel's archive.</summary>
         public List<Guid> ArchiveForbiddenGroups { get; set; } = new List<Guid>();
 

@@ -16,6 +16,55 @@ namespace Gardalor.Config
 
         public int MaxCameras { get; set; }
 
+        // How many channels each licensed function may run on.
+        public int MaxSoundChannels { get; set; }
+
+        public int MaxPTZChannels { get; set; }
+
+        public int MaxFaceDetectorChannels { get; set; }
+
+        public int MaxInteractiveSearchChannels { get; set; }
+
+        public int MaxPlateRecognChannels { get; set; }
+
+        public int MaxPeopleCntChannels { get; set; }
+
+        public int MaxTrackingChannels { get; set; }
+
+        public int MaxCrowdCountingChannels { get; set; }
+
+        public int MaxHeatMapChannels { get; set; }
+
+        public int MaxQueueCounterChannels { get; set; }
+
+        public int MaxAbandonedObjectChannels { get; set; }
+
+        public int MaxFishEyeChannels { get; set; }
+
+        public int MaxAutoMarshalChannels { get; set; }
+
+        public int MaxPersonalControlChannels { get; set; }
+
+        public int MaxFireAndSmokeChannels { get; set; }
+
+        public int MaxLoudSoundChannels { get; set; }
+
+        public int MaxPeopleCnt3DChannels { get; set; }
+
+        public int MaxHardHatDetectionChannels { get; set; }
+
+        public int MaxShelfFullnessDetectors { get; set; }
+
+        public int MaxLightFaceRecognitionChannels { get; set; }
+
+        public int MaxCompleteFaceRecognitionChannels { get; set; }
+
+        public int MaxVisitorStatisticsFaceRecognitionChannels { get; set; }
+
+        public int MaxCameraBuiltInAnalystChannels { get; set; }
+
+        public int MaxPosTerminalChannels { get; set; }
+
         /// <summary>How many channels of video recorders the licence allows.</summary>
         public int RegistratorChannels { get; set; }
 

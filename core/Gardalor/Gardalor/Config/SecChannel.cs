@@ -12,6 +12,12 @@ namespace Gardalor.Config
 
         public string Name { get; set; }
 
+        /// <summary>The device model (driver) of the channel's camera; Guid.Empty when none is chosen.</summary>
+        public Guid DevTypeId { get; set; }
+
+        /// <summary>The settings of each stream of the camera.</summary>
+        public Dictionary<StreamTypes, CameraStreamSettings> StreamsSettings { get; set; } = new Dictionary<StreamTypes, CameraStreamSettings>();
+
         public bool IsDisabled { get; set; }
 
         public string IpAndPort { get; set; }
@@ -45,7 +51,227 @@ namespace Gardalor.Config
             HashString = MD5Helper.MD5Hash(Newtonsoft.Json.JsonConvert.SerializeObject(this));
         }
 
+        public bool IsSoundOn { get; set; }
+
+        /// <summary>Sound is sent from the client to the camera.</summary>
+        public bool IsTransmitSoundOn { get; set; }
+
+        public bool IsPTZ { get; set; }
+
+        public bool IsFaceDetectorEnabled { get; set; }
+
+        public bool IsInteractiveSearchEnabled { get; set; }
+
+        /// <summary>The loud sound detector runs on the channel.</summary>
+        public bool SoundDetectorEnable { get; set; }
+
+        /// <summary>The settings of the analytics built into the camera itself.</summary>
+        public Gardalor.CameraAnalytics.Settings.ChannelCameraAnalystSettings ChannelCameraAnalystSettings { get; set; } = new Gardalor.CameraAnalytics.Settings.ChannelCameraAnalystSettings();
+
+        public Gardalor.CameraAnalytics.Settings.ChannelCameraAnalystSettings GetChannelCameraAnalystSettings()
+        {
+            return ChannelCameraAnalystSettings;
+        }
+
+        /// <summary>True when the analytics module with this id (a Guid string) is attached to the channel.</summary>
+        public bool IsAttachedAnalyst(string analystId)
+        {
+            return AttachedAnalysts.Contains(new Guid(analystId));
+        }
+
+        /// <summary>True when the event processor with this id (a Guid string) is attached to the channel.</summary>
+        public bool IsEventProcessorAttached(string eventProcessorId)
+        {
+            return AttachedEventProcessors.Contains(new Guid(eventProcessorId));
+        }
+
         /// <summary>The multicast group address the channel is sent to.</summary>
         public string MulticastGroup { get; set; }
+    
+
+        /// <summary>A channel has settings for each of its streams from the start.</summary>
+        public SecChannel()
+        {
+            foreach (StreamTypes streamType in Enum.GetValues(typeof(StreamTypes)))
+            {
+                StreamsSettings[streamType] = new CameraStreamSettings();
+            }
+        }
+
+        public string Description { get; set; }
+
+        /// <summary>The camera's address: host, or host:port.</summary>
+        public string AddressPoint { get; set; }
+
+        public string Ip { get; set; }
+
+        public string Login { get; set; }
+
+        public bool IsIpv6Enabled { get; set; }
+
+        /// <summary>The camera is reached over HTTPS/RTSPS.</summary>
+        public bool IsSecureConnectionEnabled { get; set; }
+
+        /// <summary>The camera is reached through the server rather than directly.</summary>
+        public bool IsProxyEnabled { get; set; }
+
+        public bool IsDoorphone { get; set; }
+
+        public bool IsSoundRecOn { get; set; }
+
+        public int SoundVolume { get; set; }
+
+        public bool IsIOProcessingOn { get; set; }
+
+        /// <summary>The camera's own motion detector is used.</summary>
+        public bool IsCamMDEnabled { get; set; }
+
+        public bool IsMotionDetectorEnabled { get; set; }
+
+        /// <summary>The channel takes a recorder-only licence.</summary>
+        public bool IsOnlyRegistratorChannel { get; set; }
+
+        public bool IsNarrow { get; set; }
+
+        public bool IsIndexatorEnabled { get; set; }
+
+        public bool IsUseDXVA { get; set; }
+
+        public bool IsUseAlternativeDecoder { get; set; }
+
+        public bool IsConstantReceivingStreamsEnabled { get; set; }
+
+        public bool UseAlternativeStreams { get; set; }
+
+        public StreamTypes AnalyseStreamType { get; set; }
+
+        public StreamTypes ArchiveStreamType { get; set; }
+
+        public SubStreamParameters MainStreamSettings => StreamsSettings[StreamTypes.MainStream].Parameters;
+
+        public SubStreamParameters AlternativeStreamSettings => StreamsSettings[StreamTypes.AlternativeStream].Parameters;
+
+        public bool ArchiveEnabled { get; set; }
+
+        public ChannelArchiveModes ArchiveMode { get; set; }
+
+        public bool ArcRecTempEnabled { get; set; }
+
+        /// <summary>Frames a second recorded to the archive while ArcRecTempEnabled.</summary>
+        public int ArcRecTemp { get; set; }
+
+        /// <summary>Seconds recorded before and after motion.</summary>
+        public int ArcPreMDRecTime { get; set; }
+
+        public int ArcPostMDRecTime { get; set; }
+
+        public bool AllowChangeArchiveStream { get; set; }
+
+        public WeekIntervals ArchiveSheduleWeekIntervals { get; set; }
+
+        public List<double> ArchivePlaybackSpeeds { get; set; } = new List<double>();
+
+        public double ArchiveMinDeepnessInDays { get; set; }
+
+        public double ArchiveMaxDeepnessInDays { get; set; }
+
+        public ArchiveThinningSettings ArchiveThinningSettings { get; set; } = new ArchiveThinningSettings();
+
+        /// <summary>The camera records its own archive (SD card, DVR...).</summary>
+        public bool IsUseDeviceArchive { get; set; }
+
+        public bool DeviceArchiveSynchronization { get; set; }
+
+        public Gardalor.Persistence.DeviceStorageType DeviceStorageType { get; set; }
+
+        public bool SDVideoCorrectionEnabled { get; set; }
+
+        public bool SDVideoStabilizationEnabled { get; set; }
+
+        public MdConfigModes MdConfigMode { get; set; }
+
+        public List<MDZoneDef> Zones { get; set; } = new List<MDZoneDef>();
+
+        public float MinObjWidth { get; set; }
+
+        public float MinObjHeight { get; set; }
+
+        /// <summary>Frames a second the motion detector analyses while IsUseAnalyzeTemp.</summary>
+        public int AnalyzeTemp { get; set; }
+
+        public bool IsUseAnalyzeTemp { get; set; }
+
+        public bool IsUseOprimizedAnalyzeTemp { get; set; }
+
+        public bool UseOnlyIFrame { get; set; }
+
+        public bool MotionStartEndEventEnabled { get; set; }
+
+        public bool UseAnalysts { get; set; }
+
+        public bool PerspectiveEnable { get; set; }
+
+        public bool UseCustomTimeZone { get; set; }
+
+        public string CustomTimeZoneId { get; set; }
+
+        /// <summary>The analysts attached to the channel, as the settings editors change them.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public List<Guid> AttachedAnalystsForEditing => AttachedAnalysts;
+
+        /// <summary>The camera's ports the program reaches it on, when not the device's defaults, by port key.</summary>
+        public Dictionary<int, Gardalor.RealTimeFrameProviding.ExternalNetworkPortInfo> ExternalNetworkPorts { get; set; } = new Dictionary<int, Gardalor.RealTimeFrameProviding.ExternalNetworkPortInfo>();
+
+        public void AddZone(MDZoneDef zone)
+        {
+            Zones.Add(zone);
+        }
+
+        public void RemoveZone(MDZoneDef zone)
+        {
+            Zones.Remove(zone);
+        }
+
+        public void ClearZones()
+        {
+            Zones.Clear();
+        }
+
+        public bool IsAttachedAnyAnalyst()
+        {
+            return AttachedAnalysts.Count > 0;
+        }
+
+        /// <summary>The analytics module runs on the channel.</summary>
+        public bool IsAnalyticEnabled(Guid analyticId)
+        {
+            return AttachedAnalysts.Contains(analyticId);
+        }
+
+        public bool IsArchivingStreamMjpeg()
+        {
+            return StreamsSettings[ArchiveStreamType].Parameters.StreamFormat == VideoStreamFormats.MJPEG;
+        }
+    
+
+        public Gardalor.Analysis.SoundAnalysis.SoundDetectorParameters SoundDetectorSettings { get; set; }
+
+        public Gardalor.Analysis.PerspectiveInitialiseSettings PerspectiveSettings { get; set; }
+
+        /// <summary>What a decoder of the channel's frames needs: a copy of the analysts' settings.</summary>
+        public Gardalor.DecodingProviding.AdditionalDecodingInfo GetAdditionalDecodingInfo()
+        {
+            return new Gardalor.DecodingProviding.AdditionalDecodingInfo { AnalystsSettings = new Dictionary<Guid, byte[]>(AnalystsSettings) };
+        }
+    
+
+        /// <summary>What the channel's ONVIF camera offers and the resolutions its streams use; null for other cameras.</summary>
+        public Gardalor.RealTimeFrameProviding.OnvifSettings OnvifSettings { get; set; }
+
+        public List<Gardalor.Tour.PtzTour> PTZTours { get; set; } = new List<Gardalor.Tour.PtzTour>();
+
+        public Gardalor.RealTimeFrameProviding.PanoramicMode PanoramicMode { get; set; }
+
+        public Gardalor.RealTimeFrameProviding.WasherParameters WasherParameters { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace Gardalor.Config
     /// <summary>A sequence of maps (camera layouts) the client switches through.</summary>
     public class SecMapsSwitcher
     {
-        public Guid Id { get; set; }
+        public Guid Id { get; set; } = Guid.NewGuid();
 
         public string Name { get; set; }
 
@@ -14,5 +14,8 @@ namespace Gardalor.Config
         public int Interval { get; set; }
 
         public List<Guid> SecMapIds { get; set; } = new List<Guid>();
+
+        /// <summary>The maps in the order they are shown.</summary>
+        public List<SecMap> Maps { get; set; } = new List<SecMap>();
     }
 }

@@ -19,5 +19,11 @@ namespace Gardalor.Config
         {
             return channels.Concat(childObjects.SelectMany(child => child.GetAllChildrenChannelDescriptions()));
         }
+
+        /// <summary>The channels of this folder and of every folder under it.</summary>
+        public List<SecChannel> GetAllChannels()
+        {
+            return channels.Concat(childObjects.SelectMany(child => child.GetAllChannels())).ToList();
+        }
     }
 }

@@ -11,5 +11,9 @@ namespace Localization.Strings
         public class Reports : FaceRecognitionPluginTables.Reports
         {
         }
+
+        public class SettingsWindow : FaceRecognitionPluginTables.SettingsWindow
+        {
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace Gardalor.ClientServer.Config
     {
         System,
         Server,
-        Channel
+        Channel,
+        Configurator
     }
 }

@@ -4,6 +4,8 @@ namespace Gardalor.ClientServer.Config
     public enum NotificationType
     {
         Error,
+        /// <summary>The same value as Error, under the name the apply page uses.</summary>
+        NtError = Error,
         Warning,
         Info
     }

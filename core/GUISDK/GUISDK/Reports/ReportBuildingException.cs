@@ -1,6 +1,6 @@
 using System;
 
-namespace Gardalor
+namespace GUISDK.Reports
 {
     /// <summary>
     /// Why a report can't be built; its message is shown to the user.

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Linq;
+using Gardalor;
+
+namespace AutoVPRSPlugin.Helpers
+{
+    public static class ChannelDescriptionExtensions
+    {
+        /// <summary>The channels' names, comma separated.</summary>
+        public static string GetCamerasString(this IEnumerable<IChannelDescription> channels)
+        {
+            return string.Join(", ", channels.Select(channel => channel.Name));
+        }
+    }
+}

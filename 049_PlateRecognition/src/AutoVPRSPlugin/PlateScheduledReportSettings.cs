@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using Gardalor.ScheduledReports;
+using PlateRecognition.Settings;
+
+namespace AutoVPRSPlugin
+{
+    /// <summary>
+    /// A scheduled plate report: which report (plate events, parking traffic or parking counting), the
+    /// parking zones of a parking report and the car groups whose cars it lists (none: all cars).
+    /// </summary>
+    [Serializable]
+    [AlarusSerializable]
+    public class PlateScheduledReportSettings : IScheduledReportSettings
+    {
+        public ScheduledReportContentType ContentType { get; set; }
+
+        public List<Guid> ParkingZoneIds { get; set; } = new List<Guid>();
+
+        public List<Guid> GroupIds { get; set; } = new List<Guid>();
+
+        public static PlateScheduledReportSettings GetDefaultSettings()
+        {
+            return new PlateScheduledReportSettings { ContentType = ScheduledReportContentType.Standard };
+        }
+    }
+}

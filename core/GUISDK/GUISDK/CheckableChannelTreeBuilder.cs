@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Gardalor;
+
+namespace GUISDK
+{
+    /// <summary>
+    /// Fills a tree with a check box for each channel of the configuration that may be chosen, and tells
+    /// which are checked. CheckedStateChanged is raised with the node whose check changed.
+    /// </summary>
+    public class CheckableChannelTreeBuilder
+    {
+        private readonly List<CheckableChannelTreeViewModel> _channelNodes = new List<CheckableChannelTreeViewModel>();
+
+        public event Action<object> CheckedStateChanged;
+
+        /// <summary>
+        /// Puts the channels under the root folder into the tree: only those listed (null: all), and
+        /// without the disabled ones when hideDisabledChannels is set.
+        /// </summary>
+        public void BuildChannelsTree(IExtendedTree tree, ISecObjectDescription rootSecObjectDescription, List<Guid> allowedChannels,
+            bool hideDisabledChannels = false)
+        {
+            tree.Collection.Clear();
+            _channelNodes.Clear();
+            IEnumerable<IChannelDescription> channels = rootSecObjectDescription.GetAllChildrenChannelDescriptions()
+                .Where(channel => allowedChannels == null || allowedChannels.Contains(channel.Id))
+                .Where(channel => !hideDisabledChannels || !channel.IsDisabled);
+            foreach (IChannelDescription channel in channels)
+            {
+                var node = new CheckableChannelTreeViewModel(TreeItemType.Channel, channel);
+                node.PropertyChanged += OnNodePropertyChanged;
+                _channelNodes.Add(node);
+                tree.Collection.Add(node);
+            }
+        }
+
+        /// <summary>Checks exactly the channels listed.</summary>
+        public void SetCheckedChannelsByGuid(IEnumerable<Guid> channelIds)
+        {
+            var ids = new HashSet<Guid>(channelIds);
+            foreach (CheckableChannelTreeViewModel node in _channelNodes)
+            {
+                node.IsChecked = ids.Contains(node.Description.Id);
+            }
+        }
+
+        public IEnumerable<CheckableChannelTreeViewModel> GetCheckedChannels()
+        {
+            return _channelNodes.Where(node => node.IsChecked == true).ToList();
+        }
+
+        public List<Guid> GetCheckedChannelsIds()
+        {
+            return GetCheckedChannels().Select(node => node.Description.Id).ToList();
+        }
+
+        private void OnNodePropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(CheckableChannelTreeViewModel.IsChecked))
+            {
+                CheckedStateChanged?.Invoke(sender);
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Gardalor;
+using GUISDK.Controls.Trees.ViewModels.TreeViewModels;
+
+namespace GUISDK
+{
+    /// <summary>
+    /// A checkable node of a channels tree, standing for a channel.
+    /// </summary>
+    public class CheckableChannelTreeViewModel : CheckableTreeViewModelWithIcon
+    {
+        public CheckableChannelTreeViewModel(TreeItemType treeItemType, IChannelDescription description)
+            : base(description.Name, treeItemType.ToString())
+        {
+            TreeItemType = treeItemType;
+            Description = description;
+        }
+
+        public TreeItemType TreeItemType { get; }
+
+        public IChannelDescription Description { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace GUISDK.Controls
+{
+    /// <summary>
+    /// The buttons of a <see cref="McMessageBox"/>; the code spells OK both ways.
+    /// </summary>
+    public enum McMessageBoxButton
+    {
+        OK,
+        Ok = OK
+    }
+}

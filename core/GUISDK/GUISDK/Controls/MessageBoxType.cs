@@ -1,0 +1,11 @@
+namespace GUISDK.Controls
+{
+    /// <summary>
+    /// The kind of a <see cref="McMessageBox"/> message, which sets its icon.
+    /// </summary>
+    public enum MessageBoxType
+    {
+        Information,
+        Error
+    }
+}

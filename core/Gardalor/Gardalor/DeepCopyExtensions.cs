@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+
+namespace Gardalor
+{
+    public static class DeepCopyExtensions
+    {
+        /// <summary>A copy that shares nothing with the source.</summary>
+        public static T DeepCopy<T>(this T source)
+        {
+            var settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto, ObjectCreationHandling = ObjectCreationHandling.Replace };
+            return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(source, settings), settings);
+        }
+    }
+}

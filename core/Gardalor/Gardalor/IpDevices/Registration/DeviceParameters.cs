@@ -1,0 +1,15 @@
+using System;
+
+namespace Gardalor.IpDevices.Registration
+{
+    /// <summary>The stream settings a device model lets the program set.</summary>
+    [Flags]
+    public enum DeviceParameters
+    {
+        None = 0,
+        Resolution = 1,
+        FrameRate = 2,
+        Compression = 4,
+        Profile = 8
+    }
+}
