@@ -4,7 +4,7 @@ using System;
 /// The features a licence leaves out of the system.
 /// </summary>
 [Serializable]
-public class DisabledFeaturesInfo
+public class DisabledFeaturesInfo : IDisabledFeaturesInfo
 {
     public bool VideowallDisabled { get; set; }
 
@@ -66,4 +66,51 @@ public class DisabledFeaturesInfo
     {
         return VideowallDisabled.GetHashCode() ^ MonitoringDisabled.GetHashCode() << 1;
     }
+
+    /// <summary>The licence leaves out archive thinning.</summary>
+    public bool ArchiveThinningDisabled { get; set; }
+
+    /// <summary>The licence lets rights be given per user group.</summary>
+    public bool GroupPermissionsAvailable { get; set; }
+
+    /// <summary>The system runs as the internet edition (cameras come through the cloud).</summary>
+    public bool InternetEdition { get; set; }
+
+    public bool IsArchiveThinningDisable() => ArchiveThinningDisabled;
+
+    public bool IsGroupPermissionsAvailable() => GroupPermissionsAvailable;
+
+    public bool IsInternetEdition() => InternetEdition;
+
+    /// <summary>The licence leaves out the configure right of its own: the role chosen for a group gives it.</summary>
+    public bool IsConfigRightDisabled { get; set; }
+
+    public bool IsMessengerDisabled { get; set; }
+
+    public bool IsPlansDisabled { get; set; }
+
+    public bool AnalyticsManagementWindowDisabled { get; set; }
+
+    /// <summary>The licence leaves out the rights of groups to servers.</summary>
+    public bool MutationServerAuthenticationDisabled { get; set; }
+
+    public bool CameraPlansDisabled { get; set; }
+
+    public bool UserBlockingDisabled { get; set; }
+
+    public bool UserGroupAccessDisabled { get; set; }
+
+    public bool IsVideowallDisabled => VideowallDisabled;
+
+    public bool IsPtzPriorityLevelDisabled => PriorityPtzDisabled;
+
+    public bool IsArchiveEpisodeAccessLevelDisabled => IsArchiveEpisodesDisabled;
+
+    public bool IsAdAuthenticationAvailable => !ActiveDirectoryDisabled;
+
+    public bool GetIsActiveDirectoryDisabled() => ActiveDirectoryDisabled;
+
+    public bool GetIsUserBlockingDisabled() => UserBlockingDisabled;
+
+    public bool GetIsUserGroupAccessDisabled() => UserGroupAccessDisabled;
 }

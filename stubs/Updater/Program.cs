@@ -3,7 +3,8 @@
 //   -sourcefolder New -backupfolder Backup -destinationfolder <program folder> -pname <server program>
 //   [-pargs <its arguments>] -pwait <server settings file>
 // It waits until the server has ended, copies the new version over the program folder (the backup
-// the server made stays in place) and starts the server again; it logs to updater.log beside itself.
+// the server made stays in place) and starts the server again (on Linux through mono, its console
+// going to server.log in the program folder); it logs to updater.log beside itself.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -16,6 +17,7 @@ namespace Stubs.Updater
     public static class Program
     {
         private const int WaitForServerMs = 60000;
+        private const int GraceMs = 5000;
 
         public static int Main(string[] args)
         {
@@ -46,9 +48,13 @@ namespace Stubs.Updater
             return options;
         }
 
-        /// <summary>Waits, at most a minute, until no process of the server's name runs.</summary>
+        /// <summary>
+        /// Waits, at most a minute, until no process of the server's name runs; first a few seconds
+        /// in any case, as a server run by mono does not show its name.
+        /// </summary>
         private static void WaitForExit(string serverProgram)
         {
+            Thread.Sleep(GraceMs);
             string name = Path.GetFileNameWithoutExtension(serverProgram);
             var waited = Stopwatch.StartNew();
             while (Process.GetProcessesByName(name).Any() && waited.ElapsedMilliseconds < WaitForServerMs)
@@ -78,7 +84,16 @@ namespace Stubs.Updater
                 File.AppendAllText(log, "No server program " + serverProgram + " to start" + Environment.NewLine);
                 return;
             }
-            Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false });
+            if (Path.DirectorySeparatorChar == '/')
+            {
+                // The server's console went with the old server: the new one writes to server.log.
+                string serverLog = Path.Combine(Path.GetDirectoryName(program), "server.log");
+                Process.Start(new ProcessStartInfo("/bin/sh", "-c \"exec mono '" + program + "' " + arguments + " >> '" + serverLog + "' 2>&1 < /dev/null\"") { UseShellExecute = false });
+            }
+            else
+            {
+                Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false });
+            }
             File.AppendAllText(log, "Started " + program + Environment.NewLine);
         }
     }

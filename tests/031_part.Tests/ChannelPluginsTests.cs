@@ -2,8 +2,12 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
-using System.Threading;
-using Gardalor.Analysis.TrackerNS;
+using System.Runtime.Serialization.Formatters.Binary;
+using DorraTro.Settings.ChannelSettings;
+using DorraTro.Settings.GeneralSettings;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Stubs.DorraTro;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using PerseeSensor;
@@ -23,10 +27,7 @@ namespace Server.Tests
             using (var sensor = new SensorStandIn(IPAddress.Parse("127.0.0.2"), 12345, "", 2800))
             {
                 var server = new TestServer(new System.Reflection.Assembly[0]);
-                foreach (string plugin in new[] { "007_PeopleCounting3DServerPersee.dll", "071_Common.dll" })
-                {
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, plugin), Path.Combine(server.Settings.PluginsFolder, plugin));
-                }
+                CopyPlugins(server, "007_PeopleCounting3DServerPersee.dll", "071_Common.dll", "019_Server.dll", "GUISDK.dll");
                 var secServer = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = server.Settings.Port };
                 var counted = new SecChannel { Id = Guid.NewGuid(), Name = "Entrance", IpAndPort = "127.0.0.2", AttachedAnalysts = { PeopleCounterAnalystId } };
                 var elsewhere = new SecChannel { Id = Guid.NewGuid(), Name = "Other server's", IpAndPort = "127.0.0.2", AttachedAnalysts = { PeopleCounterAnalystId } };
@@ -37,29 +38,109 @@ namespace Server.Tests
                 config.ChannelsBindings[elsewhere.Id] = new ChannelBindings { ServerId = Guid.NewGuid() };
                 server.StoreConfig(config);
 
+                RtChannelsHandler channels;
                 using (server.Start())
                 {
-                    var channels = (RtChannelsHandler)server.Host.ServiceLocator.Resolve<IRtChannelsProvider>();
-                    var events = new BlockingCollection<Tuple<Guid, RawEvent>>();
-                    channels.EventReceiver.EventReceived += (channelId, rawEvent, save) => events.Add(Tuple.Create(channelId, rawEvent));
+                    channels = (RtChannelsHandler)server.Host.ServiceLocator.Resolve<IRtChannelsProvider>();
+                    BlockingCollection<Tuple<Guid, RawEvent>> events = Received(channels);
 
                     Assert.Equal(new[] { counted.Id }, channels.Analysers.Keys);
                     Assert.Single(channels.Analysers[counted.Id].Analysts);
 
-                    // The analyst takes counts no sooner than 3 s after it started.
-                    Thread.Sleep(3500);
+                    // Once the analyst has logged in to the sensor, the sensor reports 2 in and 1 out.
+                    Assert.NotNull(WaitFor(events, rawEvent => rawEvent.GetType().Name == "LineCoordinatesChangedEvent"));
                     sensor.Cross(2, 1);
-                    Tuple<Guid, RawEvent> counting;
-                    do
-                    {
-                        Assert.True(events.TryTake(out counting, 10000), "no counting event");
-                    }
-                    while (!(counting.Item2 is PeopleCountingEvent));
-                    Assert.Equal(counted.Id, counting.Item1);
-                    Assert.Equal(2, ((PeopleCountingEvent)counting.Item2).InCount);
+                    // The analyst reports its counters (CountersUpdatedEvent of 071_Common, loaded from the plug-ins folder).
+                    Tuple<Guid, RawEvent> counters = WaitFor(events, rawEvent => rawEvent.GetType().Name == "CountersUpdatedEvent" && ((dynamic)rawEvent).InCount == 2L);
+                    Assert.NotNull(counters);
+                    Assert.Equal(counted.Id, counters.Item1);
+                    Assert.Equal(1L, ((dynamic)counters.Item2).OutCount);
                 }
-                Assert.Empty(((RtChannelsHandler)server.Host.ServiceLocator.Resolve<IRtChannelsProvider>()).Analysers);
+                Assert.Empty(channels.Analysers);
             }
+        }
+
+        /// <summary>The DorraTro access-control event processor (068_EventReceiving).</summary>
+        private static readonly Guid DorraTroProcessorId = new Guid("60177BAA-8E9E-4038-943A-2789B2FDB126");
+
+        [Fact]
+        public void TheServerStartsTheEventProcessorItsConfigAttachesWithTheStoredSettings()
+        {
+            using (var accessControl = new DorraTroServerStub())
+            {
+                accessControl.AddUser("operator", "secret");
+                accessControl.AddEvent(new JObject
+                {
+                    ["id"] = "e1", ["time_label"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["device_id"] = "d1", ["device_name"] = "Turnstile 1",
+                    ["event_name_id"] = "17", ["event_name"] = "Passage", ["fio"] = "Ivan Petrov", ["identifier"] = "0012345"
+                });
+                var server = new TestServer(new System.Reflection.Assembly[0]);
+                // The processor's plug-in in its two parts and the outside systems' common plug-in it is built on.
+                CopyPlugins(server, "068_EventReceiving.dll", "038_DorraTro.dll", "072_Common.dll");
+                var secServer = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = server.Settings.Port };
+                var door = new SecChannel { Id = Guid.NewGuid(), Name = "Door", AttachedEventProcessors = { DorraTroProcessorId } };
+                // The settings as the configurator stores the settings dialogs' answers (JSON text), binary-formatted.
+                door.EventProcessorsSettings[DorraTroProcessorId] = Serialized(JsonConvert.SerializeObject(new DorraTroChannelSettings()));
+                var config = new CommonConfig { Servers = { secServer } };
+                config.GeneralPluginsSettings[DorraTroProcessorId] = Serialized(JsonConvert.SerializeObject(new DorraTroGeneralSettings
+                {
+                    ServerPath = "127.0.0.1", HttpServerPort = accessControl.Port, UserName = "operator", Password = "secret", PollingPeriodMs = 100
+                }));
+                config.ChannelsConfig.RootSecObject.channels.Add(door);
+                config.ChannelsBindings[door.Id] = new ChannelBindings { ServerId = secServer.Id };
+                server.StoreConfig(config);
+
+                RtChannelsHandler channels;
+                using (server.Start())
+                {
+                    channels = (RtChannelsHandler)server.Host.ServiceLocator.Resolve<IRtChannelsProvider>();
+                    BlockingCollection<Tuple<Guid, RawEvent>> events = Received(channels);
+
+                    Tuple<Guid, RawEvent> passage = WaitFor(events, rawEvent => rawEvent.GetType().Name == "DorraTroRawEvent");
+                    Assert.NotNull(passage);
+                    Assert.Equal(door.Id, passage.Item1);
+                    Assert.Equal("Ivan Petrov", ((dynamic)passage.Item2).UserFullName);
+                }
+                Assert.Empty(channels.EventProcessors);
+            }
+        }
+
+        private static void CopyPlugins(TestServer server, params string[] files)
+        {
+            foreach (string file in files)
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(server.Settings.PluginsFolder, file));
+            }
+        }
+
+        private static BlockingCollection<Tuple<Guid, RawEvent>> Received(RtChannelsHandler channels)
+        {
+            var events = new BlockingCollection<Tuple<Guid, RawEvent>>();
+            channels.EventReceiver.EventReceived += (channelId, rawEvent, save) => events.Add(Tuple.Create(channelId, rawEvent));
+            return events;
+        }
+
+        private static byte[] Serialized(object settings)
+        {
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, settings);
+                return stream.ToArray();
+            }
+        }
+
+        private static Tuple<Guid, RawEvent> WaitFor(BlockingCollection<Tuple<Guid, RawEvent>> events, Func<RawEvent, bool> wanted)
+        {
+            DateTime deadline = DateTime.UtcNow.AddSeconds(15);
+            Tuple<Guid, RawEvent> received;
+            while (DateTime.UtcNow < deadline)
+            {
+                if (events.TryTake(out received, 1000) && wanted(received.Item2))
+                {
+                    return received;
+                }
+            }
+            return null;
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Reflection;
 
 /// <summary>
 /// The server's parts: the assemblies beside the program that are built on the product core (and
-/// are not the core itself). The modules find the parts' services and request processors in them.
+/// are not the core itself, nor screens: the server is headless and has no WPF). The modules find the parts' services and request processors in them.
 /// </summary>
 public static class ServerAssemblies
 {
@@ -28,8 +28,10 @@ public static class ServerAssemblies
             try
             {
                 Assembly assembly = Assembly.LoadFrom(file);
+                AssemblyName[] references = assembly.GetReferencedAssemblies();
                 if (assembly.GetName().Name != coreName
-                    && assembly.GetReferencedAssemblies().Any(reference => reference.Name == coreName))
+                    && references.Any(reference => reference.Name == coreName)
+                    && references.All(reference => reference.Name != "PresentationFramework"))
                 {
                     parts.Add(assembly);
                 }

@@ -6,9 +6,13 @@ using System.ServiceProcess;
 /// </summary>
 public class ServiceInstaller : System.ServiceProcess.ServiceInstaller
 {
+    /// <summary>An empty name leaves the service's name to be set afterwards.</summary>
     public ServiceInstaller(string serviceName)
     {
-        ServiceName = serviceName;
+        if (!string.IsNullOrEmpty(serviceName))
+        {
+            ServiceName = serviceName;
+        }
     }
 
     public bool CanStop { get; private set; }

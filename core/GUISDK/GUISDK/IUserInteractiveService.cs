@@ -16,5 +16,39 @@ namespace GUISDK
 
         /// <summary>Asks whether the selected element may be deleted.</summary>
         bool CanDeleteElement();
+
+        void ShowError(string message);
+
+        bool GetUserConfirmation(string message);
+
+        /// <summary>Whether the user closes the configurator and opens the client once the config is applied.</summary>
+        bool CanCloseAfterConfigApplyingIsDone();
+
+        /// <summary>serverType names the kind of binding (main, reserving, ...) the channel loses.</summary>
+        bool CanDetachChannelFromServer(string channelName, string serverType);
+
+        bool CanDetachServerWithChannels(int channelsCount, int reservedChannelsCount, int replicationChannelsCount);
+
+        bool CanDetachServerWithNetworkLicense();
+
+        bool CanDetachServerWithUnsavedState();
+
+        bool CanDetachServerWhenDetachedServerUnavailable();
+
+        bool CanDistributeCamerasBetweenServersAutomatically();
+
+        bool CanDistributeCamerasBetweenReservedServersAutomatically();
+
+        /// <summary>Whether the user accepts an operation after which the server restarts.</summary>
+        bool CanDoOperationRequiringRestart();
+
+        /// <summary>Whether the user opens a server's settings while the edited config isn't saved.</summary>
+        bool CanOpenServerSettingsWithoutSavingFullConfig();
+
+        /// <summary>Asks whether the user with this name may be deleted.</summary>
+        bool CanRemoveUser(string userName);
+
+        /// <summary>Asks whether the group may be deleted, telling what it still holds (users, bot users, union users).</summary>
+        bool CanRemoveUserGroup(string groupName, bool containsUsers, bool isBotServiceIntegrationActive, bool containsUnionUsers);
     }
 }

@@ -1,11 +1,17 @@
 namespace GUISDK
 {
     /// <summary>
-    /// What a node of a channels tree stands for.
+    /// What a node of a tree stands for (channels trees; users and groups tree).
     /// </summary>
     public enum TreeItemType
     {
         Channel,
-        View
+        View,
+        VideoAnalytic,
+        VideoAnalyticCollection,
+        Group,
+        User,
+        ActiveDirectory,
+        UnionUser
     }
 }

@@ -28,6 +28,9 @@ namespace GUISDK
 
         public TreeViewModel Parent { get; private set; }
 
+        /// <summary>The model object the node stands for.</summary>
+        public TreeViewModelContent ModelContent { get; set; }
+
         public ObservableCollection<TreeViewModel> Children { get; } = new ObservableCollection<TreeViewModel>();
 
         public bool IsExpanded

@@ -15,6 +15,9 @@ namespace GUISDK
         /// <summary>The value may be used; a note tells what follows.</summary>
         Warning,
         /// <summary>The value may be used; a note tells the state it puts the channel in.</summary>
-        Status
+        Status,
+
+        /// <summary>Nothing wrong: the same as No, under the name the archive page reads.</summary>
+        Valid = No
     }
 }

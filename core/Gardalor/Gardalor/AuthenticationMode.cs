@@ -4,6 +4,8 @@ namespace Gardalor
     public enum AuthenticationMode
     {
         Program,
+        /// <summary>The same mode as Program: the user signs in to the program's own server.</summary>
+        BrirarelServer = Program,
         Web
     }
 }

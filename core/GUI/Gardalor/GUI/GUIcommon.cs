@@ -4,7 +4,7 @@ using System.Windows.Threading;
 
 namespace Gardalor.GUI
 {
-    /// <summary>Runs code on the WPF application's UI thread.</summary>
+    /// <summary>Runs code on the WPF application's UI thread and shows the user short messages.</summary>
     public static class GUIcommon
     {
         /// <summary>Runs the action on the UI thread and waits; on the UI thread, or without a WPF application, runs it at once.</summary>
@@ -29,6 +29,33 @@ namespace Gardalor.GUI
                 return;
             }
             dispatcher.BeginInvoke(action);
+        }
+
+        /// <summary>Shows the text to the user in a message box on the UI thread.</summary>
+        public static void ShowInfo(string text)
+        {
+            ShowInfo(null, text);
+        }
+
+        /// <summary>
+        /// Shows the text (a format filled with args when any are given) in a message box over the
+        /// owner's window, on the UI thread.
+        /// </summary>
+        public static void ShowInfo(System.Windows.Media.Visual owner, string text, params object[] args)
+        {
+            var message = args != null && args.Length > 0 ? string.Format(text, args) : text;
+            InvokeIfRequired(() =>
+            {
+                var window = owner as Window ?? (owner is DependencyObject element ? Window.GetWindow(element) : null);
+                if (window != null)
+                {
+                    MessageBox.Show(window, message);
+                }
+                else
+                {
+                    MessageBox.Show(message);
+                }
+            });
         }
 
         private static Dispatcher UiDispatcher()

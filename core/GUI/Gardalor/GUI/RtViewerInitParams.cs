@@ -6,7 +6,7 @@ namespace Gardalor.GUI
     /// What a live video viewer shows: the channel, the stream it prefers and how it turns the picture.
     /// Each screen that opens a viewer derives its own settings.
     /// </summary>
-    public abstract class RtViewerInitParams
+    public abstract class RtViewerInitParams : VideoViewerInitParams
     {
         protected RtViewerInitParams()
         {

@@ -12,5 +12,12 @@ namespace Gardalor.GUI
         public bool HoverSelectionIsEnabled { get; set; }
 
         public bool UseContextMenu { get; set; }
+    
+
+        /// <summary>How many channels the viewer shows at once.</summary>
+        public ChannelDisplayModes DisplayMode { get; set; }
+
+        /// <summary>Motion rectangles are drawn whatever the viewer's own setting.</summary>
+        public bool IsForceDrawMotionRects { get; set; }
     }
 }

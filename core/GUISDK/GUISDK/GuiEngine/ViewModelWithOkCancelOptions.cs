@@ -16,6 +16,13 @@ namespace GUISDK.GuiEngine
             OkErrorText = okErrorText;
         }
 
+        protected ViewModelWithOkCancelOptions(string title) : this(title, string.Empty)
+        {
+        }
+
+        /// <summary>Raised when the view model itself finished with OK and its window should close.</summary>
+        public event Action CloseRequested;
+
         public event Action SuccesfullyOk;
 
         public event Action SuccesfullyCancel;
@@ -64,6 +71,15 @@ namespace GUISDK.GuiEngine
             IsOkPressed = true;
             SuccesfullyOk?.Invoke();
             return true;
+        }
+
+        /// <summary>OK from the view model itself (not the window's button): goes through as OK does, then asks to close.</summary>
+        protected async void OnOk(object parameter)
+        {
+            if (await ProcessOkAsync())
+            {
+                CloseRequested?.Invoke();
+            }
         }
 
         /// <summary>Releases what the view model holds once its window is closed.</summary>

@@ -65,6 +65,7 @@ namespace GUISDK.GuiEngine
             }
 
             content.Children.Add(view);
+            viewModel.CloseRequested += window.Close;
             if (options.IsModal)
                 window.ShowDialog();
             else

@@ -5,6 +5,8 @@ namespace GUISDK.GuiEngine
     {
         OnWhite,
         WhiteBackground,
-        Light
+        Light,
+        Default,
+        Standart
     }
 }

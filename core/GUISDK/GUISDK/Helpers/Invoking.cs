@@ -24,5 +24,19 @@ namespace GUISDK.Helpers
                 dispatcher.Invoke(action);
             }
         }
+
+        /// <summary>Runs the action at once on the UI thread, else queues it to the UI thread without waiting.</summary>
+        public static void BeginInvokeIfRequired(Action action)
+        {
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher == null || dispatcher.CheckAccess())
+            {
+                action();
+            }
+            else
+            {
+                dispatcher.BeginInvoke(action);
+            }
+        }
     }
 }

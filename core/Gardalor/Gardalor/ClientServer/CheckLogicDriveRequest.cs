@@ -45,6 +45,12 @@ namespace Gardalor.ClientServer
             LogicDriveSettingsCorrupted,
             AuthFailed,
             Success = LogicDriveFoundSucess,
+            // The names the configurator's conflict dialog reads.
+            VolumeNotFound = DriveNotFound,
+            DuplicateDriveName = DubliceNameDrive,
+            ForeignArchiveDriveId = NotSameLogicDriveId,
+            ArchiveFilesExistAndInvalid = LogicDriveSettingsCorrupted,
+            ArchiveFilesExistAndForeign = DriveUsed,
         }
 
         /// <summary>

@@ -4,6 +4,10 @@ namespace Gardalor.ClientServer
     public enum NetworkProtocol
     {
         Http,
-        Https
+        Https,
+        // The names the configurator's servers tab reads: a plain connection, and a secure one.
+        Tcp = Http,
+        SSL = Https,
+        UseSecureConnection = Https
     }
 }

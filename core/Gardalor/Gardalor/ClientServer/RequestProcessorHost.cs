@@ -101,7 +101,7 @@ namespace Gardalor.ClientServer
             }
             catch (Exception ex)
             {
-                _logger.LogException(ex, "Request " + context.Request.GetRequestInfo() + " failed");
+                Log(ex, "Request " + context.Request.GetRequestInfo());
                 AnswerError(context.Response, StatusOf(ex), ex.Message);
             }
             finally
@@ -164,7 +164,7 @@ namespace Gardalor.ClientServer
             }
             catch (Exception ex) when (!(ex is HttpListenerException))
             {
-                _logger.LogException(ex, "Native request from " + listenerContext.Request.RemoteEndPoint + " failed");
+                Log(ex, "Native request from " + listenerContext.Request.RemoteEndPoint);
                 try
                 {
                     send(Transmittable(ex));
@@ -330,6 +330,20 @@ namespace Gardalor.ClientServer
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
                 new[] { typeof(SerializationInfo), typeof(StreamingContext) }, null);
             return serializationConstructor != null ? exception : new ServerRequestErrorException(exception.Message);
+        }
+
+        /// <summary>A refused request (credentials, rights, licence, configuration) is logged as information, a failure as an error.</summary>
+        private void Log(Exception exception, string request)
+        {
+            HttpStatusCode status = StatusOf(exception);
+            if (status == HttpStatusCode.Unauthorized || status == HttpStatusCode.Forbidden || exception is ServerNotConfiguredException)
+            {
+                _logger.LogInfo(request + " refused: " + exception.Message);
+            }
+            else
+            {
+                _logger.LogException(exception, request + " failed");
+            }
         }
 
         private static HttpStatusCode StatusOf(Exception exception)

@@ -26,5 +26,12 @@ namespace Gardalor.ClientServer
 
         /// <summary>The time to set (ticks, UTC); unused when the clock is read.</summary>
         public long Time { get; }
+
+        /// <summary>The server's clock as it answers: its UTC time in ticks.</summary>
+        [Serializable, GardalorSerializable]
+        public class McTimeStatus
+        {
+            public long UtcTicks { get; set; }
+        }
     }
 }

@@ -47,5 +47,21 @@ namespace Gardalor.Config
         {
             return ConfigureForbiddenGroups.Contains(group.Id);
         }
+    
+
+        /// <summary>The server that analyses the channel's video; Guid.Empty for none.</summary>
+        public Guid VideoAnalyticsServerId { get; set; }
+
+        /// <summary>The server the channel's archive is replicated to; Guid.Empty for none.</summary>
+        public Guid ReplicationServerId { get; set; }
+    
+
+        /// <summary>The user groups that may not view the channel's live video.</summary>
+        public List<Guid> RealTimeForbiddenGroups { get; set; } = new List<Guid>();
+
+        public bool IsRealTimeForbidden(UserGroup group)
+        {
+            return RealTimeForbiddenGroups.Contains(group.Id);
+        }
     }
 }

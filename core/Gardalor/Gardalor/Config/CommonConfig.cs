@@ -267,5 +267,106 @@ namespace Gardalor.Config
         public ArchiveServiceSettings ArchiveServiceSettings { get; set; } = new ArchiveServiceSettings();
 
         public MonitoringInfo MonitoringInfo { get; set; } = new MonitoringInfo();
+    
+
+        /// <summary>The ranges of multicast group addresses ("224.2.2.1-224.2.250.250") channels are sent to.</summary>
+        public List<string> MulticastGroupIntervals { get; set; } = new List<string>();
+
+        /// <summary>The server after the given one in the servers list, the first after the last.</summary>
+        public SecServer ServerNextFrom(SecServer server)
+        {
+            int index = Servers.IndexOf(server);
+            return Servers[(index + 1) % Servers.Count];
+        }
+
+        public void BindChannelToServer(Guid channelId, Guid serverId)
+        {
+            ChannelsBindings[channelId].ServerId = serverId;
+        }
+
+        public void UnbindChannelFromServer(Guid channelId)
+        {
+            ChannelsBindings[channelId].ServerId = Guid.Empty;
+        }
+
+        public void BindChannelToReservedServer(Guid channelId, Guid serverId)
+        {
+            ChannelsBindings[channelId].ReservingServerId = serverId;
+        }
+
+        public void UnbindChannelFromReservedServer(Guid channelId)
+        {
+            ChannelsBindings[channelId].ReservingServerId = Guid.Empty;
+        }
+
+        public void BindChannelToVideoAnalyticsServer(Guid channelId, Guid serverId)
+        {
+            ChannelsBindings[channelId].VideoAnalyticsServerId = serverId;
+        }
+
+        public void UnbindChannelFromVideoAnalyticsServer(Guid channelId)
+        {
+            ChannelsBindings[channelId].VideoAnalyticsServerId = Guid.Empty;
+        }
+
+        public void BindChannelToReplicationServer(Guid channelId, Guid serverId)
+        {
+            ChannelsBindings[channelId].ReplicationServerId = serverId;
+        }
+
+        public void UnbindChannelFromReplicationServer(Guid channelId)
+        {
+            ChannelsBindings[channelId].ReplicationServerId = Guid.Empty;
+        }
+
+        /// <summary>The system's link to the bot service.</summary>
+        public Gardalor.MessengerBotIntegrationDTO.BotServiceSettings BotServiceSettings { get; set; } = new Gardalor.MessengerBotIntegrationDTO.BotServiceSettings();
+
+        /// <summary>True while the system is signed in to the bot service (integration on and a system token given).</summary>
+        public bool IsBotServiceIntegrationActive()
+        {
+            return !BotServiceSettings.IsBotServiceIntegrationDisabled && BotServiceSettings.SystemToken != Guid.Empty;
+        }
+
+        public UserGroup GetGroupById(Guid groupId)
+        {
+            return UserGroups.FirstOrDefault(group => group.Id == groupId);
+        }
+
+        public void AddUserGroup(UserGroup group)
+        {
+            UserGroups.Add(group);
+        }
+
+        /// <summary>Removes the group only; its users are removed by the caller.</summary>
+        public void RemoveUserGroup(UserGroup group)
+        {
+            UserGroups.Remove(group);
+        }
+
+        public bool UserGroupHasUsers(UserGroup group)
+        {
+            return Users.Any(user => user.Group != null && user.Group.Id == group.Id);
+        }
+
+        public void RemoveUser(User user)
+        {
+            Users.Remove(user);
+        }
+
+        public bool UserGroupHasSecServer(Guid groupId, Guid serverId)
+        {
+            UserGroup group = GetGroupById(groupId);
+            return group != null && !group.ForbiddenServers.Contains(serverId);
+        }
+
+        public void ForbidServer(Guid groupId, Guid serverId)
+        {
+            UserGroup group = GetGroupById(groupId);
+            if (group != null && !group.ForbiddenServers.Contains(serverId))
+            {
+                group.ForbiddenServers.Add(serverId);
+            }
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 
 namespace Gardalor.Config
 {

@@ -1,5 +1,5 @@
 using System;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 
 namespace Gardalor.Config
 {

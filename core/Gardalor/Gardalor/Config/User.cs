@@ -35,6 +35,29 @@ namespace Gardalor.Config
             get { return Name; }
         }
 
+        /// <summary>A user that comes from the union of several systems; it can't be edited here.</summary>
+        public bool IsUnionUser { get; set; }
+
+        /// <summary>Takes every value of the other user, its id too.</summary>
+        public void CopyWithId(User other)
+        {
+            Id = other.Id;
+            Name = other.Name;
+            Group = other.Group;
+            PassHash = other.PassHash;
+            IsExternal = other.IsExternal;
+            Comment = other.Comment;
+            IsBlocked = other.IsBlocked;
+            CreationDateUtc = other.CreationDateUtc;
+            IsUnionUser = other.IsUnionUser;
+        }
+
+        /// <summary>Keeps the hash of the password (MD5Helper.MD5HashWithCheckEmpty).</summary>
+        public void ApplyPassword(string password)
+        {
+            PassHash = MD5Helper.MD5HashWithCheckEmpty(password);
+        }
+
         /// <summary>The user's credentials as the client sends them (name and password hash).</summary>
         public AuthInfo GetAuthInfo()
         {

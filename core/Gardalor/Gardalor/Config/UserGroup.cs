@@ -53,5 +53,88 @@ namespace Gardalor.Config
         public bool MessengerCanSendMessages { get; set; }
 
         public bool MessengerCanReceiveMessages { get; set; }
+
+        public bool CanAcceptAlarmWithoutConfirmation { get; set; }
+
+        public bool CanAccessEditingAnalystPluginsInClient { get; set; }
+
+        public bool CanAccessExpertMode { get; set; }
+
+        public bool CanAccessGis { get; set; }
+
+        public bool CanAccessNewCamera { get; set; }
+
+        public bool CanAccessPlans { get; set; }
+
+        public bool CanAccessReports { get; set; }
+
+        public bool CanAccessSearch { get; set; }
+
+        public bool CanAccessToAllUsersInUnifiedLog { get; set; }
+
+        public bool CanAccessUnifiedLog { get; set; }
+
+        public bool CanChangeChannelMode { get; set; }
+
+        public bool CanConfigureWorkplace { get; set; }
+
+        public bool CanCreateViews { get; set; }
+
+        public bool CanDelayedClientReload { get; set; }
+
+        public bool CanEditParkingZoneCount { get; set; }
+
+        public bool CanGetTranscodedVideoFromMobileServer { get; set; }
+
+        public bool CanManageRec { get; set; }
+
+        public bool CanPTZ { get; set; }
+
+        public bool CanReceiveMobilePush { get; set; }
+
+        public bool CanReceiveSound { get; set; }
+
+        public bool CanRemoveBlurring { get; set; }
+
+        public bool CanRunUserScenarios { get; set; }
+
+        public bool CanShutdown { get; set; }
+
+        public bool CanTransmitSound { get; set; }
+
+        public bool CanUseArchiveExport { get; set; }
+
+        public bool CanUseDatabase { get; set; }
+
+        public bool CanWorkWithCell { get; set; }
+
+        public bool IsLimitOfClientConnectionsPerUserEnabled { get; set; }
+
+        /// <summary>How many clients one user of the group may run at once, while the limit is on.</summary>
+        public int LimitOfClientConnectionsPerUser { get; set; }
+
+        public PtzPriorityLevel PtzPriority { get; set; }
+
+        public ArchiveEpisodesAccessLevel ArchiveEpisodesAccessLevel { get; set; }
+
+        public string Comment { get; set; }
+
+        /// <summary>An operator: neither an administrator nor allowed to configure.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public bool IsOperator
+        {
+            get { return !IsAdmin && !CanConfigure; }
+        }
+
+        /// <summary>A copy of the group with its rights and lists (the lists copied, not shared).</summary>
+        public UserGroup CloneExtendedInfo()
+        {
+            var clone = (UserGroup)MemberwiseClone();
+            clone.AllowedSecMaps = new List<Guid>(AllowedSecMaps);
+            clone.ForbiddenPlans = new List<Guid>(ForbiddenPlans);
+            clone.ForbiddenServers = new List<Guid>(ForbiddenServers);
+            clone.ForbiddenAnaliticModules = new List<Guid>(ForbiddenAnaliticModules);
+            return clone;
+        }
     }
 }

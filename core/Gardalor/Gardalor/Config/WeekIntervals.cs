@@ -24,5 +24,9 @@ namespace Gardalor.Config
         {
             Days[dayIndex] = intervals;
         }
+    
+
+        /// <summary>Some interval of the week records on motion.</summary>
+        public bool AnyIntervalsByDetection => Array.Exists(Days, day => day.Statuses.Contains(SelectedStatus.Motion));
     }
 }

@@ -28,17 +28,16 @@ namespace Gardalor.Network
         /// <summary>Raised when the request with the file is being sent.</summary>
         public event Action RequestSubscribed;
 
-        public async Task<FileTransmitResult> Transmit(string filePath)
+        public async Task Transmit(string filePath)
         {
             var token = _cancellation.Token;
             _request.PacketData = File.ReadAllBytes(filePath);
             token.ThrowIfCancellationRequested();
             RequestSubscribed?.Invoke();
             ProgressChanged?.Invoke(0);
-            var answer = await Task.Run(() => ArchiveConnection.ExecuteRequest(_request), token);
+            await Task.Run(() => ArchiveConnection.ExecuteRequest(_request), token);
             token.ThrowIfCancellationRequested();
             ProgressChanged?.Invoke(100);
-            return answer as FileTransmitResult ?? new FileTransmitResult();
         }
 
         public void Cancel()

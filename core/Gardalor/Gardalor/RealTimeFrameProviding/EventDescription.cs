@@ -37,13 +37,36 @@ namespace Gardalor.RealTimeFrameProviding
             }
         }
 
-        /// <summary>The event type's public fields, by name.</summary>
-        public Dictionary<string, EventFieldDescription> FieldsDescription
+        /// <summary>Scenarios are not offered the event type.</summary>
+        public bool NotUseInScenarios
+        {
+            get { return EventType.GetCustomAttribute<EventNotUseInScenariosAttribute>() != null; }
+        }
+
+        /// <summary>How many fields every event has (those of RawEvent); the fields of an event type come after them.</summary>
+        public static readonly int CommonFieldsCount = typeof(RawEvent).GetFields(BindingFlags.Instance | BindingFlags.Public).Length;
+
+        /// <summary>
+        /// The event type's fields by number: first the fields every event has (RawEvent's), then the
+        /// type's saved fields, numbered CommonFieldsCount plus their EventFieldSaveableOrScenariesUsable order.
+        /// </summary>
+        public Dictionary<int, EventFieldDescription> FieldsDescription
         {
             get
             {
-                return EventType.GetFields(BindingFlags.Instance | BindingFlags.Public)
-                    .ToDictionary(fieldInfo => fieldInfo.Name, fieldInfo => new EventFieldDescription(fieldInfo));
+                var fields = typeof(RawEvent).GetFields(BindingFlags.Instance | BindingFlags.Public)
+                    .Select((fieldInfo, index) => new { Number = index, FieldInfo = fieldInfo })
+                    .ToList();
+                for (Type type = EventType; type != typeof(RawEvent) && type != null; type = type.BaseType)
+                {
+                    fields.AddRange(type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .Select(fieldInfo => new { FieldInfo = fieldInfo, Saveable = fieldInfo.GetCustomAttribute<EventFieldSaveableOrScenariesUsableAttribute>() })
+                        .Where(field => field.Saveable != null)
+                        .Select(field => new { Number = CommonFieldsCount + field.Saveable.Order, field.FieldInfo }));
+                }
+                return fields.GroupBy(field => field.Number)
+                    .OrderBy(group => group.Key)
+                    .ToDictionary(group => group.Key, group => new EventFieldDescription(group.First().FieldInfo));
             }
         }
     }

@@ -34,7 +34,7 @@ namespace Gardalor.RealTimeFrameProviding
                         _eventDescriptions = assemblies
                             .Where(assembly => !assembly.IsDynamic)
                             .SelectMany(GetTypes)
-                            .Where(type => type.IsClass && !type.IsAbstract && typeof(RawEvent).IsAssignableFrom(type))
+                            .Where(IsEventType)
                             .GroupBy(type => type.GUID)
                             .ToDictionary(group => group.Key, group => new EventDescription(group.First()));
                     }
@@ -43,7 +43,20 @@ namespace Gardalor.RealTimeFrameProviding
             }
         }
 
-        private static IEnumerable<Type> GetTypes(System.Reflection.Assembly assembly)
+        /// <summary>A concrete event class; a type that cannot be loaded here (a screen's) is none.</summary>
+        private static bool IsEventType(Type type)
+        {
+            try
+            {
+                return type.IsClass && !type.IsAbstract && typeof(RawEvent).IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
+        }
+
+        internal static IEnumerable<Type> GetTypes(System.Reflection.Assembly assembly)
         {
             try
             {

@@ -23,5 +23,12 @@ namespace Gardalor.ServerUpdate
         {
             return serverVersion.Major == packetVersion.Major;
         }
+
+        /// <summary>The same rule for versions given as text; text that is no version can't be updated to or from.</summary>
+        public static bool CanUpdateToVersion(string serverVersion, string packetVersion)
+        {
+            return Version.TryParse(serverVersion, out Version server) && Version.TryParse(packetVersion, out Version packet)
+                && CanUpdateToVersion(server, packet);
+        }
     }
 }

@@ -67,7 +67,7 @@ namespace Gardalor.Util
             return IPAddress.TryParse(host, out address) && IPAddress.IsLoopback(address);
         }
 
-        private static Uri ToUri(string url)
+        public static Uri ToUri(string url)
         {
             if (string.IsNullOrWhiteSpace(url))
             {

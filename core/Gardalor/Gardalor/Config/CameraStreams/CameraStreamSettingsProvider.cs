@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Gardalor.Config.CameraStreams
 {
     /// <summary>
@@ -18,6 +22,25 @@ namespace Gardalor.Config.CameraStreams
         public int GetMulticastPort(StreamTypes streamType)
         {
             return FirstMulticastPort + 2 * (int)streamType;
+        }
+    
+
+        /// <summary>The camera's streams that are switched on (none for an unknown camera).</summary>
+        public List<StreamTypes> GetEnabledStreamTypes(Guid cameraId)
+        {
+            var channelConfig = _channelsConfigReader.FindChannelConfig(cameraId);
+            if (channelConfig == null)
+            {
+                return new List<StreamTypes>();
+            }
+
+            return channelConfig.ChDef.StreamsSettings.Where(stream => stream.Value.IsEnabled).Select(stream => stream.Key).Distinct().ToList();
+        }
+
+        /// <summary>The settings of one of the camera's streams, or null for an unknown camera.</summary>
+        public CameraStreamSettings GetStreamSettings(Guid cameraId, StreamTypes streamType)
+        {
+            return _channelsConfigReader.FindChannelConfig(cameraId)?.ChDef.StreamsSettings[streamType];
         }
     }
 }

@@ -1,0 +1,15 @@
+using System.Text.RegularExpressions;
+
+namespace Gardalor.GUI.Mail
+{
+    /// <summary>An address is valid when it is one local part, an @ and a domain with a dot, without spaces.</summary>
+    public class EmailValidator : IEmailValidator
+    {
+        private static readonly Regex EmailPattern = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+
+        public bool IsValidEmail(string email)
+        {
+            return !string.IsNullOrEmpty(email) && EmailPattern.IsMatch(email);
+        }
+    }
+}

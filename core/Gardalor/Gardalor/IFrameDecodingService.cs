@@ -1,0 +1,7 @@
+namespace Gardalor
+{
+    /// <summary>Decodes the frames the program receives.</summary>
+    public interface IFrameDecodingService
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace Gardalor.MessengerBotIntegration.Responses
+{
+    /// <summary>How a call to the bot service ended, as read from its HTTP status.</summary>
+    public enum ResultStatus
+    {
+        Success,
+        ConnectionError,
+        DataConflict,
+        LicenseForbidden,
+        ServerError,
+        ResourceNotFound,
+        DataNotModified,
+        BadRequest,
+        ConditionFailed,
+        AuthorizationFailed,
+        Unknown
+    }
+}

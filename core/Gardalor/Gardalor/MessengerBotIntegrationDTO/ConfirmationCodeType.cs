@@ -1,0 +1,9 @@
+namespace Gardalor.MessengerBotIntegrationDTO
+{
+    /// <summary>What a confirmation code the bot service mails is for.</summary>
+    public enum ConfirmationCodeType
+    {
+        Email,
+        PasswordRecovery
+    }
+}
