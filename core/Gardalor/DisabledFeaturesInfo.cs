@@ -106,7 +106,7 @@ public class DisabledFeaturesInfo : IDisabledFeaturesInfo
 
     public bool IsArchiveEpisodeAccessLevelDisabled => IsArchiveEpisodesDisabled;
 
-    public bool IsAdAuthenticationAvailable => !ActiveDirectoryDisabled;
+    public bool IsAdAuthenticationAvailable() => !ActiveDirectoryDisabled;
 
     public bool GetIsActiveDirectoryDisabled() => ActiveDirectoryDisabled;
 

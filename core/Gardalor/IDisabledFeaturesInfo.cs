@@ -21,5 +21,5 @@ public interface IDisabledFeaturesInfo : IDisabledCameraFeaturesReadonlyInfo
 
     bool IsArchiveEpisodeAccessLevelDisabled { get; }
 
-    bool IsAdAuthenticationAvailable { get; }
+    bool IsAdAuthenticationAvailable();
 }

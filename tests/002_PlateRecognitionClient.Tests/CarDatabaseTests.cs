@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Gardalor;
-using Moq;
 using PlateRecognition.Client;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Client.ImportExport;
@@ -17,65 +16,23 @@ namespace PlateRecognition.Client.Tests
 {
     public class CarDatabaseTests
     {
-        private static readonly Guid Gate = Guid.NewGuid();
-        private readonly List<CarGroup> _serverGroups = new List<CarGroup>();
-        private readonly List<CarRecord> _serverRecords = new List<CarRecord>();
-        private readonly List<object> _commands = new List<object>();
-        private Func<object, CarCommandResult> _failure = command => null;
+        private readonly PlateSystem _system = new PlateSystem();
         private readonly PlateDatabaseClientCache _cache;
         private readonly CarDatabaseRemoteProvider _provider;
 
         public CarDatabaseTests()
         {
-            PlateRecognitionCommon.Logger = new McLogManager(null);
-            var channel = new Mock<IChannelDescription>();
-            channel.Setup(c => c.Id).Returns(Gate);
-            channel.Setup(c => c.AttachedAnalysts).Returns(new List<Guid> { CarUtils.AnalystVitId });
-            var root = new Mock<ISecObjectDescription>();
-            root.Setup(r => r.GetAllChildrenChannelDescriptions()).Returns(new[] { channel.Object });
-            var config = new Mock<IPluginsConfigReader>();
-            config.Setup(c => c.RootSecObjectDescription).Returns(root.Object);
-            var toolSet = new Mock<IPluginClientToolSet>();
-            toolSet.Setup(t => t.ConfigReader).Returns(config.Object);
-            toolSet.Setup(t => t.SendChannelsCommand(CarUtils.AnalystVitId, It.Is<List<Guid>>(l => l.Single() == Gate), It.IsAny<object>()))
-                .Returns((Guid plugin, List<Guid> channels, object command) => new Dictionary<Guid, object> { { Gate, Answer(command) } });
-            var description = new PlateDatabaseDescription(CarUtils.AnalystVitId, Guid.NewGuid(), Gate, "System - Server");
-            _provider = new CarDatabaseRemoteProvider(description, toolSet.Object);
+            var description = new PlateDatabaseDescription(CarUtils.AnalystVitId, Guid.NewGuid(), _system.Entry, "System - Server");
+            _provider = new CarDatabaseRemoteProvider(description, _system.ToolSet);
             _cache = new PlateDatabaseClientCache(description);
-        }
-
-        /// <summary>
-        /// The plug-in's server side as these commands expect it: a car database in memory.
-        /// </summary>
-        private object Answer(object command)
-        {
-            _commands.Add(command);
-            CarCommandResult failure = _failure(command);
-            if (failure != null)
-            {
-                return failure;
-            }
-
-            switch (command)
-            {
-                case GetGroupsCommand _: return new GetGroupsCommandResult(_serverGroups.ToArray());
-                case GetRecordsComand _: return new GetRecordsComandResult(_serverRecords.ToArray());
-                case AddGroupCommand add: _serverGroups.Add(add.CarGroup); break;
-                case UpdateGroupCommand update: _serverGroups.RemoveAll(g => g.Id == update.Group.Id); _serverGroups.Add(update.Group); break;
-                case AddRecordCommand add: _serverRecords.Add(add.CarRecord); break;
-                case UpdateRecordCommand update: _serverRecords.RemoveAll(r => r.Id == update.CarRecord.Id); _serverRecords.Add(update.CarRecord); break;
-                case RemoveRecordCommand remove: _serverRecords.RemoveAll(r => r.Id == remove.CarRecord.Id); break;
-            }
-
-            return new CarCommandResult();
         }
 
         [Fact]
         public async Task TheCacheLoadsTheServersDatabaseAndSendsEachEditBeforeKeepingIt()
         {
             var staff = new CarGroup(Guid.NewGuid(), "Staff", 0x00FF00);
-            _serverGroups.Add(staff);
-            _serverRecords.Add(new CarRecord { LicensePlateNumber = "a 123 bc", Groups = { staff } });
+            _system.Groups.Add(staff);
+            _system.Records.Add(new CarRecord { LicensePlateNumber = "a 123 bc", Groups = { staff } });
 
             await _cache.InitializeAsync(_provider);
             var added = new CarRecord { LicensePlateNumber = "X777XX" };
@@ -85,8 +42,8 @@ namespace PlateRecognition.Client.Tests
 
             Assert.Equal(new[] { "A123BC", "X777XX" }, (await _cache.GetRecordsDictAsync()).Keys.OrderBy(k => k));
             Assert.Equal("Employees", (await _cache.GetGroupsAsync()).Single().Name);
-            Assert.Contains(added, _serverRecords);
-            Assert.Equal(4, _commands.Count);
+            Assert.Contains(added, _system.Records);
+            Assert.Equal(4, _system.Commands.Count);
         }
 
         [Fact]
@@ -95,40 +52,40 @@ namespace PlateRecognition.Client.Tests
             await _cache.InitializeAsync(_provider);
             var record = new CarRecord { LicensePlateNumber = "B1" };
 
-            _failure = command => new CarCommandResult(isCommandFail: true);
+            _system.Failure = command => new CarCommandResult(isCommandFail: true);
             await Assert.ThrowsAsync<CarCommandProcessingException>(() => _cache.AddRecordAsync(record));
-            _failure = command => new CarCommandResult(true, isModuleLoadingFail: true);
+            _system.Failure = command => new CarCommandResult(true, isModuleLoadingFail: true);
             await Assert.ThrowsAsync<CarCommandLicenseException>(() => _cache.AddRecordAsync(record));
-            _failure = command => new GetGroupsCommandResult(new CarGroup[0]);
+            _system.Failure = command => new GetGroupsCommandResult(new CarGroup[0]);
             await Assert.ThrowsAsync<InvalidCastException>(() => _provider.GetRecordsAsync());
 
             Assert.Empty(await _cache.GetRecordsAsync());
-            Assert.Empty(_serverRecords);
+            Assert.Empty(_system.Records);
         }
 
         [Fact]
         public async Task TheExportedFileImportsBackIntoAnotherDatabaseWithItsGroups()
         {
             var staff = new CarGroup(Guid.NewGuid(), "Staff", 255, true, false);
-            _serverGroups.Add(staff);
-            _serverRecords.Add(new CarRecord { LicensePlateNumber = "A123BC", CarOwnerSecondName = "Smith", CarModel = "Lada", AdditionalInfo = "Gate pass; night", Groups = { staff } });
+            _system.Groups.Add(staff);
+            _system.Records.Add(new CarRecord { LicensePlateNumber = "A123BC", CarOwnerSecondName = "Smith", CarModel = "Lada", AdditionalInfo = "Gate pass; night", Groups = { staff } });
             await _cache.InitializeAsync(_provider);
             string file = Path.GetTempFileName();
 
             var exporter = new CarDatabaseExporter(_cache);
             SetFile(exporter, file);
             Assert.True(await exporter.ExportAsync());
-            _serverGroups.Clear();
-            _serverRecords.Clear();
+            _system.Groups.Clear();
+            _system.Records.Clear();
             var emptyCache = new PlateDatabaseClientCache(_provider.PlateDatabaseDescription);
             await emptyCache.InitializeAsync(_provider);
             var importer = new CarDatabaseImporter(emptyCache);
             SetFile(importer, file);
 
             Assert.True(await importer.ImportAsync());
-            CarGroup group = _serverGroups.Single();
+            CarGroup group = _system.Groups.Single();
             Assert.Equal(("Staff", 255, true, false), (group.Name, group.Color, group.Intercept, group.OpenBarrier));
-            CarRecord car = _serverRecords.Single();
+            CarRecord car = _system.Records.Single();
             Assert.Equal(("A123BC", "Smith", "Lada", "Gate pass, night"), (car.LicensePlateNumber, car.CarOwnerSecondName, car.CarModel, car.AdditionalInfo));
             Assert.Equal(group.Id, car.Groups.Single().Id);
         }
@@ -144,8 +101,8 @@ namespace PlateRecognition.Client.Tests
 
             Assert.True(await importer.ImportAsync());
 
-            Assert.Empty(_serverRecords);
-            Assert.Equal("Staff", _serverGroups.Single().Name);
+            Assert.Empty(_system.Records);
+            Assert.Equal("Staff", _system.Groups.Single().Name);
         }
 
         private static void SetFile(object importerOrExporter, string file)

@@ -206,8 +206,8 @@ namespace PlateRecognition.Client.CarDatabase
 
       try
       {
-        while (SelectedCarGroupList.Count > 0)
-          await DeleteGroupAsync(SelectedCarGroup.Id);
+        foreach (var selectedGroup in SelectedCarGroupList.ToList())
+          await DeleteGroupAsync(selectedGroup.Id);
       }
       catch (Exception e)
       {

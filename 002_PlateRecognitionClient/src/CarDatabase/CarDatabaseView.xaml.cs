@@ -75,6 +75,11 @@ namespace PlateRecognition.Client.CarDatabase
                 _carDatabaseVm.IsCtrlPressed = true;
         }
 
+        private void OnRecordDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            _carDatabaseVm?.SelectedRecord?.DoubleClickCommand?.Execute(null);
+        }
+
         private void OnKeyUp(object sender, System.Windows.Input.KeyEventArgs e)
         {
             _carDatabaseVm.IsCtrlPressed = false;

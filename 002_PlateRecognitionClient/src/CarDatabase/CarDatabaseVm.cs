@@ -13,7 +13,6 @@ namespace PlateRecognition.Client.CarDatabase
     using Gardalor.GUI;
     using Gardalor.GUI.Reports;
     using Common;
-    using Common.ModelDescription;
     using PlateRecognition.Common;
     using GUISDK;
     using GUISDK.Controls;

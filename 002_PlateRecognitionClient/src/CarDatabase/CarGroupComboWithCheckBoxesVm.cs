@@ -13,6 +13,11 @@ namespace PlateRecognition.Client.CarDatabase
 	internal class CarGroupComboWithCheckBoxesVm : ComboWithCheckBoxesItem
 	{
 		public CarDatabaseGroupVm GroupVm;
+		public CarGroupComboWithCheckBoxesVm(CarGroup group, bool isSelected)
+			: this(group, isSelected, BrushColorIntConverterHelper.GetColorFromInt(group.Color))
+		{
+		}
+
 		public CarGroupComboWithCheckBoxesVm(CarGroup group, bool isSelected, Color color) 
             : base(group.Name)
 		{

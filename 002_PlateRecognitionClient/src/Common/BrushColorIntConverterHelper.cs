@@ -9,7 +9,7 @@ namespace PlateRecognition.Client.Common
 		/// Unpacks ARGB from one int, alpha in the top byte: 0x80FF0000 gives A=128, R=255, G=0,
 		/// B=0.
 		/// </summary>
-		public static Color GetColorFromInt(int color)
+		public static Color GetColorFromInt(this int color)
 		{
 			return Color.FromArgb((byte)(color >> 24),
 			                      (byte)((color >> 16) & 0xFF),
@@ -30,7 +30,7 @@ namespace PlateRecognition.Client.Common
 		/// stripes 66.7 wide. An empty list gives one transparent zero-size rectangle so the brush
 		/// still has a drawing.
 		/// </summary>
-		public static DrawingBrush GetBrushFromColor(List<Color> colors)
+		public static DrawingBrush GetBrushFromColor(this List<Color> colors)
 		{
 
 			var width = 200.0;

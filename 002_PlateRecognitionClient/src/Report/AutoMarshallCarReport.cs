@@ -130,7 +130,7 @@ namespace PlateRecognition.Client.Report
                 0,
                 105,
                 null,
-                default(ComparisonType));
+                default(ArchiveDbDataComparisonTypes));
 
             return new CarReportSearchOptions(queryOptions, options);
         }

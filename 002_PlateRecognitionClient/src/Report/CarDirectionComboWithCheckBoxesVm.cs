@@ -3,7 +3,6 @@ using PlateRecognition.Client.Common;
 using PlateRecognition.Common;
 
 using Gardalor;
-using Gardalor.Graphics.Drawing;
 using AutoVPRSPlugin;
 using Gardalor.GUI;
 

@@ -11,7 +11,6 @@ using GUISDK;
 using GUISDK.Helpers;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Common;
-using Strings = Localization.Strings;
 
 namespace PlateRecognition.Client.Report
 {

@@ -12,7 +12,7 @@ using GUISDK.Reports;
 using PlateRecognition.Client.CarDatabase;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Common;
-using PlateRecognition.Common.LocalizationManager;
+using static PlateRecognition.Common.LocalizationManager;
 using CarRecord = PlateRecognition.Common.CarRecord;
 
 namespace PlateRecognition.Client.Report

@@ -9,7 +9,6 @@ using Gardalor.RealTimeFrameProviding;
 using GUISDK.Reports;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Common;
-using Strings = Localization.Strings;
 
 namespace PlateRecognition.Client.Report
 {

@@ -19,6 +19,14 @@ namespace AutoVPRSPlugin
 
         public List<Guid> GroupIds { get; set; } = new List<Guid>();
 
+        public List<Guid> ChannelIds { get; set; } = new List<Guid>();
+
+        public List<Gardalor.Action_.TimeInterval> Intervals { get; set; }
+
+        public ScheduledReportType ScheduledReportType { get; set; }
+
+        public ReportPeriod Period { get; set; }
+
         public static PlateScheduledReportSettings GetDefaultSettings()
         {
             return new PlateScheduledReportSettings { ContentType = ScheduledReportContentType.Standard };

@@ -39,6 +39,15 @@ namespace GUISDK
             set => NotifyPropertySet(() => IsExpanded, value);
         }
 
+        public bool IsSelected
+        {
+            get => NotifyPropertyGet(() => IsSelected);
+            set => NotifyPropertySet(() => IsSelected, value);
+        }
+
+        /// <summary>The node's context menu; each item tells its action through ActionExecuted.</summary>
+        public ObservableCollection<ContextMenuItem> ContextMenuItems { get; } = new ObservableCollection<ContextMenuItem>();
+
         /// <summary>
         /// Expands or collapses this node and every node under it.
         /// </summary>

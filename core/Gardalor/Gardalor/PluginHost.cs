@@ -146,6 +146,10 @@ namespace Gardalor
         public void RegisterAnalystClient(Type analystClientType)
         {
             Add(AnalystClients, analystClientType);
+            // The client names the module by its Guid and its localized name.
+            var localizedName = analystClientType.GetCustomAttribute<PluginGUILocalizedNameAttribute>();
+            string name = localizedName == null ? analystClientType.Name : LocalizationManager.Instance.Translate(localizedName.LocalizedNameKey);
+            Config.AnalyticModulesRegistry.GetInstance().Register(new Config.AnalyticModule(analystClientType.GUID, name) { ClientType = analystClientType });
         }
 
         public void RegisterRTVisualizer(Type visualizerType, List<Guid> analystIds)

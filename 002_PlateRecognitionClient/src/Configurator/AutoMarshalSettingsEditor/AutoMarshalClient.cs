@@ -10,6 +10,7 @@ using Gardalor;
 using Gardalor.ScheduledReports;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Client.Configurator.ScheduledReports;
+using PlateRecognition.Common.Extensions;
 using PlateRecognition.Common.Settings.AutoMarshal;
 
 namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
@@ -111,7 +112,7 @@ namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
 
 		public object GetChannelSpecificSettingsCopy(object channelSpecificSettings)
 		{
-			return channelSpecificSettings.CopyFast();
+			return channelSpecificSettings.CloneObject();
 		}
 
 		#endregion

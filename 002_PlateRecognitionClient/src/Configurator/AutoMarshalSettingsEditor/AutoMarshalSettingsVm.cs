@@ -126,24 +126,24 @@ namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
                 var serverCoreSettings = await GetInfoFromServerAsync();
                 // A null server reply, including a failed fetch, is treated as the module not
                 // being found.
-                var moduleState = serverCoreSettings?.CoreParameters.ModuleState ?? ModuleState.LightModuleNotFound;
+                var moduleState = serverCoreSettings?.CoreParameters.ModuleState ?? ModuleState.NotFound;
                 IsLoading = false;
                 // Stays null unless the module is activated, which shows the mode as not detected.
                 bool? isRoadMode = null;
                 switch (moduleState)
                 {
-                    case ModuleState.NotActivated:
+                    case ModuleState.LicenseFileOrUsbKeyNotFound:
                         IsErrorOccured = true;
                         // When not activated, only the module info text is shown as the version.
                         PluginVersion = serverCoreSettings?.CoreParameters.ModuleInfo ?? "";
                         break;
-                    case ModuleState.Activated:
+                    case ModuleState.Ready:
                         IsErrorOccured = false;
                         isRoadMode = serverCoreSettings?.CoreParameters.IsRoadMode;
                         RecognitionSettingsVm.UpdateCountriesFromParser(serverCoreSettings);
                         PluginVersion = $"{WindowPluginSettings.Version} {serverCoreSettings?.CoreParameters.ModuleInfo}.";
                         break;
-                    case ModuleState.LightModuleNotFound:
+                    case ModuleState.NotFound:
                     default:
                         IsErrorOccured = true;
                         PluginVersion = $"{Messages.ModuleLightNotFoundMessage} {Messages.CheckServerMessage} {Messages.InstallMessage}";

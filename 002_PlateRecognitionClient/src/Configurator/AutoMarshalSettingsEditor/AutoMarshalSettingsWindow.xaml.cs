@@ -14,6 +14,11 @@ namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
         }
         #endregion
 
+        private void OnConfirmButtonClicked(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
+
         public void ContextOnSettingsImported()
         {
             // Setting DialogResult to true closes the dialog as accepted, so the caller takes the

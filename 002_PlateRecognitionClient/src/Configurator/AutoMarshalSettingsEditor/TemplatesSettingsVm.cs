@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using GUISDK.GuiEngine;
 using Localization.Strings.AutoVPRSPlugin;
+using PlateRecognition.Common.Extensions;
 
 namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
 {
@@ -22,7 +23,7 @@ namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
 			CountriesWithTemplates = new ObservableCollection<CountryWithTemplates>();
 			// The incoming dictionary is copied so edits in this dialog never change the caller's
 			// map; a null map yields an empty one.
-			_checkedCountries = checkedCountries?.CopyFast() ?? new Dictionary<string, List<string>>();
+			_checkedCountries = checkedCountries?.CloneObject() ?? new Dictionary<string, List<string>>();
 		}
 
 		public ObservableCollection<CountryWithTemplates> CountriesWithTemplates

@@ -21,7 +21,7 @@ namespace PlateRecognition.Client.Configurator.VitSettingsEditor
             {
                 using (var ms = new MemoryStream(autoTemplate.TemplateImage))
                 {
-                    var bitmapImage = BitmapImageUtils.BitmapToBitmapImage(Image.FromStream(ms));
+                    var bitmapImage = BitmapImageUtils.BitmapSourceFromBitmap((Bitmap)Image.FromStream(ms));
                     var item = new AutoTemplate
                                             {
                                                 TemplateNumber = autoTemplate.TemplateNumber,

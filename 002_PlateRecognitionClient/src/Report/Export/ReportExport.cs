@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Common;
 using PlateRecognition.Export;
-using Strings = Localization.Strings;
 
 namespace PlateRecognition.Client.Report.Export
 {
@@ -74,7 +73,7 @@ namespace PlateRecognition.Client.Report.Export
         }
 
         public async Task ExportAsync(CarReportSearchOptions carReportSearchOptions,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default(CancellationToken))
         {
             try
             {

@@ -18,6 +18,7 @@ namespace Gardalor.Config
         {
             return _config.ChannelsConfig.SecChannels
                 .SelectMany(channel => channel.SheduledTasksList.OfType<AnalyticScheduledTask>())
+                .Where(task => task.AnalyticId != System.Guid.Empty)
                 .ToList();
         }
     }

@@ -279,6 +279,63 @@ namespace Gardalor.Config
             return Servers[(index + 1) % Servers.Count];
         }
 
+        /// <summary>The server the channel is bound to, or null.</summary>
+        public SecServer GetServerByChannel(Guid channelId)
+        {
+            ChannelBindings bindings;
+            return ChannelsBindings.TryGetValue(channelId, out bindings) ? GetServer(bindings.ServerId) : null;
+        }
+
+        /// <summary>The zones the channel's settings of the video analyst hold (empty when its client isn't loaded).</summary>
+        public List<Analysis.VideoAnalystZone> GetVideoAnalystZones(Guid channelId, Guid analystId)
+        {
+            var client = CreateAnalystClient(analystId);
+            PluginSettings settings = new PluginsConfigReader(new ConfigReader(this)).GetFullPluginSettingsForChannel(analystId, channelId);
+            return client == null || settings.channelSpecificSettings == null
+                ? new List<Analysis.VideoAnalystZone>()
+                : client.GetZones(settings.channelSpecificSettings);
+        }
+
+        /// <summary>The zones the video analyst keeps in its general settings, for all channels (empty for an analyst without them).</summary>
+        public List<Analysis.VideoAnalystZone> GetVideoAnalystGeneralZones(Guid channelId, Guid analystId)
+        {
+            var client = CreateAnalystClient(analystId) as Analysis.IGeneralZonesAnalyst;
+            PluginSettings settings = new PluginsConfigReader(new ConfigReader(this)).GetFullPluginSettingsForChannel(analystId, channelId);
+            return client == null || settings.generalSettings == null
+                ? new List<Analysis.VideoAnalystZone>()
+                : client.GetGeneralZones(settings.generalSettings);
+        }
+
+        private static Analysis.IVideoAnalystClient CreateAnalystClient(Guid analystId)
+        {
+            AnalyticModule module;
+            return AnalyticModulesRegistry.GetInstance().ModulesById.TryGetValue(analystId, out module) && module.ClientType != null
+                ? Activator.CreateInstance(module.ClientType) as Analysis.IVideoAnalystClient
+                : null;
+        }
+
+        /// <summary>Gives the plug-in settings reader this config.</summary>
+        private class ConfigReader : ICommonConfigReader
+        {
+            private readonly CommonConfig _config;
+
+            public ConfigReader(CommonConfig config)
+            {
+                _config = config;
+            }
+
+            public CommonConfig GetCommonConfig()
+            {
+                return _config;
+            }
+
+            public event Action ConfigOnServerChanged
+            {
+                add { }
+                remove { }
+            }
+        }
+
         public void BindChannelToServer(Guid channelId, Guid serverId)
         {
             ChannelsBindings[channelId].ServerId = serverId;

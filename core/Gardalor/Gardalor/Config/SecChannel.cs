@@ -34,6 +34,9 @@ namespace Gardalor.Config
 
         public List<ScheduledTask> SheduledTasksList { get; set; } = new List<ScheduledTask>();
 
+        /// <summary>The scenarios a user of the channel runs by hand.</summary>
+        public List<UserScenario> UserScenarios { get; set; } = new List<UserScenario>();
+
         public List<Guid> AttachedEventProcessors { get; set; } = new List<Guid>();
 
         /// <summary>The serialized settings of each attached event processor.</summary>

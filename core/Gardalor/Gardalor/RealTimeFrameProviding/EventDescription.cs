@@ -61,10 +61,10 @@ namespace Gardalor.RealTimeFrameProviding
                 {
                     fields.AddRange(type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                         .Select(fieldInfo => new { FieldInfo = fieldInfo, Saveable = fieldInfo.GetCustomAttribute<EventFieldSaveableOrScenariesUsableAttribute>() })
-                        .Where(field => field.Saveable != null)
-                        .Select(field => new { Number = CommonFieldsCount + field.Saveable.Order, field.FieldInfo }));
+                        .Where(saved => saved.Saveable != null)
+                        .Select(saved => new { Number = CommonFieldsCount + saved.Saveable.Order, saved.FieldInfo }));
                 }
-                return fields.GroupBy(field => field.Number)
+                return fields.GroupBy(numbered => numbered.Number)
                     .OrderBy(group => group.Key)
                     .ToDictionary(group => group.Key, group => new EventFieldDescription(group.First().FieldInfo));
             }

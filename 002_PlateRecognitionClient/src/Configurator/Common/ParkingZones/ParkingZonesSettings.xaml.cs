@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using MacroscopSDK;
-using PlateRecognition.Common.Settings.ParkingZone;
 using PlateRecognition.Settings;
 using Gardalor;
 using GUISDK;

@@ -14,7 +14,6 @@ using GUISDK.Helpers;
 using GUISDK.Reports;
 using Localization;
 using Microsoft.Win32;
-using PlateRecognition.CarRecords;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Common;
 using PlateRecognition.Events;
