@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
@@ -11,6 +12,7 @@ using Gardalor.RealTimeFrameProviding;
 using Gardalor.Util;
 using GUISDK.Themes;
 using GUISDK;
+using GUISDK.Helpers;
 using Localization.Strings;
 using Localization.Strings.GardalorClient;
 
@@ -81,6 +83,10 @@ internal class ClientApplication2 : IApplication, IClientApplicationHost
         var channelsConfigReaderWithIframeFilter = new ChannelsConfigReaderWithIframeFilter(iframeFilter, _channelsConfigReader);
 
         _plugins = new PluginClientToolSet(clientDataFolders.GetImgProvFactory(), archiveEventsReader, _commonConfigController, _rtChannelsController, new ImageResizeService());
+        _plugins.PluginClientRights = capabilityManager;
+        // The plug-ins' view models get the client's windows and dialogs in their [InjectableField] fields.
+        var injectedServices = new object[] { serviceLocator.GetService<GUISDK.GuiEngine.IWindowPresenter>(), serviceLocator.GetService<IUserInteractiveService>() };
+        FieldDependenciesInjectorProvider.SetDependenciesInjector(new FieldDependenciesInjector(type => injectedServices.FirstOrDefault(type.IsInstanceOfType)));
         var clientWindow = new ClientWindow(clientGuiFabric, pluginLoader, videoGuiFabric, layoutManager, multiServerManager,
             archiveDataSourceProvider,
             outputsLayoutManager, chanDataSourceProvider, mouseIdlingService, _ucmManager, iframeReceiveService, _plugins, capabilityManager, channelsConfigReaderWithIframeFilter, archiveEventsReader, _channelsConfigReader, _rtChannelsController, _rtChannelsController, _commonConfigController, _clientAuthenticator, _specialIframeProvider);

@@ -209,6 +209,8 @@ internal class ClientServiceModule : ServiceModule
     {
         services.Bind<IClientUnity, ClientUnity>();
         services.Bind<IMainThreadActionInvoker, MainThreadActionInvoker>();
+        services.Bind<GUISDK.GuiEngine.IWindowPresenter, GUISDK.GuiEngine.WindowPresenter>();
+        services.Bind<GUISDK.IUserInteractiveService, GUISDK.UserInteractiveService>();
 
         services.Bind<IReport, ArchiveReport>();
 

@@ -49,8 +49,8 @@ internal class ArchiveEventsReader : IArchiveEventsReader
             }
         }
         IEnumerable<IArchiveEvent> ordered = searchParams.IsReversed
-            ? events.OrderByDescending(e => e.RawEvent.EventTime)
-            : events.OrderBy(e => e.RawEvent.EventTime);
+            ? events.OrderBy(e => e.RawEvent.EventTime)
+            : events.OrderByDescending(e => e.RawEvent.EventTime);
         if (searchParams.MaxEventsCount > 0)
         {
             ordered = ordered.Take(searchParams.MaxEventsCount);

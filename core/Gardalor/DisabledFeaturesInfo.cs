@@ -12,6 +12,10 @@ public class DisabledFeaturesInfo : IDisabledFeaturesInfo
 
     public bool DuplicateArchiveDisabled { get; set; }
 
+    /// <summary>DuplicateArchiveDisabled under the name the archive drive settings read (the reserve copy of the archive).</summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public bool Reserv => DuplicateArchiveDisabled;
+
     public bool ArchiveThinningHddDays { get; set; }
 
     public bool MonitoringDisabled { get; set; }

@@ -9,4 +9,14 @@ public static class JsonDeserializer
     {
         return JsonConvert.SerializeObject(value);
     }
+
+    public static string JsonSerialize(this object value)
+    {
+        return JsonConvert.SerializeObject(value);
+    }
+
+    public static T JsonDeserialize<T>(this string json)
+    {
+        return JsonConvert.DeserializeObject<T>(json);
+    }
 }

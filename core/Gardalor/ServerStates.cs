@@ -5,6 +5,16 @@ public enum ServerStates
 {
     Undefined,
     ReadyOk,
+    None = Undefined,
+    Lost,
+    Ready,
+    Loaded,
+    LicenceExpired,
+    IncorrectConfig,
+    DamagedArchiveFiles,
+    ReadyIpirackStateIncorrect,
+    ReadyOkWithProblems,
+    ReadyV7020DifferentProtobuf,
     Blocked,
     Disabled,
 }

@@ -3,8 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Xml.Linq;
 using Gardalor;
+using Gardalor.Analysis.TrackerNS;
 using Gardalor.Archiving;
+using Gardalor.ClientServer;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using Newtonsoft.Json;
@@ -53,6 +56,48 @@ namespace Gardalor010.Tests
                 Assert.True(DateTime.Parse((string)events[0]["EndMotionTimeUtc"]) > DateTime.Parse((string)events[1]["EndMotionTimeUtc"]));
 
                 Assert.Equal(HttpStatusCode.BadRequest, server.Get("/specialarchiveevents?starttime=2024-05-01T11:00:00&endtime=2024-05-01T13:00:00").StatusCode);
+            }
+        }
+
+        /// <summary>An event type its attribute keeps out of the archive.</summary>
+        [Serializable]
+        [EventSaveable(EventSaveMode.NotSave, "unsaved", EventGenerationFrequency.Low)]
+        public class UnsavedEvent : RawEvent
+        {
+        }
+
+        [Fact]
+        public void TheEventsTheServerRaisesAreSavedAsTheirTypeSaysAndSpecialArchiveEventsFindsThem()
+        {
+            using (var server = new ServerOf010())
+            {
+                var motion = new MotionDetectedEvent { EventTime = Noon, EndMotionTimeUtc = Noon.AddMinutes(1) };
+                GenerateEventCommand[] commands = new RawEvent[] { motion, new UnsavedEvent { EventTime = Noon }, new RawEvent { EventTime = Noon } }
+                    .Select(rawEvent => new GenerateEventCommand(CoreEvent.CreateChannelEvent(ServerOf010.ChannelId, rawEvent,
+                        InitiatorFactory.GetInitiator(SystemInitiatorTypes.Core), EventCategories.Simple)))
+                    .ToArray();
+                server.Send(new MultipleCommandsRequest(null, commands, ServerOf010.Admin));
+
+                HttpResponseMessage response = server.Get("/specialarchiveevents?starttime=2024-05-01T11:00:00&endtime=2024-05-01T13:00:00&eventid="
+                    + typeof(MotionDetectedEvent).GUID, "application/json");
+                JArray events = JArray.Parse(response.Content.ReadAsStringAsync().Result);
+                Assert.Equal(Noon.AddMinutes(1), DateTime.Parse((string)events.Single()["EndMotionTimeUtc"]).ToUniversalTime());
+                Assert.Single(File.ReadAllLines(Path.Combine(server.DataFolder, "EventsArchive", "2024-05-01.jsonl")));
+            }
+        }
+
+        [Fact]
+        public void PeopleCountersAnswersTheLatestSavedTotalsBeforeTheTime()
+        {
+            Func<int, long, ArchiveEvent> totals = (minute, inCount) => new ArchiveEvent(
+                new PeopleCountingEvent { EventTime = Noon.AddMinutes(minute), InCount = inCount, OutCount = 1 }, ServerOf010.ChannelId, EventCategories.Simple);
+            using (var server = new ServerOf010(prepareDataFolder: EventsArchive(totals(0, 3), totals(20, 7), totals(40, 9))))
+            {
+                Func<int, XElement> query = minute => XElement.Parse(server.Get("/peoplecounters?channel_id=" + ServerOf010.ChannelId + "&search_time="
+                    + Noon.AddMinutes(minute).ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss")).Content.ReadAsStringAsync().Result);
+
+                Assert.Equal(new[] { "7", "1" }, query(30).Elements("field").Select(field => field.Value));
+                Assert.Equal("No meter data.", (string)query(-10).Attribute("msg"));
             }
         }
 

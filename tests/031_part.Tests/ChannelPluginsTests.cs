@@ -8,6 +8,7 @@ using DorraTro.Settings.GeneralSettings;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Stubs.DorraTro;
+using Gardalor.Analysis.TrackerNS;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using PerseeSensor;
@@ -58,6 +59,50 @@ namespace Server.Tests
                 }
                 Assert.Empty(channels.Analysers);
             }
+        }
+
+        [Fact]
+        public void ThePeopleCounterSavesItsTotalsInTheEventArchiveAndRestoresThemAfterARestart()
+        {
+            using (var sensor = new SensorStandIn(IPAddress.Parse("127.0.0.2"), 12345, "", 2800))
+            {
+                var channel = new SecChannel { Id = Guid.NewGuid(), Name = "Entrance", IpAndPort = "127.0.0.2", AttachedAnalysts = { PeopleCounterAnalystId } };
+                TestServer first = CountingServer(channel);
+                using (first.Start())
+                {
+                    BlockingCollection<Tuple<Guid, RawEvent>> events = Received((RtChannelsHandler)first.Host.ServiceLocator.Resolve<IRtChannelsProvider>());
+                    // Once the analyst has read the (empty) archive it saves its totals; then 2 people go in.
+                    Assert.NotNull(WaitFor(events, rawEvent => rawEvent is PeopleCountingEvent));
+                    sensor.Cross(2, 0);
+                    Assert.NotNull(WaitFor(events, rawEvent => (rawEvent as PeopleCountingEvent)?.InCount == 2));
+                }
+
+                TestServer restarted = CountingServer(channel);
+                Directory.CreateDirectory(Path.Combine(restarted.DataFolder, "EventsArchive"));
+                foreach (string file in Directory.GetFiles(Path.Combine(first.DataFolder, "EventsArchive")))
+                {
+                    File.Copy(file, Path.Combine(restarted.DataFolder, "EventsArchive", Path.GetFileName(file)));
+                }
+                using (restarted.Start())
+                {
+                    BlockingCollection<Tuple<Guid, RawEvent>> events = Received((RtChannelsHandler)restarted.Host.ServiceLocator.Resolve<IRtChannelsProvider>());
+                    // No one crossed since: the counters start from the latest totals in the archive.
+                    Assert.NotNull(WaitFor(events, rawEvent => rawEvent.GetType().Name == "CountersUpdatedEvent" && ((dynamic)rawEvent).InCount == 2L));
+                }
+            }
+        }
+
+        /// <summary>A server with the 3D people counter's plug-ins, running the channel.</summary>
+        private static TestServer CountingServer(SecChannel channel)
+        {
+            var server = new TestServer(new System.Reflection.Assembly[0]);
+            CopyPlugins(server, "007_PeopleCounting3DServerPersee.dll", "071_Common.dll", "019_Server.dll", "GUISDK.dll");
+            var secServer = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = server.Settings.Port };
+            var config = new CommonConfig { Servers = { secServer } };
+            config.ChannelsConfig.RootSecObject.channels.Add(channel);
+            config.ChannelsBindings[channel.Id] = new ChannelBindings { ServerId = secServer.Id };
+            server.StoreConfig(config);
+            return server;
         }
 
         /// <summary>The DorraTro access-control event processor (068_EventReceiving).</summary>

@@ -28,7 +28,8 @@ public class ClientStartTests
                 typeof(IArchiveDataSourceProvider), typeof(IOutputsLayoutManager), typeof(IChannelDataSourceProvider),
                 typeof(IMouseIdlingService), typeof(IClientDataFolders), typeof(IGlobalRenderService), typeof(IChannelsConfigReader),
                 typeof(IMultiServerConfigReader), typeof(IMultiServerEventsProvider), typeof(IIframeFilter), typeof(IAuthorizator),
-                typeof(IGeneralConfigParamsReader), typeof(IServerUrlsSet), typeof(ICommonConfigReader), typeof(IRtChannelsProvider)
+                typeof(IGeneralConfigParamsReader), typeof(IServerUrlsSet), typeof(ICommonConfigReader), typeof(IRtChannelsProvider),
+                typeof(GUISDK.GuiEngine.IWindowPresenter), typeof(GUISDK.IUserInteractiveService)
             })
             {
                 Services[type] = serviceLocator.GetService(type);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Gardalor;
+using Gardalor.Archiving;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Services;
@@ -11,8 +12,11 @@ using Gardalor.Services;
 /// this server (the config's server with the address and port of the start settings): the channel's
 /// analysis with its video analysts (ChannelAnalyserFactory) and each event processor the channel
 /// attaches, created from the loaded plug-ins, handed its settings and started. Both raise their events
-/// into EventReceiver. Each running channel is given out as a real-time camera channel, whose commands
-/// (events a client generates) go to the server's event listeners; no camera stream runs here. Stop stops them.
+/// into EventReceiver, which hands them on to the server's event listeners (CoreEventsDistributor); the
+/// analysts read the server's event archive. Each running channel is given out as a real-time camera
+/// channel, whose commands (events a client generates) go to the server's event listeners; no camera
+/// stream runs here. The archive writer is one of the listeners: it keeps the events their type saves.
+/// Stop stops them.
 /// </summary>
 public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 {
@@ -29,15 +33,18 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 
     public RtChannelsHandler(ICommonConfigReader commonConfigReader, IChannelsConfigReader channelsConfigReader,
         ReservingService reservingService, IPluginsConfigReader pluginsConfigReader, ServerStartSettings settings, ServerPlugins plugins,
-        CoreEventsDistributor coreEventsDistributor)
+        CoreEventsDistributor coreEventsDistributor, ArchiveWriter archiveWriter, IArchiveEventsReader archiveEventsReader)
     {
         _coreEventsDistributor = coreEventsDistributor;
         _commonConfigReader = commonConfigReader;
         _pluginsConfigReader = pluginsConfigReader;
         _settings = settings;
         _plugins = plugins;
-        var analystToolSet = new AnalystToolSet(commonConfigReader, null, new ImageResizer(), new ImageCreator());
-        _analyserFactory = new ChannelAnalyserFactory(channelsConfigReader, reservingService, null, null, null, null, analystToolSet);
+        coreEventsDistributor.CoreEventDistributed += archiveWriter.WriteEvent;
+        EventReceiver.EventReceived += (channelId, rawEvent, needToSave) => coreEventsDistributor.DistributeCoreEvent(
+            CoreEvent.CreateChannelEvent(channelId, rawEvent, InitiatorFactory.GetInitiator(SystemInitiatorTypes.Server), EventCategories.Simple));
+        var analystToolSet = new AnalystToolSet(commonConfigReader, archiveEventsReader, new ImageResizer(), new ImageCreator());
+        _analyserFactory = new ChannelAnalyserFactory(channelsConfigReader, reservingService, null, archiveWriter, null, null, analystToolSet);
     }
 
     public ServerEventReceiver EventReceiver { get; } = new ServerEventReceiver(Guid.NewGuid());

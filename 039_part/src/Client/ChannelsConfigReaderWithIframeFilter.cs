@@ -23,4 +23,10 @@ internal class ChannelsConfigReaderWithIframeFilter : IChannelsConfigReader
     {
         return _channelsConfigReader.FindChannelConfig(channelId);
     }
+
+    public bool ConfigExists => _channelsConfigReader.ConfigExists;
+
+    public IEnumerable<SecChannel> SecChannels => _channelsConfigReader.SecChannels;
+
+    public Gardalor.Config.ConfigProviding.IServerForChannelResolver ServerForChannelResolver => _channelsConfigReader.ServerForChannelResolver;
 }

@@ -14,13 +14,13 @@ namespace GUISDK
     {
         private readonly List<CheckableChannelTreeViewModel> _channelNodes = new List<CheckableChannelTreeViewModel>();
 
-        public event Action<object> CheckedStateChanged;
+        public event Action<CheckableChannelTreeViewModel> CheckedStateChanged;
 
         /// <summary>
         /// Puts the channels under the root folder into the tree: only those listed (null: all), and
         /// without the disabled ones when hideDisabledChannels is set.
         /// </summary>
-        public void BuildChannelsTree(IExtendedTree tree, ISecObjectDescription rootSecObjectDescription, List<Guid> allowedChannels,
+        public void BuildChannelsTree(IExtendedTree tree, ISecObjectDescription rootSecObjectDescription, ICollection<Guid> allowedChannels,
             bool hideDisabledChannels = false)
         {
             tree.Collection.Clear();
@@ -61,7 +61,7 @@ namespace GUISDK
         {
             if (e.PropertyName == nameof(CheckableChannelTreeViewModel.IsChecked))
             {
-                CheckedStateChanged?.Invoke(sender);
+                CheckedStateChanged?.Invoke((CheckableChannelTreeViewModel)sender);
             }
         }
     }

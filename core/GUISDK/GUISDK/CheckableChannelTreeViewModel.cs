@@ -18,5 +18,8 @@ namespace GUISDK
         public TreeItemType TreeItemType { get; }
 
         public IChannelDescription Description { get; }
+
+        /// <summary>True for the tree's top node, which stands for no channel of its own.</summary>
+        public bool IsRoot { get; set; }
     }
 }

@@ -1,4 +1,7 @@
 using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 
 namespace GUISDK
 {
@@ -24,9 +27,64 @@ namespace GUISDK
             return _root;
         }
 
+        /// <summary>Empties the tree, so a builder fills it anew under <see cref="GetRoot"/>.</summary>
+        public void ReCreateRootCollection()
+        {
+            _root.Children.Clear();
+        }
+
         public void ExpandAllTree(bool isExpanded)
         {
             _root.SetExpandRecursiveFromParent(isExpanded);
+        }
+
+        /// <summary>The selected node, or null.</summary>
+        public new TreeViewModel SelectedItem => base.SelectedItem as TreeViewModel;
+
+        /// <summary>Raised when another node gets selected, as a list's SelectionChanged.</summary>
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        /// <summary>The control whose selection, keys, mouse and drops its users follow: the tree itself.</summary>
+        public ExtendedTree GetItemsSelector()
+        {
+            return this;
+        }
+
+        /// <summary>Selects the node; with expandParents the folders above it are opened so it shows.</summary>
+        public void SetSelectedNode(TreeViewModel node, bool expandParents)
+        {
+            if (node == null)
+            {
+                return;
+            }
+
+            if (expandParents)
+            {
+                for (TreeViewModel parent = node.Parent; parent != null; parent = parent.Parent)
+                {
+                    parent.IsExpanded = true;
+                }
+            }
+
+            node.IsSelected = true;
+        }
+
+        protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
+        {
+            base.OnSelectedItemChanged(e);
+            object[] removed = e.OldValue == null ? new object[0] : new[] { e.OldValue };
+            object[] added = e.NewValue == null ? new object[0] : new[] { e.NewValue };
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(Selector.SelectionChangedEvent, removed, added));
+        }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new TreeListViewItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is TreeListViewItem;
         }
     }
 }

@@ -17,6 +17,18 @@ namespace GUISDK
         /// <summary>Asks whether the selected element may be deleted.</summary>
         bool CanDeleteElement();
 
+        /// <summary>Whether to keep a camera's network ports although some of them don't answer.</summary>
+        bool CanSaveWithSomeUnavaliablePortsForCamera();
+
+        /// <summary>Whether to stop synchronising the device's archive with the server's.</summary>
+        bool CanTurnOffSyncDeviceArchiveAndMc();
+
+        /// <summary>Asks whether the task (a scenario) with this name may be deleted.</summary>
+        bool CanDeleteTask(string taskName);
+
+        /// <summary>Asks whether the action with this name may be deleted.</summary>
+        bool CanDeleteAction(string actionName);
+
         void ShowError(string message);
 
         bool GetUserConfirmation(string message);

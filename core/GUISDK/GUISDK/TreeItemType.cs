@@ -6,12 +6,21 @@ namespace GUISDK
     public enum TreeItemType
     {
         Channel,
+        /// <summary>A folder of the configuration's channels tree.</summary>
+        CategoryItem,
+        /// <summary>One zone of a channel.</summary>
+        CameraOneZone,
         View,
         VideoAnalytic,
         VideoAnalyticCollection,
         Group,
         User,
         ActiveDirectory,
-        UnionUser
+        UnionUser,
+
+        /// <summary>A channel of the configuration's channels tree: Channel under the names the cameras, automation and analytics trees read.</summary>
+        Item = Channel,
+        Camera = Channel,
+        SecChannel = Channel
     }
 }

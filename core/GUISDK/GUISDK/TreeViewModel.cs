@@ -21,7 +21,11 @@ namespace GUISDK
             TreeItemType = treeItemType;
         }
 
-        public string Name { get; set; }
+        public string Name
+        {
+            get => NotifyPropertyGet(() => Name);
+            set => NotifyPropertySet(() => Name, value);
+        }
 
         /// <summary>What the node stands for.</summary>
         public TreeItemType TreeItemType { get; }

@@ -18,6 +18,9 @@ namespace GUISDK
         Status,
 
         /// <summary>Nothing wrong: the same as No, under the name the archive page reads.</summary>
-        Valid = No
+        Valid = No,
+
+        /// <summary>The same as OK, under the name the bot service pages read.</summary>
+        Ok = OK
     }
 }

@@ -25,6 +25,14 @@ namespace Gardalor
 
         public string Password { get; set; }
 
+        /// <summary>The config file the program works on instead of a server's storage (option "config"); null for none.</summary>
+        public string ConfigForLoad => Get("config");
+
+        public bool IsLoadingConfigFromFile => ConfigForLoad != null;
+
+        /// <summary>Started by the smoke test (-smoketest): the program closes without asking.</summary>
+        public bool IsSmokeTest => HasFlag("smoketest");
+
         public bool HasFlag(string name)
         {
             return _values.ContainsKey(name);

@@ -8,5 +8,7 @@ namespace Gardalor
         public static DebugParams Instance { get; } = new DebugParams();
 
         public DebugServicesParams DebugServicesParams { get; } = new DebugServicesParams();
+
+        public DebugVisualizationParams DebugVisualizationParams { get; } = new DebugVisualizationParams();
     }
 }

@@ -10,9 +10,28 @@ namespace Gardalor
             LoggerFactory.LogException(exception, message);
         }
 
+        /// <summary>Notes a failure that changes nothing for the user: the message and the exception's text, not as an error.</summary>
+        public static void LogErrorAsInformation(this Exception exception, string message)
+        {
+            LoggerFactory.LogMessage(message + ": " + exception);
+        }
+
         public static void ToLogError(this Exception exception, string message)
         {
             LoggerFactory.LogException(exception, message);
+        }
+
+        /// <summary>A state the program can't go on from: the message is logged and thrown.</summary>
+        public static void _FailFast(this string message)
+        {
+            LoggerFactory.LogError(message);
+            throw new GardalorException(message);
+        }
+
+        /// <summary>ToLogError under the name some callers use.</summary>
+        public static void _LogError(this Exception exception, string message)
+        {
+            ToLogError(exception, message);
         }
     }
 }

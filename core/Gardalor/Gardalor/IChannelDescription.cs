@@ -6,12 +6,8 @@ namespace Gardalor
     /// <summary>
     /// A channel as the program's services describe it: its identity, name and the device it reads.
     /// </summary>
-    public interface IChannelDescription
+    public interface IChannelDescription : ISecItemDescription
     {
-        Guid Id { get; }
-
-        string Name { get; }
-
         bool IsDisabled { get; }
 
         /// <summary>
@@ -25,5 +21,8 @@ namespace Gardalor
         /// The ids of the video analysts (plug-in analysts) that work on the channel.
         /// </summary>
         List<Guid> AttachedAnalysts { get; }
+
+        /// <summary>The settings of each of the device's streams.</summary>
+        Dictionary<StreamTypes, Gardalor.Config.CameraStreamSettings> StreamsSettings { get; }
     }
 }

@@ -5,7 +5,7 @@ namespace Gardalor
     /// <summary>
     /// A folder of the configuration's channels tree.
     /// </summary>
-    public interface ISecObjectDescription
+    public interface ISecObjectDescription : ISecItemDescription
     {
         /// <summary>
         /// The channels of this folder and of all folders under it.

@@ -6,5 +6,11 @@ namespace Gardalor
     public interface ITimeZoneSettingsProvider
     {
         TimeZoneInfo GetTimeZone(Guid serverId);
+
+        /// <summary>Whether the program shows times in the servers' (or cameras') own time zones.</summary>
+        bool ConsiderTimeZones { get; }
+
+        /// <summary>The server's time zone; this computer's when the server has none or is unknown.</summary>
+        TimeZoneInfo GetServerTimeZoneOrDefault(Guid serverId);
     }
 }

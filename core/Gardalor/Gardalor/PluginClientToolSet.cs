@@ -9,7 +9,7 @@ namespace Gardalor
 {
     /// <summary>
     /// What a program hands to its plug-ins' client sides: the plug-in host, the event archive, the
-    /// config, the running channels and an image scaler. Channel commands go through the channels'
+    /// config (read through the program's common config), the running channels and an image scaler. Channel commands go through the channels'
     /// command processors.
     /// </summary>
     public class PluginClientToolSet : IPluginClientToolSet, IToStringConverter, IDisposable
@@ -23,6 +23,7 @@ namespace Gardalor
             PluginHost = pluginHost;
             ArchiveEventsReader = archiveEventsReader;
             _commonConfigReader = commonConfigReader;
+            ConfigReader = new PluginsConfigReader(commonConfigReader);
             _rtChannelsProvider = rtChannelsProvider;
             ImageResizer = imageResizer;
             SystemInfoProvider = systemInfoProvider;

@@ -19,6 +19,9 @@ namespace Gardalor
 
         public Dictionary<Guid, RegisteredPlugin> RegisteredPlugins { get; } = new Dictionary<Guid, RegisteredPlugin>();
 
+        /// <summary>The settings dialogs of event processors (IEventProcessorConfigurator classes), by the processor's id.</summary>
+        public Dictionary<Guid, Type> EventProcessorConfigurators { get; } = new Dictionary<Guid, Type>();
+
         public void Register(PluginHost pluginHost)
         {
             lock (RegisteredPlugins)
@@ -26,6 +29,11 @@ namespace Gardalor
                 foreach (Type pluginType in pluginHost.Analysts.Concat(pluginHost.EventProcessors))
                 {
                     RegisteredPlugins[pluginType.GUID] = new RegisteredPlugin(pluginType);
+                }
+
+                foreach (KeyValuePair<Guid, Type> configurator in pluginHost.EventProcessorConfigurators)
+                {
+                    EventProcessorConfigurators[configurator.Key] = configurator.Value;
                 }
             }
         }

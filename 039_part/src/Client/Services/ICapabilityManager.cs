@@ -1,4 +1,6 @@
-/// <summary>What the signed-in user's client may do.</summary>
-internal interface ICapabilityManager
+using Gardalor;
+
+/// <summary>What the signed-in user's client may do (the plug-ins' client sides read it as their rights).</summary>
+internal interface ICapabilityManager : IPluginClientRights
 {
 }

@@ -37,6 +37,13 @@ namespace Gardalor.GUI
             }
         }
 
+        /// <summary>Takes the content away without telling FullScreenClosed (the view is being torn down).</summary>
+        public void Hide()
+        {
+            _container.Content = null;
+            _container.Visibility = Visibility.Collapsed;
+        }
+
         public void Close()
         {
             _container.Content = null;

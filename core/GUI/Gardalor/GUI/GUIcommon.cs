@@ -7,6 +7,9 @@ namespace Gardalor.GUI
     /// <summary>Runs code on the WPF application's UI thread and shows the user short messages.</summary>
     public static class GUIcommon
     {
+        /// <summary>The sound capture device (its driver Guid) the user chose to send sound to cameras from.</summary>
+        public static Guid SoundCaptureDevicePreferredId { get; set; }
+
         /// <summary>Runs the action on the UI thread and waits; on the UI thread, or without a WPF application, runs it at once.</summary>
         public static void InvokeIfRequired(Action action)
         {
@@ -29,6 +32,12 @@ namespace Gardalor.GUI
                 return;
             }
             dispatcher.BeginInvoke(action);
+        }
+
+        /// <summary>The application's active window (the owner new dialogs open over), or null.</summary>
+        public static Window FindActiveWindow()
+        {
+            return GUISDK.Helpers.AncestorHelper.FindActiveWindow();
         }
 
         /// <summary>Shows the text to the user in a message box on the UI thread.</summary>

@@ -7,8 +7,9 @@ namespace Gardalor.GUI
 {
     /// <summary>
     /// A plug-in's overlay on a channel's live or archive video, registered with RegisterRTVisualizer:
-    /// the viewer creates it, calls Initialize, adds GetVisual to its drawing layer and hands it every
-    /// event of the channel; Release when the viewer closes.
+    /// the viewer creates it with the id of the channel's analyst it was registered for, calls
+    /// Initialize (where it adds its visuals to the set's drawing panel) and StartVisualization, and
+    /// hands it every event of the channel; Release when the viewer closes.
     /// </summary>
     public abstract class PluginVisualiser
     {

@@ -1,3 +1,4 @@
+using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 
 namespace Gardalor.GUI

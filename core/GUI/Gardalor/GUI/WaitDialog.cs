@@ -42,6 +42,12 @@ namespace Gardalor.GUI
             _action = action;
         }
 
+        /// <summary>A dialog over the window that holds the element (a view inside a window); the element may be null.</summary>
+        public WaitDialog(FrameworkElement owner, string statusText, WaitDialogAction action)
+            : this(owner == null ? null : Window.GetWindow(owner), statusText, action)
+        {
+        }
+
         /// <summary>
         /// Shows the dialog while the action runs on a worker and closes it when the action ends;
         /// returns the action's result or throws its exception.
@@ -67,8 +73,12 @@ namespace Gardalor.GUI
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
             }
+            Result = result;
             return result;
         }
+
+        /// <summary>What the action returned in the last Run.</summary>
+        public object Result { get; private set; }
 
         public void Dispose()
         {

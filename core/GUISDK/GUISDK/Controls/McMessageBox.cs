@@ -10,8 +10,14 @@ namespace GUISDK.Controls
         public static MessageBoxResult Show(DependencyObject owner, string messageBoxText, string caption = "",
             McMessageBoxButton buttons = McMessageBoxButton.OK, MessageBoxType type = MessageBoxType.Information)
         {
-            MessageBoxImage image = type == MessageBoxType.Error ? MessageBoxImage.Error : MessageBoxImage.Information;
-            return Show(owner, messageBoxText, caption, MessageBoxButton.OK, image);
+            MessageBoxImage image = type == MessageBoxType.Error ? MessageBoxImage.Error
+                : type == MessageBoxType.Warning ? MessageBoxImage.Warning
+                : type == MessageBoxType.Question ? MessageBoxImage.Question
+                : MessageBoxImage.Information;
+            MessageBoxButton button = buttons == McMessageBoxButton.YesNo ? MessageBoxButton.YesNo
+                : buttons == McMessageBoxButton.OkCancel ? MessageBoxButton.OKCancel
+                : MessageBoxButton.OK;
+            return Show(owner, messageBoxText, caption, button, image);
         }
 
         public static void ShowInfo(DependencyObject owner, string messageBoxText)

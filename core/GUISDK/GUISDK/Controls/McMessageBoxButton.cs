@@ -6,6 +6,8 @@ namespace GUISDK.Controls
     public enum McMessageBoxButton
     {
         OK,
+        YesNo,
+        OkCancel,
         Ok = OK
     }
 }

@@ -6,6 +6,12 @@ namespace GUISDK.Controls
     public enum MessageBoxType
     {
         Information,
-        Error
+        Error,
+        Warning,
+        Question,
+
+        /// <summary>Information, under the name the plans editor reads.</summary>
+        Info = Information,
+        OK = Information
     }
 }

@@ -8,7 +8,7 @@ namespace GUISDK.GuiEngine
     /// A view model shown in a window with OK and Cancel. OK goes through only when the view model
     /// allows it and processes it successfully; then SuccesfullyOk is raised. Cancel likewise.
     /// </summary>
-    public abstract class ViewModelWithOkCancelOptions : BaseViewModel
+    public abstract class ViewModelWithOkCancelOptions : BaseViewModel, IDisposable
     {
         protected ViewModelWithOkCancelOptions(string title, string okErrorText)
         {
@@ -83,6 +83,12 @@ namespace GUISDK.GuiEngine
         }
 
         /// <summary>Releases what the view model holds once its window is closed.</summary>
+        /// <summary>Tells the window that whether Cancel may run has changed (its buttons ask again).</summary>
+        protected void NotifyCanCancelChanged()
+        {
+            System.Windows.Input.CommandManager.InvalidateRequerySuggested();
+        }
+
         public virtual void Dispose()
         {
         }

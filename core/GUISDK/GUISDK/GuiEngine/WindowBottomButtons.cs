@@ -5,6 +5,16 @@ namespace GUISDK.GuiEngine
     {
         None,
         OkCancel,
-        CloseOnly
+        CloseOnly,
+
+        /// <summary>One OK button (it runs the view model's OK).</summary>
+        Ok,
+        OK = Ok,
+
+        /// <summary>One Cancel button.</summary>
+        Cancel,
+
+        /// <summary>OK and Cancel, under the name the scenario dialogs read.</summary>
+        Standard = OkCancel
     }
 }

@@ -12,8 +12,9 @@ namespace GUISDK.GuiEngine
     /// </summary>
     public class WindowPresenter : IWindowPresenter
     {
-        public void ShowOkCancel(ViewModelWithOkCancelOptions viewModel, WindowPresenterOptions options)
+        public bool ShowOkCancel(ViewModelWithOkCancelOptions viewModel, WindowPresenterOptions options)
         {
+            bool isClosedByOk = false;
             var viewType = viewModel.GetType().GetCustomAttribute<ViewAttribute>(true).ViewType;
             var view = (FrameworkElement)Activator.CreateInstance(viewType);
             view.DataContext = viewModel;
@@ -23,13 +24,13 @@ namespace GUISDK.GuiEngine
             {
                 Title = viewModel.Title,
                 Content = content,
-                SizeToContent = SizeToContent.WidthAndHeight,
+                SizeToContent = options.DontUseWpfLayout ? SizeToContent.Manual : SizeToContent.WidthAndHeight,
                 ResizeMode = options.IsResizable ? ResizeMode.CanResize : ResizeMode.NoResize,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
                 Owner = Application.Current?.Windows.OfType<Window>().SingleOrDefault(w => w.IsActive),
             };
 
-            if (options.BottomButtons == WindowBottomButtons.OkCancel)
+            if (options.BottomButtons == WindowBottomButtons.OkCancel || options.BottomButtons == WindowBottomButtons.Ok)
             {
                 var buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right, Margin = new Thickness(0, 8, 0, 0) };
                 var ok = new Button { Content = Localization.Strings.GUISDK.WindowPresenter.Ok, IsDefault = true, MinWidth = 80, Margin = new Thickness(4) };
@@ -37,7 +38,10 @@ namespace GUISDK.GuiEngine
                 ok.Click += async (sender, args) =>
                 {
                     if (await viewModel.ProcessOkAsync())
+                    {
+                        isClosedByOk = true;
                         window.Close();
+                    }
                     else if (!string.IsNullOrEmpty(viewModel.OkErrorText))
                         MessageBox.Show(window, viewModel.OkErrorText, viewModel.Title);
                 };
@@ -47,14 +51,15 @@ namespace GUISDK.GuiEngine
                         window.Close();
                 };
                 buttons.Children.Add(ok);
-                buttons.Children.Add(cancel);
+                if (options.BottomButtons == WindowBottomButtons.OkCancel)
+                    buttons.Children.Add(cancel);
                 DockPanel.SetDock(buttons, Dock.Bottom);
                 content.Children.Add(buttons);
             }
 
-            if (options.BottomButtons == WindowBottomButtons.CloseOnly)
+            if (options.BottomButtons == WindowBottomButtons.CloseOnly || options.BottomButtons == WindowBottomButtons.Cancel)
             {
-                var close = new Button { Content = Localization.Strings.GUISDK.WindowPresenter.Close, IsCancel = true, MinWidth = 80, Margin = new Thickness(4), HorizontalAlignment = HorizontalAlignment.Right };
+                var close = new Button { Content = options.BottomButtons == WindowBottomButtons.Cancel ? Localization.Strings.GUISDK.WindowPresenter.Cancel : Localization.Strings.GUISDK.WindowPresenter.Close, IsCancel = true, MinWidth = 80, Margin = new Thickness(4), HorizontalAlignment = HorizontalAlignment.Right };
                 close.Click += (sender, args) =>
                 {
                     if (viewModel.ProcessCancel())
@@ -70,6 +75,7 @@ namespace GUISDK.GuiEngine
                 window.ShowDialog();
             else
                 window.Show();
+            return isClosedByOk;
         }
     }
 }

@@ -7,6 +7,17 @@ namespace GUISDK.GuiEngine
         WhiteBackground,
         Light,
         Default,
-        Standart
+        Standart,
+        /// <summary>The scenario dialogs' colours.</summary>
+        LessBlueMoreWhite,
+        /// <summary>The scenario action editor's colours.</summary>
+        ActionEdit,
+        /// <summary>The colours of the dialogs that edit many cameras at once.</summary>
+        Engine,
+        Blue,
+        Outlook,
+        LightButton,
+        Dark,
+        BrirarelSystemColorScheme
     }
 }

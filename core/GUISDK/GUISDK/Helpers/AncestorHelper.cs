@@ -38,7 +38,7 @@ namespace GUISDK.Helpers
         }
 
         /// <summary>The name most callers use for <see cref="FindVisualParent{T}"/>.</summary>
-        public static T FindAncestor<T>(DependencyObject child) where T : DependencyObject
+        public static T FindAncestor<T>(this DependencyObject child) where T : DependencyObject
         {
             return FindVisualParent<T>(child);
         }

@@ -10,6 +10,24 @@ namespace GUISDK.Helpers
     /// </summary>
     public static class BitmapImageUtils
     {
+        /// <summary>The image file, made smaller (keeping its proportions) when it is larger than maxWidth x maxHeight.</summary>
+        public static BitmapSource LoadResizedImage(string fileName, int maxWidth, int maxHeight)
+        {
+            var image = new BitmapImage();
+            image.BeginInit();
+            image.CacheOption = BitmapCacheOption.OnLoad;
+            image.UriSource = new System.Uri(fileName);
+            image.EndInit();
+            double scale = System.Math.Min(1.0, System.Math.Min((double)maxWidth / image.PixelWidth, (double)maxHeight / image.PixelHeight));
+            if (scale >= 1.0)
+            {
+                return image;
+            }
+            var resized = new TransformedBitmap(image, new System.Windows.Media.ScaleTransform(scale, scale));
+            resized.Freeze();
+            return resized;
+        }
+
         /// <summary>
         /// A frozen WPF copy of the bitmap (through PNG, so transparency is kept).
         /// </summary>

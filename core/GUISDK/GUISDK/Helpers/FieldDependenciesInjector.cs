@@ -7,7 +7,7 @@ namespace GUISDK.Helpers
     /// <summary>
     /// Fills the empty [InjectableField] fields of an object with the services of their types.
     /// </summary>
-    public class FieldDependenciesInjector
+    public class FieldDependenciesInjector : IFieldDependenciesInjector
     {
         private readonly Func<Type, object> _getService;
 

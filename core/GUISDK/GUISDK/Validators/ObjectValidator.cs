@@ -10,7 +10,7 @@ namespace GUISDK.Validators
     {
         public event Action<ValidationResult> ValidationStatusChanged;
 
-        protected T ObjectToValidate { get; private set; }
+        protected T ObjectToValidate { get; set; }
 
         /// <summary>The result last raised; null before the first validation or after a reset.</summary>
         protected ValidationResult PreviousResult { get; set; }

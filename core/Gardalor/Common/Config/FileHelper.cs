@@ -17,5 +17,22 @@ namespace Common.Config
         {
             return File.Exists(path) ? File.ReadAllBytes(path) : null;
         }
+
+        /// <summary>Deletes the file; a file that can't be deleted (in use, no right) is left and logged.</summary>
+        public static void TryDeleteFile(string path)
+        {
+            try
+            {
+                File.Delete(path);
+            }
+            catch (IOException exception)
+            {
+                LoggerFactory.LogException(exception, "The file could not be deleted: " + path);
+            }
+            catch (System.UnauthorizedAccessException exception)
+            {
+                LoggerFactory.LogException(exception, "The file could not be deleted: " + path);
+            }
+        }
     }
 }

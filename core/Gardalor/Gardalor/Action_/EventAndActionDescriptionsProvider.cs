@@ -42,14 +42,14 @@ namespace Gardalor.Action_
             }
         }
 
-        /// <summary>A concrete IAction class that can be made without arguments.</summary>
+        /// <summary>A concrete IAction class that can be made without arguments; a type that can't load here (a screen's) is none.</summary>
         private static bool IsActionType(Type type)
         {
             try
             {
                 return type.IsClass && !type.IsAbstract && typeof(IAction).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null;
             }
-            catch (TypeLoadException)
+            catch (Exception ex) when (ex is TypeLoadException || ex is System.IO.FileNotFoundException)
             {
                 return false;
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using Gardalor.Email;
 using Gardalor.ScheduledReports;
@@ -10,6 +11,7 @@ namespace Gardalor.Action_
     /// through the chosen SMTP server and/or saves it in a folder.
     /// </summary>
     [Serializable]
+    [Guid("8AA12F65-7B49-4E41-9B2B-FAB5222F9772")]
     [ActionGUILocalizedName("Common.Action.SendReportAction")]
     public class ReportAction : ActionBase
     {

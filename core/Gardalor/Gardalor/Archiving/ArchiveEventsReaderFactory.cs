@@ -7,9 +7,15 @@ namespace Gardalor.Archiving
     /// </summary>
     public class ArchiveEventsReaderFactory : IArchiveEventsReaderFactory
     {
+        /// <summary>The folder of the event archive, which ArchiveWriter writes.</summary>
+        public static string EventsFolder
+        {
+            get { return Path.Combine(AppDataPaths.DataFolder, "EventsArchive"); }
+        }
+
         public IArchiveEventsReader CreateArchiveEventsReader()
         {
-            return new EventsArchiveReader(Path.Combine(AppDataPaths.DataFolder, "EventsArchive"));
+            return new EventsArchiveReader(EventsFolder);
         }
     }
 }

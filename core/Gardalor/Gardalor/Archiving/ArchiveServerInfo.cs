@@ -10,5 +10,8 @@ namespace Gardalor.Archiving
     public class ArchiveServerInfo
     {
         public List<ArchiveTypes> AvailableArchiveTypes { get; set; } = new List<ArchiveTypes>();
+
+        /// <summary>The archive of each channel the server keeps.</summary>
+        public List<ChannelInfo> ChannelsInfo { get; set; } = new List<ChannelInfo>();
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Gardalor.RealTimeFrameProviding;
 
 namespace Gardalor.Archiving
 {
@@ -28,6 +29,11 @@ namespace Gardalor.Archiving
         public void AddComparison(List<int> fields, List<ArchiveDbDataComparisonTypes> comparisonTypes, List<object> values)
         {
             _comparisonGroups.Add(fields.Select((field, i) => new RawQueryComparison(field, comparisonTypes[i], values[i])).ToList());
+        }
+
+        public bool IsMatch(RawEvent rawEvent)
+        {
+            return _comparisonGroups.All(group => group.Count == 0 || group.Any(comparison => comparison.IsMatch(rawEvent)));
         }
     }
 }

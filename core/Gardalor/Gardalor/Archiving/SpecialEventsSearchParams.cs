@@ -16,7 +16,7 @@ namespace Gardalor.Archiving
         /// <summary>A search with no associated object and no raw query: newest first when descending.</summary>
         public SpecialEventsSearchParams(SelectedItemsStrict<Guid> channelIds, Guid typeId, SelectedItems<EventCategories> eventCategories,
             DateTime? startTime, DateTime? endTime, bool descending, int offsetCount, int itemsCount)
-            : this(channelIds, typeId, eventCategories, startTime, endTime, descending, offsetCount, itemsCount, null, null)
+            : this(channelIds, typeId, eventCategories, startTime, endTime, !descending, offsetCount, itemsCount, null, null)
         {
         }
 

@@ -8,7 +8,7 @@ namespace Gardalor.ClientServer
     /// was built with, so a server refuses settings from an outdated configurator.
     /// </summary>
     [Serializable, GardalorSerializable]
-    public class ApplyServerSettingsRequest : Request
+    public class ApplyServerSettingsRequest : CommandRequest
     {
         public ApplyServerSettingsRequest(ServerUrls serverUrls, ServerSettings serverSettings, AuthInfo authInfo)
             : base(serverUrls, authInfo)

@@ -10,10 +10,10 @@ namespace Gardalor.ClientServer
 
         public System.IO.DriveType DriveType { get; set; }
 
-        /// <summary>The drive's size in bytes.</summary>
-        public long TotalSize { get; set; }
+        /// <summary>The drive's size in megabytes.</summary>
+        public int TotalSize { get; set; }
 
-        /// <summary>The drive's free space in bytes.</summary>
-        public long FreeSpace { get; set; }
+        /// <summary>The drive's free space in megabytes.</summary>
+        public int FreeSpace { get; set; }
     }
 }

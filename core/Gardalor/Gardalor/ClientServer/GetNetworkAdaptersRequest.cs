@@ -6,7 +6,7 @@ namespace Gardalor.ClientServer
 {
     /// <summary>Asks a server for its network adapters (answer: a list of NetworkAdapterInfo).</summary>
     [Serializable, GardalorSerializable]
-    public class GetNetworkAdaptersRequest : Request
+    public class GetNetworkAdaptersRequest : ServerRequest
     {
         public GetNetworkAdaptersRequest(ServerUrls serverUrls, AuthInfo authInfo)
             : base(serverUrls, authInfo)

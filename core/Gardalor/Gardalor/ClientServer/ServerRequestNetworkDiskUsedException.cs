@@ -6,7 +6,7 @@ namespace Gardalor.ClientServer
     /// Settings that remove a network drive the archive still uses.
     /// </summary>
     [Serializable]
-    public class ServerRequestNetworkDiskUsedException : ServerRequestErrorException
+    public class ServerRequestNetworkDiskUsedException : ServerRequestException
     {
         public ServerRequestNetworkDiskUsedException(string message)
             : base(message)

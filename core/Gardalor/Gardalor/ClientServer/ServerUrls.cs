@@ -49,6 +49,9 @@ namespace Gardalor.ClientServer
             ServerId = serverId;
         }
 
+        /// <summary>No address.</summary>
+        public static ServerUrls Empty => new ServerUrls(string.Empty);
+
         public string LocalUrl { get; }
 
         public string ExternalUrl { get; }

@@ -6,7 +6,7 @@ namespace Gardalor.ClientServer
 {
     /// <summary>Reads or sets a server's clock.</summary>
     [Serializable, GardalorSerializable]
-    public class SetOrGetTimeRequest : Request
+    public class SetOrGetTimeRequest : ServerRequest
     {
         public SetOrGetTimeRequest(ServerUrls serverUrls, AuthInfo authInfo, SetOrGetTimeAction action, long time)
             : base(serverUrls, authInfo)
@@ -19,7 +19,10 @@ namespace Gardalor.ClientServer
         public enum SetOrGetTimeAction
         {
             GetTime,
-            SetTime
+            SetTime,
+            /// <summary>Sets the computer's clock from the server program's time.</summary>
+            SyncOSTimeWithBriraRel,
+            Get = GetTime
         }
 
         public SetOrGetTimeAction Action { get; }

@@ -8,5 +8,12 @@ namespace Gardalor.ClientServer
     public class TimedServersConnectionsInfo
     {
         public Dictionary<Guid, DateTime> LastConnectionTimes { get; set; } = new Dictionary<Guid, DateTime>();
+
+        /// <summary>LastConnectionTimes under the name the configurator's servers list reads.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public Dictionary<Guid, DateTime> ServerToLastConfigStorageConnectionTimeMap => LastConnectionTimes;
+
+        /// <summary>The storage's clock (UTC) when it answered, to compare the connection times with.</summary>
+        public DateTime CurrentStorageTimeUtc { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System.Net;
 namespace Gardalor.CloudIntegration
 {
     /// <summary>The cloud service's answer as it came: status code and body.</summary>
-    public class CloudRawResponse
+    public class CloudRawResponse : ICloudResponse
     {
         private readonly HttpStatusCode _statusCode;
 

@@ -6,5 +6,11 @@ namespace Gardalor.Config
     public enum ArchiveDriveStatus
     {
         Ok,
+        DriveNotExists,
+        DublicateDriveId,
+        DublicateDriveName,
+        ConfFilesNotExists,
+        ConfFilesNotMatch,
+        ConfFilesBlockedOrCorrupted,
     }
 }

@@ -7,6 +7,9 @@ namespace Gardalor.Config
         Constant,
         OnMotion,
         ArchiveBySchedule,
+
+        /// <summary>The same mode under the shorter name the archive features read.</summary>
+        BySchedule = ArchiveBySchedule,
         DetectorAndSchedule,
         Manual,
         Nothing

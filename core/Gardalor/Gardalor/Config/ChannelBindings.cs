@@ -52,6 +52,18 @@ namespace Gardalor.Config
         /// <summary>The server that analyses the channel's video; Guid.Empty for none.</summary>
         public Guid VideoAnalyticsServerId { get; set; }
 
+        /// <summary>The channel's analysis runs on a video-analytics server of its own.</summary>
+        public bool IsUseRemoteVideoAnalyticsServer()
+        {
+            return VideoAnalyticsServerId != Guid.Empty;
+        }
+
+        /// <summary>A copy that shares nothing with these bindings (for a copied channel).</summary>
+        public ChannelBindings GetCopiedChannelBindings()
+        {
+            return this.DeepCopy();
+        }
+
         /// <summary>The server the channel's archive is replicated to; Guid.Empty for none.</summary>
         public Guid ReplicationServerId { get; set; }
     

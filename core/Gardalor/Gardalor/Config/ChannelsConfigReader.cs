@@ -34,6 +34,21 @@ namespace Gardalor.Config
             return CreateConfig(config, channel);
         }
 
+        public bool ConfigExists
+        {
+            get { return _commonConfigReader.GetCommonConfig() != null; }
+        }
+
+        public IEnumerable<SecChannel> SecChannels
+        {
+            get { return _commonConfigReader.GetCommonConfig().ChannelsConfig.SecChannels; }
+        }
+
+        public ConfigProviding.IServerForChannelResolver ServerForChannelResolver
+        {
+            get { return new ConfigProviding.ServerForChannelResolver(_commonConfigReader); }
+        }
+
         private static ChannelConfig CreateConfig(CommonConfig config, SecChannel channel)
         {
             ChannelBindings bindings;

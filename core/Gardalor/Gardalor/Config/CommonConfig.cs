@@ -34,6 +34,25 @@ namespace Gardalor.Config
 
         public CloudSettings CloudSettings { get; set; } = new CloudSettings();
 
+        /// <summary>The actions the system runs on its own events (e-mail when reserving starts, ...).</summary>
+        public SystemActionsSettings SystemActionsSettings { get; set; } = new SystemActionsSettings();
+
+        /// <summary>The SMTP servers the system's e-mail actions send through.</summary>
+        public List<Gardalor.Email.SmtpServer> SmtpServers { get; set; } = new List<Gardalor.Email.SmtpServer>();
+
+        /// <summary>The categories users mark archive moments with.</summary>
+        public Gardalor.Serialization.SerializableList<Gardalor.Archiving.ArchiveMarkCategory> ArchiveMarkCategories { get; set; } =
+            new Gardalor.Serialization.SerializableList<Gardalor.Archiving.ArchiveMarkCategory>();
+
+        /// <summary>True makes clients and servers poll each other less often (large systems).</summary>
+        public bool NeedUseIncreasedUpdateIntervals { get; set; }
+
+        /// <summary>The replication schedule of the server.</summary>
+        public ReplicationSheduler GetReplicationSheduler(Guid serverId)
+        {
+            return GetServer(serverId).ReplicationSheduler;
+        }
+
         public bool ConsiderTimeZones { get; set; }
 
         /// <summary>The serialized general settings of each plug-in (one for all channels), by plug-in id.</summary>
@@ -154,6 +173,57 @@ namespace Gardalor.Config
         public int ServersCount
         {
             get { return Servers.Count; }
+        }
+
+        public int UserGroupsCount
+        {
+            get { return UserGroups.Count; }
+        }
+
+        /// <summary>The channel's bindings; empty bindings when the channel has none yet.</summary>
+        public ChannelBindings TryGetBindings(Guid channelId)
+        {
+            ChannelBindings bindings;
+            return ChannelsBindings.TryGetValue(channelId, out bindings) ? bindings : new ChannelBindings();
+        }
+
+        /// <summary>
+        /// Brings the bindings in line with the channels tree after it changed: every channel gets an
+        /// (empty) bindings entry, the entries of channels no longer in the tree go.
+        /// </summary>
+        /// <param name="changedBy">The user group that changed the tree (null: the program itself).</param>
+        public void NotifyChannelsConfigChanged(UserGroup changedBy = null)
+        {
+            var channelIds = new HashSet<Guid>(ChannelsConfig.SecChannels.Select(channel => channel.Id));
+            foreach (Guid channelId in channelIds.Where(id => !ChannelsBindings.ContainsKey(id)).ToList())
+            {
+                ChannelsBindings.Add(channelId, new ChannelBindings());
+            }
+
+            foreach (Guid channelId in ChannelsBindings.Keys.Where(id => !channelIds.Contains(id)).ToList())
+            {
+                ChannelsBindings.Remove(channelId);
+            }
+        }
+
+        /// <summary>
+        /// Gives a channel made by an older version (read from a file) what today's device settings
+        /// need: settings for every stream and an external ports table.
+        /// </summary>
+        public static void CheckAndUpgradeIpDeviceConfig(SecChannel channel)
+        {
+            foreach (StreamTypes streamType in Enum.GetValues(typeof(StreamTypes)))
+            {
+                if (!channel.StreamsSettings.ContainsKey(streamType))
+                {
+                    channel.StreamsSettings[streamType] = new CameraStreamSettings();
+                }
+            }
+
+            if (channel.ExternalNetworkPorts == null)
+            {
+                channel.ExternalNetworkPorts = new Dictionary<int, Gardalor.RealTimeFrameProviding.ExternalNetworkPortInfo>();
+            }
         }
 
         public bool UserGroupHasSecMap(Guid userGroupId, SecMap secMap)
@@ -277,6 +347,84 @@ namespace Gardalor.Config
         {
             int index = Servers.IndexOf(server);
             return Servers[(index + 1) % Servers.Count];
+        }
+
+        /// <summary>How standby servers take over (e-mail when one does).</summary>
+        public ServersReservingSettings ServersReservingSettings { get; set; } = new ServersReservingSettings();
+
+        /// <summary>The channels bound to the server as their main server.</summary>
+        public List<SecChannel> GetServerChannels(Guid serverId)
+        {
+            return GetChannelsBoundBy(bindings => bindings.ServerId == serverId);
+        }
+
+        /// <summary>The channels the server stands by for.</summary>
+        public List<SecChannel> GetServerReservedChannels(Guid serverId)
+        {
+            return GetChannelsBoundBy(bindings => bindings.ReservedServerId == serverId);
+        }
+
+        public List<SecChannel> GetServerVideoAnalyticsChannels(Guid serverId)
+        {
+            return GetChannelsBoundBy(bindings => bindings.VideoAnalyticsServerId == serverId);
+        }
+
+        public List<SecChannel> GetReplicationChannels(Guid serverId)
+        {
+            return GetChannelsBoundBy(bindings => bindings.ReplicationServerId == serverId);
+        }
+
+        /// <summary>The server that stands by for the channel, or null.</summary>
+        public SecServer GetReservingServerByChannel(Guid channelId)
+        {
+            ChannelBindings bindings;
+            return ChannelsBindings.TryGetValue(channelId, out bindings) ? GetServer(bindings.ReservedServerId) : null;
+        }
+
+        public SecServer GetReplicationServerByChannel(Guid channelId)
+        {
+            ChannelBindings bindings;
+            return ChannelsBindings.TryGetValue(channelId, out bindings) ? GetServer(bindings.ReplicationServerId) : null;
+        }
+
+        public SecServer GetVideoAnalyticsServerByChannel(Guid channelId)
+        {
+            ChannelBindings bindings;
+            return ChannelsBindings.TryGetValue(channelId, out bindings) ? GetServer(bindings.VideoAnalyticsServerId) : null;
+        }
+
+        /// <summary>The face detector channels of the server, which it keeps when it leaves the system.</summary>
+        public List<Guid> GetChannelsWithFaceOnDetachedServer(SecServer server)
+        {
+            return GetServerChannels(server.Id).Where(channel => channel.IsFaceDetectorEnabled).Select(channel => channel.Id).ToList();
+        }
+
+        /// <summary>True when the server's own licence covers its face detector channels once it leaves the system.</summary>
+        public bool IsConfigApplicableOnDetachedServer(SecServer server)
+        {
+            return GetChannelsWithFaceOnDetachedServer(server).Count <= server.LicParams.MaxFaceDetectorChannels;
+        }
+
+        /// <summary>The face detector channels the rest of the system keeps when the server leaves it.</summary>
+        public List<Guid> GetChannelsWithFaceWithoutOneServer(SecServer server)
+        {
+            var detachedChannels = GetServerChannels(server.Id).Select(channel => channel.Id).ToList();
+            return ChannelsConfig.SecChannels.Where(channel => channel.IsFaceDetectorEnabled && !detachedChannels.Contains(channel.Id))
+                .Select(channel => channel.Id).ToList();
+        }
+
+        /// <summary>True when the other servers' licences cover the face detector channels left to them.</summary>
+        public bool IsConfigApplicableWithoutDetachedServer(SecServer server)
+        {
+            var licensedChannels = Servers.Where(other => other.Id != server.Id).Sum(other => other.LicParams.MaxFaceDetectorChannels);
+            return GetChannelsWithFaceWithoutOneServer(server).Count <= licensedChannels;
+        }
+
+        private List<SecChannel> GetChannelsBoundBy(Func<ChannelBindings, bool> isBound)
+        {
+            return ChannelsConfig.SecChannels
+                .Where(channel => ChannelsBindings.ContainsKey(channel.Id) && isBound(ChannelsBindings[channel.Id]))
+                .ToList();
         }
 
         /// <summary>The server the channel is bound to, or null.</summary>

@@ -12,5 +12,13 @@ namespace Gardalor.Config
 
         /// <summary>The channel's configuration; a channel the configuration lacks is an error.</summary>
         ChannelConfig FindChannelConfig(Guid channelId);
+
+        /// <summary>Whether there is a configuration to read (a program not yet connected has none).</summary>
+        bool ConfigExists { get; }
+
+        IEnumerable<SecChannel> SecChannels { get; }
+
+        /// <summary>Finds the servers the channels are bound to.</summary>
+        ConfigProviding.IServerForChannelResolver ServerForChannelResolver { get; }
     }
 }

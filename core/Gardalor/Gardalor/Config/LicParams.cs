@@ -8,11 +8,99 @@ namespace Gardalor.Config
     [Serializable, GardalorSerializable]
     public class LicParams
     {
+        /// <summary>How many channels the licence allows the module.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int this[CountedLicElements element]
+        {
+            get
+            {
+                switch (element)
+                {
+                    case CountedLicElements.Sound:
+                        return MaxSoundChannels;
+                    case CountedLicElements.Ptz:
+                        return MaxPTZChannels;
+                    case CountedLicElements.FaceDetector:
+                        return MaxFaceDetectorChannels;
+                    case CountedLicElements.InteractiveSearch:
+                        return MaxInteractiveSearchChannels;
+                    case CountedLicElements.PlateRecognition:
+                        return MaxPlateRecognChannels;
+                    case CountedLicElements.PeopleCounter:
+                        return MaxPeopleCntChannels;
+                    case CountedLicElements.Tracking:
+                        return MaxTrackingChannels;
+                    case CountedLicElements.CrowdCounting:
+                        return MaxCrowdCountingChannels;
+                    case CountedLicElements.HeatMap:
+                        return MaxHeatMapChannels;
+                    case CountedLicElements.QueueCounter:
+                        return MaxQueueCounterChannels;
+                    case CountedLicElements.AbandonedObject:
+                        return MaxAbandonedObjectChannels;
+                    case CountedLicElements.FishEye:
+                        return MaxFishEyeChannels;
+                    case CountedLicElements.AutoMarshal:
+                        return MaxAutoMarshalChannels;
+                    case CountedLicElements.PersonalControl:
+                        return MaxPersonalControlChannels;
+                    case CountedLicElements.FireAndSmoke:
+                        return MaxFireAndSmokeChannels;
+                    case CountedLicElements.LoudSound:
+                        return MaxLoudSoundChannels;
+                    case CountedLicElements.PeopleCounter3D:
+                        return MaxPeopleCnt3DChannels;
+                    case CountedLicElements.HardHatDetection:
+                        return MaxHardHatDetectionChannels;
+                    case CountedLicElements.ShelfFullness:
+                        return MaxShelfFullnessDetectors;
+                    case CountedLicElements.LightFaceRecognition:
+                        return MaxLightFaceRecognitionChannels;
+                    case CountedLicElements.CompleteFaceRecognition:
+                        return MaxCompleteFaceRecognitionChannels;
+                    case CountedLicElements.VisitorStatisticsFaceRecognition:
+                        return MaxVisitorStatisticsFaceRecognitionChannels;
+                    case CountedLicElements.CameraBuiltInAnalyst:
+                        return MaxCameraBuiltInAnalystChannels;
+                    case CountedLicElements.PosTerminal:
+                        return MaxPosTerminalChannels;
+                    default:
+                        return 0;
+                }
+            }
+        }
+
         public SystemEditions SystemEdition { get; set; }
 
         public ProductEditions ProductEdition { get; set; }
 
         public int MaxServers { get; set; }
+
+        /// <summary>The licence runs out (TimeLimitStringValue says when).</summary>
+        public bool IsTimeLimited { get; set; }
+
+        public string TimeLimitStringValue { get; set; }
+
+        /// <summary>The culture name of the language the licence is for.</summary>
+        public string Language { get; set; }
+
+        public bool IsMaxClientsLimited { get; set; }
+
+        public int MaxClients { get; set; }
+
+        public int MaxReservedChannels { get; set; }
+
+        public bool IsFaceRecognDatabaseLimited { get; set; }
+
+        public int MaxFaceRecognDatabaseSize { get; set; }
+
+        /// <summary>The server takes its licence from a network licence server.</summary>
+        public bool NetworkLicense { get; set; }
+
+        /// <summary>The server may run as a video analytics server for others.</summary>
+        public bool VideoAnalystServerLicense { get; set; }
+
+        public bool DortevikIntegration { get; set; }
 
         public int MaxCameras { get; set; }
 

@@ -50,6 +50,56 @@ namespace Gardalor.Config
         }
 
         /// <summary>The edition the licence is issued for.</summary>
+        /// <summary>The video analytics the counted module licenses; Guid.Empty for a module that is no analytics.</summary>
+        public static Guid GetLicElementAnalyticId(CountedLicElements element)
+        {
+            switch (element)
+            {
+                case CountedLicElements.FaceDetector:
+                    return new Guid("57EA4B56-559B-4AB7-B8A7-80EB116BF56D");
+                case CountedLicElements.InteractiveSearch:
+                    return new Guid("11EA4B56-559B-4AB7-B8A7-80EB116BF56D");
+                case CountedLicElements.PlateRecognition:
+                    return new Guid("B102C212-4E53-3BA0-83A3-E761274BCBA9");
+                case CountedLicElements.PeopleCounter:
+                    return new Guid("3FD6A594-8795-44F9-B1E1-8D53112E518C");
+                case CountedLicElements.Tracking:
+                    return new Guid("86C4DA90-11F3-4EF6-9420-8EAEB1D565A0");
+                case CountedLicElements.CrowdCounting:
+                    return new Guid("65051ABD-6493-4078-A187-628A1E04FCEF");
+                case CountedLicElements.HeatMap:
+                    return new Guid("EDF48EE0-78B0-45C0-93A0-98E739996124");
+                case CountedLicElements.QueueCounter:
+                    return new Guid("35FC4843-AE5F-4954-8C38-B899224ED576");
+                case CountedLicElements.AbandonedObject:
+                    return new Guid("EDF48EE0-55B0-75C0-93A0-98E739AA6124");
+                case CountedLicElements.FishEye:
+                    return new Guid("A20F7DEA-F95E-4259-854D-85A2CC3D63D2");
+                case CountedLicElements.AutoMarshal:
+                    return new Guid("5E779E1C-6AC9-4561-A004-1F4B11760B31");
+                case CountedLicElements.PersonalControl:
+                    return new Guid("C1E048A3-362B-4902-B588-51EA50A4B497");
+                case CountedLicElements.FireAndSmoke:
+                    return new Guid("F41B3543-2738-4D8B-9FCE-E2399A7E9220");
+                case CountedLicElements.LoudSound:
+                    return new Guid("07EA4B56-559B-4AB7-B8A7-80EB116BF56D");
+                case CountedLicElements.PeopleCounter3D:
+                    return new Guid("19E81851-F745-4F71-AE70-1D4B7BC3900B");
+                case CountedLicElements.HardHatDetection:
+                    return new Guid("AC4507D5-3F91-43B2-BD43-7832E7A984AD");
+                case CountedLicElements.ShelfFullness:
+                    return new Guid("4DB4D1D7-1F67-440F-9ED2-182C78184105");
+                case CountedLicElements.LightFaceRecognition:
+                    return new Guid("74C3C7B3-21CC-440D-9AE4-8A041EADC240");
+                case CountedLicElements.CompleteFaceRecognition:
+                    return new Guid("F5F3730A-715B-402D-A660-EAAE2832A613");
+                case CountedLicElements.VisitorStatisticsFaceRecognition:
+                    return new Guid("BB3B38A2-22D4-41B1-A577-32F2CF109F2B");
+                default:
+                    return Guid.Empty;
+            }
+        }
+
         public static SystemEditions DetermineSystemEdition(LicParams licParams)
         {
             return licParams == null ? SystemEditions.Undefined : licParams.SystemEdition;

@@ -12,6 +12,12 @@ namespace Gardalor.Config
             return _protocol;
         }
 
+        /// <summary>GetProtocol under the name some callers use.</summary>
+        public static NetworkProtocol GetNetworkProtocol()
+        {
+            return GetProtocol();
+        }
+
         public static void SetProtocol(NetworkProtocol protocol)
         {
             _protocol = protocol;

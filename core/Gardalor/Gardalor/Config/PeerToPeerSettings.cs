@@ -4,5 +4,10 @@ namespace Gardalor.Config
     public class PeerToPeerSettings
     {
         public User PeerToPeerUser { get; set; }
+
+        public bool IsPeerToPeerEnabled { get; set; }
+
+        /// <summary>The id the cloud gave this system.</summary>
+        public System.Guid SystemId { get; set; }
     }
 }

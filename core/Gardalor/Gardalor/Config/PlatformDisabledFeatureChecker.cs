@@ -41,6 +41,12 @@ namespace Gardalor.Config
         }
 
         /// <summary>An analytics module no platform flag stands for is never left out.</summary>
+        /// <summary>The outside-system plug-in (an event processor, by its id) can't run on the server's platform.</summary>
+        public static bool IsExternalPluginDisabled(Guid eventProcessorId, SecServer server)
+        {
+            return IsAnalyticDisabled(eventProcessorId, server);
+        }
+
         public static bool IsAnalyticDisabled(Guid analyticId, SecServer server)
         {
             return AnalyticFeatures.TryGetValue(analyticId, out PlatformDisabledFeatures feature) && IsFeatureDisabled(feature, server);

@@ -10,5 +10,8 @@ namespace Gardalor.Config
     public class PlatformInformation
     {
         public PlatformDisabledFeatures PlatformDisabledFeatures { get; set; }
+
+        /// <summary>The operating system the server runs on.</summary>
+        public PlatformOperatingSystem OperatingSystem { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace Gardalor.Config
     {
         Undefined,
         Monoblock,
-        Lite
+        Lite,
+        ProfessionalWithFaceDetector
     }
 }

@@ -15,6 +15,17 @@ namespace Gardalor.Config
         /// <summary>The device model (driver) of the channel's camera; Guid.Empty when none is chosen.</summary>
         public Guid DevTypeId { get; set; }
 
+        /// <summary>The model name of the channel's device type (from the device registry); empty for an unknown type.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string DevModelName
+        {
+            get
+            {
+                Gardalor.IpDevices.Registration.DevType_RegInfo devType;
+                return Gardalor.IPDevice.DevTypesManager.GetInstance().DevTypes.TryGetValue(DevTypeId, out devType) ? devType.DevTypeModelName : string.Empty;
+            }
+        }
+
         /// <summary>The settings of each stream of the camera.</summary>
         public Dictionary<StreamTypes, CameraStreamSettings> StreamsSettings { get; set; } = new Dictionary<StreamTypes, CameraStreamSettings>();
 
@@ -80,6 +91,12 @@ namespace Gardalor.Config
         public bool IsAttachedAnalyst(string analystId)
         {
             return AttachedAnalysts.Contains(new Guid(analystId));
+        }
+
+        /// <summary>True when the analytics module with this id is attached to the channel.</summary>
+        public bool IsAttachedAnalyst(Guid analystId)
+        {
+            return AttachedAnalysts.Contains(analystId);
         }
 
         /// <summary>True when the event processor with this id (a Guid string) is attached to the channel.</summary>
@@ -151,6 +168,14 @@ namespace Gardalor.Config
         public StreamTypes ArchiveStreamType { get; set; }
 
         public SubStreamParameters MainStreamSettings => StreamsSettings[StreamTypes.MainStream].Parameters;
+
+        /// <summary>How the main stream's picture is turned.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public RotationModes MainStreamRotationMode
+        {
+            get => StreamsSettings[StreamTypes.MainStream].RotationMode;
+            set => StreamsSettings[StreamTypes.MainStream].RotationMode = value;
+        }
 
         public SubStreamParameters AlternativeStreamSettings => StreamsSettings[StreamTypes.AlternativeStream].Parameters;
 

@@ -25,9 +25,28 @@ namespace Gardalor.Config
             set { ServerNetworkInfo.Port = value; }
         }
 
+        /// <summary>The server's HTTPS port; kept in ServerNetworkInfo.</summary>
+        public int SslPort
+        {
+            get { return ServerNetworkInfo.SslPort; }
+            set { ServerNetworkInfo.SslPort = value; }
+        }
+
         public ServerNetworkInfo ServerNetworkInfo { get; set; } = new ServerNetworkInfo();
 
+        /// <summary>The IANA id of the server's time zone; null for the zone of the machine it runs on.</summary>
+        public string TimeZoneId { get; set; }
+
+        /// <summary>The standby server takes over the channels of every server at once, not one server's.</summary>
+        public bool UseConstantReservation { get; set; }
+
+        /// <summary>The standby server takes over a failed server's channels without waiting.</summary>
+        public bool UseFastReservation { get; set; }
+
         public bool IsReplicationServer { get; set; }
+
+        /// <summary>When the server, as a replication server, copies the archive.</summary>
+        public ReplicationSheduler ReplicationSheduler { get; set; } = new ReplicationSheduler();
 
         /// <summary>The server runs video analytics for other servers.</summary>
         public bool IsVideoAnalyticsServerRole { get; set; }

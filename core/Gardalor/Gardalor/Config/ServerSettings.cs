@@ -27,5 +27,41 @@ namespace Gardalor.Config
 
         /// <summary>The MAC address of the adapter multicast is sent from; empty: chosen by the server.</summary>
         public string MulticastInterfaceMacAddress;
+
+        /// <summary>The edition of the server program these settings belong to.</summary>
+        public BrirarelEditions BrirarelEdition;
+
+        public RtspServerSettings RtspServerSettings = new RtspServerSettings();
+
+        public OnvifServerSettings OnvifServerSettings = new OnvifServerSettings(false, string.Empty);
+
+        public EventsSaveSettings EventsSaveSettings = new EventsSaveSettings();
+
+        public bool IsDortevikIntegrationEnabled;
+
+        /// <summary>The server opens its ports on the router by UPnP.</summary>
+        public bool IsUseUpnp;
+
+        /// <summary>The server hands the client update to clients that connect with an older version.</summary>
+        public bool IsClientAutoUpdateEnabled;
+
+        /// <summary>The server's synchronizations with outside systems (SynchronizationSettings list as JSON).</summary>
+        public string ExternalSystemDataSynchronizationSettingsJsonString;
+
+        public bool IsExternalSystemDataSynchronizationEnabled;
+
+        /// <summary>A watchdog board on a serial port restarts the computer when the server stops answering.</summary>
+        public bool IsWatchdogEnabled;
+
+        public string WatchdogSerialPortName;
+
+        /// <summary>The minutes the board waits after start before it watches.</summary>
+        public int WatchdogStartIntervalMin;
+
+        /// <summary>A copy that shares nothing with these settings.</summary>
+        public ServerSettings Copy()
+        {
+            return Gardalor.Extensions.ObjectExtensions.DeepClone(this);
+        }
     }
 }

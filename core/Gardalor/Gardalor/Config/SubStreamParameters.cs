@@ -29,7 +29,7 @@ namespace Gardalor.Config
         public bool IsUsingCamProfileSetting { get; set; } = true;
 
         /// <summary>Width x height, as the camera names it (for example "1920x1080").</summary>
-        public string VideoResolution { get; set; }
+        public Resolution VideoResolution { get; set; }
 
         public int FrameRate { get; set; }
 

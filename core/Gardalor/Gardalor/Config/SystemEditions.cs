@@ -5,6 +5,8 @@ namespace Gardalor.Config
     {
         Undefined,
         Professional,
-        Enterprise
+        Enterprise,
+        Ultra,
+        Ultra2
     }
 }

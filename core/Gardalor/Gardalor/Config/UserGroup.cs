@@ -127,6 +127,23 @@ namespace Gardalor.Config
         }
 
         /// <summary>A copy of the group with its rights and lists (the lists copied, not shared).</summary>
+        /// <summary>Gives the group every right: an administrator with full access whom nothing is forbidden.</summary>
+        public void GrantRootPermissions()
+        {
+            foreach (var property in GetType().GetProperties())
+            {
+                if (property.PropertyType == typeof(bool) && property.CanWrite
+                    && (property.Name.StartsWith("Can") || property.Name == nameof(IsAdmin) || property.Name == nameof(FullConfigAccess)))
+                {
+                    property.SetValue(this, true);
+                }
+            }
+            IsJuniorAdmin = false;
+            ForbiddenPlans.Clear();
+            ForbiddenServers.Clear();
+            ForbiddenAnaliticModules.Clear();
+        }
+
         public UserGroup CloneExtendedInfo()
         {
             var clone = (UserGroup)MemberwiseClone();

@@ -51,6 +51,12 @@ namespace Gardalor.ConfigProviding
             return CreateRequestSender().GetSingleUserConfig(priority);
         }
 
+        /// <summary>The bytes of the plan image with the id.</summary>
+        public byte[] GetPlan(Guid planId)
+        {
+            return CreateRequestSender().GetPlan(planId);
+        }
+
         private ConfigProviderRequestSender CreateRequestSender()
         {
             return new ConfigProviderRequestSender(ServerUrls, AuthInfo, _timeoutMs);

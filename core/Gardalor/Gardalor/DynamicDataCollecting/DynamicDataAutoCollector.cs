@@ -43,40 +43,18 @@ namespace Gardalor.DynamicDataCollecting
             _cancellation.Cancel();
         }
 
+        /// <summary>Collects every source's data once now, besides the regular rounds.</summary>
+        public Task CollectDataAsync()
+        {
+            return Task.Run(() => CollectRound(_cancellation.Token));
+        }
+
         private async Task CollectAsync()
         {
             var token = _cancellation.Token;
             while (!token.IsCancellationRequested)
             {
-                foreach (var sourceId in _receiver.Sources.ToList())
-                {
-                    if (token.IsCancellationRequested)
-                    {
-                        return;
-                    }
-                    T data;
-                    try
-                    {
-                        data = _receiver.ReceiveData(sourceId);
-                    }
-                    catch (Exception exception)
-                    {
-                        LoggerFactory.LogException(exception, "Collecting data of " + sourceId);
-                        data = default(T);
-                    }
-                    lock (_data)
-                    {
-                        if (data == null)
-                        {
-                            _data.Remove(sourceId);
-                        }
-                        else
-                        {
-                            _data[sourceId] = data;
-                        }
-                    }
-                    DataUpdated?.Invoke(sourceId);
-                }
+                CollectRound(token);
                 try
                 {
                     await Task.Delay(_intervalMs, token);
@@ -85,6 +63,39 @@ namespace Gardalor.DynamicDataCollecting
                 {
                     return;
                 }
+            }
+        }
+
+        private void CollectRound(CancellationToken token)
+        {
+            foreach (var sourceId in _receiver.Sources.ToList())
+            {
+                if (token.IsCancellationRequested)
+                {
+                    return;
+                }
+                T data;
+                try
+                {
+                    data = _receiver.ReceiveData(sourceId);
+                }
+                catch (Exception exception)
+                {
+                    LoggerFactory.LogException(exception, "Collecting data of " + sourceId);
+                    data = default(T);
+                }
+                lock (_data)
+                {
+                    if (data == null)
+                    {
+                        _data.Remove(sourceId);
+                    }
+                    else
+                    {
+                        _data[sourceId] = data;
+                    }
+                }
+                DataUpdated?.Invoke(sourceId);
             }
         }
     }

@@ -9,5 +9,8 @@ namespace Gardalor.DynamicDataCollecting
         event Action<Guid> DataUpdated;
 
         Dictionary<Guid, T> CollectedDataMap();
+
+        /// <summary>Collects every source's data once now.</summary>
+        System.Threading.Tasks.Task CollectDataAsync();
     }
 }

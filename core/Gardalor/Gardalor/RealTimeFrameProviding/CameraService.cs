@@ -21,5 +21,19 @@ namespace Gardalor.RealTimeFrameProviding
         {
             _streams.Add(streamType);
         }
+
+        public void StopReceiving(ChannelStreamTypes streamType)
+        {
+            _streams.Remove(streamType);
+        }
+
+        /// <summary>An event from the device (a RawEvent or the driver's IpDeviceEvent).</summary>
+        public event System.EventHandler<NewEventEventArgs> NewEvent;
+
+        /// <summary>Passes an event the device sent to those following the service.</summary>
+        public void RaiseNewEvent(object deviceEvent)
+        {
+            NewEvent?.Invoke(this, new NewEventEventArgs(deviceEvent));
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
@@ -26,6 +27,16 @@ namespace Gardalor.RealTimeFrameProviding
 
             var description = member.GetCustomAttribute<DescriptionAttribute>();
             return description == null ? member.Name : localizationManager.Translate(description.Description);
+        }
+
+        /// <summary>Every member of the enum with its value and display text, in declaration order.</summary>
+        public static List<EnumDescriptionWithIntValue> GetEnumDescriptionsListFromType(Type enumType, ILocalizationManager localizationManager)
+        {
+            return enumType.GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Select(field => Convert.ToInt32(field.GetValue(null)))
+                .Distinct()
+                .Select(value => new EnumDescriptionWithIntValue(value, GetEnumDescriptionFromIntValue(enumType, value, localizationManager)))
+                .ToList();
         }
     }
 }

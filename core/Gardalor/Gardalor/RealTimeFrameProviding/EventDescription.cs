@@ -37,6 +37,9 @@ namespace Gardalor.RealTimeFrameProviding
             }
         }
 
+        /// <summary>The actions a new channel's scenario runs on the event unless the user changes them.</summary>
+        public List<Gardalor.Action_.IAction> ActionsByDefault { get; } = new List<Gardalor.Action_.IAction>();
+
         /// <summary>Scenarios are not offered the event type.</summary>
         public bool NotUseInScenarios
         {

@@ -5,12 +5,10 @@ namespace Gardalor.RealTimeFrameProviding
     /// <summary>A camera channel as the program runs it: commands to the channel go through its command processor.</summary>
     public class RealTimeCameraChannel
     {
-        private readonly CommandProcessor _commandProcessor;
-
         public RealTimeCameraChannel(Guid channelId, CommandProcessor commandProcessor)
         {
             ChannelId = channelId;
-            _commandProcessor = commandProcessor;
+            CommandProcessor = commandProcessor;
         }
 
         /// <summary>A channel a viewer opens by itself, before its channel definition is known.</summary>
@@ -20,13 +18,19 @@ namespace Gardalor.RealTimeFrameProviding
             ReceiveSound = receiveSound;
         }
 
-        public Guid ChannelId { get; private set; }
+        public Guid ChannelId { get; set; }
 
         public bool ReceiveVideo { get; }
 
         public bool ReceiveSound { get; }
 
         public CameraService CameraService { get; set; }
+
+        /// <summary>Runs the channel's commands (PTZ, outputs, recording).</summary>
+        public CommandProcessor CommandProcessor { get; set; }
+
+        /// <summary>The server that gives the channel; null while no server is known.</summary>
+        public Gardalor.ClientServer.ServerUrls ServerUrls { get; set; }
 
         public Gardalor.Config.SecChannel ChDef
         {
@@ -48,9 +52,14 @@ namespace Gardalor.RealTimeFrameProviding
             CameraService.StartReceiving(streamType);
         }
 
+        public void StopReceivingFrames(ChannelStreamTypes streamType)
+        {
+            CameraService.StopReceiving(streamType);
+        }
+
         public void ExecCommand(ChannelCommand command, bool useAsyncMode)
         {
-            _commandProcessor.ExecCommand(command, useAsyncMode);
+            CommandProcessor.ExecCommand(command, useAsyncMode);
         }
     }
 }

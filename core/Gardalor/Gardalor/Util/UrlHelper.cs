@@ -34,6 +34,19 @@ namespace Gardalor.Util
         }
 
         /// <summary>Https for an https URL, else Http.</summary>
+        /// <summary>The host and port of an address ("host:port" or a URL); GardalorException when it names none.</summary>
+        public static Tuple<string, int> GetHostAndPortFromUrl(string url)
+        {
+            Uri uri;
+            if (string.IsNullOrWhiteSpace(url)
+                || !(Uri.TryCreate(url, UriKind.Absolute, out uri) && !string.IsNullOrEmpty(uri.Host) && !uri.IsFile
+                     || Uri.TryCreate("http://" + url, UriKind.Absolute, out uri) && !string.IsNullOrEmpty(uri.Host)))
+            {
+                throw new GardalorException("Not a network address: " + url);
+            }
+            return Tuple.Create(uri.Host, uri.Port);
+        }
+
         public static NetworkProtocol GetNetworkProtocolFromUrl(string url)
         {
             Uri uri = ToUri(url);
@@ -65,6 +78,57 @@ namespace Gardalor.Util
             }
             IPAddress address;
             return IPAddress.TryParse(host, out address) && IPAddress.IsLoopback(address);
+        }
+
+        /// <summary>
+        /// The host or the port of a device's address ("host", "host:port", "[IPv6]", "[IPv6]:port", with or
+        /// without a scheme); the default when the address has no such part. An IPv6 host comes without brackets.
+        /// </summary>
+        public static string GetAddrPointPart(string addressPoint, AddrPointPart part, string defaultValue)
+        {
+            if (string.IsNullOrWhiteSpace(addressPoint))
+            {
+                return defaultValue;
+            }
+
+            string address = addressPoint.Trim();
+            int schemeEnd = address.IndexOf("://", StringComparison.Ordinal);
+            if (schemeEnd >= 0)
+            {
+                address = address.Substring(schemeEnd + 3);
+            }
+
+            int pathStart = address.IndexOf('/');
+            if (pathStart >= 0)
+            {
+                address = address.Substring(0, pathStart);
+            }
+
+            string host;
+            string port = null;
+            if (address.StartsWith("["))
+            {
+                int closing = address.IndexOf(']');
+                host = closing < 0 ? address.Substring(1) : address.Substring(1, closing - 1);
+                if (closing >= 0 && closing + 1 < address.Length && address[closing + 1] == ':')
+                {
+                    port = address.Substring(closing + 2);
+                }
+            }
+            else if (address.IndexOf(':') != address.LastIndexOf(':'))
+            {
+                // A bare IPv6 address: all colons belong to the host.
+                host = address;
+            }
+            else
+            {
+                int colon = address.IndexOf(':');
+                host = colon < 0 ? address : address.Substring(0, colon);
+                port = colon < 0 ? null : address.Substring(colon + 1);
+            }
+
+            string result = part == AddrPointPart.Port ? port : host;
+            return string.IsNullOrEmpty(result) ? defaultValue : result;
         }
 
         public static Uri ToUri(string url)

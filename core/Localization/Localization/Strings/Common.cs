@@ -8,6 +8,10 @@ namespace Localization.Strings
     /// </summary>
     public class Common : CommonTables.Main
     {
+        public class Action : CommonTables.Action
+        {
+        }
+
         public class Config
         {
             public class SecChannel : CommonTables.Config.SecChannel

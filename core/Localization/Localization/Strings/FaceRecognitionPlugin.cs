@@ -15,5 +15,9 @@ namespace Localization.Strings
         public class SettingsWindow : FaceRecognitionPluginTables.SettingsWindow
         {
         }
+
+        public class Catalog : FaceRecognitionPluginTables.Catalog
+        {
+        }
     }
 }

@@ -11,5 +11,13 @@ namespace Gardalor.GUI.Mail
         {
             return !string.IsNullOrEmpty(email) && EmailPattern.IsMatch(email);
         }
+
+        /// <summary>The result shown beside an address field: empty for a valid address, else an error.</summary>
+        public GUISDK.Validators.ValidationResult GetValidationResult(string email)
+        {
+            return IsValidEmail(email)
+                ? GUISDK.Validators.ValidationResult.Empty
+                : new GUISDK.Validators.ValidationResult(GUISDK.ValidationStatus.Error, Localization.Strings.GUISDK.Validators.InvalidEmail);
+        }
     }
 }

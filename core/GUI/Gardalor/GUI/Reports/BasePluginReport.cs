@@ -12,7 +12,7 @@ namespace Gardalor.GUI.Reports
     /// (BuildReportInBackgroundThread), which raises SuccesCompleted when its result is shown.
     /// SettingsChanged tells the client that the report replaced its settings control.
     /// </summary>
-    public abstract class BasePluginReport<TReportState> : IReport, IDisposable
+    public abstract class BasePluginReport<TReportState> : IPluginReport
     {
         public event Action SettingsChanged;
 

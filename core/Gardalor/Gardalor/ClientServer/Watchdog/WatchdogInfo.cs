@@ -8,5 +8,9 @@ namespace Gardalor.ClientServer.Watchdog
     [Serializable, GardalorSerializable]
     public class WatchdogInfo
     {
+        public string FirmwareVersion { get; set; }
+
+        /// <summary>The serial port the board answered on (an autosearch finds it).</summary>
+        public string PortName { get; set; }
     }
 }

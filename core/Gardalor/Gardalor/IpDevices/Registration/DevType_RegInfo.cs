@@ -76,5 +76,20 @@ namespace Gardalor.IpDevices.Registration
         public CameraBuiltInAnalystDescription[] CameraBuiltInAnalysts { get; set; } = new CameraBuiltInAnalystDescription[0];
 
         public List<ExternalNetworkPortDescriptor> ExternalNetworkPortDescriptors { get; set; } = new List<ExternalNetworkPortDescriptor>();
+
+        public DevType_Capabilities Capabilities { get; set; }
+
+        /// <summary>The frame sizes the model can send.</summary>
+        public List<Resolution> Resolutions { get; set; } = new List<Resolution>();
+
+        /// <summary>Opens the model's camera service; set by the model's driver (with IsSupportOfGetCameraServiceMethod).</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public Func<ConnectionParameters, List<SubStreamParameters>, ICameraServiceProvider> CameraServiceFactory { get; set; }
+
+        /// <summary>The model's camera service for a device reached with these parameters; null when the driver has none.</summary>
+        public ICameraServiceProvider GetCameraService(ConnectionParameters connectionParameters, List<SubStreamParameters> subStreamParameters)
+        {
+            return CameraServiceFactory?.Invoke(connectionParameters, subStreamParameters);
+        }
     }
 }

@@ -10,6 +10,11 @@ namespace Gardalor.IpDevices.Registration
         Resolution = 1,
         FrameRate = 2,
         Compression = 4,
-        Profile = 8
+        Profile = 8,
+
+        /// <summary>The same flags under the names the stream settings dialog reads.</summary>
+        HasResolution = Resolution,
+        HasFrameRate = FrameRate,
+        HasCompression = Compression
     }
 }

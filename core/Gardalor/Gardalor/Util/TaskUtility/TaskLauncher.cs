@@ -17,6 +17,13 @@ namespace Gardalor.Util.TaskUtility
             return Task.Factory.StartNew(function, TaskCreationOptions.LongRunning);
         }
 
+        /// <summary>Runs a long action on its own thread; an exception is logged with the message and not passed on.</summary>
+        public static Task RunLongRunningTaskAsync(Action action, string errorMessage)
+        {
+            return Task.Factory.StartNew(action, TaskCreationOptions.LongRunning)
+                .ContinueWith(task => ErrorLogger.LogException(task.Exception, errorMessage), TaskContinuationOptions.OnlyOnFaulted);
+        }
+
         /// <summary>Starts the asynchronous function without waiting; an exception is logged with the message.</summary>
         public static void LaunchTask(Func<Task> function, string errorMessage)
         {

@@ -21,7 +21,7 @@ namespace Gardalor.VGC.VideoServer
         public void FindSpecialEvents(FindSpecialEventsOptions options, out List<IArchiveEvent> events)
         {
             var searchParams = new SpecialEventsSearchParams(options.CamerasIds, options.EventType, options.EventCategories,
-                options.FromTime, options.ToTime, false, 0, options.LimitCount, null, options.RawQueryOptions);
+                options.FromTime, options.ToTime, true, 0, options.LimitCount, null, options.RawQueryOptions);
             events = _archiveEventsReaderFactory.CreateArchiveEventsReader().FindSpecialEvents(searchParams).Events
                 .Where(e => options.AllowedChannelIdSelection == null || options.AllowedChannelIdSelection.IsSelected(e.ChannelId))
                 .ToList();

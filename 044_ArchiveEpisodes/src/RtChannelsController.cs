@@ -6,10 +6,10 @@ using Gardalor.Config.ConfigProviding;
 using Gardalor.RealTimeFrameProviding;
 
 /// <summary>
-/// The client's running channels: a channel of the current config runs once it is asked for, its
-/// commands routed to the servers that own it.
+/// A program's running channels (the client's, the configurator's): a channel of the current config
+/// runs once it is asked for, its commands routed to the servers that own it.
 /// </summary>
-internal class RtChannelsController : IRtChannelsController
+public class RtChannelsController : IRtChannelsController
 {
     private readonly ICommonConfigReader _commonConfigReader;
     private readonly IServerForChannelResolver _serverForChannelResolver;

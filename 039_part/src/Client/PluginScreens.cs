@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Gardalor;
+using Gardalor.GUI;
+using Gardalor.GUI.Reports;
+using Localization;
+
+/// <summary>
+/// What the client's window shows of its plug-ins: the menu entries they registered that are active
+/// for the signed-in user, and their reports, one open at a time. A report is created when opened,
+/// initialized with the plug-ins' tool set (with the settings given, or its defaults) and built
+/// through BuildReportAsync. A plug-in opens its report through OpenReports.
+/// </summary>
+internal class PluginScreens : IPluginInteractionController
+{
+    private readonly PluginHost _pluginHost;
+    private readonly IPluginClientToolSet _pluginToolSet;
+    private readonly IFullScreenController _fullScreenController;
+    private List<IClientPluginMenuItem> _menuItems;
+    private CancellationTokenSource _reportBuilding;
+
+    public PluginScreens(PluginHost pluginHost, IPluginClientToolSet pluginToolSet, IFullScreenController fullScreenController)
+    {
+        _pluginHost = pluginHost;
+        _pluginToolSet = pluginToolSet;
+        _fullScreenController = fullScreenController;
+    }
+
+    /// <summary>Raised when a report is opened: the window shows its controls (and builds it when it builds at startup).</summary>
+    public event Action<IPluginReport> ReportOpened;
+
+    public IPluginReport OpenedReport { get; private set; }
+
+    /// <summary>The registered reports, in the order the plug-ins registered them.</summary>
+    public IReadOnlyList<Type> ReportTypes => _pluginHost.Reports;
+
+    /// <summary>A report's name: its ReportLocalizedName translated, else its type's name.</summary>
+    public static string GetReportName(Type reportType)
+    {
+        var localizedName = reportType.GetCustomAttribute<ReportLocalizedNameAttribute>();
+        return localizedName == null ? reportType.Name : LocalizationManager.Instance.Translate(localizedName.Key);
+    }
+
+    /// <summary>The registered menu entries (each created once) that say they are active now.</summary>
+    public List<IClientPluginMenuItem> GetActiveMenuItems()
+    {
+        _menuItems = _menuItems ?? _pluginHost.ClientMenuItems.Select(type => (IClientPluginMenuItem)Activator.CreateInstance(type, true)).ToList();
+        return _menuItems.Where(item => item.HasActivePlugins(_pluginToolSet)).ToList();
+    }
+
+    /// <summary>Opens the report in place of the one open.</summary>
+    public IPluginReport OpenReport(Type reportType, IPluginReportSettings pluginReportSettings)
+    {
+        CloseReport();
+        var report = (IPluginReport)Activator.CreateInstance(reportType, true);
+        report.Initialize(_pluginToolSet, pluginReportSettings ?? new DefaultReportSettings(), _fullScreenController);
+        OpenedReport = report;
+        ReportOpened?.Invoke(report);
+        return report;
+    }
+
+    /// <summary>Opens the first registered report attached to the plug-in; none is opened when it has none.</summary>
+    public void OpenReports(Guid pluginId, IPluginReportSettings pluginReportSettings)
+    {
+        Type reportType = ReportTypes.FirstOrDefault(type => type.GetCustomAttribute<ReportAttachToPluginAttribute>()?.PluginId == pluginId);
+        if (reportType == null)
+        {
+            AppLog.Info("No report of the plug-in " + pluginId + " is loaded");
+            return;
+        }
+        OpenReport(reportType, pluginReportSettings);
+    }
+
+    /// <summary>
+    /// Builds the open report; a build still running is cancelled. Throws the report's
+    /// ReportBuildingException when its settings don't allow a build.
+    /// </summary>
+    public Task BuildReportAsync()
+    {
+        _reportBuilding?.Cancel();
+        _reportBuilding = new CancellationTokenSource();
+        return OpenedReport.BuildReportAsync(_reportBuilding.Token);
+    }
+
+    public void CloseReport()
+    {
+        _reportBuilding?.Cancel();
+        OpenedReport?.Dispose();
+        OpenedReport = null;
+    }
+
+    /// <summary>The settings a report opened by the user starts from: its own defaults.</summary>
+    private sealed class DefaultReportSettings : IPluginReportSettings
+    {
+    }
+}

@@ -1,5 +1,0 @@
-using Gardalor.Config;
-
-internal class MultiServerConfigReader : IMultiServerConfigReader
-{
-}

@@ -1,0 +1,10 @@
+namespace Gardalor.ClientServer
+{
+    /// <summary>The problem a server last had.</summary>
+    public enum ServerProblems
+    {
+        None,
+        NotConnected,
+        ArchiveError
+    }
+}

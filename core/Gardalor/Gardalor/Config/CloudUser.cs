@@ -1,0 +1,7 @@
+namespace Gardalor.Config
+{
+    /// <summary>The user that the cloud signs in as for peer-to-peer access.</summary>
+    public class CloudUser : User
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Gardalor
+{
+    /// <summary>What the product type shows of the services settings.</summary>
+    public interface IProductTypeServices
+    {
+        bool IsServicesSettingsHidden();
+
+        bool IsServicesConnectionHidden();
+    }
+}
