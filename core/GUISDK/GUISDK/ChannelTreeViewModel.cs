@@ -7,14 +7,14 @@ namespace GUISDK
     /// </summary>
     public class ChannelTreeViewModel : TreeViewModel
     {
-        public ChannelTreeViewModel(TreeItemType treeItemType, ISecItemDescription description) : base(treeItemType)
+        public ChannelTreeViewModel(TreeItemType treeItemType, ISecObjectOrChanelDescription description) : base(treeItemType)
         {
             Description = description;
             Name = description?.Name;
         }
 
         /// <summary>The folder or channel the node stands for.</summary>
-        public ISecItemDescription Description { get; }
+        public ISecObjectOrChanelDescription Description { get; }
 
         public int ChildCount => Children.Count;
 

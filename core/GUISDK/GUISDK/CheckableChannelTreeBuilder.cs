@@ -10,9 +10,11 @@ namespace GUISDK
     /// Fills a tree with a check box for each channel of the configuration that may be chosen, and tells
     /// which are checked. CheckedStateChanged is raised with the node whose check changed.
     /// </summary>
-    public class CheckableChannelTreeBuilder
+    public class CheckableChannelTreeBuilder : IDisposable
     {
         private readonly List<CheckableChannelTreeViewModel> _channelNodes = new List<CheckableChannelTreeViewModel>();
+        private readonly List<CheckableChannelTreeViewModel> _contentNodes = new List<CheckableChannelTreeViewModel>();
+        private IExtendedTree _tree;
 
         public event Action<CheckableChannelTreeViewModel> CheckedStateChanged;
 
@@ -23,8 +25,9 @@ namespace GUISDK
         public void BuildChannelsTree(IExtendedTree tree, ISecObjectDescription rootSecObjectDescription, ICollection<Guid> allowedChannels,
             bool hideDisabledChannels = false)
         {
+            Dispose();
+            _tree = tree;
             tree.Collection.Clear();
-            _channelNodes.Clear();
             IEnumerable<IChannelDescription> channels = rootSecObjectDescription.GetAllChildrenChannelDescriptions()
                 .Where(channel => allowedChannels == null || allowedChannels.Contains(channel.Id))
                 .Where(channel => !hideDisabledChannels || !channel.IsDisabled);
@@ -50,6 +53,46 @@ namespace GUISDK
         public IEnumerable<CheckableChannelTreeViewModel> GetCheckedChannels()
         {
             return _channelNodes.Where(node => node.IsChecked == true).ToList();
+        }
+
+        /// <summary>The checked nodes (channels and their parts) of the kinds given.</summary>
+        public List<CheckableChannelTreeViewModel> GetCheckedChannels(IEnumerable<TreeItemType> treeItemTypes)
+        {
+            var types = new HashSet<TreeItemType>(treeItemTypes);
+            return _channelNodes.Concat(_contentNodes).Where(node => types.Contains(node.TreeItemType) && node.IsChecked == true).ToList();
+        }
+
+        /// <summary>The first node of the tree; null before the tree is built or when it is empty.</summary>
+        public CheckableChannelTreeViewModel TopVisibleNode => _channelNodes.FirstOrDefault();
+
+        /// <summary>Puts under each channel's node the nodes the function makes for it (its zones).</summary>
+        public void BuildContentForChannelNode(Func<CheckableChannelTreeViewModel, IEnumerable<CheckableChannelTreeViewModel>> createContentNodes)
+        {
+            foreach (CheckableChannelTreeViewModel channelNode in _channelNodes)
+            {
+                foreach (CheckableChannelTreeViewModel contentNode in createContentNodes(channelNode))
+                {
+                    contentNode.PropertyChanged += OnNodePropertyChanged;
+                    _contentNodes.Add(contentNode);
+                    channelNode.Children.Add(contentNode);
+                }
+            }
+        }
+
+        public void ExpandAllTree(bool isExpanded)
+        {
+            _tree?.ExpandAllTree(isExpanded);
+        }
+
+        public void Dispose()
+        {
+            foreach (CheckableChannelTreeViewModel node in _channelNodes.Concat(_contentNodes))
+            {
+                node.PropertyChanged -= OnNodePropertyChanged;
+            }
+
+            _channelNodes.Clear();
+            _contentNodes.Clear();
         }
 
         public List<Guid> GetCheckedChannelsIds()

@@ -9,7 +9,7 @@ namespace GUISDK
     /// </summary>
     public class ConfigureChannelsTreeViewModel : ChannelTreeViewModel
     {
-        public ConfigureChannelsTreeViewModel(TreeItemType treeItemType, ISecItemDescription description)
+        public ConfigureChannelsTreeViewModel(TreeItemType treeItemType, ISecObjectOrChanelDescription description)
             : base(treeItemType, description)
         {
             IsEditable = true;

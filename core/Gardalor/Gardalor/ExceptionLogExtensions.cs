@@ -20,18 +20,5 @@ namespace Gardalor
         {
             LoggerFactory.LogException(exception, message);
         }
-
-        /// <summary>A state the program can't go on from: the message is logged and thrown.</summary>
-        public static void _FailFast(this string message)
-        {
-            LoggerFactory.LogError(message);
-            throw new GardalorException(message);
-        }
-
-        /// <summary>ToLogError under the name some callers use.</summary>
-        public static void _LogError(this Exception exception, string message)
-        {
-            ToLogError(exception, message);
-        }
     }
 }

@@ -6,7 +6,7 @@ namespace Gardalor
     /// <summary>
     /// A channel as the program's services describe it: its identity, name and the device it reads.
     /// </summary>
-    public interface IChannelDescription : ISecItemDescription
+    public interface IChannelDescription : ISecObjectOrChanelDescription
     {
         bool IsDisabled { get; }
 

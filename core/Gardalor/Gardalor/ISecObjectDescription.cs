@@ -5,7 +5,7 @@ namespace Gardalor
     /// <summary>
     /// A folder of the configuration's channels tree.
     /// </summary>
-    public interface ISecObjectDescription : ISecItemDescription
+    public interface ISecObjectDescription : ISecObjectOrChanelDescription
     {
         /// <summary>
         /// The channels of this folder and of all folders under it.

@@ -14,7 +14,7 @@ namespace Gardalor.GUI
     /// One day of a weekly schedule as Cnt equal slots; a click (or a drag) gives the slots under the
     /// mouse the active status. SelectedInterval holds the day's intervals, one per slot.
     /// </summary>
-    public class DayActiveIntervalSelector : UserControl
+    public class DayActiveIntervalSelector : UserControl, IDisposable
     {
         private readonly UniformGrid _slots = new UniformGrid { Rows = 1 };
         private readonly TextBlock _dayName = new TextBlock { Width = 40 };
@@ -57,6 +57,25 @@ namespace Gardalor.GUI
                 _selectedInterval = value ?? new DayIntervals();
                 Redraw();
             }
+        }
+
+        /// <summary>The day's context menu (copy the day, copy from another day...).</summary>
+        public void SetMenuItems(System.Collections.Generic.IEnumerable<Control> menuItems)
+        {
+            var menu = new ContextMenu();
+            foreach (Control item in menuItems)
+            {
+                menu.Items.Add(item);
+            }
+
+            ContextMenu = menu;
+        }
+
+        /// <summary>Lets go of the day's slots and menu.</summary>
+        public void Dispose()
+        {
+            _slots.Children.Clear();
+            ContextMenu = null;
         }
 
         public static Brush GetColor(SelectedStatus status, bool isHighlighted)

@@ -14,6 +14,12 @@ namespace Gardalor.GUI
         }
 
         /// <summary>The index of the plan with the id in the list, or -1.</summary>
+        /// <summary>The index of the first plan that shows the image, or -1.</summary>
+        public static int GetPlansIndexByImageId(Guid imageId, List<Plan> plans)
+        {
+            return plans.FindIndex(plan => plan.ImageId == imageId);
+        }
+
         public static int GetPlansIndexById(Guid planId, List<Plan> plans)
         {
             return plans.FindIndex(plan => plan.Id == planId);

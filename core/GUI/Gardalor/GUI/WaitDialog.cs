@@ -42,6 +42,16 @@ namespace Gardalor.GUI
             _action = action;
         }
 
+        /// <summary>
+        /// A dialog that shows its loading indicator or not. The dialog is always modal and shown at
+        /// once, so the delay and modality its callers name change nothing.
+        /// </summary>
+        public WaitDialog(Window owner, string statusText, WaitDialogAction action, bool showLoadingIndicator, int showDelayMs, bool isModal)
+            : this(owner, statusText, action)
+        {
+            SetLoadingIndicatorVisible(showLoadingIndicator);
+        }
+
         /// <summary>A dialog over the window that holds the element (a view inside a window); the element may be null.</summary>
         public WaitDialog(FrameworkElement owner, string statusText, WaitDialogAction action)
             : this(owner == null ? null : Window.GetWindow(owner), statusText, action)

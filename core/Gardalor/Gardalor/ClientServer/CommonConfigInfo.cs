@@ -12,7 +12,17 @@ namespace Gardalor.ClientServer
             TimeStamp = timeStamp;
         }
 
+        [Newtonsoft.Json.JsonConstructor]
+        public CommonConfigInfo(Guid revId, Guid prevRevId, DateTime timeStamp)
+            : this(revId, timeStamp)
+        {
+            PrevRevId = prevRevId;
+        }
+
         public Guid RevId { get; }
+
+        /// <summary>The revision the held one was made from.</summary>
+        public Guid PrevRevId { get; }
 
         public DateTime TimeStamp { get; }
     }

@@ -8,6 +8,12 @@ namespace Gardalor.ClientServer
         {
         }
 
+        /// <summary>The next object the server sent; null when it has sent everything.</summary>
+        public object GetNextModelObject()
+        {
+            return ReceiveObject();
+        }
+
         /// <summary>Sends the request and returns the one object the server answers with.</summary>
         public static object GetSingleModelObject(Request request)
         {

@@ -8,6 +8,9 @@ namespace Gardalor.Config
     {
         public Guid ServerId { get; set; }
 
+        /// <summary>The server the channel was bound to before it was moved to ServerId; Guid.Empty when never moved.</summary>
+        public Guid PreviousServerId { get; set; }
+
         /// <summary>The channel's index (its cell) on each map it is placed on, by map id.</summary>
         public Dictionary<Guid, int> SecMapIndexes { get; set; } = new Dictionary<Guid, int>();
 

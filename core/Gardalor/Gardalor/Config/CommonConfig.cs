@@ -352,6 +352,32 @@ namespace Gardalor.Config
         /// <summary>How standby servers take over (e-mail when one does).</summary>
         public ServersReservingSettings ServersReservingSettings { get; set; } = new ServersReservingSettings();
 
+        /// <summary>Remembers the server a moved channel was bound to before (the servers hand its archive over).</summary>
+        public void SavePreviousServerForChannel(Guid channelId, Guid previousServerId)
+        {
+            ChannelsBindings[channelId].PreviousServerId = previousServerId;
+        }
+
+        /// <summary>
+        /// Keeps the bindings in step with the config before it is saved: bindings of channels the
+        /// config no longer has are dropped, and roles held by servers it no longer has are cleared.
+        /// </summary>
+        public void CheckChannelBindingsInConfig()
+        {
+            foreach (var channelId in ChannelsBindings.Keys.Where(id => !ChannelsConfig.HasSecChannel(id)).ToList())
+            {
+                ChannelsBindings.Remove(channelId);
+            }
+            var serverIds = new HashSet<Guid>(Servers.Select(server => server.Id));
+            foreach (var bindings in ChannelsBindings.Values)
+            {
+                if (!serverIds.Contains(bindings.ServerId)) bindings.ServerId = Guid.Empty;
+                if (!serverIds.Contains(bindings.ReservedServerId)) bindings.ReservedServerId = Guid.Empty;
+                if (!serverIds.Contains(bindings.VideoAnalyticsServerId)) bindings.VideoAnalyticsServerId = Guid.Empty;
+                if (!serverIds.Contains(bindings.ReplicationServerId)) bindings.ReplicationServerId = Guid.Empty;
+            }
+        }
+
         /// <summary>The channels bound to the server as their main server.</summary>
         public List<SecChannel> GetServerChannels(Guid serverId)
         {

@@ -17,7 +17,10 @@ namespace Gardalor.RealTimeFrameProviding
 
         public Guid Id { get; }
 
-        /// <summary>The channel and the event; needToSave tells the event is to be stored in the archive.</summary>
+        /// <summary>
+        /// The channel, the event and the raiser's needToSave; which events the archive keeps, their
+        /// type's EventSaveable attribute says (see ArchiveWriter).
+        /// </summary>
         public event Action<Guid, RawEvent, bool> EventReceived;
 
         public void ReceiveEvent(Guid channelId, RawEvent rawEvent, bool needToSave)

@@ -9,6 +9,7 @@ namespace Gardalor.ClientServer.Watchdog
     [Serializable, GardalorSerializable]
     public class WatchdogRequest : SingleObjectRequest
     {
+        [Newtonsoft.Json.JsonConstructor]
         public WatchdogRequest(ServerUrls serverUrls, AuthInfo authInfo, string portName, WatchdogRequestAction action)
             : base(serverUrls, Guid.Empty, authInfo)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Gardalor.ClientServer;
 using Gardalor.ClientServer.ClientLib;
 using Gardalor.ClientServer.Videowall;
@@ -105,6 +106,12 @@ namespace Gardalor.ConfigProviding.Requests
         public void SaveConfig(CommonConfig commonConfig)
         {
             Send(new SaveConfigRequest(ServerUrls, AuthInfo, commonConfig));
+        }
+
+        /// <summary>The ids among these whose plan images the storage doesn't hold.</summary>
+        public List<Guid> GetNonExistedPlans(List<Guid> plansIds)
+        {
+            return Receive<List<Guid>>(new GetNonExistedPlansRequest(ServerUrls, AuthInfo, plansIds));
         }
 
         public void SavePlan(byte[] imageArray, Guid planId)

@@ -58,6 +58,26 @@ namespace GUISDK.Controls.Trees.ViewModels.TreeViewModels
             }
         }
 
+        /// <summary>Checks the node (and so every checkable node under it).</summary>
+        public void SetIsChecked()
+        {
+            IsChecked = true;
+        }
+
+        /// <summary>Gives every node that has checkable children the state its children say (checked, unchecked or mixed).</summary>
+        public void VerifyTreeModel()
+        {
+            foreach (CheckableTreeViewModelWithIcon child in CheckableChildren().ToList())
+            {
+                child.VerifyTreeModel();
+            }
+
+            if (CheckableChildren().Any())
+            {
+                UpdateFromChildren();
+            }
+        }
+
         private void UpdateFromChildren()
         {
             List<bool?> states = CheckableChildren().Select(child => child.IsChecked).Distinct().ToList();

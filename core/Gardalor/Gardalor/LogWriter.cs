@@ -1,6 +1,6 @@
 using System;
 
-namespace Gardalor.Util
+namespace Gardalor
 {
     /// <summary>The program's log under the form some callers use (LogWriter.Instance.Write).</summary>
     public class LogWriter
