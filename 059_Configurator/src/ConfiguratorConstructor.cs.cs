@@ -23,12 +23,9 @@ using CommonTools;
 using Configurator.Common;
 using Configurator.ConnectToServer;
 using Configurator.MainMenu;
-using Configurator.TabAlarms;
 using Configurator.TabApplying;
 using Configurator.TabCameras;
 using Configurator.TabCameras.TabAnalyze;
-using Configurator.TabMap;
-using Configurator.TabMotionDetection;
 using Configurator.TabPlans;
 using Configurator.TabServers.ExternalSystemSync.FileSystem;
 using Configurator.TrialLicensing;
@@ -38,6 +35,7 @@ using GUISDK.GuiEngine;
 using GUISDK.Controls;
 using Localization.Strings.Configurator;
 using Attribute = System.Attribute;
+using ConfiguratorMain = Configurator.MainMenu.ConfiguratorMain;
 using System.Windows.Interop;
 using System.Net.Http;
 using System.ComponentModel;
@@ -200,7 +198,7 @@ namespace Configurator
 
             // True only when the command line gives a server IP, a non-zero port and a user name
             // together. Missing arguments give false.
-            bool isDebug = !string.IsNullOrEmpty(_cmdArgs?.ServerIp) && _cmdArgs.ServerPort != 0 && !string.IsNullOrEmpty(_cmdArgs.UserName);
+            bool isDebug = !string.IsNullOrEmpty(_cmdArgs?.Server) && _cmdArgs.ServerPort != 0 && !string.IsNullOrEmpty(_cmdArgs.User);
             var applicationInfoProvider = new ApplicationInfoProvider(isDebug);
 
             _mainWindow = new McStyledWindow()
@@ -313,12 +311,12 @@ namespace Configurator
 
             _mainWindow.Title = GetTitleOnWindow(_productEditionReader.ProductEdition);
 
-            var channelBindings = new ConfigChannelBindings(config.ChannelsBindings.ConvertTo<Dictionary<Guid, ChannelBindings>>());
+            var channelBindings = new ConfigChannelBindings(config.ChannelsBindings.DeepClone());
 
             var channels = config.ChannelsConfig.SecChannels.Select(a => a.Id).ToList();
-            var serverUrls = new ServerUrls(credentials.GetServerAddress());
+            var serverUrls = new ServerUrls(credentials.ServerUrl);
             var serverInfo = new ConfiguratorServerInfo(serverId, credentials, channelBindings, channels);
-            var advancedConfigProvider = new AdvancedConfigProvider(serverUrls, credentials.GetAuth());
+            var advancedConfigProvider = new AdvancedConfigProvider(serverUrls, credentials.AuthInfo);
 
             var pluginSettings = new PluginSettings(config);
             // A server id of Guid.Empty marks a configuration that has not been saved to a server
@@ -337,13 +335,12 @@ namespace Configurator
 
             // A new configuration has no matching login yet, so its first user is taken. First()
             // throws if that configuration has no users.
-            var user = isNewConfig ? config.Users.First() : config.FindUserByAuthInfo(credentials.GetAuth());
+            var user = isNewConfig ? config.Users.First() : config.FindUserByAuthInfo(credentials.AuthInfo);
             var channelServerProvider = new ChannelServerProvider(config, user);
 
-            // The cast throws if the registered channels reader does not also implement
-            // IServerForChannelResolver.
+            // The channels reader gives the resolver of the servers its channels are bound to.
             var cmdViewModelsFactory = new ViewModelsFactory(config, _mainWindowVm.ChannelsTestingStatusStorage, new AllDevicesInfo(),
-                (IServerForChannelResolver)_channelsConfigReader, new AnalystMapProvider(), configuratorCommonConfigReader, pluginSettings, channelServerProvider, _windowPresenter,
+                _channelsConfigReader.ServerForChannelResolver, new AnalystMapProvider(), configuratorCommonConfigReader, pluginSettings, channelServerProvider, _windowPresenter,
                 isNewConfig, _rtChannelsProvider, _frameDecodingService, productTypeServicesProvider.CreateChartData(),
                 userInteractiveService, serverInfo, _channelsConfigReader, _botServiceProvider, _botUsersStorage, _mainWindowVm, _authHistoryController,
                 authenticationService, storageId, _decodedVideoProviderCreator, _pluginClientToolSet, _actionSettingsControlFactory,
@@ -363,7 +360,7 @@ namespace Configurator
             _editorVm.StartSettingsChangeDetector(config);
             _plateRecognitionTrialLicenseBackgroundUpdater.UpdateInBackground();
 
-            configuratorMain.ShowCommonConfigEditorPage(config, credentials, serverId, _editorVm);
+            ((IConfiguratorMain)configuratorMain).ShowCommonConfigEditorPage(config, credentials, serverId, _editorVm);
 
             // Runs after the editor page is shown. A failure here is only logged, so the connected
             // session stays open.
@@ -463,7 +460,7 @@ namespace Configurator
         {
             return ProgramVersionProvider.GetProgramName(
                 productEdition,
-                ConfigStorage.ConfName,
+                Localization.Strings.Configurator.ConfigStorage.ConfName,
                 "3.6.81");
         }
 

@@ -2,7 +2,8 @@ using System;
 using Gardalor;
 using Gardalor.Analysis;
 using Gardalor.Config;
-using Gardalor.SettingsChangeMonitoring;
+using Gardalor.ClientServer;
+using Gardalor.RealTimeFrameProviding;
 namespace Configurator
 {
     /// <summary>
@@ -27,7 +28,7 @@ namespace Configurator
 
     /// <summary>
     /// Gives an analysis plugin the server address, credentials, channel and config, and forwards
-    /// blocked frames to it.
+    /// the channel's decoded frames to it.
     /// </summary>
     public class SettingsHost : ISettingsHost
     {
@@ -35,16 +36,28 @@ namespace Configurator
         private OnFrameReceivedHandler _handler;
         public readonly Guid Id = Guid.NewGuid();
 
-        public SettingsHost(string serverUrl, Gardalor.AuthInfo authInfo, Guid pluginId, IChannelSettings chlInfo, Gardalor.Config.CommonConfig  config)
+        /// <param name="serverId">The server the plugin's settings are asked from.</param>
+        /// <param name="remoteServerUrls">The remote video-analytics server of the channel; empty when the channel has none.</param>
+        /// <param name="serverUrls">The addresses of the server serverId.</param>
+        public SettingsHost(Guid serverId, ServerUrls remoteServerUrls, Gardalor.AuthInfo authInfo, Guid pluginId, IChannelSettings chlInfo,
+                            Gardalor.Config.CommonConfig config, ServerUrls serverUrls)
         {
             _config = config;
-            _serverUrl = serverUrl;
+            _serverId = serverId;
+            _remoteServerUrls = remoteServerUrls;
+            _serverUrls = serverUrls;
             _authInfo = authInfo;
             _pluginId = pluginId;
             _channelInfo = chlInfo;
         }
 
-        public string ServerUrl { get { return _serverUrl; } }
+        public Guid ServerId { get { return _serverId; } }
+
+        /// <summary>The remote video-analytics server when the channel has one, else the channel's server.</summary>
+        public ServerUrls ServerUrls
+        {
+            get { return _remoteServerUrls == null || _remoteServerUrls.IsAllUrlsEmpty() ? _serverUrls : _remoteServerUrls; }
+        }
 
         public string UserName { get { return _authInfo.UserName; } }
 
@@ -55,49 +68,38 @@ namespace Configurator
             get { return _config; }
         }
 
-        private readonly string _serverUrl;
+        private readonly Guid _serverId;
+        private readonly ServerUrls _remoteServerUrls;
+        private readonly ServerUrls _serverUrls;
         private readonly Guid _pluginId;
         private readonly Gardalor.AuthInfo _authInfo;
         private readonly IChannelSettings _channelInfo;
 
-        public void SetAsyncDistributor(global::AsyncFrameDistributor asyncDistributor)
+        public void SetAsyncDistributor(IFrameDecodingAsyncDistributor asyncDistributor)
         {
             // The handler is added and never removed here, so the distributor keeps this host
             // alive while it lives.
             asyncDistributor.AddDecodedHandler(AsyncDistrOnDecoded);
         }
 
-        private void AsyncDistrOnDecoded(Gardalor.DecodingSystem.DecodedFrameStatus decodedFrameStatus, global::DecodedFrame frame)
+        private void AsyncDistrOnDecoded(int width, int height, int offset, int stride, byte[] pixels, int bpp)
         {
             try
             {
-                // Only frames of Blocked status are forwarded; every other status is dropped
-                // silently.
-                if (decodedFrameStatus == Gardalor.DecodingSystem.DecodedFrameStatus.Blocked)
+                if (_handler != null)
                 {
-                    var blockedFrame = frame as global::BlockedFrame;
-                    if (blockedFrame != null && _handler != null)
-                    {
-                        // The plugin handler runs synchronously on the UI thread, so the decoding
-                        // thread waits until the plugin returns.
-                        System.Windows.Application.Current.Dispatcher.Invoke((Action) (() =>
-                                                                                           {
-                                                                                               // The third argument is always 0.
-                                                                                               _handler(blockedFrame.GetData(),
-                                                                                                        blockedFrame.GetWidth(), 0,
-                                                                                                        blockedFrame.GetHeight(),
-                                                                                                        blockedFrame.GetStride(),
-                                                                                                        global::FrameFormat.FromRaw(blockedFrame.GetPixelFormat()));
-                                                                                           }),
-                                                    Gardalor.SDKCommon.DefaultPluginDispatcherPriority);
-                    }
+                    // The plugin handler runs synchronously on the UI thread, so the decoding
+                    // thread waits until the plugin returns.
+                    System.Windows.Application.Current.Dispatcher.Invoke(
+                        (Action)(() => _handler?.Invoke(width, height, offset, stride, pixels, bpp)),
+                        Gardalor.SDKCommon.DefaultPluginDispatcherPriority);
                 }
             }
             catch (Exception e)
             {
                 // Exceptions are logged and swallowed so that a faulty plugin cannot stop the
                 // decoding thread.
-                Logger.Error(e, string.Empty);
+                LoggerFactory.LogException(e, string.Empty);
             }
         }
 
@@ -109,9 +111,9 @@ namespace Configurator
             _handler = handler;
         }
 
-        public object GetAdditionalInfoFromServer()
+        public object GetAdditionalInfoFromServer(object request)
         {
-            return global::RequestSender.SendRequest(new Gardalor.ClientServer.AdditionalPluginInfoRequest(_serverUrl,_authInfo, _pluginId));
+            return ArchiveConnection.ExecuteRequest(new AdditionalPluginInfoRequest(ServerUrls, _authInfo, _pluginId, request));
         }
 
         public IChannelSettings GetChannelSettingsInfo()

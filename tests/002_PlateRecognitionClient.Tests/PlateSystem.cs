@@ -43,7 +43,7 @@ namespace PlateRecognition.Client.Tests
             Rights.Setup(r => r.CanAccessEditingAnalystPluginsInClient).Returns(true);
             var channels = new[] { Channel(Entry, "Entry", CarUtils.AnalystVitId, CarUtils.AnalystAutoMarshalId), Channel(Exit, "Exit", CarUtils.AnalystAutoMarshalId) };
             var root = new Mock<ISecObjectDescription>();
-            root.Setup(r => r.GetAllChildrenChannelDescriptions()).Returns(channels);
+            root.Setup(r => r.GetAllChildrenChannelDescriptions()).Returns(channels.ToList());
             Root = root.Object;
             var config = new Mock<IPluginsConfigReader>();
             config.Setup(c => c.RootSecObjectDescription).Returns(Root);

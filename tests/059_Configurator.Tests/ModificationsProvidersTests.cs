@@ -147,6 +147,18 @@ public class ModificationsProvidersTests
             public Guid Id { get; set; }
 
             public string Description { get; set; }
+
+            public string Name => Description;
+
+            public Type AnalystType => null;
+
+            public Type Metadata => null;
+
+            public Type UserControlType => null;
+
+            public bool IsSettingsRequired => false;
+
+            public bool AreSettingsEnabled => false;
         }
     }
 }

@@ -14,6 +14,8 @@ public class RulesTests
 {
     private class Described : ISecObjectOrChanelDescription
     {
+        public System.Guid Id { get; set; }
+
         public string Name { get; set; }
     }
 

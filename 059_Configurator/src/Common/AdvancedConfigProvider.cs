@@ -423,6 +423,11 @@ namespace Configurator.Common
 			_configProviderRequestSender.SaveConfig(commonConfig);
 		}
 
+		public List<Guid> GetNonExistedPlans(List<Guid> plansIds)
+		{
+			return _configProviderRequestSender.GetNonExistedPlans(plansIds);
+		}
+
 		public void SavePlan(byte[] imageArray, Guid planId)
 		{
 			_configProviderRequestSender.SavePlan(imageArray, planId);

@@ -14,7 +14,7 @@ namespace Configurator.Common
 
         void Close();
 
-        void PrepareForLongOperations(int iterationCount, string mainOperationText);
+        void PrepareForLongOperations(int iterationCount, string mainOperationText = "");
 
         void StartLongOperation(string text);
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Net.Sockets;
 using Gardalor.Config;
+using Gardalor.IPDevice;
 using Gardalor.IpDevices.NetworkPorts;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Util;
@@ -53,7 +54,7 @@ namespace Configurator.Common
 			try
 			{
 				var availableNetworkPorts =
-					ConfiguratorAppContext.GetInstance().TypeDeviceInfo[chDef.DevTypeId].ExternalNetworkPortDescriptors;
+					DevTypesManager.GetInstance().DevTypes[chDef.DevTypeId].ExternalNetworkPortDescriptors;
 				if (availableNetworkPorts != null)
 				{
 					foreach (var portDescriptor in availableNetworkPorts)

@@ -74,7 +74,7 @@ namespace Configurator.MainMenu
 
             IsGisDisabled = _disabledFeaturesInfo.IsGisDisabled();
 
-            var authInfo = configuratorServerInfo.Credentials.GetAuthInfo();
+            var authInfo = configuratorServerInfo.Credentials.AuthInfo;
             // With a fake connection there are no real credentials to match, so the first user of
             // the config copy is taken.
             var currentUser = isFakeConnect

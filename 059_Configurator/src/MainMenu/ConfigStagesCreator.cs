@@ -6,10 +6,8 @@ using Configurator.TabAutomation;
 using Configurator.TabPermissions;
 using Configurator.TabServers;
 using Configurator.TabVideoAnalytics;
-using Configurator.TabGeographicalMaps;
 using Configurator.TabPlans;
 using Configurator.Common;
-using Configurator.TabChannels.ProfileGridTours;
 using GUISDK;
 
 namespace Configurator.MainMenu

@@ -2,9 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Gardalor.Config;
-using Gardalor.Plugins;
+using Common.Config;
 using GUISDK;
-using GUISDK.Localization.Layouts;
 using Array = System.Array;
 using Directory = System.IO.Directory;
 using File = System.IO.File;
@@ -44,26 +43,26 @@ namespace Configurator.MainMenu
 		/// </summary>
 		private void RemovePlans(CommonConfig cmnConfig)
 		{
-			if (!Directory.Exists(Path.Combine(AppPaths.PlansImagesPathConfigurator,
+			if (!Directory.Exists(Path.Combine(ResourcesPath.PlansImagesPathConfigurator,
 				cmnConfig.Id.ToString())))
 			{
 				return;
 			}
 
 			foreach (var filename in Directory.GetFiles(Path.Combine(
-				AppPaths.PlansImagesPathConfigurator, cmnConfig.Id.ToString())))
+				ResourcesPath.PlansImagesPathConfigurator, cmnConfig.Id.ToString())))
 			{
 				Guid imageId;
 				if (Guid.TryParse(Path.GetFileName(filename), out imageId))
 				{
 					if (PlansCommonProcessor.GetPlansIndexByImageId(imageId, cmnConfig.Plans) < 0)
 					{
-						FileUtils.DeleteFile(filename);
+						FileHelper.TryDeleteFile(filename);
 					}
 				}
 				else
 				{
-					FileUtils.DeleteFile(filename);
+					FileHelper.TryDeleteFile(filename);
 				}
 			}
 		}

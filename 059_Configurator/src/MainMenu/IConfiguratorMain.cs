@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using Gardalor.Config;
 
-using Configurator.Authentication;
 
 namespace Configurator.MainMenu
 {
@@ -11,6 +10,6 @@ namespace Configurator.MainMenu
     /// </summary>
     internal interface IConfiguratorMain
     {
-        void ShowCommonConfigEditorPage(CommonConfig cmnConfig, SecConnection credentials, Guid serverId, CommonConfigEditorVm editorVm);
+        void ShowCommonConfigEditorPage(CommonConfig cmnConfig, ServerCredentials credentials, Guid serverId, CommonConfigEditorVm editorVm);
     }
 }

@@ -4,9 +4,6 @@ using Gardalor.Config;
 
 using GUISDK;
 
-using Configurator.ExternalSystemDataSync.sync;
-using Configurator.Authentication;
-using Configurator.Server;
 
 namespace Configurator.MainMenu
 {
@@ -21,7 +18,7 @@ namespace Configurator.MainMenu
         /// </summary>
         void ChangeServerSettings(
             Guid serverId, bool? isReplicationServer, CommonConfig config, 
-            SecConnection credentials, 
+            ServerCredentials credentials, 
             DisabledFeaturesInfo disabledFeaturesInfo, 
             IUserInteractiveService userInteractiveService,
             ExternalSystemStorage externalSystemStorage

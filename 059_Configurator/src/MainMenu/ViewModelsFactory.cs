@@ -3,12 +3,11 @@ using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Config;
 using Gardalor.Config.ConfigProviding;
-using Gardalor.CoreAlarustLib;
 using Gardalor.GUI.Authentication;
 using Gardalor.GUI.Mail;
+using Gardalor.MessengerBotIntegration.Clients;
 using Gardalor.RealTimeFrameProviding;
 using Configurator.Common;
-using Configurator.MainMenu.BotService;
 using Configurator.SettingsValidator;
 using Configurator.TabApplying;
 using Configurator.TabAutomation;
@@ -183,7 +182,7 @@ namespace Configurator.MainMenu
 		/// The user's CanModifyCameras is read on each call, not stored, so a new editor reflects
 		/// the group rights at the moment it is created.
 		/// </summary>
-		public AutomationVm CreateAutomationVm(Action finishLoading, IDevicesEditingInfoProvider deviceInfoProvider)
+		public AutomationVm CreateAutomationVm(Action finishLoading, DeviceInfoProvider deviceInfoProvider)
 		{
 			bool canModifyCameras = _currentUser.Group.CanModifyCameras;
 			return new AutomationVm(
@@ -197,7 +196,7 @@ namespace Configurator.MainMenu
 		/// Gets the shared CamerasInAnalyticsViewModelsFactory, so analytics editors reuse the same
 		/// plugin settings and server provider as the cameras tab.
 		/// </summary>
-		public VideoAnalyticsVm CreateVideoAnalyticsVm(Action finishLoading, IDevicesEditingInfoProvider deviceInfoProvider)
+		public VideoAnalyticsVm CreateVideoAnalyticsVm(Action finishLoading, DeviceInfoProvider deviceInfoProvider)
 		{
 			bool canModifyCameras = _currentUser.Group.CanModifyCameras;
 			return new VideoAnalyticsVm(
@@ -235,7 +234,7 @@ namespace Configurator.MainMenu
 		/// startLoading and finishLoading are passed through to the editor, which decides when to
 		/// raise them; the caller owns the loading indicator.
 		/// </summary>
-		public ChannelsConfigEditorVm CreateChannelsConfigEditorVm(IDevicesEditingInfoProvider deviceInfoProvider,
+		public ChannelsConfigEditorVm CreateChannelsConfigEditorVm(DeviceInfoProvider deviceInfoProvider,
 			CommonConfigEditorVm commonConfigEditorVm, Action finishLoading, Action startLoading)
 		{
 			var editorVm = new ChannelsConfigEditorVm();

@@ -1,6 +1,7 @@
 using System;
 using Gardalor.Config;
 using Gardalor.GUI;
+using Gardalor.GUI.PlansViewer;
 using GUISDK;
 
 namespace Configurator.Plans

@@ -1,6 +1,8 @@
 using Gardalor.Config;
 using Gardalor.GUI;
 using GUISDK.Controls;
+using GUISDK.Helpers;
+using Configurator.TabPlans;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -89,7 +91,7 @@ namespace Configurator.Plans
                 SizeToContent = SizeToContent.Manual,
                 ResizeMode = ResizeMode.CanResize,
                 ShowInTaskbar = false,
-                Owner = GUIcommon.FindAncestor<Window>(owner),
+                Owner = AncestorHelper.FindAncestor<Window>(owner),
                 IsCancelButtonVisible = true,
             };
 

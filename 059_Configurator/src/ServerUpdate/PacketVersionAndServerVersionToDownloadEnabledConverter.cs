@@ -1,3 +1,4 @@
+using Gardalor.ServerUpdate;
 using GUISDK;
 
 namespace Configurator.ServerUpdate

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Gardalor;
 using Gardalor.Config;
 using Gardalor.ClientServer;
-using Gardalor.ClientServer.ServerObject;
 using Gardalor.DynamicDataCollecting;
 using Gardalor.ServerUpdate;
 using Gardalor.ServerUpdate.Requests;
@@ -18,7 +18,7 @@ namespace Configurator.ServerUpdate
     {
         #region Private Fields
 
-        private readonly McServerCredentials _credentials;
+        private readonly ServerCredentials _credentials;
         private readonly IMcLogger _logger;
         private readonly ShrinkLogger _shrinkLogger;
         private readonly List<SecServer> _servers;
@@ -37,7 +37,7 @@ namespace Configurator.ServerUpdate
         /// </summary>
         /// <param name="credentials">Secure server authentication credentials</param>
         /// <param name="servers">Secure server list</param>
-        public ServerUpdateInfoDynamicReceiver(McServerCredentials credentials, IEnumerable<SecServer> servers)
+        public ServerUpdateInfoDynamicReceiver(ServerCredentials credentials, IEnumerable<SecServer> servers)
         {
             _credentials = credentials;
             _logger = LogUtility.GetLogger("ServerUpdate");

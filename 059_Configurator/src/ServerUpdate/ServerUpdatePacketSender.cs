@@ -96,8 +96,8 @@ namespace Configurator.ServerUpdate
                 fileTransmitter.RequestSubscribed += onSubscribeAction;
                 try
                 {
-                    var responce = await fileTransmitter.Transmit(updatePacketFile.FullPath);
-                    var packetSendingResult = new SendPacketToServerResult(secServer.Id, responce.OldServerVersion, responce.NewServerVersion);
+                    await fileTransmitter.Transmit(updatePacketFile.FullPath);
+                    var packetSendingResult = new SendPacketToServerResult(secServer.Id, false);
                     SendingCompleted?.Invoke(packetSendingResult);
                 }
                 catch (Exception ex)

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Configurator.ServerUpdate;
 using GUISDK;
-using Strings = Localization.Strings.Configurator.ServerUpdate;
 using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,6 +9,8 @@ using System.Windows.Markup;
 
 namespace Configurator.ServerUpdate
 {
+    using Strings = Localization.Strings.Configurator.ServerUpdate;
+
     /// <summary>
     /// Interaction logic for ServersUpdateControl.xaml
     /// </summary>

@@ -11,7 +11,7 @@ using Gardalor.Config;
 using Gardalor.DynamicDataCollecting;
 using Gardalor.FileSystem;
 using Gardalor.GUI;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 using Gardalor.Server;
 using Gardalor.ServerUpdate;
 using Gardalor.ServerUpdate.Requests;
@@ -26,7 +26,7 @@ namespace Configurator.ServerUpdate
 		private readonly object _lockObj = new object();
 
 		private IEnumerable<SecServer> _servers;
-		private readonly AuthInfo _credentials;
+		private readonly ServerCredentials _credentials;
 		private UpdateUploadStates _updateUploadState = UpdateUploadStates.NotStarted;
 		private int _updateUploadProgress;
 		private string _uploadedUpdateVersion;
@@ -46,7 +46,7 @@ namespace Configurator.ServerUpdate
 
 		public event Action<OverallUpdateStatus> UpdateStatusChanged;
 
-		public ServersUpdateModel(IEnumerable<SecServer> allServers, AuthInfo credentials)
+		public ServersUpdateModel(IEnumerable<SecServer> allServers, ServerCredentials credentials)
 		{
 			_servers = allServers;
 			_credentials = credentials;
@@ -89,7 +89,7 @@ namespace Configurator.ServerUpdate
 			_serverUpdatePacketSender.ProgressChanged += ServerUpdatePacketSenderOnSendingProgressChanged;
 		}
 
-		public static ServersUpdateModel CreateAndRun(IEnumerable<SecServer> allServers, AuthInfo credentials)
+		public static ServersUpdateModel CreateAndRun(IEnumerable<SecServer> allServers, ServerCredentials credentials)
 		{
 			var serverUpdateModel = new ServersUpdateModel(allServers, credentials);
 			serverUpdateModel.Initialize();
@@ -235,7 +235,7 @@ namespace Configurator.ServerUpdate
 					{
 						return null;
 					}
-					var serverUrls = foundServer.GetServerUrls(_credentials.IsSecured);
+					var serverUrls = foundServer.GetServerUrls(_credentials.NetworkProtocol);
 					var serverInfoRequest = new ServerInfoRequest(serverUrls);
 					return (ServerInfo)serverInfoRequest.DoAndGet();
 				}
@@ -303,7 +303,7 @@ namespace Configurator.ServerUpdate
 				var serverType = _serversUpdateInfoDict[serverId].ServerType;
 				var preparedPackage = _updatePacketPreparer.GetPreparedPackage(serverType);
 				await _serverUpdatePacketSender.SendUpdatePacketToServerAsync(
-					server, _credentials.Login, preparedPackage, _credentials.IsSecured);
+					server, _credentials.AuthInfo, preparedPackage, _credentials.NetworkProtocol);
 			}
 			catch (Exception)
 			{
@@ -334,8 +334,8 @@ namespace Configurator.ServerUpdate
 
 			OverrideServerUpdateState(serverId, ServerUpdateStates.Installing, DefaultFreezeTimeStateSeconds);
 
-			var serverUrls = server.GetServerUrls(_credentials.IsSecured);
-			var command = new RunServerUpdateRequest(serverUrls, _credentials.Login);
+			var serverUrls = server.GetServerUrls(_credentials.NetworkProtocol);
+			var command = new RunServerUpdateRequest(serverUrls, _credentials.AuthInfo);
 			await Task.Run(() =>
 			{
 				var error = command.DoAndGetErrorIfHave();
@@ -352,8 +352,8 @@ namespace Configurator.ServerUpdate
 
 			OverrideServerUpdateState(serverId, ServerUpdateStates.Rolling, DefaultFreezeTimeStateSeconds);
 
-			var serverUrls = server.GetServerUrls(_credentials.IsSecured);
-			var command = new RunServerRevertRequest(serverUrls, _credentials.Login);
+			var serverUrls = server.GetServerUrls(_credentials.NetworkProtocol);
+			var command = new RunServerRevertRequest(serverUrls, _credentials.AuthInfo);
 
 			Exception error = null;
 			await Task.Run(() => { error = command.DoAndGetErrorIfHave();});

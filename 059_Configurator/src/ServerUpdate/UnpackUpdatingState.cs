@@ -16,6 +16,9 @@ namespace Configurator.ServerUpdate
         /// Cancelled is zero, so a default value reads as a cancelled unpack and not as a failure.
         /// </summary>
         Cancelled = 0,
+        /// <summary>No error: the value of a cancelled unpack, which is not reported.</summary>
+        None = Cancelled,
+        NoError = Cancelled,
         IncorrectCommonInstaller,
         IncorrectProductType,
         UnknownError

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Gardalor.FileSystem;
+using Gardalor.Server;
 using Gardalor.ServerUpdate;
 using Gardalor.ServerUpdate.Exceptions;
 

@@ -1,5 +1,6 @@
 using Configurator.TabApplying;
 
+using GUISDK;
 using GUISDK.Validators;
 
 using Localization;

@@ -6,10 +6,9 @@ using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.ClientServer.Config;
 using Gardalor.Config;
-using GardalorLogger;
 using Configurator.Common;
 using Configurator.TabPlans;
-using Configurator.TabPlans.PlanWidget;
+using Gardalor.GUI;
 using GUISDK;
 using Localization.Strings;
 using Localization.Strings.Configurator;
@@ -17,6 +16,9 @@ using Common.Config;
 
 namespace Configurator.TabApplying
 {
+    using ConfigStorage = Localization.Strings.ConfigStorage;
+    using PlansEditor = Localization.Strings.Configurator.PlansEditor;
+
     /// <summary>
     /// Saves the edited config and its plan images to the server on a worker thread, and raises
     /// ConfigUpdated after each attempt.
@@ -67,7 +69,7 @@ namespace Configurator.TabApplying
             update.ShowAndRun(3, MultiServersOperationsStrings.PlanSaving, true, "");
 
             var credentials = _configuratorServerInfo.Credentials;
-            var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.Url), credentials.SubSystemType);
+            var configProvider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrl), credentials.AuthInfo);
 
             if (_commonConfig.Plans == null)
             {
@@ -137,7 +139,7 @@ namespace Configurator.TabApplying
         {
             try
             {
-                var configProvider = new AdvancedConfigProvider(new ServerUrls(storageCredentials.Url), storageCredentials.SubSystemType);
+                var configProvider = new AdvancedConfigProvider(new ServerUrls(storageCredentials.ServerUrl), storageCredentials.AuthInfo);
                 var configInfo = configProvider.GetStorageConfigInfo();
                 // Local revision data is replaced only when the storage's previous revision is
                 // this config's revision, meaning the storage's latest revision follows this

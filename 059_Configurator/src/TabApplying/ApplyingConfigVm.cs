@@ -18,9 +18,9 @@ using Configurator.SettingsValidator;
 using Gardalor.ClientServer;
 using Gardalor.ClientServer.Config;
 
-using Strings = Localization.Strings.Configurator;
-
 namespace Configurator.TabApplying {
+    using Strings = Localization.Strings.Configurator;
+
     [View(typeof(ApplyingConfigView))]
     class ApplyingConfigVm : ViewModelWithOkCancelOptions {
         private readonly ConfiguratorServerInfo _configuratorServerInfo;
@@ -231,7 +231,7 @@ namespace Configurator.TabApplying {
             // Reset only when the apply returns normally. An exception from the apply would leave
             // _isApplying true, and Ok would stay disabled.
             _isApplying = false;
-            ActionLogger.LogConfiguratorAction("ApplyConfig");
+            UsageMetricsCollector.LogConfiguratorAction("ApplyConfig");
             return isConfigApplyed;
         }
 

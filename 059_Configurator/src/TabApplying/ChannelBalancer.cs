@@ -3,7 +3,6 @@ using System.Linq;
 using Gardalor.CameraAnalytics.Settings;
 using Gardalor.Config;
 using Gardalor.PlatformDependent;
-using Configurator.Helpers;
 using Localization;
 
 namespace Configurator.TabApplying

@@ -193,7 +193,7 @@ namespace Configurator.TabAutomation
             ScheduledTaskSettingsVm = new ScheduledTaskSettingsVm(scheduledTaskSettings, _scheduleWizardProvider,
                 serverActionTypeProvider, _actionSettingsControlFactory, ch, _pluginClientToolSet, _canUserModifyCameras, _userInteractiveService);
 
-            ScenarioListVm = new ScenarioListVm(settings.ChannelGeneralSettings, CommonConfig, _canUserModifyCameras, _userInteractiveService);
+            ScenarioListVm = new ScenarioListVm((ChannelSettingsBase)settings.ChannelGeneralSettings, CommonConfig, _canUserModifyCameras, _userInteractiveService);
 
             var eventProcessorsProvider = new EventProcessorsProvider();
 

@@ -338,7 +338,7 @@ namespace Configurator.TabAutomation
                 // and is initialized with a host created for this camera's Id.
                 foreach (ScenarioAction sa in scenario.Value)
                 {
-                    var clone = sa.Clone();
+                    var clone = sa.DeepCopy();
                     _dependenciesInjector.InjectDependencies(clone.Action);
                     clone.Action.Initialize(ActionHostFactory.Create(cam.Id));
 

@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
-using GUISDK.Common;
 using GUISDK.GuiEngine;
 using Configurator.CamDiscovery.DiscoveryProcessing;
-using Configurator.Infrastructure;
 using Localization;
 
 namespace Configurator.TabCameras

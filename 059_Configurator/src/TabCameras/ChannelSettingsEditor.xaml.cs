@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using GUISDK;
-using Strings = Localization.Strings;
 
 namespace Configurator.TabCameras
 {

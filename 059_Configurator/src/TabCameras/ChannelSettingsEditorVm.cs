@@ -229,7 +229,7 @@ namespace Configurator.TabCameras
 
             _testingValidator = new ChannelTestValidator();
 
-            User currentUser = commonConfig.FindUserByAuthInfo(configuratorServerInfo.Credentials.GetLogin());
+            User currentUser = commonConfig.FindUserByAuthInfo(configuratorServerInfo.Credentials.AuthInfo);
 
 
             // A login with no matching user, or a user without a group, gets no rights editing.
@@ -345,6 +345,19 @@ namespace Configurator.TabCameras
         /// A sub-editor that does not exist counts as incorrect. Before InitViewModels both are
         /// null, and the result is false.
         /// </summary>
+        /// <summary>The results of the channel's own check and of every page that has its editor.</summary>
+        public List<ValidationResult> GetValidationResults()
+        {
+            var validationResults = new List<ValidationResult> { IsDisabledValidationResult };
+            foreach (var page in new IValidationResultProvider[] { ConnectionSettingsVm, ChannelConnectionTestingVm, MotionDetectionSettingsVm, ArchiveSettingsEditorVm })
+            {
+                if (page != null)
+                    validationResults.AddRange(page.GetValidationResults());
+            }
+
+            return validationResults;
+        }
+
         public bool AreSettingsCorrect()
         {
             var isArchiveCorrect = ArchiveSettingsEditorVm?.AreSettingsCorrect();

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using Strings = Localization.Strings.Configurator;
+using ConfiguratorStrings = Localization.Strings.Configurator;
 
 namespace Configurator.TabCameras
 {
@@ -21,10 +21,10 @@ namespace Configurator.TabCameras
 		/// </summary>
 		static ChannelTreeCommands()
 		{
-			OpenChannelsState = new RoutedUICommand( Strings.ChannelTab.OpenChannelsState, nameof( OpenChannelsState ), typeof( ChannelTreeCommands ) );
-			AddChannel = new RoutedUICommand( Strings.ChannelsConfigEditor.AddChannelMenuItem, nameof( AddChannel ), typeof( ChannelTreeCommands ) );
-			CamDiscovery = new RoutedUICommand( Strings.ChannelsConfigEditor.CameraSearchTitle, nameof( CamDiscovery ), typeof( ChannelTreeCommands ) );
-			AddSecObject = new RoutedUICommand( Strings.ChannelsConfigEditor.AddSecurityObjectMenuItem, nameof( AddSecObject ), typeof( ChannelTreeCommands ) );
+			OpenChannelsState = new RoutedUICommand( ConfiguratorStrings.ChannelTab.OpenChannelsState, nameof( OpenChannelsState ), typeof( ChannelTreeCommands ) );
+			AddChannel = new RoutedUICommand( ConfiguratorStrings.ChannelsConfigEditor.AddChannelMenuItem, nameof( AddChannel ), typeof( ChannelTreeCommands ) );
+			CamDiscovery = new RoutedUICommand( ConfiguratorStrings.ChannelsConfigEditor.CameraSearchTitle, nameof( CamDiscovery ), typeof( ChannelTreeCommands ) );
+			AddSecObject = new RoutedUICommand( ConfiguratorStrings.ChannelsConfigEditor.AddSecurityObjectMenuItem, nameof( AddSecObject ), typeof( ChannelTreeCommands ) );
 		}
 	}
 }

@@ -14,26 +14,9 @@ using Microsoft.Win32;
 using Configurator.CamDiscovery;
 using Configurator.CamDiscovery.DiscoveryProcessing;
 using Configurator.MainMenu;
-using Configurator.ServersConfigLogic;
 using Configurator.TabCameras.CommonConfigLogic;
-using Configurator.TabCameras.DeviceInfo;
-using Configurator.TabCameras.LanLogic;
-using Configurator.TabCameras.TabConnection.MotionDetectionTabContent;
 using Configurator.TabCameras.TabConnection.RtspUrl;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.AudioTab;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.MpegTsStreamTab.MpegTsStreamCommontUrlsVm;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.MpegTsStreamTab.MpegTsStreamSettingsVm;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.MpegTsStreamVariablePartUrlVms;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.SnapshotsTab;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.SnapshotsTab.SnapshotsCommonVms;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.SnapshotsTab.SnapshotsCustomVms;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.TabC;
-using Configurator.TabCameras.TabConnection.VideoEncodingSettings.UrlCommon.RtspUrlVms;
-using Configurator.TabCameras.TabReverseChannel;
-using Configurator.TabCameras.TabSpeakerphone;
-using Configurator.TabCameras.TabVideoAnalytics.TabSmartSearch;
 using Configurator.TabCameras.TestConnection;
-using Configurator.TabCameras.TestStreamConnection;
 using Configurator.TabCamerasForSecObject;
 using Configurator.TabPermissions;
 using Configurator.TabServers;
@@ -41,7 +24,6 @@ using Configurator.Common;
 
 using GUISDK;
 using GUISDK.Controls;
-using GUISDK.DragAndDrop;
 using GUISDK.Helpers;
 using GUISDK.Validators;
 using GUISDK.GuiEngine;
@@ -53,21 +35,16 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.IPDevice;
-using Gardalor.IPDevice.Onvif.EventSubscribing;
-using Gardalor.IPDevice.Protocols.Dlink;
-using Gardalor.IPDevice.Protocols.Hikvision;
-using Gardalor.IPDevice.OutputCommand;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Scenario;
 using Gardalor.Util.TaskUtility;
 
-using GUISDK.Validators.ValidationResultExtensions;
 
 using ChannelsConfigEditorStrings = Localization.Strings.Configurator.ChannelsConfigEditor;
 
 namespace Configurator.TabCameras
 {
-    public partial class ChannelsConfigEditor : UserControl, IDisposable, ILoggable, IDragAndDropable, IAccessRightProvider
+    public partial class ChannelsConfigEditor : UserControl, IDisposable, IDragAndDropable, IAccessRightProvider
     {
         public ChannelsConfigEditor()
         {
@@ -97,12 +74,12 @@ namespace Configurator.TabCameras
             }
             catch (Exception e)
             {
-                LogHelper.LogException(e, "dffvmdfkdk");
+                LoggerFactory.LogException(e, "dffvmdfkdk");
             }
         }
         #endregion
 
-        private IDeviceInfoProviderGuiInterface _deviceInfoProvider;
+        private IDeviceInfoProvider _deviceInfoProvider;
         private IChannelsTestingStatusStorage _channelsTestingStatusStorage;
         private IChannelServerProvider _channelServerProvider;
 
@@ -133,7 +110,7 @@ namespace Configurator.TabCameras
                                DisabledFeaturesInfo disabledFeaturesInfo,
                                IChannelsTestingStatusStorage channelsTestingStatusStorage,
                                IChannelServerProvider channelServerProvider,
-                               IDeviceInfoProviderGuiInterface deviceInfoProvider,
+                               IDeviceInfoProvider deviceInfoProvider,
                                IWindowPresenter windowPresenter,
                                Action finishLoading,
                                Action startLoading)
@@ -151,14 +128,14 @@ namespace Configurator.TabCameras
             ChannelsConfig chConf = commonConfig.ChannelsConfig;
 
             _newObjectsGenerator = new NewObjectsGenerator(chConf);
-            _currentAuthInfo = configuratorServerInfo.Credentials.ToAuthInfo();
+            _currentAuthInfo = configuratorServerInfo.Credentials.AuthInfo;
 
             User user = commonConfig.FindUserByAuthInfo(_currentAuthInfo);
             // Without a matching user on a real connection the editor stays uninitialised: no
             // tree, no handlers.
             if (user == null && !isFakeConnect)
             {
-                LogHelper.WriteToLog("Could not find information about the current user");
+                LoggerFactory.Write("Could not find information about the current user");
                 return;
             }
 
@@ -166,7 +143,7 @@ namespace Configurator.TabCameras
             // first user group. This throws if UserGroups is empty.
             if (user == null)
             {
-                var info = configuratorServerInfo.Credentials.ToAuthInfo();
+                var info = configuratorServerInfo.Credentials.AuthInfo;
                 user = new User
                 {
                     Name = info.UserName,
@@ -353,7 +330,7 @@ namespace Configurator.TabCameras
             }
             catch (Exception ex)
             {
-                LogHelper.LogException(ex, "error while trying change selected channel or object");
+                LoggerFactory.LogException(ex, "error while trying change selected channel or object");
             }
         }
 
@@ -476,7 +453,7 @@ namespace Configurator.TabCameras
             }
             catch (Exception e)
             {
-                LogHelper.LogException(e, "Error copying RTSP Url for camera 94415193-3BFB-41F2-94D9-223A9F814FB7");
+                LoggerFactory.LogException(e, "Error copying RTSP Url for camera 94415193-3BFB-41F2-94D9-223A9F814FB7");
             }
         }
 
@@ -572,9 +549,7 @@ namespace Configurator.TabCameras
                 }
                 var secChannelOrObjectDescription = node?.Description;
 
-                var description = (secChannelOrObjectDescription is SecChannel)
-                                         ? secChannelOrObjectDescription as SecChannel
-                                         : secChannelOrObjectDescription as SecObject;
+                var description = secChannelOrObjectDescription;
                 var newSecChannel = description as SecChannel;
                 if (newSecChannel != null)
                 {
@@ -646,7 +621,7 @@ namespace Configurator.TabCameras
             }
             catch (Exception ex)
             {
-                LogHelper.LogException(ex, "error while trying change selected channel or object");
+                LoggerFactory.LogException(ex, "error while trying change selected channel or object");
             }
         }
 
@@ -931,7 +906,7 @@ namespace Configurator.TabCameras
             }
             catch (Exception e)
             {
-                LogHelper.LogException(e, "Error created batch cameras {7578528F-8726-449C-918B-66C34F0DEB5D}");
+                LoggerFactory.LogException(e, "Error created batch cameras {7578528F-8726-449C-918B-66C34F0DEB5D}");
             }
         }
 
@@ -973,7 +948,7 @@ namespace Configurator.TabCameras
             }
             catch (Exception e)
             {
-                LogHelper.LogException(e, "Error created batch cameras {85A3C31B-7FDC-4902-A745-A6F5F1652C2D}");
+                LoggerFactory.LogException(e, "Error created batch cameras {85A3C31B-7FDC-4902-A745-A6F5F1652C2D}");
             }
             finally
             {
@@ -1181,7 +1156,7 @@ namespace Configurator.TabCameras
             var maxWidth = GuiSize.GetMaxWidthForWindow();
 
             var form = new CheckChannelsStatesForm { Width = maxWidth };
-            form.StartChecking(_cmnConf,_configuratorServerInfo.Credentials.ToAuthInfo());
+            form.StartChecking(_cmnConf,_configuratorServerInfo.Credentials.AuthInfo);
             form.ShowDialog();
         }
 
@@ -1191,7 +1166,7 @@ namespace Configurator.TabCameras
 
             if (nodeToSave == null)
             {
-                this.WriteToLog("The tree knot is not selected for saving");
+                LoggerFactory.Write("The tree knot is not selected for saving");
                 MessageBox.Show(ChannelsConfigEditorStrings.ChannelsConfigSaveError, ChannelsConfigEditorStrings.Error,
                                 MessageBoxButton.OK,
                                 MessageBoxImage.Asterisk);
@@ -1271,12 +1246,12 @@ namespace Configurator.TabCameras
                     using (var mstream = new MemoryStream())
                     {
                         WideFormatter.Serialize(mstream, channelsConfig);
-                        FileOperation.WriteToFile(fileName, mstream.ToArray());
+                        File.WriteAllBytes(fileName, mstream.ToArray());
                     }
                 }
                 catch (Exception e)
                 {
-                    this.WriteToLog(e, "Error writing configuration to the file.");
+                    LoggerFactory.LogException(e, "Error writing configuration to the file.");
                     MessageBox.Show(ChannelsConfigEditorStrings.ChannelsConfigSaveError, ChannelsConfigEditorStrings.Error,
                                     MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
@@ -1309,7 +1284,7 @@ namespace Configurator.TabCameras
                 string fileName = sd.FileName;
                 try
                 {
-                    using (var mstream = new MemoryStream(FileOperation.ReadByteArray(fileName)))
+                    using (var mstream = new MemoryStream(File.ReadAllBytes(fileName)))
                     {
                         var cfg = WideFormatter.Deserialize<ChannelsConfig>(mstream);
 
@@ -1328,7 +1303,7 @@ namespace Configurator.TabCameras
                 }
                 catch (Exception e)
                 {
-                    this.WriteToLog(e, "Configuration download error.");
+                    LoggerFactory.LogException(e, "Configuration download error.");
                     MessageBox.Show(ChannelsConfigEditorStrings.ChannelsConfigLoadError, ChannelsConfigEditorStrings.Error,
                                     MessageBoxButton.OK,
                                     MessageBoxImage.Asterisk);
@@ -1645,13 +1620,13 @@ namespace Configurator.TabCameras
                 Guid channelId = ((ChannelTreeViewModel)channelNode).Description.Id;
 
                 var chanelValidationResultProvider = _channelsTestingStatusStorage;
-                ValidationResult chValidationResult = chanelValidationResultProvider.GetChannelValidationResult(channelId);
+                GUISDK.Validators.ValidationResult chValidationResult = chanelValidationResultProvider.GetChannelValidationResult(channelId);
 
                 channelNode.RefreshVisualState(chValidationResult.Status);
             }
             catch(Exception ex)
             {
-                LogHelper.LogException(ex, "исключение RefreshVisualStateForChannel oneChannelValidationResultProvider.GetValidationResult()");
+                LoggerFactory.LogException(ex, "исключение RefreshVisualStateForChannel oneChannelValidationResultProvider.GetValidationResult()");
             }
         }
 
@@ -1816,14 +1791,14 @@ namespace Configurator.TabCameras
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.LogException(ex, "error while set window owner");
+                    LoggerFactory.LogException(ex, "error while set window owner");
                 }
 
                 discoverWindowProp.ShowDialog();
             }
             catch (Exception ex)
             {
-                LogHelper.LogException(ex, "Exception when creating an automobile window");
+                LoggerFactory.LogException(ex, "Exception when creating an automobile window");
             }
         }
         
@@ -1851,7 +1826,7 @@ namespace Configurator.TabCameras
             var u = (FrameworkElement)sender;
             var originalSource = u.InputHitTest(e.GetPosition(u)) as FrameworkElement;
             // A press on the expander arrow does not start a drag.
-            if (originalSource != null && AncestorHelper.FindAncestor<NodeExpander>(originalSource) != null)
+            if (originalSource != null && AncestorHelper.FindAncestor<System.Windows.Controls.Primitives.ToggleButton>(originalSource) != null)
             {
                 return null;
             }
@@ -1988,7 +1963,7 @@ namespace Configurator.TabCameras
             return CanCurrentUserModifyServer(channelId, BindingToServerType.ToReplicationServer);
         }
 
-        public IMcLogger LoggerInstance => LogHelper.GetLogger("Configurator");
+        public IMcLogger LoggerInstance => LoggerFactory.GetLogger("Configurator");
 
         public string GetFormattedLogStr(string info)
         {
@@ -2033,6 +2008,24 @@ namespace Configurator.TabCameras
         private void OpenCamerasAutoSearch()
         {
             CamDiscoveryExecuted(null, null);
+        }
+
+        /// <summary>Leaving the name box of a renamed node ends the renaming (the tree builder reports it as Rename).</summary>
+        private void OnNodeNameEditorLostFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            if ((sender as FrameworkElement)?.DataContext is ConfigureChannelsTreeViewModel node)
+            {
+                node.IsInEditMode = false;
+            }
+        }
+
+        private void OnNodeNameEditorKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Enter && (sender as FrameworkElement)?.DataContext is ConfigureChannelsTreeViewModel node)
+            {
+                node.IsInEditMode = false;
+                e.Handled = true;
+            }
         }
     }
 }

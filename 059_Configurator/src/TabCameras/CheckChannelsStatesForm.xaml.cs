@@ -19,7 +19,6 @@ using GUISDK;
 using GUISDK.Helpers;
 using Microsoft.Win32;
 using PlatformInfo = Gardalor.PlatformDependent.PlatformInfo;
-using Strings = Localization.Strings;
 
 namespace Configurator.TabCameras
 {
@@ -56,7 +55,7 @@ namespace Configurator.TabCameras
             {
                 // Dims the owner window while this dialog is open. OnClosed removes the effect
                 // again.
-                var blackoutEffect = new BlackoutEffect();
+                var blackoutEffect = new System.Windows.Media.Effects.BlurEffect();
                 _windowParent.Effect = blackoutEffect;
             }
         }
@@ -150,7 +149,7 @@ namespace Configurator.TabCameras
             {
                 var dlg = new SaveFileDialog
                               {
-                                  InitialDirectory = global::ConfiguratorApp.ConfiguratorTempPath,
+                                  InitialDirectory = ConfiguratorEnvironment.ConfiguratorTempPath,
                                   FileName = _commonConfig.Name,
                                   DefaultExt = ".csv",
                                   Filter = Strings.Configurator.CheckChannelsStatesForm.ExportDialogFilter1 +"|*.csv|" + Strings.Configurator.CheckChannelsStatesForm.ExportDialogFilter2 +"|*.xps"

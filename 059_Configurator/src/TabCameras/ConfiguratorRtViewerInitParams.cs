@@ -57,7 +57,7 @@ namespace Configurator.TabCameras
         }
 
         public override ICameraStreamSettingsProvider CameraStreamSettingsProvider { get; }
-        public override ViewerTitleParameters ViewerTitleParameters { get; }
+        public override IViewerTitleParameters ViewerTitleParameters { get; }
 
 
         /// <summary>

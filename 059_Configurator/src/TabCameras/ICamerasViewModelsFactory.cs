@@ -1,11 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Gardalor;
-using Gardalor.Analysis.AnalysisTypes;
 using Gardalor.Config;
-using Gardalor.Controls.IpCameraSettingsControl.WeekSchedule;
-using Gardalor.Controls.MultipleSelectionDropDown;
-using Gardalor.DeviceApi.WashingMachine;
 using Configurator.Common;
 using Configurator.SettingsValidator.Connection;
 using Configurator.TabCameras.TabAnalyze;
@@ -13,21 +9,13 @@ using Configurator.TabCameras.TabArchive;
 using Configurator.TabCameras.TabCameraBuiltInAnalysts;
 using Configurator.TabCameras.TabConnection;
 using Configurator.TabCameras.TabMotionDetection;
-using Configurator.TabCameras.TabMotionDetection.ZonesDrawing;
 using Configurator.TabCameras.TestConnection;
 using Configurator.TabPermissions;
-using Configurator.Server;
-using Configurator.TabCameras.HttpClientUtils;
 using Configurator.TabCameras.CommonConfigLogic;
-using Configurator.Authentication;
 using Configurator.MainMenu;
-using Browser;
 using Configurator.TabCameras.NetworkPortsSetup;
 using Configurator.TabCamerasForSecObject;
 using Gardalor.PlatformDependent;
-using Gardalor.Miscellaneous;
-using Gardalor.Controls.AreaSelectionControl;
-using Gardalor.Controls.PointSelectionControl;
 
 namespace Configurator.TabCameras
 {
@@ -53,7 +41,7 @@ namespace Configurator.TabCameras
             IChannelSettings channelSettings,
             ChannelTestValidator testingValidator,
             BasicCameraSettingsVm basicCameraSettingsVm,
-            ChannelMediaDeviceInfoProvider deviceInfoProvider);
+            IDeviceInfoProvider deviceInfoProvider);
 
         /// <summary>
         /// The access provider lets the view model lock motion detection fields the user may not
@@ -61,32 +49,32 @@ namespace Configurator.TabCameras
         /// </summary>
         MotionDetectionSettingsVm CreateMotionDetectionSettingsVm(
             IChannelSettings channelSettings, BasicCameraSettingsVm basicCameraSettingsVm,
-            ChannelMediaDeviceInfoProvider deviceInfoProvider, IAccessRightProvider accessRightProvider);
+            IDeviceInfoProvider deviceInfoProvider, IAccessRightProvider accessRightProvider);
         /// <summary>
         /// Archive settings read device capabilities through the device info provider.
         /// </summary>
         ArchiveSettingsEditorVm CreateArchiveSettingsEditorVm(IChannelSettings channelSettings,
             BasicCameraSettingsVm basicCameraSettingsVm, 
-            ChannelMediaDeviceInfoProvider deviceInfoProvider);
+            IDeviceInfoProvider deviceInfoProvider);
         /// <summary>
         /// Connection fields can be read-only, depending on the access provider.
         /// </summary>
         ConnectionSettingsVm CreateConnectionSettingsVm(IChannelSettings channelSettings,
             BasicCameraSettingsVm basicCameraSettingsVm, 
-            ChannelMediaDeviceInfoProvider deviceInfoProvider, IAccessRightProvider accessRightProvider);
+            IDeviceInfoProvider deviceInfoProvider, IAccessRightProvider accessRightProvider);
         /// <summary>
         /// Analytics settings for a single channel.
         /// </summary>
         ChannelAnalyzeSettingsVm CreateChannelAnalyzeSettingsVm(
             IChannelSettings channelSettings, 
             BasicCameraSettingsVm basicCameraSettingsVm,
-            ChannelMediaDeviceInfoProvider deviceInfoProvider
+            IDeviceInfoProvider deviceInfoProvider
             );
 
         /// <summary>
         /// Info view model for a security object, not for a single channel.
         /// </summary>
-        ObjectInfoVm CreateObjectInfoVm(SecObject secObj, ChannelMediaDeviceInfoProvider channelDeviceInfoProvider, IAccessRightProvider accessProvider);
+        ObjectInfoVm CreateObjectInfoVm(SecObject secObj, IDeviceInfoProvider channelDeviceInfoProvider, IAccessRightProvider accessProvider);
         
         /// <summary>
         /// The title is shown on the group editor.
@@ -94,7 +82,7 @@ namespace Configurator.TabCameras
         ChannelsGroupEditorVm CreateChannelsGroupEditorVm(
             SecObject secObj, 
             IAccessRightProvider accessProvider,
-            ChannelMediaDeviceInfoProvider deviceInfoProvider, string title);
+            IDeviceInfoProvider deviceInfoProvider, string title);
 
         /// <summary>
         /// When channelsCountInfoText is null, no multi-channel count text is shown.
@@ -103,7 +91,7 @@ namespace Configurator.TabCameras
             BasicCameraSettingsVm basicCameraSettingsVm,
             IChannelSettings channelSettings,
             IPermissionsToOneChannelSettings permissionsToOneChannelSettings,
-            ChannelMediaDeviceInfoProvider deviceInfoProvider,
+            IDeviceInfoProvider deviceInfoProvider,
             IAccessRightProvider accessRightProvider,
             string channelsCountInfoText = null);
 
@@ -112,19 +100,19 @@ namespace Configurator.TabCameras
         /// IChannelSettings.
         /// </summary>
         WasherSettingsVm CreateWasherSettingsVm(
-            ChannelMediaDeviceInfoProvider deviceInfoProvider, ChannelConnectionSettings channelConnectionSettings,
+            IDeviceInfoProvider deviceInfoProvider, IChannelConnectionSettings channelConnectionSettings,
             BasicCameraSettingsVm basicCameraSettingsVm);
         
         IoSettingsVm CreateIoSettingsVm(
-            ChannelMediaDeviceInfoProvider deviceInfoProvider, ChannelConnectionSettings channelConnectionSettings,
+            IDeviceInfoProvider deviceInfoProvider, IChannelConnectionSettings channelConnectionSettings,
             BasicCameraSettingsVm basicCameraSettingsVm);
 
         PtzSettingsVm CreatePtzSettingsVm(
-            ChannelMediaDeviceInfoProvider deviceInfoProvider, ChannelConnectionSettings channelConnectionSettings,
+            IDeviceInfoProvider deviceInfoProvider, IChannelConnectionSettings channelConnectionSettings,
             BasicCameraSettingsVm basicCameraSettingsVm);
 
         SoundSettingsVm CreateSoundSettingsVm(
-            ChannelMediaDeviceInfoProvider deviceInfoProvider, ChannelConnectionSettings channelConnectionSettings,
+            IDeviceInfoProvider deviceInfoProvider, IChannelConnectionSettings channelConnectionSettings,
             BasicCameraSettingsVm basicCameraSettingsVm);
 
         /// <summary>
@@ -132,8 +120,8 @@ namespace Configurator.TabCameras
         /// </summary>
         MainChannelSettingsVm CreateMainChannelSettingsVm(
             IChannelToServersBinding channelToServersBinding,
-            ChannelMediaDeviceInfoProvider deviceInfoProvider,
-            ChannelConnectionSettings channelConnectionSettings,
+            IDeviceInfoProvider deviceInfoProvider,
+            IChannelConnectionSettings channelConnectionSettings,
             IChannelTimeZoneSettings channelTimeZoneSettings,
             ICameraStreamsSettingsEditor cameraStreamsSettingsEditor,
             BasicCameraSettingsVm basicCameraSettingsVm,
@@ -143,7 +131,7 @@ namespace Configurator.TabCameras
         /// The settings argument is named for analytics but takes the full channel settings.
         /// </summary>
         CameraBuiltInAnalystsSettingsVm CreateCameraBuiltInAnalystsSettingsVm(
-            ChannelMediaDeviceInfoProvider deviceInfoProvider,
+            IDeviceInfoProvider deviceInfoProvider,
             BasicCameraSettingsVm basicCameraSettingsVm,
             IChannelSettings channelAnalyticsSettings);
     }

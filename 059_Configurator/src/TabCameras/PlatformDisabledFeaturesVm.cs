@@ -1,5 +1,3 @@
-using Configurator.Infrastructure;
-using GUISDK.Common;
 using GUISDK.GuiEngine;
 using Localization;
 using System.Collections.Generic;

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Gardalor;
 using Gardalor.Config;
-using Common.Tools;
 using Configurator.MainMenu;
 using Configurator.TabCameras;
 using Configurator.TabCameras.TestConnection;
@@ -110,7 +110,7 @@ namespace Configurator.TabCamerasForSecObject
             }
 
             _objectSettings = new ObjectSettings(_channelsForModify, _secObj.Name, _deviceInfoProvider, _commonConfig, _channelServerProvider);
-            ChannelsCountInfoText = string.Format(ChannelsGroupEditor.ChannelsForEditing, _channelsForModify.Count);
+            ChannelsCountInfoText = string.Format(Localization.Strings.Configurator.ChannelsGroupEditor.ChannelsForEditing, _channelsForModify.Count);
             var channelsIds = _channelsForModify.Select(channel => channel.Id).ToList();
             // Feature queries use all site channels, not only the modifiable ones, so any device
             // in the site can enable a feature in the UI.
@@ -142,7 +142,7 @@ namespace Configurator.TabCamerasForSecObject
             return ChannelSettingsEditorVm?.AreSettingsCorrect() == true;
         }
 
-        public override bool CanProcessCancel(object o)
+        protected override bool CanProcessCancel(object o)
         {
             return !IsApplying;
         }
@@ -190,7 +190,7 @@ namespace Configurator.TabCamerasForSecObject
                     }
                     catch (Exception e)
                     {
-                        e.LogInTraceFile("error while apply settings on all channels");
+                        LoggerFactory.LogException(e, "error while apply settings on all channels");
                     }
                 });
             IsLoading = false;

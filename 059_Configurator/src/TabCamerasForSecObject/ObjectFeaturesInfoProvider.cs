@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DeviceScanning;
 using Gardalor;
 using Gardalor.Config;
 using Gardalor.IpDevices.NetworkPorts;
@@ -203,7 +202,7 @@ namespace Configurator.TabCamerasForSecObject
             throw new NotSupportedException();
         }
 
-        public Dictionary<int, ExternalNetworkPortInfo> GetExternalNetworkPorts(Guid devTypeId, ChannelDefinition chDef)
+        public Dictionary<int, ExternalNetworkPortInfo> GetExternalNetworkPorts(Guid devTypeId, IChannelConnectionSettings chDef)
         {
             throw new NotSupportedException();
         }

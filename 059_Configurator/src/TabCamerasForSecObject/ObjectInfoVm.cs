@@ -13,7 +13,6 @@ using Configurator.TabCameras.TabAnalyze;
 using GUISDK.GuiEngine;
 using GUISDK.Helpers;
 using Localization.Strings.Configurator;
-using Configurator.Common.Extensions;
 
 namespace Configurator.TabCamerasForSecObject
 {
@@ -30,7 +29,7 @@ namespace Configurator.TabCamerasForSecObject
 
         public ObjectInfoVm(CommonConfig                 cmnConfig,
                             SecObject                    secObj,
-                            IChannelDeviceInfoProvider   channelDeviceInfoProvider,
+                            IDeviceInfoProvider   channelDeviceInfoProvider,
                             IAnalystMapProvider          analystMapProvider,
                             IAccessRightProvider         accessProvider,
                             IWindowPresenter             windowPresenter,
@@ -74,7 +73,7 @@ namespace Configurator.TabCamerasForSecObject
         public CommonConfig                        CmnConfig                 { get; }
         public SecObject                           SecObj                    { get; }
 
-        public IChannelDeviceInfoProvider          ChannelDeviceInfoProvider { get; }
+        public IDeviceInfoProvider          ChannelDeviceInfoProvider { get; }
         public IAnalystMapProvider                 AnalystMapProvider        { get; }
         public IAccessRightProvider                AccessProvider            { get; }
 
@@ -105,12 +104,12 @@ namespace Configurator.TabCamerasForSecObject
 
             var channels = SecObj.GetAllChannels();
             var count    = channels.Count;
-            AddInfoItemsViewModelIfNeed(count, ChannelsGroupEditor.ChannelsCounterName);
+            AddInfoItemsViewModelIfNeed(count, Localization.Strings.Configurator.ChannelsGroupEditor.ChannelsCounterName);
 
             // Every counter below is taken over the same channel list read once above, so all rows
             // describe one snapshot.
             count = channels.Count(channel => !channel.IsDisabled);
-            AddInfoItemsViewModelIfNeed(count, ChannelsGroupEditor.EnabledChannelsCounterName);
+            AddInfoItemsViewModelIfNeed(count, Localization.Strings.Configurator.ChannelsGroupEditor.EnabledChannelsCounterName);
 
             count = channels.Count(channel => channel.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
             AddInfoItemsViewModelIfNeed(count, LiveLogVisualizer.AlternativeStream);
@@ -125,16 +124,16 @@ namespace Configurator.TabCamerasForSecObject
             AddInfoItemsViewModelIfNeed(count, PermissionsEditor.Archive);
 
             count = channels.Count(channel => channel.IsUseDeviceArchive);
-            AddInfoItemsViewModelIfNeed(count, ChannelsGroupEditor.DeviceArchive);
+            AddInfoItemsViewModelIfNeed(count, Localization.Strings.Configurator.ChannelsGroupEditor.DeviceArchive);
 
             count = channels.Count(channel => channel.IsMotionDetectorEnabled);
-            AddInfoItemsViewModelIfNeed(count, CamDiagnostic.StreamTypeNames.MotionDetector);
+            AddInfoItemsViewModelIfNeed(count, Localization.Strings.Configurator.CamDiagnostic.StreamTypeNames.MotionDetector);
 
             count = channels.Count(channel => channel.IsCamMDEnabled);
-            AddInfoItemsViewModelIfNeed(count, ChannelsGroupEditor.DeviceMotionDetector);
+            AddInfoItemsViewModelIfNeed(count, Localization.Strings.Configurator.ChannelsGroupEditor.DeviceMotionDetector);
 
             count = channels.Count(channel => channel.IsIndexatorEnabled);
-            AddInfoItemsViewModelIfNeed(count, ChannelSettingsEditor.MotionObjectsIndexator);
+            AddInfoItemsViewModelIfNeed(count, Localization.Strings.Configurator.ChannelSettingsEditor.MotionObjectsIndexator);
 
             count = channels.Count(channel => channel.SoundDetectorEnable);
             AddInfoItemsViewModelIfNeed(count, ChannelTab.SoundDetector);
@@ -146,10 +145,10 @@ namespace Configurator.TabCamerasForSecObject
             {
                 var viewModel = new ObjectInfoItemViewModel
                 {
-                    Name      = plugin.LocalizedAnalystName
+                    Name      = plugin.Name
                 };
 
-                var pluginId = plugin.AnalystGuid.GUID;
+                var pluginId = plugin.AnalystType.GUID;
                 count = channels.Count(channel => channel.AttachedAnalysts.Contains(pluginId));
 
                 viewModel.Count = count;
@@ -200,7 +199,7 @@ namespace Configurator.TabCamerasForSecObject
 
             var channelEditorVm = _camerasViewModelsFactory.CreateChannelsGroupEditorVm(
                                                               SecObj, AccessProvider, ChannelDeviceInfoProvider,
-                                                              ChannelsGroupEditor.WindowTitle);
+                                                              Localization.Strings.Configurator.ChannelsGroupEditor.WindowTitle);
             // The settings editor view model is built on a worker thread and is not awaited; the
             // dialog opens while it may still be in progress.
             Task.Run

@@ -36,7 +36,7 @@ namespace Configurator.TabGis
                 // A stream counts only if it is enabled and its format is not NoFormat. The list
                 // holds the stream keys.
                 var streamTypes = secChannel.StreamsSettings.Where(x => x.Value.IsEnabled)
-                    .Where(x => secChannel.StreamsSettings[x.Key].Parameters.StreamFormat != CameraStreamFormat.NoFormat)
+                    .Where(x => secChannel.StreamsSettings[x.Key].Parameters.StreamFormat != VideoStreamFormats.None)
                     .Select(x => x.Key).ToList();
                 // Frames are requested only when the channel has a device type and at least one
                 // usable stream. Otherwise the viewer is still returned, but without frames.

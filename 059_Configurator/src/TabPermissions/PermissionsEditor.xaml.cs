@@ -11,9 +11,10 @@ using GUISDK;
 namespace Configurator.TabPermissions
 {
     /// <summary>
-    /// Редактор прав на группу
+    /// Редактор прав на группу. Named PermissionsEditorView: under Configurator.TabPermissions the name
+    /// PermissionsEditor would hide the string table Strings.Configurator.PermissionsEditor the tab reads.
     /// </summary>
-    public partial class PermissionsEditor
+    public partial class PermissionsEditorView
     {
         /// <summary>
         /// Set on each data context change; stays null until a PermissionsEditorVm arrives, and a
@@ -23,7 +24,7 @@ namespace Configurator.TabPermissions
 
         private readonly PermissionsTreeBuilder _permissionsTreeBuilder;
 
-        public PermissionsEditor()
+        public PermissionsEditorView()
         {
             InitializeComponent();
             

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using Gardalor;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.MessengerBotIntegration.Config;
+using Gardalor.MessengerBotIntegration.DataTransferObject;
 using Gardalor.MessengerBotIntegration.Responses;
 using Gardalor.MessengerBotIntegrationDTO;
 using Common;
@@ -14,7 +14,6 @@ using Configurator.Common;
 using Configurator.TabPermissions.Analytics;
 using Configurator.TabPermissions.BotService;
 using Configurator.TabPermissions.BotService.ResponseHandlers;
-using Configurator.TabPermissions.BotService.Users;
 using Configurator.TabPermissions.Cameras;
 using Configurator.TabPermissions.Masters;
 using Configurator.TabPermissions.Plans;
@@ -25,8 +24,7 @@ using GUISDK;
 using GUISDK.GuiEngine;
 using Localization;
 using Localization.Strings.Configurator;
-using Localization.Strings.Configurator.BotService;
-using BrirarelSDK;
+using static Localization.Strings.Configurator.BotService;
 
 namespace Configurator.TabPermissions
 {
@@ -354,7 +352,7 @@ namespace Configurator.TabPermissions
 				userGroup = Config.Users.First( u => u.Id == groupId ).Group;
 			}
 
-			var user = new User();
+			var user = new User { Id = Guid.NewGuid() };
 			OpenUserEditingWindow( user, false, userGroup );
 		}
 
@@ -560,7 +558,7 @@ namespace Configurator.TabPermissions
 				// exception.
 				_waitDialog.Show( true );
 				_waitDialog.PrepareForLongOperations( 1 );
-				BotServiceResponse<BotServiceSubscriptionInfo> response = await _botServiceMonitoringVm.RefreshSubscriptionParametersAsync();
+				BotServiceResponse<BotServiceLicenceParameters> response = await _botServiceMonitoringVm.RefreshSubscriptionParametersAsync();
 
 				bool hasErrors = _errorResponseHandler.HandleErrors(
 					response,

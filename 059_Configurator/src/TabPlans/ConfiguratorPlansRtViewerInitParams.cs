@@ -1,7 +1,6 @@
 using System;
 using Gardalor;
 using Gardalor.Config;
-using Gardalor.ExternalSystem.Common.Kernel.ZoneInfo;
 using Gardalor.GUI;
 using Gardalor.RealTimeFrameProviding;
 

@@ -5,10 +5,7 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Gardalor.Config;
-using Gardalor.ExternalSystem.Common.Kernel.ZoneInfo;
-using Gardalor.FacialRecognition.Common.ConfigModels;
 using Gardalor.RealTimeFrameProviding;
-using Gardalor.Platform;
 using Gardalor.GUI;
 
 namespace Configurator.TabPlans

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.Platform;
 using Gardalor.RealTimeFrameProviding;
 using GUISDK.Themes;
 using Path = System.Windows.Shapes.Path;

@@ -41,7 +41,7 @@ namespace Configurator.TabPlans
         private ConfiguratorServerInfo _connectedServerInfo;
         private bool _isNewPlan;
         private readonly PlansTreeBuilder _plansTreeBuilder;
-        private DecodedVideoProviderCreator _decodedVideoProviderCreator;
+        private IDecodedVideoProviderCreator _decodedVideoProviderCreator;
         private IUserInteractiveService _userInteractiveService;
 
         public PlansEditor()
@@ -135,13 +135,13 @@ namespace Configurator.TabPlans
             e.Handled = true;
         }
 
-        public void Initialize(ConfiguratorServerInfo connectedServerInfo,
+        internal void Initialize(ConfiguratorServerInfo connectedServerInfo,
                                CommonConfig config,
                                User authorizedUser,
-                               DecodedVideoProviderCreator decodedVideoProviderCreator,
+                               IDecodedVideoProviderCreator decodedVideoProviderCreator,
                                IChannelsConfigReader channelsConfigReader,
                                IRtChannelsProvider rtChannelsProvider, IPluginClientToolSet pluginClientTool,
-                               IUserInteractiveService userInteractiveService, TimeZoneSettingsProvider timeZoneSettingsProvider)
+                               IUserInteractiveService userInteractiveService, ITimeZoneSettingsProvider timeZoneSettingsProvider)
         {
             _decodedVideoProviderCreator = decodedVideoProviderCreator;
             _commonConfig = config;
@@ -338,7 +338,7 @@ namespace Configurator.TabPlans
             Plan curPlan = _commonConfig.Plans[num];
             // The server entry matching the connected server is expected to exist; FirstOrDefault
             // returning null would throw here.
-            ServerUrls serverUrls = _commonConfig.Servers.FirstOrDefault(srv => srv.Id == _connectedServerInfo.ServerId).GetServerUrls(_connectedServerInfo.Credentials.GetLogin());
+            ServerUrls serverUrls = _commonConfig.Servers.FirstOrDefault(srv => srv.Id == _connectedServerInfo.ServerId).GetServerUrls(_connectedServerInfo.Credentials.NetworkProtocol);
             PlansImageEditor.LoadPlan(curPlan, _connectedServerInfo.Credentials, serverUrls, ref _isNewPlan, reloadingSamePlan, undoOrRedo);
 
             PlanNameTb.Text = curPlan.Name;

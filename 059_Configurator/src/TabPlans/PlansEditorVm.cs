@@ -1,8 +1,6 @@
 using System;
 using Gardalor;
 using Gardalor.Config;
-using Gardalor.ExternalSystem.Common.Kernel.ZoneInfo;
-using Gardalor.FacialRecognition.Common.ConfigModels;
 using Gardalor.RealTimeFrameProviding;
 using GUISDK;
 using Configurator.Common;

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Gardalor;
 using Gardalor.Config;
-using Gardalor.ExternalSystem.Common.Kernel.ZoneInfo;
-using Gardalor.FacialRecognition.Common.ConfigModels;
 using Gardalor.GUI;
 using Gardalor.RealTimeFrameProviding;
 using GUISDK;
@@ -74,7 +72,7 @@ namespace Configurator.TabPlans
             // finding the user or initializing the editor throws.
             _initialized = true;
 
-            var user = commonConfig.FindUserByAuthInfo(_viewModel.ConfiguratorServerInfo.Credentials.GetDataWithMagicBytesChecking());
+            var user = commonConfig.FindUserByAuthInfo(_viewModel.ConfiguratorServerInfo.Credentials.AuthInfo);
             var decodedVideoProviderCreator = _viewModel.DecodedVideoProviderCreator;
             var channelsConfigReader = _viewModel.ChannelsConfigReader;
             var rtChannelsProvider = _viewModel.RtChannelsProvider;

@@ -34,6 +34,8 @@ using SystemColors = System.Windows.SystemColors;
 using System.Runtime.CompilerServices;
 using System.Globalization;
 using Localization;
+using Common.Config;
+using Configurator.Plans;
 
 namespace Configurator.TabPlans
 {
@@ -79,7 +81,7 @@ namespace Configurator.TabPlans
         private CoordLinkControl _lastAddedCoordLinkControl;
         private bool _coordPlanWasChoosed;
         private IUserInteractiveService _userInteractiveService;
-        private TimeZoneSettingsProvider _timeZoneSettingsProvider;
+        private ITimeZoneSettingsProvider _timeZoneSettingsProvider;
 
         private FieldOfViewDisplayLogic _fieldOfViewDisplayLogic;
         private Plan _currentPlan;
@@ -218,8 +220,8 @@ namespace Configurator.TabPlans
         /// Without channels the popup, field-of-view logic, tree and Delete key are not set up, and
         /// handlers that use them will fail.
         /// </summary>
-        public void Initialize(User authorizedUser, CommonConfig config, PlansEditor plansSettings, DecodedVideoProviderCreator decodedVideoProviderCreator,
-            IChannelsConfigReader channelsConfigReader, IRtChannelsProvider rtChannelsProvider, IPluginClientToolSet pluginClientTool, IUserInteractiveService userInteractiveService, TimeZoneSettingsProvider timeZoneSettingsProvider)
+        public void Initialize(User authorizedUser, CommonConfig config, PlansEditor plansSettings, IDecodedVideoProviderCreator decodedVideoProviderCreator,
+            IChannelsConfigReader channelsConfigReader, IRtChannelsProvider rtChannelsProvider, IPluginClientToolSet pluginClientTool, IUserInteractiveService userInteractiveService, ITimeZoneSettingsProvider timeZoneSettingsProvider)
         {
             _rtChannelsProvider = rtChannelsProvider;
             _channelsConfigReader = channelsConfigReader;
@@ -1806,7 +1808,7 @@ namespace Configurator.TabPlans
             {
                 var streamTypes = buf.StreamsSettings
                     .Where(x => x.Value.IsEnabled)
-                    .Where(x => buf.StreamsSettings[x.Key].Parameters.StreamFormat != VideoFormat.None)
+                    .Where(x => buf.StreamsSettings[x.Key].Parameters.StreamFormat != VideoStreamFormats.None)
                     .Select(x => x.Key)
                     .ToList();
                  
@@ -1815,7 +1817,7 @@ namespace Configurator.TabPlans
 
                 if (isInit & checkCondition)
                 {
-                    rtChan.CameraService = CameraServiceFactory.GetInstance().ConstructCameraService(buf);                  
+                    rtChan.CameraService = MediaServices.Instance.ConstructCameraService(buf);                  
                     rtChan.ChDef = buf;
                     rtChan.ChannelId = buf.Id;                    
 
@@ -2053,7 +2055,7 @@ namespace Configurator.TabPlans
         /// server or next to a config loaded from file, and finally as a blank default. LoadMode
         /// stays on afterwards, so these redraws do not add elements to the plan again.
         /// </summary>
-        public void LoadPlan(Plan curPlan, UserCredentials credentials, ServerUrls serverUrls, ref bool isNewPlan, bool reloadingSamePlan = false, bool undoOrRedo = false)
+        public void LoadPlan(Plan curPlan, ServerCredentials credentials, ServerUrls serverUrls, ref bool isNewPlan, bool reloadingSamePlan = false, bool undoOrRedo = false)
         {
             this._currentPlan = curPlan;
             ClearAllCamerasFieldOfViewsEditing();
@@ -2079,7 +2081,7 @@ namespace Configurator.TabPlans
             }
             else
             {
-                var imageFilePath = System.IO.Path.Combine(PathManager.PlansImagesPathConfigurator, _commonConfig.Id.ToString(), curPlan.ImageId.ToString());
+                var imageFilePath = System.IO.Path.Combine(ResourcesPath.PlansImagesPathConfigurator, _commonConfig.Id.ToString(), curPlan.ImageId.ToString());
                 var imageLoadedFromConfigFolder = false;
                 if (!isNewPlan && !File.Exists(imageFilePath))
                 {
@@ -2219,17 +2221,17 @@ namespace Configurator.TabPlans
         /// is shown to the user and gives a null result. Any other failure is only logged, and the
         /// plan falls back to another image source.
         /// </summary>
-        private void LoadPlanImageFromServer(Plan curPlan, UserCredentials credentials, ServerUrls serverUrls, string planImageFilePath)
+        private void LoadPlanImageFromServer(Plan curPlan, ServerCredentials credentials, ServerUrls serverUrls, string planImageFilePath)
         {
             try
             {
                 var waitDialog =
-                        new WaitDialog(this, Strings.Configurator.ConfiguratorMain.ConnectingToServer,
-                            ((IWaitDialogProgress host) =>
+                        new WaitDialog(Window.GetWindow(this), Strings.Configurator.ConfiguratorMain.ConnectingToServer,
+                            ((WaitDialog host) =>
                                 {
                                     try
                                     {
-                                        var configProvider = new ConfigProvider(serverUrls, credentials.WithClientUserName());
+                                        var configProvider = new ConfigProvider(serverUrls, credentials.AuthInfo);
                                         var planId = curPlan.ImageId;
                                         return configProvider.GetPlan(planId);
                                     }
@@ -2245,7 +2247,7 @@ namespace Configurator.TabPlans
                     var bytes = (byte[])waitDialog.Result;
                     if (bytes != null)
                     {
-                        FileUtils.WriteAllBytes(planImageFilePath, bytes);
+                        FileHelper.WriteAllBytes(planImageFilePath, bytes);
                         if (!PlansConfigProcessor.ImageArrays.ContainsKey(curPlan.ImageId))
                         {
                             var value = new byte[] { };

@@ -36,7 +36,7 @@ namespace Configurator.TabProfiles
                 return;
             }
 
-            var userGroup = SessionContext.CurrentUser?.Group;
+            var userGroup = Gardalor.Config.UserSession.CurrentUser?.Group;
             // A missing user or group is treated like a junior admin, so the menu keeps just the
             // two basic items.
             if (userGroup == null || userGroup.IsJuniorAdmin)

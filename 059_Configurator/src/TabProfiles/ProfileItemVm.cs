@@ -1,5 +1,4 @@
 using GUISDK.Helpers;
-using GUISDK.WPFHelpers;
 
 namespace Configurator.TabProfiles
 {

@@ -1,8 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Brirarel;
-using BraroNex.Modules.Common;
-using BraroNex.CustomControls;
 
 namespace Configurator.TabServers
 {

@@ -1,12 +1,11 @@
 using System.Windows.Input;
 using Gardalor;
-using Gardalor.ClientServer.CheckLogicDriveRequest;
+using static Gardalor.ClientServer.CheckLogicDriveRequest;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.Util;
 using GUISDK;
 using GUISDK.Helpers;
-using Strings = Localization.Strings;
 
 namespace Configurator.TabServers {
     class ArchiveDriveConflictResolverVm : BaseViewModel {

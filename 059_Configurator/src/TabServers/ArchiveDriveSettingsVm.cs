@@ -8,7 +8,6 @@ using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.Config;
 using Gardalor.Util;
-using Configurator.TabServers.ArchiveDrivesConflictResolverStates;
 using GUISDK;
 using GUISDK.Behaviors;
 using GUISDK.Controls;
@@ -505,7 +504,7 @@ namespace Configurator.TabServers
 			try
 			{
 				bool hasRequestSucceeded = false;
-				var waitDialog = new WaitDialog(AncestorHelper.FindActiveWindow(), Strings.Configurator.ServerSettingsEditor.WaitingServerResponse, host =>
+				var waitDialog = new Gardalor.GUI.WaitDialog(AncestorHelper.FindActiveWindow(), Strings.Configurator.ServerSettingsEditor.WaitingServerResponse, host =>
 				{
 					var request = new CheckLogicDriveRequest(_serverUrls, _authInfo, _archiveDriveSettings, localCheckLogicDriveRequestType);
 

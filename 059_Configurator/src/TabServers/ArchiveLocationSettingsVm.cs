@@ -22,14 +22,14 @@ namespace Configurator.TabServers
         private readonly ServerSettings _serverSettings;
         private readonly List<ArchiveDriveInfo> _archiveDriveInfos;
 
-        public ArchiveLocationSettingsVm(IUserCredentials credentials, SecServer secServer,
-            ServerSettings serverSettings, List<ArchiveDriveInfo> archiveDriveInfos, IDisabledFeaturesInfo disabledFeaturesInfo)
+        public ArchiveLocationSettingsVm(ServerCredentials credentials, SecServer secServer,
+            ServerSettings serverSettings, List<ArchiveDriveInfo> archiveDriveInfos, DisabledFeaturesInfo disabledFeaturesInfo)
         {
             _serverSettings = serverSettings;
             _archiveDriveInfos = archiveDriveInfos;
 
-            var authInfo = credentials.GetClientAuthInfo();
-            var serverUrls = secServer.GetServerUrls(credentials.GetServerPortsInfo());
+            var authInfo = credentials.AuthInfo;
+            var serverUrls = secServer.GetServerUrls(credentials.NetworkProtocol);
 
             // Drives the server reports that have no saved settings; matching is by exact drive
             // name.

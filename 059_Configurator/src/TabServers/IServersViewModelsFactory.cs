@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Gardalor.ClientServer;
 using Gardalor.Config;
 using Configurator.TabServers.ListServers;
-using Configurator.TabServers.Monitoring;
 using Configurator.TabServers.MultiServerInfo;
 using Configurator.TabServers.OneServerInfo;
 using Configurator.TabServers.SystemSecurity;
@@ -35,8 +34,6 @@ namespace Configurator.TabServers
 		/// serverIdsOnSameKey lists the servers that share one licence key.
 		/// </summary>
 		LicParamsVm CreateLicParamsVm(LicParams licParams, ServerInfo serverInfo, SecServer secServer, List<Guid> serverIdsOnSameKey);
-
-		MonitoringSettingsVm CreateMonitoringSettingsVm();
 
 		MultiServerCamerasBindingVm CreateMultiServerCamerasBindingVm();
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Gardalor.GUI;
+using GUISDK.Helpers;
 
 
 namespace Configurator.TabServers

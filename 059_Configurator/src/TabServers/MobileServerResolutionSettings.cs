@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using Gardalor;
+using Gardalor.Config;
 
 namespace Configurator.TabServers
 {

@@ -44,8 +44,8 @@ namespace Configurator.TabServers
             // With no active window the dialog has no owner and an empty title.
             serverSettingsWindow.Title = owner != null ? owner.Title : string.Empty;
 
-            var authInfo = configuratorServerInfo.Credentials.GetAuthInfo();
-            var networkProtocol = configuratorServerInfo.Credentials.GetNetworkProtocol();
+            var authInfo = configuratorServerInfo.Credentials.AuthInfo;
+            var networkProtocol = configuratorServerInfo.Credentials.NetworkProtocol;
             // The port follows the protocol of the current credentials: plain TCP uses the
             // server's Port, any other protocol uses SslPort.
             int port = (networkProtocol == NetworkProtocol.Tcp) ? selectedServer.Port : selectedServer.SslPort;
@@ -61,13 +61,10 @@ namespace Configurator.TabServers
         {
             try
             {
-                // The connector is disposed whether the request succeeds or throws.
-                using (var connectingToServer = new ServerConnector(
-                    new ServerInfoRequest(serverUrls)))
-                {
-                    // A reply that is not a ServerInfoEx also gives null.
-                    return connectingToServer.GetServerInfo() as ServerInfoEx;
-                }
+                // A reply that is not a ServerInfoEx also gives null.
+                string protocolVersion;
+                string productType;
+                return new ServerConnector().TryGetServerInfo(serverUrls, out protocolVersion, out productType);
             }
             catch (Exception)
             {

@@ -15,7 +15,7 @@ using Gardalor.ClientServer;
 using Gardalor.ClientServer.ClientLib;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 using Gardalor.Util;
 using Configurator.TabServers.WatchdogSettings;
 using GUISDK;
@@ -29,6 +29,8 @@ using ConfiguratorMainStrings = Localization.Strings.Configurator.ConfiguratorMa
 
 namespace Configurator.TabServers
 {
+    using Common = Localization.Strings.Common;
+
     /// <summary>
     /// Окно для просмотра и редактирования настроек сервера
     /// </summary>
@@ -38,8 +40,8 @@ namespace Configurator.TabServers
         /// <summary>
         /// Данные авторизации к серверу
         /// </summary>
-        private Credentials _credentials;
-        public Credentials Credentials { get { return _credentials; } set { _credentials = value; } }
+        private ServerCredentials _credentials;
+        public ServerCredentials Credentials { get { return _credentials; } set { _credentials = value; } }
         /// Состояние выбранного сервера, если он только реплицируется
         public bool? IsReplicationServer { get; set; } 
         /// <summary>
@@ -154,19 +156,19 @@ namespace Configurator.TabServers
         /// <param name="isReplicationServer">Флаг, если сервер еще в процессе репликации</param>
         /// <param name="config">Общий конфиг</param>
         /// <param name="disabledFeaturesInfo"> Инфа о недоступных фичах </param>
-        public ServerSettingsEditor(Credentials credentials, bool? isReplicationServer, CommonConfig config, 
+        public ServerSettingsEditor(ServerCredentials credentials, bool? isReplicationServer, CommonConfig config, 
             DisabledFeaturesInfo disabledFeaturesInfo, Guid serverId,
-            IUserInteractiveService userInteractiveService, Storage externalSystemStorage) : this()
+            IUserInteractiveService userInteractiveService, ExternalSystemStorage externalSystemStorage) : this()
         {
 			Credentials = credentials;
-            _authInfo = credentials.AsAuthInfo();
+            _authInfo = credentials.AuthInfo;
             _userInteractiveService = userInteractiveService;
             IsReplicationServer = isReplicationServer;
             _commonConfig = config;
             _serverId = serverId;
             var configServer = _commonConfig.GetServer(serverId);
 
-	        _serverUrls = SecServerExtensions.GetServerUrls(configServer, credentials.GetConnectionMode());
+	        _serverUrls = SecServerExtensions.GetServerUrls(configServer, credentials.NetworkProtocol);
 	        var serverURL = _serverUrls.LocalUrl;
 	        // For a local URL A and an external URL B the caption shows "A/B"; without an external
 	        // URL it shows just "A".
@@ -1977,7 +1979,7 @@ namespace Configurator.TabServers
             MulticastHelpButton.Visibility = Visibility.Collapsed;
         }
 
-        private void CreateWatchdogSettings(Credentials credentials)
+        private void CreateWatchdogSettings(ServerCredentials credentials)
         {
             var configServer = _commonConfig.GetServer(_serverId);
             // The same check hides the tab in DisableUnsupportedFeatures; here it only skips

@@ -6,9 +6,9 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Markup;
 using Gardalor;
+using Gardalor.ClientServer;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.GUI.Proto;
 using Gardalor.Network;
 using GUISDK;
 using GUISDK.Helpers;
@@ -39,7 +39,7 @@ namespace Configurator.TabServers
         private IUserInteractiveService _userInteractiveService;
         private CommonConfig _config;
         private Guid _serverId;
-        private ConnectionCredentials _credentials;
+        private ServerCredentials _credentials;
         private ExternalSystemStorage _externalSystemStorage;
 
         public ServerSettingsWindow()
@@ -50,7 +50,7 @@ namespace Configurator.TabServers
         /// <summary>
         /// Получает параметры авторизации, нужные для просмотра настроек сервера
         /// </summary>
-        public void Initialize(Guid serverId, bool? isReplicationServer, CommonConfig config, ConnectionCredentials credentials,
+        public void Initialize(Guid serverId, bool? isReplicationServer, CommonConfig config, ServerCredentials credentials,
             DisabledFeaturesInfo disabledFeaturesInfo, IUserInteractiveService userInteractiveService, ExternalSystemStorage externalSystemStorage)
         {
             Owner = AncestorHelper.FindActiveWindow();
@@ -72,7 +72,7 @@ namespace Configurator.TabServers
             _credentials.Host = server.Ip;
             // The port depends on the protocol: SSL uses the server's SslPort, anything else uses
             // Port.
-            _credentials.Port = _credentials.GetProtocol() == NetworkProtocol.SSL ? server.SslPort : server.Port;
+            _credentials.Port = _credentials.NetworkProtocol == NetworkProtocol.SSL ? server.SslPort : server.Port;
             // The title always shows the plain Port, even when the connection goes over SslPort.
             Title = string.Format(Strings.Configurator.ConfigStorage.ServerAddress, string.Format("{0}:{1}", server.Ip, server.Port));
             TryConnect();

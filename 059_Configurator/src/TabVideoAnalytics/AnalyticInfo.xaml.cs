@@ -235,7 +235,7 @@ namespace Configurator.TabVideoAnalytics
       catch (System.Exception ex)
       {
         // Failures are reported here instead of escaping the command handler.
-        ModulErrorHandlerService.GetErrorHandlerService().HandleError(ex, "Error on open link in browser");
+        LoggerFactory.LogException(ex, "Error on open link in browser");
       }
     }
 

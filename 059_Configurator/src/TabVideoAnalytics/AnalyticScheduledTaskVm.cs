@@ -200,10 +200,9 @@ namespace Configurator.TabVideoAnalytics
                 FolderPathDescription = reportAction.NeedSaveInFolder
                     ? Localization.Strings.Configurator.ScheduledTasksControl.InFolder + " " + Environment.NewLine + " " + task.ReportAction?.FolderPath
                     : string.Empty;
-                // The address is read only from a mail-sending report action. For any other action
-                // type, the text after the line break is empty.
+                // The address is the report action's mail recipient.
                 AddressDescription = reportAction.NeedSendToEmail
-                    ? Localization.Strings.Configurator.ScheduledTasksControl.ToEmail + ":" + Environment.NewLine + " " + (task.ReportAction as MailSendScheduledReportAction)?.MailInfo.AddressTo
+                    ? Localization.Strings.Configurator.ScheduledTasksControl.ToEmail + ":" + Environment.NewLine + " " + task.ReportAction?.MailInfo.AddressTo
                     : string.Empty;
             }
 

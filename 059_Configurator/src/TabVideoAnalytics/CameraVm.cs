@@ -90,7 +90,7 @@ namespace Configurator.TabVideoAnalytics
             bool isAnOldPlugin = !AppConfig.ApplicationConfig.GetPluginsInfo().GetNewPluginIds().Contains(_analyticId);
             bool isUnavailableForVideoAnalyticsServer = IsUnavailableForVideoAnalyticsServer(_analyticId);
 
-            AnalyticVersion analyticVersion;
+            IPluginDefinition analyticVersion;
             // When no version is registered for the id, analyticVersion keeps its default value
             // and is passed on as it is.
             AppConfig.ApplicationConfig.AnalyticVersions.TryGetValue(_analyticId, out analyticVersion);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Gardalor;
 using Gardalor.Analysis;
-using GUI;
+using Gardalor.Config;
 using GUISDK;
 
 namespace Configurator.TabVideoAnalytics
@@ -124,7 +124,7 @@ namespace Configurator.TabVideoAnalytics
 
 		List<Guid> GetCheckedChannelIds()
 		{
-			var checkedChannels = _channelsTreeBuilder.GetCheckedChannels(new List<TreeItemType>{TreeItemType.Camera});
+			var checkedChannels = _channelsTreeBuilder.GetCheckedChannels(new List<TreeItemType>{TreeItemType.Channel});
 			return checkedChannels.Select(t => t.Description.Id).ToList();
 		}
 
@@ -152,8 +152,8 @@ namespace Configurator.TabVideoAnalytics
 
 			var channelId = channelsTreeNodeChannel.Description.Id;
 
-			var dictionaryAnalystsWithViewUnion = VideoAnalystConfigurator.GetInstance().AnalystsWithView;
-			AnalystWithView analystWithView;
+			var dictionaryAnalystsWithViewUnion = AnalyticModulesRegistry.GetInstance().ModulesById;
+			AnalyticModule analystWithView;
 			// TryGetValue leaves analystWithView null when the module id is not registered, and
 			// the next line then dereferences it.
 			dictionaryAnalystsWithViewUnion.TryGetValue(_analystId, out analystWithView);

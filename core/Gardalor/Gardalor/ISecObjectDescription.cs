@@ -10,6 +10,9 @@ namespace Gardalor
         /// <summary>
         /// The channels of this folder and of all folders under it.
         /// </summary>
-        IEnumerable<IChannelDescription> GetAllChildrenChannelDescriptions();
+        List<IChannelDescription> GetAllChildrenChannelDescriptions();
+
+        /// <summary>The folders right under this one.</summary>
+        IEnumerable<ISecObjectDescription> ChildObject { get; }
     }
 }

@@ -42,14 +42,14 @@ namespace Configurator.SettingsValidator.Archive
 
 				if (archiveMode == ChannelArchiveModes.DetectorAndSchedule)
 					return new ValidationResult(ValidationStatus.Warning,
-						ChannelSettingsEditor.AttentionMdNotEnabledButRecordIsOn);
+						Localization.Strings.Configurator.ChannelSettingsEditor.AttentionMdNotEnabledButRecordIsOn);
 
 				// In schedule mode, only a schedule with at least one detection interval needs the
 				// detector. A null schedule passes.
 				var scheduleWeekIntervals = channelArchiveSettings.ArchiveSheduleWeekIntervals;
 				if ((scheduleWeekIntervals != null) && scheduleWeekIntervals.AnyIntervalsByDetection)
 					return new ValidationResult(ValidationStatus.Warning,
-						ChannelSettingsEditor.AttentionMdNotEnabledButRecordIsOn);
+						Localization.Strings.Configurator.ChannelSettingsEditor.AttentionMdNotEnabledButRecordIsOn);
 
 				return new ValidationResult(ValidationStatus.OK, string.Empty);
 

@@ -47,7 +47,7 @@ namespace Configurator.SettingsValidator.Archive
 			// The warning needs both the special recorder license and a device that supports
 			// concurrent storage access.
 			if (_basicCameraSettingsVm.IsSpecialRecorderLicenseActive && storageConcurrentAccessIsSupported)
-				return new ValidationResult(ValidationStatus.Warning, ChannelSettingsEditor.CannotTurnOffUseDeviceArchive);
+				return new ValidationResult(ValidationStatus.Warning, Localization.Strings.Configurator.ChannelSettingsEditor.CannotTurnOffUseDeviceArchive);
 
 			return ValidationResult.Empty;
 

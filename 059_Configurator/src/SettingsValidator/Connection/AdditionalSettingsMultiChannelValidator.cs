@@ -8,9 +8,9 @@ namespace Configurator.SettingsValidator.Connection
     /// </summary>
     internal class AdditionalSettingsMultiChannelValidator : IMultiChannelValidator
     {
-        private readonly ChannelConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
 
-        public AdditionalSettingsMultiChannelValidator(ChannelConnectionSettings channelConnectionSettings)
+        public AdditionalSettingsMultiChannelValidator(IChannelConnectionSettings channelConnectionSettings)
         {
             _channelConnectionSettings = channelConnectionSettings;
         }

@@ -1,5 +1,6 @@
 using Configurator.TabCameras;
 using Configurator.TabCameras.CommonConfigLogic;
+using GUISDK;
 using GUISDK.Validators;
 using Localization;
 using System;

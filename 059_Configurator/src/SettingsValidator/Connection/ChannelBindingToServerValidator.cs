@@ -1,5 +1,6 @@
 using Configurator.Common;
 using Configurator.TabCameras.CommonConfigLogic;
+using GUISDK;
 using GUISDK.Validators;
 using Localization;
 

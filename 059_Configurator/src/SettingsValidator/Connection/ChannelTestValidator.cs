@@ -1,4 +1,5 @@
 using Configurator.TabCameras.TestConnection;
+using GUISDK;
 using GUISDK.Validators;
 using Localization;
 

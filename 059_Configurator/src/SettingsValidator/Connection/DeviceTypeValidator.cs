@@ -1,4 +1,5 @@
 using Configurator.TabCameras.TabConnection;
+using GUISDK;
 using GUISDK.Validators;
 using Localization;
 

@@ -1,4 +1,5 @@
 using Configurator.TabCameras;
+using GUISDK;
 using GUISDK.Validators;
 using Localization;
 
@@ -10,11 +11,11 @@ namespace Configurator.SettingsValidator.Connection
     /// </summary>
     internal class LoginValidator : ObjectValidator<string>
     {
-        private readonly ChannelConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly BasicCameraSettingsVm _basicCameraSettingsVm;
 
         public LoginValidator(
-            ChannelConnectionSettings channelConnectionSettings,
+            IChannelConnectionSettings channelConnectionSettings,
             BasicCameraSettingsVm basicCameraSettingsVm)
         {
             _channelConnectionSettings = channelConnectionSettings;

@@ -1,4 +1,5 @@
 using Configurator.TabCameras;
+using GUISDK;
 using GUISDK.Validators;
 
 namespace Configurator.SettingsValidator.Connection
@@ -9,11 +10,11 @@ namespace Configurator.SettingsValidator.Connection
     /// </summary>
     internal class PasswordValidator : ObjectValidator<string>
     {
-        private readonly ChannelConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly BasicCameraSettingsVm _basicCameraSettingsVm;
 
         public PasswordValidator(
-            ChannelConnectionSettings channelConnectionSettings,
+            IChannelConnectionSettings channelConnectionSettings,
             BasicCameraSettingsVm basicCameraSettingsVm)
         {
             _channelConnectionSettings = channelConnectionSettings;

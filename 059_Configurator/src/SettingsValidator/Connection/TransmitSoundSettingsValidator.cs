@@ -1,4 +1,5 @@
 using Configurator.TabCameras;
+using GUISDK;
 using GUISDK.Validators;
 using Localization;
 
@@ -9,11 +10,11 @@ namespace Configurator.SettingsValidator.Connection
     /// </summary>
     internal class TransmitSoundSettingsValidator : ObjectValidator<bool?>
     {
-        private readonly ChannelConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly BasicCameraSettingsVm _basicCameraSettingsVm;
 
         public TransmitSoundSettingsValidator(
-            ChannelConnectionSettings channelConnectionSettings,
+            IChannelConnectionSettings channelConnectionSettings,
             BasicCameraSettingsVm basicCameraSettingsVm)
         {
             _channelConnectionSettings = channelConnectionSettings;

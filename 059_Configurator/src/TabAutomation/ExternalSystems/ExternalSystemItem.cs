@@ -8,6 +8,7 @@ using Gardalor.RealTimeFrameProviding;
 using Configurator.TabCameras;
 using Configurator.TabCameras.TabAnalyze;
 using GUISDK.Helpers;
+using PluginSettings = Gardalor.PluginSettings;
 
 namespace Configurator.TabAutomation.ExternalSystems
 {

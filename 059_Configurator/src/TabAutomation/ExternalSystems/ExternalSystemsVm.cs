@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 using Gardalor.Config;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 using Configurator.TabCameras.TabAnalyze;
 using GUISDK.Helpers;
 

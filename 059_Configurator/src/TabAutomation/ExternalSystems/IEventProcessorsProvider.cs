@@ -1,5 +1,3 @@
-using Gardalor.Config;
-
 using System.Collections.Generic;
 
 namespace Configurator.TabAutomation.ExternalSystems
@@ -9,6 +7,6 @@ namespace Configurator.TabAutomation.ExternalSystems
         /// <summary>
         /// Returns the plugin definitions that have an event processor configurator.
         /// </summary>
-        List<IPluginDefinition> GetEventProcessorConfigurators();
+        List<ExternalSystem> GetEventProcessorConfigurators();
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
+using Gardalor.Action_;
 using Gardalor.Config;
 using GUISDK.GuiEngine;
 
@@ -107,7 +108,7 @@ namespace Configurator.TabAutomation.TabScenario
 		{
 			Actions = new ObservableCollection<ActionItemForAddVm>();
 			// Only action types marked for scenario use are offered.
-			var actionTypes = GardalorConfig.GetInstance().ServerActionTypes.Values;
+			var actionTypes = EventAndActionDescriptionsProvider.Instance.ServerActionTypes.Values;
 
 			foreach (var actionType in actionTypes)
 			{

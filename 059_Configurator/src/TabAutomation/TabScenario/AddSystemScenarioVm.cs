@@ -1,3 +1,4 @@
+using Gardalor.Action_;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 
@@ -12,7 +13,7 @@ namespace Configurator.TabAutomation.TabScenario
         public AddSystemScenarioVm(string header, SecChannel chDef) 
             : base(header, chDef)
         {
-            var events = Global.ServerConfiguration.EventDescriptions.Values;
+            var events = EventAndActionDescriptionsProvider.Instance.EventDescriptions.Values;
             foreach (var ev in events)
             {
                 // Events without a display name, or flagged as not for scenarios, are not offered.

@@ -2,20 +2,18 @@ using System;
 using System.Threading.Tasks;
 using GUISDK;
 using GUISDK.GuiEngine;
-using Gardalor.Account;
-using Gardalor.Accounts.SynchronizingAccounts;
+using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Config;
 using Gardalor.Scenario;
-using Gardalor.WpfElementsLibrary;
 using GUISDK.Validators;
 using Localization;
 using Gardalor.GUI;
-using Gardalor.Server.DB;
 using Microsoft.Win32;
 using GUISDK.Helpers;
 using System.Windows.Controls;
 using Action = System.Action;
+using ValidationResult = GUISDK.Validators.ValidationResult;
 
 
 namespace Configurator.TabAutomation.TabScenario
@@ -42,7 +40,7 @@ namespace Configurator.TabAutomation.TabScenario
             EventId = eventId;
             // The editor works on a copy, so changes made here do not reach the caller's action
             // until OK is processed.
-            ScenarioAction = scenarioAction.CopyObject();
+            ScenarioAction = scenarioAction.DeepCopy();
             ActionName = actionName;
             CommonConfig = commonConfig;
             SelectedActionIndex = selectedActionIndex;

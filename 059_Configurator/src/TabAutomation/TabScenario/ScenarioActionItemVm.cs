@@ -2,8 +2,6 @@ using System;
 using System.Windows.Input;
 using GUISDK;
 using Gardalor.Scenario;
-using Gardalor.WpfElementsLibrary;
-using gardalor_application.GardalorApplication;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Config;
 using Gardalor;
@@ -11,7 +9,6 @@ using Localization;
 using System.Windows;
 using System.Windows.Controls;
 using GUISDK.GuiEngine;
-using Gardalor.Util.Logging;
 using Gardalor.GUI;
 using GUISDK.Helpers;
 

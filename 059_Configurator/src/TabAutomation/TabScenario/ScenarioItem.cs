@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Input;
+using Gardalor.Action_;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.Scenario;
@@ -113,7 +114,7 @@ namespace Configurator.TabAutomation.TabScenario
             {
                 // The action's type must be registered in the server action types, or the indexer
                 // throws.
-                var typeName = Global.ServerConfiguration.ServerActionTypes[action.Action.GetType().GUID].Name;
+                var typeName = EventAndActionDescriptionsProvider.Instance.ServerActionTypes[action.Action.GetType().GUID].Name;
                 var actionItem = new ScenarioActionItemVm(typeName, action, canModifyScenarios);
                 AddAction(actionItem);
             }

@@ -2,8 +2,8 @@ using System;
 using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Config;
+using GUISDK.Helpers;
 using Gardalor.Scenario;
-using ExcHandling;
 
 namespace Configurator.TabAutomation.TabScenario
 {
@@ -92,7 +92,7 @@ namespace Configurator.TabAutomation.TabScenario
 			}
 			catch (System.Exception ex)
 			{
-				ProcessException.ProcessExceptionMeth(ex, "error initial action");
+				Log.Error(ex, "error initial action");
 				return null;
 			}
 		}

@@ -11,10 +11,10 @@ using Gardalor.Scenario;
 using GUISDK;
 using GUISDK.GuiEngine;
 using GUISDK.Helpers;
-using Localization.Strings.Configurator.ScenarioControl;
-using Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardActionsPage;
-using Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTaskPage;
-using EventDescriptions = Gardalor.RealTimeFrameProviding.EventDescriptions;
+using static Localization.Strings.Configurator.ScenarioControl;
+using static Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardActionsPage;
+using static Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTaskPage;
+
 
 namespace Configurator.TabAutomation.TabScenario
 {
@@ -304,7 +304,7 @@ namespace Configurator.TabAutomation.TabScenario
                 SystemScenarios.Clear();
             }
 
-            foreach (var eventDescription in EventDescriptions.Instance.EventDescriptions.Values)
+            foreach (var eventDescription in EventAndActionDescriptionsProvider.Instance.EventDescriptions.Values)
             {
                 // Events with no GUI name or marked NotUseInScenarios are skipped, as are events
                 // with no handler list for this channel. Only events that already have an entry in

@@ -13,6 +13,7 @@ using Gardalor.Action_;
 using Gardalor.Analysis;
 using Gardalor.Archiving;
 using Gardalor.Config;
+using GUISDK.Helpers;
 using Gardalor.Events;
 using Gardalor.GUI;
 using Gardalor.RealTimeFrameProviding;
@@ -72,9 +73,9 @@ namespace Configurator.TabAutomation.TabScenario {
             // The warnings come from the last validator call that ran. The loop over analyst guids
             // stops at the first one whose settings are correct, so a correct guid clears the
             // warning from earlier guids, but a later field can set it again.
-            for (int fieldNum = 4; fieldNum < Rtfp.EventDescriptions[eventId].FieldsDescription.Count; fieldNum++)
+            for (int fieldNum = EventDescription.CommonFieldsCount; fieldNum < EventAndActionDescriptionsProvider.Instance.EventDescriptions[eventId].FieldsDescription.Count; fieldNum++)
             {
-                var fieldDescr = Rtfp.EventDescriptions[eventId].FieldsDescription[fieldNum];
+                var fieldDescr = EventAndActionDescriptionsProvider.Instance.EventDescriptions[eventId].FieldsDescription[fieldNum];
                 var fieldType = fieldDescr.Type;
                 var fieldGuiName = fieldDescr.GUIName;
 
@@ -180,11 +181,11 @@ namespace Configurator.TabAutomation.TabScenario {
                 };
 
             var selectedIndex = -1;
-            // Fields 0 to 3 are always skipped; only fields from index 4 can be used in
-            // conditions. The same rule holds in ConfigureConditionsTab and AddAction.
-            for (int fieldNum = 4; fieldNum < Rtfp.EventDescriptions[eventId].FieldsDescription.Count; fieldNum++)
+            // The fields every event has are always skipped; only the event type's own fields can
+            // be used in conditions. The same rule holds in ConfigureConditionsTab and AddAction.
+            for (int fieldNum = EventDescription.CommonFieldsCount; fieldNum < EventAndActionDescriptionsProvider.Instance.EventDescriptions[eventId].FieldsDescription.Count; fieldNum++)
             {
-                var fieldDescription = Rtfp.EventDescriptions[eventId].FieldsDescription[fieldNum];
+                var fieldDescription = EventAndActionDescriptionsProvider.Instance.EventDescriptions[eventId].FieldsDescription[fieldNum];
                 var fieldType = fieldDescription.Type;
                 var fieldGuiName = fieldDescription.GUIName;
                 if (string.IsNullOrEmpty(fieldGuiName))
@@ -256,7 +257,7 @@ namespace Configurator.TabAutomation.TabScenario {
                     if (a.AddedItems == null || a.AddedItems.Count == 0) return;
 
                     var fieldNum = (int) ((ComboBoxItem) a.AddedItems[0]).Tag;
-                    var eventDescription = Rtfp.EventDescriptions[eventId];
+                    var eventDescription = EventAndActionDescriptionsProvider.Instance.EventDescriptions[eventId];
                     var fd = eventDescription.FieldsDescription[fieldNum];
                     var type = fd.Type;
 
@@ -319,7 +320,7 @@ namespace Configurator.TabAutomation.TabScenario {
                     }
                     else if (useEnum) {
                         // Список текстов зависит от локализации и поэтому создаётся заново при необходимости
-                        var enums = EnumDescriptionUtils.GetEnumDescriptionsListFromType(eventDescription.FieldsDescription[fieldNum].EnumDescription,Rtfp.GetLocalizationManager());
+                        var enums = EnumDescriptionUtils.GetEnumDescriptionsListFromType(eventDescription.FieldsDescription[fieldNum].EnumDescription,LocalizationManager.Instance);
                         var valueBox = ConstructComboBox(valueSelectorPanel, enums);
 
                         if (a.RemovedItems == null || a.RemovedItems.Count == 0) {
@@ -467,11 +468,11 @@ namespace Configurator.TabAutomation.TabScenario {
                             }
                             default: 
                                 if (type == ArchiveDbDataType.datetime) {
-                                    DateTimePicker dtPicker;
+                                    McDateTimePicker dtPicker;
 
-                                    if (valueSelectorPanel.Children[0] is DateTimePicker != true)
+                                    if (valueSelectorPanel.Children[0] is McDateTimePicker != true)
                                     {
-                                        dtPicker = new DateTimePicker()
+                                        dtPicker = new McDateTimePicker()
                                         {
                                             Margin = new Thickness(0, 2, 0, 0),
                                             BorderThickness = new Thickness(1),
@@ -483,7 +484,7 @@ namespace Configurator.TabAutomation.TabScenario {
                                     }
                                     else
                                     {
-                                        dtPicker = valueSelectorPanel.Children[0] as DateTimePicker;
+                                        dtPicker = valueSelectorPanel.Children[0] as McDateTimePicker;
                                     }
 
                                     
@@ -661,12 +662,12 @@ namespace Configurator.TabAutomation.TabScenario {
 
             actionPanel.Children.Add(textBox);
             StackPanelByMobilePush.Visibility = sa.Action is MobilePushServiceAction ? Visibility.Visible : Visibility.Collapsed;
-            if (Rtfp.EventDescriptions[eventId].FieldsDescription.Count > 4) {
+            if (EventAndActionDescriptionsProvider.Instance.EventDescriptions[eventId].FieldsDescription.Count > EventDescription.CommonFieldsCount) {
                 var conditionalEnabled = false;
                 var skipCount = 0;
-                foreach (var fd in Rtfp.EventDescriptions[eventId].FieldsDescription.Values)
+                foreach (var fd in EventAndActionDescriptionsProvider.Instance.EventDescriptions[eventId].FieldsDescription.Values)
                 {
-                    if (skipCount++ < 4)
+                    if (skipCount++ < EventDescription.CommonFieldsCount)
                     {
                         continue;
                     }

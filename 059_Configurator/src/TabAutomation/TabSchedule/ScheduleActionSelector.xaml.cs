@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Config;
+using GUISDK.Helpers;
 using Gardalor.GUI.Action_;
 using GUISDK.Controls;
 
@@ -16,7 +17,7 @@ namespace Configurator.TabAutomation.TabSchedule
 		private readonly SecChannel _chDef;
 		private readonly IPluginClientToolSet _pluginClientToolSet;
 
-		public event Action GoToVideoAnalyticsRequested;
+		public event System.Action GoToVideoAnalyticsRequested;
 
 		/// <param name="action">Действие для изменения. Может быть null. Применяется, если пользователь пытается изменить действие</param>
 		public ScheduleActionSelector(IActionHost actionHost, SecChannel chDef,
@@ -32,7 +33,7 @@ namespace Configurator.TabAutomation.TabSchedule
 			Guid? actionGuid = null;
 			if (action != null)
 				actionGuid = action.GetType().GUID;
-			foreach (ActionDescription actionDef in ActionWrapper.ActionWrapperInstance.ServerActionTypes.Values)
+			foreach (ActionDescription actionDef in EventAndActionDescriptionsProvider.Instance.ServerActionTypes.Values)
 			{
 				if (actionDef.NeedsEventArgument == false)
 				{
@@ -41,7 +42,7 @@ namespace Configurator.TabAutomation.TabSchedule
 					IAction actionToSchedule;
 					if (actionGuid.HasValue && actionGuid.Value == actionDef.ActionType.GUID)
 					{
-						actionToSchedule = action.CloneAs<IAction>();
+						actionToSchedule = action.DeepCopy();
 						// Tag is set before SelectedIndex because the selection change handler
 						// reads it at once.
 						newItem.Tag = actionToSchedule;

@@ -66,7 +66,7 @@ namespace Configurator.TabAutomation.TabSchedule
 				// use it to find their row.
 				var item = new ActionItemVm
 				{
-					Name = ServerConfigurationContext.GetCurrent().ServerActionTypes[action.GetType().GUID].Name,
+					Name = EventAndActionDescriptionsProvider.Instance.ServerActionTypes[action.GetType().GUID].Name,
 					Description = string.IsNullOrEmpty(action.Description)
 						? string.Empty
 						: $"[{action.Description}]",
@@ -126,7 +126,7 @@ namespace Configurator.TabAutomation.TabSchedule
 				var item = new ActionItemVm
 				{
 					Id = Guid.NewGuid(),
-					Name = ServerConfigurationContext.GetCurrent().ServerActionTypes[choosenAction.GetType().GUID].Name,
+					Name = EventAndActionDescriptionsProvider.Instance.ServerActionTypes[choosenAction.GetType().GUID].Name,
 					Description = string.IsNullOrEmpty(choosenAction.Description)
 						? string.Empty
 						: $"[{choosenAction.Description}]",
@@ -249,7 +249,7 @@ namespace Configurator.TabAutomation.TabSchedule
 			if (actionSelectorWindow.ShowDialog() == true)
 			{
 				var choosenEditedAction = actionSelectorWindow.Result;
-				foundActionVm.Name = ServerConfigurationContext.GetCurrent().ServerActionTypes[choosenEditedAction.GetType().GUID].Name;
+				foundActionVm.Name = EventAndActionDescriptionsProvider.Instance.ServerActionTypes[choosenEditedAction.GetType().GUID].Name;
 				foundActionVm.Description = string.IsNullOrEmpty(choosenEditedAction.Description)
 					? string.Empty
 					: $"[{choosenEditedAction.Description}]";

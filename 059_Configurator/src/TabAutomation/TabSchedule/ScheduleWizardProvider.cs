@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using Gardalor;
 using Gardalor.Config;
 
 using Gardalor.Schedule;
-using Gardalor.Schedule.ScheduleCommon;
 using Gardalor.GUI;
 using Gardalor.Action_;
 
@@ -16,7 +16,7 @@ namespace Configurator.TabAutomation.TabSchedule
 {
 	public interface IScheduleWizardProvider
 	{
-		event Action GoToVideoAnalyticsRequested;
+		event System.Action GoToVideoAnalyticsRequested;
 
 		ScheduledTask CreateScheduledTask( Guid secChannelId, ScheduledTask initScheduledTask, IActionSettingsControlFactory actionSettingsControlFactory, SecChannel secChannel, IPluginClientToolSet pluginClientToolSet );
 	}
@@ -36,7 +36,7 @@ namespace Configurator.TabAutomation.TabSchedule
 
 		#region Public methods
 
-		public event Action GoToVideoAnalyticsRequested;
+		public event System.Action GoToVideoAnalyticsRequested;
 
 		/// <summary>
 		/// Shows the wizard modally and returns the resulting task, or null when it is cancelled or

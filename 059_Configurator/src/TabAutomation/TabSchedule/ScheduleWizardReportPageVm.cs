@@ -7,11 +7,11 @@ using System.Windows.Input;
 using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Analysis;
+using Gardalor.Config;
 using Gardalor.Email;
 using Gardalor.GUI;
 using Gardalor.GUI.Mail;
 using Gardalor.ScheduledReports;
-using Gardalor.ScheduledReports.Common;
 using Gardalor.Schedule;
 using GUISDK;
 using GUISDK.Helpers;
@@ -264,7 +264,7 @@ namespace Configurator.TabAutomation.TabSchedule
             set => NotifyPropertySet(() => SelectedReportType, value);
         }
 
-        public IScheduledReportSettingsControl ScheduledReportSettings
+        public IScheduledReportCustomSettings ScheduledReportSettings
         {
             get => NotifyPropertyGet(() => ScheduledReportSettings);
             private set => NotifyPropertySet(() => ScheduledReportSettings, value);
@@ -417,7 +417,7 @@ namespace Configurator.TabAutomation.TabSchedule
                 Servers.ToList(), NeedSendToEmail, NeedSaveInFolder);
 
             report.ReportSettings = newScheduledReportSettings;
-            var analyticName = VideoAnalyticsProvider.Instance().Items[analyticTask.AnalyticId].Name;
+            var analyticName = AnalyticModulesRegistry.GetInstance().ModulesById[analyticTask.AnalyticId].Name;
             var subject = Localization.Strings.Configurator.VideoAnalytics.LetterSubject + " " + analyticName;
             // Runs after SetActionSetting and keeps the addresses report.MailInfo holds at that
             // point; only the subject is replaced with the localized prefix plus the analytic
@@ -454,13 +454,13 @@ namespace Configurator.TabAutomation.TabSchedule
 
 
             // An analytic that is not registered leaves the page without a settings control.
-            if (!VideoAnalyticsProvider.Instance().Items.ContainsKey(analyticId))
+            if (!AnalyticModulesRegistry.GetInstance().ModulesById.ContainsKey(analyticId))
             {
                 return;
             }
             // Clients that lack report support yield null through the "as" and leave the page
             // without a settings control.
-            var client = (IVideoAnalystClient)Activator.CreateInstance(VideoAnalyticsProvider.Instance().Items[analyticId].ObjectType) as IVideoAnalystReportClient;
+            var client = (IVideoAnalystClient)Activator.CreateInstance(AnalyticModulesRegistry.GetInstance().ModulesById[analyticId].ClientType) as IScheduledReportClient;
            
             if (client == null)
             {
@@ -481,7 +481,7 @@ namespace Configurator.TabAutomation.TabSchedule
                 ScheduledReportSettings.CapabilityChanged -= OnScheduledReportSettingsCapabilityChanged;
                 ScheduledReportSettings.SettingsChanged -= OnScheduledReportSettingsChanged;
             }
-            ScheduledReportSettings = client.CreateReportSettingsControl(reportSettings, pluginClientToolSet);
+            ScheduledReportSettings = (IScheduledReportCustomSettings)client.CreateReportSettingsControl(reportSettings, pluginClientToolSet);
             ScheduledReportSettings.CapabilityChanged += OnScheduledReportSettingsCapabilityChanged;
             ScheduledReportSettings.SettingsChanged += OnScheduledReportSettingsChanged;
 

@@ -50,7 +50,7 @@ namespace Configurator.TabAutomation.TabSchedule
 			set { NotifyPropertySet( () => NeedShowZonesCount, value ); }
 		}
 
-        public IScheduledReportSettingsControl ScheduledReportSettings
+        public IScheduledReportCustomSettings ScheduledReportSettings
         {
             get { return NotifyPropertyGet( () => ScheduledReportSettings ); }
             private set { NotifyPropertySet( () => ScheduledReportSettings, value ); }
@@ -173,7 +173,7 @@ namespace Configurator.TabAutomation.TabSchedule
         {
             Guid analyticId = analyticTask.AnalyticId;
 
-            if( !InfoForViewSingletonModel.GetInfoForGuiModel().LoadedVideoAnalysts.ContainsKey( analyticId ) )
+            if( !AnalyticModulesRegistry.GetInstance().ModulesById.ContainsKey( analyticId ) )
                 return;
 
             IScheduledReportSettings
@@ -187,13 +187,13 @@ namespace Configurator.TabAutomation.TabSchedule
             }
 
             // The client type is instantiated through its parameterless constructor.
-            IScheduledReportVideoAnalystClient
-                videoAnalystClient = ( IVideoAnalystClient )Activator.CreateInstance( InfoForViewSingletonModel.GetInfoForGuiModel().LoadedVideoAnalysts[ analyticId ].VideoAnalystClientType ) as IScheduledReportVideoAnalystClient;
+            IScheduledReportClient
+                videoAnalystClient = ( IVideoAnalystClient )Activator.CreateInstance( AnalyticModulesRegistry.GetInstance().ModulesById[ analyticId ].ClientType ) as IScheduledReportClient;
             if( videoAnalystClient == null )
                 return;
 
             ScheduledReportSettings =
-                videoAnalystClient.CreateReportSettingsControl( reportSettings, pluginClientToolSet );
+                ( IScheduledReportCustomSettings )videoAnalystClient.CreateReportSettingsControl( reportSettings, pluginClientToolSet );
         }
 
 		/// <summary>

@@ -8,7 +8,7 @@ namespace Configurator.TabAutomation.TabSchedule
     using Gardalor.Action_;
     using Gardalor.Config;
     using Gardalor.Schedule;
-    using Gardalor.Schedule.ScheduledByIntervalTask;
+    using static Gardalor.Schedule.ScheduledByIntervalTask;
 
     public partial class ScheduleWizardTriggerPage : IScheduleWizardPage
     {
@@ -484,7 +484,7 @@ namespace Configurator.TabAutomation.TabSchedule
                     // _timeUnit must be set before CheckRunByIntervalSettings, which converts
                     // using it.
                     _timeUnit = IntervalUnit.Hours;
-                    UnitTextBlock.Text = Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTriggerPage.Hours;
+                    UnitTextBlock.Text = global::Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTriggerPage.Hours;
                     ByintervalSettingsPanel.Visibility = Visibility.Visible;
                     EverydaySettingsPanel.Visibility = Visibility.Collapsed;
                     EveryweekSettingsPanel.Visibility = Visibility.Collapsed;
@@ -493,7 +493,7 @@ namespace Configurator.TabAutomation.TabSchedule
                     break;
 
                 case 5:
-                    UnitTextBlock.Text = Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTriggerPage.Minutes;
+                    UnitTextBlock.Text = global::Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTriggerPage.Minutes;
                     _timeUnit = IntervalUnit.Minutes;
                     ByintervalSettingsPanel.Visibility = Visibility.Visible;
                     EverydaySettingsPanel.Visibility = Visibility.Collapsed;
@@ -503,7 +503,7 @@ namespace Configurator.TabAutomation.TabSchedule
                     break;
 
                 case 6:
-                    UnitTextBlock.Text = Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTriggerPage.Seconds;
+                    UnitTextBlock.Text = global::Localization.Strings.Configurator.ScheduleWizardFolder.ScheduleWizardTriggerPage.Seconds;
                     _timeUnit = IntervalUnit.Seconds;
                     ByintervalSettingsPanel.Visibility = Visibility.Visible;
                     EverydaySettingsPanel.Visibility = Visibility.Collapsed;

@@ -91,7 +91,7 @@ namespace Configurator.TabAutomation.TabSchedule
     private readonly IActionSettingsControlFactory _actionSettingsControlFactory;
     private readonly IPluginClientToolSet _pluginClientToolSet;
 
-    public ScheduleWizardVm(ScheduledTask initTask, List<Stages> currentStages, string newTaskName, SecChannel channel, IActionHost actionHost, IActionSettingsControlFactory actionSettingsControlFactory, IPluginClientToolSet pluginClientToolSet)
+    public ScheduleWizardVm(ScheduledTask initTask, List<Stages> currentStages, string newTaskName, SecChannel channel = null, IActionHost actionHost = null, IActionSettingsControlFactory actionSettingsControlFactory = null, IPluginClientToolSet pluginClientToolSet = null)
     {
       _channel = channel;
       _actionHost = actionHost;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Localization;
+using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Config;
 using Gardalor.GUI;

@@ -17,7 +17,7 @@ namespace Configurator.TabAutomation.TabSchedule
 		/// <summary>
 		/// Raised after every change to a bound time or toggle, whether or not validity changed.
 		/// </summary>
-		public event Action TimeSettingsChanged;
+		public event System.Action TimeSettingsChanged;
 
 		public DateTime TimeSelectorFrom
 		{

@@ -1,3 +1,5 @@
+using Configurator.TabCamerasForSecObject.CommonConfigLogic;
+using System.Collections.Generic;
 using Gardalor.Config;
 using Configurator.Common;
 
@@ -56,5 +58,15 @@ namespace Configurator.TabCameras.CommonConfigLogic
 				}
             }
         }
-    }
+    
+
+        // The counts of the one camera, as the settings of several cameras count them.
+        private MultiCameraStreamSettingsEditor Counts => new MultiCameraStreamSettingsEditor(new List<SecChannel> { _camera }, _streamType);
+
+        public int GetCountOfCamerasWithEnabledStream() => Counts.GetCountOfCamerasWithEnabledStream();
+
+        public int GetCountOfCamerasWithSelectedStreamFormat(VideoStreamFormats selectedStreamFormat) => Counts.GetCountOfCamerasWithSelectedStreamFormat(selectedStreamFormat);
+
+        public int GetCountOfCamerasWithRoleOnStream(CameraStreamRole cameraStreamRole) => Counts.GetCountOfCamerasWithRoleOnStream(cameraStreamRole);
+}
 }

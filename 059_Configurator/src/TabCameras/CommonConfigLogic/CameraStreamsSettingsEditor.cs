@@ -19,7 +19,7 @@ namespace Configurator.TabCameras.CommonConfigLogic
 			foreach (StreamTypes streamType in Enum.GetValues(typeof(StreamTypes)))
 			{
 				var editor = new CameraStreamSettingsEditor(camera, streamType);
-				CameraStreamSettingsEditors.Add(streamType, editor);
+				CameraStreamSettingsEditors[streamType] = editor;
 			}
 		}
 
@@ -100,5 +100,8 @@ namespace Configurator.TabCameras.CommonConfigLogic
 				_camera.AnalyseStreamType = StreamTypes.Absent;
 			}
 		}
-    }
+    
+
+        public int GetCountOfCamerasWithConstantReceivingStreamsIsActive() => _camera.IsConstantReceivingStreamsEnabled ? 1 : 0;
+}
 }

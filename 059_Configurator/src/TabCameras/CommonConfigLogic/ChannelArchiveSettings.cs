@@ -1,3 +1,4 @@
+using Configurator.TabCamerasForSecObject.CommonConfigLogic;
 using System.Collections.Generic;
 using Gardalor.Config;
 using Configurator.Common;
@@ -93,5 +94,23 @@ namespace Configurator.TabCameras.CommonConfigLogic
 		}
 
 		public bool IsArchivingStreamMjpeg() => _secChannel.IsArchivingStreamMjpeg();
-	}
+	
+
+        // The counts of the one channel, as the settings of several channels count them.
+        private MultiChannelArchiveSettings Counts => new MultiChannelArchiveSettings(new List<SecChannel> { _secChannel }, null);
+
+        public int GetCountOfChannelsWithAllowChangeArchiveStream() => Counts.GetCountOfChannelsWithAllowChangeArchiveStream();
+
+        public int GetCountOfChannelsWithArchiveRecTempIsActive() => Counts.GetCountOfChannelsWithArchiveRecTempIsActive();
+
+        public int GetCountOfChannelsWithArchiveIsActive() => Counts.GetCountOfChannelsWithArchiveIsActive();
+
+        public int GetCountOfChannelsWithSelectedStreamForArchive(Gardalor.StreamTypes selectedStreamType) => Counts.GetCountOfChannelsWithSelectedStreamForArchive(selectedStreamType);
+
+        public int GetCountOfChannelsWithSoundRecIsActive() => Counts.GetCountOfChannelsWithSoundRecIsActive();
+
+        public int GetCountOfChannelsWithArchiveTypeBySchedule() => Counts.GetCountOfChannelsWithArchiveTypeBySchedule();
+
+        public int GetCountOfChannelsWithRecordSpeedIsActive() => Counts.GetCountOfChannelsWithRecordSpeedIsActive();
+}
 }

@@ -1,3 +1,5 @@
+using Configurator.TabCamerasForSecObject.CommonConfigLogic;
+using System.Collections.Generic;
 using Gardalor.Config;
 using Configurator.TabCameras.TabArchive;
 
@@ -80,7 +82,7 @@ namespace Configurator.TabCameras.CommonConfigLogic
         /// </summary>
         private void Layer1SettingsOnSettingsChanged()
         {
-            SecChannel.ArchiveThinningSettings.Layer1.LayerEnabled = Layer1Settings.LayerEnabled;
+            SecChannel.ArchiveThinningSettings.Layer1.LayerEnabled = Layer1Settings.LayerEnabled.GetValueOrDefault();
             if (Layer1Settings.NullableMaxDeepnessInDays != null)
             {
                 SecChannel.ArchiveThinningSettings.Layer1.MaxDeepnessInDays = Layer1Settings.NullableMaxDeepnessInDays.Value;
@@ -93,7 +95,7 @@ namespace Configurator.TabCameras.CommonConfigLogic
 
         private void Layer2SettingsOnSettingsChanged()
         {
-            SecChannel.ArchiveThinningSettings.Layer2.LayerEnabled = Layer2Settings.LayerEnabled;
+            SecChannel.ArchiveThinningSettings.Layer2.LayerEnabled = Layer2Settings.LayerEnabled.GetValueOrDefault();
             if (Layer2Settings.NullableMaxDeepnessInDays != null)
             {
                 SecChannel.ArchiveThinningSettings.Layer2.MaxDeepnessInDays = Layer2Settings.NullableMaxDeepnessInDays.Value;
@@ -103,5 +105,29 @@ namespace Configurator.TabCameras.CommonConfigLogic
                 SecChannel.ArchiveThinningSettings.Layer2.RequiredFps = Layer2Settings.NullableRequiredFps.Value;
             }
         }
-    }
+    
+
+        // One channel: every setter above already writes to it, so there is nothing left to apply.
+        public void ApplyTextSettings()
+        {
+        }
+
+        public void ApplyArchiveMinDeepnessInDaysSettings()
+        {
+        }
+
+        public void ApplyArchiveMaxDeepnessInDaysSettings()
+        {
+        }
+
+        public void ApplyLayer1EnabledSettings()
+        {
+        }
+
+        public void ApplyLayer2EnabledSettings()
+        {
+        }
+
+        public int GetCountOfChannelsWithArchiveThinningIsActive() => new MultiChannelArchiveThinningSettings(new List<SecChannel> { SecChannel }, null).GetCountOfChannelsWithArchiveThinningIsActive();
+}
 }

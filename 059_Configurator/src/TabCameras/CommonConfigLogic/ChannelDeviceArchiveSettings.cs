@@ -1,4 +1,7 @@
+using Configurator.TabCamerasForSecObject.CommonConfigLogic;
+using System.Collections.Generic;
 using Gardalor.Config;
+using Gardalor.Persistence;
 
 namespace Configurator.TabCameras.CommonConfigLogic
 {
@@ -47,5 +50,17 @@ namespace Configurator.TabCameras.CommonConfigLogic
             get { return SecChannel.SDVideoStabilizationEnabled; }
             set { SecChannel.SDVideoStabilizationEnabled = value.GetValueOrDefault(); }
         }
-    }
+    
+
+        // The counts of the one channel, as the settings of several channels count them.
+        private MultiChannelDeviceArchiveSettings Counts => new MultiChannelDeviceArchiveSettings(new List<SecChannel> { SecChannel }, null);
+
+        public int GetCountOfChannelsWithDeviceArchiveIsActive() => Counts.GetCountOfChannelsWithDeviceArchiveIsActive();
+
+        public int GetCountOfChannelsWithArchiveStabilizationIsActive() => Counts.GetCountOfChannelsWithArchiveStabilizationIsActive();
+
+        public int GetCountOfChannelsWithArchiveCorrectionIsActive() => Counts.GetCountOfChannelsWithArchiveCorrectionIsActive();
+
+        public int GetCountOfChannelsWithArchiveSyncIsActive() => Counts.GetCountOfChannelsWithArchiveSyncIsActive();
+}
 }

@@ -1,3 +1,4 @@
+using Configurator.TabCamerasForSecObject.CommonConfigLogic;
 using System.Collections.Generic;
 using Gardalor.Config;
 using StreamTypes = Gardalor.StreamTypes;
@@ -120,5 +121,25 @@ namespace Configurator.TabCameras.CommonConfigLogic
         {
             _secChannel.ClearZones();
         }
-    }
+    
+
+        // The counts of the one channel, as the settings of several channels count them.
+        private MultiChannelMotionDetectionSettings Counts => new MultiChannelMotionDetectionSettings(new List<SecChannel> { _secChannel }, null);
+
+        public int GetCountOfChannelsWithUsingOptimizedAnalyzeTemp() => Counts.GetCountOfChannelsWithUsingOptimizedAnalyzeTemp();
+
+        public int GetCountOfChannelsWithDeviceMotionDetectorActive() => Counts.GetCountOfChannelsWithDeviceMotionDetectorActive();
+
+        public int GetCountOfChannelsWithUsingAnalyzeTempIsActive() => Counts.GetCountOfChannelsWithUsingAnalyzeTempIsActive();
+
+        public int GetCountOfChannelsWithGeneratingMotionStartEndEventsIsActive() => Counts.GetCountOfChannelsWithGeneratingMotionStartEndEventsIsActive();
+
+        public int GetCountOfChannelsWithSelectedStreamForAnalyse(StreamTypes streamType) => Counts.GetCountOfChannelsWithSelectedStreamForAnalyse(streamType);
+
+        public int GetCountOfChannelsWithAnalyseTempIsActive() => Counts.GetCountOfChannelsWithAnalyseTempIsActive();
+
+        public int GetCountOfChannelsWithMotionDetectorIsActive() => Counts.GetCountOfChannelsWithMotionDetectorIsActive();
+
+        public int GetCountOfChannelsWithUsingOnlyIFrameIsActive() => Counts.GetCountOfChannelsWithUsingOnlyIFrameIsActive();
+}
 }

@@ -4,11 +4,7 @@ using Configurator.Common;
 
 namespace Configurator.TabCameras.CommonConfigLogic
 {
-	internal interface IChannelTimeZoneSettings : ITimeZoneSettings
-	{
-		int GetAffectedChannelsCount();
-	}
-
+	// IChannelTimeZoneSettings is declared (with its members) in IChannelArchiveSettings.cs.
 	internal class ChannelTimeZoneSettings : IChannelTimeZoneSettings
     {
 		private readonly SecChannel _secChannel;

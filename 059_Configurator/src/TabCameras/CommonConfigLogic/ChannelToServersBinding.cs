@@ -1,6 +1,5 @@
 using Gardalor.Config;
-using Gardalor.ConfigComparison;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 using Configurator.Common;
 using System;
 
@@ -204,5 +203,15 @@ namespace Configurator.TabCameras.CommonConfigLogic
 				BindChannelToReplicationServer();
 			}
 		}
-    }
+    
+
+        // One channel: each count is 1 when it has a server of that role, else 0.
+        public override int GetCountOfChannelsWithEnabledServer() => _generalServerId.HasValue && _generalServerId.Value != Guid.Empty ? 1 : 0;
+
+        public override int GetCountOfChannelsWithEnabledReservedServer() => _reservingServerId.HasValue && _reservingServerId.Value != Guid.Empty ? 1 : 0;
+
+        public override int GetCountOfChannelsWithEnabledVideoAnalyticsServer() => _videoAnalyticsServerId.HasValue && _videoAnalyticsServerId.Value != Guid.Empty ? 1 : 0;
+
+        public override int GetCountOfChannelsWithEnabledReplicationServer() => _replicationServerId.HasValue && _replicationServerId.Value != Guid.Empty ? 1 : 0;
+}
 }

@@ -1,6 +1,5 @@
 using Gardalor;
 using Gardalor.Analysis;
-using Gardalor.Analysis.AnalysisTypes;
 using Gardalor.Analysis.SoundAnalysis;
 using Gardalor.Config;
 using Gardalor.DecodingProviding;
@@ -16,7 +15,7 @@ namespace Configurator.TabCameras.CommonConfigLogic
     /// </summary>
     internal interface IChannelAnalyticsSettings
     {
-        ChannelGeneralSettings ChannelGeneralSettings { get; }
+        IChannelGeneralSettings ChannelGeneralSettings { get; }
 
         /// <summary>Corresponds to CameraMotionDetectorActive config node.</summary>
         /// <remarks>String representation is written as numeric.<br />

@@ -1,5 +1,6 @@
 using Gardalor;
 using Gardalor.Config;
+using Gardalor.Persistence;
 using Gardalor.Schedule;
 
 using Configurator.Common;
@@ -18,7 +19,7 @@ namespace Configurator.TabCameras.CommonConfigLogic
         /// <summary>
         /// Corresponds to general channel settings  
         /// </summary>
-        ChannelGeneralSettings ChannelGeneralSettings { get; }
+        IChannelGeneralSettings ChannelGeneralSettings { get; }
 
         /// <summary>
         /// ALS generic device archive settings
@@ -229,7 +230,7 @@ namespace Configurator.TabCameras.CommonConfigLogic
         /// <summary>
         /// Shared general settings, the same object that the other settings interfaces expose.
         /// </summary>
-        ChannelGeneralSettings ChannelGeneralSettings { get; }
+        IChannelGeneralSettings ChannelGeneralSettings { get; }
 
         /// <summary>
         /// Enables the camera's own motion detector instead of analysis on the server.
@@ -356,11 +357,11 @@ namespace Configurator.TabCameras.CommonConfigLogic
     internal interface IChannelSettings
     {
         ICameraStreamsSettingsEditor CameraStreamsSettingsEditor { get; }
-        ChannelGeneralSettings         ChannelGeneralSettings            { get; }
+        IChannelGeneralSettings        ChannelGeneralSettings            { get; }
         IChannelArchiveSettings        ChannelArchiveSettings            { get; }
         IChannelMotionDetectionSettings        ChannelMotionDetectionSettings    { get; }
         IChannelAnalyticsSettings      ChannelAnalyticsSettings          { get; }
-        ChannelConnectionSettings      ChannelConnectionSettings         { get; }
+        IChannelConnectionSettings     ChannelConnectionSettings         { get; }
         IChannelToServersBinding       ChannelToServersBinding           { get; }
         TabAutomation.ExternalSystems.IChannelEventProcessorsSettings ChannelEventProcessorsSettings { get; }
         IChannelTimeZoneSettings ChannelTimeZoneSettings { get; }

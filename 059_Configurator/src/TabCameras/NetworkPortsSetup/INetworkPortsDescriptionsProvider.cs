@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Gardalor.Config;
 
-using Configurator.Server;
 
 namespace Configurator.TabCameras.NetworkPortsSetup
 {

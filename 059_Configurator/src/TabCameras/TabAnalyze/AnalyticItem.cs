@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using Gardalor.Config;
 using Gardalor.GUI;
 using Configurator.Common;
 using Configurator.TabCameras.CommonConfigLogic;

@@ -1,20 +1,18 @@
+using PlatformInfo = Gardalor.PlatformDependent.PlatformInfo;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using Gardalor;
 using Gardalor.Analysis;
-using Gardalor.Casts;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.RealTimeFrameProviding;
 using Configurator.Common;
 using Configurator.SettingsValidator.Analytics;
-using Configurator.TabCameras.AnalyticsEditor.Common;
 using Configurator.TabCameras.CommonConfigLogic;
 using Configurator.TabCameras.TabAnalyze.Perspective;
 using Configurator.TabCameras.TabAnalyze.PluginLicensing;
-using Configurator.TabCameras.TabAnalyze.SoundManager;
 using Configurator.TrialLicensing;
 using GUISDK;
 using GUISDK.GuiEngine;
@@ -194,8 +192,8 @@ namespace Configurator.TabCameras.TabAnalyze
 		[InjectableField] private readonly ICommonConfigReader _commonConfigReader;
 		[InjectableField] private readonly IWindowPresenter _windowPresenter;
 
-		[InjectableField] private readonly IDecodingService _frameDecodingService;
-		public IDecodingService FrameDecodingService { get; }
+		[InjectableField] private readonly IFrameDecodingService _frameDecodingService;
+		public IFrameDecodingService FrameDecodingService { get; }
 
 		[InjectableField] private readonly IRtChannelsProvider _rtChannelsProvider;
 		[InjectableField] private readonly Configurator.Common.IRemoteAnalyticsServerProvider _remoteAnalyticsServerProvider;

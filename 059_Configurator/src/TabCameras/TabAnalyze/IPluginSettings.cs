@@ -27,6 +27,6 @@ namespace Configurator.TabCameras.TabAnalyze
             IChannelServerProvider channelServerProvider,
             IPluginDefinition pDef,
             ICommonConfigReader commonConfigReader,
-            Configurator.Common.IRemoteConnectionProvider remoteAnalyticsServerProvider);
+            Configurator.Common.IRemoteAnalyticsServerProvider remoteAnalyticsServerProvider);
     }
 }

@@ -26,7 +26,7 @@ namespace Configurator.TabCameras.TabAnalyze
         private readonly IUserInteractiveService _userInteractiveService;
         private readonly IPluginClientToolSet _pluginClientToolSet;
 
-        public PluginAnalyticItem(AnalystPluginDefinition pluginDefinition,
+        public PluginAnalyticItem(IPluginDefinition pluginDefinition,
             IChannelAnalyticsSettings channelAnalyticsSettings,
             ICameraStreamsSettingsEditor cameraStreamsSettingsEditor,
             IPluginSettings pluginSettings,
@@ -71,7 +71,7 @@ namespace Configurator.TabCameras.TabAnalyze
                 return;
             }
 
-            var generalSettings = ChannelAnalyticsSettings.ChannelGeneralSettings as AnalyticsChannelGeneralSettings;
+            var generalSettings = ChannelAnalyticsSettings.ChannelGeneralSettings as ChannelGeneralSettings;
             if (generalSettings == null)
             {
                 throw new GardalorException("expected ChannelAnalyticsSettings");
@@ -94,7 +94,7 @@ namespace Configurator.TabCameras.TabAnalyze
                 if (genSettingsArr != null && genSettingsArr.Length > 0)
                 {
                     var ms = new MemoryStream(genSettingsArr);
-                    curSettings.generalSettings = SettingsSerializer.DeSerializeFromStream(ms);
+                    curSettings.generalSettings = SettingsSerializer.DeserializeWithBerFormattingAndLegacyCheck<object>(ms);
                 }
             }
             catch (Exception ex)
@@ -174,7 +174,7 @@ namespace Configurator.TabCameras.TabAnalyze
             if (newSettings.channelSpecificSettings != null)
             {
                 ms = new MemoryStream();
-                SettingsSerializer.SerializeToStream(ms, newSettings.channelSpecificSettings);
+                SettingsSerializer.SerializeWithBerFormattingLegacy(ms, newSettings.channelSpecificSettings);
                 if (ChannelAnalyticsSettings.AnalystsSettings.ContainsKey(pluginGuid))
                     ChannelAnalyticsSettings.AnalystsSettings[pluginGuid] = ms.ToArray();
                 else
@@ -188,7 +188,7 @@ namespace Configurator.TabCameras.TabAnalyze
             if (newSettings.generalSettings != null)
             {
                 ms = new MemoryStream();
-                SettingsSerializer.SerializeToStream(ms, newSettings.generalSettings);
+                SettingsSerializer.SerializeWithBerFormattingLegacy(ms, newSettings.generalSettings);
                 _pluginSettings.ReplacePluginSettings(pluginGuid, ms.ToArray());
             }
             else

@@ -54,7 +54,7 @@ namespace Configurator.TabCameras.TabAnalyze
 
         public SettingsHost CreateSettingsHost(IChannelAnalyticsSettings channelAnalyticsSettings,
             ConfiguratorServerInfo configuratorServerInfo, IChannelServerProvider channelServerProvider,
-            AnalystPluginDefinition pDef, ICommonConfigReader commonConfigReader, IRemoteAnalyticsServerProvider remoteAnalyticsServerProvider)
+            IPluginDefinition pDef, ICommonConfigReader commonConfigReader, IRemoteAnalyticsServerProvider remoteAnalyticsServerProvider)
         {
             Guid serverId;
             var channelId = channelAnalyticsSettings.ChannelGeneralSettings.Id;
@@ -85,10 +85,10 @@ namespace Configurator.TabCameras.TabAnalyze
             // The credentials are used only when configurator info exists, and empty credentials
             // are used otherwise.
             if (configuratorServerInfo != null)
-                authInfo = credentials.ToAuthInfo();
+                authInfo = credentials.AuthInfo;
 
             var cmnConfig = commonConfigReader.GetCommonConfig();
-            var generalSettings = channelAnalyticsSettings.ChannelGeneralSettings as AnalyticsChannelGeneralSettings;
+            var generalSettings = channelAnalyticsSettings.ChannelGeneralSettings as ChannelGeneralSettings;
             if (generalSettings == null)
                 throw new GardalorException("expected ChannelAnalyticsSettings");
             // Remote analytics server addresses are looked up only when the channel is bound to
@@ -102,7 +102,7 @@ namespace Configurator.TabCameras.TabAnalyze
             }
             var serverUrls =
                 cmnConfig.Servers.FirstOrDefault(server => server.Id == serverId).GetServerUrls(
-                    credentials.GetCameraManagerUserPassword());
+                    credentials.NetworkProtocol);
             HostChannelInfo channelInfo = new HostChannelInfo(generalSettings.SecChannel, cmnConfig.ChannelsConfig.RootSecObject);
             var host = new SettingsHost(serverId, remoteServerUrls, authInfo, pDef.AnalystType.GUID, channelInfo, cmnConfig, serverUrls);
             return host;

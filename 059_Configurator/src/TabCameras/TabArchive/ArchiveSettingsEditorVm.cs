@@ -14,7 +14,6 @@ using GUISDK.GuiEngine;
 using GUISDK.Helpers;
 using GUISDK.Validators;
 using Configurator.TabCameras.CommonConfigLogic;
-using Gardalor.Utils;
 
 namespace Configurator.TabCameras.TabArchive
 {
@@ -423,7 +422,7 @@ namespace Configurator.TabCameras.TabArchive
 
             // Server-side archive settings need both a server for the channel and a user group
             // allowed to configure servers.
-            IsAvailableServerSideArchiveSettings = generalServer != null && SecurityManager.CurrentUser.Group.CanConfigureServers;
+            IsAvailableServerSideArchiveSettings = generalServer != null && UserSession.CurrentUser.Group.CanConfigureServers;
             StorageArchiveSettingText = IsAvailableServerSideArchiveSettings
                 ? string.Format(Localization.Strings.Configurator.ChannelSettingsEditor.StorageArchiveParamsBtn, generalServer.Name)
                 : Localization.Strings.Configurator.ChannelSettingsEditor.EmptyStorageArchiveParamsBtn;

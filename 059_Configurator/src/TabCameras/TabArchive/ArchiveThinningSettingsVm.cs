@@ -4,7 +4,6 @@ using Configurator.TabCameras.CommonConfigLogic;
 using GUISDK;
 using GUISDK.Controls;
 using GUISDK.Helpers;
-using GUISDK.Brirarel;
 using GUISDK.Validators;
 using Localization;
 
@@ -139,7 +138,7 @@ namespace Configurator.TabCameras.TabArchive
 
 		public IChannelArchiveThinningSettings ChannelArchiveSettings { get; }
 
-		public ArchiveThinningSettingsVm(IChannelArchiveThinningSettings channelArchiveSettings, DisabledFeaturesInfo disabledFeaturesInfo)
+		public ArchiveThinningSettingsVm(IChannelArchiveThinningSettings channelArchiveSettings, IDisabledFeaturesInfo disabledFeaturesInfo)
 		{
 			ChannelArchiveSettings = channelArchiveSettings;
 			ArchiveThinningLayerSettingsEditorVm1 = new ArchiveThinningLayerSettingsEditorVm(channelArchiveSettings.Layer1Settings, 1);

@@ -10,7 +10,6 @@ using Gardalor.GUI;
 using GUISDK;
 using GUISDK.Themes;
 using Localization.Strings.Configurator;
-using MessageBoxButton = GUISDK.MessageBoxButton;
 using Cursors = System.Windows.Input.Cursors;
 
 namespace Configurator.TabCameras.TabArchive
@@ -63,11 +62,11 @@ namespace Configurator.TabCameras.TabArchive
             switch (selectedStatus)
             {
                 case SelectedStatus.Active:
-                    return ChannelSettingsEditor.RecordAlwaysOn;
+                    return Localization.Strings.Configurator.ChannelSettingsEditor.RecordAlwaysOn;
                 case SelectedStatus.Motion:
-                    return ChannelSettingsEditor.MdAndManualMode;
+                    return Localization.Strings.Configurator.ChannelSettingsEditor.MdAndManualMode;
                 case SelectedStatus.Off:
-                    return ChannelSettingsEditor.OnlyManualMode;
+                    return Localization.Strings.Configurator.ChannelSettingsEditor.OnlyManualMode;
                 default:
                     return "";
             }
@@ -159,7 +158,7 @@ namespace Configurator.TabCameras.TabArchive
                         {
                             try
                             {
-                                var parent = GUIcommon.FindAncestor<MenuItem>(sender as DependencyObject);
+                                var parent = GUISDK.Helpers.AncestorHelper.FindAncestor<MenuItem>(sender as DependencyObject);
                                 if (parent != null)
                                 {
                                     // The target day comes from the Tag of the ancestor MenuItem.
@@ -232,7 +231,7 @@ namespace Configurator.TabCameras.TabArchive
                         }
                         mi2.Click += delegate(object sender, RoutedEventArgs e)
                         {
-                            var parent = GUIcommon.FindAncestor<MenuItem>(sender as DependencyObject);
+                            var parent = GUISDK.Helpers.AncestorHelper.FindAncestor<MenuItem>(sender as DependencyObject);
                             if (parent != null)
                             {
                                 var i1 = (int)parent.Tag;

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
+using Gardalor.Persistence;
 using Configurator.SettingsValidator;
 using Configurator.SettingsValidator.Archive;
 using Configurator.TabCameras.CommonConfigLogic;
-using ExternalSystemDataSync;
 using GUISDK;
 using GUISDK.Helpers;
 using GUISDK.Validators;
@@ -16,7 +16,7 @@ namespace Configurator.TabCameras.TabArchive
     /// </summary>
     internal class SdArchiveSyncParamsVm : BaseViewModel
     {
-        private readonly DeviceInfo _deviceInfoProvider;
+        private readonly IDeviceInfoProvider _deviceInfoProvider;
         private readonly IChannelArchiveSettings _channelArchiveSettings;
         private readonly BasicCameraSettingsVm _basicCameraSettingsVm;
         private readonly UseDeviceArchiveValidator _useDeviceArchiveValidator;
@@ -28,7 +28,7 @@ namespace Configurator.TabCameras.TabArchive
         private readonly bool _isInitialized;
 
         public SdArchiveSyncParamsVm(
-            DeviceInfo deviceInfoProvider,
+            IDeviceInfoProvider deviceInfoProvider,
             IChannelArchiveSettings channelArchiveSettings,
             BasicCameraSettingsVm basicCameraSettingsVm,
             IUserInteractiveService userInteractiveService

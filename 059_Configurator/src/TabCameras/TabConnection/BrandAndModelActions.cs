@@ -16,7 +16,7 @@ namespace Configurator.TabCameras.TabConnection
         /// <summary>
         /// Сброс настроек потоков, для типов устройств отличных от ONVIF
         /// </summary>
-        public static void ResetOnvifSettings(System.Guid devTypeId, ChannelConnectionSettings channelConnectionSettings, ICameraStreamsSettingsEditor cameraStreamsSettingsEditor)
+        public static void ResetOnvifSettings(System.Guid devTypeId, IChannelConnectionSettings channelConnectionSettings, ICameraStreamsSettingsEditor cameraStreamsSettingsEditor)
         {
             // ONVIF devices keep their stream settings and ONVIF settings.
             if (devTypeId == DeviceHelper.OnvifDeviceGuid)

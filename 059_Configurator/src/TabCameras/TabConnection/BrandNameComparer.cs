@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Gardalor.IpDevices.Registration;
-using Gardalor.IpDevices.Registration.Collection;
 using Configurator.Common;
 
 namespace Configurator.TabCameras.TabConnection

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using Gardalor.Config;
 using Gardalor.IpDevices.Registration;
-using Gardalor.IpDevices.Util;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor;
 

@@ -18,11 +18,11 @@ namespace Configurator.TabCameras.TabConnection
     /// </summary>
     internal class ConnectionSettingsVm : BaseViewModel, IValidationResultProvider
     {
-        private readonly ConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly IChannelTimeZoneSettings _channelTimeZoneSettings;
         private readonly ICameraStreamsSettingsEditor _cameraStreamsSettingsEditor;
         private readonly IChannelToServersBinding _channelToServersBinding;
-        private readonly DeviceInfo _deviceInfoProvider;
+        private readonly IDeviceInfoProvider _deviceInfoProvider;
         private readonly ICamerasViewModelsFactory _camerasViewModelsFactory;
         private readonly IAccessRightProvider _accessRightProvider;
 
@@ -108,8 +108,8 @@ namespace Configurator.TabCameras.TabConnection
         public event Action GeneralServerChanged;
         public event EventHandler<VideoStreamFormatChangedEventArgs> SelectedVideoStreamFormatChanged;
 
-        public ConnectionSettingsVm(DeviceInfo deviceInfoProvider,
-            ConnectionSettings channelConnectionSettings,
+        public ConnectionSettingsVm(IDeviceInfoProvider deviceInfoProvider,
+            IChannelConnectionSettings channelConnectionSettings,
             IChannelTimeZoneSettings channelTimeZoneSettings,
             IChannelToServersBinding channelToServersBinding,
             BasicCameraSettingsVm basicCameraSettingsVm,

@@ -1,6 +1,5 @@
 using Gardalor.RealTimeFrameProviding;
 using GUISDK.GuiEngine;
-using Brirarel;
 
 namespace Configurator.TabCameras.TabConnection
 {

@@ -20,9 +20,9 @@ namespace Configurator.TabCameras.TabConnection
 
         private readonly StringValidator _ipValidator;
         private readonly LoginValidator _loginValidator;
-        private readonly PasswordValidator _passwordValidator;
+        private readonly Configurator.SettingsValidator.Connection.PasswordValidator _passwordValidator;
         private readonly SecureConnectionSettingsValidator _secureConnectionSettingsValidator;
-        private readonly ChannelSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
 
         #endregion Fields
 
@@ -62,7 +62,7 @@ namespace Configurator.TabCameras.TabConnection
         /// The result properties change only when a validator raises ValidationStatusChanged. Until
         /// then they keep whatever value the base class returns.
         /// </summary>
-        public MainChannelSettingsValidationVm(ChannelSettings channelConnectionSettings, BasicCameraSettingsVm basicCameraSettingsVm)
+        public MainChannelSettingsValidationVm(IChannelConnectionSettings channelConnectionSettings, BasicCameraSettingsVm basicCameraSettingsVm)
         {
             _channelConnectionSettings = channelConnectionSettings;
             // The address validator gets only a message. The other three also receive the settings
@@ -74,7 +74,7 @@ namespace Configurator.TabCameras.TabConnection
             _loginValidator = new LoginValidator(channelConnectionSettings, basicCameraSettingsVm);
             _loginValidator.ValidationStatusChanged += OnLoginValidationStatusChanged;
 
-            _passwordValidator = new PasswordValidator(channelConnectionSettings, basicCameraSettingsVm);
+            _passwordValidator = new Configurator.SettingsValidator.Connection.PasswordValidator(channelConnectionSettings, basicCameraSettingsVm);
             _passwordValidator.ValidationStatusChanged += OnPasswordValidationStatusChanged;
 
             _secureConnectionSettingsValidator = new SecureConnectionSettingsValidator(channelConnectionSettings, basicCameraSettingsVm);

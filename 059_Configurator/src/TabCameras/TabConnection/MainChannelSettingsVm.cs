@@ -377,7 +377,7 @@ namespace Configurator.TabCameras.TabConnection
 		{
 			// The port setup dialog needs the secondary channel, which only settings implementing
 			// IChannelSecureConnectionSettings provide.
-			var secChannelConnectionSettings = ChannelConnectionSettings as IChannelSecureConnectionSettings;
+			var secChannelConnectionSettings = ChannelConnectionSettings as ChannelSettingsBase;
 			if (secChannelConnectionSettings == null)
 			{
 				throw new GardalorException("expected ChannelConnectionSettings");

@@ -1,3 +1,4 @@
+using PlatformInfo = Gardalor.PlatformDependent.PlatformInfo;
 using System.Windows.Media;
 using Gardalor.PlatformDependent;
 using GUISDK;

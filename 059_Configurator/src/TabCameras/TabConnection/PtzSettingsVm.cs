@@ -4,7 +4,6 @@ using Gardalor.Config.ConfigProviding;
 using Gardalor;
 using Gardalor.GUI;
 using GUISDK.Helpers;
-using DeviceConfigStructures;
 using Configurator.SettingsValidator;
 using Configurator.SettingsValidator.Connection;
 using Configurator.TabCameras.TabConnection.PtzTours;
@@ -21,7 +20,7 @@ namespace Configurator.TabCameras.TabConnection
 	internal class PtzSettingsVm : BaseViewModel
 	{
 		[InjectableField]
-		readonly IConfigProvider<TimeZoneConfig> _timeZoneSettingsProvider;
+		readonly ITimeZoneSettingsProvider _timeZoneSettingsProvider;
 
 		public event Action SettingsChanged;
 
@@ -72,9 +71,9 @@ namespace Configurator.TabCameras.TabConnection
 		}
 
 		public ICameraFeaturesSettings CameraFeaturesSettings { get; }
-		public AsyncFrameDecodingService FrameDecodingService { get; }
+		public IFrameDecodingService FrameDecodingService { get; }
 
-		public IConfigProvider<TimeZoneConfig> TimeZoneSettingsProvider
+		public ITimeZoneSettingsProvider TimeZoneSettingsProvider
 		{
 			get { return _timeZoneSettingsProvider; }
 		}
@@ -85,7 +84,7 @@ namespace Configurator.TabCameras.TabConnection
 		public PtzSettingsVm(
 			IDeviceInfoProvider deviceInfoProvider,
 			ICameraFeaturesSettings cameraFeaturesSettings,
-			AsyncFrameDecodingService frameDecodingService,
+			IFrameDecodingService frameDecodingService,
 			BasicCameraSettingsVm basicCameraSettingsVm,
 			IWindowPresenter windowPresenter)
 		{

@@ -1,6 +1,6 @@
 using System;
 using System.Linq.Expressions;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 using GUISDK.Helpers;
 using Localization;
 

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using Gardalor.Config;
 using Configurator.Common;
-using Configurator.Localization;
 using GUISDK.Helpers;
 using Localization;
 

@@ -45,7 +45,7 @@ namespace Configurator.TabCameras.TabConnection
 			if (_soundSettingsVm == null)
 				return;
 			// The dialog runs InitOutputSoundTransmitter and is disposed once Run returns.
-			using (var waitDialog = new WaitDialog(GUIcommon.FindActiveWindow(), ChannelSettingsEditor.SoundCodecDetecting, host => InitOutputSoundTransmitter(isActive)))
+			using (var waitDialog = new WaitDialog(GUIcommon.FindActiveWindow(), Localization.Strings.Configurator.ChannelSettingsEditor.SoundCodecDetecting, host => InitOutputSoundTransmitter(isActive)))
 			{
 				waitDialog.Run();
 			}

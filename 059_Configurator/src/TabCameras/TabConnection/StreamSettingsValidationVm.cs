@@ -20,7 +20,7 @@ namespace Configurator.TabCameras.TabConnection
 
         private readonly BasicCameraSettingsVm _basicCameraSettingsVm;
         private readonly ICameraStreamSettingsEditor _cameraStreamSettingsEditor;
-        private readonly ChannelSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly ApplyingChannelsCountValidator _streamFormatValidator;
         private readonly ApplyingChannelsCountValidator _mobileClientRoleValidator;
         private readonly ApplyingChannelsCountValidator _desktopClientRoleValidator;
@@ -60,7 +60,7 @@ namespace Configurator.TabCameras.TabConnection
         #region Ctor
 
         public StreamSettingsValidationVm(BasicCameraSettingsVm basicCameraSettingsVm,
-            ICameraStreamSettingsEditor cameraStreamSettingsEditor, ChannelSettings channelConnectionSettings)
+            ICameraStreamSettingsEditor cameraStreamSettingsEditor, IChannelConnectionSettings channelConnectionSettings)
         {
             _basicCameraSettingsVm = basicCameraSettingsVm;
             _cameraStreamSettingsEditor = cameraStreamSettingsEditor;

@@ -4,22 +4,20 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.IpDevices.Registration;
-using Gardalor.IpDevices.Util;
 using Gardalor.RealTimeFrameProviding;
 using Configurator.Common;
 using GUISDK.Controls;
 using Localization;
-using Utilities;
 
 namespace Configurator.TabCameras.TabConnection
 {
    internal class StreamVideoOptionEditor : IStreamVideoOptionEditor
    {
       private readonly ICameraStreamsSettingsEditor _cameraStreamsSettingsEditor;
-      private readonly ChannelConnectionSettings _channelConnectionSettings;
+      private readonly IChannelConnectionSettings _channelConnectionSettings;
 
       public StreamVideoOptionEditor(
-         ChannelConnectionSettings channelConnectionSettings,
+         IChannelConnectionSettings channelConnectionSettings,
          ICameraStreamsSettingsEditor cameraStreamsSettingsEditor)
       {
          _channelConnectionSettings = channelConnectionSettings;
@@ -86,7 +84,7 @@ namespace Configurator.TabCameras.TabConnection
       /// Returns a new list every call, so the caller can change it without touching the device
       /// manager's data.
       /// </summary>
-      private static List<Resolution> GetResolutionsList(ChannelConnectionSettings channelConnectionSettings)
+      private static List<Resolution> GetResolutionsList(IChannelConnectionSettings channelConnectionSettings)
       {
          List<Resolution> resolutions;
          if (IpDeviceManager.GetInstance().DeviceResolutions.TryGetValue(

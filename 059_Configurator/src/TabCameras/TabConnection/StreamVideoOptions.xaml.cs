@@ -13,8 +13,8 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.IpDevices;
+using Gardalor.IPDevice;
 using Gardalor.IpDevices.Registration;
-using Gardalor.IpDevices.Util;
 using Gardalor.RealTimeFrameProviding;
 using Configurator.Common;
 using Localization;
@@ -44,7 +44,7 @@ namespace Configurator.TabCameras.TabConnection
 
         private NameValueCollection _additionalParamsMap;
         private string _brand;
-        private ChannelConnectionSettings _channelConnectionSettings;
+        private IChannelConnectionSettings _channelConnectionSettings;
         private ICameraStreamsSettingsEditor _cameraStreamsSettingsEditor;
         private ICameraServiceProvider _csp;
         private DeviceCapabilities _deviceCapabilities;
@@ -130,7 +130,7 @@ namespace Configurator.TabCameras.TabConnection
         /// <param name="streamType">Тип потока.</param>
         /// <param name="resolutions">Коллекция разрешений.</param>
         /// <param name="brand">Производитель устройства.</param>
-        internal void Initialize(ChannelConnectionSettings channelConnectionSettings, ICameraStreamsSettingsEditor cameraStreamsSettingsEditor, StreamTypes streamType, IEnumerable<Resolution> resolutions, string brand)
+        internal void Initialize(IChannelConnectionSettings channelConnectionSettings, ICameraStreamsSettingsEditor cameraStreamsSettingsEditor, StreamTypes streamType, IEnumerable<Resolution> resolutions, string brand)
         {
             _channelConnectionSettings = channelConnectionSettings;
             _cameraStreamsSettingsEditor = cameraStreamsSettingsEditor;
@@ -194,9 +194,9 @@ namespace Configurator.TabCameras.TabConnection
                 }
             }
 
-            // The cast requires the passed settings to be a ChannelCommonSettings; any other type
-            // throws here.
-            var channelSettings = ((ChannelCommonSettings)channelConnectionSettings).SecChannel;
+            // The cast requires the passed settings to be a ChannelSettingsBase (one channel's
+            // settings); any other type throws here.
+            var channelSettings = ((ChannelSettingsBase)channelConnectionSettings).SecChannel;
             DataContext = channelSettings;
 
             // The three Init calls run before additional params are parsed; the Init calls after
@@ -858,7 +858,7 @@ namespace Configurator.TabCameras.TabConnection
         private void CloseWindow()
         {
             // Without a hosting Window nothing closes, but the settings were already applied.
-            var window = GUIcommon.FindAncestor<Window>(this);
+            var window = GUISDK.Helpers.AncestorHelper.FindAncestor<Window>(this);
             if (window != null)
             {
                 window.DialogResult = true;
@@ -899,13 +899,13 @@ namespace Configurator.TabCameras.TabConnection
             const DevType_Capabilities supportGetCameraService = DevType_Capabilities.IsSupportOfGetCameraServiceMethod;
 
             // Devices without the camera-service capability leave the profile combo untouched.
-            if ((CommonInfo.Instance.IpDevRegistrationInfo[_channelConnectionSettings.ChannelGeneralSettings.DevTypeId]
+            if ((DevTypesManager.GetInstance().DevTypes[_channelConnectionSettings.ChannelGeneralSettings.DevTypeId]
                     .Capabilities & supportGetCameraService) != supportGetCameraService)
             {
                 return;
             }
 
-            _csp = CommonInfo.Instance.IpDevRegistrationInfo[_channelConnectionSettings.ChannelGeneralSettings.DevTypeId]
+            _csp = DevTypesManager.GetInstance().DevTypes[_channelConnectionSettings.ChannelGeneralSettings.DevTypeId]
                 .GetCameraService(_channelConnectionSettings.ExtractConnectionParameters(),
                     _channelConnectionSettings.ExtractSubStreamParameters());
 
@@ -928,7 +928,7 @@ namespace Configurator.TabCameras.TabConnection
                 }
                 catch (Exception ex)
                 {
-                    PluginLogManager.HandleException(ex, "{1B2A0472-CCB7-4B89-A3A3-DCED1B2D82D6}");
+                    LoggerFactory.LogException(ex, "{1B2A0472-CCB7-4B89-A3A3-DCED1B2D82D6}");
                 }
             });
         }
@@ -944,7 +944,7 @@ namespace Configurator.TabCameras.TabConnection
             catch (Exception exc)
             {
                 _deviceCapabilities = null;
-                PluginLogManager.HandleException(exc, "{B1A7A926-522C-4AF3-8A01-F1E73328EB63}");
+                LoggerFactory.LogException(exc, "{B1A7A926-522C-4AF3-8A01-F1E73328EB63}");
             }
 
             if (_deviceCapabilities != null)

@@ -18,7 +18,7 @@ namespace Configurator.TabCameras.TabConnection
     internal class StreamsSettingsValidationVm : BaseViewModel
     {
         public StreamsSettingsValidationVm(
-            ChannelConnectionSettings channelConnectionSettings,
+            IChannelConnectionSettings channelConnectionSettings,
             ICameraStreamsSettingsEditor cameraStreamsSettingsEditor,
             BasicCameraSettingsVm basicCameraSettingsVm)
         {
@@ -226,7 +226,7 @@ namespace Configurator.TabCameras.TabConnection
         /// <summary>
         /// Fixed at construction; every validator built later refers to these same instances.
         /// </summary>
-        private readonly ChannelConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly ICameraStreamsSettingsEditor _cameraStreamsSettingsEditor;
         private readonly BasicCameraSettingsVm _basicCameraSettingsVm;
         private readonly ApplyingChannelsCountValidator _isUseAltDecoderValidator;

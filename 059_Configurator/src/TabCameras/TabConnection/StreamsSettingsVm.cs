@@ -19,14 +19,14 @@ namespace Configurator.TabCameras.TabConnection
         /// setting can be edited.
         /// </summary>
         private const int SwitchVisibilityUseAlternativeDecoderSettingsThreshold = 6;
-        private readonly ChannelConnectionSettingsEditor _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly ICameraStreamsSettingsEditor _cameraStreamsSettingsEditor;
 
         private int _switchVisibilityUseAlternativeDecoderSettingsCount;
 
         public StreamsSettingsVm(
             IDeviceInfoProvider deviceInfoProvider,
-            ChannelConnectionSettingsEditor channelConnectionSettings,
+            IChannelConnectionSettings channelConnectionSettings,
             ICameraStreamsSettingsEditor cameraStreamsSettingsEditor,
             BasicCameraSettingsVm basicCameraSettingsVm)
         {

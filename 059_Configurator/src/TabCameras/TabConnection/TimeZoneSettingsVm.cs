@@ -6,7 +6,6 @@ using System.Windows;
 using Gardalor;
 using Gardalor.Config;
 using Configurator.TabCameras.CommonConfigLogic;
-using GUI.Common.Classes;
 using GUISDK.Helpers;
 
 namespace Configurator.TabCameras.TabConnection
@@ -40,7 +39,7 @@ namespace Configurator.TabCameras.TabConnection
                     // be resolved, the error is logged and CustomTimeZone is left null.
                     if (!TimeZoneConverter.TZConvert.TryGetTimeZoneInfo(customTimeZoneId, out var customTimeZone))
                     {
-                        GlobalTrace.TraceError($"The system does not have time zone with id =" + customTimeZoneId + ". {89C4C589-5F27-4D0F-B194-A962AA2F068B}");
+                        LoggerFactory.LogError($"The system does not have time zone with id =" + customTimeZoneId + ". {89C4C589-5F27-4D0F-B194-A962AA2F068B}");
                     }
 
                     // The backing value is set directly, not through the setter, so loading does
@@ -116,7 +115,7 @@ namespace Configurator.TabCameras.TabConnection
                     }
                     catch (Exception ex)
                     {
-                        GlobalTrace.ErrorTrace(ex, $"It is not possible to convert the time zone identifier from Windows to IANA. {{C3364235-51EA-4718-89B1-85413BD5835A}}");
+                        LoggerFactory.LogException(ex, $"It is not possible to convert the time zone identifier from Windows to IANA. {{C3364235-51EA-4718-89B1-85413BD5835A}}");
                         // On a failed conversion the id is cleared, so no stale id stays stored.
                         _channelTimeZoneSettings.CustomTimeZoneId = null;
                     }

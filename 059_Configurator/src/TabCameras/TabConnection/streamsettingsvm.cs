@@ -24,7 +24,7 @@ namespace Configurator.TabCameras.TabConnection
 
         public StreamSettingsVm(
             IDeviceInfoProvider deviceInfoProvider,
-            ChannelConnectionSettings channelConnectionSettings,
+            IChannelConnectionSettings channelConnectionSettings,
             ICameraStreamsSettingsEditor cameraStreamsSettingsEditor,
             IStreamVideoOptionEditor streamVideoOptionEditor,
             BasicCameraSettingsVm basicCameraSettingsVm,
@@ -435,7 +435,7 @@ namespace Configurator.TabCameras.TabConnection
 
         private readonly string _brandName;
         private readonly ICameraStreamsSettingsEditor _cameraStreamsSettingsEditor;
-        private readonly ChannelConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly IDeviceInfoProvider _deviceInfoProvider;
         private readonly StreamTypes _streamType;
         private readonly IStreamVideoOptionEditor _streamVideoOptionEditor;

@@ -3,7 +3,6 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.ConfigProviding;
 using Gardalor.GUI;
-using Gardalor.ServerSide;
 using Gardalor.Tour;
 using TimeZoneConverter;
 

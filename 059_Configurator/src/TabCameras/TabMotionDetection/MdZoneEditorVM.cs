@@ -12,7 +12,6 @@ using Gardalor.GUI;
 using Configurator.Common;
 using Localization;
 using Gardalor.Common;
-using Logger;
 using System;
 using System.Windows.Input;
 using System.Windows;

@@ -5,7 +5,6 @@ namespace Configurator.TabCameras.TabMotionDetection
     using System.Windows.Input;
     using Gardalor;
     using Gardalor.Config;
-    using Gardalor.DecodedFrames;
     using Gardalor.GUI;
     using Configurator.Common;
     using Configurator.MainMenu;

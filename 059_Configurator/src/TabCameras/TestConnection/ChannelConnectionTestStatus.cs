@@ -7,6 +7,16 @@ namespace Configurator.TabCameras.TestConnection
     {
         Success,
         NotYetRun,
-        Failed
+        Failed,
+
+        /// <summary>The test's result under the names the testing page gives it.</summary>
+        Passed = Success,
+        Failure = Failed,
+
+        /// <summary>The channel was switched off: it needs no test.</summary>
+        ChannelDisabled,
+
+        /// <summary>The channel was switched on.</summary>
+        ChannelEnabled
     }
 }

@@ -10,7 +10,6 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.IpDevices;
-using Gardalor.IpDevices.Events;
 using Gardalor.RealTimeFrameProviding;
 using Configurator.Common;
 using Configurator.Diagnostic;
@@ -42,7 +41,7 @@ namespace Configurator.TabCameras.TestConnection
         /// The help file path depends on the language active when this panel is created; a later
         /// change of language does not update it.
         /// </summary>
-        private readonly string _cameraConnectionHelpPath = Path.Combine(ServicePathes.GetWorkspace(),
+        private readonly string _cameraConnectionHelpPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
             $"Languages\\{Localization.LocalizationManager.Instance.CurrentLanguage.Name}\\CamConnectionHelp.rtf");
 
         private readonly Dictionary<StreamTypes, ConfiguratorRtViewerInitParams> _configuratorRtViewerInitParamsMap =
@@ -238,9 +237,9 @@ namespace Configurator.TabCameras.TestConnection
         private void StartPreview()
         {
             var channelConnectionSettings =
-                _channelConnectionTestingVm.ChannelConnectionSettings as ChannelSettingsBase;
-            // Only ChannelSettingsBase provides the current camera settings and SecChannel used
-            // below.
+                _channelConnectionTestingVm.ChannelConnectionSettings as ChannelConnectionSettings;
+            // Only ChannelConnectionSettings provides the current camera settings and SecChannel
+            // used below.
             if (channelConnectionSettings == null)
             {
                 throw new GardalorException("expected ChannelConnectionSettings");
@@ -303,7 +302,7 @@ namespace Configurator.TabCameras.TestConnection
             _deviceDiagnoster.Start();
         }
 
-        private void StartSoundPreview(IChannelSettings channelConnectionSettings, StreamTypes streamType)
+        private void StartSoundPreview(IChannelConnectionSettings channelConnectionSettings, StreamTypes streamType)
         {
             var cameraStreamsSettingsEditor = _channelConnectionTestingVm.CameraStreamsSettingsEditor;
 
@@ -565,7 +564,7 @@ namespace Configurator.TabCameras.TestConnection
             }
             catch (Exception exception)
             {
-                Logger.ErrorEx(exception, string.Empty);
+                LoggerFactory.LogException(exception, string.Empty);
             }
         }
 

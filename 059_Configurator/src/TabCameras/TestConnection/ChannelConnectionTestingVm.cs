@@ -132,7 +132,7 @@ namespace Configurator.TabCameras.TestConnection
         }
 
         public BasicCameraSettingsVm BasicCameraSettingsVm { get; }
-        public ChannelConnectionSettings ChannelConnectionSettings { get; }
+        public IChannelConnectionSettings ChannelConnectionSettings { get; }
         public ICameraStreamsSettingsEditor CameraStreamsSettingsEditor { get; }
         public IDeviceInfoProvider DeviceInfoProvider { get; }
         public IWindowPresenter WindowPresenter { get; }
@@ -147,7 +147,7 @@ namespace Configurator.TabCameras.TestConnection
         public ChannelConnectionTestingVm(
             INetworkPortsDescriptionsProvider networkPortsDescriptionsProvider,
             INetworkPortAvailabilityCheckerFactory networkPortAvailabilityCheckerFactory,
-            ChannelConnectionSettings channelConnectionSettings,
+            IChannelConnectionSettings channelConnectionSettings,
             ICameraStreamsSettingsEditor cameraStreamsSettingsEditor,
             IDeviceInfoProvider deviceInfoProvider,
             ChannelTestValidator validator,
@@ -221,12 +221,12 @@ namespace Configurator.TabCameras.TestConnection
         }
 
         /// <summary>
-        /// NotYet is ignored. Error maps to Failure, and every other value maps to Passed. Storage
+        /// Undefined (no result yet) is ignored. Error maps to Failure, and every other value maps to Passed. Storage
         /// is updated before the validator, and listeners are notified last.
         /// </summary>
         public void ChangeTestResult(ErrorType newDeviceTestingResult)
         {
-            if (newDeviceTestingResult == ErrorType.NotYet)
+            if (newDeviceTestingResult == ErrorType.Undefined)
             {
                 return;
             }
@@ -306,7 +306,7 @@ namespace Configurator.TabCameras.TestConnection
             catch (Exception ex)
             {
                 // Errors are reported here and not rethrown, so the start command never throws.
-                ExceptionHelper.HandleException(ex, "Error Testing Camera");
+                LoggerFactory.LogException(ex, "Error Testing Camera");
             }
         }
 

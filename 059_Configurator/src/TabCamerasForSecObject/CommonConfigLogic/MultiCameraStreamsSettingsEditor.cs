@@ -40,7 +40,7 @@ namespace Configurator.TabCamerasForSecObject.CommonConfigLogic
             foreach (StreamTypes streamType in Enum.GetValues(typeof(StreamTypes)))
             {
                 var multipleCamerasLogic = new MultiCameraStreamSettingsEditor(secChannels, streamType);
-                CameraStreamSettingsEditors.Add(streamType, multipleCamerasLogic);
+                CameraStreamSettingsEditors[streamType] = multipleCamerasLogic;
 
                 // Unknown means no common format has been chosen for this stream.
                 _streamFormats[streamType] = VideoStreamFormats.Unknown;

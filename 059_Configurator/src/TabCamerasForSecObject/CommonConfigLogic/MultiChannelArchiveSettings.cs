@@ -5,7 +5,6 @@ using Gardalor;
 using Gardalor.Config;
 using Configurator.TabCameras;
 using Configurator.TabCameras.CommonConfigLogic;
-using Configurator.TabCameras.Options;
 
 namespace Configurator.TabCamerasForSecObject.CommonConfigLogic
 {

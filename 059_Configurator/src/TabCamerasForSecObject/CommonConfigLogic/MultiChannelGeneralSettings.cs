@@ -6,7 +6,7 @@ using Gardalor.Config;
 
 namespace Configurator.TabCamerasForSecObject.CommonConfigLogic
 {
-    internal class MultiChannelGeneralSettings : IGeneralSettings
+    internal class MultiChannelGeneralSettings : Configurator.TabCameras.CommonConfigLogic.IChannelGeneralSettings
     {
         private Dictionary<StreamTypes, VideoStreamFormats> _streamFormats =
             new Dictionary<StreamTypes, VideoStreamFormats>();

@@ -9,6 +9,7 @@ namespace Configurator.TabPermissions.BotService
     using Configurator.TabPermissions.BotService.ResponseHandlers;
     using GUISDK;
     using GUISDK.GuiEngine;
+    using GUISDK.Helpers;
     using Localization.Strings;
     using System;
     using System.Collections.Generic;

@@ -5,6 +5,7 @@ using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.GUI.Mail;
 using Gardalor.MessengerBotIntegration;
+using Gardalor.MessengerBotIntegration.Clients;
 using Gardalor.MessengerBotIntegrationDTO;
 using Configurator.Common;
 using Configurator.SettingsValidator;
@@ -21,7 +22,7 @@ namespace Configurator.TabPermissions.BotService
 	[View(typeof(BotServiceAuthorizingView))]
 	internal class BotServiceAuthorizingVm : ViewModelWithOkCancelOptions
 	{
-		private readonly BotServiceClient _botServiceClient;
+		private readonly IBotServiceClient _botServiceClient;
 		private readonly IUserInteractiveService _userInteractiveService;
 		private readonly BotServiceSettings _botServiceSettings;
 		private readonly IEmailValidator _emailValidator;
@@ -32,7 +33,7 @@ namespace Configurator.TabPermissions.BotService
 
 		public Action RegistrationCalled;
 
-		public BotServiceAuthorizingVm(BotServiceClient botServiceClient, IUserInteractiveService userInteractiveService,
+		public BotServiceAuthorizingVm(IBotServiceClient botServiceClient, IUserInteractiveService userInteractiveService,
 			BotServiceSettings botServiceSettings, IEmailValidator emailValidator, IPasswordValidator passwordValidator, IBotAccountWatcher authorizationWatcher, IWaitDialog waitDialog, IErrorResponseHandler errorResponseHandler)
 			: base(Localization.Strings.Configurator.BotService.AuthorizeWindowHeader, "")
 		{

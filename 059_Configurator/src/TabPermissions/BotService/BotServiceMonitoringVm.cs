@@ -8,6 +8,7 @@ using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.GUI.Mail;
 using Gardalor.MessengerBotIntegration;
+using Gardalor.MessengerBotIntegration.Clients;
 using Gardalor.MessengerBotIntegration.DataTransferObject;
 using Gardalor.MessengerBotIntegration.Responses;
 using Gardalor.MessengerBotIntegrationDTO;
@@ -24,7 +25,7 @@ namespace Configurator.TabPermissions.BotService
 {
 	internal class BotServiceMonitoringVm : BaseViewModel, IBotAccountWatcher
 	{
-		private readonly BotServiceClient _botServiceClient;
+		private readonly IBotServiceClient _botServiceClient;
 		private readonly CommonConfig _config;
 		private readonly IUserInteractiveService _userInteractiveService;
 		private readonly IBotUsersEmailsValidator _botUsersEmailsValidator;
@@ -35,7 +36,7 @@ namespace Configurator.TabPermissions.BotService
 		private readonly IEmailValidator _emailValidator;
 		private readonly IErrorResponseHandler _errorResponseHandler;
 
-		public BotServiceMonitoringVm(BotServiceClient botServiceClient, IUserInteractiveService userInteractiveService, CommonConfig config, IEmailValidator emailValidator, IBotUsersEmailsValidator botUsersEmailsValidator, IPasswordValidator passwordValidator, IBotUsersStorage botUsersStorage, IWindowPresenter windowPresenter, IWaitDialog waitDialog, IErrorResponseHandler errorResponseHandler)
+		public BotServiceMonitoringVm(IBotServiceClient botServiceClient, IUserInteractiveService userInteractiveService, CommonConfig config, IEmailValidator emailValidator, IBotUsersEmailsValidator botUsersEmailsValidator, IPasswordValidator passwordValidator, IBotUsersStorage botUsersStorage, IWindowPresenter windowPresenter, IWaitDialog waitDialog, IErrorResponseHandler errorResponseHandler)
 		{
 			_botServiceClient = botServiceClient;
 			_userInteractiveService = userInteractiveService;
@@ -182,7 +183,7 @@ namespace Configurator.TabPermissions.BotService
 			_errorResponseHandler.HandleErrors(result, null, null, null, null, null, null, null, null, null, null);
 		}
 
-		public async System.Threading.Tasks.Task<IBotServiceResponse> RefreshSubscriptionParametersAsync()
+		public async System.Threading.Tasks.Task<BotServiceResponse<BotServiceLicenceParameters>> RefreshSubscriptionParametersAsync()
 		{
 			_waitDialog.StartLongOperation(Localization.Strings.Configurator.BotService.UpdateSubscriptionParamsAndUserList);
 
@@ -190,7 +191,7 @@ namespace Configurator.TabPermissions.BotService
 			var systemToken = _config.BotServiceSettings.SystemToken;
 
 			BotServiceResponse<BotServiceLicenceParameters> response = await _botServiceClient.CompanyLicenceParameters(credentials, credentials.UserName, systemToken);
-			if (response.GetResultStatus() != ResultStatus.Ok)
+			if (response.GetResultStatus() != ResultStatus.Success)
 			{
 				return response;
 			}

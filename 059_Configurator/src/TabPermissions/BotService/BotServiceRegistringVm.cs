@@ -3,6 +3,7 @@ using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.GUI.Mail;
 using Gardalor.MessengerBotIntegration;
+using Gardalor.MessengerBotIntegration.Clients;
 using Gardalor.MessengerBotIntegrationDTO;
 using Configurator.Common;
 using Configurator.SettingsValidator;
@@ -34,7 +35,7 @@ namespace Configurator.TabPermissions.BotService
         private readonly Timer _confirmCodeActiveTimer;
         private DateTime _endDateTime;
         private DateTime _beginDateTime;
-        private readonly IInviteMessengerBotServiceClient _botServiceClient;
+        private readonly IBotServiceClient _botServiceClient;
         private readonly IUserInteractiveService _userInteractiveService;
         private readonly IEmailValidator _emailValidator;
         private readonly IPasswordValidator _passwordValidator;
@@ -44,7 +45,7 @@ namespace Configurator.TabPermissions.BotService
         private readonly IErrorResponseHandler _errorResponseHandler;
 
         public BotServiceRegistringVm(
-            IInviteMessengerBotServiceClient botServiceClient,
+            IBotServiceClient botServiceClient,
             IUserInteractiveService userInteractiveService,
             IEmailValidator emailValidator,
             IPasswordValidator passwordValidator,
@@ -384,7 +385,7 @@ namespace Configurator.TabPermissions.BotService
             }
             catch (Exception e)
             {
-                Log.LogError(e, $"070A277C-98A7-4102-AB8E-EC8E9F450961, Error while openning {uri}");
+                Logger.LogError(e, $"070A277C-98A7-4102-AB8E-EC8E9F450961, Error while openning {uri}");
             }
         }
 
@@ -397,7 +398,7 @@ namespace Configurator.TabPermissions.BotService
             }
             catch(Exception e)
             {
-                Log.LogError(e, $"070A277C-98A7-4102-AB8E-EC8E9F450962, Error while openning {uri}");
+                Logger.LogError(e, $"070A277C-98A7-4102-AB8E-EC8E9F450962, Error while openning {uri}");
             }
         }
 

@@ -1,6 +1,7 @@
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.MessengerBotIntegration;
+using Gardalor.MessengerBotIntegration.Clients;
 using Configurator.Common;
 using Configurator.SettingsValidator;
 using Configurator.TabPermissions.BotService.ResponseHandlers;
@@ -20,11 +21,11 @@ namespace Configurator.TabPermissions.BotService
 {
     class BotUsersTableVm : BaseViewModel
     {
-        private readonly IInviteMessengerBotServiceClient _botServiceClient;
+        private readonly IBotServiceClient _botServiceClient;
         private readonly CommonConfig _config;
         private readonly IBotUsersEmailsValidator _botUsersEmailsValidator;
         private readonly IUserInteractiveService _userInteractiveService;
-        private readonly BotUserStorage _botUsersStorage;
+        private readonly IBotUsersStorage _botUsersStorage;
         private readonly IWindowPresenter _windowPresenter;
         private readonly IWaitDialog _waitDialog;
         private readonly IErrorResponseHandler _errorResponseHandler;
@@ -53,12 +54,12 @@ namespace Configurator.TabPermissions.BotService
 
         #endregion
 
-        public BotUsersTableVm(IInviteMessengerBotServiceClient botServiceClient,
+        public BotUsersTableVm(IBotServiceClient botServiceClient,
             CommonConfig config,
             IBotUsersEmailsValidator botUsersEmailsValidator,
             BotUserItem user,
             IUserInteractiveService userInteractiveService,
-            BotUserStorage botUsersStorage,
+            IBotUsersStorage botUsersStorage,
             IWindowPresenter windowPresenter,
             IWaitDialog waitDialog,
             IErrorResponseHandler errorResponseHandler)
@@ -144,7 +145,7 @@ namespace Configurator.TabPermissions.BotService
             }
             catch(Exception ex)
             {
-                Log.LogError(ex, ex.Message);
+                Logger.LogError(ex, ex.Message);
             }
             _waitDialog.Close();
         }

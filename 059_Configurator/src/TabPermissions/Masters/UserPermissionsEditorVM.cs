@@ -9,7 +9,6 @@ using System.Windows.Input;
 using Gardalor;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.Service;
 using Configurator.SettingsValidator;
 using Configurator.TabPermissions.ActiveDirectory.ViewModel;
 using Configurator.TabPermissions.ActiveDirectory.Views;

@@ -17,7 +17,7 @@ namespace Configurator.TabPermissions.SecMaps
             private set { NotifyPropertySet(() => Icon, value); }
         }
 
-        public SecMapItemVm(bool isReadOnly, bool isEnabled, string text, SecMap secMap)
+        public SecMapItemVm(bool isReadOnly, bool isEnabled, string text, SecMap secMap = null)
         {
             IsReadOnly = isReadOnly;
             IsEnabled = isEnabled;

@@ -4,6 +4,7 @@ using System.Reflection;
 using Gardalor.Config;
 using GUISDK;
 using GUISDK.Helpers;
+using Localization;
 using Gardalor.Config;
 using Localization.Strings.Configurator;
 

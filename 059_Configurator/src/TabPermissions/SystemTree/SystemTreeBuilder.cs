@@ -18,7 +18,7 @@ namespace Configurator.TabPermissions.SystemTree
         /// external access. The headers are added to the list before they are filled, so the
         /// display order is fixed by the Add calls, not by the Fill calls.
         /// </summary>
-        public static List<SystemRight> CreateSystemTree(DisabledFeaturesInfo disabledFeaturesInfo, UserGroup currentGroup)
+        public static List<SystemRight> CreateSystemTree(IDisabledFeaturesInfo disabledFeaturesInfo, UserGroup currentGroup)
         {
             var headerRightConfigure = SystemRight.CreateHeaderRight(PermissionsEditor.ConfigureHeader);
             var headerRightCamaeraAccess = SystemRight.CreateHeaderRight(PermissionsEditor.CameraAccessHeader);
@@ -39,7 +39,7 @@ namespace Configurator.TabPermissions.SystemTree
             return rightsTree;
         }
 
-        private static void FillCameraAccessRights(SystemRight cameraAccessRight, DisabledFeaturesInfo disabledFeaturesInfo)
+        private static void FillCameraAccessRights(SystemRight cameraAccessRight, IDisabledFeaturesInfo disabledFeaturesInfo)
         {
             var receiveSound = SystemRight.CreateRight(PermissionsEditor.CanReceiveSound, "ReceiveSoundRight");
             cameraAccessRight.Children.Add(receiveSound);
@@ -76,7 +76,7 @@ namespace Configurator.TabPermissions.SystemTree
             cameraAccessRight.Children.Add(manageRecordMode);
         }
 
-        private static void FillConfigureSystemRights(SystemRight configureRight, DisabledFeaturesInfo disabledFeaturesInfo,
+        private static void FillConfigureSystemRights(SystemRight configureRight, IDisabledFeaturesInfo disabledFeaturesInfo,
             UserGroup currentGroup)
         {
             var changePassRight = SystemRight.CreateRight(PermissionsEditor.ChangePassRight, "ChangePassRight");
@@ -115,7 +115,7 @@ namespace Configurator.TabPermissions.SystemTree
             externalComponentsAccess.Children.Add(mobileServerAccessRight);
         }
 
-        private static void FillClientRights(SystemRight clientFeaturesRight, DisabledFeaturesInfo disabledFeaturesInfo)
+        private static void FillClientRights(SystemRight clientFeaturesRight, IDisabledFeaturesInfo disabledFeaturesInfo)
         {
             // The two unified-log choices are mutually exclusive combobox options under one
             // header. The header's setter in the editor keeps at least one of them set while the
@@ -166,7 +166,7 @@ namespace Configurator.TabPermissions.SystemTree
 
             if (!disabledFeaturesInfo.IsArchiveEpisodeAccessLevelDisabled)
             {
-                var archiveEpisodesRight = SystemRight.CreateRight(PermissionsEditor.ArchiveEpisodes.ArchiveEpisodesAccess, "ArchiveEpisodesAccessRight");
+                var archiveEpisodesRight = SystemRight.CreateRight(ArchiveEpisodes.ArchiveEpisodesAccess, "ArchiveEpisodesAccessRight");
                 clientFeaturesRight.Children.Add(archiveEpisodesRight);
 
                 var archiveEpisodeLevelsChildrenRights = new List<SystemRight>();

@@ -11,7 +11,6 @@ using ExternalSystemDataSync.Rest.JsonObjects;
 using ExternalSystemDataSync.Settings;
 using ExternalSystemDataSync.SyncStatus;
 using GUISDK.Helpers;
-using Brirarel;
 
 namespace Configurator.TabServers.ExternalSystemSync
 {
@@ -210,7 +209,7 @@ namespace Configurator.TabServers.ExternalSystemSync
         /// </summary>
         private async Task<List<string>> GetAvailableModulesAsync()
         {
-            using (var httpClient = _externalSystemVmExtension.CreateHttpClient(_serverCredentials.Login))
+            using (var httpClient = _externalSystemVmExtension.CreateHttpClient(_serverCredentials.AuthInfo))
             {
                 var url = _externalSystemVmExtension.GetServerRestApiUrl(_serverCredentials) + "/faceconfig";
 

@@ -1,6 +1,5 @@
 using Gardalor.ExternalSystemSync;
 using ExternalSystemDataSync;
-using BrirarelBase;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,7 @@
 using Gardalor;
 using Gardalor.Network;
+using Gardalor.ClientServer;
 using ExternalSystemDataSync.Settings;
-using BrirarelBase;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -84,10 +84,10 @@ namespace Configurator.TabServers.ExternalSystemSync
             return CreateHttpClientInternal(authInfo.UserName, authInfo.Password);
         }
 
-        public string GetServerRestApiUrl(ICredentialsInternal serverCredentials)
+        public string GetServerRestApiUrl(ServerCredentials serverCredentials)
         {
             // Any protocol other than UseSecureConnection yields plain http.
-            var serverProtocol = serverCredentials.GetProtocol() == NetworkProtocol.UseSecureConnection ? "https" : "http";
+            var serverProtocol = serverCredentials.NetworkProtocol == NetworkProtocol.UseSecureConnection ? "https" : "http";
             var serverIp = serverCredentials.Host;
             var serverPort = serverCredentials.Port;
             return $"{serverProtocol}://{serverIp}:{serverPort}/api";

@@ -28,7 +28,7 @@ namespace Configurator.TabServers.ListServers
         /// Taken from the configurator's current session, not from the attached server, so a
         /// reconnect on cancel uses the user who is already logged in.
         /// </summary>
-        private readonly Credentials _credentials;
+        private readonly ServerCredentials _credentials;
         private readonly bool _needRestartAnyWay;
         private readonly AdvancedConfigProvider _connectedConfigProvider;
         private string _attachedServerUrl;
@@ -87,7 +87,7 @@ namespace Configurator.TabServers.ListServers
         /// authentication service in GetAttachedCredentials, not through this method.
         /// </summary>
         public bool
-            TryAuthorize(Credentials credentials)
+            TryAuthorize(ServerCredentials credentials)
         {
             return true;
         }
@@ -184,7 +184,7 @@ namespace Configurator.TabServers.ListServers
             var authParametrs = new AuthParametrs(string.Format(Strings.Configurator.ConfigStorage.AuthFor, ipWithPort), _attachedServerUrl, false, false);
 
             var successAuth = false;
-            Credentials credentials = null;
+            ServerCredentials credentials = null;
 
 
             // Authentication shows UI, so it is run on the dispatcher thread. An exception is only
@@ -211,7 +211,7 @@ namespace Configurator.TabServers.ListServers
                 throw new MeaninglessException();
             }
 
-            return credentials.ToAuthInfo();
+            return credentials.AuthInfo;
         }
 
         /// <summary>

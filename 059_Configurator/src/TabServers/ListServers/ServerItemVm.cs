@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using Gardalor.Config;
-using Gardalor.PlatformDependent.PlatformInfo;
+using static Gardalor.PlatformDependent.PlatformInfo;
 using Gardalor.SelfDiagnostics;
 using GUISDK;
 using GUISDK.Helpers;
@@ -13,6 +13,8 @@ using Localization.Strings.Configurator;
 
 namespace Configurator.TabServers.ListServers
 {
+  using ConfigStorage = Localization.Strings.Configurator.ConfigStorage;
+
   internal class ServerItemVm : BaseViewModel
   {
     #region Events
@@ -87,7 +89,7 @@ namespace Configurator.TabServers.ListServers
 
       _goToArchiveItem = ContextMenuItem.CreateContextMenuItem(ConfigStorage.ConfigureSelectedServer,
         ContextMenuAction.ItemSelectedAndCustomActionExecuted);
-      _goToArchiveItem.IsEnabled = (ServerOnOffStatus == ServerOnOffStatus.Ok ||
+      _goToArchiveItem.IsEnabled = (ServerOnOffStatus == ServerOnOffStatus.Connect ||
                                     ServerOnOffStatus == ServerOnOffStatus.ArchiveFilesCorrupted);
       _goToArchiveItem.ActionExecuted += OnActionExecuted;
       ContextMenuItems.Add(_goToArchiveItem);
@@ -225,7 +227,7 @@ namespace Configurator.TabServers.ListServers
         // afterwards.
         if (_goToArchiveItem != null)
         {
-          _goToArchiveItem.IsEnabled = (value == ServerOnOffStatus.Ok ||
+          _goToArchiveItem.IsEnabled = (value == ServerOnOffStatus.Connect ||
                                         value == ServerOnOffStatus.ArchiveFilesCorrupted);
         }
       }
@@ -241,7 +243,7 @@ namespace Configurator.TabServers.ListServers
       {
         NotifyPropertySet(() => ServerStorageStatus, value);
         // Only enables; a later non-Ok storage status leaves make-storage enabled.
-        if (value == ServerStorageStatus.Ok && !_isMakeServerMainActionDisabled)
+        if (value == ServerStorageStatus.Connect && !_isMakeServerMainActionDisabled)
         {
           _makeServerMainItem.IsEnabled = true;
         }

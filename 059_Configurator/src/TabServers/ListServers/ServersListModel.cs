@@ -122,7 +122,7 @@ namespace Configurator.TabServers.ListServers
             // server shown as updating.
             ServerUpdatingStatusChanged?.Invoke(secServer.Id, true);
 
-            var netProtocol = _configuratorServerInfo.Credentials.GetNetworkProtocol();
+            var netProtocol = _configuratorServerInfo.Credentials.NetworkProtocol;
             var serverUrl = secServer.GetServerUrls(netProtocol);
             ServerInfo serverInfo = null;
             try
@@ -140,7 +140,7 @@ namespace Configurator.TabServers.ListServers
                 LogWriter.Instance.Write(e, "Error receiving server information");
             }
 
-            var issues = SelfDiagnosticsHelper.GetIssuesAsync(serverUrl, _configuratorServerInfo.Credentials.GetAuthorizationInfo()).Result;
+            var issues = SelfDiagnosticsHelper.GetIssuesAsync(serverUrl, _configuratorServerInfo.Credentials.AuthInfo).Result;
             // Must run before the storage status below, which reads the updated mismatch list.
             ServersOperationHelper.UpdateWrongVersionServersList(serverInfo, secServer, _wrongVersionedServers);
 

@@ -11,7 +11,6 @@ using Gardalor.GUI;
 using Gardalor.GUI.Authentication;
 using Gardalor.Helpers;
 using Gardalor.Network;
-using Gardalor.Parameter;
 using Gardalor.SelfDiagnostics;
 using Common;
 using Configurator.Common;
@@ -23,6 +22,10 @@ using Localization.Strings.GUI;
 
 namespace Configurator.TabServers.ListServers
 {
+  using ConfigStorage = Localization.Strings.Configurator.ConfigStorage;
+  using ServerSettingsEditor = Localization.Strings.Configurator.ServerSettingsEditor;
+  using ChannelCheckTree = Localization.Strings.GUI.ChannelCheckTree;
+
   /// <summary>
   /// View model of the server list: builds one row per configured server, forwards row menu actions
   /// to detach, make-storage and settings, and gates attaching another system.
@@ -75,7 +78,7 @@ namespace Configurator.TabServers.ListServers
       {
         // Make-storage is disabled on every row when the current user is a junior admin; the user
         // must be found in the config or this throws.
-        var authInfo = _configuratorServerInfo.Credentials.ToAuthInfo();
+        var authInfo = _configuratorServerInfo.Credentials.AuthInfo;
         var currentUser = config.FindUserByAuthInfo(authInfo);
         bool isSupport = currentUser.Group.IsJuniorAdmin;
         var serverItemVm = new ServerItemVm(server, isSupport);
@@ -322,7 +325,7 @@ namespace Configurator.TabServers.ListServers
 
           foreach (var channelId in channelIds)
           {
-            AnalyticDisabler.DisableFaceAnalysts(channelId);
+            AnalyticDisabler.DisableFaceAnalysts(_config, channelId);
             isConfigChanged = true;
           }
         }
@@ -336,7 +339,7 @@ namespace Configurator.TabServers.ListServers
 
           foreach (var channelId in channelIds)
           {
-            AnalyticDisabler.DisableFaceAnalysts(channelId);
+            AnalyticDisabler.DisableFaceAnalysts(_config, channelId);
             isConfigChanged = true;
           }
         }
@@ -350,12 +353,12 @@ namespace Configurator.TabServers.ListServers
 
       var secServerToCheckOptions = SelectedServer.SecServer;
 
-      var networkProtocol = _configuratorServerInfo.Credentials.GetNetworkProtocol();
+      var networkProtocol = _configuratorServerInfo.Credentials.NetworkProtocol;
 
       var configurationUrls = secServerToCheckOptions.GetServerUrls(networkProtocol);
 
       var advancedConfigProviderOfDetachedServer = new AdvancedConfigProvider(configurationUrls,
-                                                                              _configuratorServerInfo.Credentials.ToAuthInfo());
+                                                                              _configuratorServerInfo.Credentials.AuthInfo);
 
       //проверка что открепление сервера не вызовет нарушения целостности конфигурации.
       ServersOperationHelper.CheckNetworkLicense(_userInteractiveService, secServerToCheckOptions);

@@ -12,6 +12,8 @@ using GUISDK;
 
 namespace Configurator.TabServers.ListServers
 {
+  using ConfigStorage = Localization.Strings.Configurator.ConfigStorage;
+
     /// <summary>
     /// Steps for detaching a server. Checks throw MeaninglessException when the user declines,
     /// which the action runner treats as a silent cancel.
@@ -86,7 +88,7 @@ namespace Configurator.TabServers.ListServers
                     }
 
                     var isExistInConfig = currentConfig.Servers.FirstOrDefault(s => s.Id == serverId) != null;
-                    return isExistInConfig ? ServerState.Exists : ServerState.NotExists;
+                    return isExistInConfig ? ServerState.Exist : ServerState.NotExist;
                 }
                 catch (ConfigProviderException e)
                 {

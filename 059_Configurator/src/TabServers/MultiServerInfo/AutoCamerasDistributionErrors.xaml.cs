@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Windows.Controls;
+using Gardalor.ClientServer.Config;
 using Configurator.TabApplying;
 using GUISDK.GuiEngine;
 using GUISDK.Helpers;

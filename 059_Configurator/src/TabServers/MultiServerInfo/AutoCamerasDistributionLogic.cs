@@ -29,9 +29,9 @@ namespace Configurator.TabServers.MultiServerInfo
 
       _commonConfig = commonConfig;
       _channelServerProvider = channelServerProvider;
-      // The snapshot is a new dictionary over the same keys and values. Reassigning
-      // ChannelsBindings later does not change it.
-      _initialBindings = new Dictionary<System.Guid, ChannelBindings>(_commonConfig.ChannelsBindings);
+      // The snapshot holds copies of the bindings, so detaching the channels (which changes the
+      // config's bindings in place) leaves it as it was.
+      _initialBindings = CopyBindings();
       _autoBinder = new LicChannelsToServersAutoBinder(commonConfig);
       _autoBinder.ErrorDetected += OnErrorDetected;     
     }
@@ -40,7 +40,7 @@ namespace Configurator.TabServers.MultiServerInfo
     {
       // The snapshot is retaken on every attempt, so a restore returns to the state just before
       // the latest attempt.
-      _initialBindings = new Dictionary<System.Guid, ChannelBindings>(_commonConfig.ChannelsBindings);
+      _initialBindings = CopyBindings();
       // _bindingErrors is filled only through OnErrorDetected while the binder runs.
       _bindingErrors.Clear();
 
@@ -117,6 +117,11 @@ namespace Configurator.TabServers.MultiServerInfo
           multiChannelToServersBinding.DetachChannelFromReplicationServer(channelId);
         }
       }         
+    }
+
+    private Dictionary<System.Guid, ChannelBindings> CopyBindings()
+    {
+      return _commonConfig.ChannelsBindings.ToDictionary(pair => pair.Key, pair => pair.Value.GetCopiedChannelBindings());
     }
 
     private void OnErrorDetected(string errorString)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using Gardalor;
 using Gardalor.Config;
-using Gardalor.Config.Localization;
 using Gardalor.GUI.Annotations;
 using Gardalor.PlatformDependent;
 using Configurator.Common;

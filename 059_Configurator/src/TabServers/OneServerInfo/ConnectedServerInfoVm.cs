@@ -6,9 +6,13 @@ using Gardalor.ClientServer;
 using Gardalor.NewArchive;
 using Gardalor.Util;
 using GUISDK.Helpers;
+using Localization;
 
 namespace Configurator.TabServers.OneServerInfo
 {
+    // ArchiveTypes here are the drive kinds of ServerInfo.ArchiveWritingDriveTypes.
+    using ArchiveTypes = Gardalor.ClientServer.ArchiveWritingDriveTypes;
+
     /// <summary>
     /// Builds the name and value rows shown for one server; which rows appear depends on the server
     /// state.

@@ -259,9 +259,9 @@ namespace Configurator.TabServers.OneServerInfo
 
             analitycsValues[Guid.Parse("BB3B38A2-22D4-41B1-A577-32F2CF109F2B")] = CreateAnalyticsLicenseItem("BB3B38A2-22D4-41B1-A577-32F2CF109F2B", enabledChannels, enabledChannelsOnNetworkKey, Strings.Plugins.FaceRecognitionVisitorStatistics.PluginName, licParams.MaxVisitorStatisticsFaceRecognitionChannels);
 
-            analitycsValues[Guid.Parse("B102C212-4E53-3BA0-83A3-E761274BCBA9")] = CreateAnalyticsLicenseItem("B102C212-4E53-3BA0-83A3-E761274BCBA9", enabledChannels, enabledChannelsOnNetworkKey, Strings.AutoVPRSPlugin.VitFullPluginName, licParams.MaxPlateRecognChannels);
+            analitycsValues[Guid.Parse("B102C212-4E53-3BA0-83A3-E761274BCBA9")] = CreateAnalyticsLicenseItem("B102C212-4E53-3BA0-83A3-E761274BCBA9", enabledChannels, enabledChannelsOnNetworkKey, Strings.AutoVPRSPlugin.PluginNames.VitFullPluginName, licParams.MaxPlateRecognChannels);
 
-            analitycsValues[Guid.Parse("5E779E1C-6AC9-4561-A004-1F4B11760B31")] = CreateAnalyticsLicenseItem("5E779E1C-6AC9-4561-A004-1F4B11760B31", enabledChannels, enabledChannelsOnNetworkKey, Strings.AutoVPRSPlugin.AutomarshalFullPluginName, licParams.MaxAutoMarshalChannels);
+            analitycsValues[Guid.Parse("5E779E1C-6AC9-4561-A004-1F4B11760B31")] = CreateAnalyticsLicenseItem("5E779E1C-6AC9-4561-A004-1F4B11760B31", enabledChannels, enabledChannelsOnNetworkKey, Strings.AutoVPRSPlugin.PluginNames.AutomarshalFullPluginName, licParams.MaxAutoMarshalChannels);
 
             analitycsValues[Guid.Parse("3FD6A594-8795-44F9-B1E1-8D53112E518C")] = CreateAnalyticsLicenseItem("3FD6A594-8795-44F9-B1E1-8D53112E518C", enabledChannels, enabledChannelsOnNetworkKey, Strings.Tracker.Plugins.PCCountingPluginName, licParams.MaxPeopleCntChannels);
 

@@ -363,7 +363,7 @@ namespace Configurator.TabServers.OneServerInfo
                 return;
             }
 
-            var credentials = _configuratorServerInfo.Credentials.GetAuthInfo();
+            var credentials = _configuratorServerInfo.Credentials.AuthInfo;
             var protocol = NetworkProtocolHelper.GetSupportedProtocol();
             var urls = _secServer.GetServerUrls(protocol);
             var licenseInstallResult = LicenseInstallerConstructor.CreateAndStart(urls, credentials, protocol);

@@ -12,7 +12,6 @@ using Gardalor.Config;
 using Gardalor.DynamicDataCollecting;
 using Gardalor.GUI;
 using Configurator.Common;
-using Configurator.TabServers.Columns;
 using Configurator.TabServers.ListCameras;
 using Configurator.TabServers.ListServers;
 using GUISDK;

@@ -276,7 +276,7 @@ namespace Configurator.TabServers.OneServerInfo
             // The action lives under the reserving-started event; dependencies are injected so
             // TryRun can send mail from this dialog.
             SendEmailSystemAction emailAction = systemActionsSettingsController.GetOrCreateAction<SendEmailSystemAction>(_reservingStartedEventId, _sendEmailSystemActionId)!;
-            Gardalor.FieldDependenciesInjectorProvider.GetDependenciesInjector().InjectDependencies(emailAction);
+            GUISDK.Helpers.FieldDependenciesInjectorProvider.GetDependenciesInjector().InjectDependencies(emailAction);
 
             return emailAction;
         }

@@ -23,6 +23,8 @@ using GUISDK.Validators;
 using Localization;
 
 namespace Configurator.TabServers.OneServerInfo {
+    using ValidationResult = GUISDK.Validators.ValidationResult;
+
     public partial class ServerAddressAndPortEditor : UserControl {
         #region Constructors
         /// <summary>

@@ -60,7 +60,7 @@ namespace Configurator.TabServers.OneServerInfo
             this.ServerAddressAndPortEditorVm = serversViewModelsFactory.CreateServerAddressAndPortEditorVm(serverItemVm, serverInfo);
 
             // A missing server info or an Unknown state both count as not connected.
-            this.IsConnected = serverInfo != null && serverInfo.ServerState != Gardalor.Core.ServerStates.Unknown;
+            this.IsConnected = serverInfo != null && serverInfo.ServerState != ServerStates.None;
 
             this.ConnectedServerInfoVm = new ConnectedServerInfoVm(serverInfo);
 
@@ -351,12 +351,12 @@ namespace Configurator.TabServers.OneServerInfo
             var selectedServer = this.ServerItemVm.SecServer;
             // Storage location and id are read from the current provider before the repair so they
             // can be compared afterwards.
-            var networkProtocol = _configuratorServerInfo.Credentials.GetNetworkProtocol();
+            var networkProtocol = _configuratorServerInfo.Credentials.NetworkProtocol;
             var storageServerUrls = new Gardalor.ClientServer.ServerUrls(_configProvider.GetStorageLocation(true), networkProtocol);
             var currentStorageId = _configProvider.GetStorageId();
             // A second provider aimed at the selected server, so the repair and the id check run
             // against that server.
-            var advancedConfigProvider = new AdvancedConfigProvider(selectedServer.GetServerUrls(networkProtocol), _configuratorServerInfo.Credentials.GetPassword());
+            var advancedConfigProvider = new AdvancedConfigProvider(selectedServer.GetServerUrls(networkProtocol), _configuratorServerInfo.Credentials.AuthInfo);
             _waitDialog.StartLongOperation(MultiServersOperationsStrings.SendStorageInfoToCurrentServer);
             advancedConfigProvider.TryFixServer(selectedServer.Id, storageServerUrls, this.Config, _waitDialog);
 
@@ -441,7 +441,7 @@ namespace Configurator.TabServers.OneServerInfo
             var networkProtocol = NetworkProtocolSettings.GetNetworkProtocol();
             var serverUrls = selectedServer.GetServerUrls(networkProtocol);
 
-            var dependency = new SelfDiagnosticsConnection(serverUrls, _configuratorServerInfo.Credentials.GetPassword());
+            var dependency = new SelfDiagnosticsConnection(serverUrls, _configuratorServerInfo.Credentials.AuthInfo);
 
             // Both objects are disposed when this block exits, after ShowOkCancel returns.
             using (var diagnosticsDependency = SelfDiagnosticsDependencyFactory.Create(dependency))
@@ -450,7 +450,7 @@ namespace Configurator.TabServers.OneServerInfo
                 // Issues are checked behind the wait dialog before the window is shown.
                 diagnostics.Reset();
                 var viewModel = new IssueMainControlViewModel(diagnostics, serverUrls, Strings.GUI.SelfDiagnostics.ConfiguratorWindowTitle,
-                    _configuratorServerInfo.Credentials.GetPassword());
+                    _configuratorServerInfo.Credentials.AuthInfo);
                 _waitDialog.ShowAndRun(1, Strings.Configurator.ServersTab.CheckServerState);
                 await viewModel.CheckIssuesManually();
                 _waitDialog.Close();

@@ -12,15 +12,15 @@ namespace Configurator.TabServers.WatchdogSettings
     {
         private readonly ServerUrls _serverUrls;
         private readonly AuthInfo _authInfo;
-        private readonly ConnectionCredentials _credentials;
+        private readonly ServerCredentials _credentials;
 
-        public WatchdogRequestsFactory(ConnectionCredentials credentials, AuthInfo authInfo)
+        public WatchdogRequestsFactory(ServerCredentials credentials, AuthInfo authInfo)
         {
             _credentials = credentials;
             _authInfo = authInfo;
             // The URLs are fixed at construction, so later changes to the credentials' address do
             // not reach requests.
-            _serverUrls = new ServerUrls(_credentials.GetServerAddress());
+            _serverUrls = new ServerUrls(_credentials.ServerUrl);
         }
 
         public SingleObjectRequest CreateWatchdogInfoRequest(string portName)

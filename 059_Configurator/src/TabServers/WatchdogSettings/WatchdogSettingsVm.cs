@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Gardalor;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.GUI.Proto;
 using GUISDK;
 using GUISDK.Helpers;
 using GUISDK.Validators;

@@ -163,6 +163,10 @@ namespace Gardalor.Config
         /// <summary>When the config was last saved to the storage.</summary>
         public DateTime TimeStamp { get; set; }
 
+        /// <summary>TimeStamp in local time, written as the current culture writes times.</summary>
+        [JsonIgnore]
+        public string LocalTimeInCurrentCulture => TimeStamp.ToLocalTime().ToString(System.Globalization.CultureInfo.CurrentCulture);
+
         public List<SecMapsSwitcher> SecMapsSwitchers { get; set; } = new List<SecMapsSwitcher>();
 
         /// <summary>The serialized settings of each plug-in, by plug-in id.</summary>

@@ -15,14 +15,16 @@ namespace Gardalor.Config
 
         public List<SecChannel> channels { get; set; } = new List<SecChannel>();
 
-        public IEnumerable<IChannelDescription> GetAllChildrenChannelDescriptions()
+        public List<IChannelDescription> GetAllChildrenChannelDescriptions()
         {
-            return channels.Concat(childObjects.SelectMany(child => child.GetAllChildrenChannelDescriptions()));
+            return channels.Concat(childObjects.SelectMany(child => child.GetAllChildrenChannelDescriptions())).ToList();
         }
 
         /// <summary>The sub-folders (childObjects under the name the channels tab uses).</summary>
         [Newtonsoft.Json.JsonIgnore]
         public List<SecObject> ChildObject => childObjects;
+
+        IEnumerable<ISecObjectDescription> ISecObjectDescription.ChildObject => childObjects;
 
         /// <summary>The folder's own channels (channels under the name the channels tab uses).</summary>
         [Newtonsoft.Json.JsonIgnore]

@@ -12,7 +12,7 @@ namespace Gardalor.Config
         public UserGroup Group { get; set; } = new UserGroup();
 
         /// <summary>MD5 of the password (MD5Helper.MD5HashWithCheckEmpty).</summary>
-        public string PassHash { get; set; }
+        public string PassHash { get; set; } = string.Empty;
 
         /// <summary>A user signed in through an outside directory rather than a password kept here.</summary>
         public bool IsExternal { get; set; }

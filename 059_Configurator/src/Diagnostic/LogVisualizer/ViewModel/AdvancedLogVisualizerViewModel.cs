@@ -4,7 +4,7 @@ namespace Configurator.Diagnostic.LogVisualizer.ViewModel
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
 
-    using Annotations;
+    using JetBrains.Annotations;
 
     using Configurator.Diagnostic.LogVisualizer.Model;
 

@@ -3,7 +3,7 @@ namespace Configurator.Diagnostic.LogVisualizer.ViewModel
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
 
-    using Configurator.Annotations;
+    using JetBrains.Annotations;
 
     /// <summary>
     /// ViewModel для отображения события лога видеосервера

@@ -1,4 +1,4 @@
-using Gardalor.Schedule.ScheduledByIntervalTask;
+using static Gardalor.Schedule.ScheduledByIntervalTask;
 
 namespace Configurator.TabAutomation.TabSchedule.Schedule
 {

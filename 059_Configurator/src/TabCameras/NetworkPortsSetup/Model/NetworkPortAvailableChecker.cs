@@ -73,7 +73,7 @@ namespace Configurator.TabCameras.NetworkPortsSetup.Model
                 // logged; any other exception is logged and still reported as unavailable.
                 if (!(ex is SocketException))
                 {
-                    CommonLib.Logger.Error(ex, string.Format("Error testing port: {0} {1} {2}", portDescription.ProtocolType, portDescription.PortType, portDescription.PortValue));  
+                    LoggerFactory.LogException(ex, string.Format("Error testing port: {0} {1} {2}", portDescription.ProtocolType, portDescription.PortType, portDescription.PortValue));  
                 }                             
             }
 

@@ -20,11 +20,11 @@ namespace Configurator.TabCameras.NetworkPortsSetup.ViewModel
     [GUISDK.GuiEngine.View(typeof(View.NetworkPortsSetupView))]
     internal class NetworkPortsSetupViewModel : ViewModelWithOkCancelOptions
     {
-        private readonly ChannelConnectionSettings _channelConnectionSettings;
+        private readonly IChannelConnectionSettings _channelConnectionSettings;
         private readonly IUserInteractiveService _userInteractiveService;
 
         public NetworkPortsSetupViewModel(
-                ChannelConnectionSettings channelConnectionSettings, 
+                IChannelConnectionSettings channelConnectionSettings, 
                 INetworkPortAvailabilityChecker networkPortAvailabilityChecker, 
                 IEnumerable<NetworkPortDescription> portDescriptions,
                 IUserInteractiveService userInteractiveService)

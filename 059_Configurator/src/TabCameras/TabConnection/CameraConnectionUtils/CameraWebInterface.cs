@@ -1,12 +1,10 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Gardalor.GUI.Common;
 using Gardalor.Util;
-using Gardalor.XF;
 
 namespace Configurator.TabCameras.TabConnection.CameraConnectionUtils
 {
-    public static class CameraWebInterface
+    internal static class CameraWebInterface
     {
         public static void Open(ChannelConnectionSettings channelConnectionSettings)
         {
@@ -19,12 +17,12 @@ namespace Configurator.TabCameras.TabConnection.CameraConnectionUtils
 
             try
             {
-                WebBrowserStarter.Start(url);
+                System.Diagnostics.Process.Start(url);
             }
             catch (Exception e)
             {
                 // Browser failures are only logged and never thrown to the caller.
-                XFProtocol.Log(e, "Launching the web browser failed.");
+                LoggerFactory.LogException(e, "Launching the web browser failed.");
             }
         }
     }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Gardalor.Miscellaneous.XMLSerialization;
 
 namespace Configurator.TabCameras.TabConnection.PtzTours
 {

@@ -6,7 +6,6 @@ using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.Network;
 using Gardalor.Util.TaskUtility;
-using Gardalor.XF;
 
 namespace Configurator.TabCameras.TabConnection.RtspUrl
 {
@@ -44,7 +43,7 @@ namespace Configurator.TabCameras.TabConnection.RtspUrl
             }
             catch (Exception e)
             {
-                XFProtocol.Log(e, "Failed RTSP settings retrieve. Default settings are set.");
+                LoggerFactory.LogException(e, "Failed RTSP settings retrieve. Default settings are set.");
             }
 
             return port;
@@ -56,7 +55,7 @@ namespace Configurator.TabCameras.TabConnection.RtspUrl
             var serverSettingRequest = new ServerSettingsRequest(serverUrls, _authInfo);
             // The request blocks, so it runs as a long-running task off the calling thread. A
             // failed cast is caught by the caller and yields 554.
-            return await TaskLauncher.RunLongRunningTaskAsync(() => (ServerSettings) XFWebRequestor.MakeRequest(serverSettingRequest));
+            return await TaskLauncher.RunLongRunningTaskAsync(() => (ServerSettings) ArchiveConnection.ExecuteRequest(serverSettingRequest));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Threading.Tasks;
 using Gardalor;
 using Gardalor.Network;
@@ -43,12 +44,29 @@ namespace Configurator.TabCameras.TabConnection.RtspUrl
             if (isSoundOn)
                 queryCollection["sound"] = "on";
             // The default stream type sends no streamtype parameter. Other types send the
-            // lowercase enum name.
+            // lowercase name the server reads (StreamTypes has several names for one stream).
             if (streamType != StreamTypes.Default)
-                queryCollection["streamtype"] = streamType.ToString().ToLower();
+                queryCollection["streamtype"] = GetStreamTypeName(streamType);
 
-            return queryCollection.ToString(false);
+            return string.Join("&", queryCollection.AllKeys.Select(key => key + "=" + queryCollection[key]));
 #pragma warning restore CA1305 // Specify IFormatProvider
+        }
+
+        private static string GetStreamTypeName(StreamTypes streamType)
+        {
+            switch (streamType)
+            {
+                case StreamTypes.MainStream:
+                    return "main";
+                case StreamTypes.AlternativeStream:
+                    return "alternative";
+                case StreamTypes.SecondAlternativeStream:
+                    return "secondalternative";
+                case StreamTypes.ThirdAlternativeStream:
+                    return "thirdalternative";
+                default:
+                    return streamType.ToString().ToLower();
+            }
         }
     }
 }

@@ -1,4 +1,4 @@
-using Gardalor.MessengerBotIntegrationDTO;
+using Gardalor.MessengerBotIntegration.Responses;
 
 namespace Configurator.TabPermissions.BotService.ResponseHandlers
 {

@@ -1,9 +1,11 @@
+using GUISDK;
 using GUISDK.Helpers;
 using GUISDK.Validators;
 
 namespace Configurator.TabPermissions.BotService.Validators
 {
     using Configurator.SettingsValidator;
+    using Localization;
     using Localization.Strings;
 
     /// <summary>

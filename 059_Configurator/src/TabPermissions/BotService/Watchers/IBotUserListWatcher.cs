@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using Gardalor.MessengerBotIntegrationDTO;
+using Gardalor.MessengerBotIntegration.Responses;
 
 namespace Configurator.TabPermissions.BotService.Watchers
 {

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using Gardalor.ExternalSystemSync;
 using ExternalSystemDataSync.Settings;
-using Brirarel;
 
 namespace Configurator.TabServers.ExternalSystemSync.FileSystem
 {

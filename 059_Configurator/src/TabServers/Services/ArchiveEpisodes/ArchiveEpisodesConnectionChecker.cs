@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Gardalor;
 using Gardalor.Util;
-using CoreLib;
 
 namespace Configurator.TabServers.Services.ArchiveEpisodes
 {

@@ -8,7 +8,6 @@ using Gardalor;
 using Gardalor.Config.Services;
 using Gardalor.Util;
 using Configurator.Common;
-using CoreLib;
 using GUISDK;
 using GUISDK.GuiEngine;
 using LibLoader;

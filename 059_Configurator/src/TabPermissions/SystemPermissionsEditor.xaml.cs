@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
-    public partial class SystemPermissionsEditor : UserControl
+    internal partial class SystemPermissionsEditor : UserControl
     {
         /// <summary>
         /// Only loads the XAML. The view has no logic of its own here.

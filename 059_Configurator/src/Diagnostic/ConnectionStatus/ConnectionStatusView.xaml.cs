@@ -1,0 +1,10 @@
+namespace Configurator.Diagnostic.ConnectionStatus
+{
+    public partial class ConnectionStatusView
+    {
+        public ConnectionStatusView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Configurator.Diagnostic.LogVisualizer.View
+{
+    public partial class LogVisualizerView
+    {
+        public LogVisualizerView()
+        {
+            InitializeComponent();
+        }
+    }
+}

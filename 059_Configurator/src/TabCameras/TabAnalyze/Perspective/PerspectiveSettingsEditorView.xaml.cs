@@ -1,0 +1,10 @@
+namespace Configurator.TabCameras.TabAnalyze.Perspective
+{
+    public partial class PerspectiveSettingsEditorView
+    {
+        public PerspectiveSettingsEditorView()
+        {
+            InitializeComponent();
+        }
+    }
+}

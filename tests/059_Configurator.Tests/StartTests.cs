@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Configurator;
+using Configurator.Common;
+using Configurator.ConnectToServer;
+using Gardalor;
+using Gardalor.ClientServer;
+using Gardalor.Config;
+using Gardalor.ConfigProviding;
+using Gardalor.GUI.Authentication;
+using Gardalor.GUI.Security;
+using Gardalor.SelfDiagnostics.Handler;
+using GUISDK;
+using GUISDK.GuiEngine;
+using Xunit;
+
+/// <summary>The configurator's start: the sign-in against a server on 127.0.0.1 that stands for the server's config storage.</summary>
+public class StartTests : IDisposable
+{
+    private readonly Guid _serverId = Guid.NewGuid();
+    private readonly CommonConfig _config = new CommonConfig { RevId = Guid.NewGuid() };
+    private readonly List<object> _requests = new List<object>();
+    private readonly LoopbackHttpServer _server;
+    private readonly string _folder = Path.Combine(Path.GetTempPath(), "cfgstart-" + Guid.NewGuid());
+    private readonly UserAnswers _answers = UserAnswers.Create();
+    private readonly Presenter _presenter = new Presenter();
+    private ServerStates _serverState = ServerStates.ReadyOk;
+
+    public StartTests()
+    {
+        _server = LoopbackHttpServer.ForRequests(request =>
+        {
+            lock (_requests)
+            {
+                _requests.Add(request);
+            }
+            switch (request)
+            {
+                case ServerInfoRequest _:
+                    return new object[] { new ServerInfoEx { ServerId = _serverId, ServerState = _serverState } };
+                case UnblockServerRequest _:
+                    _serverState = ServerStates.ReadyOk;
+                    return new object[] { new Box<bool>(true) };
+                case GetStorageStatusRequest _:
+                    return new object[] { StorageStatus.Active };
+                case GetStorageIdRequest _:
+                    return new object[] { new Box<Guid>(_serverId) };
+                case GetConfigForConfigureRequest _:
+                    return new object[] { _config };
+                default:
+                    return new object[] { new Box<bool>(true) };
+            }
+        });
+    }
+
+    public void Dispose()
+    {
+        _server.Dispose();
+        if (Directory.Exists(_folder))
+            Directory.Delete(_folder, true);
+    }
+
+    /// <summary>As ConfiguratorConstructor.InitializeMainWindow builds the sign-in.</summary>
+    private ConfiguratorStartWindowVm SignIn()
+    {
+        var history = new AuthHistoryController(new AuthHistoryPathProvider(_folder));
+        var serverConnector = new ServerConnector();
+        return new ConfiguratorStartWindowVm(new ServerAndStorageProblemsResolver(_answers.Service), _answers.Service, new AuthentificationGetter(_presenter),
+            new AsyncServerConnector(serverConnector), serverConnector, new IssueRaiser(), history, _presenter,
+            new ServerSslCertificateAcceptWindowPresenter(new ClientSideSslCertificateController(), _presenter));
+    }
+
+    private string[] CommandLine(string password) => new[] { "-server", "127.0.0.1", "-port", new Uri(_server.Url).Port.ToString(), "-user", "root", "-password", password };
+
+    [Fact]
+    public async Task SignInWithTheCommandLineHandsOnTheConfigOfTheServersStorage()
+    {
+        StartedConnectionParams started = null;
+        var signIn = SignIn();
+        signIn.ConnectWasSuccess += connection => started = connection;
+
+        await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("pw")));
+
+        Assert.Equal(_config.RevId, started.Config.RevId);
+        Assert.Equal(_serverId, started.ServerId);
+        Assert.Equal(_serverId, started.StorageId);
+        Assert.Equal(MD5Helper.MD5HashWithCheckEmpty("pw"), started.Credentials.AuthInfo.Password);
+        Assert.Empty(_presenter.Dialogs);
+    }
+
+    [Fact]
+    public async Task ABlockedServerIsUnblockedWhenTheUserAgreesAndARefusalAsksForOtherCredentials()
+    {
+        _serverState = ServerStates.Blocked;
+        _answers.Answer = true;
+        bool connected = false, closed = false;
+        var signIn = SignIn();
+        signIn.ConnectWasSuccess += connection => connected = true;
+        await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("pw")));
+        Assert.True(connected);
+        Assert.Single(_requests.OfType<UnblockServerRequest>());
+
+        _serverState = ServerStates.Blocked;
+        _answers.Answer = false;
+        signIn.NeedClose += () => closed = true;
+        await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("pw")));
+        Assert.Single(_requests.OfType<UnblockServerRequest>());
+        Assert.Single(_presenter.Dialogs.OfType<SignInWindowVm>());
+        Assert.True(closed);
+    }
+
+    /// <summary>Takes from the locator what ConfiguratorConstructor.Construct takes, without the windows.</summary>
+    private class Probe : IApplicationConstructor
+    {
+        public readonly Dictionary<Type, object> Services = new Dictionary<Type, object>();
+        public bool Ran;
+        public bool Released;
+
+        public void Construct(IServiceLocator serviceLocator)
+        {
+            foreach (Type type in new[]
+            {
+                typeof(IClientConfigRootPathProvider), typeof(Gardalor.GUI.UserAuthenticationController), typeof(Gardalor.Archiving.ArchiveInfoService),
+                typeof(FrameDecodingService), typeof(ProductTypeServicesProvider), typeof(CommonTools.HardwareProvider),
+                typeof(Gardalor.GUI.VideoViewerWithMenu.RtFrameReconnectionStrategyBuilder), typeof(Gardalor.GUI.IGlobalRenderService),
+                typeof(ProductEditionReader), typeof(Gardalor.Action_.IActionSettingsControlFactory), typeof(IChannelsConfigReader),
+                typeof(IMultiServerConfigReader), typeof(ICommonConfigReader), typeof(IDecodedVideoProviderCreator),
+                typeof(Gardalor.RealTimeFrameProviding.IRtChannelsProvider), typeof(ClientPluginToolSetCreator),
+                typeof(Configurator.TrialLicensing.IPlateRecognitionTrialLicenseStorage), typeof(Gardalor.Archiving.IArchiveEventsReader),
+                typeof(BotServiceProvider), typeof(BotUsersStorage), typeof(ClientSideSslCertificateController), typeof(HttpRequestsController),
+                typeof(IVideoCardsInfoProvider), typeof(CloudUrlHolder), typeof(CloudServiceClient), typeof(ExternalSystemStorage),
+                typeof(Gardalor.ExternalSystemSync.ExternalSystemInitializer), typeof(ISystemInfoProvider), typeof(Gardalor.GUI.ISdkGuiFabric),
+                typeof(IWindowPresenter), typeof(IBotUsersStorage), typeof(Gardalor.MessengerBotIntegration.Clients.IBotServiceClient)
+            })
+            {
+                Services[type] = serviceLocator.GetService(type);
+            }
+        }
+
+        public void Run(IApplicationTerminator appTerminator)
+        {
+            Ran = true;
+        }
+
+        public void Release()
+        {
+            Released = true;
+        }
+    }
+
+    [Fact]
+    public void TheConfiguratorModuleGivesEveryServiceTheConstructorTakes()
+    {
+        var probe = new Probe();
+        var host = AppHostFactory.Create<ConfiguratorServiceModule>(probe, new CommandLineArgs2(new string[0], true));
+
+        host.Start();
+        host.Shutdown("test");
+
+        Assert.All(probe.Services, pair => Assert.True(pair.Value != null, pair.Key.Name));
+        Assert.IsType<ConfiguratorCommonConfigReader>(probe.Services[typeof(ICommonConfigReader)]);
+        Assert.Same(probe.Services[typeof(BotServiceProvider)], probe.Services[typeof(Gardalor.MessengerBotIntegration.Clients.IBotServiceClient)]);
+        Assert.Same(probe.Services[typeof(BotUsersStorage)], probe.Services[typeof(IBotUsersStorage)]);
+        Assert.True(probe.Ran);
+        Assert.True(probe.Released);
+    }
+
+    /// <summary>The dialogs the sign-in opens, each closed with Cancel; the wait dialog shows nothing.</summary>
+    private class Presenter : IWindowPresenter, IWaitDialog
+    {
+        public List<ViewModelWithOkCancelOptions> Dialogs { get; } = new List<ViewModelWithOkCancelOptions>();
+
+        public bool ShowOkCancel(ViewModelWithOkCancelOptions viewModel, WindowPresenterOptions options)
+        {
+            Dialogs.Add(viewModel);
+            return false;
+        }
+
+        public void Show(bool showLoadingIndicator = true) { }
+
+        public void ShowAndRun(int countOfLongOperations, string firstOperationName, bool showLoadingIndicator = true, string defaultOperationDescription = "") { }
+
+        public void Close() { }
+
+        public void PrepareForLongOperations(int iterationCount, string mainOperationText = "") { }
+
+        public void StartLongOperation(string text) { }
+
+        public void Hide() { }
+
+        public void ReShow() { }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using GUISDK;
+
+/// <summary>
+/// The user of the tests' dialogs: a yes/no question (a bool method of IUserInteractiveService) gets
+/// Answer, a shown message is kept. Built as a proxy, so it answers the questions the interface gains.
+/// </summary>
+internal class UserAnswers : RealProxy
+{
+    private UserAnswers() : base(typeof(IUserInteractiveService))
+    {
+    }
+
+    public bool Answer { get; set; }
+
+    /// <summary>The messages shown (ShowInfo, ShowError).</summary>
+    public List<string> Messages { get; } = new List<string>();
+
+    /// <summary>Each question asked: the method's name and its first argument.</summary>
+    public List<string> Questions { get; } = new List<string>();
+
+    public IUserInteractiveService Service => (IUserInteractiveService)GetTransparentProxy();
+
+    public static UserAnswers Create() => new UserAnswers();
+
+    public override IMessage Invoke(IMessage message)
+    {
+        var call = (IMethodCallMessage)message;
+        var method = (MethodInfo)call.MethodBase;
+        object result = null;
+        if (method.ReturnType == typeof(bool))
+        {
+            Questions.Add(method.Name + (call.ArgCount > 0 ? " " + call.GetArg(0) : string.Empty));
+            result = Answer;
+        }
+        else if (method.Name.StartsWith("Show"))
+        {
+            Messages.Add((string)call.GetArg(0));
+        }
+        return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+    }
+}
