@@ -60,6 +60,24 @@ namespace GUISDK.Controls
             set { SetValue(IsBackButtonVisibleProperty, value); }
         }
 
+        /// <summary>The window is blurred while a window it owns (a dialog) is in front of it.</summary>
+        public bool IsBlackoutEffectEnabled { get; set; }
+
+        protected override void OnDeactivated(EventArgs e)
+        {
+            base.OnDeactivated(e);
+            if (IsBlackoutEffectEnabled && OwnedWindows.Count > 0)
+            {
+                Effect = new System.Windows.Media.Effects.BlurEffect();
+            }
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            Effect = null;
+        }
+
         public void ShowBackButtonWithSecondHeader(string secondHeader)
         {
             SecondHeader = secondHeader;
