@@ -4,6 +4,11 @@ using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using GUISDK;
+using Xunit;
+
+// The configurator's view models share static state (the session, the field injector) and its port checks wait on the
+// thread pool: its tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// The user of the tests' dialogs: a yes/no question (a bool method of IUserInteractiveService) gets
