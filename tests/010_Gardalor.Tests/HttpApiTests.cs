@@ -141,6 +141,33 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void ExportArchiveAnswersTheFramesOfTheIntervalAsAFile()
+        {
+            using (var server = new ServerOf010(prepareDataFolder: dataFolder =>
+            {
+                Directory.CreateDirectory(Path.Combine(dataFolder, "Archive"));
+                using (var writer = new BinaryWriter(File.Create(Path.Combine(dataFolder, "Archive", ServerOf010.ChannelId + ".frames"))))
+                {
+                    for (int second = 0; second < 10; second++)
+                    {
+                        byte[] frame = FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, Noon.AddSeconds(second), new[] { (byte)second }), Guid.Empty);
+                        writer.Write(frame.Length);
+                        writer.Write(frame);
+                    }
+                }
+            }))
+            {
+                string query = "/exportarchive?channelid=" + ServerOf010.ChannelId;
+
+                HttpResponseMessage response = server.Get(query + "&fromtime=2024-05-01T12:00:03Z&totime=2024-05-01T12:00:06Z");
+                Assert.Equal(new byte[] { 3, 4, 5, 6 }, response.Content.ReadAsByteArrayAsync().Result);
+                Assert.Equal("attachment; filename=01-05-2024_12:00:03-01-05-2024_12:00:06.mp4", response.Content.Headers.GetValues("Content-disposition").Single());
+
+                Assert.Equal(HttpStatusCode.NotFound, server.Get(query + "&fromtime=2024-05-01T13:00:00Z&totime=2024-05-01T13:00:06Z").StatusCode);
+            }
+        }
+
+        [Fact]
         public void TheArchiveServiceProxyHandsRequestsToTheArchiveServiceWithItsCredentials()
         {
             string serviceFolder = Path.Combine(Path.GetTempPath(), "archive-service-" + Guid.NewGuid().ToString("N"));

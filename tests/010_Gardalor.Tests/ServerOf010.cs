@@ -13,7 +13,7 @@ using Server.Tests;
 namespace Gardalor010.Tests
 {
     /// <summary>
-    /// The server as its Main starts it, with 010_Gardalor among its parts and, unless a test asks for
+    /// The server as its Main starts it, with 010_Gardalor and the video export stand-in among its parts and, unless a test asks for
     /// the licence key stand-in, this test assembly (its licence reader and terminator). The common
     /// config has the user "admin" ("pw", may configure and see episodes) and the system account.
     /// </summary>
@@ -38,7 +38,7 @@ namespace Gardalor010.Tests
             config.ChannelsConfig.RootSecObject.channels.Add(channel);
             configure?.Invoke(config);
             Assembly licence = licensed ? typeof(ServerOf010).Assembly : typeof(LicenseKeyReader).Assembly;
-            _server = new TestServer(new[] { typeof(MulticastServer).Assembly, licence }, config);
+            _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(Stubs.VideoExport.ChannelArchiveReader).Assembly, licence }, config);
             var server = new SecServer { Id = Guid.NewGuid(), Name = "This server" };
             config.Servers.Add(server);
             server.Ip = _server.Settings.Address;

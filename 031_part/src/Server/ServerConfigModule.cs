@@ -1,5 +1,6 @@
 /// <summary>
-/// The server's own settings: the start settings of its settings file, and the server settings in force.
+/// The server's own settings: the start settings of its settings file, and the server settings in force;
+/// the readers of the servers' settings and time zones.
 /// </summary>
 public class ServerConfigModule : ModuleBase
 {
@@ -11,5 +12,7 @@ public class ServerConfigModule : ModuleBase
     public override void RegisterTypeMappings(ITypeMapRegistry registry, IRegistrationContext context)
     {
         registry.Map<Gardalor.Config.ConfigProviding.IServerSettingsCache, Gardalor.Config.ConfigProviding.ServerSettingsCache>();
+        registry.Map<Gardalor.Config.IMultiServerConfigReader, Gardalor.Config.MultiServerConfigReader>();
+        registry.Map<Gardalor.ITimeZoneSettingsProvider, Gardalor.TimeZoneSettingsProvider>();
     }
 }

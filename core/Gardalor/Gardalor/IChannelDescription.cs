@@ -17,6 +17,9 @@ namespace Gardalor
 
         string Password { get; }
 
+        /// <summary>The device type (model) of the channel's device.</summary>
+        Guid DevTypeId { get; }
+
         /// <summary>
         /// The ids of the video analysts (plug-in analysts) that work on the channel.
         /// </summary>

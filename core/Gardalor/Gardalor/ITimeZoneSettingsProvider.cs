@@ -12,5 +12,8 @@ namespace Gardalor
 
         /// <summary>The server's time zone; this computer's when the server has none or is unknown.</summary>
         TimeZoneInfo GetServerTimeZoneOrDefault(Guid serverId);
+
+        /// <summary>The time zone of the server the channel is bound to; this computer's when there is none.</summary>
+        TimeZoneInfo GetCameraTimeZoneOrLocal(Guid channelId);
     }
 }

@@ -45,5 +45,11 @@ namespace Gardalor
         {
             return GetTimeZone(serverId) ?? TimeZoneInfo.Local;
         }
+
+        public TimeZoneInfo GetCameraTimeZoneOrLocal(Guid channelId)
+        {
+            ChannelBindings bindings = _commonConfigReader.GetCommonConfig()?.TryGetBindings(channelId);
+            return bindings == null ? TimeZoneInfo.Local : GetServerTimeZoneOrDefault(bindings.ServerId);
+        }
     }
 }
