@@ -9,6 +9,7 @@ using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Archiving;
 using Gardalor.Config;
+using Gardalor.Extensions;
 using Gardalor.Config.ConfigProviding;
 using Gardalor.Config.Logging;
 using Gardalor.ClientServer;
@@ -33,8 +34,12 @@ using GUI;
 using GUISDK;
 using GUISDK.GuiEngine;
 using GUISDK.Controls;
+using GUISDK.Helpers;
+using GUISDK.Plugins;
 using Localization.Strings.Configurator;
 using Attribute = System.Attribute;
+using Application = System.Windows.Application;
+using PluginSettings = Configurator.TabCameras.TabAnalyze.PluginSettings;
 using ConfiguratorMain = Configurator.MainMenu.ConfiguratorMain;
 using System.Windows.Interop;
 using System.Net.Http;
@@ -173,7 +178,10 @@ namespace Configurator
 
             // инициализируем доповсеместное средство для GUI плагинов 
             var systemInfoProvider = serviceLocator.Get<Gardalor.Config.ISystemInfoProvider>();
-            _pluginClientToolSet = new PluginClientToolSet(clientPluginToolSetCreator.CreatePluginHost(), filtersReader, _commonConfigReader,
+            var pluginHost = clientPluginToolSetCreator.CreatePluginHost();
+            // The analytics tab and reports read the loaded plug-ins from the session.
+            ConfiguratorSession.GetInstance().PluginHost = (PluginHost)pluginHost;
+            _pluginClientToolSet = new PluginClientToolSet(pluginHost, filtersReader, _commonConfigReader,
                 _rtChannelsProvider, new WpfImageResizer(), systemInfoProvider);
 
             // Static holders. They must be filled before the plans editor is opened.
@@ -184,10 +192,16 @@ namespace Configurator
 
             // инициализируем доступ к GUI-шным элементам в плагине
             SdkGui.SdkGuiFabric = serviceLocator.Get<ISdkGuiFabric>();
+            RegionSelector.VideoViewerFactory = () => new RtViewer();
 
             ActionHostFactory.Initialize(_commonConfigReader);
 
             _windowPresenter = serviceLocator.Get<IWindowPresenter>();
+
+            // The view models get the configurator's services in their [InjectableField] fields.
+            var injectedServices = new object[] { _windowPresenter, new UserInteractiveService(), serviceLocator.Get<ITimeZoneSettingsProvider>(),
+                _rtChannelsProvider, _frameDecodingService, _commonConfigReader, _actionSettingsControlFactory };
+            FieldDependenciesInjectorProvider.SetDependenciesInjector(new FieldDependenciesInjector(type => injectedServices.FirstOrDefault(type.IsInstanceOfType)));
 
             await InitializeMainWindow(productTypeServicesProvider);
         }

@@ -44,6 +44,7 @@ namespace Configurator
             services.Bind<IVideoCardsInfoProvider, VideoCardsInfoProvider>();
             services.Bind<IActionSettingsControlFactory, ActionSettingsControlFactory>();
             services.Bind<IPlateRecognitionTrialLicenseStorage, PlateRecognitionTrialLicenseStorage>();
+            services.Bind<ITimeZoneSettingsProvider, TimeZoneSettingsProvider>();
 
             var botServiceProvider = new BotServiceProvider(new Uri(ConfigurationManager.AppSettings["BotServiceUrl"] ?? "http://127.0.0.1:8090/"));
             services.BindInstance(botServiceProvider);

@@ -58,5 +58,14 @@ namespace Configurator
 		{
 			LogError(exception, message);
 		}
+
+		/// <summary>The log under the name the licence wizard calls it by.</summary>
+		public static class Factory
+		{
+			public static void Log(Exception exception, string message)
+			{
+				LogError(exception, message);
+			}
+		}
 	}
 }

@@ -86,6 +86,11 @@ public class DisabledFeaturesInfo : IDisabledFeaturesInfo
 
     public bool IsInternetEdition() => InternetEdition;
 
+    /// <summary>The licence leaves out the GIS map editor.</summary>
+    public bool GisDisabled { get; set; }
+
+    public bool IsGisDisabled() => GisDisabled;
+
     /// <summary>The licence leaves out the configure right of its own: the role chosen for a group gives it.</summary>
     public bool IsConfigRightDisabled { get; set; }
 

@@ -17,4 +17,6 @@ public enum ServerStates
     ReadyV7020DifferentProtobuf,
     Blocked,
     Disabled,
+    /// <summary>The server has no licence (no key, or a key without one).</summary>
+    NoLicense,
 }

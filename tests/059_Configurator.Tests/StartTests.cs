@@ -6,6 +6,12 @@ using System.Threading.Tasks;
 using Configurator;
 using Configurator.Common;
 using Configurator.ConnectToServer;
+using Configurator.MainMenu;
+using Configurator.TabAutomation;
+using Configurator.TabCameras;
+using Configurator.TabCameras.TabAnalyze;
+using Configurator.TabServers;
+using Configurator.TabVideoAnalytics;
 using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.Config;
@@ -28,6 +34,8 @@ public class StartTests : IDisposable
     private readonly UserAnswers _answers = UserAnswers.Create();
     private readonly Presenter _presenter = new Presenter();
     private ServerStates _serverState = ServerStates.ReadyOk;
+    /// <summary>The server refuses the credentials (its answer to a signed request).</summary>
+    private bool _refuse;
 
     public StartTests()
     {
@@ -48,6 +56,8 @@ public class StartTests : IDisposable
                     return new object[] { StorageStatus.Active };
                 case GetStorageIdRequest _:
                     return new object[] { new Box<Guid>(_serverId) };
+                case SetOrGetTimeRequest _ when _refuse:
+                    return new object[] { new ServerNotAuthentificatedException("Wrong user name or password") };
                 case GetConfigForConfigureRequest _:
                     return new object[] { _config };
                 default:
@@ -116,11 +126,13 @@ public class StartTests : IDisposable
     private class Probe : IApplicationConstructor
     {
         public readonly Dictionary<Type, object> Services = new Dictionary<Type, object>();
+        public IServiceLocator Locator;
         public bool Ran;
         public bool Released;
 
         public void Construct(IServiceLocator serviceLocator)
         {
+            Locator = serviceLocator;
             foreach (Type type in new[]
             {
                 typeof(IClientConfigRootPathProvider), typeof(Gardalor.GUI.UserAuthenticationController), typeof(Gardalor.Archiving.ArchiveInfoService),
@@ -133,7 +145,7 @@ public class StartTests : IDisposable
                 typeof(BotServiceProvider), typeof(BotUsersStorage), typeof(ClientSideSslCertificateController), typeof(HttpRequestsController),
                 typeof(IVideoCardsInfoProvider), typeof(CloudUrlHolder), typeof(CloudServiceClient), typeof(ExternalSystemStorage),
                 typeof(Gardalor.ExternalSystemSync.ExternalSystemInitializer), typeof(ISystemInfoProvider), typeof(Gardalor.GUI.ISdkGuiFabric),
-                typeof(IWindowPresenter), typeof(IBotUsersStorage), typeof(Gardalor.MessengerBotIntegration.Clients.IBotServiceClient)
+                typeof(IWindowPresenter), typeof(ITimeZoneSettingsProvider), typeof(IBotUsersStorage), typeof(Gardalor.MessengerBotIntegration.Clients.IBotServiceClient)
             })
             {
                 Services[type] = serviceLocator.GetService(type);
@@ -166,6 +178,100 @@ public class StartTests : IDisposable
         Assert.Same(probe.Services[typeof(BotUsersStorage)], probe.Services[typeof(IBotUsersStorage)]);
         Assert.True(probe.Ran);
         Assert.True(probe.Released);
+    }
+
+    /// <summary>
+    /// The step after the sign-in as ConfiguratorConstructor.OnConnectWasSuccess takes it, with the module's services: the
+    /// editor opens on the received config with the tab the user's group may edit, and builds each other tab. (The
+    /// constructor itself can't be loaded under Mono: its fields are WPF windows.)
+    /// </summary>
+    [Fact]
+    public async Task TheEditorOpensOnTheConfigTheSignInReceivedAndBuildsItsTabs()
+    {
+        _config.Users.Add(new User { Id = Guid.NewGuid(), Name = "root", PassHash = MD5Helper.MD5HashWithCheckEmpty("pw"), Group = new UserGroup { CanConfigure = true, CanConfigureChannels = true, CanConfigureServers = true } });
+        var probe = new Probe();
+        var host = AppHostFactory.Create<ConfiguratorServiceModule>(probe, new CommandLineArgs2(CommandLine("pw"), true));
+        host.Start();
+        var locator = probe.Locator;
+        var signIn = SignIn();
+        CommonConfigEditorVm editor = null;
+        signIn.ConnectWasSuccess += started =>
+        {
+            var config = started.Config;
+            ConfigUpdater.UpdateConfig(config.ChannelsConfig.SecChannels);
+            var reader = (ConfiguratorCommonConfigReader)locator.Get<ICommonConfigReader>();
+            reader.SetCommonConfig(config);
+            var user = config.FindUserByAuthInfo(started.Credentials.AuthInfo);
+            var serverInfo = new ConfiguratorServerInfo(started.ServerId, started.Credentials, new ConfigChannelBindings(config.ChannelsBindings), new List<Guid>());
+            var advancedConfigProvider = new AdvancedConfigProvider(new ServerUrls(started.Credentials.ServerUrl), started.Credentials.AuthInfo);
+            var disabledFeatures = locator.Get<ProductTypeServicesProvider>().CreateChartData();
+            var toolSet = new PluginClientToolSet(locator.Get<ClientPluginToolSetCreator>().CreatePluginHost(), locator.Get<Gardalor.Archiving.IArchiveEventsReader>(), reader,
+                locator.Get<Gardalor.RealTimeFrameProviding.IRtChannelsProvider>(), new CommonTools.WpfImageResizer());
+            var history = new AuthHistoryController(new AuthHistoryPathProvider(_folder));
+            var factory = new ViewModelsFactory(config, signIn.ChannelsTestingStatusStorage, new AllDevicesInfo(), locator.Get<IChannelsConfigReader>().ServerForChannelResolver,
+                new AnalystMapProvider(), reader, new Configurator.TabCameras.TabAnalyze.PluginSettings(config), new ChannelServerProvider(config, user), _presenter, false,
+                locator.Get<Gardalor.RealTimeFrameProviding.IRtChannelsProvider>(), locator.Get<FrameDecodingService>(), disabledFeatures, _answers.Service, serverInfo,
+                locator.Get<IChannelsConfigReader>(), locator.Get<BotServiceProvider>(), locator.Get<BotUsersStorage>(), signIn, history,
+                new AuthenticationService(history, new ConfiguratorSelfDiagnostics()), started.StorageId, locator.Get<IDecodedVideoProviderCreator>(), toolSet,
+                locator.Get<Gardalor.Action_.IActionSettingsControlFactory>(), user, advancedConfigProvider, started.CommonConfigCopyHolder, new ApplicationInfoProvider(true),
+                _presenter, locator.Get<Configurator.TrialLicensing.IPlateRecognitionTrialLicenseStorage>(), locator.Get<CloudUrlHolder>(), locator.Get<CloudServiceClient>(),
+                locator.Get<ExternalSystemStorage>());
+            editor = new CommonConfigEditorVm(serverInfo, disabledFeatures, _answers.Service, signIn, started.CommonConfigCopyHolder, _presenter, advancedConfigProvider,
+                new LicenseControllerProvider(LicenseControllerFabric.GetLoaderInstance()), false, new ServerSettingsModifier(), factory, new AnalystMapProvider(),
+                locator.Get<ExternalSystemStorage>());
+        };
+
+        await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("pw")));
+
+        Assert.Equal(ConfigStages.Channels, editor.CurrentStage);
+        Assert.IsType<ChannelsConfigEditorVm>(await OpenedEditor(editor));
+        foreach (var tab in new[] { (ConfigStages.Servers, typeof(ServersConfigEditorVm)), (ConfigStages.Automation, typeof(AutomationVm)), (ConfigStages.VideoAnalytics, typeof(VideoAnalyticsVm)) })
+        {
+            editor.CurrentStage = tab.Item1;
+            Assert.IsType(tab.Item2, await OpenedEditor(editor));
+        }
+        editor.Dispose();
+        host.Shutdown("test");
+    }
+
+    [Fact]
+    public void TheGroupsRightsChooseTheFirstTabAndTheTabsAJuniorAdminCantOpen()
+    {
+        var stages = new ConfigStagesCreator(null, null);
+        var junior = new UserGroup { IsJuniorAdmin = true, CanConfigureServers = true };
+
+        Assert.Equal(ConfigStages.Channels, stages.GetDefaultEditorStageForUser(new UserGroup { CanConfigureChannels = true }));
+        Assert.Equal(ConfigStages.Servers, stages.GetDefaultEditorStageForUser(junior));
+        Assert.Equal(ConfigStages.NoRights, stages.GetDefaultEditorStageForUser(new UserGroup()));
+        Assert.Equal(new[] { ConfigStages.Channels, ConfigStages.ProfileGridTours, ConfigStages.Automation, ConfigStages.VideoAnalytics, ConfigStages.Plans, ConfigStages.ActiveDirectory },
+            stages.GetDisabledStagesForUserGroup(junior).ToArray());
+        Assert.Empty(stages.GetDisabledStagesForUserGroup(new UserGroup { IsAdmin = true }));
+    }
+
+    [Fact]
+    public async Task ASignInTheServerRefusesShowsWhyAndAsksForOtherCredentials()
+    {
+        _refuse = true;
+        bool connected = false, closed = false;
+        var signIn = SignIn();
+        signIn.ConnectWasSuccess += connection => connected = true;
+        signIn.NeedClose += () => closed = true;
+
+        await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("wrong")));
+
+        Assert.False(connected);
+        Assert.Equal(new[] { Localization.Strings.Configurator.ConfiguratorMain.WrongUserNameOrPassword }, _answers.Messages);
+        Assert.Empty(_requests.OfType<GetConfigForConfigureRequest>());
+        Assert.Single(_presenter.Dialogs.OfType<SignInWindowVm>());
+        Assert.True(closed);
+    }
+
+    /// <summary>The editor builds a tab on the thread pool.</summary>
+    private static async Task<ConfigEditorVm> OpenedEditor(CommonConfigEditorVm editor)
+    {
+        for (int i = 0; i < 100 && editor.CurrentEditorVm == null; i++)
+            await Task.Delay(50);
+        return editor.CurrentEditorVm;
     }
 
     /// <summary>The dialogs the sign-in opens, each closed with Cancel; the wait dialog shows nothing.</summary>

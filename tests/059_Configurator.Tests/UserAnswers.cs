@@ -9,6 +9,20 @@ using Xunit;
 // The configurator's view models share static state (the session, the field injector) and its port checks wait on the
 // thread pool: its tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestFramework("ConfiguratorTestFramework", "059_Configurator.Tests")]
+
+/// <summary>
+/// Loads the analytics tab's view model before any test: under Mono, the scans of every type for events and actions fail
+/// on its tree controller (a WPF tree field) and, once failed, that type can't be loaded by the editor shell.
+/// </summary>
+public class ConfiguratorTestFramework : Xunit.Sdk.XunitTestFramework
+{
+    public ConfiguratorTestFramework(Xunit.Abstractions.IMessageSink messageSink)
+        : base(messageSink)
+    {
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Configurator.TabVideoAnalytics.VideoAnalyticsVm).TypeHandle);
+    }
+}
 
 /// <summary>
 /// The user of the tests' dialogs: a yes/no question (a bool method of IUserInteractiveService) gets

@@ -12,6 +12,7 @@ using Configurator.TabApplying;
 using GUISDK;
 using GUISDK.Helpers;
 using Localization.Strings.Configurator;
+using ConfiguratorMain = Localization.Strings.Configurator.ConfiguratorMain;
 
 namespace Configurator.ConnectToServer
 {

@@ -5,6 +5,7 @@ using Gardalor.Config;
 using Gardalor.ConfigProviding;
 using Gardalor.GUI.Authentication;
 using Configurator.Common;
+using Configurator.LicenseInstall;
 using GUISDK;
 using Localization.Strings.Configurator;
 
@@ -12,8 +13,9 @@ namespace Configurator.ConnectToServer
 {
     /// <summary>
     /// What the sign-in does when the server or its config storage can't be used as it is: a blocked
-    /// server is unblocked when the user agrees, a lost storage is looked for in its dialog; the rest
-    /// (another version, a licence) is told to the user, who fixes it with the servers' and licence tools.
+    /// server is unblocked when the user agrees, a lost storage is looked for in its dialog, a storage or
+    /// server without a licence goes to the licence dialogs; another version is told to the user, who
+    /// fixes it with the servers' tools.
     /// </summary>
     internal class ServerAndStorageProblemsResolver : IServerAndStorageProblemsResolver
     {
@@ -66,14 +68,23 @@ namespace Configurator.ConnectToServer
         public bool TryFixStorageWithoutLicenceProblem(SecServer server, ServerCredentials credentials, StorageStatus storageStatus,
             AuthHistoryController authHistoryController, IUserInteractiveService userInteractiveService)
         {
-            userInteractiveService.ShowInfo(string.Format(ConfiguratorMain.StorageHasNoLicence, credentials.ServerUrl));
-            return false;
+            var provider = new AdvancedConfigProvider(new ServerUrls(credentials.ServerUrl), credentials.AuthInfo);
+            var view = new StorageLicenceLost(provider, credentials, storageStatus, authHistoryController, userInteractiveService);
+            if (!view.IsInit)
+            {
+                return false;
+            }
+            bool connected = false;
+            view.SuccessfullyConnected += () => connected = true;
+            view.ShowDialog();
+            return connected;
         }
 
         public LicenseInstallationStatus TryInstallLicense(ServerCredentials credentials, IUserInteractiveService userInteractiveService)
         {
-            userInteractiveService.ShowInfo(string.Format(ConfiguratorMain.ServerHasNoLicence, credentials.ServerUrl));
-            return LicenseInstallationStatus.Cancelled;
+            return LicenseInstallerConstructor.CreateAndStart(new ServerUrls(credentials.ServerUrl), credentials.AuthInfo, credentials.NetworkProtocol) == LicenseInstallResults.Ok
+                ? LicenseInstallationStatus.Succeeded
+                : LicenseInstallationStatus.Cancelled;
         }
     }
 }

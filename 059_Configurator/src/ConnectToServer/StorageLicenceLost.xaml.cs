@@ -13,6 +13,7 @@ using Gardalor.Util;
 using Configurator.Common;
 using Configurator.LicenseInstall;
 using GUISDK;
+using Localization;
 using Localization.Strings.Configurator;
 
 namespace Configurator.ConnectToServer
@@ -73,14 +74,14 @@ namespace Configurator.ConnectToServer
 
         private readonly AdvancedConfigProvider _connectedConfigProvider;
         private readonly ServerInfoVm _serverInfoVm;
-        private readonly Creds _credentials;
+        private readonly ServerCredentials _credentials;
         private readonly ServerUrls _serverUrls;
         private readonly IUserInteractiveService _userInteractiveService;
 
         /// <summary>
         /// Инициализирует окно со всеми полями по переданной информации
         /// </summary>
-        internal StorageLicenceLost(AdvancedConfigProvider connectedConfigProvider, Creds credentials, Gardalor.ConfigProviding.StorageStatus storageStatus,
+        internal StorageLicenceLost(AdvancedConfigProvider connectedConfigProvider, ServerCredentials credentials, Gardalor.ConfigProviding.StorageStatus storageStatus,
             AuthHistoryController authHistoryController, IUserInteractiveService userInteractiveService)
         {
             // Binds XAML to this window's own dependency properties; InitializeComponent must run
@@ -103,7 +104,7 @@ namespace Configurator.ConnectToServer
             catch (ConfigProviderException e)
             {
                 Logger.Log(e, "Could not get the address of the Main Server.");
-                _userInteractiveService.ShowInfo(string.Format(ConfigStorage.ServerSettingsDisconnect, credentials.HostConnectedTo));
+                _userInteractiveService.ShowInfo(string.Format(Strings.Configurator.ConfigStorage.ServerSettingsDisconnect, credentials.ServerUrl));
                 IsInit = false;
                 this.Close();
                 return;
@@ -114,14 +115,14 @@ namespace Configurator.ConnectToServer
             IsInit = true;
 
             var storageHost = UrlHelper.GetHostFromUrl(storageUrl);
-            ServerIsOffText = string.Format(ConfigStorage.MainServerLicenceOffDescr, storageHost);
+            ServerIsOffText = string.Format(Strings.Configurator.ConfigStorage.MainServerLicenceOffDescr, storageHost);
 
             _serverInfoVm = new ServerInfoVm(authHistoryController, new List<string>(), true, true, true, false);
             ServerInfoViewSetCurrentMain.DataContext = _serverInfoVm;
             // Runs without being awaited; the adapter list fills in after the window appears.
-            _serverInfoVm.FillAdaptersListAsync(credentials.HostConnectedTo, credentials.NetworkProtocol, credentials.AuthInfo);
-            string mainServerHostTo = UrlHelper.GetHostFromUrl(credentials.HostConnectedTo);
-            TextBlockMainCurrentMain.Text = string.Format(ConfigStorage.MainCurrentMain, mainServerHostTo);
+            _serverInfoVm.FillAdaptersListAsync(credentials.ServerUrl, credentials.NetworkProtocol, credentials.AuthInfo);
+            string mainServerHostTo = UrlHelper.GetHostFromUrl(credentials.ServerUrl);
+            TextBlockMainCurrentMain.Text = string.Format(Strings.Configurator.ConfigStorage.MainCurrentMain, mainServerHostTo);
             // Also not awaited: the text first shows the connected host and is replaced only if an
             // adapter address is found.
             GetAdapterAddressAsync(credentials);
@@ -141,9 +142,9 @@ namespace Configurator.ConnectToServer
         /// <summary>
         /// async void, so exceptions thrown after the await are not observed by any caller.
         /// </summary>
-        private async void GetAdapterAddressAsync(Creds credentials)
+        private async void GetAdapterAddressAsync(ServerCredentials credentials)
         {
-            var serverUrls = new ServerUrls(credentials.HostConnectedTo);
+            var serverUrls = new ServerUrls(credentials.ServerUrl);
             var adapters = await ReceiveServerNetworkAdaptersAsync(serverUrls, credentials.AuthInfo);
             if (adapters == null || adapters.Count <= 0)
             {
@@ -158,7 +159,7 @@ namespace Configurator.ConnectToServer
                 var ipv6Address = "[" + ip + "]";
                 // An IPv6 address is kept only as a fallback: the loop continues, so a later IPv4
                 // address replaces it, and if none follows the last IPv6 address found remains.
-                if (AuthControlProxy.IsCorrectIpv6Address(ipv6Address))
+                if (UrlHelper.IsUrl(ipv6Address))
                 {
                     serverHost = ipv6Address;
                     continue;
@@ -172,7 +173,7 @@ namespace Configurator.ConnectToServer
             }
             if (!string.IsNullOrEmpty(serverHost))
             {
-                TextBlockMainCurrentMain.Text = string.Format(ConfigStorage.MainCurrentMain, serverHost);
+                TextBlockMainCurrentMain.Text = string.Format(Strings.Configurator.ConfigStorage.MainCurrentMain, serverHost);
             }
         }
 
@@ -206,7 +207,7 @@ namespace Configurator.ConnectToServer
                 {
                     // The result is cast directly, so a response of another type throws
                     // InvalidCastException inside the task.
-                    return (List<NetworkAdapterInfo>)RequestExecutor.ExecuteRequest(
+                    return (List<NetworkAdapterInfo>)ArchiveConnection.ExecuteRequest(
                         new GetNetworkAdaptersRequest(serverUrls, authInfo));
                 }, TaskCreationOptions.LongRunning);
             }
@@ -229,7 +230,7 @@ namespace Configurator.ConnectToServer
                 Close();
                 return;
             }
-            Title = ConfigStorage.MainServerOff;
+            Title = Strings.Configurator.ConfigStorage.MainServerOff;
             MainStageIsVisible = true;
             SetNewStorageStageIsVisible = false;
         }
@@ -251,7 +252,7 @@ namespace Configurator.ConnectToServer
                 }
                 // The third, unnamed radio button is the fallback when neither named option is
                 // checked and leads to the address stage.
-                Title = ConfigStorage.MainServerOff4;
+                Title = Strings.Configurator.ConfigStorage.MainServerOff4;
                 MainStageIsVisible = false;
                 SetNewStorageStageIsVisible = true;
                 return;
@@ -280,7 +281,7 @@ namespace Configurator.ConnectToServer
                     handler?.Invoke();
                     return;
                 }
-                _userInteractiveService.ShowInfo(ConfigStorage.FailMainIsOff);
+                _userInteractiveService.ShowInfo(Strings.Configurator.ConfigStorage.FailMainIsOff);
             }
             catch (Exception ex)
             {
@@ -297,14 +298,11 @@ namespace Configurator.ConnectToServer
         {
             try
             { 
-                using (
-                    var request = new RequestExecutor(
+                {
+                    var serverInfo = ArchiveConnection.ExecuteRequest(
                         new ServerInfoRequest(
                             new ServerUrls(
-                                _connectedConfigProvider.GetStorageLocation(true), _credentials.NetworkProtocol)))
-                )
-                {
-                    var serverInfo = request.FinishedOperation() as ServerInfoEx;
+                                _connectedConfigProvider.GetStorageLocation(true), _credentials.NetworkProtocol))) as ServerInfoEx;
                     // Any state other than NoLicense counts as active; a null or non-ServerInfoEx
                     // reply counts as inactive.
                     if (serverInfo != null && (serverInfo.ServerState != ServerStates.NoLicense))
@@ -323,13 +321,12 @@ namespace Configurator.ConnectToServer
         {
             // 8080 is used when the connected host URL carries no port; the protocol is also taken
             // from that URL, not from the credentials.
-            int port = UrlHelper.GetPortFromUrl(_credentials.HostConnectedTo, 8080);
-            var netProtocol = UrlHelper.GetNetworkProtocolFromUrl(_credentials.HostConnectedTo);
+            int port = UrlHelper.GetPortFromUrl(_credentials.ServerUrl, 8080);
+            var netProtocol = UrlHelper.GetNetworkProtocolFromUrl(_credentials.ServerUrl);
 
             // Host comes from the address the user picked in ServerInfoView, combined with the
             // connected server's port and protocol.
-            var mainServerHostTo = AuthControlProxy.ComposeHostWithPortAndProtocol(_serverInfoVm.ServerHost, port,
-                netProtocol);
+            var mainServerHostTo = UrlHelper.CreateUrl(_serverInfoVm.ServerHost, port, netProtocol);
             var newServerLocation = new ServerUrls(mainServerHostTo);
 
             // The user can cancel here before any wait dialog is shown.
@@ -343,7 +340,7 @@ namespace Configurator.ConnectToServer
             {
                 // The wait dialog is passed in so the long operation can report progress on it.
                 await Task.Run(() => _connectedConfigProvider.MakeCurrentServerMain(newServerLocation, waitDialog));
-                _userInteractiveService.ShowInfo(ConfigStorage.SuccessTryConnect);
+                _userInteractiveService.ShowInfo(Strings.Configurator.ConfigStorage.SuccessTryConnect);
                 // The window closes only on success; on failure it stays on the address stage so
                 // the user can pick another address.
                 Close();

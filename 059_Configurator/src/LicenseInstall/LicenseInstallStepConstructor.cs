@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using GUISDK.Helpers;
+using Localization;
 
 namespace Configurator.LicenseInstall
 {
@@ -98,7 +99,7 @@ namespace Configurator.LicenseInstall
 				};
 			}
 
-			if (licenseInstallStepVm is ActivationServerAvailabilityCheckerVm)
+			if (licenseInstallStepVm is ActivationTypeSelectorVm)
 			{
 				return new DefaultView
 				{

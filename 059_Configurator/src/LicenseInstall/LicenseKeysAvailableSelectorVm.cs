@@ -111,11 +111,11 @@ namespace Configurator.LicenseInstall
             KeyType = keyType;
             IsSwitchToKeyActivationEnabled = isSwitchToKeyActivationEnabled;
             AvailableKeys = new ObservableCollection<LicenseKeyInfo>();
-            RefreshCommand = new RelayCommand(delegate
+            RefreshCommand = new RelayCommand(delegate(object obj)
             {
                 RefreshAvailableLicenseKeysAsync();
             });
-            SwitchedToKeyActivationCommand = new RelayCommand(delegate
+            SwitchedToKeyActivationCommand = new RelayCommand(delegate(object obj)
             {
                 SwitchedToKeyActivation?.Invoke();
             });

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Gardalor.Logging;
-using Configurator.LicenseInstall.ViewModels;
 
 namespace Configurator.LicenseInstall
 {

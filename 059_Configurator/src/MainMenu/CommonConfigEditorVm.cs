@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Gardalor.Config;
+using Gardalor.Extensions;
 using Gardalor.GUI;
 using Configurator.Common;
 using Configurator.DispatchingService;

@@ -93,14 +93,14 @@ namespace Configurator.MainMenu
 
         /// <summary>
         /// Channels wins when the group may configure channels. Servers is used only when it may
-        /// not, and None when it may configure neither.
+        /// not, and NoRights when it may configure neither.
         /// </summary>
         public ConfigStages GetDefaultEditorStageForUser(UserGroup userGroup)
         {
             var canEditChannel = userGroup.CanConfigureChannels;
             if (!userGroup.CanConfigureServers && !canEditChannel)
             {
-                return ConfigStages.None;
+                return ConfigStages.NoRights;
             }
 
             if (!canEditChannel)

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Gardalor.Config;
+using Gardalor.GUI;
 using Common.Config;
 using GUISDK;
 using Array = System.Array;

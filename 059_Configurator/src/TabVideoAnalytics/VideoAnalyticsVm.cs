@@ -136,7 +136,7 @@ namespace Configurator.TabVideoAnalytics
         {
             // Setting the event to null drops every subscriber, so this page no longer holds them.
             ToCameraGoing = null;
-            SelectedAnalyticVm.Dispose();
+            SelectedAnalyticVm?.Dispose();
         }
 
         private void ChangeSelectedUserOrGroup(VideoAnalyticTreeViewModel videoAnalyticTreeViewModel)

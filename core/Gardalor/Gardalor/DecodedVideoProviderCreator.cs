@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Gardalor.RealTimeFrameProviding;
 
 namespace Gardalor
@@ -7,31 +8,59 @@ namespace Gardalor
     public class DecodedVideoProviderCreator : IDecodedVideoProviderCreator
     {
         private readonly IFrameDecodingService _frameDecodingService;
+        private readonly int _maxQueuedFrames;
+        private readonly List<IFrameDecodingAsyncDistributor> _distributors = new List<IFrameDecodingAsyncDistributor>();
 
         public DecodedVideoProviderCreator(IFrameDecodingService frameDecodingService)
+            // Only the latest frame matters for a picture, so one frame is queued at most.
+            : this(frameDecodingService, 1)
+        {
+        }
+
+        private DecodedVideoProviderCreator(IFrameDecodingService frameDecodingService, int maxQueuedFrames)
         {
             _frameDecodingService = frameDecodingService;
+            _maxQueuedFrames = maxQueuedFrames;
         }
 
         public IDecodedVideoProvider CreateProvider()
         {
-            return new DecodedVideoProvider(_frameDecodingService);
+            return new DecodedVideoProvider(this);
+        }
+
+        public IDecodedVideoProviderCreator CreateWithoutQueue()
+        {
+            return new DecodedVideoProviderCreator(_frameDecodingService, 0);
+        }
+
+        /// <summary>Stops the decoding of every distributor made here.</summary>
+        public void Dispose()
+        {
+            lock (_distributors)
+            {
+                _distributors.ForEach(distributor => distributor.Dispose());
+                _distributors.Clear();
+            }
         }
 
         private class DecodedVideoProvider : IDecodedVideoProvider
         {
-            private readonly IFrameDecodingService _frameDecodingService;
+            private readonly DecodedVideoProviderCreator _creator;
 
-            public DecodedVideoProvider(IFrameDecodingService frameDecodingService)
+            public DecodedVideoProvider(DecodedVideoProviderCreator creator)
             {
-                _frameDecodingService = frameDecodingService;
+                _creator = creator;
             }
 
             public IFrameDecodingAsyncDistributor CreateDistributor(RealTimeCameraChannel channel, ChannelStreamTypes streamType)
             {
-                // Only the latest frame matters for a picture, so one frame is queued at most.
-                var requestInfo = new FrameDecoderRequestInfo(Guid.NewGuid(), VideoRequiredTypes.Cpu, 1);
-                return _frameDecodingService.CreateCpuAsyncDistributor(channel, streamType, requestInfo);
+                var requestInfo = new FrameDecoderRequestInfo(Guid.NewGuid(), VideoRequiredTypes.Cpu, _creator._maxQueuedFrames);
+                var distributor = _creator._frameDecodingService.CreateCpuAsyncDistributor(channel, streamType, requestInfo);
+                lock (_creator._distributors)
+                {
+                    _creator._distributors.Add(distributor);
+                }
+                return distributor;
             }
         }
     }

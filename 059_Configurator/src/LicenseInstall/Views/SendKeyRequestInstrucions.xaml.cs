@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
-using Gardalor.Logging;
 using GUISDK.Helpers;
 using Localization.Strings.Configurator;
 using Microsoft.Win32;

@@ -13,5 +13,11 @@ namespace Gardalor.ClientServer
             : base(serverUrls, authInfo)
         {
         }
+
+        /// <summary>Sends the command; the server's error, or null when it succeeded.</summary>
+        public new Exception EasyExec()
+        {
+            return DoAndGetErrorIfHave();
+        }
     }
 }

@@ -12,12 +12,22 @@ namespace Gardalor.ClientServer
             Command = command;
         }
 
+        /// <summary>A command that carries data (the licence keys' data for SetLicenseKeysData).</summary>
+        public NvrCommandsRequest(ServerUrls serverUrls, AuthInfo authInfo, CommandType command, byte[] data)
+            : this(serverUrls, authInfo, command)
+        {
+            Data = data;
+        }
+
         public enum CommandType
         {
             ServerRestart,
-            ComputerRestart
+            ComputerRestart,
+            SetLicenseKeysData
         }
 
         public CommandType Command { get; set; }
+
+        public byte[] Data { get; set; }
     }
 }

@@ -38,6 +38,12 @@ namespace Gardalor.ClientServer
             return Do();
         }
 
+        /// <summary>The same as Do, under the name the licence wizard uses.</summary>
+        public object EasyExec()
+        {
+            return Do();
+        }
+
         /// <summary>Sends the request; the server's error, or null when it succeeded.</summary>
         public Exception DoAndGetErrorIfHave()
         {

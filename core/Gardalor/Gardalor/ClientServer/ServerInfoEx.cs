@@ -10,5 +10,8 @@ namespace Gardalor.ClientServer
 
         /// <summary>The client's address as the server sees it.</summary>
         public string ClientIp { get; set; }
+
+        /// <summary>The server can install a licence the activation server sends (online activation).</summary>
+        public bool IsOnlineLicenseActivationSupported { get; set; }
     }
 }

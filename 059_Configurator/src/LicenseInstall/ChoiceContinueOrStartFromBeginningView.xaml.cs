@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace Configurator.LicenseInstall
+{
+    /// <summary>A two-way choice of the licence wizard (its ChoiceStepVm is the DataContext).</summary>
+    public partial class ChoiceContinueOrStartFromBeginningView : UserControl
+    {
+        public ChoiceContinueOrStartFromBeginningView()
+        {
+            InitializeComponent();
+        }
+    }
+}
