@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Gardalor.Localization.LocalizedDatabase;
 
 namespace FaceRecognition
 {

@@ -1,4 +1,3 @@
-using Gardalor.Localization.LocalizedDatabase;
 
 namespace FaceRecognition.Common
 {

@@ -1,6 +1,5 @@
 using Gardalor.RealTimeFrameProviding;
 using System;
-using Gardalor.Serialization.GardalorSerializer;
 
 namespace FaceRecognition.Events
 {

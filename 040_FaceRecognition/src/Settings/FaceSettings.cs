@@ -1,5 +1,4 @@
 using Gardalor;
-using Gardalor.Serialization.GardalorSerializer;
 using System;
 using System.Threading.Tasks;
 

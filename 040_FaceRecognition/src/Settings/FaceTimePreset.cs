@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Gardalor.Localization.LocalizedDatabase;
 
 namespace FaceRecognition.Settings
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows;
 using Gardalor;
-using Gardalor.Serialization.GardalorSerializer;
 using GUISDK;
 using System.Net.Sockets;
 

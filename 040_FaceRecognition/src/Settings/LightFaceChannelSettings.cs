@@ -3,7 +3,6 @@ using GUISDK;
 using System;
 using System.Runtime.Serialization;
 using System.Windows;
-using Gardalor.Serialization.GardalorSerializer;
 
 namespace FaceRecognition.Settings
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Gardalor.Serialization.GardalorSerializer;
 
 namespace FaceRecognition.Settings
 {

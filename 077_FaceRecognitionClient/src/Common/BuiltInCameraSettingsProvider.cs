@@ -1,7 +1,6 @@
 using Gardalor.CameraAnalytics;
 using Gardalor;
 using Gardalor.CameraAnalytics.Settings;
-using LogManager;
 using System;
 using System.Linq;
 

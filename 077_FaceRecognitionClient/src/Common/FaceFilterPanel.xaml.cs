@@ -1,4 +1,3 @@
-using FaceRecognition.Client.Properties;
 using System.Windows.Controls;
 
 namespace FaceRecognition.Client.Common

@@ -4,8 +4,6 @@ using System.Threading.Tasks;
 using Gardalor;
 using FaceRecognition.Commands;
 using FaceRecognition.Common;
-using FaceRecognition.DBCommands;
-using Macroscop;
 
 namespace FaceRecognition.Client.Common {
 

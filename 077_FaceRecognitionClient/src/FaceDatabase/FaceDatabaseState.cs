@@ -1,9 +1,6 @@
 using Gardalor;
-using FaceRecognition.Client.Properties;
 using FaceRecognition.Common;
-using Macroscop;
 using GUISDK;
-using Macroscop;
 
 namespace FaceRecognition.Client.FaceDatabase {
     /// <summary>

@@ -9,7 +9,6 @@ using FaceRecognition.Client.Report.Export;
 using GUISDK.Controls;
 using GUISDK.Helpers;
 using Localization.Strings.FaceRecognitionPlugin.Catalog;
-using LogManager;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;
 using MigraDoc.Rendering;

@@ -2,15 +2,8 @@ using System;
 using System.Windows.Media.Imaging;
 
 using Gardalor;
-using Gardalor.Debug.Tools;
-using Gardalor.Debug.Tools.ExceptionTools;
-using Gardalor.NET.Common.Client.LogicalObjectDescriptions.EventDescriptions.VideoAnalytic;
-using Gardalor.NET.Common.Client.Protocol.Descriptions.Commands.Filtering;
-using CommonTools.Async;
-using FaceRecognition.Client.Properties;
 using FaceRecognition.Commands;
 using FaceRecognition.Common;
-using Macroscop;
 
 namespace FaceRecognition.Client.FaceDatabase {
     /// <summary>

@@ -1,8 +1,5 @@
 using System.ComponentModel;
 using Gardalor;
-using CommonTools.Localization;
-using FaceRecognition.Client.Properties;
-using Macroscop;
 
 namespace FaceRecognition.Client.FaceDatabase {
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using Gardalor.GUI;
 using FaceRecognition.Client.Common;
 using FaceRecognition.Client.FaceDatabase;
-using FaceRecognition.Client.Properties;
 using FaceRecognition.Client.Visualizing;
 using FaceRecognition.Common;
 using FaceRecognition.Events;

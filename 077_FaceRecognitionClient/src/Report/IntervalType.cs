@@ -1,5 +1,3 @@
-using CommonTools.Localization;
-using FaceRecognition.Client.Properties;
 
 namespace FaceRecognition.Client.Report {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Windows.Media.Imaging;
 using FaceRecognition.Events;
 using FaceRecognition.Settings;
-using Macroscop;
 
 namespace FaceRecognition.Client.Report {
     /// <summary>

@@ -1,10 +1,6 @@
 using System;
 using System.ComponentModel;
-using CommonTools.Localization;
 using Gardalor;
-using Macroscop;
-using Macroscop;
-using FaceRecognition.Client.Properties;
 
 namespace FaceRecognition.Client.Visualizing {
 

@@ -1,7 +1,5 @@
 using System;
 using Gardalor;
-using Macroscop;
-using Macroscop;
 
 namespace FaceRecognition.Client.Visualizing {
 

@@ -3,7 +3,6 @@ using Gardalor.Analysis;
 using FaceRecognition.Client.Common;
 using FaceRecognition.Commands;
 using FaceRecognition.Common;
-using FaceRecognition.Server.Common;
 using FaceRecognition.Settings;
 using GUISDK;
 using GUISDK.Controls;
@@ -13,7 +12,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Threading;
 using System.Threading.Tasks;
-using ContourControl.Model;
 using FaceRecognition.Validators;
 
 namespace FaceRecognition.Client.Configurator.Complete

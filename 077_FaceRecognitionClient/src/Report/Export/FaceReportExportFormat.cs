@@ -1,7 +1,4 @@
 using CommonTools;
-using CommonTools.Localization;
-using FaceRecognition.Client.Properties;
-using Macroscop;
 
 namespace FaceRecognition.Client.Report.Export {
     /// <summary>

@@ -33,5 +33,13 @@ namespace Gardalor.RealTimeFrameProviding
         {
             return new EventTextDescription(Comment ?? string.Empty);
         }
+
+        /// <summary>
+        /// What the event hands to the server's other services besides its fields; null when it has nothing.
+        /// </summary>
+        public virtual object GetAttachments()
+        {
+            return null;
+        }
     }
 }

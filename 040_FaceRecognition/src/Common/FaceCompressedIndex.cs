@@ -1,0 +1,10 @@
+using System;
+
+namespace FaceRecognition.Common
+{
+	[Serializable]
+	[GardalorSerializable]
+	public class FaceCompressedIndex
+	{
+	}
+}

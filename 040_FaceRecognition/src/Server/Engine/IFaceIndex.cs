@@ -1,0 +1,6 @@
+namespace FaceRecognition.Server.Engine
+{
+	public interface IFaceIndex
+	{
+	}
+}
