@@ -5,8 +5,8 @@ namespace FaceRecognition
 {
 	public enum SelectedTimeStep
 	{
-		Hour,
-		Day,
+		Hours,
+		Days,
 		Week,
 		Month,
 	}

@@ -8,18 +8,19 @@ using System.Windows;
 using FaceRecognition.Client.Report.Export;
 using GUISDK.Controls;
 using GUISDK.Helpers;
-using Localization.Strings.FaceRecognitionPlugin.Catalog;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using Color = MigraDoc.DocumentObjectModel.Color;
-using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using Color = MigraDocCore.DocumentObjectModel.Color;
+using VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment;
 using WinForms = System.Windows.Forms;
 
 namespace FaceRecognition.Client.FaceDatabase
 {
+    using Strings = Localization.Strings.FaceRecognitionPlugin.Catalog;
+
     /// <summary>
     /// Builds a three-column PDF report (order number, group name, record count) plus a total row,
     /// saved to a path picked in a save dialog.

@@ -4,10 +4,11 @@ using System.Runtime.InteropServices;
 using Gardalor;
 using Gardalor.GUI;
 using FaceRecognition.Client.Common;
-using Localization.Strings.FaceRecognitionPlugin.Catalog;
 
 namespace FaceRecognition.Client.FaceDatabase
 {
+    using Strings = Localization.Strings.FaceRecognitionPlugin.Catalog;
+
     [Guid("01AF1DA2-12AA-4B77-B34B-FFB62E49D4B5")]
     internal class VisitorFaceDatabaseToolPanelButton : IClientPluginMenuItem
     {

@@ -6,12 +6,12 @@ using System.Text;
 using System.Text.RegularExpressions;
 using FaceRecognition.Client.Common;
 using Localization;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
 
 namespace FaceRecognition.Client.Report.Export
 {
@@ -82,7 +82,7 @@ namespace FaceRecognition.Client.Report.Export
             return document;
         }
 
-        private static MigraDoc.DocumentObjectModel.Tables.Row AddPaddedRow(Table table)
+        private static MigraDocCore.DocumentObjectModel.Tables.Row AddPaddedRow(Table table)
         {
             var row = table.AddRow();
             row.TopPadding = 2;
