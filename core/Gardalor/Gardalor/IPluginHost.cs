@@ -44,5 +44,8 @@ namespace Gardalor
         ILocalizationManager GetLocalizationManager();
 
         IPluginHostFactory CreatePluginHostFabric();
+
+        /// <summary>The outside system of this id gives its persons and faces through this factory (face synchronization).</summary>
+        void RegisterExternalFaceProviderFactory(System.Guid externalSystemId, Gardalor.ExternalSystemSync.IExternalFaceProviderFactory factory);
     }
 }

@@ -48,6 +48,9 @@ namespace Gardalor
 
         public List<Type> ClientMenuItems { get; } = new List<Type>();
 
+        /// <summary>The face providers of the outside systems, by the outside system's id.</summary>
+        public Dictionary<Guid, ExternalSystemSync.IExternalFaceProviderFactory> ExternalFaceProviderFactories { get; } = new Dictionary<Guid, ExternalSystemSync.IExternalFaceProviderFactory>();
+
         /// <summary>
         /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
         /// </summary>
@@ -175,6 +178,11 @@ namespace Gardalor
         public void RegisterClientMenuItem(Type menuItemType)
         {
             Add(ClientMenuItems, menuItemType);
+        }
+
+        public void RegisterExternalFaceProviderFactory(Guid externalSystemId, ExternalSystemSync.IExternalFaceProviderFactory factory)
+        {
+            ExternalFaceProviderFactories[externalSystemId] = factory;
         }
 
         public IMcLogMgr GetLogManager()

@@ -8,6 +8,10 @@ namespace ExternalSystemDataSync.SyncStatus
         Complete,
         CompletedWithErrors,
         FailedToStart,
-        Canceled
+        Canceled,
+        InProgress,
+        SuccessfullyCompleted,
+        ErrorConnectingToModule,
+        ErrorConnectingToExternalSystem
     }
 }
