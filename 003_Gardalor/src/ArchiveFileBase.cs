@@ -25,6 +25,7 @@ public abstract class ArchiveFileBase
     protected long fileSizeLimit;
     protected volatile bool isClosed;
     protected bool isOpen;
+    protected bool isReadOpen;
     [NonSerialized]
     public volatile bool isHeaderVerified;
 
@@ -264,7 +265,7 @@ public abstract class ArchiveFileBase
         }
     }
 
-    public bool WriteBeginOfFile()
+    public bool WritePrefix()
     {
         lock (writeLock)
         {
@@ -323,7 +324,7 @@ public abstract class ArchiveFileBase
             try
             {
                 // A successful check is cached. After that, the file is not read again until
-                // WriteBeginOfFile clears the flag.
+                // WritePrefix clears the flag.
                 if (isHeaderVerified)
                 {
                     return true;

@@ -81,6 +81,14 @@ internal class ArchiveFileStorage : FileFilter
 		}
 	}
 
+	public override DateTime GetFileWriteTime(ArchiveItem item) => System.IO.File.GetLastWriteTimeUtc(StoragePathBuilder.GetFullName(item, _storageDriveInfo.StoragePath));
+
+	public override ArchiveReader2 OpenReader(ArchiveItem item) => GetReadOnlyStreamToRead(item);
+
+	public override IArchiveStream OpenStream(ArchiveItem item, long size, bool append) => GetStreamToWrite(item, size, append);
+
+	public override bool TryGetFileByDescription(ArchiveItem item, out bool deleted) => TryDeleteFile(item, out deleted);
+
 	public ArchiveReader2 GetReadOnlyStreamToRead(ArchiveItem item)
 	{
 		return StorageDriveHddStreamUtils.GetReadOnlyStreamToRead(StoragePathBuilder.GetFullName(item, _storageDriveInfo.StoragePath), 4096);

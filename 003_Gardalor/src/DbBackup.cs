@@ -47,6 +47,28 @@ internal class DatabaseFile : IArchiveFile
   /// </summary>
   public bool DeltaFileExists => File.Exists(_deltaFile);
 
+  public string WorkFile => _fileToBackup;
+
+  public bool WorkExists => FileExists;
+
+  public string ArchiveFile => _errorFile;
+
+  public bool ArchiveExists => CrptFileExists;
+
+  public bool ReserveExists => BackupTargetExists;
+
+  public bool BackupExists => BackupZeroExists;
+
+  public bool CanDelete => CrptFileExists;
+
+  public bool Exists() => FileExists;
+
+  public string GetPath() => _fileToBackup;
+
+  public string GenerateRandomBackupFile() => CalculateStepFileName();
+
+  public void SetWorkFileReleased() => DeleteAllBackupFiles();
+
   public long GetOffset()
   {
     var fileInfo = new FileInfo(_fileToBackup);

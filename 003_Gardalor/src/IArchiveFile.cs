@@ -31,4 +31,22 @@ public interface IArchiveFile
     /// </summary>
     bool IsCorrupted();
     bool IsLocked();
+
+    /// <summary>The database file in use, and whether it exists.</summary>
+    string FilePath { get; }
+    bool FileExists { get; }
+    string WorkFile { get; }
+    bool WorkExists { get; }
+    /// <summary>The copy a restore builds from the backups, checked before it takes the file's place.</summary>
+    string ArchiveFile { get; }
+    bool ArchiveExists { get; }
+    /// <summary>The file put aside when it was found damaged.</summary>
+    bool ReserveExists { get; }
+    /// <summary>The full backup (level 0) exists.</summary>
+    bool BackupExists { get; }
+    bool CanDelete { get; }
+    /// <summary>The name of the next backup level's file.</summary>
+    string GenerateRandomBackupFile();
+    /// <summary>Lets go of the backups of the file once a new full backup replaces them.</summary>
+    void SetWorkFileReleased();
 }

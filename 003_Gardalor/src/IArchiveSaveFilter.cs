@@ -1,3 +1,5 @@
+using System;
+using Gardalor.Archiving.ExternalSync;
 using Gardalor.RealTimeFrameProviding;
 
 /// <summary>
@@ -11,4 +13,7 @@ internal interface IArchiveSaveFilter
     /// released.
     /// </summary>
     bool QueryFrameForArchiveSave(out RawFrameWrapper[] frames, bool sourceReachEndOfArchive);
+    /// <summary>How far the download of the interval is, and from what time the source is asked.</summary>
+    DownloadedState State { get; }
+    DateTime RequestTime { get; }
 }

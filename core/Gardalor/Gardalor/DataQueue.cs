@@ -69,6 +69,23 @@ namespace Gardalor
             }
         }
 
+        /// <summary>The next item, waiting up to timeoutMs for one to come (when the queue waits for reads); default when none.</summary>
+        public T Dequeue(int timeoutMs)
+        {
+            T item;
+            TryDequeue(out item, timeoutMs);
+            return item;
+        }
+
+        /// <summary>How many queued items meet the condition.</summary>
+        public int PositiveConditionCount(System.Func<T, bool> condition)
+        {
+            lock (_items)
+            {
+                return System.Linq.Enumerable.Count(_items, condition);
+            }
+        }
+
         public void Clear()
         {
             lock (_items)

@@ -9,7 +9,23 @@ namespace Gardalor.Archiving
     /// </summary>
     public class ArchiveConfig
     {
+        public ArchiveConfig()
+        {
+        }
+
+        public ArchiveConfig(string fileName, Guid archiveId)
+        {
+            FileName = fileName;
+            ArchiveId = archiveId;
+        }
+
         public Guid ArchiveId { get; set; }
+
+        /// <summary>The Firebird server of the archive's databases.</summary>
+        public ArchiveFirebirdConfig FirebirdConfig { get; set; } = new ArchiveFirebirdConfig();
+
+        /// <summary>The longest gap, in days, that still counts in a channel's archive depth.</summary>
+        public double ArchiveMaxHoleSizeForDeepnessCalculationInDays { get; set; } = 1;
 
         [XmlIgnore]
         public string FileName { get; set; }

@@ -19,6 +19,14 @@ namespace Gardalor.Archiving
             FileName = fileName;
         }
 
+        public ArchiveLogicDriveConfig(string fileName, Guid archiveLogicDriveId, Guid ringId, string archiveBaseDirectory)
+        {
+            FileName = fileName;
+            ArchiveLogicDriveId = archiveLogicDriveId;
+            RingId = ringId;
+            ArchiveBaseDirectory = archiveBaseDirectory;
+        }
+
         [XmlIgnore]
         public string FileName { get; set; }
 
@@ -33,6 +41,9 @@ namespace Gardalor.Archiving
         public string ArchiveBaseDirectory { get; set; }
 
         public bool IsUseFirebird { get; set; }
+
+        /// <summary>The id of the drive's current database, written into each new archive file's header.</summary>
+        public Guid CurId { get; set; }
 
         /// <summary>Reads the file at path (null when missing or damaged); it is saved later under fileName.</summary>
         public static ArchiveLogicDriveConfig Deserialize(string path, string fileName)

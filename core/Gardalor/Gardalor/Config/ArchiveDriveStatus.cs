@@ -12,5 +12,11 @@ namespace Gardalor.Config
         ConfFilesNotExists,
         ConfFilesNotMatch,
         ConfFilesBlockedOrCorrupted,
+
+        /// <summary>The names the disk archive (003) and the archive player give the states above.</summary>
+        NotExists = DriveNotExists,
+        Dublicate = DublicateDriveId,
+        NameDublicate = DublicateDriveName,
+        Normal = Ok,
     }
 }

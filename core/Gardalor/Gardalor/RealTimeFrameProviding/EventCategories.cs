@@ -9,5 +9,6 @@ namespace Gardalor.RealTimeFrameProviding
         Simple,
         Alert,
         Latency,
+        Storage,
     }
 }

@@ -54,5 +54,17 @@ namespace Gardalor.Util
                 return false;
             }
         }
+    
+        /// <summary>The bytes of the folder's files, with its subfolders' when recursive.</summary>
+        public static long GetDirectorySize(string folder, bool recursive)
+        {
+            var directory = new DirectoryInfo(folder);
+            long size = 0;
+            foreach (FileInfo file in directory.GetFiles("*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly))
+            {
+                size += file.Length;
+            }
+            return size;
+        }
     }
 }

@@ -15,6 +15,35 @@ namespace Gardalor.Util
             ReferenceLoopHandling = ReferenceLoopHandling.Ignore
         };
 
+        /// <summary>True when every byte is zero.</summary>
+        public static bool IsBytesEmpty(byte[] bytes)
+        {
+            return bytes.All(b => b == 0);
+        }
+
+        /// <summary>True when both arrays hold the same bytes.</summary>
+        public static bool AreBytesEquals(byte[] first, byte[] second)
+        {
+            return first.Length == second.Length && AreBytesEquals(first, 0, first.Length, second, 0, second.Length);
+        }
+
+        /// <summary>True when the two ranges hold the same bytes.</summary>
+        public static bool AreBytesEquals(byte[] first, int firstOffset, int firstCount, byte[] second, int secondOffset, int secondCount)
+        {
+            if (firstCount != secondCount)
+            {
+                return false;
+            }
+            for (int i = 0; i < firstCount; i++)
+            {
+                if (first[firstOffset + i] != second[secondOffset + i])
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
         /// <summary>True when both objects serialize to the same content (type names included).</summary>
         public static bool AreObjectsTheSame(object first, object second)
         {

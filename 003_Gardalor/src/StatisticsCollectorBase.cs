@@ -1,0 +1,4 @@
+/// <summary>A collector of a part's work statistics, asked for them in turn by the server's statistics.</summary>
+public abstract class StatisticsCollectorBase
+{
+}
