@@ -228,7 +228,10 @@ public class ArchiveDriveSource : IArchiveFilePathResolver, IBackupSource
         return true;
     }
 
-    /// <summary>Saves the headers of the files written to since the last save, so readers see their frames.</summary>
+    /// <summary>
+    /// Saves the headers of the files written to since the last save and closes their write streams
+    /// (which flushes them; the next write opens the file again), so readers see their frames.
+    /// </summary>
     public void Flush()
     {
         lock (_sync)
@@ -236,6 +239,7 @@ public class ArchiveDriveSource : IArchiveFilePathResolver, IBackupSource
             foreach (FileArchive file in _currentFiles.Values.Where(file => file.Header.Changed))
             {
                 file.TryLock(true);
+                file.TryCloseStreams(true);
             }
         }
     }

@@ -1,10 +1,14 @@
 // Stands in for the MP4 exporter of Gardalor.Gui.Exporting, which decodes archive frames and encodes
 // and muxes them into an MP4 file with native codecs that can't be had here. The stand-in reads the
-// frames of the requested interval through the archive editor and writes their data as they are, one
-// after another, into the stream it returns; no frames give no stream.
+// frames of the requested interval through the archive editor and hands the encoding to Debian's
+// ffmpeg: H.264 frames are muxed as they are, JPEG frames are encoded to H.264 (MPEG-4 part 2 when
+// ffmpeg has no H.264 encoder), at the interval's frame rate. No frames give no stream.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using Gardalor.RealTimeFrameProviding;
 
 namespace Gardalor.Gui.Exporting
@@ -23,19 +27,71 @@ namespace Gardalor.Gui.Exporting
 
         public Stream Export(ArchiveRequest request, bool exportFromDevice, double fps, bool useTimestamps, bool needCloseSocket, bool sound)
         {
-            List<RawFrameWrapper> frames = _editor.ReadFrames(request.ChannelId, request.Interval.TimeFrom, request.Interval.TimeTo, sound);
-            Result = frames.Count + " frames exported";
+            List<RawFrameWrapper> frames = _editor.ReadFrames(request.ChannelId, request.Interval.TimeFrom, request.Interval.TimeTo, false);
             if (frames.Count == 0)
             {
+                Result = "0 frames exported";
                 return null;
             }
-            var output = new MemoryStream();
-            foreach (RawFrameWrapper frame in frames)
+            if (fps <= 0)
             {
-                output.Write(frame.Data, 0, frame.Data.Length);
+                double seconds = (frames.Last().TimeStamp - frames.First().TimeStamp).TotalSeconds;
+                fps = seconds > 0 ? (frames.Count - 1) / seconds : 1;
             }
-            output.Position = 0;
-            return output;
+            bool jpeg = frames[0].Data.Length > 1 && frames[0].Data[0] == 0xFF && frames[0].Data[1] == 0xD8;
+            string output = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + ".mp4");
+            string arguments = string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "-hide_banner -loglevel error -y -f {0} -framerate {1:0.###} -i pipe:0 {2} -f mp4 \"{3}\"",
+                jpeg ? "mjpeg" : "h264", fps, jpeg ? "-c:v " + (HasEncoder("libx264") ? "libx264 -pix_fmt yuv420p" : "mpeg4") : "-c:v copy", output);
+            try
+            {
+                string errors = RunFfmpeg(arguments, frames);
+                if (!File.Exists(output) || new FileInfo(output).Length == 0)
+                {
+                    Result = "ffmpeg could not encode the frames: " + errors;
+                    return null;
+                }
+                Result = frames.Count + " frames exported";
+                return new MemoryStream(File.ReadAllBytes(output));
+            }
+            finally
+            {
+                File.Delete(output);
+            }
+        }
+
+        private static string RunFfmpeg(string arguments, List<RawFrameWrapper> frames)
+        {
+            var startInfo = new ProcessStartInfo("ffmpeg", arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardError = true,
+                CreateNoWindow = true,
+            };
+            using (Process process = Process.Start(startInfo))
+            {
+                Task<string> errors = process.StandardError.ReadToEndAsync();
+                Stream input = process.StandardInput.BaseStream;
+                foreach (RawFrameWrapper frame in frames)
+                {
+                    input.Write(frame.Data, 0, frame.Data.Length);
+                }
+                input.Close();
+                process.WaitForExit();
+                return errors.Result;
+            }
+        }
+
+        private static bool HasEncoder(string name)
+        {
+            var startInfo = new ProcessStartInfo("ffmpeg", "-hide_banner -encoders") { UseShellExecute = false, RedirectStandardOutput = true, CreateNoWindow = true };
+            using (Process process = Process.Start(startInfo))
+            {
+                string encoders = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return encoders.Contains(" " + name + " ");
+            }
         }
 
         public void Dispose()

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -141,26 +143,22 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
-        public void ExportArchiveAnswersTheFramesOfTheIntervalAsAFile()
+        public void ExportArchiveAnswersTheIntervalRecordedInTheDiskArchiveAsAnMp4File()
         {
-            using (var server = new ServerOf010(prepareDataFolder: dataFolder =>
+            using (var server = new ServerOf010(prepareDataFolder: ArchiveDrives.AddDriveToServerSettings))
             {
-                Directory.CreateDirectory(Path.Combine(dataFolder, "Archive"));
-                using (var writer = new BinaryWriter(File.Create(Path.Combine(dataFolder, "Archive", ServerOf010.ChannelId + ".frames"))))
+                List<byte[]> jpegs = ArchiveDrives.MakeJpegFrames(10);
+                var archive = server.Get<ServerArchive>();
+                for (int second = 0; second < 10; second++)
                 {
-                    for (int second = 0; second < 10; second++)
-                    {
-                        byte[] frame = FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, Noon.AddSeconds(second), new[] { (byte)second }), Guid.Empty);
-                        writer.Write(frame.Length);
-                        writer.Write(frame);
-                    }
+                    Assert.True(archive.Record(ServerOf010.ChannelId, "Gate", new RawFrameWrapper(FrameTypes.Video, Noon.AddSeconds(second), jpegs[second])));
                 }
-            }))
-            {
                 string query = "/exportarchive?channelid=" + ServerOf010.ChannelId;
 
                 HttpResponseMessage response = server.Get(query + "&fromtime=2024-05-01T12:00:03Z&totime=2024-05-01T12:00:06Z");
-                Assert.Equal(new byte[] { 3, 4, 5, 6 }, response.Content.ReadAsByteArrayAsync().Result);
+                byte[] mp4 = response.Content.ReadAsByteArrayAsync().Result;
+                Assert.Equal("ftyp", Encoding.ASCII.GetString(mp4, 4, 4));
+                Assert.Equal(4, ArchiveDrives.CountVideoFrames(mp4));
                 Assert.Equal("attachment; filename=01-05-2024_12:00:03-01-05-2024_12:00:06.mp4", response.Content.Headers.GetValues("Content-disposition").Single());
 
                 Assert.Equal(HttpStatusCode.NotFound, server.Get(query + "&fromtime=2024-05-01T13:00:00Z&totime=2024-05-01T13:00:06Z").StatusCode);

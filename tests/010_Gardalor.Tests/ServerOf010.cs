@@ -38,13 +38,14 @@ namespace Gardalor010.Tests
             config.ChannelsConfig.RootSecObject.channels.Add(channel);
             configure?.Invoke(config);
             Assembly licence = licensed ? typeof(ServerOf010).Assembly : typeof(LicenseKeyReader).Assembly;
-            _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(Stubs.VideoExport.ChannelArchiveReader).Assembly, licence }, config);
+            _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(ServerArchive).Assembly, licence }, config);
             var server = new SecServer { Id = Guid.NewGuid(), Name = "This server" };
             config.Servers.Add(server);
             server.Ip = _server.Settings.Address;
             server.Port = _server.Settings.Port;
             config.ChannelsBindings[ChannelId] = new ChannelBindings { ServerId = server.Id };
             new CommonConfigController().SetCommonConfig(config);
+            Gardalor.ClientServer.GlobalSettings.ServerSettings = null;
             prepareDataFolder?.Invoke(_server.DataFolder);
             _server.Start();
         }
