@@ -135,10 +135,11 @@ namespace Gardalor010.Tests
                 Assert.Equal(CheckLogicDriveRequest.CheckLogicDriveAnswerResult.LogicDriveFoundSucess, created.checkLogicDriveAnswerResult);
                 Assert.True(File.Exists(Path.Combine("/", folder, "ArchiveLogicDrive.xml")));
 
-                // The folder now belongs to no archive of this server: checking it again says so.
+                // The server's archive (003) keeps its ArchiveConfig.xml: the folder is now a drive of that
+                // archive, and checking it again finds it.
                 var again = (CheckLogicDriveRequest.CheckLogicDriveAnswer)server.Send(
                     new CheckLogicDriveRequest(null, ServerOf010.Admin, drive, CheckLogicDriveRequest.CheckLogicDriveRequestType.CheckLogicDrive)).Last();
-                Assert.Equal(CheckLogicDriveRequest.CheckLogicDriveAnswerResult.NotSameLogicDriveId, again.checkLogicDriveAnswerResult);
+                Assert.Equal(CheckLogicDriveRequest.CheckLogicDriveAnswerResult.LogicDriveFoundSucess, again.checkLogicDriveAnswerResult);
 
                 var deleted = (CheckLogicDriveRequest.CheckLogicDriveAnswer)server.Send(
                     new CheckLogicDriveRequest(null, ServerOf010.Admin, drive, CheckLogicDriveRequest.CheckLogicDriveRequestType.DeleteLogicDriveSettingsAndDirectory)).Last();

@@ -1,7 +1,7 @@
 namespace Gardalor
 {
     /// <summary>Who in the system raised an event, as the disk archive names it: the local server.</summary>
-    public enum SystemInitiatorTypes
+    internal enum SystemInitiatorTypes
     {
         Local,
     }
