@@ -19,7 +19,7 @@ class ClientConnectionRegistry : IService, IClientConnectionRegistry
 {
     private readonly ISingleServerConfigReader _singleServerConfigReader;
     private readonly IRemoteClientControl _sessionInterface;
-    private readonly IClientNotifier _connectionsProvider;
+    private readonly ClientSessionWatchdog _connectionsProvider;
     private readonly CoreEventsDistributor _eventsDistributor;
     private readonly Dictionary<Guid, List<RemoteConnectionInfo>> _connectionsBeforeCloudRecconecting = new Dictionary<Guid, List<RemoteConnectionInfo>>();
     private readonly object _connectionsLock = new object();
@@ -29,12 +29,12 @@ class ClientConnectionRegistry : IService, IClientConnectionRegistry
     public ClientConnectionRegistry(ISingleServerConfigReader singleServerConfigReader, CoreEventsDistributor eventsDistributor)
     {
         _singleServerConfigReader = singleServerConfigReader;
-        _sessionInterface = new ClientSessionInterface();
-        _connectionsProvider = new ClientConnectionsProvider();
+        _sessionInterface = new ClientSessionsStorage();
+        _connectionsProvider = new ClientSessionWatchdog();
         _eventsDistributor = eventsDistributor;
         // Subscribed in the constructor so provider updates reach the map from the first
         // connection on.
-        _connectionsProvider.ConnectionsBeforeCloudRecconectingUpdated += OnConnectionsBeforeCloudRecconectingUpdated;
+        _connectionsProvider.OutdatedConnectionsRemoved += OnConnectionsBeforeCloudRecconectingUpdated;
     }
 
     public List<Guid> GetClientIdsForUser(string userName)

@@ -17,7 +17,7 @@ public class CoreEventSerializer
 
         // Throws KeyNotFoundException when the event type's GUID has no registered description.
         var eventDescription =
-            EventTypeConfigReader.GetInstance().EventDescriptions[coreEvent.RawEvent.GetType().GUID];
+            EventDescriptionList.GetInstance().EventDescriptions[coreEvent.RawEvent.GetType().GUID];
 
         // The overridden id is passed on unchanged, null included.
         var eventRecord = new EventEnvelope(coreEvent.RawEvent,

@@ -9,6 +9,8 @@ namespace Gardalor
 
         public DebugServicesParams DebugServicesParams { get; } = new DebugServicesParams();
 
+        public DebugServerParams DebugServerParams { get; } = new DebugServerParams();
+
         public DebugVisualizationParams DebugVisualizationParams { get; } = new DebugVisualizationParams();
     }
 }

@@ -46,6 +46,10 @@ namespace Gardalor
                     }
                     implementationType = serviceType;
                 }
+                if (IsTransient(serviceType))
+                {
+                    return Create(implementationType);
+                }
                 if (!_singletons.TryGetValue(implementationType, out instance))
                 {
                     instance = Create(implementationType);
@@ -131,6 +135,13 @@ namespace Gardalor
             {
                 _underConstruction.Remove(implementationType);
             }
+        }
+
+        /// <summary>A contract marked [ServiceRegMode(Transient)] gets a new instance on each resolution.</summary>
+        private static bool IsTransient(Type serviceType)
+        {
+            var mode = (ServiceRegModeAttribute)Attribute.GetCustomAttribute(serviceType, typeof(ServiceRegModeAttribute), false);
+            return mode != null && mode.RegMode == ServiceRegModeAttribute.Mode.Transient;
         }
 
         public void Dispose()

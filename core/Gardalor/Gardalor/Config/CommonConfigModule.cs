@@ -21,6 +21,7 @@ namespace Gardalor.Config
             registry.Map<IChannelsConfigReader, ChannelsConfigReader>();
             registry.Map<IServerForChannelResolver, ServerForChannelResolver>();
             registry.Map<IAuthorizator, Authorizator>();
+            registry.Map<ISingleServerConfigReader, SingleServerConfigReader>();
         }
     }
 }

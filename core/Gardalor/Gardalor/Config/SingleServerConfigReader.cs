@@ -2,5 +2,9 @@ namespace Gardalor.Config
 {
     public class SingleServerConfigReader : ISingleServerConfigReader
     {
+        public System.Guid TryGetServerId()
+        {
+            return Gardalor.ClientServer.GlobalSettings.GetServerId();
+        }
     }
 }

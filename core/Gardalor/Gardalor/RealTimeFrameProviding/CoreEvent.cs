@@ -31,7 +31,7 @@ namespace Gardalor.RealTimeFrameProviding
             return ChannelId == Guid.Empty;
         }
 
-        public static CoreEvent CreateSystemEvent(RawEvent rawEvent, EventInitiator initiator, EventCategories eventCategory)
+        public static CoreEvent CreateSystemEvent(RawEvent rawEvent, EventInitiator initiator, EventCategories eventCategory = EventCategories.None)
         {
             return new CoreEvent(Guid.Empty, rawEvent, initiator, eventCategory);
         }

@@ -18,6 +18,13 @@ namespace Gardalor.RealTimeFrameProviding
             AuthUserDomain = authUserDomain;
         }
 
+        /// <summary>A user of a client program of the named kind (the kind's description).</summary>
+        public UserInitiator(Guid userId, string userLogin, string computerName, int processId, string authUserDomain, string clientType)
+            : this(userId, userLogin, computerName, processId, authUserDomain)
+        {
+            ClientType = clientType;
+        }
+
         public Guid UserId { get; }
 
         public string UserLogin { get; }
@@ -27,5 +34,7 @@ namespace Gardalor.RealTimeFrameProviding
         public int ProcessId { get; }
 
         public string AuthUserDomain { get; }
+
+        public string ClientType { get; }
     }
 }

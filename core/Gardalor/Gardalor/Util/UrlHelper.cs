@@ -16,6 +16,17 @@ namespace Gardalor.Util
         }
 
         /// <summary>The host of a URL; a text without a scheme is read as "host[:port]".</summary>
+        /// <summary>The web socket address of an HTTP address: ws:// for http://, wss:// for https://.</summary>
+        public static string GetWebSocketUrl(string httpUrl)
+        {
+            string url = (httpUrl ?? string.Empty).TrimEnd('/');
+            if (url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            {
+                return "wss://" + url.Substring(8);
+            }
+            return url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) ? "ws://" + url.Substring(7) : url;
+        }
+
         public static string GetHostFromUrl(this string url)
         {
             Uri uri = ToUri(url);

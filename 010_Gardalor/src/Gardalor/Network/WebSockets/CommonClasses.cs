@@ -23,7 +23,7 @@ namespace Gardalor.Network.WebSockets
     }
 }
 
-public class WebSocketServerUrls: IEquatable<WebSocketServerUrls> {
+public class WebSocketServerUrls: _JAG49LL6vH9LYi1VRugaXw62sML, IEquatable<WebSocketServerUrls> {
         private readonly ServerUrls _localServerUrls;
         private readonly ServerUrls _externalServerUrls;
 
@@ -54,22 +54,22 @@ public class WebSocketServerUrls: IEquatable<WebSocketServerUrls> {
             _password = authInfo.Password;
         }
 
-        public ServerUrls WebSocketUrls
+        public override ServerUrls WebSocketUrls
         {
             get { return _localServerUrls; }
         }
 
-        public ServerUrls HttpServerUrls
+        public override ServerUrls HttpServerUrls
         {
             get { return _externalServerUrls; }
         }
 
-        public string Login
+        public override string Login
         {
             get { return _login; }
         }
 
-        public string Password
+        public override string Password
         {
             get { return _password; }
         }
@@ -77,7 +77,7 @@ public class WebSocketServerUrls: IEquatable<WebSocketServerUrls> {
         /// <summary>
         /// Returns the live dictionary, so callers add parameters directly to this instance.
         /// </summary>
-        public Dictionary<string, string> ExtraParameters
+        public new Dictionary<string, string> ExtraParameters
         {
             get { return _params; }
         }

@@ -86,7 +86,7 @@ namespace Privebex.Gardalor.Server
         private ServerUrls GetWebSocketUrl(ServerUrls httpServerUrls)
         {
             // Each WebSocket address is the converted HTTP address with "/webapi/ws" appended.
-            string localUrl = Gardalor.Util.UrlHelper.GetWebSocketUrl(httpServerUrls.LocalUrl) + "/webapi/ws";
+            string localUrl = global::Gardalor.Util.UrlHelper.GetWebSocketUrl(httpServerUrls.LocalUrl) + "/webapi/ws";
             // An absent external address gives a ServerUrls holding only the local address.
             if (string.IsNullOrEmpty(httpServerUrls.ExternalUrl))
             {
@@ -94,7 +94,7 @@ namespace Privebex.Gardalor.Server
             }
             else
             {
-                string externalUrl = Gardalor.Util.UrlHelper.GetWebSocketUrl(httpServerUrls.ExternalUrl) + "/webapi/ws";
+                string externalUrl = global::Gardalor.Util.UrlHelper.GetWebSocketUrl(httpServerUrls.ExternalUrl) + "/webapi/ws";
                 return new ServerUrls(localUrl, externalUrl);
             }
         }

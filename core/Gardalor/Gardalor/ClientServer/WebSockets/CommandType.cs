@@ -9,5 +9,16 @@ namespace Gardalor.ClientServer.WebSockets
         MessageService,
         ArchiveEpisodeDownload,
         ArchiveEpisodeUpload,
+        Authorize,
+        SubscribeEventsCommand,
+        UnsubscribeEventsCommand,
+        ProcessCoreEvent,
+        GetStreamsStatistics,
+        CreateVideoAnalyticsServerCamera,
+        TryAddClientConnection,
+        RemoveClientsConnections,
+        ForceAddClientConnections,
+        CreateExternalCamera = CreateVideoAnalyticsServerCamera,
+        SubscribeEvents = SubscribeEventsCommand,
     }
 }

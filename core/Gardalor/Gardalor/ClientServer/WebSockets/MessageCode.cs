@@ -9,5 +9,7 @@ namespace Gardalor.ClientServer.WebSockets
         Error,
         ArchiveEpisodeDownloadEndedOrCancelled,
         ArchiveEpisodeUploadResult,
+        OK = Ok,
+        Success = Ok,
     }
 }

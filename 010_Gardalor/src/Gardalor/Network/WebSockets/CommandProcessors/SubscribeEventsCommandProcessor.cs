@@ -12,10 +12,10 @@ namespace Gardalor.Network.WebSockets.CommandProcessors
     [CommandProcessor(CommandType.SubscribeEventsCommand)]
     internal class SubscribeEventsCommandProcessor : BaseCommandProcessor<SubscribeEventsCommand>
     {
-        private readonly IEventSenderCommandProcessorService _eventSenderCommandProcessorService;
+        private readonly IEventSubscriptionService _eventSenderCommandProcessorService;
 
         public SubscribeEventsCommandProcessor(IConnectionController connectionController,
-            IWsCommandResponseFactory commandResponseFactory, IEventSenderCommandProcessorService eventSenderCommandProcessorService)
+            ICommandResponseFactory commandResponseFactory, IEventSubscriptionService eventSenderCommandProcessorService)
             : base(connectionController, commandResponseFactory)
         {
             _eventSenderCommandProcessorService = eventSenderCommandProcessorService;

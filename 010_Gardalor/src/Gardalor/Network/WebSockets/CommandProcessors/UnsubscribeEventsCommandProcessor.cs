@@ -11,10 +11,10 @@ namespace Gardalor.Network.WebSockets.CommandProcessors
     [CommandProcessor(CommandType.UnsubscribeEventsCommand)]
     internal class UnsubscribeEventsCommandProcessor : BaseCommandProcessor<UnsubscribeEventsCommand>
     {
-        private readonly IEventSenderCommandProcessorService _eventSenderCommandProcessorService;
+        private readonly IEventSubscriptionService _eventSenderCommandProcessorService;
 
         public UnsubscribeEventsCommandProcessor(IConnectionController connectionController,
-            IWsCommandResponseFactory commandResponseFactory, IEventSenderCommandProcessorService eventSenderCommandProcessorService)
+            ICommandResponseFactory commandResponseFactory, IEventSubscriptionService eventSenderCommandProcessorService)
             : base(connectionController, commandResponseFactory)
         {
             _eventSenderCommandProcessorService = eventSenderCommandProcessorService;

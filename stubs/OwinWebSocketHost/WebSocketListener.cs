@@ -1,0 +1,128 @@
+// Stands in for the OWIN self-host's web socket acceptance (the Owin packages are not served, and Mono's
+// HttpListener doesn't accept web sockets). It listens on one address and port, reads each HTTP request,
+// answers an upgrade to a web socket on the given path with 101 and hands the socket, made by the served
+// System.Net.WebSockets.WebSocketProtocol package, with the request's headers and the client's end point
+// to the accept handler; any other request gets 404 and is closed.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Net.WebSockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace Stubs.OwinWebSocketHost
+{
+    public sealed class WebSocketListener : IDisposable
+    {
+        private readonly TcpListener _listener;
+        private readonly string _path;
+        private readonly Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> _accept;
+
+        public WebSocketListener(string address, int port, string path, Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> accept)
+        {
+            _listener = new TcpListener(IPAddress.Parse(address), port);
+            _path = path;
+            _accept = accept;
+        }
+
+        public int Port
+        {
+            get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
+        }
+
+        public void Start()
+        {
+            _listener.Start();
+            Task.Run(AcceptLoopAsync);
+        }
+
+        public void Dispose()
+        {
+            _listener.Stop();
+        }
+
+        private async Task AcceptLoopAsync()
+        {
+            while (true)
+            {
+                TcpClient client;
+                try
+                {
+                    client = await _listener.AcceptTcpClientAsync();
+                }
+                catch (Exception ex) when (ex is ObjectDisposedException || ex is SocketException || ex is InvalidOperationException)
+                {
+                    return;
+                }
+                Task.Run(() => ServeAsync(client));
+            }
+        }
+
+        private async Task ServeAsync(TcpClient client)
+        {
+            using (client)
+            {
+                NetworkStream stream = client.GetStream();
+                string requestLine;
+                Dictionary<string, string> headers = ReadRequest(stream, out requestLine);
+                string[] parts = (requestLine ?? string.Empty).Split(' ');
+                string target = parts.Length > 1 ? parts[1].Split('?')[0] : string.Empty;
+                string key;
+                if (!string.Equals(target, _path, StringComparison.OrdinalIgnoreCase) || !headers.TryGetValue("Sec-WebSocket-Key", out key))
+                {
+                    WriteText(stream, "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    return;
+                }
+                string accept;
+                using (SHA1 sha1 = SHA1.Create())
+                {
+                    accept = Convert.ToBase64String(sha1.ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+                }
+                WriteText(stream, "HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
+                using (WebSocket socket = WebSocketProtocol.CreateFromStream(stream, true, null, TimeSpan.FromSeconds(30)))
+                {
+                    await _accept(socket, headers, (IPEndPoint)client.Client.RemoteEndPoint);
+                }
+            }
+        }
+
+        private static Dictionary<string, string> ReadRequest(Stream stream, out string requestLine)
+        {
+            var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            requestLine = ReadLine(stream);
+            string line;
+            while (!string.IsNullOrEmpty(line = ReadLine(stream)))
+            {
+                int colon = line.IndexOf(':');
+                if (colon > 0)
+                {
+                    headers[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
+                }
+            }
+            return headers;
+        }
+
+        private static string ReadLine(Stream stream)
+        {
+            var line = new StringBuilder();
+            int b;
+            while ((b = stream.ReadByte()) >= 0 && b != '\n')
+            {
+                if (b != '\r')
+                {
+                    line.Append((char)b);
+                }
+            }
+            return b < 0 && line.Length == 0 ? null : line.ToString();
+        }
+
+        private static void WriteText(Stream stream, string text)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
+        }
+    }
+}
