@@ -16,4 +16,14 @@ public static class ExceptionLogger
     {
         AppLog.ForTag("Access").LogInfo(source + ": " + message);
     }
+
+    public static void LogInfo(ServerLogSource source, string message)
+    {
+        (source.LoggerInstance ?? LoggerFactory.GetLogger("Server")).LogInfo(source.GetFormattedLogStr(message));
+    }
+
+    public static void LogException(ServerLogSource source, Exception exception, string message)
+    {
+        (source.LoggerInstance ?? LoggerFactory.GetLogger("Server")).LogException(exception, source.GetFormattedLogStr(message));
+    }
 }
