@@ -81,7 +81,7 @@ namespace Gardalor010.Tests
                         AuthorizeCommandParameters = new AuthorizeParameters { AuthInfo = ServerOf010.Admin, ClientId = Guid.NewGuid() }
                     };
                     Assert.Equal(MessageCode.Ok, anonymous.SendCommandAsync(authorize).Result.MessageCode);
-                    CommandResponse unknown = anonymous.SendCommandAsync(new KeepAliveCommand { RequestId = Guid.NewGuid(), CommandType = CommandType.TryAddClientConnection }).Result;
+                    CommandResponse unknown = anonymous.SendCommandAsync(new KeepAliveCommand { RequestId = Guid.NewGuid(), CommandType = CommandType.MessageService }).Result;
                     Assert.Equal(MessageCode.Error, unknown.MessageCode);
                     Assert.Contains("No processor", Encoding.UTF8.GetString(unknown.Data));
                 }

@@ -1,7 +1,8 @@
 namespace Gardalor.ClientServer
 {
     /// <summary>
-    /// What the server's version says beyond its numbers: the informational version's part after '-' or '+'.
+    /// What the server's version says beyond its numbers: the informational version's label after '-'
+    /// (build metadata after '+' left aside).
     /// </summary>
     public class CCommon
     {
@@ -14,8 +15,8 @@ namespace Gardalor.ClientServer
 
         public string GetCustomPart()
         {
-            string version = About.GetInformation().InformationalVersion;
-            int separator = version.IndexOfAny(new[] { '-', '+' });
+            string version = About.GetInformation().InformationalVersion.Split('+')[0];
+            int separator = version.IndexOf('-');
             return separator < 0 ? string.Empty : version.Substring(separator + 1);
         }
     }

@@ -15,9 +15,6 @@ namespace Gardalor.ClientServer.WebSockets
         ProcessCoreEvent,
         GetStreamsStatistics,
         CreateVideoAnalyticsServerCamera,
-        TryAddClientConnection,
-        RemoveClientsConnections,
-        ForceAddClientConnections,
         CreateExternalCamera = CreateVideoAnalyticsServerCamera,
         SubscribeEvents = SubscribeEventsCommand,
     }
