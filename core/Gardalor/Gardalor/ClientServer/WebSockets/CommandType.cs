@@ -9,5 +9,13 @@ namespace Gardalor.ClientServer.WebSockets
         MessageService,
         ArchiveEpisodeDownload,
         ArchiveEpisodeUpload,
+        Authorize,
+        SubscribeEventsCommand,
+        UnsubscribeEventsCommand,
+        ProcessCoreEvent,
+        GetStreamsStatistics,
+        CreateVideoAnalyticsServerCamera,
+        CreateExternalCamera = CreateVideoAnalyticsServerCamera,
+        SubscribeEvents = SubscribeEventsCommand,
     }
 }
