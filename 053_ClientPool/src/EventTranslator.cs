@@ -3,6 +3,7 @@ using Gardalor;
 using Gardalor.Action_;
 using Gardalor.RealTimeFrameProviding;
 using ZkBioSecurity;
+using ZkBioSecurity.Common;
 using ZkBioSecurity.Settings.ChannelSettings;
 
 #pragma warning disable 1591
@@ -19,7 +20,7 @@ internal class EventTranslator
 	/// Events that fail the monitoring filter are dropped before any parsing, so a bad time or
 	/// level on them never throws.
 	/// </summary>
-	public void HandleRawEvent(RawEventData e)
+	public void HandleRawEvent(AccessEventRecord e)
 	{
 		if (!ApplyObjectFiltering(e))
 			return;
@@ -28,29 +29,29 @@ internal class EventTranslator
 		string sdp = string.Empty;
 		var zkevent = new ZkBioSecurityRawEvent()
 		{
-			EventId = e.GetEventId(),
-			EventTime = ParseTime(e.GetEventTime()),
+			EventId = e.Id,
+			EventTime = ParseTime(e.EventTime),
 
-			Pin = e.GetPin() ?? sdp,
-			Name = e.GetUserName() ?? sdp,
-			LastName = e.GetUserSurname() ?? sdp,
-			DepartmentName = e.GetUserDeptName() ?? sdp,
-			AreaName = e.GetUserAreaName() ?? sdp,
+			Pin = e.PinCode ?? sdp,
+			Name = e.Name ?? sdp,
+			LastName = e.LastName ?? sdp,
+			DepartmentName = e.DepartmentName ?? sdp,
+			AreaName = e.AreaName ?? sdp,
 
-			CardNumber = e.GetCardNo() ?? sdp,
-			DeviceSn = e.GetDeviceSn() ?? sdp,
-			VerifyModeName = e.GetVerifyModeName() ?? sdp,
-			EventName = e.GetEventName() ?? sdp,
-			EventPointName = e.GetEventPointName() ?? sdp,
-			ReaderName = e.GetReaderDescription() ?? sdp,
-			AccZone = e.GetAccZone() ?? sdp,
-			DeviceName = e.GetDeviceName() ?? sdp,
-			LogId = e.GetLogId() ?? sdp,
+			CardNumber = e.CardNumber ?? sdp,
+			DeviceSn = e.DeviceSerialNumber ?? sdp,
+			VerifyModeName = e.VerifyMode ?? sdp,
+			EventName = e.EventName ?? sdp,
+			EventPointName = e.EventPointName ?? sdp,
+			ReaderName = e.ReaderName ?? sdp,
+			AccZone = e.AccessZone ?? sdp,
+			DeviceName = e.DeviceName ?? sdp,
+			LogId = e.LogId ?? sdp,
 
-			EventNumber = e.GetEventType(),
-			EventLevel = int.Parse(e.GetEventLevel()),
-			DoorName = e.GetDoorName() ?? sdp,
-			EventType = e.GetEventType()
+			EventNumber = e.EventNumber,
+			EventLevel = int.Parse(e.EventLevel),
+			DoorName = e.DoorName ?? sdp,
+			EventType = e.EventNumber
 		};
 
 		_generateEventDelegate(zkevent, false);
@@ -75,20 +76,20 @@ internal class EventTranslator
 	/// With filtering on, an event passes if its device, door or reader name matches any monitored
 	/// entry; empty lists drop everything.
 	/// </summary>
-	private bool ApplyObjectFiltering(RawEventData e)
+	private bool ApplyObjectFiltering(AccessEventRecord e)
 	{
 		if (!_eventReceivingSettings.IsObjectFilteringEnabled) return true;
 		foreach (var dev in _eventReceivingSettings.DeviceMonitoringList)
 		{
-			if (dev.Name == e.GetDeviceName()) return true;
+			if (dev.Name == e.DeviceName) return true;
 		}
 		foreach(var door in _eventReceivingSettings.DoorMonitoringList)
 		{
-			if (door.Name == e.GetDoorName()) return true;
+			if (door.Name == e.DoorName) return true;
 		}
 		foreach(var reader in _eventReceivingSettings.ReaderMonitoringList)
 		{
-			if (reader.Name == e.GetReaderDescription()) return true;
+			if (reader.Name == e.ReaderName) return true;
 		}
 		return false;
 	}

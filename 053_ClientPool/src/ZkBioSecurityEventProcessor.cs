@@ -6,6 +6,7 @@ using Gardalor;
 using Gardalor.RealTimeFrameProviding;
 
 using ZkBioSecurity.ClientPool;
+using ZkBioSecurity.Common;
 using ZkBioSecurity.Settings.GeneralSettings;
 using ZkBioSecurity.Settings.ChannelSettings;
 
@@ -33,14 +34,14 @@ internal class ZkBioSecurityEventProcessor : EventProcessor
 		{
 			_cancellationTokenSource = new CancellationTokenSource();
 
-			var generalSettings = SettingsAccessor.ConvertTo<ZkBioSecurityGeneralSettings>(pluginSettings.generalSettings);
-			var channelSettings = SettingsAccessor.ConvertTo<ZkBioSecurityChannelSettings>(pluginSettings.channelSpecificSettings);
+			var generalSettings = ModelResolver.ToModel<ZkBioSecurityGeneralSettings>(pluginSettings.generalSettings);
+			var channelSettings = ModelResolver.ToModel<ZkBioSecurityChannelSettings>(pluginSettings.channelSpecificSettings);
 
 			_eventDelegate = new EventTranslator(GenerateEvent, channelSettings.EventReceivingSettings);
 
 			// The pool shares one client per settings among all processors and counts consumers.
 			_clientHolder = await ZkBioSecurityEventsClientPool.Instance.GetResourceAsync(generalSettings, _cancellationTokenSource.Token);
-			_clientHolder.OnEventReceive += HandleRawEvent;
+			_clientHolder.EventReceived += HandleRawEvent;
 
 			LogManager.GetLogger().LogInfo($"ZkBioSecurity event processor initialized. Current number of active consumers = {ZkBioSecurityEventsClientPool.Instance.ConsumersCount}");
 		}
@@ -73,20 +74,20 @@ internal class ZkBioSecurityEventProcessor : EventProcessor
 		// Null when Start failed or was cancelled before the client arrived.
 		if(_clientHolder!=null)
 		{
-			_clientHolder.OnEventReceive -= HandleRawEvent;
+			_clientHolder.EventReceived -= HandleRawEvent;
 		}
 
 		LogManager.GetLogger().LogDebug($"ZkBioSecurity stopped event processor. Current number of active consumers = {ZkBioSecurityEventsClientPool.Instance.ConsumersCount}");
 	}
 
-	private void HandleRawEvent(object sender, RawEventData e)
+	private void HandleRawEvent(object sender, AccessEventRecord e)
 	{
 		_eventDelegate.HandleRawEvent(e);
 	}
 
 	#region PrivateFields
 
-	private EventsClient _clientHolder;
+	private EventReceiver _clientHolder;
 	private bool _isInitialized;
 	private CancellationTokenSource _cancellationTokenSource;
 

@@ -15,7 +15,7 @@ internal class ZkBioSecurityPlugin : IPlugin
 		get { return new Guid("2378D6DE-203A-473C-A523-E5370E223A56"); }
 	}
 
-	Guid IPlugin.Id
+	public Guid Id
 	{
 		get { return PluginId; }
 	}

@@ -42,7 +42,7 @@ class ChannelSettingsViewModelTreeBuilder
     /// Each call clears the tree and the view-model lists first, so repeated messages never leave
     /// duplicate nodes or stale selections.
     /// </summary>
-    public void RebuildTree(EventMessage message)
+    public void RebuildTree(DeviceSyncPayload message)
     {
         ClearCollections();
 
@@ -53,7 +53,7 @@ class ChannelSettingsViewModelTreeBuilder
         BuildObjectsTreeBranch(
             ChannelSettings.DevicesTreeSectionName, 
             _deviceViewModels, 
-            message.GetDevices().ToList<ObjectDto>(), 
+            message.Devices.ToList<AccessRecord>(), 
             _initialChannelSettings.EventReceivingSettings.DeviceMonitoringList,
             allObjectsRootVm,
             "Hierarchy26Px");
@@ -61,7 +61,7 @@ class ChannelSettingsViewModelTreeBuilder
         BuildObjectsTreeBranch(
             ChannelSettings.DoorsTreeSectionName,
             _doorViewModels,
-            message.GetDoors().ToList<ObjectDto>(),
+            message.Doors.ToList<AccessRecord>(),
             _initialChannelSettings.EventReceivingSettings.DoorMonitoringList,
             allObjectsRootVm,
             "IntercomDoorOpen32Px");
@@ -69,7 +69,7 @@ class ChannelSettingsViewModelTreeBuilder
         BuildObjectsTreeBranch(
             ChannelSettings.ReadersTreeSectionName,
             _readerViewModels,
-            message.GetReaders().ToList<ObjectDto>(),
+            message.Readers.ToList<AccessRecord>(),
             _initialChannelSettings.EventReceivingSettings.ReaderMonitoringList,
             allObjectsRootVm,
             "Entrance16");
@@ -82,7 +82,7 @@ class ChannelSettingsViewModelTreeBuilder
     private static void BuildObjectsTreeBranch(
         string branchName,
         List<ObjectTreeViewModel> objectsVms,
-        List<ObjectDto> objects,
+        List<AccessRecord> objects,
         List<ZkBioSecurityMonitoringObject> initialMonitoringObjects,
         TreeViewModel allObjectsRootVm,
         string iconName)

@@ -47,7 +47,7 @@ internal class ConnectionTestViewModel : BaseViewModel
 
     public ICommand TestConnectionCommand => _testConnectionCommand;
 
-    public event Action<EventMessage> MessageReceived;
+    public event Action<DeviceSyncPayload> MessageReceived;
 
     /// <summary>
     /// Async void because it is the RelayCommand handler; every exception is caught inside the
@@ -74,15 +74,15 @@ internal class ConnectionTestViewModel : BaseViewModel
         ConnectionTestStatus status;
         try
         {
-            var apiClient = new ZkBioApiClient(model);
+            var apiClient = new ServerConnector(model);
             using (var cts = new CancellationTokenSource(Timeout))
             {
                 using (var response = await apiClient.ConnectAsync(cts.Token))
                 {
-                    var reader = new EventStreamReader(response);
+                    var reader = new AccessControlClient(response);
                     // Waits for the first event before the response is disposed, so a server that
                     // connects but sends nothing ends as Timeout.
-                    var message = await reader.ReadMessageAsync(cts.Token);
+                    var message = await reader.GetSnapshotAsync(cts.Token);
                     // Raised before the status becomes TestSuccessful, so subscribers see the
                     // event while the status still reads InProgress.
                     OnMessageReceived(message);
@@ -90,41 +90,41 @@ internal class ConnectionTestViewModel : BaseViewModel
             }
             status = ConnectionTestStatus.TestSuccessful;
         }
-        catch (UnauthorizedException unauthorizedException)
+        catch (HttpUnauthorizedException unauthorizedException)
         {
-            SettingsSerializer.GetLogger().LogInfoException(unauthorizedException, "ZKBioSecurity. Unauthorized error while testing connection");
+            ZkBioSecurityPlugin.Logger.LogInfoException(unauthorizedException, "ZKBioSecurity. Unauthorized error while testing connection");
             status = ConnectionTestStatus.HttpUnauthorized;
         }
         catch (SocketException socketException)
         {
-            SettingsSerializer.GetLogger().LogInfoException(socketException, "ZkBioSecurity. Socket error occurred while testing connection");
+            ZkBioSecurityPlugin.Logger.LogInfoException(socketException, "ZkBioSecurity. Socket error occurred while testing connection");
             status = ConnectionTestStatus.NoConnection;
         }
-        catch (ZkBioInternalException serverException)
+        catch (ZkBioServiceException serverException)
         {
-            SettingsSerializer.GetLogger().LogInfoException(serverException, "ZkBioSecurity. Internal ZkBioSecurity error while testing connection");
+            ZkBioSecurityPlugin.Logger.LogInfoException(serverException, "ZkBioSecurity. Internal ZkBioSecurity error while testing connection");
             status = ConnectionTestStatus.UnknownError;
         }
         catch (TaskCanceledException canceledException)
         {
-            SettingsSerializer.GetLogger().LogInfoException(canceledException, "ZkBioSecurity. Timeout exceeded while testing connection");
+            ZkBioSecurityPlugin.Logger.LogInfoException(canceledException, "ZkBioSecurity. Timeout exceeded while testing connection");
             status = ConnectionTestStatus.Timeout;
         }
         catch (ResponseFormatException ufrException)
         {
-            SettingsSerializer.GetLogger().LogInfoException(ufrException, "ZkBioSecurity. Response format error. Wrong application port or HTTPS protocol");
+            ZkBioSecurityPlugin.Logger.LogInfoException(ufrException, "ZkBioSecurity. Response format error. Wrong application port or HTTPS protocol");
             status = ConnectionTestStatus.UnknownError;
         }
         catch (Exception ex)
         {
-            SettingsSerializer.GetLogger().LogInfoException(ex, "ZkBioSecurity. Unknown error occurred while testing connection");
+            ZkBioSecurityPlugin.Logger.LogInfoException(ex, "ZkBioSecurity. Unknown error occurred while testing connection");
             status = ConnectionTestStatus.UnknownError;
         }
 
         return status;
     }
 
-    private void OnMessageReceived(EventMessage message)
+    private void OnMessageReceived(DeviceSyncPayload message)
     {
         MessageReceived?.Invoke(message);
     }

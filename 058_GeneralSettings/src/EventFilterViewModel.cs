@@ -6,7 +6,7 @@ using ZkBioSecurity.Settings.ChannelSettings;
 internal class EventFilterViewModel : BaseViewModel
 {
     private readonly ZkBioSecurityChannelSettings _settings;
-    private EventsAcceptingTreeViewModel _deviceTreeViewModels;
+    private ChannelSettingsViewModelTreeBuilder _deviceTreeViewModels;
 
     public EventFilterViewModel(ZkBioSecurityChannelSettings settings)
     {
@@ -32,14 +32,14 @@ internal class EventFilterViewModel : BaseViewModel
     {
         // Must be called before HandleEvent or BuildChannelSettings, which use this tree without a
         // null check.
-        _deviceTreeViewModels = new EventsAcceptingTreeViewModel(deviceTree, _settings);
+        _deviceTreeViewModels = new ChannelSettingsViewModelTreeBuilder(deviceTree, _settings);
     }
 
     /// <summary>
     /// Called with the event read during the connection test; each call rebuilds the tree from that
     /// message.
     /// </summary>
-    public void HandleEvent(EventMessage message)
+    public void HandleEvent(DeviceSyncPayload message)
     {
         _deviceTreeViewModels.RebuildTree(message);
         // Set after the rebuild, so the page shows as connected only once the tree holds the
@@ -51,7 +51,7 @@ internal class EventFilterViewModel : BaseViewModel
     {
         var allDevices = _deviceTreeViewModels.GetDeviceMonitoringObjects();
         var allDoors = _deviceTreeViewModels.GetDoorMonitoringObjects();
-        var allReaders = _deviceTreeViewModels.GetReaderMonitoringObjects();
+        var allReaders = _deviceTreeViewModels.GetSelectedReaders();
 
         var eventReceivingSettings = new EventReceivingSettings
         {

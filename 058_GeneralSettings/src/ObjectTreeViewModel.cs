@@ -2,17 +2,17 @@ using GUISDK.Controls.Trees.ViewModels.TreeViewModels;
 
 internal class ObjectTreeViewModel : CheckableTreeViewModelWithIcon
 {
-    private readonly ObjectDto _monitoringObject;
+    private readonly AccessRecord _monitoringObject;
 
     /// <summary>
     /// The name comes from the object at construction and is not refreshed if the object changes
     /// later.
     /// </summary>
-    public ObjectTreeViewModel(ObjectDto monitoringObject, string icon)
+    public ObjectTreeViewModel(AccessRecord monitoringObject, string icon)
         : base(monitoringObject.GetName(), icon)
     {
         _monitoringObject = monitoringObject;
     }
 
-    public ObjectDto ObjectDto => _monitoringObject;
+    public AccessRecord ObjectDto => _monitoringObject;
 }

@@ -51,7 +51,7 @@ public class AccessControlClient
     private async Task<List<AccessRecord>> QueryAsync<T0>(string apiQuery, CancellationToken cancellationToken) {
         // An empty parameter set is passed, so every request is sent without extra filters.
         var parameters = new Dictionary<string, string>();
-        var items = await _deviceClient._LdRlIaSEJH4qxzQIQe0JW5t8PxA<T0>(apiQuery, parameters, cancellationToken);
+        var items = await _deviceClient.GetAllPagesAsync<T0>(apiQuery, parameters, cancellationToken);
         // Cast throws InvalidCastException if any returned item is not an AccessRecord, so each
         // type queried here must derive from AccessRecord.
         var records = items.Cast<AccessRecord>().ToList();

@@ -1,4 +1,5 @@
 using System;
+using ZkBioSecurity.Common;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -37,7 +38,7 @@ public class EventReceiver : IDisposable {
             try {
                 using (var session = (await _serverConnector.ConnectWithRetryAsync(token))) {
                     var transactionClient = new TransactionClient(session);
-                    var poller = new EventPoller(transactionClient, _syncState);
+                    var poller = new NetworkEventController(transactionClient, _syncState);
                     while (!token.IsCancellationRequested) {
                         var events = (await poller.GetNewEventsAsync(token));
                         foreach (var record in events)

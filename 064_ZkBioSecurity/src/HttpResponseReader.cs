@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using ZkBioSecurity.Services.Common;
 
 internal static class HttpResponseReader
 {
@@ -19,7 +18,7 @@ internal static class HttpResponseReader
 		if (string.IsNullOrEmpty(responseContent))
 			return;
 
-		CommonResultRecord result = JsonConvert.DeserializeObject<CommonResultRecord>(responseContent);
+		ApiResponse result = JsonConvert.DeserializeObject<ApiResponse>(responseContent);
 		// A code that is missing, not a number, or negative counts as an API error; zero and
 		// positive codes pass.
 		if (!int.TryParse(result.Code, out int code) || code < 0)

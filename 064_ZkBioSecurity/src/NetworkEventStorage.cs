@@ -1,4 +1,5 @@
 using System;
+using ZkBioSecurity.Common;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -24,7 +25,7 @@ internal class SyncState
     /// </summary>
     public void RecordEventTime(AccessEventRecord networkEvent)
     {
-        var eventTime = DateTimeHelper.ParseDateTime(networkEvent.EventTime);
+        var eventTime = DateTimeHelper.ParseLocal(networkEvent.EventTime);
         LastSyncTime = eventTime;
     }
 
@@ -101,9 +102,9 @@ internal class NetworkEventController
             return false;
         }
 
-        var eventTime = DateTimeHelper.ParseDateTime(eventDto.EventTime);
-        // The check is strictly greater than, so an event at exactly the cursor time is treated as
-        // already taken.
-        return eventTime > _storage.LastSyncTime;
+        var eventTime = DateTimeHelper.ParseLocal(eventDto.EventTime);
+        // Times have whole seconds: an event at the cursor time is new unless its Id was taken, so
+        // several transactions of one second all pass.
+        return eventTime >= _storage.LastSyncTime;
     }
 }

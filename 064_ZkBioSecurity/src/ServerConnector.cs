@@ -28,7 +28,7 @@ public class ServerConnector
          // A new client is built on every attempt, so changed address or token settings take
          // effect on the next retry.
          client = new SessionClient(baseUrl,  accessToken);
-        await client.OpenAsync(cancellationToken);
+        await client.CheckConnectionAsync(cancellationToken);
         return client;
     }
     internal async System.Threading.Tasks.Task<SessionClient> ConnectWithRetryAsync(System.Threading.CancellationToken cancellationToken)

@@ -24,7 +24,7 @@ public class SessionClient : IDeviceCommandSender, IDisposable {
     private readonly HttpClient httpClient;
     public SessionClient(string baseAddress, string accessToken) {
         this.accessToken = accessToken;
-        httpClient = HttpClientFactory.CreateHttpClient();
+        httpClient = HttpClientFactory.BuildHttpClient();
         httpClient.BaseAddress = new Uri(baseAddress);
     }
     async public Task CheckConnectionAsync(CancellationToken cancellationToken) {

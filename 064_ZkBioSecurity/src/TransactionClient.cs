@@ -1,4 +1,5 @@
 using System;
+using ZkBioSecurity.Common;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -25,14 +26,14 @@ internal class TransactionClient
         // A null formatted date becomes an empty string, so the request always carries both keys.
         var parameters = new Dictionary<string, string>
         {
-            { "startDate", DateTimeHelper.FormatDateTime(startDate) ?? "" },
-            { "endDate", DateTimeHelper.FormatDateTime(endDate) ?? "" }
+            { "startDate", DateTimeHelper.Format(startDate) ?? "" },
+            { "endDate", DateTimeHelper.Format(endDate) ?? "" }
         };
 
         var events = await _client.GetAllPagesAsync<AccessEventRecord>(url, parameters, cancellationToken);
         // Sorting by parsed time matters because the controller advances its cursor per event in
         // list order; out-of-order events would be dropped once a later time was recorded.
-        events = events.OrderBy(eventDto => DateTimeHelper.ParseDateTime(eventDto.EventTime)).ToList();
+        events = events.OrderBy(eventDto => DateTimeHelper.ParseLocal(eventDto.EventTime)).ToList();
         return events;
     }
 }

@@ -6,7 +6,7 @@ namespace ZkBioSecurity.ClientPool
 	/// <summary>
 	/// Empty subclass fixing the generic arguments so the pool has its own singleton Instance.
 	/// </summary>
-	internal class ZkBioSecurityEventsClientPool : SharedResourceHolder<global::EventsClient, ZkBioSecurityGeneralSettings, global::EventsResourceFactory>
+	internal class ZkBioSecurityEventsClientPool : SharedResourceHolder<global::EventReceiver, ZkBioSecurityGeneralSettings, global::EventsResourceFactory>
 	{
 
 	}
