@@ -34,7 +34,7 @@ internal class PaxtonEventProcessor : EventProcessor
     /// async void, so the host cannot await it; failures are only logged, and events can arrive
     /// only after the handler is attached.
     /// </summary>
-    public override async void InitializeAsync(PluginSettings pluginSettings)
+    public override async void Start(PluginSettings pluginSettings)
     {
         var isSettingsCorrect = pluginSettings.generalSettings != null && pluginSettings.channelSpecificSettings != null;
         if (!isSettingsCorrect)
@@ -74,7 +74,7 @@ internal class PaxtonEventProcessor : EventProcessor
     /// <summary>
     /// Missing sections are filled with defaults so the dialog always has objects to bind to.
     /// </summary>
-    public override PluginSettings ShowSettings(PluginSettings currentSettings)
+    public override PluginSettings SetSettings(PluginSettings currentSettings)
     {
         if (currentSettings.generalSettings == null)
         {
@@ -111,7 +111,7 @@ internal class PaxtonEventProcessor : EventProcessor
         return currentSettings;
     }
 
-    public override void StopProcessing()
+    public override void Stop()
     {
         // Guards against a second stop releasing the shared consumer twice.
         if (_isSettingTerminating)

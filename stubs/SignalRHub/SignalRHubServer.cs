@@ -43,6 +43,9 @@ namespace Stubs.SignalRHub
         /// <summary>"user:password" that requests must carry as basic credentials; null lets every request in.</summary>
         public string Credentials { get; set; }
 
+        /// <summary>Answers the requests outside the hub (no "/signalr" in the path); false gives 404.</summary>
+        public Func<HttpListenerContext, bool> OtherRequest { get; set; } = context => false;
+
         /// <summary>A hub method a client called (hub, method, arguments); its answer is the call's result.</summary>
         public Func<string, string, JArray, JToken> Invoked { get; set; } = (hub, method, args) => null;
 
@@ -94,6 +97,16 @@ namespace Stubs.SignalRHub
             try
             {
                 HttpListenerRequest request = context.Request;
+                if (!request.Url.AbsolutePath.Contains("/signalr"))
+                {
+                    if (!OtherRequest(context))
+                    {
+                        Write(context.Response, 404, new JObject { ["error"] = "Not found" });
+                    }
+
+                    return;
+                }
+
                 if (Credentials != null && request.Headers["Authorization"] != "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(Credentials)))
                 {
                     context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"hub\"");
@@ -175,7 +188,7 @@ namespace Stubs.SignalRHub
             }
         }
 
-        private static void Write(HttpListenerResponse response, int statusCode, JToken body)
+        public static void Write(HttpListenerResponse response, int statusCode, JToken body)
         {
             byte[] bytes = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
             response.StatusCode = statusCode;

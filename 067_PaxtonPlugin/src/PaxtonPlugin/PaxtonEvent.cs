@@ -5,6 +5,7 @@ using PaxtonEventStrings = Localization.Strings.Plugins.Integration.Paxton.Event
 using Gardalor.Events;
 using Gardalor.RealTimeFrameProviding;
 using GUISDK.Helpers;
+using Localization;
 using PaxtonPlugin.EventReceiving.LiveEvent;
 
 namespace PaxtonPlugin

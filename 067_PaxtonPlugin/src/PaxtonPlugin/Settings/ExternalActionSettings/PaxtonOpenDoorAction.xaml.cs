@@ -12,6 +12,7 @@ using Gardalor.GUI.Action_;
 using Gardalor.RealTimeFrameProviding;
 using GUISDK;
 using System.Runtime.InteropServices;
+using PaxtonPlugin.Client;
 
 namespace PaxtonPlugin.Settings.ExternalActionSettings
 {
