@@ -16,6 +16,7 @@ internal static class Program
         ServerStartSettings settings = ServerStartSettings.Current;
         AppDataPaths.DataFolder = settings.DataFolder;
         Directory.CreateDirectory(settings.DataFolder);
+        ConfigCleanup.RemoveConfigOnStart(new CHelpers());
 
         var application = new ServerApplication();
         AppHostFactory host = AppHostFactory.Create<InstallationModule>(application, new CommandLineArgs2(args, false));

@@ -39,7 +39,7 @@ class CamerasListProcessor : DortevikRequestProcessorBase
         var channels = _channelsConfigReader.SecChannels.Where(camera => serverChannels.Contains(camera.Id))
                 .ToList();
         IEnumerable<ChannelStatusDto> cameras;
-        if (!string.IsNullOrEmpty(GetRequest().GetParameters()[ProxyDortevikRequestFlagKey])) 
+        if (!string.IsNullOrEmpty(GetRequest().GetHeaders()[ProxyDortevikRequestFlagKey])) 
         {
             var provider = new ChannelStatusProvider(_rtChannelsProvider, channels);
             cameras = provider.GetChannelStatuses();
@@ -48,7 +48,7 @@ class CamerasListProcessor : DortevikRequestProcessorBase
             return;
         }
 
-        var camerasProvider = new MultiServerCamerasProvider(CachedMultiServerConfig.Servers);
+        var camerasProvider = new HttpApiServersCamerasCollector(CachedMultiServerConfig.Servers);
         cameras = camerasProvider.GetAllCameras();
         SendCameras(cameras);
     }

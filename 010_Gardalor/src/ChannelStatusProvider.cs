@@ -20,7 +20,7 @@ internal class ChannelStatusProvider
 		foreach (var channel in this._secChannels.Where((SecChannel c) => !c.IsDisabled))
 		{
 			var connectionStatus = CameraStatisticsProvider.GetCameraStatistic(channel, null, this._rtChannelsProvider).ConnectionStatus;
-			var status = ((connectionStatus == Gardalor.Monitoring.CameraStatus.Connected || connectionStatus == Gardalor.Monitoring.CameraStatus.Streaming) ? ChannelStatus.Active : ChannelStatus.Inactive);
+			var status = ((connectionStatus == Gardalor.Monitoring.CameraStatus.Connected || connectionStatus == Gardalor.Monitoring.CameraStatus.Streaming) ? ChannelStatus.Working : ChannelStatus.SignalLost);
 			ChannelStatusDto dto = new ChannelStatusDto
 			{
 				ChannelId = channel.Id,

@@ -140,7 +140,7 @@ public abstract class ClientApiHandler : HttpHandlerBase
 
         if (exc is RestForbiddenException)
         {
-            var msg = "Resource is forbidden for user " + this.User.UserName + " (" + this.Request.AbsolutePath + " | "
+            var msg = "Resource is forbidden for user " + this.User.Name + " (" + this.Request.AbsolutePath + " | "
                       + this.Request.Method + ")";
             return CreateErrorResponse(HttpStatusCode.Forbidden, msg, exc);
         }

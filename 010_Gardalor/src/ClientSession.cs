@@ -4,7 +4,7 @@ using Gardalor;
 /// <summary>
 /// Holds a client's session data, fixed at construction; every property is read-only.
 /// </summary>
-internal class ClientSession
+internal partial class ClientSession
 {
     public ClientSession(Guid clientId, Guid sessionId, IResourceReleaser scope, AuthInfo credentials, bool isPersistent)
     {

@@ -8,6 +8,8 @@ using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Web;
+using Gardalor;
+using Gardalor.ClientServer;
 
 internal abstract class DortevikRequestProcessorBase : HttpHandlerBase
 {
@@ -32,7 +34,7 @@ internal abstract class DortevikRequestProcessorBase : HttpHandlerBase
 
 	protected DortevikRequestProcessorBase(
 		Gardalor.Config.ConfigProviding.IServerSettingsCache serverSettingsCache,
-		Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.ConfigProviding.ISingleServerConfigReader singleServerConfigReader,
+		Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.Config.ISingleServerConfigReader singleServerConfigReader,
 		Gardalor.ConfigProviding.IServersConfigReader multiServersCommonConfigReader)
 		:
 		base()
@@ -183,7 +185,7 @@ internal abstract class DortevikRequestProcessorBase : HttpHandlerBase
 		var serverUrls = server.GetServerUrls(NetworkProtocol.Http);
 
 		var requestSender = new MonitoringClient(GetContext());
-		if (!TaskLauncher.RunTaskSynchronously(() => requestSender.ProxyRequestAsync(serverUrls)))
+		if (!TaskLauncher.RunTaskSynchronously(() => requestSender.FetchProxyRequest(serverUrls, null)))
 		{
 			throw new RequestProcessorFailedException("Unable to proxy request to another server");
 		}

@@ -174,7 +174,7 @@ internal class RtspProxyRelay : IDisposable
             ReceiveTimeout = this._maxWaitAnswerTimeout,
             SendTimeout = this._maxWaitAnswerTimeout
         };
-        int port = _channelAccessService.ServerPort;
+        int port = _channelAccessService.RtspPort;
         Logger.Log(string.Format("Creating proxy to other server {0}:{1}", serverIp, port));
         tcpClient.Connect(serverIp, port);
 

@@ -1,10 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using ServerRpc;
+using Gardalor.Gui.Exporting;
 using Gardalor;
 using Gardalor.ClientServer;
-using Gardalor.ClientServer.ClientServerCore;
 using Gardalor.Config;
 using Gardalor.Config.ConfigProviding;
 using Gardalor.ConfigProviding;

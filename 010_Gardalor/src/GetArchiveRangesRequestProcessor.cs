@@ -15,7 +15,7 @@ using Gardalor.Config;
 	NeedAuth = false)]
 internal class GetArchiveRangesRequestProcessor : DortevikRequestProcessorBase
 {
-	public GetArchiveRangesRequestProcessor(Gardalor.Config.ConfigProviding.IServerSettingsCache serverSettingsCache, Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.ConfigProviding.ISingleServerConfigReader singleServerConfigReader, Gardalor.ConfigProviding.IServersConfigReader multiServersCommonConfigReader)
+	public GetArchiveRangesRequestProcessor(Gardalor.Config.ConfigProviding.IServerSettingsCache serverSettingsCache, Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.Config.ISingleServerConfigReader singleServerConfigReader, Gardalor.ConfigProviding.IServersConfigReader multiServersCommonConfigReader)
 		: base(serverSettingsCache, licenseParametersReader, singleServerConfigReader, multiServersCommonConfigReader)
 	{
 	}

@@ -8,7 +8,7 @@ internal class GetArchiveUrlRequestProcessor : RtspProcessorBase
 {
 	private readonly bool _useTcpTransport = true;
 
-	public GetArchiveUrlRequestProcessor(Gardalor.Config.IChannelsConfigReader channelsConfigReader, Gardalor.Config.ConfigProviding.IServerSettingsCache serverSettingsCache, Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.ConfigProviding.ISingleServerConfigReader singleServerConfigReader, Gardalor.ConfigProviding.IServersConfigReader multiServersCommonConfigReader)
+	public GetArchiveUrlRequestProcessor(Gardalor.Config.IChannelsConfigReader channelsConfigReader, Gardalor.Config.ConfigProviding.IServerSettingsCache serverSettingsCache, Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.Config.ISingleServerConfigReader singleServerConfigReader, Gardalor.ConfigProviding.IServersConfigReader multiServersCommonConfigReader)
 		: base(channelsConfigReader, serverSettingsCache, licenseParametersReader, singleServerConfigReader, multiServersCommonConfigReader)
 	{
 	}

@@ -8,7 +8,7 @@ internal class GetLiveUrlRequestProcessor : RtspProcessorBase
 {
 	private readonly bool _useTcpTransport;
 
-	public GetLiveUrlRequestProcessor(Gardalor.Config.IChannelsConfigReader channelsConfigReader, Gardalor.Config.ConfigProviding.IServerSettingsCache serverSettingsCache, Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.ConfigProviding.ISingleServerConfigReader singleServerConfigReader, Gardalor.ConfigProviding.IServersConfigReader multiServersCommonConfigReader)
+	public GetLiveUrlRequestProcessor(Gardalor.Config.IChannelsConfigReader channelsConfigReader, Gardalor.Config.ConfigProviding.IServerSettingsCache serverSettingsCache, Gardalor.Config.ILicenseParametersReader licenseParametersReader, Gardalor.Config.ISingleServerConfigReader singleServerConfigReader, Gardalor.ConfigProviding.IServersConfigReader multiServersCommonConfigReader)
 		: base(channelsConfigReader, serverSettingsCache, licenseParametersReader, singleServerConfigReader, multiServersCommonConfigReader)
 	{
 	}

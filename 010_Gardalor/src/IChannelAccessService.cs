@@ -13,4 +13,5 @@ internal interface IChannelAccessService
 	bool IsChannelAvailable(int channelIndex);
 	bool IsChannelAvailable(Guid channelId);
 	ServersConfig GetMultiServersConfig();
+	int RtspPort { get; }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Gardalor;
 using Gardalor.RealTimeFrameProviding;
+using Gardalor.Archiving;
 
 /// <summary>
 /// Re-encodes one MJPEG frame as a new JPEG at quality 85 and returns a copy of the frame that
@@ -17,7 +18,7 @@ internal class MjpegTranscoder
 		// must be installed or First throws.
 		var jpgEncoder = ImageCodecInfo.GetImageDecoders().First(t => t.MimeType == "image/jpeg");
 		IReferencedBytes referencedBytes = originalMjpegFrame.FrameWrapper.UndecodedRefData;
-		using(var imageStream = new MemoryStream(referencedBytes.Buffer, referencedBytes.Offset, referencedBytes.Length))
+		using(var imageStream = new MemoryStream(referencedBytes.Data, 0, referencedBytes.Length))
 		{
 			// The stream stays open for the bitmap's whole life, which GDI+ requires when loading
 			// an image from a stream.

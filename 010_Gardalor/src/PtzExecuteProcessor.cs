@@ -218,7 +218,7 @@ class PtzExecuteProcessor : DortevikRequestProcessorBase
 
         var size = new Size(sizeStatistics.Size.Width, sizeStatistics.Size.Height);
         var streamType = streamStatistics.StreamType.ToStreamType();
-        var absoluteFramePos = CoordinateMapper.ToAbsolutePosition(point, size);
+        var absoluteFramePos = CoordinateMapper.ToPixelPoint(point, size);
 
         return new MoveToPtzCommand(streamType, absoluteFramePos, size);
     }

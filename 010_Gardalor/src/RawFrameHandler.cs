@@ -28,7 +28,7 @@ internal class RawFrameHandler
         }
 
         Guid channelId = parsed.Item1;
-        RawFrame frame = parsed.Item2.Frame;
+        RawFrameWrapper frame = parsed.Item2;
         _sink.PushFrame(channelId, frame);
         return Task.CompletedTask;
     }

@@ -1,6 +1,7 @@
 using Gardalor;
 using Gardalor.NewArchive;
 using Gardalor.RealTimeFrameProviding;
+using Gardalor.Archiving;
 using System;
 using System.Threading.Tasks;
 using System.Threading;

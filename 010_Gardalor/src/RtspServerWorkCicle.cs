@@ -394,7 +394,7 @@ internal class SetupResponse : CSeqResponse
         return string.Format("RTSP/1.0 200 OK{0}CSeq: {1}{0}Transport: RTP/AVP/TCP;interleaved={2}-{3}{0}Session: {4}{0}{0}", new object[]{RtspConstants.NewLine, CSeq, _interleavedFrom, _interleavedTo, _session});
     }
 }
-internal abstract class MessageChannelBase : System.IDisposable, IMessageChannel
+internal abstract partial class MessageChannelBase : System.IDisposable, IMessageChannel
 {
     protected readonly Gardalor.IBytesMemoryManager memoryManager;
     private volatile bool _disposed;

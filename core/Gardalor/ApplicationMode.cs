@@ -22,4 +22,22 @@ public static class ApplicationMode
     {
         return false;
     }
+
+    /// <summary>Whether the server's services run in this program: the headless server runs them itself.</summary>
+    public static bool IsServiceAvailable
+    {
+        get { return true; }
+    }
+
+    /// <summary>The cloud deployment is not built: this is the on-premise program.</summary>
+    public static bool IsCloudVersion()
+    {
+        return false;
+    }
+
+    /// <summary>The model the server reports itself as to outside systems: the program's name.</summary>
+    public static string GetModelName()
+    {
+        return System.Reflection.Assembly.GetEntryAssembly()?.GetName().Name ?? "Server";
+    }
 }

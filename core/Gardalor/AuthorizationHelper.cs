@@ -32,6 +32,16 @@ public static class AuthorizationHelper
         }
     }
 
+    /// <summary>GETs the URL (the local one, else the external one) and returns the body of a successful answer; a failed one throws.</summary>
+    public static async Task<string> Request(AuthorizedHttpRequest request, ServerUrls urls, CancellationToken cancellationToken)
+    {
+        using (HttpResponseMessage response = await GetResponseAsync(request, urls, cancellationToken))
+        {
+            response.EnsureSuccessStatusCode();
+            return await response.Content.ReadAsStringAsync();
+        }
+    }
+
     private static Task<HttpResponseMessage> SendAsync(AuthorizedHttpRequest request, string url, CancellationToken cancellationToken)
     {
         var message = new HttpRequestMessage(HttpMethod.Get, url);
@@ -39,6 +49,10 @@ public static class AuthorizationHelper
         {
             string credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(request.AuthInfo.UserName + ":" + request.AuthInfo.Password));
             message.Headers.Authorization = new AuthenticationHeaderValue("Basic", credentials);
+        }
+        foreach (string name in request.GetHeaders().AllKeys)
+        {
+            message.Headers.TryAddWithoutValidation(name, request.GetHeaders()[name]);
         }
         return Client.SendAsync(message, cancellationToken);
     }

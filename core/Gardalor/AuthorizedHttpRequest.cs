@@ -5,5 +5,13 @@ using Gardalor;
 /// </summary>
 public class AuthorizedHttpRequest
 {
+    private readonly System.Collections.Specialized.NameValueCollection _headers = new System.Collections.Specialized.NameValueCollection();
+
     public AuthInfo AuthInfo { get; set; }
+
+    /// <summary>Headers every request made with it carries.</summary>
+    public System.Collections.Specialized.NameValueCollection GetHeaders()
+    {
+        return _headers;
+    }
 }

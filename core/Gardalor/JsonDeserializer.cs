@@ -10,6 +10,12 @@ public static class JsonDeserializer
         return JsonConvert.SerializeObject(value);
     }
 
+    /// <summary>The value as JSON, indented when asked.</summary>
+    public static string Serialize(object value, bool indented)
+    {
+        return JsonConvert.SerializeObject(value, indented ? Formatting.Indented : Formatting.None);
+    }
+
     public static string JsonSerialize(this object value)
     {
         return JsonConvert.SerializeObject(value);

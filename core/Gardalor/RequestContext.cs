@@ -18,6 +18,20 @@ public class RequestContext
     /// <summary>The JSONP callback, or null.</summary>
     public string JsonCallBack { get; }
 
+    /// <summary>The content type the answer is sent in: XML when the request's Accept header asks for it, else JSON.</summary>
+    public string ContentType { get; private set; } = "application/json";
+
+    /// <summary>The answer in the request's content type (XML under a "Response" element), wrapped in the JSONP callback when there is one.</summary>
+    public string Serialize(object value)
+    {
+        string json = JsonConvert.SerializeObject(value);
+        if (ContentType == "application/xml")
+        {
+            return JsonConvert.DeserializeXNode("{\"Result\":" + json + "}", "Response").ToString();
+        }
+        return JsonCallBack == null ? json : JsonCallBack + "(" + json + ")";
+    }
+
     public static RequestContext Create(Dictionary<string, string> parameters, NameValueCollection headers, bool allowJsonCallBack)
     {
         string callBack;
@@ -25,7 +39,11 @@ public class RequestContext
         {
             callBack = null;
         }
-        return new RequestContext(callBack);
+        string accept = headers == null ? null : headers["Accept"];
+        return new RequestContext(callBack)
+        {
+            ContentType = accept != null && accept.Contains("application/xml") ? "application/xml" : "application/json"
+        };
     }
 
     /// <summary>The fragments as a JSON array of {"cameraId", "fromTime", "toTime"}, times in UTC ISO 8601.</summary>

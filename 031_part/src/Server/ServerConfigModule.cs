@@ -14,5 +14,7 @@ public class ServerConfigModule : ModuleBase
         registry.Map<Gardalor.Config.ConfigProviding.IServerSettingsCache, Gardalor.Config.ConfigProviding.ServerSettingsCache>();
         registry.Map<Gardalor.Config.IMultiServerConfigReader, Gardalor.Config.MultiServerConfigReader>();
         registry.Map<Gardalor.ITimeZoneSettingsProvider, Gardalor.TimeZoneSettingsProvider>();
+        registry.Map<Gardalor.Config.ISingleServerConfigReader, ThisServerConfigReader>();
+        registry.Map<Gardalor.ConfigProviding.IServersConfigReader, Gardalor.ConfigProviding.ServersConfigReader>();
     }
 }

@@ -12,6 +12,12 @@ namespace Gardalor
         public static string DataFolder { get; set; } =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Gardalor");
 
+        /// <summary>The folder of the program's data (its config storage, server configs and state files).</summary>
+        public static string AppDirectory()
+        {
+            return DataFolder;
+        }
+
         /// <summary>The archive's configuration (its ArchiveId), shared by the system and the network archive.</summary>
         public static string ArchiveConfigFileForTheSystemAndNetwork()
         {

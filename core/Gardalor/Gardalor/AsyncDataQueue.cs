@@ -8,7 +8,7 @@ namespace Gardalor
     /// A bounded queue whose reader awaits the next item. With waitForQueueWrite a full queue makes
     /// Enqueue wait for room, else the oldest item is dropped.
     /// </summary>
-    public class AsyncDataQueue<T>
+    public class AsyncDataQueue<T> : System.IDisposable
     {
         private readonly Queue<T> _items = new Queue<T>();
         private readonly SemaphoreSlim _available = new SemaphoreSlim(0);
@@ -73,6 +73,12 @@ namespace Gardalor
                 }
                 Monitor.PulseAll(_items);
             }
+        }
+
+        /// <summary>Drops what is queued; a writer waiting for room goes on.</summary>
+        public void Dispose()
+        {
+            Clear();
         }
     }
 }

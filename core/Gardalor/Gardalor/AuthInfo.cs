@@ -18,6 +18,9 @@ namespace Gardalor
 
         public UserType UserType { get; set; }
 
+        /// <summary>Whether the user is one of an outside directory rather than of the common config.</summary>
+        public bool IsExternalUser { get; set; }
+
         public static AuthInfo CreateFromStrings(string userName, string password)
         {
             return new AuthInfo { UserName = userName, Password = password };

@@ -10,6 +10,11 @@ namespace Gardalor
     {
         bool IsDisabled { get; }
 
+        /// <summary>Whether the channel has sound, and whether its sound is recorded.</summary>
+        bool IsSoundOn { get; }
+
+        bool IsSoundRecOn { get; }
+
         /// <summary>
         /// The device's address, "host" or "host:port".
         /// </summary>

@@ -39,6 +39,16 @@ namespace Gardalor.Config
                 user.Name == authInfo.UserName && user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password));
         }
 
+        /// <summary>Whether the user may watch the channel live: it is in the config and its bindings don't forbid it to the user's group.</summary>
+        public bool IsGrantedRtForUser(User user, Guid channelId)
+        {
+            ChannelBindings bindings;
+            return user != null
+                   && _commonConfigReader.GetCommonConfig().ChannelsConfig.GetChannel(channelId) != null
+                   && (!_commonConfigReader.GetCommonConfig().ChannelsBindings.TryGetValue(channelId, out bindings)
+                       || !bindings.IsRealTimeForbidden(user.Group));
+        }
+
         public bool IsGrantedArchiveForUser(User user, Guid channelId)
         {
             ChannelBindings bindings;

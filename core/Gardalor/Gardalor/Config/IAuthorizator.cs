@@ -17,5 +17,7 @@ namespace Gardalor.Config
         User TryGetAuthenticatedUser(AuthInfo authInfo);
 
         bool IsGrantedArchiveForUser(User user, Guid channelId);
+
+        bool IsGrantedRtForUser(User user, Guid channelId);
     }
 }

@@ -3,5 +3,10 @@ namespace Gardalor.Config
     /// <summary>Reads the settings of the server the program runs on (or is connected to).</summary>
     public interface ISingleServerConfigReader
     {
+        /// <summary>The id of this server in the common config; Guid.Empty while the config has no such server.</summary>
+        System.Guid TryGetServerId();
+
+        /// <summary>This server's configuration; null while there is none.</summary>
+        SingleServerConfig TryGetSingleServerConfig();
     }
 }

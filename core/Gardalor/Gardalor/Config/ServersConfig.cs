@@ -8,7 +8,11 @@ namespace Gardalor.Config
         public ServersConfig(CommonConfig commonConfig)
         {
             Servers = commonConfig.Servers;
+            ChannelBindings = commonConfig.ChannelsBindings;
         }
+
+        /// <summary>Which server each channel is bound to, by channel id.</summary>
+        public Dictionary<System.Guid, ChannelBindings> ChannelBindings { get; }
 
         public List<SecServer> Servers { get; }
     }

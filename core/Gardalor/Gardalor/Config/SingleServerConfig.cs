@@ -8,5 +8,6 @@ namespace Gardalor.Config
     [Serializable, GardalorSerializable]
     public class SingleServerConfig
     {
+        public CommonConfig Config { get; set; }
     }
 }

@@ -7,6 +7,8 @@ namespace Gardalor.Config
         Professional,
         Enterprise,
         Ultra,
-        Ultra2
+        Ultra2,
+        PersonnelCount45License,
+        PersonnelCount200License
     }
 }

@@ -28,6 +28,18 @@ namespace Gardalor.RealTimeFrameProviding
 
         public byte[] Data { get; private set; }
 
+        /// <summary>The frame's encoded bytes as a lent buffer; setting it replaces the bytes with a copy of the buffer's.</summary>
+        public IReferencedBytes UndecodedRefData
+        {
+            get { return new ReferencedBytes(Data, Data == null ? 0 : Data.Length, null); }
+            set
+            {
+                var data = new byte[value.Length];
+                Array.Copy(value.Data, data, value.Length);
+                Data = data;
+            }
+        }
+
         public int Consumers
         {
             get { return _consumers; }

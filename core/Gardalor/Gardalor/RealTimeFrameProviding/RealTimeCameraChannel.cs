@@ -61,5 +61,45 @@ namespace Gardalor.RealTimeFrameProviding
         {
             CommandProcessor.ExecCommand(command, useAsyncMode);
         }
+
+        private readonly System.Collections.Generic.Dictionary<Guid, ChannelEventQueue> _eventQueues =
+            new System.Collections.Generic.Dictionary<Guid, ChannelEventQueue>();
+
+        private readonly Statistics.StreamsStatistics _streamsStatistics = new Statistics.StreamsStatistics();
+
+        /// <summary>The queue gets the channel's events (from its device) until it is detached by the same cookie.</summary>
+        public void AttachEventQueue(Guid cookie, ChannelEventQueue eventQueue)
+        {
+            lock (_eventQueues)
+            {
+                _eventQueues[cookie] = eventQueue;
+            }
+        }
+
+        public void DetachEventQueue(Guid cookie)
+        {
+            lock (_eventQueues)
+            {
+                _eventQueues.Remove(cookie);
+            }
+        }
+
+        /// <summary>Hands an event of the channel's device to the attached queues.</summary>
+        public void DistributeEvent(CoreEvent coreEvent)
+        {
+            lock (_eventQueues)
+            {
+                foreach (ChannelEventQueue eventQueue in _eventQueues.Values)
+                {
+                    eventQueue.Enqueue(coreEvent);
+                }
+            }
+        }
+
+        /// <summary>The statistics of the streams the channel receives (none while no camera stream runs).</summary>
+        public Statistics.StreamsStatistics GetStreamsStatistics()
+        {
+            return _streamsStatistics;
+        }
     }
 }

@@ -1,0 +1,4 @@
+internal abstract partial class MessageChannelBase
+{
+    public abstract bool IsConnected { get; }
+}
