@@ -106,7 +106,7 @@ internal class RtspStreamSession : IDisposable
         private readonly IBytesMemoryManager _memoryManager = new BytesMemoryManager(BlockSize * 512, BlockSize);
         private readonly RtspMessageChannel _channel;
         private readonly RtspPacketBuilder _packetBuilder;
-        private readonly RtspSession _session;
+        private RtspSession _session;
         private readonly RtspProxyRelay _proxy;
 
         public Connection(RtspStreamSession server, TcpClient client)
@@ -172,7 +172,11 @@ internal class RtspStreamSession : IDisposable
                         SetupRequest setup = SetupRequest.Parse(message);
                         if (setup != null && !setup.IsInterleaved)
                         {
+                            // The client asks again with RTP over TCP on this connection, one CSeq on:
+                            // a new session takes that as the start of its sequence.
                             _channel.SendMessage(new RtspErrorResponse(cseq, 461, "Unsupported Transport").Serialize());
+                            _session.Dispose();
+                            _session = new RtspSession(_memoryManager, _packetBuilder, _channel, _server._timeoutMs, _socket);
                             return true;
                         }
                         _packetBuilder.AuthInfo = setup?.GetAuthInfo();

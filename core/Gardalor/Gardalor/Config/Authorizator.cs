@@ -35,8 +35,10 @@ namespace Gardalor.Config
             {
                 return null;
             }
+            // The password comes as given or, from the RTSP server, as its MD5 hash (the form the users keep).
             return _commonConfigReader.GetCommonConfig().Users.FirstOrDefault(user =>
-                user.Name == authInfo.UserName && user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password));
+                user.Name == authInfo.UserName && (user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password)
+                                                   || !string.IsNullOrEmpty(authInfo.Password) && user.PassHash == authInfo.Password));
         }
 
         /// <summary>Whether the user may watch the channel live: it is in the config and its bindings don't forbid it to the user's group.</summary>

@@ -27,11 +27,7 @@ namespace Gardalor.Config
         {
             CommonConfig config = _commonConfigReader.GetCommonConfig();
             SecChannel channel = config.ChannelsConfig.GetChannel(channelId);
-            if (channel == null)
-            {
-                throw new GardalorException("Channel " + channelId + " is not in the configuration.");
-            }
-            return CreateConfig(config, channel);
+            return channel == null ? null : CreateConfig(config, channel);
         }
 
         public bool ConfigExists

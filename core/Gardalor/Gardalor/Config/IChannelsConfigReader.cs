@@ -10,7 +10,7 @@ namespace Gardalor.Config
     {
         IEnumerable<ChannelConfig> GetAllConfigs();
 
-        /// <summary>The channel's configuration; a channel the configuration lacks is an error.</summary>
+        /// <summary>The channel's configuration; null for a channel the configuration lacks.</summary>
         ChannelConfig FindChannelConfig(Guid channelId);
 
         /// <summary>Whether there is a configuration to read (a program not yet connected has none).</summary>
