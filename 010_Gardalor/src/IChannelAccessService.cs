@@ -14,4 +14,5 @@ internal interface IChannelAccessService
 	bool IsChannelAvailable(Guid channelId);
 	ServersConfig GetMultiServersConfig();
 	int RtspPort { get; }
+	bool IsMjpegAllowed { get; }
 }

@@ -24,16 +24,17 @@ namespace Gardalor010.Tests
         private static readonly byte[] KeyFrame = { 0, 0, 0, 1, 0x67, 1, 2, 3, 0, 0, 0, 1, 0x65, 4, 5, 6 };
         private static readonly byte[] OtherFrame = { 0, 0, 0, 1, 0x41, 7, 8, 9 };
 
-        /// <summary>The server with the RTSP server on a free port, the channel's main stream as H.264, and the frames recorded a tenth of a second apart from noon.</summary>
-        internal static ServerOf010 Start(int rtspPort, IList<byte[]> recordedFrames)
+        /// <summary>The server with the RTSP server on a free port, the channel's main stream in the format (H.264 unless told), and the frames recorded a tenth of a second apart from noon.</summary>
+        internal static ServerOf010 Start(int rtspPort, IList<byte[]> recordedFrames, VideoStreamFormats format = VideoStreamFormats.H264, bool isMjpegEnabled = false)
         {
             var server = new ServerOf010(
-                config => config.ChannelsConfig.SecChannels.Single().StreamsSettings[StreamTypes.MainStream].Parameters.StreamFormat = VideoStreamFormats.H264,
+                config => config.ChannelsConfig.SecChannels.Single().StreamsSettings[StreamTypes.MainStream].Parameters.StreamFormat = format,
                 prepareDataFolder: dataFolder =>
                 {
                     var settings = new ServerSettings { IsDortevikIntegrationEnabled = true };
                     settings.RtspServerSettings.IsEnabled = true;
                     settings.RtspServerSettings.Port = rtspPort;
+                    settings.RtspServerSettings.IsMjpegEnabled = isMjpegEnabled;
                     File.WriteAllText(Path.Combine(dataFolder, "ServerSettings.json"), JsonConvert.SerializeObject(settings));
                     Directory.CreateDirectory(Path.Combine(dataFolder, "Archive"));
                     using (var writer = new BinaryWriter(File.Create(Path.Combine(dataFolder, "Archive", ServerOf010.ChannelId + ".frames"))))
@@ -66,6 +67,36 @@ namespace Gardalor010.Tests
 
                 string probed = Run("ffprobe", "-v error -show_entries stream=codec_name,width,height -of compact \"" + url.Replace("rtsp://", "rtsp://admin:pw@") + "\"");
                 Assert.Equal("stream|codec_name=h264|width=320|height=240", probed.Trim());
+            }
+        }
+
+        [Fact]
+        public void MjpegChannelsAreSentAsRtpJpegOnlyWhereTheSettingsAllowIt()
+        {
+            var jpegs = new List<byte[]>();
+            for (int i = 0; i < 5; i++)
+            {
+                using (var bitmap = new System.Drawing.Bitmap(64, 48))
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                using (var jpeg = new MemoryStream())
+                {
+                    graphics.Clear(System.Drawing.Color.FromArgb(40 * i, 100, 200));
+                    bitmap.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    jpegs.Add(jpeg.ToArray());
+                }
+            }
+            int port = NativeRequestsTests.FreePort();
+            using (Start(port, jpegs, VideoStreamFormats.MJPEG, true))
+            {
+                string url = "rtsp://admin:pw@127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId + "&mode=archive";
+                Assert.Equal("stream|codec_name=mjpeg|width=64|height=48", Run("ffprobe", "-v error -show_entries stream=codec_name,width,height -of compact \"" + url + "\"").Trim());
+            }
+            port = NativeRequestsTests.FreePort();
+            using (Start(port, jpegs, VideoStreamFormats.MJPEG))
+            using (var client = new RtspTestClient(port))
+            {
+                string url = "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId + "&mode=archive&login=admin&password=pw";
+                Assert.StartsWith("RTSP/1.0 404 Not Found", client.Send("DESCRIBE", url));
             }
         }
 

@@ -8,8 +8,9 @@ using Gardalor.Config;
 /// One track's RTP stream to one client (RFC 3550) over the RTSP connection: each frame becomes RTP
 /// packets of at most the payload size, framed for the interleaved channel ('$', channel, length).
 /// H.264 (RFC 6184) and H.265 (RFC 7798) frames are split into their NAL units (Annex B start codes);
-/// a unit too big for one packet goes in fragmentation units. Other frames are cut into pieces. The
-/// last packet of a frame has the marker bit.
+/// a unit too big for one packet goes in fragmentation units. JPEG frames (RFC 2435) go as their
+/// scan data behind the JPEG header, the quantization tables in the first packet. Other frames are cut
+/// into pieces. The last packet of a frame has the marker bit.
 /// </summary>
 internal class RtpMediaPacket : IMediaPacket
 {
@@ -21,7 +22,7 @@ internal class RtpMediaPacket : IMediaPacket
     {
         _track = track;
         Channel = channel;
-        PayloadType = RtspTrack.DynamicPayloadType;
+        PayloadType = track.PayloadType;
         var random = new byte[10];
         using (RandomNumberGenerator generator = RandomNumberGenerator.Create())
         {
@@ -59,6 +60,10 @@ internal class RtpMediaPacket : IMediaPacket
             {
                 AddNalUnit(payloads, unit, headerLength, maxPayload);
             }
+        }
+        else if (_track.Format == VideoStreamFormats.MJPEG)
+        {
+            JpegPayload.Split(frame, maxPayload, payloads);
         }
         else
         {

@@ -52,7 +52,7 @@ internal class RtspPacketBuilder : IPacketBuilder
             return null;
         }
         VideoStreamFormats format = _channelAccessService.GetChannelVideoStreamFormat(channel, parameters.StreamType);
-        if (!RtspTrack.IsSupported(format))
+        if (!RtspTrack.IsSupported(format, _channelAccessService.IsMjpegAllowed))
         {
             return null;
         }

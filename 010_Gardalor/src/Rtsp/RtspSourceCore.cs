@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using Gardalor;
+using Gardalor.Archiving;
 using Gardalor.ClientServer.Rtsp.Exceptions;
 using Gardalor.Frames;
 using Gardalor.RealTimeFrameProviding;
@@ -10,7 +11,8 @@ using Gardalor.RealTimeFrameProviding;
 /// Plays one channel's stream to the receivers attached to it. Live, it hands on each frame the
 /// server's live sink gets for the channel. Archive, it reads the recorded frames from the start time
 /// on through the server's archive reader (RawFrameReader over a RealTimeFrameSource) and hands each
-/// on when it is due at the asked speed. Closed fires once, when the archive ended or reading failed,
+/// on when it is due at the asked speed. MJPEG frames are re-encoded first (MjpegTranscoder), so the
+/// clients get baseline JPEG. Closed fires once, when the archive ended or reading failed,
 /// or when no receiver is left (CancelStrategyForUnconnected); Dispose stops it without Closed.
 /// </summary>
 internal class RtspSourceCore : IDisposable
@@ -19,6 +21,7 @@ internal class RtspSourceCore : IDisposable
     private readonly List<ArchiveFrameReceiver> _receivers = new List<ArchiveFrameReceiver>();
     private readonly CancellationTokenSource _cancel = new CancellationTokenSource();
     private readonly Guid _channelId;
+    private readonly bool _isMjpeg;
     private RawFrameReader _archiveReader;
     private Thread _archiveThread;
     private int _closed;
@@ -33,6 +36,7 @@ internal class RtspSourceCore : IDisposable
             throw new RtspException("Channel not found");
         }
         _channelId = channel.Id;
+        _isMjpeg = channelAccessService.GetChannelVideoStreamFormat(channel, rtspQueryParams.StreamType) == Gardalor.Config.VideoStreamFormats.MJPEG;
         CurrentState = new ArchiveRecordSet(rtspQueryParams, channel.Id);
         if (!CurrentState.IsArchiveMode)
         {
@@ -116,6 +120,19 @@ internal class RtspSourceCore : IDisposable
 
     private void Distribute(byte[] data, DateTime timeStamp)
     {
+        if (_isMjpeg)
+        {
+            try
+            {
+                var frame = new FrameRef(new[] { new RawFrameWrapper(Gardalor.Archiving.FrameTypes.Video, timeStamp, data) }, _channelId);
+                data = MjpegTranscoder.TranscodeMjpeg(frame).FrameWrapper.Data;
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException(ex, "A JPEG frame of channel " + _channelId + " could not be re-encoded");
+                return;
+            }
+        }
         foreach (ArchiveFrameReceiver receiver in GetReceivers())
         {
             receiver.Push(data, timeStamp);

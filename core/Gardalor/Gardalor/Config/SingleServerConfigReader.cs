@@ -12,6 +12,11 @@ namespace Gardalor.Config
         private readonly string _host;
         private readonly int _port;
 
+        /// <summary>A reader of a program that runs no server (the client binds one): it has no config and names no server.</summary>
+        public SingleServerConfigReader()
+        {
+        }
+
         public SingleServerConfigReader(ICommonConfigReader commonConfigReader, string host, int port)
         {
             _commonConfigReader = commonConfigReader;
@@ -28,6 +33,10 @@ namespace Gardalor.Config
 
         public SingleServerConfig TryGetSingleServerConfig()
         {
+            if (_commonConfigReader == null)
+            {
+                return null;
+            }
             try
             {
                 return new SingleServerConfig { Config = _commonConfigReader.GetCommonConfig() };
