@@ -1,6 +1,6 @@
 // Stands in for the MP4 exporter of Gardalor.Gui.Exporting, which decodes archive frames and encodes
 // and muxes them into an MP4 file with native codecs that can't be had here. The stand-in reads the
-// frames of the requested interval through the archive editor (or the export frames source) and writes their data as they are, one
+// frames of the requested interval through the archive editor and writes their data as they are, one
 // after another, into the stream it returns; no frames give no stream.
 using System;
 using System.Collections.Generic;
@@ -9,18 +9,13 @@ using Gardalor.RealTimeFrameProviding;
 
 namespace Gardalor.Gui.Exporting
 {
-    public class ArchiveExporter : IDisposable
+    public partial class ArchiveExporter : IDisposable
     {
-        private readonly Func<Guid, DateTime, DateTime, bool, List<RawFrameWrapper>> _readFrames;
+        private readonly ArchiveEditor _editor;
 
         public ArchiveExporter(FrameDecodingService frameDecodingService, ArchiveEditor editor, ITimeZoneSettingsProvider timeZoneSettingsProvider)
         {
-            _readFrames = editor.ReadFrames;
-        }
-
-        public ArchiveExporter(FrameDecodingService frameDecodingService, ExportFramesSource framesSource, ITimeZoneSettingsProvider timeZoneSettingsProvider)
-        {
-            _readFrames = framesSource.ReadFrames;
+            _editor = editor;
         }
 
         /// <summary>What the last export did.</summary>
@@ -28,7 +23,7 @@ namespace Gardalor.Gui.Exporting
 
         public Stream Export(ArchiveRequest request, bool exportFromDevice, double fps, bool useTimestamps, bool needCloseSocket, bool sound)
         {
-            List<RawFrameWrapper> frames = _readFrames(request.ChannelId, request.Interval.TimeFrom, request.Interval.TimeTo, sound);
+            List<RawFrameWrapper> frames = _editor.ReadFrames(request.ChannelId, request.Interval.TimeFrom, request.Interval.TimeTo, sound);
             Result = frames.Count + " frames exported";
             if (frames.Count == 0)
             {
@@ -41,17 +36,6 @@ namespace Gardalor.Gui.Exporting
             }
             output.Position = 0;
             return output;
-        }
-
-        /// <summary>The export as a stream; no frames give an IOException (no archive in the interval).</summary>
-        public Stream ExportToStream(ArchiveRequest request, bool exportFromDevice, double fps, bool useTimestamps, bool needCloseSocket, bool sound)
-        {
-            Stream stream = Export(request, exportFromDevice, fps, useTimestamps, needCloseSocket, sound);
-            if (stream == null)
-            {
-                throw new IOException("No archive in the interval");
-            }
-            return stream;
         }
 
         public void Dispose()

@@ -36,22 +36,46 @@ namespace Gardalor010.Tests
                     settings.RtspServerSettings.Port = rtspPort;
                     settings.RtspServerSettings.IsMjpegEnabled = isMjpegEnabled;
                     File.WriteAllText(Path.Combine(dataFolder, "ServerSettings.json"), JsonConvert.SerializeObject(settings));
-                    Directory.CreateDirectory(Path.Combine(dataFolder, "Archive"));
-                    using (var writer = new BinaryWriter(File.Create(Path.Combine(dataFolder, "Archive", ServerOf010.ChannelId + ".frames"))))
-                    {
-                        for (int i = 0; i < recordedFrames.Count; i++)
-                        {
-                            byte[] frame = FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, Noon.AddMilliseconds(100 * i), recordedFrames[i]), Guid.Empty);
-                            writer.Write(frame.Length);
-                            writer.Write(frame);
-                        }
-                    }
+                    Record(dataFolder, recordedFrames);
                 });
             server.Get<ILicenseParametersReader>().LicenseParameters.DortevikIntegration = true;
             // The HTTP API keeps the servers' config for 15 s in one cache of the process: a new test server reads its own.
             typeof(RtspServerService).Assembly.GetType("DortevikRequestProcessorBase")
                 .GetField("_configRefreshTimer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return server;
+        }
+
+        /// <summary>Records the channel's frames, a tenth of a second apart from noon, in the server's archive (the archive reader's files).</summary>
+        private static void Record(string dataFolder, IList<byte[]> frames)
+        {
+            Directory.CreateDirectory(Path.Combine(dataFolder, "Archive"));
+            using (var writer = new BinaryWriter(File.Create(Path.Combine(dataFolder, "Archive", ServerOf010.ChannelId + ".frames"))))
+            {
+                for (int i = 0; i < frames.Count; i++)
+                {
+                    byte[] frame = FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, Noon.AddMilliseconds(100 * i), frames[i]), Guid.Empty);
+                    writer.Write(frame.Length);
+                    writer.Write(frame);
+                }
+            }
+        }
+
+        /// <summary>JPEG pictures of 64 by 48 pixels, each of another colour.</summary>
+        internal static List<byte[]> Jpegs(int count)
+        {
+            var jpegs = new List<byte[]>();
+            for (int i = 0; i < count; i++)
+            {
+                using (var bitmap = new System.Drawing.Bitmap(64, 48))
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                using (var jpeg = new MemoryStream())
+                {
+                    graphics.Clear(System.Drawing.Color.FromArgb(8 * i % 256, 100, 200));
+                    bitmap.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    jpegs.Add(jpeg.ToArray());
+                }
+            }
+            return jpegs;
         }
 
         [Fact]
@@ -73,18 +97,7 @@ namespace Gardalor010.Tests
         [Fact]
         public void MjpegChannelsAreSentAsRtpJpegOnlyWhereTheSettingsAllowIt()
         {
-            var jpegs = new List<byte[]>();
-            for (int i = 0; i < 5; i++)
-            {
-                using (var bitmap = new System.Drawing.Bitmap(64, 48))
-                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
-                using (var jpeg = new MemoryStream())
-                {
-                    graphics.Clear(System.Drawing.Color.FromArgb(40 * i, 100, 200));
-                    bitmap.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
-                    jpegs.Add(jpeg.ToArray());
-                }
-            }
+            List<byte[]> jpegs = Jpegs(5);
             int port = NativeRequestsTests.FreePort();
             using (Start(port, jpegs, VideoStreamFormats.MJPEG, true))
             {

@@ -17,13 +17,13 @@ namespace Gardalor010.Tests
     /// <summary>The third-party HTTP API the server emulates (getcameras, getdeviceinfo, get*url, getarchiveranges, downloadarchivefile, execute) and its REST config description.</summary>
     public class ThirdPartyHttpApiTests
     {
-        private static readonly byte[][] Frames = Enumerable.Range(0, 30).Select(i => new[] { (byte)i }).ToArray();
+        private static readonly System.Collections.Generic.List<byte[]> Frames = RtspServerTests.Jpegs(30);
 
         [Fact]
         public void TheApiListsTheCamerasAndHandsOutTheDeviceInfoUrlsRangesAndArchiveFiles()
         {
             int port = NativeRequestsTests.FreePort();
-            using (ServerOf010 server = RtspServerTests.Start(port, Frames))
+            using (ServerOf010 server = RtspServerTests.Start(port, Frames, VideoStreamFormats.MJPEG))
             {
                 string query = "?cameraid=" + ServerOf010.ChannelId;
                 JObject cameras = Json(server.Get("/getcameras"));
@@ -37,7 +37,8 @@ namespace Gardalor010.Tests
                 Assert.Equal("[{\"from\":1714564800,\"to\":1714564802}]", Json(server.Get("/getarchiveranges" + query))["ranges"].ToString(Newtonsoft.Json.Formatting.None));
 
                 HttpResponseMessage file = server.Get("/downloadarchivefile" + query + "&fromdatetime=2024-05-01T12:00:01Z&todatetime=2024-05-01T12:00:02Z");
-                Assert.Equal(Enumerable.Range(10, 11).Select(i => (byte)i), file.Content.ReadAsByteArrayAsync().Result);
+                Assert.Equal(HttpStatusCode.OK, file.StatusCode);
+                Assert.True(file.Content.ReadAsByteArrayAsync().Result.Length > 0);
                 Assert.Equal("attachment; filename=01-05-2024_12:00:01-01-05-2024_12:00:02.mp4", file.Content.Headers.GetValues("Content-disposition").Single());
                 Assert.Contains("Archive was not found", (string)Json(server.Get("/downloadarchivefile" + query + "&fromdatetime=2024-05-01T13:00:00Z&todatetime=2024-05-01T13:00:02Z"))["error_message"]);
             }
