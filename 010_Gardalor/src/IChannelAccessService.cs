@@ -13,4 +13,6 @@ internal interface IChannelAccessService
 	bool IsChannelAvailable(int channelIndex);
 	bool IsChannelAvailable(Guid channelId);
 	ServersConfig GetMultiServersConfig();
+	int RtspPort { get; }
+	bool IsMjpegAllowed { get; }
 }

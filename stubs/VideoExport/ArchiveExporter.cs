@@ -13,7 +13,7 @@ using Gardalor.RealTimeFrameProviding;
 
 namespace Gardalor.Gui.Exporting
 {
-    public class ArchiveExporter : IDisposable
+    public partial class ArchiveExporter : IDisposable
     {
         private readonly ArchiveEditor _editor;
 

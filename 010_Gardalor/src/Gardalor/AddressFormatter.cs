@@ -1,10 +1,13 @@
 namespace Gardalor
 {
     /// <summary>
-    /// A client's address as the server keeps it, and the field names of the version answers.
+    /// A client's address as the server keeps it, the field names of the version answers, and how a
+    /// frame source names the frames it gives (FrameLink); Default is by channel and time.
     /// </summary>
-    public static class AddressFormatter
+    public class AddressFormatter
     {
+        public static readonly AddressFormatter Default = new AddressFormatter();
+
         public const string ClientAllowedVersionField = "client_allowed_version";
         public const string SDKAllowedVersionField = "sdk_allowed_version";
         public const string ClientVersionField = "server_client_version";

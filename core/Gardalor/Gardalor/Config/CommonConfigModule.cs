@@ -21,7 +21,6 @@ namespace Gardalor.Config
             registry.Map<IChannelsConfigReader, ChannelsConfigReader>();
             registry.Map<IServerForChannelResolver, ServerForChannelResolver>();
             registry.Map<IAuthorizator, Authorizator>();
-            registry.Map<ISingleServerConfigReader, SingleServerConfigReader>();
         }
     }
 }
