@@ -4,18 +4,10 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Timers;
 using Gardalor;
-using Gardalor.Messages;
 using Gardalor.Analysis;
 using System.Runtime.InteropServices;
-using Common;
 using Localization;
-using Gardalor.Analysis.Tools.BlobTracker;
-using Gardalor.Analysis.Tools.Filters;
-using Gardalor.Analysis.Tools.AdvancedEdgeAffine;
-using Gardalor.Analysis.Tools.AdvancedEdge;
-using Gardalor.Analysis.Tools.ObjectsTracker;
 using Tampering.Common;
-using Keys = Common.Keys;
 
 public static class PluginLogging {
   private static IMcLogger _logger;
@@ -54,7 +46,7 @@ public class TamperingSettingsCompatibility : AnalystSettingsCompatibilityAttrib
   public override object Deserialize(byte[] data, SerializationBinder binder = null) {
     TamperingTypeBinder typeBinder = new TamperingTypeBinder();
 
-    return SettingsSerializer.Deserialize(data, typeBinder);
+    return SettingsSerializer.DeserializeByLegacyBer(data, typeBinder);
   }
 }
 

@@ -89,14 +89,14 @@ partial class SettingsWindow : INotifyPropertyChanged
                 }
                 else
                 {
-                    ErrorMessage = Strings.Plugins.NeuroLibFull ?? "";
+                    ErrorMessage = Strings.PluginsTables.Main.NeuroLibFull ?? "";
                     IsErrorOccured = true;
                 }
             }
             else
             {
                 IsErrorOccured = true;
-                ErrorMessage = Strings.Plugins.ServerConnectionError + " " + _host.ServerUrl;
+                ErrorMessage = Strings.PluginsTables.Main.ServerConnectionError + " " + _host.ServerUrl;
 
             }
         }

@@ -55,10 +55,10 @@ internal class SmokeFireWarningViewModel : BaseViewModel
         string warning = string.Empty;
 
         if (_processedExceptions.Contains(typeof(ModuleNotInstalledEvent)))
-            warning = warning + Strings.Plugins.NeuroLibFull + Environment.NewLine;
+            warning = warning + Strings.PluginsTables.Main.NeuroLibFull + Environment.NewLine;
 
         if (_processedExceptions.Contains(typeof(NnEngineNotInitializedEvent)))
-            warning = warning + Strings.Plugins.SmokeFireDetector.PluginName + Environment.NewLine + Strings.Plugins.NeuroLibShort + Environment.NewLine;
+            warning = warning + Strings.Plugins.SmokeFireDetector.PluginName + Environment.NewLine + Strings.PluginsTables.Main.NeuroLibShort + Environment.NewLine;
 
         if (_processedExceptions.Contains(typeof(GpuNotWorkingEvent)))
             warning = warning + Strings.FaceRecognitionPlugin.Visualiser.GpuErrorHeader + Environment.NewLine;

@@ -19,5 +19,9 @@ namespace Localization.Strings
         public class Catalog : FaceRecognitionPluginTables.Catalog
         {
         }
+
+        public class Visualiser : FaceRecognitionPluginTables.Visualiser
+        {
+        }
     }
 }
