@@ -15,7 +15,7 @@ public class LegacyAnalystSettingsAttribute : AnalystSettingsCompatibilityAttrib
 
         var amalgamatedBinder = new CompositeSerializationBinder(serializationBinders);
         
-        return ObjectSerializer.BinaryDeserialize(serializedAnalystSettings, amalgamatedBinder);
+        return SettingsSerializer.DeserializeByLegacyBer(serializedAnalystSettings, amalgamatedBinder);
     }
 }
 

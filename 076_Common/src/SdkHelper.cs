@@ -15,4 +15,6 @@ public struct ChannelCountSample
     public long InCount;
     public long OutCount;
     public long Duration;
+
+    public DateTime Time => TimepointUtc;
 }

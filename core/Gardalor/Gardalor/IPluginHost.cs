@@ -35,6 +35,11 @@ namespace Gardalor
         /// </summary>
         void RegisterClientMenuItem(Type menuItemType);
 
+        /// <summary>
+        /// The converter that gives events of the type their API form.
+        /// </summary>
+        void RegisterEventToDtoConverter(Type eventType, Events.Dto.IEventToDtoConverter converter);
+
         IMcLogMgr GetLogManager();
 
         IJsonConverter GetJsonConverter();

@@ -49,6 +49,11 @@ namespace Gardalor
         public List<Type> ClientMenuItems { get; } = new List<Type>();
 
         /// <summary>
+        /// The converter of each event type that has one, which gives its events their API form.
+        /// </summary>
+        public Dictionary<Type, Events.Dto.IEventToDtoConverter> EventToDtoConverters { get; } = new Dictionary<Type, Events.Dto.IEventToDtoConverter>();
+
+        /// <summary>
         /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
         /// </summary>
         public void LoadPlugins(string folder)
@@ -175,6 +180,11 @@ namespace Gardalor
         public void RegisterClientMenuItem(Type menuItemType)
         {
             Add(ClientMenuItems, menuItemType);
+        }
+
+        public void RegisterEventToDtoConverter(Type eventType, Events.Dto.IEventToDtoConverter converter)
+        {
+            EventToDtoConverters[eventType] = converter;
         }
 
         public IMcLogMgr GetLogManager()

@@ -15,5 +15,9 @@ namespace Gardalor.ScheduledReports
         public DateTime PeriodStart { get; }
 
         public TimeSpan PeriodLength { get; }
+
+        public DateTime StartTimeUtc => PeriodStart;
+
+        public DateTime EndTimeUtc => PeriodStart + PeriodLength;
     }
 }
