@@ -6,5 +6,8 @@ namespace Gardalor
     public interface IMcLogMgr : IMcLogger
     {
         IMcLogger GetLogger(string name);
+
+        /// <summary>Opens the named log; the loggers of that name write to it.</summary>
+        IMcLogger CreateLogger(string name);
     }
 }

@@ -36,6 +36,11 @@ namespace Gardalor
         void RegisterClientMenuItem(Type menuItemType);
 
         /// <summary>
+        /// A service that finds and runs input controllers (joysticks, PTZ keyboards) for the program's PTZ control.
+        /// </summary>
+        void RegisterInputControllerService(Type serviceType);
+
+        /// <summary>
         /// The converter that gives events of the type their API form.
         /// </summary>
         void RegisterEventToDtoConverter(Type eventType, Events.Dto.IEventToDtoConverter converter);

@@ -28,6 +28,12 @@ namespace Gardalor
             return new McLogger(this, name);
         }
 
+        /// <summary>All the program's loggers write to its one log, so opening a named log is getting its logger.</summary>
+        public IMcLogger CreateLogger(string name)
+        {
+            return GetLogger(name);
+        }
+
         public void LogInfo(string message)
         {
             Write("INFO", "Main", message);

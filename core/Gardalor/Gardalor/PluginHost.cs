@@ -48,6 +48,8 @@ namespace Gardalor
 
         public List<Type> ClientMenuItems { get; } = new List<Type>();
 
+        public List<Type> InputControllerServices { get; } = new List<Type>();
+
         /// <summary>
         /// The converter of each event type that has one, which gives its events their API form.
         /// </summary>
@@ -180,6 +182,11 @@ namespace Gardalor
         public void RegisterClientMenuItem(Type menuItemType)
         {
             Add(ClientMenuItems, menuItemType);
+        }
+
+        public void RegisterInputControllerService(Type serviceType)
+        {
+            Add(InputControllerServices, serviceType);
         }
 
         public void RegisterEventToDtoConverter(Type eventType, Events.Dto.IEventToDtoConverter converter)
