@@ -46,9 +46,35 @@ namespace GUISDK
 
         public byte[,] Map { get; set; }
 
+        /// <summary>
+        /// The zone over a frame's pixels (pixelMap[y, x] above zero inside), made by InitPixelMap for the
+        /// frame size; not stored with the zone.
+        /// </summary>
+        [NonSerialized]
+        [Newtonsoft.Json.JsonIgnore]
+        public byte[,] pixelMap;
+
         public int MapWidth => Map.GetLength(1);
 
         public int MapHeight => Map.GetLength(0);
+
+        /// <summary>Makes pixelMap for frames of the size, each pixel taking its cell's mark; kept while the size stays.</summary>
+        public void InitPixelMap(int width, int height)
+        {
+            if (pixelMap != null && pixelMap.GetLength(0) == height && pixelMap.GetLength(1) == width)
+            {
+                return;
+            }
+            var map = new byte[height, width];
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    map[y, x] = Map[y * MapHeight / height, x * MapWidth / width];
+                }
+            }
+            pixelMap = map;
+        }
 
         public bool IsMapEmpty()
         {

@@ -7,6 +7,9 @@ namespace GUISDK.Themes
     /// </summary>
     public static class StyleDictionary
     {
+        /// <summary>The opacity of the dark backings under an overlay's labels.</summary>
+        public const double ComponentOpacity = 0.5;
+
         public static Brush BlueBrush { get; } = Frozen(Color.FromRgb(0x1E, 0x88, 0xE5));
 
         public static SolidColorBrush OrangeBrush { get; } = Frozen(Color.FromRgb(0xFB, 0x8C, 0x00));

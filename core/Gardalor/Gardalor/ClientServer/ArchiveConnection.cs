@@ -36,6 +36,7 @@ namespace Gardalor.ClientServer
             }
             catch (Exception ex) when (ex is HttpRequestException || ex is OperationCanceledException)
             {
+                IsServerReached = false;
                 throw new ServerConnectionException("Server " + url + " is not reachable: " + ex.Message, ex);
             }
             if (!_response.IsSuccessStatusCode)
@@ -44,10 +45,14 @@ namespace Gardalor.ClientServer
                 _response.Dispose();
                 throw new ServerConnectionException("Server " + url + " answered " + (int)status + " " + status);
             }
+            IsServerReached = true;
             ServerProtocolVersion = HeaderValue(RequestSerializer.ProtocolVersionHeader);
             ServerProductType = HeaderValue(RequestSerializer.ProductTypeHeader);
             _reader = new StreamReader(_response.Content.ReadAsStreamAsync().GetAwaiter().GetResult(), Encoding.UTF8);
         }
+
+        /// <summary>The last request reached its server (true until a request fails to).</summary>
+        public static bool IsServerReached { get; private set; } = true;
 
         /// <summary>The protocol version the server named in its answer; null when it named none.</summary>
         public string ServerProtocolVersion { get; }
