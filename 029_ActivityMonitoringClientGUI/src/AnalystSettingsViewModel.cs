@@ -298,7 +298,7 @@ namespace ActivityMonitoring.Client.GUI
       OnPropertyChanged("ZonesList");
     }
 
-    protected override async Task<bool> CanSave()
+    protected override async Task<bool> TryProcessOkAsync()
     {
       // Saving is refused only if every zone has an empty map; a single drawn zone is enough.
       if (ZoneEditorVm.Zones.All(zone => zone.IsMapEmpty()))

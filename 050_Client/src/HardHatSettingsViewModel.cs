@@ -2,7 +2,6 @@ using Gardalor;
 using Gardalor.Analysis;
 using Gardalor.GUI;
 using CommonTools.Algorithms.Tracking;
-using CommonTools.Cameras;
 using GUISDK;
 using GUISDK.Controls;
 using GUISDK.GuiEngine;
@@ -185,7 +184,7 @@ internal class HardHatSettingsViewModel : ViewModelWithOkCancelOptions
     /// Saving is allowed only once the detection zone map has content; otherwise the user is told
     /// and false is returned.
     /// </summary>
-    protected override async Task<bool> IsZoneConfiguredAsync()
+    protected override async Task<bool> TryProcessOkAsync()
     {
         if (!DetectionZone.IsMapEmpty())
         {
@@ -232,12 +231,12 @@ internal class HardHatSettingsViewModel : ViewModelWithOkCancelOptions
 
     private void AddLineAlert(object parameter)
     {
-        AddAlert(AlertZoneType.Line);
+        AddAlert(AlertZoneType.LineIntersection);
     }
 
     private void AddZoneAlert(object parameter)
     {
-        AddAlert(AlertZoneType.Zone);
+        AddAlert(AlertZoneType.MovingInZone);
     }
 
     /// <summary>
@@ -276,7 +275,7 @@ internal class HardHatSettingsViewModel : ViewModelWithOkCancelOptions
                 }
                 else if (state.Value == 1)
                 {
-                    ErrorMessage = Localization.Strings.Plugins.NeuroLibFull ?? "";
+                    ErrorMessage = Localization.Strings.PluginsTables.Main.NeuroLibFull ?? "";
                     ErrorOccurred = true;
                 }
                 else if (state.Value == 2)
@@ -286,7 +285,7 @@ internal class HardHatSettingsViewModel : ViewModelWithOkCancelOptions
             }
             else
             {
-                ErrorMessage = string.Concat(Localization.Strings.Plugins.ServerConnectionError, " ", _settingsHost.ServerUrl);
+                ErrorMessage = string.Concat(Localization.Strings.PluginsTables.Main.ServerConnectionError, " ", _settingsHost.ServerUrl);
                 ErrorOccurred = true;
             }
         }

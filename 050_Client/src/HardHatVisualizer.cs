@@ -186,7 +186,7 @@ class HardHatVisualizer : PluginVisualiser
         }
     }
 
-    public override void ClearVisual()
+    public override void Clear()
     {
         // Opening and closing at once leaves the visual empty.
         _drawingVisual.RenderOpen().Close();

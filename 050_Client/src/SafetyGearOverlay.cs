@@ -240,14 +240,14 @@ static class SafetyGearOverlay
 		Point startPoint = default(Point), endPoint = default(Point), point1 = default(Point), point2 = default(Point), point3 = default(Point), point4 = default(Point);
 		// Each direction suppresses the opposite arrow, and any other direction value draws both
 		// arrows.
-		if (alertedZone.Direction != AlertZoneDirection.LeftToRight)
+		if (alertedZone.Direction != AlertZoneDirection.DirectionOne)
 		{
 			DrawArrowHelper.GetArrowCrd(true, P1.X, P1.Y, P2.X, P2.Y, ref startPoint, ref endPoint, ref point1, ref point2, ref point3, ref point4);
 			drawingContext.DrawLine(pen0, startPoint, endPoint);
 			drawingContext.DrawLine(pen0, point1, point2);
 			drawingContext.DrawLine(pen0, point3, point4);
 		}
-		if (alertedZone.Direction != AlertZoneDirection.RightToLeft)
+		if (alertedZone.Direction != AlertZoneDirection.DirectionSecond)
 		{
 			DrawArrowHelper.GetArrowCrd(false, P1.X, P1.Y, P2.X, P2.Y, ref startPoint, ref endPoint, ref point1, ref point2, ref point3, ref point4);
 			drawingContext.DrawLine(pen0, startPoint, endPoint);
