@@ -4,6 +4,7 @@ namespace ActivityMonitoring.Client.GUI.Report
   using System.Collections.Generic;
   using System.Windows;
   using Gardalor;
+  using Gardalor.GUI;
   using Gardalor.Archiving;
   using Gardalor.GUI.Reports;
   using Gardalor.Action_;
@@ -12,7 +13,6 @@ namespace ActivityMonitoring.Client.GUI.Report
   using GUISDK.Helpers;
   using GUISDK.Reports;
   using Localization;
-  using CommonTools.TypeHelpers;
   using Microsoft.Win32;
   using System.Windows.Controls.DataVisualization.Charting;
   using ActivityMonitoring.Common;

@@ -21,6 +21,9 @@ namespace GUISDK
         /// <summary>A channel of the configuration's channels tree: Channel under the names the cameras, automation and analytics trees read.</summary>
         Item = Channel,
         Camera = Channel,
-        SecChannel = Channel
+        SecChannel = Channel,
+
+        /// <summary>One zone of a channel: CameraOneZone under the name the reports read.</summary>
+        Zone = CameraOneZone
     }
 }

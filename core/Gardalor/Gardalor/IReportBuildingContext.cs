@@ -7,5 +7,8 @@ namespace Gardalor
     {
         /// <summary>Throws OperationCanceledException when the build was cancelled.</summary>
         void ThrowIfCancellationRequested();
+
+        /// <summary>Runs the action on the thread that started the build (the screen's) and waits for it.</summary>
+        void InvokeUiSync(System.Action action);
     }
 }

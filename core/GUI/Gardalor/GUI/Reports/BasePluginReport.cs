@@ -20,7 +20,8 @@ namespace Gardalor.GUI.Reports
 
         public abstract Guid PluginId { get; }
 
-        public abstract string ButtonReportText { get; }
+        /// <summary>The text of the client's build button: "Build report" unless the report names its own.</summary>
+        public virtual string ButtonReportText => Localization.Strings.GUI.Report.BuildReport;
 
         public virtual bool IsAutoBuildReportAtStartup => false;
 
@@ -44,7 +45,7 @@ namespace Gardalor.GUI.Reports
             }
 
             TReportState reportState = CreateReportState();
-            var context = new ReportBuildingContext(cancellationToken);
+            var context = new ReportBuildingContext(cancellationToken, System.Windows.Threading.Dispatcher.FromThread(Thread.CurrentThread));
             return Task.Run(() => BuildReportInBackgroundThread(reportState, context), cancellationToken);
         }
 
@@ -68,13 +69,32 @@ namespace Gardalor.GUI.Reports
             SuccesCompleted?.Invoke();
         }
 
+        /// <summary>Tells the user the message, over the window that holds the control.</summary>
+        protected void ShowInfo(System.Windows.DependencyObject control, string message)
+        {
+            GUISDK.Controls.McMessageBox.ShowInfo(control, message);
+        }
+
         private sealed class ReportBuildingContext : IReportBuildingContext
         {
             private readonly CancellationToken _cancellationToken;
+            private readonly System.Windows.Threading.Dispatcher _uiDispatcher;
 
-            public ReportBuildingContext(CancellationToken cancellationToken)
+            public ReportBuildingContext(CancellationToken cancellationToken, System.Windows.Threading.Dispatcher uiDispatcher)
             {
                 _cancellationToken = cancellationToken;
+                _uiDispatcher = uiDispatcher;
+            }
+
+            /// <summary>Without a dispatcher on the starting thread (no screen), the action runs on the worker.</summary>
+            public void InvokeUiSync(Action action)
+            {
+                if (_uiDispatcher == null || _uiDispatcher.CheckAccess())
+                {
+                    action();
+                    return;
+                }
+                _uiDispatcher.Invoke(action);
             }
 
             public void ThrowIfCancellationRequested()
