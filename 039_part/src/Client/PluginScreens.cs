@@ -56,11 +56,22 @@ internal class PluginScreens : IPluginInteractionController
     public IPluginReport OpenReport(Type reportType, IPluginReportSettings pluginReportSettings)
     {
         CloseReport();
-        var report = (IPluginReport)Activator.CreateInstance(reportType, true);
+        var report = (IPluginReport)CreateReport(reportType);
         report.Initialize(_pluginToolSet, pluginReportSettings ?? new DefaultReportSettings(), _fullScreenController);
         OpenedReport = report;
         ReportOpened?.Invoke(report);
         return report;
+    }
+
+    /// <summary>
+    /// A report is made with its parameterless constructor; a report whose constructor takes helpers
+    /// of its own (the heat maps report its ArchiveIntervalsReceiver) gets each made the same way.
+    /// </summary>
+    private static object CreateReport(Type reportType)
+    {
+        ConstructorInfo constructor = reportType.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .OrderBy(c => c.GetParameters().Length).First();
+        return constructor.Invoke(constructor.GetParameters().Select(parameter => Activator.CreateInstance(parameter.ParameterType, true)).ToArray());
     }
 
     /// <summary>Opens the first registered report attached to the plug-in; none is opened when it has none.</summary>

@@ -33,6 +33,32 @@ namespace GUISDK
             _root.Children.Clear();
         }
 
+        /// <summary>The checked nodes that hold no others (channels, zones), top to bottom.</summary>
+        public System.Collections.Generic.List<TreeViewModel> CheckedLeafs
+        {
+            get
+            {
+                var leafs = new System.Collections.Generic.List<TreeViewModel>();
+                AddCheckedLeafs(_root, leafs);
+                return leafs;
+            }
+        }
+
+        private static void AddCheckedLeafs(TreeViewModel node, System.Collections.Generic.List<TreeViewModel> leafs)
+        {
+            foreach (TreeViewModel child in node.Children)
+            {
+                if (child.Children.Count > 0)
+                {
+                    AddCheckedLeafs(child, leafs);
+                }
+                else if ((child as Controls.Trees.ViewModels.TreeViewModels.CheckableTreeViewModelWithIcon)?.IsChecked == true)
+                {
+                    leafs.Add(child);
+                }
+            }
+        }
+
         public void ExpandAllTree(bool isExpanded)
         {
             _root.SetExpandRecursiveFromParent(isExpanded);
