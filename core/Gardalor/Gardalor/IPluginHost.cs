@@ -35,6 +35,16 @@ namespace Gardalor
         /// </summary>
         void RegisterClientMenuItem(Type menuItemType);
 
+        /// <summary>
+        /// A service that finds and runs input controllers (joysticks, PTZ keyboards) for the program's PTZ control.
+        /// </summary>
+        void RegisterInputControllerService(Type serviceType);
+
+        /// <summary>
+        /// The converter that gives events of the type their API form.
+        /// </summary>
+        void RegisterEventToDtoConverter(Type eventType, Events.Dto.IEventToDtoConverter converter);
+
         IMcLogMgr GetLogManager();
 
         IJsonConverter GetJsonConverter();

@@ -51,6 +51,13 @@ namespace Gardalor
         /// <summary>The face providers of the outside systems, by the outside system's id.</summary>
         public Dictionary<Guid, ExternalSystemSync.IExternalFaceProviderFactory> ExternalFaceProviderFactories { get; } = new Dictionary<Guid, ExternalSystemSync.IExternalFaceProviderFactory>();
 
+        public List<Type> InputControllerServices { get; } = new List<Type>();
+
+        /// <summary>
+        /// The converter of each event type that has one, which gives its events their API form.
+        /// </summary>
+        public Dictionary<Type, Events.Dto.IEventToDtoConverter> EventToDtoConverters { get; } = new Dictionary<Type, Events.Dto.IEventToDtoConverter>();
+
         /// <summary>
         /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
         /// </summary>
@@ -183,6 +190,16 @@ namespace Gardalor
         public void RegisterExternalFaceProviderFactory(Guid externalSystemId, ExternalSystemSync.IExternalFaceProviderFactory factory)
         {
             ExternalFaceProviderFactories[externalSystemId] = factory;
+        }
+
+        public void RegisterInputControllerService(Type serviceType)
+        {
+            Add(InputControllerServices, serviceType);
+        }
+
+        public void RegisterEventToDtoConverter(Type eventType, Events.Dto.IEventToDtoConverter converter)
+        {
+            EventToDtoConverters[eventType] = converter;
         }
 
         public IMcLogMgr GetLogManager()

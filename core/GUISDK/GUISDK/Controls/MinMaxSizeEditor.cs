@@ -1,19 +1,27 @@
 using System;
+using System.Windows.Controls;
 
 namespace GUISDK.Controls
 {
     /// <summary>
-    /// The min/max object size editor as a control of a settings window: the fields of the
-    /// <see cref="MinMaxSizeEditorVm"/> in its DataContext, for the channel the window plays.
+    /// The smallest and largest object's sizes (a <see cref="MinMaxSizeEditorVm"/> as DataContext) beside
+    /// the live video of the channel they are set for.
     /// </summary>
-    public class MinMaxSizeEditor : MinMaxSizeEditorView
+    public class MinMaxSizeEditor : DockPanel
     {
-        /// <summary>The channel whose frame the sizes are measured on; empty until PlayChannel.</summary>
-        public Guid ChannelId { get; private set; }
+        private readonly PluginRtVideoViewer _video = new PluginRtVideoViewer { MinWidth = 320, MinHeight = 240 };
+
+        public MinMaxSizeEditor()
+        {
+            var sizes = new MinMaxSizeEditorView();
+            SetDock(sizes, Dock.Right);
+            Children.Add(sizes);
+            Children.Add(_video);
+        }
 
         public void PlayChannel(Guid channelId)
         {
-            ChannelId = channelId;
+            _video.Play(channelId);
         }
     }
 }
