@@ -1,11 +1,7 @@
 using System.Collections.Concurrent;
 
-using AD;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Config;
-using Common.Logging;
-using Gardalor.VideoAnalytics.Common;
-using Common.IPCBus;
 using System.Windows.Threading;
 
 /// <summary>
@@ -13,14 +9,14 @@ using System.Windows.Threading;
 /// </summary>
 public  class CameraAnalyserFactory : 
     Gardalor.IService
-    , ICameraAnalyserFactory
+    , ICameraAnalyserProvider
 {
     #region Fields
 
     private readonly Gardalor.RealTimeFrameProviding.IRtChannelsProvider _rtChannelsProvider;
 
-    private readonly IVideoAnalyticsEventHandler _videoAnalyticsServerEventsDistributor;
-    private readonly ICoreEventsDistributor _coreEventsDistributor;
+    private readonly IVideoAnalyticsEventListener _videoAnalyticsServerEventsDistributor;
+    private readonly CoreEventsDistributor _coreEventsDistributor;
     private readonly IVideoAnalyticsServerConnectionFactory _videoAnalyticsServerConnectionFactory;
 
     #endregion
@@ -32,8 +28,8 @@ public  class CameraAnalyserFactory :
     /// </summary>
     public CameraAnalyserFactory(
         Gardalor.RealTimeFrameProviding.IRtChannelsProvider rtChannelsProvider,
-        IVideoAnalyticsEventHandler videoAnalyticsServerEventsDistributor,
-        ICoreEventsDistributor coreEventsDistributor,
+        IVideoAnalyticsEventListener videoAnalyticsServerEventsDistributor,
+        CoreEventsDistributor coreEventsDistributor,
         IVideoAnalyticsServerConnectionFactory videoAnalyticsServerConnectionFactory)
     {
         _rtChannelsProvider = rtChannelsProvider;
@@ -51,7 +47,7 @@ public  class CameraAnalyserFactory :
         // channel gives two analysers sharing the same connection factory and event distributors.
         // The live channel is looked up by secChannel.Id at creation time, so secChannel must not
         // be null.
-        return new CameraAnalyser(
+        return new ServerConnectionAnalyser(
             _rtChannelsProvider.GetRealTimeCameraChannel(secChannel.Id), _videoAnalyticsServerConnectionFactory, 
             _videoAnalyticsServerEventsDistributor, _coreEventsDistributor);
     }

@@ -4,7 +4,6 @@ using Gardalor.Config;
 using Gardalor.ClientServer.Onvif.ServiceReferences.Receiver;
 using Gardalor.ClientServer.Onvif.ServiceReferences.Schema;
 using Gardalor.IpDevices;
-using Gardalor.IpDevices.Util;
 using IPAddress = Gardalor.ClientServer.Onvif.ServiceReferences.Schema.IPAddress;
 
 internal class ChannelStreamToken

@@ -90,7 +90,7 @@ internal static class CommandFactory
 
     public static BaseClientCommand CreateKeepAliveCommand()
     {
-        return new NetworkWebSockets.Dto.KeepAliveCommand()
+        return new Gardalor.ClientServer.WebSockets.KeepAliveCommand()
         {
             RequestId = Guid.NewGuid(),
             CommandType = Gardalor.ClientServer.WebSockets.CommandType.KeepAlive,
@@ -115,7 +115,7 @@ internal static class CommandFactory
         };
     }
 
-    public static BaseClientCommand ConstructExecutePluginCommand(PluginCommand pluginCommand)
+    public static BaseClientCommand ConstructExecutePluginCommand(PluginChannelCommand pluginCommand)
     {
         return new NetworkWebSockets.Dto.ExecutePluginCommandCommand()
         {

@@ -8,6 +8,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IPAddress = Gardalor.ClientServer.Onvif.ServiceReferences.Schema.IPAddress;
+using ChannelFullConfig = Gardalor.Config.ChannelConfig;
+using RTSPServerSettings = Gardalor.Config.RtspServerSettings;
 
 
 internal class OnvifChannelProvider
@@ -50,7 +52,7 @@ internal class OnvifChannelProvider
 		string uri = string.Format("rtsp://{0}:{1}/rtsp", (object)serverAddress, (object)this._rtspServerSettings.Port) + string.Format("?channelid={0}", (object)token.ChannelId) + "&login=onvif&password=" + this._onvifPasswordHash;
 		if (channel.IsSoundOn)
 			uri += "&sound=on";
-		string streamType = token.StreamType.ToString().ToLowerInvariant();
+		string streamType = RtspStreamTypeName(token.StreamType);
 		uri = uri + "&streamtype=" + streamType;
 		return uri;
 	}
@@ -83,6 +85,19 @@ internal class OnvifChannelProvider
 	private IEnumerable<SecChannel> GetEnabledSecChannels() => this._channelsConfigReader.GetAllConfigs().Where<
 		ChannelFullConfig>((x => x.Bindings.ServerId == this._currentServerId && !x.ChDef.IsDisabled))
 		.Select<ChannelFullConfig, SecChannel>((x => x.ChDef));
+
+	// The stream's name as the RTSP server reads it (RtspConnectionParameters); StreamTypes names each
+	// stream several ways, so the enum's own name is not one it reads.
+	private static string RtspStreamTypeName(StreamTypes streamType)
+	{
+		switch (streamType)
+		{
+			case StreamTypes.AlternativeStream: return "alternative";
+			case StreamTypes.SecondAlternativeStream: return "secondalternative";
+			case StreamTypes.ThirdAlternativeStream: return "thirdalternative";
+			default: return "main";
+		}
+	}
 
 	private sealed class ChannelIdFilter
 	{

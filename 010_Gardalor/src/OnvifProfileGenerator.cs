@@ -4,7 +4,7 @@ using Gardalor.Config;
 using Gardalor.IpDevices;
 using Gardalor.ClientServer.Onvif.ServiceReferences.Receiver;
 using Gardalor.ClientServer.Onvif.ServiceReferences.Schema;
-using Gardalor.IpDevices.Util;
+using Gardalor.RealTimeFrameProviding;
 using System.Collections.Generic;
 using System.Linq;
 

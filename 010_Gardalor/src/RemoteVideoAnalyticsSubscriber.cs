@@ -6,14 +6,13 @@ using Gardalor.ClientServer;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 
-using Common.Log;
 
 using NetworkWebSockets = Gardalor.Network.WebSockets;
 
 /// <summary>
 /// The service for subscribing cameras to a remote video analytics server.
 /// </summary>
-public class RemoteVideoAnalyticsSubscriber : VideoAnalyticsSubscriberBase
+public class RemoteVideoAnalyticsSubscriber : VideoAnalyticsSubscriberBase, IVideoAnalyticsServerConnectionFactory
 {
     private readonly ICommonConfigReader _commonConfigReader;
     private readonly IRemoteVideoAnalyticsServerProvider _remoteVideoAnalyticsServerProvider;
@@ -45,7 +44,7 @@ public class RemoteVideoAnalyticsSubscriber : VideoAnalyticsSubscriberBase
             .GetVideoAnalyticsServerUrlsAsync(secChannel, authInfo);
 
         return new WebSocketConnection(
-            new MacroscopWebSocketConnection(serverUrls, authInfo),
+            new ServerConnectionInfo(serverUrls, authInfo),
             _serversUrlAvailabilityMonitor);
     }
 

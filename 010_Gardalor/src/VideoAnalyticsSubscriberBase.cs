@@ -6,7 +6,6 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 
-using Common.Log;
 using System.Threading;
 
 using WSRequestTimeoutException = Gardalor.Network.WebSockets.WebSocketRequestTimedOutException;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Gardalor;
 using Gardalor.Config;
 using Gardalor.Config.ConfigProviding;
@@ -32,6 +33,14 @@ public class RtChannelsController : IRtChannelsController
                 _channels.Add(channelId, channel);
             }
             return channel;
+        }
+    }
+
+    public IEnumerable<RealTimeCameraChannel> GetAllRealTimeCameraChannels()
+    {
+        lock (_channels)
+        {
+            return _channels.Values.ToList();
         }
     }
 

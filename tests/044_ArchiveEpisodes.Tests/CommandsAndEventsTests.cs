@@ -64,6 +64,11 @@ public class CommandsAndEventsTests
             return Running.TryGetValue(channelId, out channel) ? channel : null;
         }
 
+        public IEnumerable<RealTimeCameraChannel> GetAllRealTimeCameraChannels()
+        {
+            return Running.Values;
+        }
+
         public void RemoveAllRtChannels()
         {
             Running.Clear();

@@ -16,7 +16,9 @@ using Gardalor.Services;
 /// analysts read the server's event archive. Each running channel is given out as a real-time camera
 /// channel, whose commands (events a client generates) go to the server's event listeners; no camera
 /// stream runs here. The archive writer is one of the listeners: it keeps the events their type saves.
-/// Stop stops them.
+/// A channel whose bindings name a video-analytics server is analysed there instead: its camera
+/// analyser (ICameraAnalyserProvider) links it to that server, whose events it hands on to the same
+/// listeners. Stop stops them.
 /// </summary>
 public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 {
@@ -30,12 +32,15 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
     private readonly List<EventProcessor> _eventProcessors = new List<EventProcessor>();
     private readonly Dictionary<Guid, RealTimeCameraChannel> _rtChannels = new Dictionary<Guid, RealTimeCameraChannel>();
     private readonly CoreEventsDistributor _coreEventsDistributor;
+    private readonly IServiceLocator _services;
+    private readonly List<ICameraAnalyser> _remoteAnalysers = new List<ICameraAnalyser>();
 
     public RtChannelsHandler(ICommonConfigReader commonConfigReader, IChannelsConfigReader channelsConfigReader,
         ReservingService reservingService, IPluginsConfigReader pluginsConfigReader, ServerStartSettings settings, ServerPlugins plugins,
-        CoreEventsDistributor coreEventsDistributor, ArchiveWriter archiveWriter, IArchiveEventsReader archiveEventsReader)
+        CoreEventsDistributor coreEventsDistributor, ArchiveWriter archiveWriter, IArchiveEventsReader archiveEventsReader, IServiceLocator services)
     {
         _coreEventsDistributor = coreEventsDistributor;
+        _services = services;
         _commonConfigReader = commonConfigReader;
         _pluginsConfigReader = pluginsConfigReader;
         _settings = settings;
@@ -85,7 +90,7 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
             ChannelBindings bindings;
             if (config.ChannelsBindings.TryGetValue(channel.Id, out bindings) && bindings.ServerId == server.Id)
             {
-                StartChannel(channel);
+                StartChannel(channel, bindings);
             }
         }
     }
@@ -99,6 +104,11 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
     {
         RealTimeCameraChannel channel;
         return _rtChannels.TryGetValue(channelId, out channel) ? channel : null;
+    }
+
+    public IEnumerable<RealTimeCameraChannel> GetAllRealTimeCameraChannels()
+    {
+        return _rtChannels.Values.ToList();
     }
 
     public void RemoveAllRtChannels()
@@ -120,13 +130,34 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
             analyser.Dispose();
         }
         _analysers.Clear();
+        foreach (ICameraAnalyser analyser in _remoteAnalysers)
+        {
+            analyser.StopListeningAsync().Wait(TimeSpan.FromSeconds(10));
+        }
+        _remoteAnalysers.Clear();
         _rtChannels.Clear();
     }
 
-    private void StartChannel(SecChannel channel)
+    private void StartChannel(SecChannel channel, ChannelBindings bindings)
     {
-        _analysers[channel.Id] = _analyserFactory.CreateChannelAnalyser(channel, EventReceiver, ChannelInServerType.Normal, true);
-        _rtChannels[channel.Id] = new RealTimeCameraChannel(channel.Id, new ServerChannelCommandProcessor(_coreEventsDistributor));
+        _rtChannels[channel.Id] = new RealTimeCameraChannel(channel.Id, new ServerChannelCommandProcessor(_coreEventsDistributor)) { ChDef = channel };
+        if (bindings.IsUseRemoteVideoAnalyticsServer())
+        {
+            try
+            {
+                ICameraAnalyser analyser = _services.GetService<ICameraAnalyserProvider>().CreateCameraAnalyser(channel);
+                _remoteAnalysers.Add(analyser);
+                analyser.StartListeningAsync();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException(ex, "Channel " + channel.Id + " is not linked to its video-analytics server");
+            }
+        }
+        else
+        {
+            _analysers[channel.Id] = _analyserFactory.CreateChannelAnalyser(channel, EventReceiver, ChannelInServerType.Normal, true);
+        }
         foreach (Guid processorId in channel.AttachedEventProcessors)
         {
             Type processorType = PluginManager.GetInstance().FindPluginType(processorId);

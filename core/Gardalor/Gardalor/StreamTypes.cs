@@ -55,5 +55,11 @@ namespace Gardalor
         Fourth = ThirdAlternativeStream,
         AdditionalStream1 = AlternativeStream,
         AdditionalStream2 = SecondAlternativeStream,
+
+        // The names of the streams in ONVIF tokens (ChannelStreamToken).
+        main = MainStream,
+        alt = AlternativeStream,
+        secondalt = SecondAlternativeStream,
+        thirdalt = ThirdAlternativeStream,
     }
 }

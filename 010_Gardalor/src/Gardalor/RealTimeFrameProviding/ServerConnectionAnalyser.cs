@@ -87,7 +87,7 @@ namespace Gardalor.RealTimeFrameProviding
             }
         }
 
-        public async Task<object> ProcessAnalystCommandAsync(Gardalor.RealTimeFrameProviding.PluginCommand pluginCommand)
+        public async Task<object> ProcessAnalystCommandAsync(Gardalor.RealTimeFrameProviding.PluginChannelCommand pluginCommand)
         {
             BaseClientCommand request = CommandFactory.ConstructExecutePluginCommand(pluginCommand);
             var response = await _videoAnalyticsServerClient.SendCommandAsync(request);

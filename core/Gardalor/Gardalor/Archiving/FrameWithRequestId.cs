@@ -1,4 +1,5 @@
 using System;
+using Gardalor.RealTimeFrameProviding;
 
 namespace Gardalor.Archiving
 {

@@ -71,6 +71,26 @@ namespace Gardalor.Config
             }
         }
 
+        /// <summary>Lets the group watch the channel live.</summary>
+        public void AllowRTchannel(Guid channelId, UserGroup group)
+        {
+            ChannelBindings bindings;
+            if (ChannelsBindings.TryGetValue(channelId, out bindings))
+            {
+                bindings.RealTimeForbiddenGroups.Remove(group.Id);
+            }
+        }
+
+        /// <summary>Lets the group watch the channel's archive.</summary>
+        public void AllowArchiveChannel(Guid channelId, UserGroup group)
+        {
+            ChannelBindings bindings;
+            if (ChannelsBindings.TryGetValue(channelId, out bindings))
+            {
+                bindings.ArchiveForbiddenGroups.Remove(group.Id);
+            }
+        }
+
         /// <summary>Lets the group use the server.</summary>
         public void AllowServer(Guid groupId, Guid serverId)
         {

@@ -6,6 +6,7 @@ namespace Gardalor.RealTimeFrameProviding
     public enum EventCategories
     {
         None,
+        NonSpecified = None,
         Simple,
         Alert,
         Latency,

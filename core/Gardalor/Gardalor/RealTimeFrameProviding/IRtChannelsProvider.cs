@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Gardalor.RealTimeFrameProviding
 {
@@ -7,5 +8,8 @@ namespace Gardalor.RealTimeFrameProviding
     {
         /// <summary>The running channel, or null.</summary>
         RealTimeCameraChannel GetRealTimeCameraChannel(Guid channelId);
+
+        /// <summary>The channels running now.</summary>
+        IEnumerable<RealTimeCameraChannel> GetAllRealTimeCameraChannels();
     }
 }

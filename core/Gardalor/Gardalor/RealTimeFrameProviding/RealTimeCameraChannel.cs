@@ -61,5 +61,26 @@ namespace Gardalor.RealTimeFrameProviding
         {
             CommandProcessor.ExecCommand(command, useAsyncMode);
         }
+
+        /// <summary>The consumers' queues of the stream's frames, by consumer.</summary>
+        private readonly System.Collections.Generic.Dictionary<Tuple<ChannelStreamTypes, Guid>, AsyncDataQueue<FrameRef>> _frameQueues =
+            new System.Collections.Generic.Dictionary<Tuple<ChannelStreamTypes, Guid>, AsyncDataQueue<FrameRef>>();
+
+        /// <summary>The consumer takes the stream's frames from its queue until it detaches it.</summary>
+        public void AttachFrameQueue(ChannelStreamTypes streamType, Guid consumerId, AsyncDataQueue<FrameRef> queue)
+        {
+            lock (_frameQueues)
+            {
+                _frameQueues[Tuple.Create(streamType, consumerId)] = queue;
+            }
+        }
+
+        public void DetachFrameQueue(ChannelStreamTypes streamType, Guid consumerId)
+        {
+            lock (_frameQueues)
+            {
+                _frameQueues.Remove(Tuple.Create(streamType, consumerId));
+            }
+        }
     }
 }

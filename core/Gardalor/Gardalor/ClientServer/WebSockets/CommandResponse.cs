@@ -36,5 +36,10 @@ namespace Gardalor.ClientServer.WebSockets
         {
             return Data;
         }
+
+        public byte[] GetData()
+        {
+            return Data;
+        }
     }
 }

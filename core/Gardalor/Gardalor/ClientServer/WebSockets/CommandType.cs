@@ -9,5 +9,13 @@ namespace Gardalor.ClientServer.WebSockets
         MessageService,
         ArchiveEpisodeDownload,
         ArchiveEpisodeUpload,
+
+        // The video-analytics server link: the camera a server has the analytics server analyse, its
+        // events, and an analyst's command.
+        Authorize,
+        CreateExternalCamera,
+        SubscribeEvents,
+        ExecutePluginCommand,
+        ProcessCoreEvent,
     }
 }

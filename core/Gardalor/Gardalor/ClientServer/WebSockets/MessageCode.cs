@@ -6,6 +6,7 @@ namespace Gardalor.ClientServer.WebSockets
     public enum MessageCode
     {
         Ok,
+        OK = Ok,
         Error,
         ArchiveEpisodeDownloadEndedOrCancelled,
         ArchiveEpisodeUploadResult,

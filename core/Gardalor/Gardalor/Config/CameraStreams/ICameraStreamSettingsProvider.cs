@@ -7,5 +7,8 @@ namespace Gardalor.Config.CameraStreams
     {
         /// <summary>The UDP port a stream of this kind is sent to by multicast.</summary>
         int GetMulticastPort(StreamTypes streamType);
+
+        /// <summary>The streams switched on for the camera.</summary>
+        System.Collections.Generic.List<StreamTypes> GetEnabledStreamTypes(System.Guid cameraId);
     }
 }

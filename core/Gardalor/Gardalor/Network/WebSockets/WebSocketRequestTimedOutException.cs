@@ -12,6 +12,12 @@ namespace Gardalor.Network.WebSockets
         public WebSocketRequestTimedOutException(Guid requestId, CommandType commandType)
             : base("No response to " + commandType + " command " + requestId + " in time.")
         {
+            RequestId = requestId;
+            CommandType = commandType;
         }
+
+        public Guid RequestId { get; }
+
+        public CommandType CommandType { get; }
     }
 }

@@ -16,6 +16,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences
     using Gardalor.Config.CameraStreams;
     using Gardalor.ClientServer.Onvif.ServiceReferences.AnalyticsDevice;
     using StreamTypes = Gardalor.StreamTypes;
+    using Config = Gardalor.Config;
 
     partial class AnalyticsDeviceService : Gardalor.ClientServer.Onvif.ServiceReferences.AnalyticsDevice.IAnalyticsDevicePort
     {

@@ -11,6 +11,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences
     using Gardalor.Config;
     using Gardalor.Config.CameraStreams;
     using StreamTypes = Gardalor.StreamTypes;
+    using Config = Gardalor.Config;
 
     using Gardalor.ClientServer.Onvif.ServiceReferences.Receiver;
 

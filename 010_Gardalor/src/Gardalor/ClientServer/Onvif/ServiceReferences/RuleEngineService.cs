@@ -13,7 +13,6 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences
 
     using Gardalor.ClientServer.Onvif.ServiceReferences.Analytics;
     using RuleOptions = Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigOptions;
-    using Gardalor.Contracts.Config;
 
 
     partial class RuleEngineService : Gardalor.ClientServer.Onvif.ServiceReferences.Analytics.IRuleEnginePort

@@ -42,7 +42,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences.Media {
         [return: System.ServiceModel.MessageParameterAttribute(Name="Profile")]
         Gardalor.ClientServer.Onvif.ServiceReferences.Schema.Profile CreateProfile(string Name, string Token);
         
-        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdlGetProfile/")]
+        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdl/GetProfile")]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigurationEntity))]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.DeviceEntity))]
         [XmlSerializerFormatAttribute()]

@@ -1,10 +1,10 @@
 using System;
-using Gardalor.RealTimeFrameProviding;
+using Gardalor.Archiving;
 
-namespace Gardalor.Archiving
+namespace Gardalor.RealTimeFrameProviding
 {
     /// <summary>A frame (with the frames it depends on) of a channel; holding it makes the frames' consumer.</summary>
-    public class FrameRef
+    public class FrameRef : IDisposable
     {
         public FrameRef(RawFrameWrapper[] frameWithDepends, Guid channelId)
         {
@@ -20,9 +20,20 @@ namespace Gardalor.Archiving
 
         public Guid ChannelId { get; }
 
+        /// <summary>The frame itself, the last of FrameWithDepends.</summary>
+        public RawFrameWrapper FrameWrapper
+        {
+            get { return FrameWithDepends[FrameWithDepends.Length - 1]; }
+        }
+
         public void Release()
         {
             FrameWithDepends.DelConsumersForIEnumerable();
+        }
+
+        public void Dispose()
+        {
+            Release();
         }
     }
 }
