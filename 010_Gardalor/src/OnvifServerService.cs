@@ -20,7 +20,7 @@ using Gardalor.RealTimeFrameProviding;
 /// They hand out the channels bound to this server (GlobalSettings.GetServerId) with their RTSP stream
 /// URIs. The port is the "OnvifPort" application setting, 8000 when it is not set.
 /// </summary>
-internal class OnvifServerService : IService, IStartable
+public class OnvifServerService : IService, IStartable
 {
     private const int DefaultPort = 8000;
 

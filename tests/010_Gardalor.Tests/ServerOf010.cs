@@ -15,7 +15,8 @@ namespace Gardalor010.Tests
     /// <summary>
     /// The server as its Main starts it, with 010_Gardalor and the video export stand-in among its parts and, unless a test asks for
     /// the licence key stand-in, this test assembly (its licence reader and terminator). The common
-    /// config has the user "admin" ("pw", may configure and see episodes) and the system account.
+    /// config has the user "admin" ("pw", may configure and see episodes) and the system account; the
+    /// server is the config's server with this server's id (GlobalSettings.GetServerId).
     /// </summary>
     internal sealed class ServerOf010 : IDisposable
     {
@@ -39,11 +40,16 @@ namespace Gardalor010.Tests
             configure?.Invoke(config);
             Assembly licence = licensed ? typeof(ServerOf010).Assembly : typeof(LicenseKeyReader).Assembly;
             _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(Stubs.VideoExport.ChannelArchiveReader).Assembly, licence }, config);
-            var server = new SecServer { Id = Guid.NewGuid(), Name = "This server" };
+            var server = new SecServer { Id = GlobalSettings.GetServerId(), Name = "This server" };
             config.Servers.Add(server);
             server.Ip = _server.Settings.Address;
             server.Port = _server.Settings.Port;
-            config.ChannelsBindings[ChannelId] = new ChannelBindings { ServerId = server.Id };
+            ChannelBindings bindings;
+            if (!config.ChannelsBindings.TryGetValue(ChannelId, out bindings))
+            {
+                config.ChannelsBindings[ChannelId] = bindings = new ChannelBindings();
+            }
+            bindings.ServerId = server.Id;
             new CommonConfigController().SetCommonConfig(config);
             prepareDataFolder?.Invoke(_server.DataFolder);
             _server.Start();

@@ -70,7 +70,7 @@ namespace Server.Tests
             Host.Shutdown("test end");
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
