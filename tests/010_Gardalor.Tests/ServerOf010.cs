@@ -40,10 +40,11 @@ namespace Gardalor010.Tests
             configure?.Invoke(config);
             Assembly licence = licensed ? typeof(ServerOf010).Assembly : typeof(LicenseKeyReader).Assembly;
             _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(Stubs.VideoExport.ChannelArchiveReader).Assembly, licence }, config);
-            var server = new SecServer { Id = GlobalSettings.GetServerId(), Name = "This server" };
+            var server = new SecServer { Id = Guid.NewGuid(), Name = "This server" };
             config.Servers.Add(server);
             server.Ip = _server.Settings.Address;
             server.Port = _server.Settings.Port;
+            server.Id = GlobalSettings.GetServerId();
             ChannelBindings bindings;
             if (!config.ChannelsBindings.TryGetValue(ChannelId, out bindings))
             {

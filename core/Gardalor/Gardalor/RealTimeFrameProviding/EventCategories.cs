@@ -10,5 +10,6 @@ namespace Gardalor.RealTimeFrameProviding
         Simple,
         Alert,
         Latency,
+        Storage,
     }
 }

@@ -9,6 +9,18 @@ namespace Gardalor.ClientServer.WebSockets
     [Serializable, GardalorSerializable]
     public class CommandResponse
     {
+        public CommandResponse()
+        {
+        }
+
+        public CommandResponse(Guid requestId, CommandType commandType, MessageCode messageCode, byte[] data)
+        {
+            RequestId = requestId;
+            CommandType = commandType;
+            MessageCode = messageCode;
+            Data = data;
+        }
+
         public Guid RequestId { get; set; }
 
         public CommandType CommandType { get; set; }

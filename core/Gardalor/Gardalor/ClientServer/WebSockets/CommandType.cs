@@ -9,13 +9,16 @@ namespace Gardalor.ClientServer.WebSockets
         MessageService,
         ArchiveEpisodeDownload,
         ArchiveEpisodeUpload,
-
-        // The video-analytics server link: the camera a server has the analytics server analyse, its
-        // events, and an analyst's command.
         Authorize,
-        CreateExternalCamera,
-        SubscribeEvents,
-        ExecutePluginCommand,
+        SubscribeEventsCommand,
+        UnsubscribeEventsCommand,
         ProcessCoreEvent,
+        GetStreamsStatistics,
+        CreateVideoAnalyticsServerCamera,
+        CreateExternalCamera = CreateVideoAnalyticsServerCamera,
+        SubscribeEvents = SubscribeEventsCommand,
+
+        /// <summary>An analyst's command to the video-analytics server that runs the analyst.</summary>
+        ExecutePluginCommand,
     }
 }

@@ -6,9 +6,10 @@ namespace Gardalor.ClientServer.WebSockets
     public enum MessageCode
     {
         Ok,
-        OK = Ok,
         Error,
         ArchiveEpisodeDownloadEndedOrCancelled,
         ArchiveEpisodeUploadResult,
+        OK = Ok,
+        Success = Ok,
     }
 }

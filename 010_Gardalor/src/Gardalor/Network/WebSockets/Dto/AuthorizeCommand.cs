@@ -3,7 +3,7 @@ using Gardalor.ClientServer.WebSockets;
 
 namespace Gardalor.Network.WebSockets.Dto
 {
-    /// <summary>Signs a web socket client in.</summary>
+    /// <summary>Signs a web socket connection in with a user's credentials.</summary>
     [Serializable, GardalorSerializable]
     public class AuthorizeCommand : BaseClientCommand
     {

@@ -2,7 +2,7 @@ using System;
 
 namespace Gardalor.Network.WebSockets.Dto
 {
-    /// <summary>Who signs in, and the client they sign in from.</summary>
+    /// <summary>The credentials and the client program's id of an authorize command.</summary>
     [Serializable, GardalorSerializable]
     public class AuthorizeParameters
     {

@@ -1,8 +1,9 @@
 namespace Gardalor.Network.WebSockets.Dto
 {
-    /// <summary>The form subscribed events come in: Raw, the events themselves.</summary>
+    /// <summary>How the events of a subscription are sent: the raw event as typed JSON, or the HTTP API's event JSON.</summary>
     public enum EventFormat
     {
-        Raw
+        Raw,
+        Json,
     }
 }

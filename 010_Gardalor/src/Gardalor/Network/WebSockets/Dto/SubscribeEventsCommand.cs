@@ -3,7 +3,7 @@ using Gardalor.ClientServer.WebSockets;
 
 namespace Gardalor.Network.WebSockets.Dto
 {
-    /// <summary>Subscribes the connection to a camera's events.</summary>
+    /// <summary>Asks for the events of a camera (all events with an empty camera id), each sent with this command's RequestId.</summary>
     [Serializable, GardalorSerializable]
     public class SubscribeEventsCommand : BaseClientCommand
     {

@@ -2,7 +2,6 @@ using System;
 
 namespace Gardalor.Network.WebSockets.Dto
 {
-    /// <summary>The camera whose events are wanted, and the form they come in.</summary>
     [Serializable, GardalorSerializable]
     public class SubscribeEventsParams
     {
