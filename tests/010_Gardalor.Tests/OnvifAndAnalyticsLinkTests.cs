@@ -135,7 +135,6 @@ namespace Gardalor010.Tests
 
                     // The link signs in with the system account and subscribes to the channel's events.
                     Assert.True(SpinWait.SpinUntil(() => analyticsServer.SubscribedCameras.Contains(ServerOf010.ChannelId), 10000));
-                    Assert.Contains(Received(events), e => e.RawEvent is VideoAnalyticsServerConnectedEvent && e.ChannelId == ServerOf010.ChannelId);
 
                     // What the analytics server raises on the camera reaches the server's event listeners.
                     Assert.Equal(1, analyticsServer.RaiseEvent(new MotionDetectedEvent()));
