@@ -15,7 +15,8 @@ namespace Gardalor010.Tests
     /// <summary>
     /// The server as its Main starts it, with 010_Gardalor and the video export stand-in among its parts and, unless a test asks for
     /// the licence key stand-in, this test assembly (its licence reader and terminator). The common
-    /// config has the user "admin" ("pw", may configure and see episodes) and the system account.
+    /// config has the user "admin" ("pw", may configure and see episodes) and the system account; the
+    /// server is the config's server with this server's id (GlobalSettings.GetServerId).
     /// </summary>
     internal sealed class ServerOf010 : IDisposable
     {
@@ -43,7 +44,13 @@ namespace Gardalor010.Tests
             config.Servers.Add(server);
             server.Ip = _server.Settings.Address;
             server.Port = _server.Settings.Port;
-            config.ChannelsBindings[ChannelId] = new ChannelBindings { ServerId = server.Id };
+            server.Id = GlobalSettings.GetServerId();
+            ChannelBindings bindings;
+            if (!config.ChannelsBindings.TryGetValue(ChannelId, out bindings))
+            {
+                config.ChannelsBindings[ChannelId] = bindings = new ChannelBindings();
+            }
+            bindings.ServerId = server.Id;
             new CommonConfigController().SetCommonConfig(config);
             Gardalor.ClientServer.GlobalSettings.ServerSettings = null;
             prepareDataFolder?.Invoke(_server.DataFolder);

@@ -48,5 +48,10 @@ namespace Gardalor.ClientServer.WebSockets
         {
             return Data;
         }
+
+        public byte[] GetData()
+        {
+            return Data;
+        }
     }
 }

@@ -17,5 +17,8 @@ namespace Gardalor.ClientServer.WebSockets
         CreateVideoAnalyticsServerCamera,
         CreateExternalCamera = CreateVideoAnalyticsServerCamera,
         SubscribeEvents = SubscribeEventsCommand,
+
+        /// <summary>An analyst's command to the video-analytics server that runs the analyst.</summary>
+        ExecutePluginCommand,
     }
 }

@@ -1,10 +1,10 @@
 using System;
-using Gardalor.RealTimeFrameProviding;
+using Gardalor.Archiving;
 
-namespace Gardalor.Archiving
+namespace Gardalor.RealTimeFrameProviding
 {
     /// <summary>A frame (with the frames it depends on) of a channel; holding it makes the frames' consumer.</summary>
-    public class FrameRef
+    public class FrameRef : IDisposable
     {
         public FrameRef(RawFrameWrapper[] frameWithDepends, Guid channelId)
         {
@@ -40,6 +40,11 @@ namespace Gardalor.Archiving
         public void Release()
         {
             FrameWithDepends.DelConsumersForIEnumerable();
+        }
+
+        public void Dispose()
+        {
+            Release();
         }
     }
 }
