@@ -16,6 +16,11 @@ namespace FaceRecognition
 			Logger?.LogInfo(message);
 		}
 
+		public static void LogError(string message)
+		{
+			Logger?.LogError(message);
+		}
+
 		public static void LogException(Exception exception, string message)
 		{
 			Logger?.LogException(exception, message);

@@ -18,6 +18,7 @@ internal class ArchiveEventsReader : IArchiveEventsReader
     private readonly ArchiveInfoService _archiveInfoService;
     private readonly IChannelsConfigReader _channelsConfigReader;
     private readonly CloudUserConnectionInfoProvider _cloudUserConnectionInfoProvider;
+    private readonly ArchiveFramesReceiverFactory _archiveFramesReceiverFactory;
 
     public ArchiveEventsReader(ArchiveInfoService archiveInfoService, FrameDecodingService frameDecodingService,
         ArchiveFramesReceiverFactory archiveFramesReceiverFactory, IChannelsConfigReader channelsConfigReader,
@@ -27,6 +28,7 @@ internal class ArchiveEventsReader : IArchiveEventsReader
         _archiveInfoService = archiveInfoService;
         _channelsConfigReader = channelsConfigReader;
         _cloudUserConnectionInfoProvider = cloudUserConnectionInfoProvider;
+        _archiveFramesReceiverFactory = archiveFramesReceiverFactory;
     }
 
     public FindSpecialEventsResult FindSpecialEvents(SpecialEventsSearchParams searchParams)
@@ -69,5 +71,62 @@ internal class ArchiveEventsReader : IArchiveEventsReader
             .Where(config => channelIds == null || channelIds.IsSelected(config.ChDef.Id))
             .Select(config => new RawChannelInfo(config.ChDef.Id, config.ChDef.Name))
             .ToList();
+    }
+
+    /// <summary>
+    /// Plays the channel's archive from the time (nearest frame, one video frame only) and decodes the
+    /// first video frame that comes as a picture; the archive's end, a failed download, a frame that is
+    /// no picture or 30 s without an answer give no frame.
+    /// </summary>
+    public async Task<ArchiveFoundVideoFrame> FindNearestVideoFrameAsync(Guid channelId, DateTime time, ArchiveFrameSearchDirection direction)
+    {
+        var found = new TaskCompletionSource<ArchiveFoundVideoFrame>();
+        var distributor = new FramesDistributor();
+        distributor.FramesReceived += frames =>
+        {
+            if (frames.frame == null)
+            {
+                found.TrySetResult(ArchiveFoundVideoFrame.NotFound);
+            }
+            else if (frames.FrameType == FrameTypes.Video)
+            {
+                found.TrySetResult(Decode(frames.frame.FrameWithDepends.Last()));
+            }
+        };
+        distributor.DownloadFailed += frames => found.TrySetResult(ArchiveFoundVideoFrame.NotFound);
+        var receiverParams = new ArchiveFramesReceiverParams(Guid.NewGuid(), channelId, new FrameLink(channelId, time, null), null, Guid.NewGuid(),
+            direction == ArchiveFrameSearchDirection.Forward, 1, false, false, false, true, SearchTypes.Nearest, false);
+        ArchiveFramesReceiverBase receiver = _archiveFramesReceiverFactory.GetFramesReceiver(receiverParams, distributor, 1);
+        receiver.Start();
+        try
+        {
+            return await Task.WhenAny(found.Task, Task.Delay(30000)) == found.Task ? found.Task.Result : ArchiveFoundVideoFrame.NotFound;
+        }
+        finally
+        {
+            receiver.Stop();
+        }
+    }
+
+    private static ArchiveFoundVideoFrame Decode(RawFrameWrapper frame)
+    {
+        try
+        {
+            using (var stream = new System.IO.MemoryStream(frame.Data))
+            using (var picture = new System.Drawing.Bitmap(stream))
+            using (var bgr = picture.Clone(new System.Drawing.Rectangle(0, 0, picture.Width, picture.Height), System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            {
+                var bits = bgr.LockBits(new System.Drawing.Rectangle(0, 0, bgr.Width, bgr.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, bgr.PixelFormat);
+                var bytes = new byte[bits.Stride * bgr.Height];
+                System.Runtime.InteropServices.Marshal.Copy(bits.Scan0, bytes, 0, bytes.Length);
+                bgr.UnlockBits(bits);
+                return new ArchiveFoundVideoFrame(frame.TimeStamp, bgr.Width, bgr.Height, bytes, bits.Stride);
+            }
+        }
+        catch (ArgumentException ex)
+        {
+            ErrorLogger.LogException(ex, "The archive frame of " + frame.TimeStamp + " is no picture");
+            return ArchiveFoundVideoFrame.NotFound;
+        }
     }
 }

@@ -59,6 +59,8 @@ namespace Configurator
             get { return _remoteServerUrls == null || _remoteServerUrls.IsAllUrlsEmpty() ? _serverUrls : _remoteServerUrls; }
         }
 
+        public string ServerUrl => ServerUrls?.ToString();
+
         public string UserName { get { return _authInfo.UserName; } }
 
         public string PassHash { get { return _authInfo.Password; } }

@@ -50,6 +50,11 @@ namespace PlateRecognition.Tests
             return Channels.ToList();
         }
 
+        public Task<ArchiveFoundVideoFrame> FindNearestVideoFrameAsync(Guid channelId, DateTime time, ArchiveFrameSearchDirection direction)
+        {
+            return Task.FromResult(ArchiveFoundVideoFrame.NotFound);
+        }
+
         private static bool Matches(RawQueryOptions options, RawEvent rawEvent)
         {
             return options == null || options.ComparisonGroups.All(group => group.Count == 0 || group.Any(c => Matches(c, rawEvent)));

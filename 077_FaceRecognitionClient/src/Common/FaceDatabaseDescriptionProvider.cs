@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Gardalor;
 using FaceRecognition.Settings;
 
@@ -17,8 +19,14 @@ namespace FaceRecognition.Client.Common
         public FaceDatabaseDescription GetDescription(Guid analystId, Guid channelId)
         {
             IPluginsConfigReader config = _pluginToolSet.ConfigReader;
-            var channelSettings = config.GetFullPluginSettingsForChannel(analystId, channelId)?.channelSpecificSettings as IFaceRecognitionChannelSettings;
+            var channelSettings = config.GetFullPluginSettingsForChannel(analystId, channelId).channelSpecificSettings as IFaceRecognitionChannelSettings;
             return new FaceDatabaseDescription(analystId, channelId, config.GetServerIdByChannel(channelId), channelSettings?.DbId);
+        }
+
+        /// <summary>The databases of the analyst's channels, each once (taken from its first channel).</summary>
+        public IReadOnlyCollection<FaceDatabaseDescription> GetAllDescriptions(Guid analystId)
+        {
+            return ClientFaceUtils.GetFaceAnalystChannels(_pluginToolSet, analystId).Select(channel => GetDescription(analystId, channel)).Distinct().ToList();
         }
     }
 }

@@ -175,26 +175,26 @@ namespace FaceRecognition.Client.Common
             // connection error.
             if (resMap == null)
             {
-                throw new FaceCommandConnectionException(Strings.Plugins.ServerConnectionError);
+                throw new FaceCommandConnectionException(Strings.Plugins.Messages.ServerConnectionError);
             }
 
             if (!resMap.ContainsKey(_channelId))
             {
-                throw new FaceCommandConnectionException(Strings.Plugins.ServerConnectionError);
+                throw new FaceCommandConnectionException(Strings.Plugins.Messages.ServerConnectionError);
             }
             // A reply of a different type throws InvalidCastException here instead of a face
             // command exception.
             var comResult = (T)resMap[_channelId];
             if (comResult == null)
             {
-                throw new FaceCommandConnectionException(Strings.Plugins.ServerConnectionError);
+                throw new FaceCommandConnectionException(Strings.Plugins.Messages.ServerConnectionError);
             }
 
             // A module load failure is checked before a general command failure and is raised as a
             // license exception.
             if (comResult.IsModuleLoadingFail)
             {
-                throw new FaceCommandLicenseException(Strings.Plugins.NeuroLibShort);
+                throw new FaceCommandLicenseException(Strings.Plugins.Messages.NeuroLibShort);
             }
 
             if (comResult.IsCommandFail)

@@ -78,12 +78,12 @@ namespace FaceRecognition.Client.FaceDatabase
             catch (Win32Exception ex)
             {
                 ShowWarningMessage(Strings.FaceGroupsReport.OpeningReportError);
-                LogMgr.LogException(ex, "Error while opening db status report ");
+                LogManager.LogException(ex, "Error while opening db status report ");
             }
             catch (Exception ex)
             {
                 ShowWarningMessage(Strings.FaceGroupsReport.CreatingReportError);
-                LogMgr.LogException(ex, "Error while creating db status report ");
+                LogManager.LogException(ex, "Error while creating db status report ");
             }
         }
 
@@ -236,7 +236,7 @@ namespace FaceRecognition.Client.FaceDatabase
             headerRow.Format.Alignment = ParagraphAlignment.Center;
             headerRow.VerticalAlignment = VerticalAlignment.Center;
             headerRow.Format.Font.Bold = true;
-            headerRow.Shading.Color = Color.FromRgb(220, 220, 220);
+            headerRow.Shading.Color = new Color(220, 220, 220);
 
             headerRow.Cells[0].AddParagraph(Strings.FaceGroupsReport.OrderNumber);
             headerRow.Cells[1].AddParagraph(Strings.FaceGroupsReport.Groups);
@@ -409,7 +409,7 @@ namespace FaceRecognition.Client.FaceDatabase
                 catch (TaskCanceledException) { }
                 catch (Exception ex)
                 {
-                    LogMgr.LogException(ex, exceptionMessage);
+                    LogManager.LogException(ex, exceptionMessage);
                 }
             }, TaskCreationOptions.LongRunning);
 

@@ -35,12 +35,12 @@ namespace FaceRecognition.Client.FaceDatabase
         }
 
         /// <summary>
-        /// Empty Guid passed as the third argument; the database is opened read-only.
+        /// Empty Guid passed as the third argument: the database of the first visitor-statistics channel.
         /// </summary>
         public void ShowWindow(IPluginClientToolSet pluginToolSet)
         {
             FaceContext.Create(ClientFaceUtils.VisitorStatisticsId, pluginToolSet, Guid.Empty)
-                             .DatabasePresenter.ShowFaceDatabase(needEdit: false);
+                             .DatabasePresenter.ShowFaceDatabase();
         }
     }
 }

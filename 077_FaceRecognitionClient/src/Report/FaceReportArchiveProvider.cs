@@ -36,7 +36,7 @@ namespace FaceRecognition.Client.Report
         private UnifiedLogEventsSearchParams _options;
         private RawQueryOptions _queryOptions;
         private FaceReportSearchOptions _faceReportSearchOptions;
-		private GUISDK.Reports.IReportBuildingContext _reportContext;
+		private IReportBuildingContext _reportContext;
 
         private readonly bool _needUseOneDatabaseCache;
 		#endregion //Fields
@@ -82,7 +82,7 @@ namespace FaceRecognition.Client.Report
         #endregion //IArchiveProvider
 
         #region Public methods
-        public void SetParams(FaceReportSearchOptions searchOptions, GUISDK.Reports.IReportBuildingContext context, bool isArchiveSearchAvailable = false, bool isFaceRecognitionAvailable = false, bool needDownloadPhoto = true)
+        public void SetParams(FaceReportSearchOptions searchOptions, IReportBuildingContext context, bool isArchiveSearchAvailable = false, bool isFaceRecognitionAvailable = false, bool needDownloadPhoto = true)
         {
             _options = searchOptions.UnifiedLogEventsSearchParams;
             _queryOptions = searchOptions.RawQueryOptions;
@@ -351,7 +351,7 @@ namespace FaceRecognition.Client.Report
 
 			_reportContext?.ThrowIfCancellationRequested();
 
-			var channelLogEvents = await databaseEventsReader.FindSpecialEventsAsync(
+			var channelLogEvents = await databaseEventsReader.RequestEventsAsync(
 	            new SpecialEventsSearchParams(
 		            channelIds,
 		            EventId,

@@ -6,6 +6,8 @@ namespace GUISDK
     public enum StatusOfArchiveRequest
     {
         MoreItems,
-        EndItems
+        EndItems,
+        CanBeCanceled = MoreItems,
+        EnoughItemsInRequest = EndItems
     }
 }

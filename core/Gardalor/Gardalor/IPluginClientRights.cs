@@ -10,5 +10,8 @@ namespace Gardalor
 
         /// <summary>Whether the user may change the analyst plug-ins' data in the client.</summary>
         bool CanAccessEditingAnalystPluginsInClient { get; }
+
+        /// <summary>Whether the user may build reports.</summary>
+        bool CanUseReports { get; }
     }
 }

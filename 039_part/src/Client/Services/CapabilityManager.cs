@@ -18,5 +18,7 @@ internal class CapabilityManager : ICapabilityManager
 
     public bool CanAccessEditingAnalystPluginsInClient => UserGroup?.CanAccessEditingAnalystPluginsInClient ?? false;
 
+    public bool CanUseReports => UserGroup?.CanAccessReports ?? false;
+
     private UserGroup UserGroup => _authorizator.TryGetAuthenticatedUser(AuthInfo.GetCurrent())?.Group;
 }

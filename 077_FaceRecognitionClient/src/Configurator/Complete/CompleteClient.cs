@@ -22,7 +22,7 @@ namespace FaceRecognition.Client.Configurator.Complete
     [PluginGUILocalizedName("Plugins.FaceRecognitionComplete.PluginName")]
     [Guid("F5F3730A-715B-402D-A660-EAAE2832A613")]
     [PluginHasSettings]
-    sealed class CompleteClient : IVideoAnalystClient, IReportsSettingsClient
+    sealed class CompleteClient : IVideoAnalystClient, IScheduledReportClient
     {
         public PluginSettings SetSettings(Guid channel, ISettingsHost settingsHost, PluginSettings settings, object decodingService, IPluginClientToolSet pluginClientToolSet)
         {

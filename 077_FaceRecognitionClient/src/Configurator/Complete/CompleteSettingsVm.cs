@@ -268,7 +268,7 @@ namespace FaceRecognition.Client.Configurator.Complete
           }
           else if (state.Value == 1)
           {
-            ErrorMessage = Strings.Plugins.NeuroLibFull ?? "";
+            ErrorMessage = Strings.Plugins.Messages.NeuroLibFull ?? "";
             IsErrorOccured = true;
           }
           else if (state.Value == 2)
@@ -280,7 +280,7 @@ namespace FaceRecognition.Client.Configurator.Complete
         else
         {
           IsErrorOccured = true;
-          ErrorMessage = Strings.Plugins.ServerConnectionError + " " + _settingsHost.ServerUrl;
+          ErrorMessage = Strings.Plugins.Messages.ServerConnectionError + " " + _settingsHost.ServerUrl;
         }
       }
       catch (Exception ex)

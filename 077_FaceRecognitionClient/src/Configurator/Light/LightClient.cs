@@ -21,7 +21,7 @@ namespace FaceRecognition.Client.Configurator.Light
     [PluginGUILocalizedName("Plugins.FaceRecognitionLight.PluginName")]
     [Guid("74C3C7B3-21CC-440d-9AE4-8A041EADC240")]
     [PluginHasSettings]
-    sealed class LightClient : IVideoAnalystClient, IReportsSettingsClient
+    sealed class LightClient : IVideoAnalystClient, IScheduledReportClient
     {
         
         /// <summary>

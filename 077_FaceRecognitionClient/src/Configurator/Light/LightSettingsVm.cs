@@ -5,7 +5,7 @@ using Gardalor;
 using System.Collections.ObjectModel;
 using Gardalor.Analysis;
 using FaceRecognition.Client.Common;
-using FaceRecognition.Client.Common.Dialog;
+
 using FaceRecognition.Commands;
 using GUISDK;
 using GUISDK.Controls;
@@ -277,12 +277,12 @@ namespace FaceRecognition.Client.Configurator.Light
                     }
 
                     // Falls back to an empty string if the localized text is null.
-                    ErrorMessage = Strings.Plugins.NeuroLibFull ?? "";
+                    ErrorMessage = Strings.Plugins.Messages.NeuroLibFull ?? "";
                     IsErrorOccured = true;
                     return;
                 }
                 IsErrorOccured = true;
-                ErrorMessage = Strings.Plugins.ServerConnectionError + " " + _settingsHost.ServerUrl;
+                ErrorMessage = Strings.Plugins.Messages.ServerConnectionError + " " + _settingsHost.ServerUrl;
 
             }
             catch (Exception exception)

@@ -283,7 +283,7 @@ namespace FaceRecognition.Client.Report.Export
             row.Format.Alignment = ParagraphAlignment.Center;
             row.VerticalAlignment = VerticalAlignment.Center;
             row.Format.Font.Bold = true;
-            row.Shading.Color = Color.FromRgb(220, 220, 220);
+            row.Shading.Color = new Color(220, 220, 220);
 
             var columnNumber = 0;
 

@@ -8,6 +8,8 @@ namespace GUISDK.Controls
         OK,
         YesNo,
         OkCancel,
-        Ok = OK
+        Ok = OK,
+        OKCancel = OkCancel,
+        Close = OK
     }
 }

@@ -84,6 +84,15 @@ namespace GUISDK.Controls
             IsBackButtonVisible = true;
         }
 
+        /// <summary>The back button's command: leaves the nested mode as the button does.</summary>
+        public System.Windows.Input.ICommand BackCommand => new GUISDK.Helpers.RelayCommandWithArgs<object>(o => GoBack());
+
+        public void HideBackButton()
+        {
+            IsBackButtonVisible = false;
+            SecondHeader = null;
+        }
+
         private void GoBack()
         {
             IsBackButtonVisible = false;

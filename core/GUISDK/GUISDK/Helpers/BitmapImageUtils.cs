@@ -46,5 +46,34 @@ namespace GUISDK.Helpers
                 return image;
             }
         }
+    
+        /// <summary>
+        /// A photo the user picks in an open-file dialog (images only), loaded whole; null when the user
+        /// cancels or the file is no picture (the user is told when showError is set).
+        /// </summary>
+        public static BitmapFrame TryGetPhotoFromFile(bool showError)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = "Images (*.jpg;*.jpeg;*.png;*.bmp)|*.jpg;*.jpeg;*.png;*.bmp" };
+            if (dialog.ShowDialog() != true)
+            {
+                return null;
+            }
+
+            try
+            {
+                using (var stream = File.OpenRead(dialog.FileName))
+                {
+                    return BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
+                }
+            }
+            catch (System.Exception ex) when (ex is IOException || ex is System.NotSupportedException || ex is System.ArgumentException)
+            {
+                if (showError)
+                {
+                    System.Windows.MessageBox.Show(ex.Message);
+                }
+                return null;
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 
 namespace GUISDK.Helpers
@@ -14,6 +15,12 @@ namespace GUISDK.Helpers
         public static bool IsContainsInvalidCharacters(this string text)
         {
             return text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0;
+        }
+    
+        /// <summary>True when the text holds the value, whatever their case (culture-invariant); a null text holds nothing.</summary>
+        public static bool ContainsInvariantIgnoreCase(this string text, string value)
+        {
+            return text != null && text.IndexOf(value ?? string.Empty, StringComparison.InvariantCultureIgnoreCase) >= 0;
         }
     }
 }

@@ -11,6 +11,9 @@ namespace Gardalor.Analysis
         /// </summary>
         object GetAdditionalInfoFromServer(object request);
 
+        /// <summary>The address of the server the settings are asked from (for messages).</summary>
+        string ServerUrl { get; }
+
         IChannelSettings GetChannelSettingsInfo();
 
         /// <summary>The channel's live frames go to the handler (null: to none).</summary>

@@ -65,6 +65,12 @@ namespace Gardalor.Archiving
                 .ToList();
         }
 
+        /// <summary>The event archive keeps events, not video: it has no frame.</summary>
+        public Task<ArchiveFoundVideoFrame> FindNearestVideoFrameAsync(Guid channelId, DateTime time, ArchiveFrameSearchDirection direction)
+        {
+            return Task.FromResult(ArchiveFoundVideoFrame.NotFound);
+        }
+
         private IEnumerable<ArchiveEvent> ReadEvents(DateTime? startTime, DateTime? endTime)
         {
             if (!Directory.Exists(_folder))

@@ -18,5 +18,10 @@ namespace Gardalor.Archiving
         /// The channels of the archive; with channel ids given, only those.
         /// </summary>
         List<RawChannelInfo> GetChannels(SelectedItemsStrict<Guid> channelIds = null);
+
+        /// <summary>
+        /// The channel's recorded video frame nearest to the time in the given direction, decoded.
+        /// </summary>
+        Task<ArchiveFoundVideoFrame> FindNearestVideoFrameAsync(Guid channelId, DateTime time, ArchiveFrameSearchDirection direction);
     }
 }

@@ -18,6 +18,9 @@ namespace Localization.Strings
 
         public class Catalog : FaceRecognitionPluginTables.Catalog
         {
+            public class FaceGroupsReport : FaceRecognitionPluginTables.FaceGroupsReport
+            {
+            }
         }
     }
 }
