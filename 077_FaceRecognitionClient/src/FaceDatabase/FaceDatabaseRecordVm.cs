@@ -159,11 +159,8 @@ namespace FaceRecognition.Client.FaceDatabase
 
             bool wasRecognizable = Photos.All(photo => photo.IsRecognizable);
             var photoVm = new FacePhotoVm(pattern, FacePhotoState.NotProcessed);
-            Invoking.InvokeIfRequired(() =>
-            {
-                Photos.Add(photoVm);
-                SelectedItem = photoVm;
-            });
+            Photos.Add(photoVm);
+            SelectedItem = photoVm;
             if (wasRecognizable && !photoVm.IsRecognizable)
             {
                 UnrecognizedPhotoAdding?.Invoke();
@@ -285,15 +282,13 @@ namespace FaceRecognition.Client.FaceDatabase
                     return;
                 }
 
-                Invoking.InvokeIfRequired(() =>
+                // The load resumes on the thread that made the record (the window's), which owns Photos.
+                foreach (FacePattern pattern in stored.Array)
                 {
-                    foreach (FacePattern pattern in stored.Array)
-                    {
-                        Photos.Insert(Photos.Count, new FacePhotoVm(pattern, FacePhotoState.Confirmed));
-                    }
+                    Photos.Insert(Photos.Count, new FacePhotoVm(pattern, FacePhotoState.Confirmed));
+                }
 
-                    SelectedItem = SelectedItem ?? Photos.FirstOrDefault();
-                });
+                SelectedItem = SelectedItem ?? Photos.FirstOrDefault();
             }
             catch (Exception e)
             {
