@@ -59,7 +59,7 @@ namespace Configurator
             get { return _remoteServerUrls == null || _remoteServerUrls.IsAllUrlsEmpty() ? _serverUrls : _remoteServerUrls; }
         }
 
-        public string ServerUrl => ServerUrls.ToString();
+        public string ServerUrl => ServerUrls?.ToString();
 
         public string UserName { get { return _authInfo.UserName; } }
 
