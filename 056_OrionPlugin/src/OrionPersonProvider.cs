@@ -66,7 +66,7 @@ internal class OrionPersonProvider : IDisposable, IExternalFaceProvider
 		return orionExternalFaceProvider;
 	}
 
-	private static OrionProClient CreateOrionClient(string integrationModuleUrl)
+	internal static OrionProClient CreateOrionClient(string integrationModuleUrl)
 	{
 		HttpBindingBase httpBindingBase = CreateBinding(integrationModuleUrl);
 		// The SOAP endpoint is the configured module URL plus "/soap/IOrionPro"; the base URL
