@@ -31,7 +31,7 @@ namespace Stubs.OrionPro
 
         public OrionProServerStub(int port = 0)
         {
-            _server = new SoapServer(Answer, false, port);
+            _server = new SoapServer(Answer, null, port);
         }
 
         /// <summary>The module's base URL (the plug-in adds /soap/IOrionPro).</summary>

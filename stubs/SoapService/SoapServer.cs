@@ -1,7 +1,8 @@
 // Stands in for the SOAP web servers of outside systems (their own services are not here): an HTTP
 // listener on 127.0.0.1 that takes a SOAP 1.1 or 1.2 envelope, hands the path, the credentials of
 // HTTP Basic and the body's operation element to the stand-in's handler, and wraps the handler's
-// answer (or a fault) in an envelope of the request's version. Json() turns the objects a test puts in
+// answer (or a fault) in an envelope of the request's version. Each request is answered on its own
+// task, so a handler may wait (a pull point's long poll). Json() turns the objects a test puts in
 // (JSON) into the XML elements of an answer.
 using System;
 using System.IO;
@@ -22,15 +23,17 @@ namespace Stubs.SoapService
 
         private readonly HttpListener _listener = new HttpListener();
         private readonly Func<SoapRequest, XElement> _handler;
+        private readonly Func<string, bool> _requireBasic;
 
         /// <summary>
         /// The handler answers the operation's body element (null for an empty body) or throws
-        /// SoapFaultException; with requireBasic, a request without HTTP Basic credentials gets a 401.
+        /// SoapFaultException; a request to a path requireBasic names, without HTTP Basic
+        /// credentials, gets a 401.
         /// </summary>
-        public SoapServer(Func<SoapRequest, XElement> handler, bool requireBasic = false, int port = 0)
+        public SoapServer(Func<SoapRequest, XElement> handler, Func<string, bool> requireBasic = null, int port = 0)
         {
             _handler = handler;
-            RequireBasic = requireBasic;
+            _requireBasic = requireBasic ?? (path => false);
             if (port == 0)
             {
                 var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -46,8 +49,6 @@ namespace Stubs.SoapService
         }
 
         public int Port { get; }
-
-        public bool RequireBasic { get; }
 
         public string Url => "http://127.0.0.1:" + Port;
 
@@ -111,15 +112,18 @@ namespace Stubs.SoapService
                     return;
                 }
 
-                try
+                Task.Run(() =>
                 {
-                    Answer(context);
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine("SOAP stand-in: " + ex.Message);
-                    context.Response.Abort();
-                }
+                    try
+                    {
+                        Answer(context);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.Error.WriteLine("SOAP stand-in: " + ex.Message);
+                        context.Response.Abort();
+                    }
+                });
             }
         }
 
@@ -134,7 +138,7 @@ namespace Stubs.SoapService
                 password = parts.Length > 1 ? parts[1] : string.Empty;
             }
 
-            if (RequireBasic && user == null)
+            if (_requireBasic(context.Request.Url.AbsolutePath) && user == null)
             {
                 context.Response.StatusCode = 401;
                 context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"stand-in\"");

@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// An open session of the Parsec integration service; closed on Dispose.
+/// </summary>
+public class ParsecConnection2 : IDisposable
+{
+    private readonly ParsecConnection _connection;
+
+    public ParsecConnection2(ParsecConnection connection, Guid sessionId)
+    {
+        _connection = connection;
+        _Whu8nIYb4WqqVzkPHzbXUmcEgX = sessionId;
+    }
+
+    /// <summary>The session's id, which every call of the session carries.</summary>
+    public Guid _Whu8nIYb4WqqVzkPHzbXUmcEgX { get; }
+
+    public void Dispose()
+    {
+        _connection.IntegrationService.CloseSession(_Whu8nIYb4WqqVzkPHzbXUmcEgX);
+    }
+}
