@@ -181,6 +181,14 @@ namespace Configurator
             var pluginHost = clientPluginToolSetCreator.CreatePluginHost();
             // The analytics tab and reports read the loaded plug-ins from the session.
             ConfiguratorSession.GetInstance().PluginHost = (PluginHost)pluginHost;
+            // The outside systems the plug-ins registered join the synchronization list with their settings panels.
+            foreach (KeyValuePair<Guid, string> system in ((PluginHost)pluginHost).ExternalSystems)
+            {
+                if (((PluginHost)pluginHost).ExternalSystemSettingsControlFactories.TryGetValue(system.Key, out IExternalSystemSettingsControlFactory factory))
+                {
+                    _extrnalSystemStorage.Register(new ExternalSystemInfo(system.Key, system.Value), factory);
+                }
+            }
             _pluginClientToolSet = new PluginClientToolSet(pluginHost, filtersReader, _commonConfigReader,
                 _rtChannelsProvider, new WpfImageResizer(), systemInfoProvider);
 
