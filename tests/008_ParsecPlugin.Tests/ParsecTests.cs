@@ -111,14 +111,13 @@ namespace ParsecIntegration.Tests
         [Fact]
         public async Task FaceProviderGivesThePersonsWithoutTheExcludedFixWithPhotosAndOrgUnits()
         {
-            Guid synchronizationId = Guid.NewGuid();
             IExternalFaceProviderFactory factory = _host.ExternalFaceProviderFactories[ParsecSettings.Id];
-            using (IExternalFaceProvider provider = await factory.CreateConnectionAsync(FaceSettings("secret"), synchronizationId))
+            using (IExternalFaceProvider provider = await factory.CreateConnectionAsync(FaceSettings("secret"), Guid.NewGuid()))
             {
                 Assert.Equal(1, await provider.GetPersonsCountAsync());
                 ExternalPersonDescription listed = (await provider.GetPersonsAsync(0, 10)).Single();
                 Assert.Equal(Anna, listed.ExternalId);
-                Assert.Equal(synchronizationId.ToString(), listed.ExternalSystemId);
+                Assert.Equal(ParsecSettings.Id.ToString(), listed.ExternalSystemId);
 
                 ExternalPersonDescriptionWithPhoto anna = await provider.FindPersonWithPhotoByIdAsync(Anna);
                 Assert.Equal("Berg", anna.SecondName);

@@ -110,14 +110,13 @@ namespace OrionIntegration.Tests
         [Fact]
         public async Task FaceProviderGivesThePersonsOnTheRollWithPhotosAndCompanies()
         {
-            Guid synchronizationId = Guid.NewGuid();
             IExternalFaceProviderFactory factory = _host.ExternalFaceProviderFactories[OrionSettings.SynchronizationId];
-            using (IExternalFaceProvider provider = await factory.CreateConnectionAsync(FaceSettings("secret"), synchronizationId))
+            using (IExternalFaceProvider provider = await factory.CreateConnectionAsync(FaceSettings("secret"), Guid.NewGuid()))
             {
                 Assert.Equal(2, await provider.GetPersonsCountAsync());
                 ExternalPersonDescription listed = (await provider.GetPersonsAsync(0, 10)).Single();
                 Assert.Equal("101", listed.ExternalId);
-                Assert.Equal(synchronizationId.ToString(), listed.ExternalSystemId);
+                Assert.Equal(OrionSettings.SynchronizationId.ToString(), listed.ExternalSystemId);
 
                 ExternalPersonDescriptionWithPhoto anna = await provider.FindPersonWithPhotoByIdAsync("101");
                 Assert.Equal("Berg", anna.SecondName);

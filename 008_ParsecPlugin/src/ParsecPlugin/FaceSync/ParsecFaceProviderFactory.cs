@@ -5,7 +5,9 @@ using Gardalor.ExternalSystemSync;
 using ParsecPlugin.FaceSync.Settings;
 
 /// <summary>
-/// Connects the face synchronization to Parsec with the settings its settings panel wrote.
+/// Connects the face synchronization to Parsec with the settings its settings panel wrote. The persons
+/// and groups carry Parsec's id among the outside systems, which the face module's records of the
+/// synchronization are kept under.
 /// </summary>
 internal class ParsecFaceProviderFactory : IExternalFaceProviderFactory
 {
@@ -19,6 +21,6 @@ internal class ParsecFaceProviderFactory : IExternalFaceProviderFactory
     public Task<IExternalFaceProvider> CreateConnectionAsync(string settingsJsonString, Guid synchronizationId)
     {
         ParsecSettings settings = _jsonConverter.DeserializeObj<ParsecSettings>(settingsJsonString) ?? new ParsecSettings();
-        return ParsecFaceProvider.CreateProviderAsync(settings, synchronizationId);
+        return ParsecFaceProvider.CreateProviderAsync(settings, ParsecSettings.Id);
     }
 }

@@ -5,7 +5,9 @@ using Gardalor.ExternalSystemSync;
 using OrionPlugin.FaceSync.Settings;
 
 /// <summary>
-/// Connects the face synchronization to Orion Pro with the settings its settings panel wrote.
+/// Connects the face synchronization to Orion Pro with the settings its settings panel wrote. The
+/// persons and groups carry Orion Pro's id among the outside systems, which the face module's records
+/// of the synchronization are kept under.
 /// </summary>
 internal class OrionFaceProviderFactory : IExternalFaceProviderFactory
 {
@@ -19,6 +21,6 @@ internal class OrionFaceProviderFactory : IExternalFaceProviderFactory
     public Task<IExternalFaceProvider> CreateConnectionAsync(string settingsJsonString, Guid synchronizationId)
     {
         OrionSettings settings = _jsonConverter.DeserializeObj<OrionSettings>(settingsJsonString) ?? new OrionSettings();
-        return OrionPersonProvider.CreateProviderAsync(settings, synchronizationId);
+        return OrionPersonProvider.CreateProviderAsync(settings, OrionSettings.SynchronizationId);
     }
 }
