@@ -18,6 +18,11 @@ internal static class Logger
         _logger?.LogInfo(message);
     }
 
+    public static void LogError(string message)
+    {
+        _logger?.LogError(message);
+    }
+
     public static void LogError(Exception exception, string message)
     {
         _logger?.LogException(exception, message);

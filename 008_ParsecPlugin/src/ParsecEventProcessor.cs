@@ -27,7 +27,7 @@ internal class ParsecEventProcessor : EventProcessor
         var channelSettings = Read<ParsecChannelSpecificSettings>(settings.channelSpecificSettings);
         if (generalSettings == null || channelSettings == null)
         {
-            Logger.LogError(null, "An error occured while initialize Parsec plugin. Empty configuration");
+            Logger.LogError("An error occured while initialize Parsec plugin. Empty configuration");
             return;
         }
 

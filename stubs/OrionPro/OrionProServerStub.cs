@@ -20,6 +20,7 @@ namespace Stubs.OrionPro
 
         private readonly SoapServer _server;
         private readonly object _sync = new object();
+        private readonly List<string> _requests = new List<string>();
         private readonly Dictionary<string, string> _passwordHashes = new Dictionary<string, string>();
         private readonly HashSet<string> _tokens = new HashSet<string>();
         private readonly List<JObject> _persons = new List<JObject>();
@@ -40,7 +41,10 @@ namespace Stubs.OrionPro
         public int Port => _server.Port;
 
         /// <summary>Every operation answered, by name.</summary>
-        public List<string> Requests { get; } = new List<string>();
+        public List<string> Requests
+        {
+            get { lock (_sync) return _requests.ToList(); }
+        }
 
         public void Dispose() => _server.Dispose();
 
@@ -84,7 +88,7 @@ namespace Stubs.OrionPro
 
             lock (_sync)
             {
-                Requests.Add(request.Name);
+                _requests.Add(request.Name);
                 JToken result;
                 if (request.Name == "GetLoginToken")
                 {

@@ -28,6 +28,7 @@ namespace Stubs.Parsec
 
         private readonly SoapServer _server;
         private readonly object _sync = new object();
+        private readonly List<string> _requests = new List<string>();
         private readonly Dictionary<string, string> _passwords = new Dictionary<string, string>();
         private readonly Dictionary<Guid, string> _sessions = new Dictionary<Guid, string>();
         private readonly List<JObject> _orgUnits = new List<JObject>();
@@ -46,7 +47,10 @@ namespace Stubs.Parsec
         public int Port => _server.Port;
 
         /// <summary>Every operation answered, as "path operation".</summary>
-        public List<string> Requests { get; } = new List<string>();
+        public List<string> Requests
+        {
+            get { lock (_sync) return _requests.ToList(); }
+        }
 
         /// <summary>The pull points not yet ended, by the domain they were made for.</summary>
         public int SubscriptionCount(string domain)
@@ -116,7 +120,7 @@ namespace Stubs.Parsec
         {
             lock (_sync)
             {
-                Requests.Add(request.Path + " " + request.Name);
+                _requests.Add(request.Path + " " + request.Name);
                 if (request.Path == IntegrationPath)
                 {
                     return new XElement(Integration + (request.Name + "Response"), IntegrationResult(request));
