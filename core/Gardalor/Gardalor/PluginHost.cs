@@ -58,6 +58,11 @@ namespace Gardalor
         /// </summary>
         public Dictionary<Type, Events.Dto.IEventToDtoConverter> EventToDtoConverters { get; } = new Dictionary<Type, Events.Dto.IEventToDtoConverter>();
 
+        /// <summary>The outside systems the plug-ins registered, by id, with their names.</summary>
+        public Dictionary<Guid, string> ExternalSystems { get; } = new Dictionary<Guid, string>();
+
+        public Dictionary<Guid, ExternalSystemSync.IExternalSystemSettingsControlFactory> ExternalSystemSettingsControlFactories { get; } = new Dictionary<Guid, ExternalSystemSync.IExternalSystemSettingsControlFactory>();
+
         /// <summary>
         /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
         /// </summary>
@@ -200,6 +205,16 @@ namespace Gardalor
         public void RegisterEventToDtoConverter(Type eventType, Events.Dto.IEventToDtoConverter converter)
         {
             EventToDtoConverters[eventType] = converter;
+        }
+
+        public void RegisterExternalSystem(Guid externalSystemId, string name)
+        {
+            ExternalSystems[externalSystemId] = name;
+        }
+
+        public void RegisterExternalSystemSettingsControlFactory(Guid externalSystemId, ExternalSystemSync.IExternalSystemSettingsControlFactory factory)
+        {
+            ExternalSystemSettingsControlFactories[externalSystemId] = factory;
         }
 
         public IMcLogMgr GetLogManager()
