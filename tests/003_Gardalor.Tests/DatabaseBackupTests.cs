@@ -14,7 +14,7 @@ namespace Gardalor003.Tests
     /// </summary>
     public class DatabaseBackupTests
     {
-        private static ArchiveConfig Config()
+        internal static ArchiveConfig Config()
         {
             string password = File.ReadAllLines("/etc/firebird/3.0/SYSDBA.password").Single(line => line.StartsWith("ISC_PASSWORD=")).Split('"')[1];
             return new ArchiveConfig(string.Empty, Guid.NewGuid()) { FirebirdConfig = { Password = password } };
@@ -42,7 +42,7 @@ namespace Gardalor003.Tests
             return archive;
         }
 
-        private static string Connection(ArchiveConfig config, string database)
+        internal static string Connection(ArchiveConfig config, string database)
         {
             return new FbConnectionStringBuilder { DataSource = "127.0.0.1", Port = 3050, UserID = "SYSDBA", Password = config.FirebirdConfig.Password, Database = database, Pooling = false }.ToString();
         }

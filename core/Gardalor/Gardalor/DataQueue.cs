@@ -69,11 +69,18 @@ namespace Gardalor
             }
         }
 
-        /// <summary>The next item, waiting up to timeoutMs for one to come (when the queue waits for reads); default when none.</summary>
+        /// <summary>The next item, waiting up to timeoutMs for one to come; default when none.</summary>
         public T Dequeue(int timeoutMs)
         {
             T item;
-            TryDequeue(out item, timeoutMs);
+            lock (_items)
+            {
+                if (_items.Count == 0 && timeoutMs > 0)
+                {
+                    Monitor.Wait(_items, timeoutMs);
+                }
+                TryDequeue(out item);
+            }
             return item;
         }
 
