@@ -72,6 +72,16 @@ public class ArchiveDriveSource : IArchiveFilePathResolver, IBackupSource
         }
     }
 
+    /// <summary>Registers an archive file of a drive of the archive with its header; false when the drive is not in the archive.</summary>
+    public bool AddFile(string fileName, Guid fileId, Guid logicDriveId, long? fileSize, ArchiveFileHeader header)
+    {
+        lock (_sync)
+        {
+            ArchiveFileManager manager;
+            return _managers.TryGetValue(logicDriveId, out manager) && manager.CreateArchiveFile(fileName, fileId, manager.FileId, false, true, fileSize, header);
+        }
+    }
+
     /// <summary>Registers an archive file of the drive; false when its header can't be read.</summary>
     private bool AddFile(ArchiveFileManager manager, string path)
     {
@@ -96,7 +106,7 @@ public class ArchiveDriveSource : IArchiveFilePathResolver, IBackupSource
     /// Takes the archive's settings once its drives are added: the drives of the configuration, the
     /// depth rule, the size of new archive files and whether the archive is only read.
     /// </summary>
-    public void InitializeNewArchive(ArchiveConfig archiveConfig, List<ArchiveDriveSettings> drives, IHoleSizeProvider holeSizeProvider, long fileSizeLimit, bool isReadOnly, bool hasOldArchive)
+    public virtual void InitializeNewArchive(ArchiveConfig archiveConfig, List<ArchiveDriveSettings> drives, IHoleSizeProvider holeSizeProvider, long fileSizeLimit, bool isReadOnly, bool hasOldArchive)
     {
         lock (_sync)
         {
@@ -246,14 +256,15 @@ public class ArchiveDriveSource : IArchiveFilePathResolver, IBackupSource
 
     /// <summary>
     /// The channel's frames of the given types from fromTime on, in time order, read record by record
-    /// from every archive file that holds the channel.
+    /// from every archive file that holds the channel (as the given archive type, when one is given).
     /// </summary>
-    public IEnumerable<RawFrameWrapper> ReadFrames(Guid channelId, DateTime fromTime, bool sound)
+    public IEnumerable<RawFrameWrapper> ReadFrames(Guid channelId, DateTime fromTime, bool sound, ArchiveChannelType? channelType = null)
     {
         Flush();
         foreach (FileArchive file in GetFiles())
         {
-            if (!file.Header.ChannelsGuids.Contains(channelId) || file.Header.MaxDateTime < fromTime)
+            ArchiveFileHeaderItem item = file.Header.GetHeaderItem_THREAD_UNSAFE(channelId);
+            if (item == null || file.Header.MaxDateTime < fromTime || (channelType.HasValue && item.ArchiveChannelType != channelType.Value))
             {
                 continue;
             }

@@ -25,6 +25,8 @@ internal static class Logger
 
     public static void Exception(Exception exception, string message) => Archive.LogException(exception, message);
 
+    public static void LogException(Exception exception, string message) => Archive.LogException(exception, message);
+
     public static void UnhandledException(Exception exception, string message) => Archive.LogException(exception, message);
 
     /// <summary>An error the operator should see: the archive runs headless, so it goes to the log as an error.</summary>

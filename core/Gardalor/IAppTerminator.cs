@@ -3,4 +3,6 @@
 /// </summary>
 public interface IAppTerminator : Gardalor.IApplicationTerminator
 {
+    /// <summary>Ends the application normally (exit code 0).</summary>
+    void Terminate(string reason);
 }

@@ -7,9 +7,27 @@ public abstract class ModuleBase
 {
     public virtual void RegisterModules(IModuleRegistry registry, IRegistrationContext context)
     {
+        if (registry is IModuleRegistrator)
+        {
+            RegisterSubModules((IModuleRegistrator)registry, context as IModuleEnvironment);
+        }
     }
 
     public virtual void RegisterTypeMappings(ITypeMapRegistry registry, IRegistrationContext context)
+    {
+        if (registry is IServiceRegistrator)
+        {
+            RegisterServices((IServiceRegistrator)registry, context as IModuleEnvironment);
+        }
+    }
+
+    /// <summary>The archive player's form of RegisterModules.</summary>
+    public virtual void RegisterSubModules(IModuleRegistrator moduleRegistrator, IModuleEnvironment environment)
+    {
+    }
+
+    /// <summary>The archive player's form of RegisterTypeMappings.</summary>
+    public virtual void RegisterServices(IServiceRegistrator serviceRegistrator, IModuleEnvironment environment)
     {
     }
 

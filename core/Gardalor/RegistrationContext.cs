@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// registrars (ServiceRegistrarBase) the modules add; the host runs them on the service container it
 /// builds, so an edition's implementations replace the modules' mappings.
 /// </summary>
-public class RegistrationContext : IRegistrationContext
+public class RegistrationContext : IRegistrationContext, IModuleEnvironment
 {
     public List<ServiceRegistrarBase> ServiceRegistrars { get; } = new List<ServiceRegistrarBase>();
 }

@@ -1,5 +1,5 @@
 // Stands in for the MP4 exporter of Gardalor.Gui.Exporting, which decodes archive frames and encodes
-// and muxes them into an MP4 file with native codecs that can't be had here. The stand-in reads the
+// and muxes them into an MP4 (or, for the archive player, AVI) file with native codecs that can't be had here. The stand-in reads the
 // frames of the requested interval through the archive editor and hands the encoding to Debian's
 // ffmpeg: H.264 frames are muxed as they are, JPEG frames are encoded to H.264 (MPEG-4 part 2 when
 // ffmpeg has no H.264 encoder), at the interval's frame rate. No frames give no stream.
@@ -22,6 +22,9 @@ namespace Gardalor.Gui.Exporting
             _editor = editor;
         }
 
+        /// <summary>The container ffmpeg writes: "mp4" (the server's export) or "avi" (the archive player's).</summary>
+        public string Format { get; set; } = "mp4";
+
         /// <summary>What the last export did.</summary>
         public string Result { get; private set; }
 
@@ -39,10 +42,10 @@ namespace Gardalor.Gui.Exporting
                 fps = seconds > 0 ? (frames.Count - 1) / seconds : 1;
             }
             bool jpeg = frames[0].Data.Length > 1 && frames[0].Data[0] == 0xFF && frames[0].Data[1] == 0xD8;
-            string output = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + ".mp4");
+            string output = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + "." + Format);
             string arguments = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "-hide_banner -loglevel error -y -f {0} -framerate {1:0.###} -i pipe:0 {2} -f mp4 \"{3}\"",
-                jpeg ? "mjpeg" : "h264", fps, jpeg ? "-c:v " + (HasEncoder("libx264") ? "libx264 -pix_fmt yuv420p" : "mpeg4") : "-c:v copy", output);
+                "-hide_banner -loglevel error -y -f {0} -framerate {1:0.###} -i pipe:0 {2} -f {4} \"{3}\"",
+                jpeg ? "mjpeg" : "h264", fps, jpeg ? "-c:v " + (HasEncoder("libx264") ? "libx264 -pix_fmt yuv420p" : "mpeg4") : "-c:v copy", output, Format);
             try
             {
                 string errors = RunFfmpeg(arguments, frames);

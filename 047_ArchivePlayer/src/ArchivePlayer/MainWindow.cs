@@ -353,7 +353,7 @@ namespace ArchivePlayer
 							}
 							// A file counts only if its header reads and has a non-empty id, a
 							// size and a header object; anything else is skipped silently.
-							if (!ArchiveFile.TryReadHeader(filePath, ref fileId, ref fileSize, ref header) || fileId == System.Guid.Empty || !fileSize.HasValue || header == null)
+							if (!ArchiveFile.TryReadFileHeader(filePath, out fileId, out fileSize, out header) || fileId == System.Guid.Empty || !fileSize.HasValue || header == null)
 							{
 								continue;
 							}
@@ -394,15 +394,15 @@ namespace ArchivePlayer
 										headerItem.SrcId = channelId;
 									}
 									_archive.Index.AddChannel(headerItem.SrcId, string.IsNullOrEmpty(headerItem.ChName) ? Localization.Strings.SelvoTra.MainWindow.UnknownChannelName : headerItem.ChName, headerItem.ArchiveChannelType);
-									System.Nullable<System.DateTime> lastFrameTime = header.GetLastFrameDateTime(headerItem.SrcId, Gardalor.FrameTypes.Video);
+									System.Nullable<System.DateTime> lastFrameTime = header.GetLastFrameDateTime(headerItem.SrcId, Gardalor.Archiving.FrameTypes.Video);
 									if (lastFrameTime.HasValue)
 									{
-										_archive.Index.SetLastFrameDateTime(headerItem.SrcId, lastFrameTime.Value, fileId, Gardalor.FrameTypes.Video);
+										_archive.Index.SetLastFrameDateTime(headerItem.SrcId, lastFrameTime.Value, fileId, Gardalor.Archiving.FrameTypes.Video);
 									}
-									lastFrameTime = header.GetLastFrameDateTime(headerItem.SrcId, Gardalor.FrameTypes.Audio);
+									lastFrameTime = header.GetLastFrameDateTime(headerItem.SrcId, Gardalor.Archiving.FrameTypes.Sound);
 									if (lastFrameTime.HasValue)
 									{
-										_archive.Index.SetLastFrameDateTime(headerItem.SrcId, lastFrameTime.Value, fileId, Gardalor.FrameTypes.Audio);
+										_archive.Index.SetLastFrameDateTime(headerItem.SrcId, lastFrameTime.Value, fileId, Gardalor.Archiving.FrameTypes.Sound);
 									}
 								}
 								catch (System.Exception ex)
@@ -427,10 +427,10 @@ namespace ArchivePlayer
 							if (!_archive.Index.ContainsFile(LocalArchive.DefaultRingId, fileId))
 							{
 								ArchiveFile archiveFile = new ArchiveFile(fileId, System.IO.Path.GetFileName(filePath), System.IO.Path.GetDirectoryName(filePath), 1073741824L, false);
-								_archive.AddFile(System.IO.Path.GetFileName(filePath), ((IArchiveFile)archiveFile).GetFileId(), LocalArchive.DefaultRingId, header.LogicDriveId, false, false, null, null);
+								_archive.AddFile(System.IO.Path.GetFileName(filePath), archiveFile.Id, LocalArchive.DefaultRingId, header.LogicDriveId, false, false, null, null);
 								// The header read above is attached to the indexed file so later
 								// lookups can use it without reading the file again.
-								_archive.Index.GetFile(((IArchiveFile)archiveFile).GetFileId()).Header = header;
+								_archive.Index.GetFile(archiveFile.Id).Header = header;
 							}
 						}
 						catch (System.Exception ex)
@@ -535,7 +535,7 @@ namespace ArchivePlayer
 			Gardalor.NewArchive.ArchiveTypes archiveType = ConvertArchiveChannelTypeToArchiveType(_selectedArchiveChannelType);
 
 			// Old and new archive ranges are merged: the earlier start of the two wins.
-			System.Nullable<System.DateTime> fromTime = _archive.Index.GetFirstFrameDateTime(LocalArchive.DefaultRingId, channelId, Gardalor.FrameTypes.Video);
+			System.Nullable<System.DateTime> fromTime = _archive.Index.GetFirstFrameDateTime(LocalArchive.DefaultRingId, channelId, Gardalor.Archiving.FrameTypes.Video);
 			System.Nullable<System.DateTime> newFromTime = _archive.GetNewArchive().GetStartTime(channelId, archiveType, Gardalor.NewArchive.MediaTypes.Video);
 			if (newFromTime.HasValue && (!fromTime.HasValue || fromTime.Value > newFromTime.Value))
 			{
@@ -546,7 +546,7 @@ namespace ArchivePlayer
 				FromTimeTextBox.Text = string.Format(DateTimeFormat, fromTime.Value.ToLocalTime());
 			}
 
-			System.Nullable<System.DateTime> toTime = _archive.Index.GetLastFrameDateTime(channelId, Gardalor.FrameTypes.Video);
+			System.Nullable<System.DateTime> toTime = _archive.Index.GetLastFrameDateTime(channelId, Gardalor.Archiving.FrameTypes.Video);
 			System.Nullable<System.DateTime> newToTime = _archive.GetNewArchive().GetFinishTime(channelId, archiveType, Gardalor.NewArchive.MediaTypes.Video);
 			// Likewise the later finish wins.
 			if (newToTime.HasValue && (!toTime.HasValue || toTime.Value < newToTime.Value))
@@ -559,10 +559,10 @@ namespace ArchivePlayer
 			}
 
 			// With no known start, the search begins at ArchiveDateTime.MinValue.
-			ArchiveFile archiveFile = (ArchiveFile)_archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, fromTime.HasValue ? fromTime.Value : ArchiveDateTime.MinValue, true, Gardalor.FrameTypes.Video);
-			if (archiveFile != null && ((IArchiveFile)archiveFile).Header != null && ((IArchiveFile)archiveFile).Header.ChannelsGuids.Contains(channelId))
+			ArchiveFile archiveFile = (ArchiveFile)_archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, fromTime.HasValue ? fromTime.Value : ArchiveDateTime.MinValue, true, Gardalor.Archiving.FrameTypes.Video);
+			if (archiveFile != null && archiveFile.Header != null && archiveFile.Header.ChannelsGuids.Contains(channelId))
 			{
-				Gardalor.Archiving.ArchiveFileHeaderItem headerItem = ((IArchiveFile)archiveFile).Header.GetHeaderItem_THREAD_UNSAFE(channelId);
+				Gardalor.Archiving.ArchiveFileHeaderItem headerItem = archiveFile.Header.GetHeaderItem_THREAD_UNSAFE(channelId);
 				// Jumps to the first independent frame only when the header records both its
 				// position and time; otherwise nothing is moved.
 				if (headerItem != null && headerItem.FirstIndependentFramePosition.HasValue && headerItem.FirstIndependentFrameDateTime.HasValue)
@@ -620,19 +620,19 @@ namespace ArchivePlayer
 		private string GetChannelName(System.Guid channelId)
 		{
 			System.DateTime frameTime = ArcViewer.LastVideoComingFrameTime;
-			ArchiveFile archiveFile = (ArchiveFile)_archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, frameTime, true, Gardalor.FrameTypes.Video);
+			ArchiveFile archiveFile = (ArchiveFile)_archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, frameTime, true, Gardalor.Archiving.FrameTypes.Video);
 			// The old-archive name is used only when the file found at the viewer's last frame
 			// time holds a header item for this channel and the index knows both its first and
 			// last video frame.
 			bool hasOldArchiveName = archiveFile != null
-				&& ((IArchiveFile)archiveFile).Header != null
-				&& ((IArchiveFile)archiveFile).Header.ChannelsGuids.Contains(channelId)
-				&& ((IArchiveFile)archiveFile).Header.GetHeaderItem_THREAD_UNSAFE(channelId) != null
-				&& _archive.Index.GetFirstFrameDateTime(LocalArchive.DefaultRingId, channelId, Gardalor.FrameTypes.Video).HasValue
-				&& _archive.Index.GetLastFrameDateTime(channelId, Gardalor.FrameTypes.Video).HasValue;
+				&& archiveFile.Header != null
+				&& archiveFile.Header.ChannelsGuids.Contains(channelId)
+				&& archiveFile.Header.GetHeaderItem_THREAD_UNSAFE(channelId) != null
+				&& _archive.Index.GetFirstFrameDateTime(LocalArchive.DefaultRingId, channelId, Gardalor.Archiving.FrameTypes.Video).HasValue
+				&& _archive.Index.GetLastFrameDateTime(channelId, Gardalor.Archiving.FrameTypes.Video).HasValue;
 			if (hasOldArchiveName)
 			{
-				return ((IArchiveFile)archiveFile).Header.GetHeaderItem_THREAD_UNSAFE(channelId).ChName;
+				return archiveFile.Header.GetHeaderItem_THREAD_UNSAFE(channelId).ChName;
 			}
 			if (HasNewArchive(channelId))
 			{
@@ -738,7 +738,7 @@ namespace ArchivePlayer
 					{
 						// A drive gets up to 60000 ms to report ready; drives that are not ready
 						// are skipped.
-						if (DriveHelper.IsReady(drive, 60000))
+						if (DriveHelper.IsMounted(drive, 60000))
 						{
 							string oldArchivePath = System.IO.Path.Combine(drive.RootDirectory.Name, _oldArchiveFolder);
 							if (System.IO.Directory.Exists(oldArchivePath))

@@ -61,7 +61,7 @@ namespace SelvoTra
 
             // The fabric comes from the creator, which is disposed in Release, so the fabric must
             // not be used after Release.
-            var decodedVideoProviderFabric = _decodedVideoProviderCreator.CreateDecodedVideoProviderFabric();
+            var decodedVideoProviderFabric = _decodedVideoProviderCreator.CreateProvider();
 
             // Installs a process-wide singleton that video viewers read their dependencies from,
             // so it must be set before any window that shows video is created; the null arguments
@@ -91,14 +91,14 @@ namespace SelvoTra
             UsageStatistics.RegisterEvent("StartArchiveLocalPlayer");
         }
 
-        public void Run(IAppTerminator appTerminator)
+        public void Run(IApplicationTerminator appTerminator)
         {
             // Created here rather than in Construct, so every service it takes must already be
             // resolved by Construct before Run is called.
             _window = new MainWindow(_frameDecodingService,
                                                _archiveIntervalsProvider,
                                                _archiveFramesReceiverFabric,
-                                               appTerminator,
+                                               (IAppTerminator)appTerminator,
                                                _commonConfigReader,
                                                _channelsConfigReader,
                                                _multiServerConfigReader,

@@ -100,6 +100,11 @@ namespace Gardalor
             }
         }
 
+        public void Terminate(string reason)
+        {
+            TerminateApplication(0, reason);
+        }
+
         public void TerminateApplication(int exitCode, string reason)
         {
             Shutdown(reason);

@@ -10,6 +10,9 @@ namespace Gardalor
     {
         bool IsDisabled { get; }
 
+        /// <summary>The channel's settings as a channel of the config.</summary>
+        Gardalor.Config.SecChannel ConstructSecChannel();
+
         /// <summary>
         /// The device's address, "host" or "host:port".
         /// </summary>

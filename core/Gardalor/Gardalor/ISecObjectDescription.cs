@@ -12,6 +12,9 @@ namespace Gardalor
         /// </summary>
         List<IChannelDescription> GetAllChildrenChannelDescriptions();
 
+        /// <summary>The folder's own channels.</summary>
+        IEnumerable<IChannelDescription> Channels { get; }
+
         /// <summary>The folders right under this one.</summary>
         IEnumerable<ISecObjectDescription> ChildObject { get; }
     }

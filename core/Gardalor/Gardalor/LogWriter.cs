@@ -3,7 +3,7 @@ using System;
 namespace Gardalor
 {
     /// <summary>The program's log under the form some callers use (LogWriter.Instance.Write).</summary>
-    public class LogWriter
+    public class LogWriter : ILogWriter
     {
         public static LogWriter Instance { get; } = new LogWriter();
 

@@ -7,7 +7,7 @@ namespace Gardalor
     /// Collects the modules of a start in registration order, each module type once; a module's nested
     /// modules come before the module itself, so its own bindings override theirs.
     /// </summary>
-    public class ModuleRegistry : IModuleRegistry
+    public class ModuleRegistry : IModuleRegistry, IModuleRegistrator
     {
         private readonly BindingContext _context;
         private readonly HashSet<Type> _seen = new HashSet<Type>();
@@ -20,6 +20,11 @@ namespace Gardalor
         public List<ModuleBase> Modules { get; } = new List<ModuleBase>();
 
         public void Add<TModule>() where TModule : ModuleBase, new()
+        {
+            Register<TModule>();
+        }
+
+        public void RegisterModule<TModule>() where TModule : ModuleBase, new()
         {
             Register<TModule>();
         }

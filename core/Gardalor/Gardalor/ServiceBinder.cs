@@ -7,7 +7,7 @@ namespace Gardalor
     /// Collects what the modules bind: service type to implementation type (a later binding of a
     /// service type replaces an earlier one), ready instances, and request processor types.
     /// </summary>
-    public class ServiceBinder : ITypeMapRegistry, IProcessorRegistry
+    public class ServiceBinder : ITypeMapRegistry, IProcessorRegistry, IServiceRegistrator
     {
         public Dictionary<Type, Type> Mappings { get; } = new Dictionary<Type, Type>();
 
@@ -16,6 +16,11 @@ namespace Gardalor
         public List<Type> Processors { get; } = new List<Type>();
 
         public void Bind<TService, TImplementation>() where TImplementation : TService
+        {
+            Map<TService, TImplementation>();
+        }
+
+        public void Register<TService, TImplementation>() where TImplementation : TService
         {
             Map<TService, TImplementation>();
         }

@@ -102,6 +102,14 @@ namespace Gardalor.Config
             RootSecObject.FindParentSecObj(channelId)?.channels.RemoveAll(channel => channel.Id == channelId);
         }
 
+        public void RemoveSecChannels(IEnumerable<Guid> channelIds)
+        {
+            foreach (Guid channelId in channelIds)
+            {
+                RemoveSecChannel(channelId);
+            }
+        }
+
         /// <summary>Takes the folder, with all it holds, out of its parent folder.</summary>
         public void RemoveSecObject(Guid secObjectId)
         {

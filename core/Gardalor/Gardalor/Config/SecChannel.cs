@@ -10,6 +10,8 @@ namespace Gardalor.Config
     {
         public Guid Id { get; set; }
 
+        public SecChannel ConstructSecChannel() => this;
+
         public string Name { get; set; }
 
         /// <summary>The device model (driver) of the channel's camera; Guid.Empty when none is chosen.</summary>

@@ -30,6 +30,8 @@ namespace Gardalor.Config
         [Newtonsoft.Json.JsonIgnore]
         public List<SecChannel> Channels => channels;
 
+        IEnumerable<IChannelDescription> ISecObjectDescription.Channels => channels;
+
         /// <summary>How many channels the folder itself holds (not those of its sub-folders).</summary>
         [Newtonsoft.Json.JsonIgnore]
         public int ChannelsCount => channels.Count;

@@ -1,0 +1,28 @@
+using Gardalor.Archiving;
+
+namespace Gardalor.GUI
+{
+    /// <summary>The options of an archive viewer and where it gets its frames and intervals.</summary>
+    public class ArchiveViewerSettings
+    {
+        public ArchiveViewerSettings(ArchiveFramesReceiverProvider framesReceiverProvider, IArchiveIntervalsProvider archiveIntervalsProvider)
+        {
+            FramesReceiverProvider = framesReceiverProvider;
+            ArchiveIntervalsProvider = archiveIntervalsProvider;
+        }
+
+        public ArchiveFramesReceiverProvider FramesReceiverProvider { get; }
+
+        public IArchiveIntervalsProvider ArchiveIntervalsProvider { get; }
+
+        public Gardalor.Config.ChannelDisplayModes DisplayMode { get; set; }
+
+        public bool NeedShowTimeline { get; set; }
+
+        public bool IsSaveBtnVisible { get; set; }
+
+        public bool IsPrintBtnVisible { get; set; }
+
+        public bool UseContextMenu { get; set; }
+    }
+}

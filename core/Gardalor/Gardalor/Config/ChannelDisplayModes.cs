@@ -1,0 +1,8 @@
+namespace Gardalor.Config
+{
+    /// <summary>What a viewer shows of its channel.</summary>
+    public enum ChannelDisplayModes
+    {
+        Archive
+    }
+}
