@@ -14,7 +14,7 @@ namespace ArchivePlayer {
 			Gardalor.GUI.SensorScreenHelper.FixWpfTabletSupportProblems();
 			brirarelPlayerModule.InitializeMultiLanguageSupport();
 			Gardalor.GUI.Design.DesignIndependenceHelper.InitializeDesignIndependenceSystem();
-			GUISDK.SdkGui.InitializeStandartResources();
+			Gardalor.GUI.SdkGui.InitializeStandartResources();
 		}
 	}
 }

@@ -94,7 +94,7 @@ namespace ArchivePlayer
 
 			Gardalor.GUI.ArchiveViewerSettings settings = new Gardalor.GUI.ArchiveViewerSettings(new ArchiveFramesReceiverProvider(archiveFramesReceiverFabric, _channelsConfigReader, _multiServerConfigReader, null, null), _archiveIntervalsProvider)
 			{
-				DisplayMode = Gardalor.Config.ChannelDisplayModes.Archive,
+				DisplayMode = Gardalor.GUI.ChannelDisplayModes.Archive,
 				NeedShowTimeline = false,
 				IsSaveBtnVisible = true,
 				IsPrintBtnVisible = true,

@@ -15,7 +15,7 @@ namespace Gardalor.GUI
 
         public IArchiveIntervalsProvider ArchiveIntervalsProvider { get; }
 
-        public Gardalor.Config.ChannelDisplayModes DisplayMode { get; set; }
+        public ChannelDisplayModes DisplayMode { get; set; }
 
         public bool NeedShowTimeline { get; set; }
 

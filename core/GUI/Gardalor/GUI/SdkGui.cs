@@ -4,5 +4,11 @@ namespace Gardalor.GUI
     public static class SdkGui
     {
         public static ISdkGuiFabric SdkGuiFabric { get; set; }
+
+        /// <summary>Puts the toolkit's standard text style into the running application's resources.</summary>
+        public static void InitializeStandartResources()
+        {
+            System.Windows.Application.Current.Resources[typeof(System.Windows.Controls.TextBlock)] = GUISDK.Themes.StyleDictionary.MainTextBlockStyle;
+        }
     }
 }

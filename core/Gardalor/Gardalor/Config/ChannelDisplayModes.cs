@@ -1,8 +1,0 @@
-namespace Gardalor.Config
-{
-    /// <summary>What a viewer shows of its channel.</summary>
-    public enum ChannelDisplayModes
-    {
-        Archive
-    }
-}
