@@ -15,6 +15,9 @@ namespace Gardalor
 
         bool IsSoundRecOn { get; }
 
+        /// <summary>The channel's settings as a channel of the config.</summary>
+        Gardalor.Config.SecChannel ConstructSecChannel();
+
         /// <summary>
         /// The device's address, "host" or "host:port".
         /// </summary>

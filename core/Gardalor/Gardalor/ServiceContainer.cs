@@ -120,7 +120,10 @@ namespace Gardalor
             }
             try
             {
+                // A constructor that takes plain values (a name, a number) is for callers that give them.
                 ConstructorInfo constructor = implementationType.GetConstructors()
+                    .Where(c => c.GetParameters().All(p => !(p.ParameterType.IsPrimitive || p.ParameterType == typeof(string))
+                                                           || given != null && given.Any(p.ParameterType.IsInstanceOfType)))
                     .OrderByDescending(c => c.GetParameters().Length)
                     .FirstOrDefault();
                 if (constructor == null)
