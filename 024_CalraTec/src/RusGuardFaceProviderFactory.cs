@@ -34,7 +34,7 @@ internal class RusGuardFaceProviderFactory : IExternalFaceProviderFactory
             string sessionId = await client.ConnectAsync();
             // The provider keeps the client together with the session id from ConnectAsync, so
             // later calls reuse this session.
-            return new GardalorSyncFaceProvider(client, sessionId);
+            return new RusGuardFaceProvider(client, sessionId);
         }
         catch (CommunicationException ex)
         {

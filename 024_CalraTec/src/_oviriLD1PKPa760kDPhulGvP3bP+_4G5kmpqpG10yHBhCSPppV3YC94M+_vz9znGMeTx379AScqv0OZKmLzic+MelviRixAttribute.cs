@@ -2,6 +2,9 @@ using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
 
+namespace CalraTec
+{
+
 [Serializable]
 [GeneratedCode("svcutil", "4.8.3928.0")]
 [XmlType(Namespace="http://schemas.datacontract.org/2004/07/SyteLin.RusGuard.DAL.Entities.Entity.ACS.AccessLevels")]
@@ -210,4 +213,5 @@ internal class MelviRixAttribute : Attribute
     public MelviRixAttribute(string strPattern)
     {
     }
+}
 }

@@ -10,8 +10,8 @@ namespace MiteNo
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		private BeltaNoChannelSettings _currentSettings;
-		private BeltaNoClient _service;
+		private RusGuardChannelSettings _currentSettings;
+		private RusGuardClient _service;
 
 		public bool IsConnected
 		{
@@ -80,7 +80,7 @@ namespace MiteNo
 		/// Starts disconnected so GetChannelSettings hands back the initial settings unchanged
 		/// until a successful load replaces them.
 		/// </summary>
-		private ChannelSettingsViewModel(BeltaNoChannelSettings initialSettings)
+		private ChannelSettingsViewModel(RusGuardChannelSettings initialSettings)
 		{
 			IsConnected = false;
 			_currentSettings = initialSettings;
@@ -93,7 +93,7 @@ namespace MiteNo
 		/// IsConnected is set before any loader runs, so if one of them throws, GetChannelSettings
 		/// still reads from the partly loaded view models.
 		/// </summary>
-		public async Task LoadChannelSettingsAsync(BeltaNoChannelSettings initialSettings, BeltaNoClient authorizedClient)
+		public async Task LoadChannelSettingsAsync(RusGuardChannelSettings initialSettings, RusGuardClient authorizedClient)
 		{
 			IsConnected      = true;
 			_currentSettings = initialSettings;
@@ -106,7 +106,7 @@ namespace MiteNo
 			await Task.Run(() => DriverFilterViewModel.LoadDriverFilterViewModelAsync(initialSettings.DriverFilterSettings, authorizedClient));
 		}
 
-		public static ChannelSettingsViewModel Create(BeltaNoChannelSettings d)
+		public static ChannelSettingsViewModel Create(RusGuardChannelSettings d)
 		{
 			return new ChannelSettingsViewModel(d);
 		}
@@ -114,18 +114,18 @@ namespace MiteNo
 		/// <summary>
 		/// While disconnected, returns the stored settings object itself rather than a copy.
 		/// </summary>
-		public BeltaNoChannelSettings GetChannelSettings()
+		public RusGuardChannelSettings GetChannelSettings()
 		{
 			if (!IsConnected)
 			{
 				return _currentSettings;
 			}
 
-			var msgTypeFilterSettings = MessageTypeFilterViewModel.GetMsgTypeFilterSettings();
-			var employeeFilterSettings = EmployeeFilterViewModel.GetEmployeeSettings();
+			var msgTypeFilterSettings = MessageTypeFilterViewModel.GetSettings();
+			var employeeFilterSettings = EmployeeFilterViewModel.GetSettings();
 			var driverFilterSettings = DriverFilterViewModel.GetEmployeeSettings();
 
-			return new BeltaNoChannelSettings
+			return new RusGuardChannelSettings
 			{
 				MsgTypeFilterSettings      = msgTypeFilterSettings,
 				EmployeeFilterSettings     = employeeFilterSettings,

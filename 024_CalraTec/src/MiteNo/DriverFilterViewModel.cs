@@ -43,7 +43,7 @@ namespace MiteNo
 			return driverFilterSettings;
 		}
 
-		public async Task LoadDriverFilterViewModelAsync(DriverFilterSettings driverFilterSettings, BeltaNoClient authorizedClient)
+		public async Task LoadDriverFilterViewModelAsync(DriverFilterSettings driverFilterSettings, RusGuardClient authorizedClient)
 		{
 			_driverFilterSettings = driverFilterSettings;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using GUISDK;
-using GUISDK.Controls.Chart.Logic.Utils;
 using Strings = Localization.Strings.Plugins.Integration.RusGuard.Settings.ChannelSettingsTab;
 
 namespace MiteNo

@@ -12,7 +12,7 @@ namespace MiteNo
         /// <summary>
         /// Built from first, second and last name.
         /// </summary>
-        public string Name => EmployeeHelper.GetEmployeeFullName(Employee.FirstName, Employee.SecondName, Employee.LastName);
+        public string Name => EmployeeNameHelper.GetEmployeeFullName(Employee.FirstName, Employee.SecondName, Employee.LastName);
 
         public AcsEmployeeSlim Employee { get; set; }
     }

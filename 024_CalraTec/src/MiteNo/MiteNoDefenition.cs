@@ -43,7 +43,7 @@ namespace MiteNo
             // The same FaceSyncId ties together the external system and both of its factories, so
             // they must keep using this one value.
             host.RegisterExternalSystem(FaceSyncId, "RusGuard");
-            host.RegisterExternalSystemSettingsControlFactory(FaceSyncId, new RusGuardSettingsControlFactory(jsonConverter));
+            host.RegisterExternalSystemSettingsControlFactory(FaceSyncId, new RusGuardSyncSettingsControlFactory(jsonConverter));
             host.RegisterExternalFaceProviderFactory(FaceSyncId, new RusGuardFaceProviderFactory(jsonConverter));
             // The logger is set last, so code run from the registration calls above still sees a
             // null Logger.

@@ -6,6 +6,7 @@ namespace MiteNo
     using Gardalor.Events;
     using Gardalor.RealTimeFrameProviding;
     using Localization;
+    using Strings = Localization.Strings;
 
     /// <summary>
     /// Событие RusGuard

@@ -1,4 +1,4 @@
-namespace MiteNoSpace
+namespace CalraTec
 {
     using System;
     using System.CodeDom.Compiler;

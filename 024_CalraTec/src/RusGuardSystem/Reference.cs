@@ -1,4 +1,4 @@
-namespace RusGuardSystem {
+namespace CalraTec {
     /// <remarks/>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
     [global::System.SerializableAttribute()]

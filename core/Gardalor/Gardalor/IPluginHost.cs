@@ -47,5 +47,11 @@ namespace Gardalor
 
         /// <summary>The outside system of this id gives its persons and faces through this factory (face synchronization).</summary>
         void RegisterExternalFaceProviderFactory(System.Guid externalSystemId, Gardalor.ExternalSystemSync.IExternalFaceProviderFactory factory);
+
+        /// <summary>An outside system that persons can be synchronized from: its id and its name.</summary>
+        void RegisterExternalSystem(System.Guid externalSystemId, string name);
+
+        /// <summary>The settings panel of the outside system of this id (face synchronization).</summary>
+        void RegisterExternalSystemSettingsControlFactory(System.Guid externalSystemId, Gardalor.ExternalSystemSync.IExternalSystemSettingsControlFactory factory);
     }
 }

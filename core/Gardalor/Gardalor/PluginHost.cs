@@ -51,6 +51,12 @@ namespace Gardalor
         /// <summary>The face providers of the outside systems, by the outside system's id.</summary>
         public Dictionary<Guid, ExternalSystemSync.IExternalFaceProviderFactory> ExternalFaceProviderFactories { get; } = new Dictionary<Guid, ExternalSystemSync.IExternalFaceProviderFactory>();
 
+        /// <summary>The outside systems that persons can be synchronized from, with their names.</summary>
+        public Dictionary<Guid, string> ExternalSystems { get; } = new Dictionary<Guid, string>();
+
+        /// <summary>The settings panels of the outside systems, by the outside system's id.</summary>
+        public Dictionary<Guid, ExternalSystemSync.IExternalSystemSettingsControlFactory> ExternalSystemSettingsControlFactories { get; } = new Dictionary<Guid, ExternalSystemSync.IExternalSystemSettingsControlFactory>();
+
         /// <summary>
         /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
         /// </summary>
@@ -183,6 +189,16 @@ namespace Gardalor
         public void RegisterExternalFaceProviderFactory(Guid externalSystemId, ExternalSystemSync.IExternalFaceProviderFactory factory)
         {
             ExternalFaceProviderFactories[externalSystemId] = factory;
+        }
+
+        public void RegisterExternalSystem(Guid externalSystemId, string name)
+        {
+            ExternalSystems[externalSystemId] = name;
+        }
+
+        public void RegisterExternalSystemSettingsControlFactory(Guid externalSystemId, ExternalSystemSync.IExternalSystemSettingsControlFactory factory)
+        {
+            ExternalSystemSettingsControlFactories[externalSystemId] = factory;
         }
 
         public IMcLogMgr GetLogManager()

@@ -1,4 +1,4 @@
-namespace MiteNo.Data
+namespace CalraTec
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
     [System.SerializableAttribute()]

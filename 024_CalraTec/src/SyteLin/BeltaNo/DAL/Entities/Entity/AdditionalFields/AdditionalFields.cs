@@ -17,7 +17,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields.FieldType FieldTypeField;
+        private FieldType FieldTypeField;
         
         private System.Guid IDField;
         
@@ -29,7 +29,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields
         
         private int OrderField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields.OwnerFieldType OwnerTypeField;
+        private OwnerFieldType OwnerTypeField;
         
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData
         {
@@ -44,7 +44,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields
         }
         
         [DataMember]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields.FieldType FieldType
+        public FieldType FieldType
         {
             get
             {
@@ -122,7 +122,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields
         }
         
         [DataMember]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields.OwnerFieldType OwnerType
+        public OwnerFieldType OwnerType
         {
             get
             {

@@ -312,14 +312,14 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ISS {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public class ISS_Driver_SlimInfo : ISS_Driver_SaveData {
         
-        private SyteLin.BeltaNo.DAL.Entities.Driver.AcsAccessPointType AccessPointTypeField;
+        private AcsAccessPointType AccessPointTypeField;
         
         private int ISS_DriverIDField;
         
         private string NameField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Driver.AcsAccessPointType AccessPointType {
+        public AcsAccessPointType AccessPointType {
             get {
                 return this.AccessPointTypeField;
             }

@@ -6,22 +6,22 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="MifareProfileFullSaveData", Namespace="http://schemas.datacontract.org/2004/07/SyteLin.Rus" +
         "Guard.DAL.Entities.Entity.Mifare")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.MifareProfileFullInfo))]
-    public partial class MifareProfileFullSaveData : SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.MifareProfileSaveData {
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(MifareProfileFullInfo))]
+    public partial class MifareProfileFullSaveData : MifareProfileSaveData {
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.SectorAuthentication AuthenticationModeField;
+        private SectorAuthentication AuthenticationModeField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits Block1Field;
+        private AccessBits Block1Field;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.BlockData Block1DataTypeField;
+        private BlockData Block1DataTypeField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits Block2Field;
+        private AccessBits Block2Field;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.BlockData Block2DataTypeField;
+        private BlockData Block2DataTypeField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits Block3Field;
+        private AccessBits Block3Field;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.BlockData Block3DataTypeField;
+        private BlockData Block3DataTypeField;
         
         private string CardConfigurationKeyField;
         
@@ -39,7 +39,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         
         private bool IsUsePlusKeyAField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits KeyBlockField;
+        private AccessBits KeyBlockField;
         
         private string Level2SwitchKeyField;
         
@@ -49,7 +49,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         
         private bool PlusEmissionModeField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.EmissionProtectionLevel PlusEmissionProtectionLevelField;
+        private EmissionProtectionLevel PlusEmissionProtectionLevelField;
         
         private bool PlusEmissionTypeKeyField;
         
@@ -62,7 +62,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         private string Sl1CardAuthenticationKeyField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.SectorAuthentication AuthenticationMode {
+        public SectorAuthentication AuthenticationMode {
             get {
                 return this.AuthenticationModeField;
             }
@@ -72,7 +72,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits Block1 {
+        public AccessBits Block1 {
             get {
                 return this.Block1Field;
             }
@@ -82,7 +82,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.BlockData Block1DataType {
+        public BlockData Block1DataType {
             get {
                 return this.Block1DataTypeField;
             }
@@ -92,7 +92,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits Block2 {
+        public AccessBits Block2 {
             get {
                 return this.Block2Field;
             }
@@ -102,7 +102,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.BlockData Block2DataType {
+        public BlockData Block2DataType {
             get {
                 return this.Block2DataTypeField;
             }
@@ -112,7 +112,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits Block3 {
+        public AccessBits Block3 {
             get {
                 return this.Block3Field;
             }
@@ -122,7 +122,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.BlockData Block3DataType {
+        public BlockData Block3DataType {
             get {
                 return this.Block3DataTypeField;
             }
@@ -212,7 +212,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.AccessBits KeyBlock {
+        public AccessBits KeyBlock {
             get {
                 return this.KeyBlockField;
             }
@@ -262,7 +262,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.Mifare {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.Mifare.EmissionProtectionLevel PlusEmissionProtectionLevel {
+        public EmissionProtectionLevel PlusEmissionProtectionLevel {
             get {
                 return this.PlusEmissionProtectionLevelField;
             }

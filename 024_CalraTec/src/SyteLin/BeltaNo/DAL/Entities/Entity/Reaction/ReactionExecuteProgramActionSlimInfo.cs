@@ -1,4 +1,4 @@
-namespace SyteLin.BeltaNo.DAL.Entities.Entity.Reaction {
+namespace CalraTec {
     using System.Xml.Serialization;
     
     

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using System.Xml;
 
-namespace SyteLin.BeltaNo.DAL.Entities.Entity.UserPass
+namespace CalraTec
 {
     /// <summary>
     /// The KnownType lets the serializer accept a UserPassSlimData where this type is declared,
@@ -99,14 +99,14 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.UserPass
         }
 
         [DataMember()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.ScreenLayout.ScreenScaleMode BackgroundScaleMode
+        public ScreenScaleMode BackgroundScaleMode
         {
             get;
             set;
         }
 
         [DataMember()]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.UserPass.PassBackgroundType BackgroundType
+        public PassBackgroundType BackgroundType
         {
             get;
             set;

@@ -66,7 +66,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel
         
         private string DescriptionField;
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.BoxAccessLevelMode ModeField;
+        private BoxAccessLevelMode ModeField;
         
         private string NameField;
         
@@ -96,7 +96,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel
         }
         
         [DataMember]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.BoxAccessLevelMode Mode
+        public BoxAccessLevelMode Mode
         {
             get
             {

@@ -1,4 +1,4 @@
-namespace SyteLin.BeltaNo.DAL.Entities.Entity.ScreenLayout.CellContent.PhotoIdentification {
+namespace CalraTec {
     using System.Runtime.Serialization;
     using System;
     

@@ -8,7 +8,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ScreenLayout.CellContent.PhotoIden
     [System.Runtime.Serialization.DataContractAttribute(Name="PhotoidentificationPersonalDataSaveInfo", Namespace="http://schemas.datacontract.o" +
         "rg/2004/07/SyteLin.BeltaNo.DAL.Entities.Entity.ScreenLayout.Cel" +
         "lContent.PhotoIdentification")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ScreenLayout.CellContent.PhotoIdentification.PhotoidentificationPersonalData))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(PhotoidentificationPersonalData))]
     public partial class PhotoidentificationPersonalDataSaveInfo : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
