@@ -31,8 +31,10 @@ namespace MiteNo
         public bool AreAllNetworkDriversAllowed => _allNode?.IsChecked == true;
 
         /// <summary>
-        /// The groups under the node of all groups, nested as they are; a group is checked when the
-        /// settings allow it.
+        /// The groups under the node of all groups, each named with the groups above it; a group is
+        /// checked when the settings allow it. Groups are not nested in the tree: the filter allows the
+        /// employees of a group itself, so checking a group leaves the groups above and below it as
+        /// they are.
         /// </summary>
         public void BuildTree(List<GroupViewModel> groups, EmployeeFilterSettings settings)
         {
@@ -43,7 +45,7 @@ namespace MiteNo
             var children = new HashSet<GroupViewModel>(groups.SelectMany(g => g.ChildGroups));
             foreach (GroupViewModel group in groups.Where(g => !children.Contains(g)))
             {
-                AddGroup(_allNode, group, settings);
+                AddGroup(group, null, settings);
             }
 
             _allNode.VerifyTreeModel();
@@ -105,13 +107,14 @@ namespace MiteNo
             }
         }
 
-        private void AddGroup(TreeViewModel parent, GroupViewModel group, EmployeeFilterSettings settings)
+        private void AddGroup(GroupViewModel group, string parentPath, EmployeeFilterSettings settings)
         {
-            var node = new CheckableTreeViewModelWithIcon(group.Group.Name, "ConfiguratorFilledFolder19Px");
-            parent.Children.Add(node);
+            string path = parentPath == null ? group.Group.Name : parentPath + " / " + group.Group.Name;
+            var node = new CheckableTreeViewModelWithIcon(path, "ConfiguratorFilledFolder19Px");
+            _allNode.Children.Add(node);
             foreach (GroupViewModel child in group.ChildGroups)
             {
-                AddGroup(node, child, settings);
+                AddGroup(child, path, settings);
             }
 
             Guid id = Guid.Parse(group.Group.ID);
