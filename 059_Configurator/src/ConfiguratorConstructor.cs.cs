@@ -181,6 +181,11 @@ namespace Configurator
             var pluginHost = clientPluginToolSetCreator.CreatePluginHost();
             // The analytics tab and reports read the loaded plug-ins from the session.
             ConfiguratorSession.GetInstance().PluginHost = (PluginHost)pluginHost;
+            // The outside systems that plug-ins synchronize persons from, each with its settings panel.
+            foreach (KeyValuePair<Guid, string> externalSystem in ((PluginHost)pluginHost).ExternalSystems)
+            {
+                _extrnalSystemStorage.Register(new ExternalSystemInfo(externalSystem.Key, externalSystem.Value), ((PluginHost)pluginHost).ExternalSystemSettingsControlFactories[externalSystem.Key]);
+            }
             _pluginClientToolSet = new PluginClientToolSet(pluginHost, filtersReader, _commonConfigReader,
                 _rtChannelsProvider, new WpfImageResizer(), systemInfoProvider);
 

@@ -141,6 +141,8 @@ namespace RusGuardIntegration.Tests
         [Fact]
         public async Task FaceProviderGivesThePersonsPagedWithTheirGroupsAndPhotos()
         {
+            Assert.Equal("RusGuard", _host.ExternalSystems[MiteNoDefenition.FaceSyncId]);
+            Assert.IsType<RusGuardSyncSettingsControlFactory>(_host.ExternalSystemSettingsControlFactories[MiteNoDefenition.FaceSyncId]);
             IExternalFaceProviderFactory factory = _host.ExternalFaceProviderFactories[MiteNoDefenition.FaceSyncId];
             using (IExternalFaceProvider provider = await factory.CreateConnectionAsync("{\"ServerPath\":\"" + _stub.ServiceUrl + "\",\"UserName\":\"Admin\",\"Password\":\"\"}", Guid.NewGuid()))
             {
