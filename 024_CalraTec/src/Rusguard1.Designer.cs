@@ -1,5 +1,8 @@
 using System;
 
+namespace CalraTec
+{
+
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
 [System.SerializableAttribute()]
@@ -699,4 +702,5 @@ public class DoorRelays
         get { return this.TypeFieldSpecified; }
         set { this.TypeFieldSpecified = value; }
     }
+}
 }

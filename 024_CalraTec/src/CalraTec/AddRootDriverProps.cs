@@ -11,6 +11,8 @@ namespace CalraTec
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public class AddRootDriverPropsResponse
     {
+        [MessageBodyMember(Namespace = "http://www.rusguardsecurity.ru", Order = 0)]
+        public string AddRootDriverPropsResult;
     }
 
     [GeneratedCode("System.ServiceModel", "4.0.0.0")]

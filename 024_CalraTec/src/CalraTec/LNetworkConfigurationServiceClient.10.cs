@@ -268,7 +268,7 @@ namespace CalraTec
         /// Targets a single converter by IP address, unlike the broadcast search above, which takes
         /// no address.
         /// </summary>
-        public LanCanConverter FindLanConverter(string deviceServerId, IPAddress address)
+        public LanCanConverter FindLanConverter(string deviceServerId, System.Net.IPAddress address)
         {
             FindLanConverterRequest request = new FindLanConverterRequest();
             request.deviceServerId = deviceServerId;
@@ -282,7 +282,7 @@ namespace CalraTec
             return base.Channel.FindLanConverterAsync(request);
         }
         
-        public System.Threading.Tasks.Task<FindLanConverterResponse> FindLanConverterAsync(string deviceServerId, IPAddress address)
+        public System.Threading.Tasks.Task<FindLanConverterResponse> FindLanConverterAsync(string deviceServerId, System.Net.IPAddress address)
         {
             FindLanConverterRequest request = new FindLanConverterRequest();
             request.deviceServerId = deviceServerId;
@@ -365,7 +365,7 @@ namespace CalraTec
         /// MacAddress and the IP address, and the response is discarded, so success can only be
         /// observed as the absence of an exception.
         /// </summary>
-        public void SetNetworkConfigurationToDevice(ulong MacAddress, NetConfiguration newConfiguration, IPAddress address)
+        public void SetNetworkConfigurationToDevice(ulong MacAddress, NetConfiguration newConfiguration, System.Net.IPAddress address)
         {
             SetNetworkConfigurationToDeviceRequest request = new SetNetworkConfigurationToDeviceRequest();
             request.MacAddress = MacAddress;
@@ -384,7 +384,7 @@ namespace CalraTec
         /// The async form still returns the response message, even though the synchronous form
         /// returns nothing.
         /// </summary>
-        public System.Threading.Tasks.Task<SetNetworkConfigurationToDeviceResponse> SetNetworkConfigurationToDeviceAsync(ulong MacAddress, NetConfiguration newConfiguration, IPAddress address)
+        public System.Threading.Tasks.Task<SetNetworkConfigurationToDeviceResponse> SetNetworkConfigurationToDeviceAsync(ulong MacAddress, NetConfiguration newConfiguration, System.Net.IPAddress address)
         {
             SetNetworkConfigurationToDeviceRequest request = new SetNetworkConfigurationToDeviceRequest();
             request.MacAddress = MacAddress;

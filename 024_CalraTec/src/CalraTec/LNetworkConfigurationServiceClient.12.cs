@@ -312,7 +312,7 @@ namespace CalraTec {
         /// Returns the created position as LEmployeePositionInfo. The code is sent as a separate
         /// field next to name and description.
         /// </summary>
-        public CalraTec.LEmployeePositionInfo AddEmployeePosition(string name, string description, string code) {
+        public LEmployeePositionInfo AddEmployeePosition(string name, string description, string code) {
             CalraTec.AddEmployeePositionRequest inValue = new CalraTec.AddEmployeePositionRequest();
             inValue.name = name;
             inValue.description = description;
@@ -346,7 +346,7 @@ namespace CalraTec {
         /// A separate service operation from AddEmployeePosition with the same parameters and the
         /// same result type. Choosing between the two picks a different operation on the service.
         /// </summary>
-        public CalraTec.LEmployeePositionInfo AddEmployeePositionForIncident(string name, string description, string code) {
+        public LEmployeePositionInfo AddEmployeePositionForIncident(string name, string description, string code) {
             CalraTec.AddEmployeePositionForIncidentRequest inValue = new CalraTec.AddEmployeePositionForIncidentRequest();
             inValue.name = name;
             inValue.description = description;
@@ -635,7 +635,7 @@ namespace CalraTec {
         /// The type argument chooses which reference list the element is added to. The same info
         /// sent with another type lands in another list.
         /// </summary>
-        public CalraTec.DictionaryElementInfo AddDictionaryElement(CalraTec.DictionaryElementSaveInfo info, CalraTec.DictionaryType type) {
+        public DictionaryElementInfo AddDictionaryElement(CalraTec.DictionaryElementSaveInfo info, CalraTec.DictionaryType type) {
             CalraTec.AddDictionaryElementRequest inValue = new CalraTec.AddDictionaryElementRequest();
             inValue.info = info;
             inValue.type = type;

@@ -84,7 +84,7 @@ namespace CalraTec {
             return base.Channel.SetAdditionalListValue(request);
         }
         
-        public void SetAdditionalListValue(string ownerId, string fieldId, CalraTec.ListItem value, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
+        public void SetAdditionalListValue(string ownerId, string fieldId, ListItem value, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
             ((CalraTec.ILNetworkConfigurationService)(this)).SetAdditionalListValue(new CalraTec.SetAdditionalListValueRequest(ownerId, fieldId, value, partOfCreateOperation, savedFieldContext));
         }
         
@@ -93,7 +93,7 @@ namespace CalraTec {
             return base.Channel.SetAdditionalListValueAsync(request);
         }
         
-        public System.Threading.Tasks.Task<CalraTec.SetAdditionalListValueResponse> SetAdditionalListValueAsync(string ownerId, string fieldId, CalraTec.ListItem value, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
+        public System.Threading.Tasks.Task<CalraTec.SetAdditionalListValueResponse> SetAdditionalListValueAsync(string ownerId, string fieldId, ListItem value, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
             return ((CalraTec.ILNetworkConfigurationService)(this)).SetAdditionalListValueAsync(new CalraTec.SetAdditionalListValueRequest(ownerId, fieldId, value, partOfCreateOperation, savedFieldContext));
         }
 
@@ -124,7 +124,7 @@ namespace CalraTec {
         /// One request carries every typed value array for the owner. This wrapper never replaces
         /// null arrays with empty ones.
         /// </summary>
-        public void SetAdditionalFieldsVlaues(string ownerId, CalraTec.AddDateTimeInfo[] addDateTimeInfos, CalraTec.AddDoubleInfo[] addDoubleInfo, CalraTec.AddIntInfo[] addIntInfos, CalraTec.AddStringInfo[] addStringInfos, CalraTec.AddColorInfo[] addColorInfo, CalraTec.AddListInfo[] addListInfo, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
+        public void SetAdditionalFieldsVlaues(string ownerId, AddDateTimeInfo[] addDateTimeInfos, AddDoubleInfo[] addDoubleInfo, AddIntInfo[] addIntInfos, AddStringInfo[] addStringInfos, AddColorInfo[] addColorInfo, AddListInfo[] addListInfo, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
             ((CalraTec.ILNetworkConfigurationService)(this)).SetAdditionalFieldsVlaues(new CalraTec.SetAdditionalFieldsVlauesRequest(ownerId, addDateTimeInfos, addDoubleInfo, addIntInfos, addStringInfos, addColorInfo, addListInfo, partOfCreateOperation, savedFieldContext));
         }
         
@@ -133,7 +133,7 @@ namespace CalraTec {
             return base.Channel.SetAdditionalFieldsVlauesAsync(request);
         }
         
-        public System.Threading.Tasks.Task<CalraTec.SetAdditionalFieldsVlauesResponse> SetAdditionalFieldsVlauesAsync(string ownerId, CalraTec.AddDateTimeInfo[] addDateTimeInfos, CalraTec.AddDoubleInfo[] addDoubleInfo, CalraTec.AddIntInfo[] addIntInfos, CalraTec.AddStringInfo[] addStringInfos, CalraTec.AddColorInfo[] addColorInfo, CalraTec.AddListInfo[] addListInfo, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
+        public System.Threading.Tasks.Task<CalraTec.SetAdditionalFieldsVlauesResponse> SetAdditionalFieldsVlauesAsync(string ownerId, AddDateTimeInfo[] addDateTimeInfos, AddDoubleInfo[] addDoubleInfo, AddIntInfo[] addIntInfos, AddStringInfo[] addStringInfos, AddColorInfo[] addColorInfo, AddListInfo[] addListInfo, bool partOfCreateOperation, CalraTec.SavedFieldContext savedFieldContext) {
             return ((CalraTec.ILNetworkConfigurationService)(this)).SetAdditionalFieldsVlauesAsync(new CalraTec.SetAdditionalFieldsVlauesRequest(ownerId, addDateTimeInfos, addDoubleInfo, addIntInfos, addStringInfos, addColorInfo, addListInfo, partOfCreateOperation, savedFieldContext));
         }
 
@@ -146,7 +146,7 @@ namespace CalraTec {
         /// Unwraps the response and returns only AddFieldResult, so a caller can see nothing else
         /// the response might hold.
         /// </summary>
-        public string AddField(CalraTec.AdditionalFieldBase field) {
+        public string AddField(AdditionalFieldBase field) {
             return ((CalraTec.ILNetworkConfigurationService)(this)).AddField(new CalraTec.AddFieldRequest(field)).AddFieldResult;
         }
         
@@ -159,7 +159,7 @@ namespace CalraTec {
         /// Unlike the blocking overload, this returns the whole response, so the caller must read
         /// AddFieldResult itself.
         /// </summary>
-        public System.Threading.Tasks.Task<CalraTec.AddFieldResponse> AddFieldAsync(CalraTec.AdditionalFieldBase field) {
+        public System.Threading.Tasks.Task<CalraTec.AddFieldResponse> AddFieldAsync(AdditionalFieldBase field) {
             return ((CalraTec.ILNetworkConfigurationService)(this)).AddFieldAsync(new CalraTec.AddFieldRequest(field));
         }
 
@@ -168,7 +168,7 @@ namespace CalraTec {
             return base.Channel.SaveField(request);
         }
         
-        public void SaveField(CalraTec.AdditionalFieldBase field) {
+        public void SaveField(AdditionalFieldBase field) {
             ((CalraTec.ILNetworkConfigurationService)(this)).SaveField(new CalraTec.SaveFieldRequest(field));
         }
         
@@ -177,7 +177,7 @@ namespace CalraTec {
             return base.Channel.SaveFieldAsync(request);
         }
         
-        public System.Threading.Tasks.Task<CalraTec.SaveFieldResponse> SaveFieldAsync(CalraTec.AdditionalFieldBase field) {
+        public System.Threading.Tasks.Task<CalraTec.SaveFieldResponse> SaveFieldAsync(AdditionalFieldBase field) {
             return ((CalraTec.ILNetworkConfigurationService)(this)).SaveFieldAsync(new CalraTec.SaveFieldRequest(field));
         }
 

@@ -1,6 +1,4 @@
 namespace CalraTec {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class LNetworkConfigurationServiceClient : System.ServiceModel.ClientBase<ILNetworkConfigurationService>, ILNetworkConfigurationService {
         
         public System.Threading.Tasks.Task<SetEmployeeGroupToFavoriteFolderResponse> SetEmployeeGroupToFavoriteFolderAsync(string userId, string employeeGroupID, string favoriteFolderID, string name, string path) {

@@ -606,6 +606,126 @@ namespace CalraTec
     public class WorkplaceSaveData
     {
     }
+
+    public class AccessPoint2CameraChainResult
+    {
+    }
+
+    public class AcsAccessPointSaveData
+    {
+    }
+
+    public class AcsAlcoGroupSaveData
+    {
+    }
+
+    public class AcsAlcoGroupSlimInfo
+    {
+    }
+
+    public class AcsVehicle
+    {
+    }
+
+    public class AcsVehicleSavedData
+    {
+    }
+
+    public class ArrayOfKeyValueOfstringstringKeyValueOfstringstring
+    {
+    }
+
+    public class AttachedEmployeesForVehicle
+    {
+    }
+
+    public class CabinetStatus
+    {
+    }
+
+    public class ClaimSaveData
+    {
+    }
+
+    public class DayTypeSaveData
+    {
+    }
+
+    public class DayTypeSlimInfo
+    {
+    }
+
+    public class EmployeeGroupForAlcoGroup
+    {
+    }
+
+    public class FavoriteFolderSaveData
+    {
+    }
+
+    public class FilterTagSaveData
+    {
+    }
+
+    public class FolderSaveData
+    {
+    }
+
+    public class ISS_Recognition_SaveData
+    {
+    }
+
+    public class ISS_Recognition_SlimInfo
+    {
+    }
+
+    public class KeyKeeperControllerResult
+    {
+    }
+
+    public class LResourcePropertyValues
+    {
+    }
+
+    public class NTechLabRecognitionServiceResult
+    {
+    }
+
+    public class PlanModel
+    {
+    }
+
+    public class ReactionEventsFromDevicesSaveData
+    {
+    }
+
+    public class ReactionSaveData
+    {
+    }
+
+    public class RemoteTerminalSaveData
+    {
+    }
+
+    public class RoomKeyInfo
+    {
+    }
+
+    public class TupleOfArrayOfAcsBoxAccessLevelElementSlimInfoArrayOfAcsBoxAccessLevelElementSlimInfoArrayOfAcsBoxAccessLevelElementSlimInfoZNgA9GgH
+    {
+    }
+
+    public class WorkTimetableSlimInfo
+    {
+    }
+
+    public class WorkZonesAccessPointSaveData
+    {
+    }
+
+    public class WorkZonesAccessPointSlimInfo
+    {
+    }
 }
 
 namespace SyteLin.BeltaNo.DAL.Entities.Entity.AdditionalFields

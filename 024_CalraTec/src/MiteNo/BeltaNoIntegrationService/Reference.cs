@@ -1,4 +1,4 @@
-namespace MiteNo.BeltaNoIntegrationService {
+namespace CalraTec {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

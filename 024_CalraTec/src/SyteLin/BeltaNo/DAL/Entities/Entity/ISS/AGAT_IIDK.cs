@@ -1,4 +1,4 @@
-namespace SyteLin.BeltaNo.DAL.Entities.Entity.ISS {
+namespace CalraTec {
     using System.Runtime.Serialization;
     
     
@@ -37,7 +37,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ISS {
         "ty.ISS")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_IIDK_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_IIDK_SlimInfo))]
     public class ISS_IIDK_SaveData : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -155,17 +155,17 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ISS {
         }
     }
     
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_EventViewer_SlimInfo))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_Cam_SlimInfo))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_BeltaNo_SlimInfo))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_Monitor_SlimInfo))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_Display_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_EventViewer_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_Cam_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_BeltaNo_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_Monitor_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_Display_SlimInfo))]
     [System.Runtime.Serialization.DataContractAttribute(Name="ISS_Entity_Base", Namespace="http://schemas.datacontract.org/2004/07/SyteLin.BeltaNo.DAL.Entities.Enti" +
         "ty.ISS")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_Slave_SlimInfo))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_IntegrationPoint_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_Slave_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_IntegrationPoint_SlimInfo))]
     public class ISS_Entity_Base : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -353,7 +353,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ISS {
         ".Entity.ISS")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_Driver_SlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_Driver_SlimInfo))]
     public class ISS_Driver_SaveData : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
@@ -403,7 +403,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ISS {
         ".DAL.Entities.Entity.ISS")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ISS.ISS_DriverEventPlaybackSlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ISS_DriverEventPlaybackSlimInfo))]
     public class ISS_DriverEventPlaybackSaveData : object, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;

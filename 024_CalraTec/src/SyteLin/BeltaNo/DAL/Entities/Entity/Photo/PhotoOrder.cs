@@ -1,4 +1,4 @@
-namespace SyteLin.BeltaNo.DAL.Entities.Entity.Photo {
+namespace CalraTec {
     using System.Xml.Serialization;
     
     

@@ -1,4 +1,4 @@
-namespace SyteLin.BeltaNo.DAL.Entities.Entity.Workplace {
+namespace CalraTec {
     using System.Runtime.Serialization;
     
     

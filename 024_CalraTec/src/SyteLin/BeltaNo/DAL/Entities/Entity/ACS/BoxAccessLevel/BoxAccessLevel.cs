@@ -1,4 +1,4 @@
-namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel
+namespace CalraTec
 {
     using System.Runtime.Serialization;
     
@@ -6,17 +6,17 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="AcsBoxAccessLevelSlimInfo", Namespace="http://schemas.datacontract.org/2004/07/SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel")]
-    public partial class AcsBoxAccessLevelSlimInfo : SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.AcsBoxAccessLevelSaveData
+    public partial class AcsBoxAccessLevelSlimInfo : AcsBoxAccessLevelSaveData
     {
         
-        private SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.AcsBoxAccessLevelElementSlimInfo[] BoxAccessElementsField;
+        private AcsBoxAccessLevelElementSlimInfo[] BoxAccessElementsField;
         
         private System.Guid IdField;
         
         private bool IsRemovedField;
         
         [DataMember]
-        public SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.AcsBoxAccessLevelElementSlimInfo[] BoxAccessElements
+        public AcsBoxAccessLevelElementSlimInfo[] BoxAccessElements
         {
             get
             {
@@ -58,7 +58,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="AcsBoxAccessLevelSaveData", Namespace="http://schemas.datacontract.org/2004/07/SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.AcsBoxAccessLevelSlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(AcsBoxAccessLevelSlimInfo))]
     public partial class AcsBoxAccessLevelSaveData : object, System.Runtime.Serialization.IExtensibleDataObject
     {
         
@@ -125,7 +125,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="AcsBoxAccessLevelElementSlimInfo", Namespace="http://schemas.datacontract.org/2004/07/SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel")]
-    public partial class AcsBoxAccessLevelElementSlimInfo : SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.AcsBoxAccessElementSaveInfo
+    public partial class AcsBoxAccessLevelElementSlimInfo : AcsBoxAccessElementSaveInfo
     {
         
         private System.Guid IdField;
@@ -162,7 +162,7 @@ namespace SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="AcsBoxAccessElementSaveInfo", Namespace="http://schemas.datacontract.org/2004/07/SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SyteLin.BeltaNo.DAL.Entities.Entity.ACS.BoxAccessLevel.AcsBoxAccessLevelElementSlimInfo))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(AcsBoxAccessLevelElementSlimInfo))]
     public partial class AcsBoxAccessElementSaveInfo : object, System.Runtime.Serialization.IExtensibleDataObject
     {
         
