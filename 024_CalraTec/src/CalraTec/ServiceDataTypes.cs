@@ -275,9 +275,6 @@ namespace CalraTec
     {
     }
 
-    public class DepartmentTree
-    {
-    }
 
     public class DepartmentTreeModel
     {
@@ -332,94 +329,6 @@ namespace CalraTec
     }
 
     public class FolderInfoWithAccessLevel
-    {
-    }
-
-    public class GetAbscenceInWorkplaceRequest
-    {
-    }
-
-    public class GetAbscenceInWorkplaceResponse
-    {
-    }
-
-    public class GetDataForGraphRequest
-    {
-    }
-
-    public class GetDataForGraphResponse
-    {
-    }
-
-    public class GetDataForPeriodByDepartmentsDetailRequest
-    {
-    }
-
-    public class GetDataForPeriodByDepartmentsDetailResponse
-    {
-    }
-
-    public class GetDataForPeriodByDepartmentsRequest
-    {
-    }
-
-    public class GetDataForPeriodByDepartmentsResponse
-    {
-    }
-
-    public class GetDepartmentTreeRequest
-    {
-    }
-
-    public class GetDepartmentTreeResponse
-    {
-    }
-
-    public class GetIsPresentInWorkplaceRequest
-    {
-    }
-
-    public class GetIsPresentInWorkplaceResponse
-    {
-    }
-
-    public class GetListOfViolationsByLoginRequest
-    {
-    }
-
-    public class GetListOfViolationsByLoginResponse
-    {
-    }
-
-    public class GetListOfViolationsRequest
-    {
-    }
-
-    public class GetListOfViolationsResponse
-    {
-    }
-
-    public class GetPhotoRequest
-    {
-    }
-
-    public class GetPhotoResponse
-    {
-    }
-
-    public class GetProblemDatesRequest
-    {
-    }
-
-    public class GetProblemDatesResponse
-    {
-    }
-
-    public class GetSystematicViolationByLoginRequest
-    {
-    }
-
-    public class GetSystematicViolationByLoginResponse
     {
     }
 
@@ -548,14 +457,6 @@ namespace CalraTec
     }
 
     public class ReactionSlimInfo
-    {
-    }
-
-    public class SaveSystematicViolationByLoginRequest
-    {
-    }
-
-    public class SaveSystematicViolationByLoginResponse
     {
     }
 

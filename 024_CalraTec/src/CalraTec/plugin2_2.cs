@@ -21,24 +21,6 @@ namespace CalraTec
     }
 }
 
-namespace System.ComponentModel
-{
-
-
-    [Serializable]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(System.Net.Sockets.SocketException))]
-    [Diagnostics.DebuggerStepThroughAttribute()]
-    public class Win32Exception : System.Runtime.InteropServices.ExternalException
-    {
-
-        public Win32Exception(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) :
-                base(info, context)
-        {
-        }
-    }
-}
-
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 public class OperatorContractClient : System.ServiceModel.ClientBase<IOperatorContract>, IOperatorContract

@@ -23,10 +23,10 @@ namespace Macroscop.MiteNo.CalraTec {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AcsAccessPointBase))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AcsCustomizableDayBase))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(CardTypeSaveInfo))]
-        DepartmentTree GetDepartmentTree(GetDepartmentTreeRequest request);
+        GetDepartmentTreeResponse GetDepartmentTree(GetDepartmentTreeRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOperatorContract/GetDepartmentTree", ReplyAction="http://tempuri.org/IOperatorContract/GetDepartmentTreeResponse")]
-        System.Threading.Tasks.Task<DepartmentTree> GetDepartmentTreeAsync(GetDepartmentTreeRequest request);
+        System.Threading.Tasks.Task<GetDepartmentTreeResponse> GetDepartmentTreeAsync(GetDepartmentTreeRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOperatorContract/GetDataForPeriodByDepartments", ReplyAction="http://tempuri.org/IOperatorContract/GetDataForPeriodByDepartmentsResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
