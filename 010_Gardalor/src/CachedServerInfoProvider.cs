@@ -1,6 +1,4 @@
 using Gardalor.ClientServer;
-using Gardalor.ClientServer.CommunicationProtocol.Communication.ClientServerCommunication;
-using CommonLibs;
 
 public class CachedServerInfoProvider : IServerInfoProvider
 {

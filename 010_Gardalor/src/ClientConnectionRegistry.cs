@@ -80,6 +80,11 @@ class ClientConnectionRegistry : IService, IClientConnectionRegistry
                 .ToList();
     }
 
+    public List<RemoteConnectionInfo> GetOrderedAndSnapshotedClientConnections()
+    {
+        return GetAllConnections().OrderBy(c => c.UserName).ThenBy(c => c.ClientId).ToList();
+    }
+
     public void DisconnectUsers(List<string> userNames)
     {
         var serverId = _singleServerConfigReader.TryGetServerId();

@@ -130,7 +130,7 @@ internal class ConfigSyncService : IService, IVideoAnalyticsCameraService
     private async Task<bool> ApplyConfigAsync(CommonConfig config)
     {
         var authInfo = AuthInfo.GetCurrent();
-        var protocol = NetworkProtocolProvider.GetNetworkProtocol();
+        var protocol = NetworkProtocolSettings.GetNetworkProtocol();
         var serverId = _singleServerConfigReader.TryGetServerId();
         // Throws if the config lists no server with this id.
         var serverUrl = config.Servers.FirstOrDefault(server => server.Id == serverId).GetServerUrls(protocol);

@@ -19,5 +19,8 @@ internal interface IClientConnectionRegistry
 
     List<RemoteConnectionInfo> GetAllConnections();
 
+    /// <summary>A copy of the connections, by user name, then client id.</summary>
+    List<RemoteConnectionInfo> GetOrderedAndSnapshotedClientConnections();
+
     void DisconnectUsers(List<string> userNames);
 }

@@ -68,8 +68,8 @@ public class InactiveDeviceService : IService, IDisposable, IManagedService
     foreach (var unregisteredAndroidDevice in unregisteredAndroidDevices)
     {
       // Each inactive Android token is wrapped in a device info holding only the token before
-      // being handed to the device service.
-      mobilePushDeviceService.HasDevice(unregisteredAndroidDevice);
+      // being removed from the device service.
+      mobilePushDeviceService.RemoveDevice(unregisteredAndroidDevice);
     }
   }
 
@@ -86,7 +86,7 @@ public class InactiveDeviceService : IService, IDisposable, IManagedService
     foreach (var unregisteredAppleDevice in unregisteredAppleDevices)
     {
       // Same handling as the Android pass, using Apple device info objects.
-      mobilePushDeviceService.HasDevice(unregisteredAppleDevice);
+      mobilePushDeviceService.RemoveDevice(unregisteredAppleDevice);
     }
   }
 

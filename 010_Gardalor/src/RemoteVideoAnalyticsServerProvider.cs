@@ -26,4 +26,12 @@ public class RemoteVideoAnalyticsServerProvider : IRemoteVideoAnalyticsServerPro
         }
         return Task.FromResult(server.GetServerUrls(NetworkProtocolSettings.GetProtocol()));
     }
+
+    public Task<bool> TestAnalyticsConnectionAsync(Gardalor.VideoAnalyticsServer.AddCameraToAnalyticsServerRequest request, AuthInfo authInfo)
+    {
+        CommonConfig config = _commonConfigReader.GetCommonConfig();
+        SecServer server = config.GetVideoAnalyticsServerByChannel(request.CameraId);
+        bool isSystemAccount = authInfo != null && authInfo.UserName == config.SuperUser && authInfo.Password == config.SuperPass;
+        return Task.FromResult(isSystemAccount && server != null && server.Id == GlobalSettings.GetServerId());
+    }
 }

@@ -54,7 +54,7 @@ public class ServerInfoFiller
             target.SslServerPort = portsResult.GetHttpsPort();
             target.IsReplicationServer = GlobalSettings.IsReplicationServer();
             target.IsEnableManualReplication = GlobalSettings.IsEnableManualReplication();
-            target.MacroscopEdition = GlobalSettings.ServerSettings.MacroscopEdition;
+            target.BrirarelEdition = GlobalSettings.ServerSettings.BrirarelEdition;
             target.IsClientAutoUpdateEnabled = GlobalSettings.ServerSettings.IsClientAutoUpdateEnabled;
         }
        

@@ -23,7 +23,7 @@ public class ServerInfoProvider : IServerInfoProvider
     /// Возвращает информацию о сервере, включая его IP-адес. 
     /// </summary>
     /// <param name="clientIp">IP-адрес клиента, у которого берется информация об IP-адресе сервера.</param>
-    public ServerInfoEx CreateServerInfoForClient(string clientIp)
+    public ServerInfoEx GetServerInfoEx(string clientIp)
     {
         ServerInfoEx d = new ServerInfoEx { ClientIp = clientIp };
 
@@ -36,7 +36,7 @@ public class ServerInfoProvider : IServerInfoProvider
     /// <summary>
     /// Возвращает информацию о сервере.
     /// </summary>
-    public ServerInfo CreateServerInfo()
+    public ServerInfo GetServerInfo()
     {
         ServerInfoEx d = new ServerInfoEx();
 

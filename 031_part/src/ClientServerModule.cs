@@ -56,6 +56,7 @@ public class ClientServerModule : ModuleBase
         registry.Map<IRtChannelsController, RtChannelsHandler>();
         registry.Map<ICommonConfigController, CommonConfigController>();
         registry.Map<UpdateKey, UpdateHandler>();
+        registry.Map<IServerInfoProvider, ServerInfoProvider>();
     }
 
     /// <summary>

@@ -20,6 +20,17 @@ public static class AuthorizationHelper
         request.AuthInfo = authInfo;
     }
 
+    public static void ApplyAuthorization(AuthorizedHttpRequest request, AuthInfo authInfo)
+    {
+        SetupUser(request, authInfo);
+    }
+
+    /// <summary>POSTs the content to the URL under the request's credentials.</summary>
+    public static Task<HttpResponseMessage> PostAsync(AuthorizedHttpRequest request, string url, HttpContent content)
+    {
+        return Client.SendAsync(CreateMessage(request, HttpMethod.Post, url, content));
+    }
+
     public static async Task<HttpResponseMessage> GetResponseAsync(AuthorizedHttpRequest request, ServerUrls urls, CancellationToken cancellationToken)
     {
         try
@@ -44,7 +55,12 @@ public static class AuthorizationHelper
 
     private static Task<HttpResponseMessage> SendAsync(AuthorizedHttpRequest request, string url, CancellationToken cancellationToken)
     {
-        var message = new HttpRequestMessage(HttpMethod.Get, url);
+        return Client.SendAsync(CreateMessage(request, HttpMethod.Get, url, null), cancellationToken);
+    }
+
+    private static HttpRequestMessage CreateMessage(AuthorizedHttpRequest request, HttpMethod method, string url, HttpContent content)
+    {
+        var message = new HttpRequestMessage(method, url) { Content = content };
         if (request.AuthInfo != null)
         {
             string credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(request.AuthInfo.UserName + ":" + request.AuthInfo.Password));
@@ -54,6 +70,6 @@ public static class AuthorizationHelper
         {
             message.Headers.TryAddWithoutValidation(name, request.GetHeaders()[name]);
         }
-        return Client.SendAsync(message, cancellationToken);
+        return message;
     }
 }

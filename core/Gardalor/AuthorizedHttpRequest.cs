@@ -9,6 +9,12 @@ public class AuthorizedHttpRequest
 
     public AuthInfo AuthInfo { get; set; }
 
+    /// <summary>POSTs the content to the URL under the request's credentials.</summary>
+    public System.Threading.Tasks.Task<System.Net.Http.HttpResponseMessage> PostAsync(string url, System.Net.Http.HttpContent content)
+    {
+        return AuthorizationHelper.PostAsync(this, url, content);
+    }
+
     /// <summary>Headers every request made with it carries.</summary>
     public System.Collections.Specialized.NameValueCollection GetHeaders()
     {

@@ -10,6 +10,16 @@ public static class JsonDeserializer
         return JsonConvert.SerializeObject(value);
     }
 
+    public static string Serialize(object value)
+    {
+        return JsonConvert.SerializeObject(value);
+    }
+
+    public static T Deserialize<T>(string json)
+    {
+        return JsonConvert.DeserializeObject<T>(json);
+    }
+
     /// <summary>The value as JSON, indented when asked.</summary>
     public static string Serialize(object value, bool indented)
     {

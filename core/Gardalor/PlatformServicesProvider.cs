@@ -13,6 +13,8 @@ public class PlatformServicesProvider
     private readonly PlatformServicesProxy _platformServicesProxy = new PlatformServicesProxy();
     private readonly NetworkAdapterInfoProvider _networkAdapterInfoProvider = new NetworkAdapterInfoProvider();
     private readonly PlatformServices _platformServices = new PlatformServices();
+    private readonly ActualPlatformServices _actualPlatformServices = new ActualPlatformServices();
+    private readonly SystemDeviceServices _systemDeviceServices = new SystemDeviceServices();
 
     public IPlatformEnvironmentService PlatformEnvironmentService { get; } = new PlatformEnvironmentService();
 
@@ -33,6 +35,16 @@ public class PlatformServicesProvider
     public NetworkAdapterInfoProvider GetNetworkAdapterInfoProvider()
     {
         return _networkAdapterInfoProvider;
+    }
+
+    public ActualPlatformServices GetActualPlatformServices()
+    {
+        return _actualPlatformServices;
+    }
+
+    public SystemDeviceServices GetSystemDeviceServices()
+    {
+        return _systemDeviceServices;
     }
 
     public PlatformServices GetPlatformServices()

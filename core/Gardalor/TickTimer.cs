@@ -20,6 +20,17 @@ public static class TickTimer
         return CheckExpired(ref tickCount, milliseconds, true);
     }
 
+    /// <summary>Whether the interval has passed since the stored tick count; when it has, the current count is stored.</summary>
+    public static bool IsElapsed(ref int tickCount, double milliseconds)
+    {
+        bool expired = unchecked(Environment.TickCount - tickCount) >= milliseconds;
+        if (expired)
+        {
+            tickCount = Environment.TickCount;
+        }
+        return expired;
+    }
+
     /// <summary>Like IsElapsed; the current count is stored only when restart is set.</summary>
     public static bool CheckExpired(ref int? tickCount, double milliseconds, bool restart)
     {

@@ -15,9 +15,42 @@ public class VideoServerProvider
     private readonly object _sync = new object();
     private readonly Gardalor.VGC.VideoServer.VideoServer _videoServer;
 
+    private readonly ILicenseParametersReader _licenseParametersReader;
+    private readonly ICommonConfigReader _commonConfigReader;
+
     public VideoServerProvider(Gardalor.Archiving.IArchiveEventsReaderFactory archiveEventsReaderFactory)
     {
         _videoServer = new Gardalor.VGC.VideoServer.VideoServer(archiveEventsReaderFactory);
+    }
+
+    public VideoServerProvider(Gardalor.Archiving.IArchiveEventsReaderFactory archiveEventsReaderFactory,
+        ILicenseParametersReader licenseParametersReader, ICommonConfigReader commonConfigReader)
+    {
+        _videoServer = new Gardalor.VGC.VideoServer.VideoServer(archiveEventsReaderFactory, commonConfigReader);
+        _licenseParametersReader = licenseParametersReader;
+        _commonConfigReader = commonConfigReader;
+    }
+
+    /// <summary>The licence parameters in force on the server (those of its licence); null without a licence.</summary>
+    public LicParams GetTotalLicParams()
+    {
+        return _licenseParametersReader?.LicenseParameters;
+    }
+
+    /// <summary>
+    /// The server is a client of the other servers: it is the config's video-analytics server, which
+    /// analyses their cameras, rather than an archive server.
+    /// </summary>
+    public bool IsClient()
+    {
+        try
+        {
+            return _commonConfigReader?.GetCommonConfig().GetServer(GlobalSettings.GetServerId())?.IsVideoAnalyticsServer() == true;
+        }
+        catch (CommonConfigNotFoundException)
+        {
+            return false;
+        }
     }
 
     public Gardalor.VGC.VideoServer.VideoServer GetVideoServer()

@@ -13,4 +13,6 @@ public class LicenseKeyReader : IService, ILicenseParametersReader
     {
         get { return null; }
     }
+
+    public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation();
 }

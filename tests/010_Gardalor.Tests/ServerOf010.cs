@@ -114,6 +114,8 @@ namespace Gardalor010.Tests
     public class TestLicence : IService, ILicenseParametersReader
     {
         public LicParams LicenseParameters { get; } = new LicParams();
+
+        public LicenseInformation LicenseInformation { get; } = new LicenseInformation { LicenseId = "test licence" };
     }
 
     /// <summary>Keeps the program's ends a test asks for instead of ending the test run.</summary>

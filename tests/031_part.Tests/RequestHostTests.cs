@@ -102,6 +102,8 @@ namespace Server.Tests
         private sealed class LicenceReader : ILicenseParametersReader
         {
             public LicParams LicenseParameters { get; set; }
+
+            public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation();
         }
     }
 }

@@ -47,6 +47,8 @@ public class ServerApplication : IApplication
                     startable.Start();
                     _started.Add(startable);
                 }
+                // A managed service begins its periodic work in Stop (InactiveDeviceService starts its timer there).
+                (service as IManagedService)?.Stop();
                 _logger.LogInfo("Service " + serviceType.FullName + " started");
             }
             catch (Exception ex)

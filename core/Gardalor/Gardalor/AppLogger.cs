@@ -11,6 +11,11 @@ namespace Gardalor
             get { return AppLog.Manager; }
         }
 
+        public static IMcLogger Log
+        {
+            get { return AppLog.Manager; }
+        }
+
         public static IMcLogger Default
         {
             get { return AppLog.Manager; }

@@ -28,7 +28,7 @@ namespace Gardalor.ClientServer
         /// </summary>
         public GetOutputSoundCodecRequestProcessor(IChannelsConfigReader channelsConfigReader)
         {
-            _queue = new DataQueue<OutputSoundCodec>(maxAllowedCount: 1, clearQueueBeforeEnqueue: false, dateAsync: false);
+            _queue = new DataQueue<OutputSoundCodec>(1, false, false);
             _channelsConfigReader = channelsConfigReader;
             queueReader = _queue;
             MaxSentObjects = 1;

@@ -9,6 +9,9 @@ namespace Gardalor.Archiving
     [Serializable, GardalorSerializable]
     public class ArchiveServerInfo
     {
+        /// <summary>The name of the server in the config.</summary>
+        public string ServerName { get; set; }
+
         public List<ArchiveTypes> AvailableArchiveTypes { get; set; } = new List<ArchiveTypes>();
 
         /// <summary>The archive of each channel the server keeps.</summary>

@@ -16,6 +16,16 @@ namespace Gardalor.ClientServer
             _authorizator = authorizator;
         }
 
+        /// <summary>The reason to refuse a request about the config, or null: its credentials must name a user or the system account.</summary>
+        public Exception ValidateConfigRequest(Request request, ClientRequestData clientData)
+        {
+            if (_authorizator.TryGetAuthenticatedUser(request.AuthInfo) == null && !_authorizator.AuthenticateSuperUser(request.AuthInfo))
+            {
+                return new ServerAccessDeniedException("Incorrect login or password for a request from " + (clientData == null ? "?" : clientData.UserDomain));
+            }
+            return null;
+        }
+
         /// <summary>
         /// The reason to refuse a channel command, or null: the credentials must name a user (or be the
         /// system account), and every channel of the command must run on this server.

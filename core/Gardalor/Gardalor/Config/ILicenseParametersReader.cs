@@ -6,5 +6,8 @@ namespace Gardalor.Config
     public interface ILicenseParametersReader
     {
         LicParams LicenseParameters { get; }
+
+        /// <summary>The key the licence came with.</summary>
+        Gardalor.ClientServer.LicenseInformation LicenseInformation { get; }
     }
 }

@@ -132,6 +132,19 @@ namespace Gardalor.Config
         /// <summary>The camera is reached over HTTPS/RTSPS.</summary>
         public bool IsSecureConnectionEnabled { get; set; }
 
+        /// <summary>How the channel's device is reached.</summary>
+        public Gardalor.IpDevices.ConnectionParameters ExtractConnectionParameters()
+        {
+            return new Gardalor.IpDevices.ConnectionParameters
+            {
+                Address = AddressPoint,
+                Login = Login,
+                Password = Password,
+                IsSecureConnection = IsSecureConnectionEnabled,
+                IsIpv6 = IsIpv6Enabled
+            };
+        }
+
         /// <summary>The camera is reached through the server rather than directly.</summary>
         public bool IsProxyEnabled { get; set; }
 

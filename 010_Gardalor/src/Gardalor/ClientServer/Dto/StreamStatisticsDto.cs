@@ -1,5 +1,5 @@
 using System;
-using Gardalor.IpDevices.Util;
+using Gardalor.Config;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 

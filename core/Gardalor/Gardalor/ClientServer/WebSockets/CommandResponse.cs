@@ -29,6 +29,13 @@ namespace Gardalor.ClientServer.WebSockets
 
         public byte[] Data { get; set; }
 
+        /// <summary>Data under the name some callers use.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public byte[] MessagePayload
+        {
+            get { return Data; }
+        }
+
         public Guid _QjfwfwfFgvVSaAiBT4ZxVfTC8Hh()
         {
             return RequestId;

@@ -20,5 +20,8 @@ namespace Gardalor.ClientServer.WebSockets
 
         /// <summary>An analyst's command to the video-analytics server that runs the analyst.</summary>
         ExecutePluginCommand,
+        TryAddClientConnection,
+        RemoveClientsConnections,
+        ForceAddClientConnections,
     }
 }

@@ -46,6 +46,9 @@ namespace Gardalor.IpDevices.Registration
 
         public bool HasOutputSound { get; set; }
 
+        /// <summary>The codec the model takes sound in, when it has sound output.</summary>
+        public Gardalor.IpDevices.OutputSoundCodecs.OutputSoundCodec SupportedOutputSoundCodec { get; set; }
+
         public bool HasIo { get; set; }
 
         public bool HasPtz { get; set; }

@@ -43,6 +43,15 @@ namespace Gardalor.IpDevices.Registration
             }
         }
 
+        /// <summary>The driver of each model (by id).</summary>
+        public Dictionary<Guid, DriverRegistration> DriverRegistrations
+        {
+            get
+            {
+                return _devTypesManager.DevTypes.ToDictionary(devType => devType.Key, devType => new DriverRegistration(devType.Value));
+            }
+        }
+
         private static Dictionary<VideoStreamFormats, MediaStream_RegInfo> GetMediaStreams(DevType_RegInfo devType)
         {
             IEnumerable<VideoStreamFormats> formats = devType.DeviceParametersMap.Values.SelectMany(map => map.Keys).Distinct();

@@ -5,8 +5,8 @@ namespace Gardalor.Util.TaskUtility
 {
     public static class WaitHandleExtensions
     {
-        /// <summary>Completes when the handle is set; cancelled when the token is.</summary>
-        public static Task WaitOneAsync(this WaitHandle handle, CancellationToken cancellationToken)
+        /// <summary>Completes (true) when the handle is set; cancelled when the token is.</summary>
+        public static Task<bool> WaitOneAsync(this WaitHandle handle, CancellationToken cancellationToken)
         {
             var completion = new TaskCompletionSource<bool>();
             RegisteredWaitHandle registration = ThreadPool.RegisterWaitForSingleObject(handle,

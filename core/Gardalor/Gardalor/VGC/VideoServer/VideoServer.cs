@@ -12,9 +12,23 @@ namespace Gardalor.VGC.VideoServer
     {
         private readonly IArchiveEventsReaderFactory _archiveEventsReaderFactory;
 
-        public VideoServer(IArchiveEventsReaderFactory archiveEventsReaderFactory)
+        private readonly Gardalor.Config.ICommonConfigReader _commonConfigReader;
+
+        public VideoServer(IArchiveEventsReaderFactory archiveEventsReaderFactory, Gardalor.Config.ICommonConfigReader commonConfigReader = null)
         {
             _archiveEventsReaderFactory = archiveEventsReaderFactory;
+            _commonConfigReader = commonConfigReader;
+        }
+
+        /// <summary>The video server's web address at the given host: this server's HTTP port as the config names it.</summary>
+        public string GetBaseUrl(string address)
+        {
+            Gardalor.Config.SecServer server = _commonConfigReader?.GetCommonConfig().GetServer(Gardalor.ClientServer.GlobalSettings.GetServerId());
+            if (server == null)
+            {
+                throw new GardalorException("The config has no server with the id " + Gardalor.ClientServer.GlobalSettings.GetServerId());
+            }
+            return "http://" + address + ":" + server.Port;
         }
 
         /// <summary>The archive's events the options select, oldest first, at most LimitCount.</summary>

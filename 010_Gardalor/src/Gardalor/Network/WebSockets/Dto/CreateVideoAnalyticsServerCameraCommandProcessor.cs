@@ -1,5 +1,4 @@
 using Gardalor.ClientServer.WebSockets;
-using Gardalor.ClientServer.WebSockets.Exceptions;
 using Gardalor.Network.WebSockets.Dto;
 using Gardalor.VideoAnalyticsServer;
 using System;

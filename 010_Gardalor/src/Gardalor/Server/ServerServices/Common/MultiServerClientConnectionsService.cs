@@ -8,13 +8,11 @@ using Gardalor.ClientServer;
 using Gardalor.ClientServer.RemoteClientControl;
 using Gardalor.ClientServer.WebSockets;
 using Gardalor.Config;
-using Gardalor.Config.ClientServer;
+using Gardalor.ConfigProviding.Requests;
 using Gardalor.ConfigProviding;
 using Gardalor.Network;
 using Gardalor.Network.WebSockets;
 using Gardalor.Network.WebSockets.Dto;
-using Gardalor.Network.WebSockets.DtoExtensions;
-using Gardalor.Util.Extensions;
 using Gardalor.Util.TaskUtility;
 using Newtonsoft.Json;
 
@@ -190,7 +188,7 @@ namespace Gardalor.Server.ServerServices.Common
         {
             if (_webSocketConnection != null)
             {
-                await _webSocketConnection.CloseAsync();
+                await _webSocketConnection.StopAsync();
                 _webSocketConnection.Dispose();
                 _webSocketConnection = null;
             }
@@ -269,7 +267,7 @@ namespace Gardalor.Server.ServerServices.Common
             if (_storageServerUrls == null)
                 return;
 
-            var provider = new ConnectionSettingsProvider(_storageServerUrls, _superUserAuthInfo);
+            var provider = new WebSocketServerUrls(_storageServerUrls, _superUserAuthInfo);
             _webSocketConnection = new WebSocketConnection(provider, _serversUrlAvailabilityMonitor);
             // Subscribed before StartAsync, so the first successful connect already triggers the
             // re-send of current connections.
@@ -285,9 +283,9 @@ namespace Gardalor.Server.ServerServices.Common
                 var serverId = _singleServerConfigReader.TryGetServerId();
                 var server = commonConfig.GetServer(serverId);
                 var superUserAuthInfo = AuthInfo.CreateFromStrings(commonConfig.SuperUser, commonConfig.SuperPass);
-                var networkProtocol = NetworkProtocolProvider.GetCurrentNetworkProtocol();
+                var networkProtocol = NetworkProtocolSettings.GetProtocol();
 
-                var configProvider = new ConfigProvider(server.GetServerUrls(networkProtocol), superUserAuthInfo);
+                var configProvider = new ConfigProviderRequestSender(server.GetServerUrls(networkProtocol), superUserAuthInfo);
                 var storageLocation = await TryGetStorageLocationAsync(configProvider);
                 var serverUrls = new ServerUrls(storageLocation, networkProtocol);
                 return serverUrls;
@@ -317,7 +315,7 @@ namespace Gardalor.Server.ServerServices.Common
 
         #endregion
 
-        private async Task<ServerLocation> TryGetStorageLocationAsync(ConfigProvider configProvider)
+        private async Task<ServerLocation> TryGetStorageLocationAsync(ConfigProviderRequestSender configProvider)
         {
             //делаем пару попыток, т.к. сервер может быть временно недоступен в текущий момент
             var tries = 3;

@@ -1,0 +1,4 @@
+/// <summary>A channel as the RTSP server's channel codes name it.</summary>
+public class ChannelIdentity
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>The channel a data query asks about.</summary>
+public class DataQueryChannelParams
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>What a data query service gives: the data of its query.</summary>
+public class DataQueryInfo
+{
+}

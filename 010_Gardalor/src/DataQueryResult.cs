@@ -1,0 +1,4 @@
+/// <summary>One result of a data query.</summary>
+public class DataQueryResult
+{
+}

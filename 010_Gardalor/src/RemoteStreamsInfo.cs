@@ -1,0 +1,4 @@
+/// <summary>The streams a remote stream service serves.</summary>
+public class RemoteStreamsInfo
+{
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Gardalor.MobilePush
+{
+    [Serializable, GardalorSerializable]
+    public class MobilePushAndroidDeviceInfo : MobilePushDeviceInfo
+    {
+        public MobilePushAndroidDeviceInfo()
+        {
+            Os = MobilePushOs.Android;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Gardalor.MobilePush
+{
+    [Serializable, GardalorSerializable]
+    public class MobilePushAppleDeviceInfo : MobilePushDeviceInfo
+    {
+        public MobilePushAppleDeviceInfo()
+        {
+            Os = MobilePushOs.Apple;
+        }
+    }
+}
