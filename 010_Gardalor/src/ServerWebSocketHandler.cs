@@ -139,7 +139,13 @@ internal class ServerWebSocketHandler : WebSocketHandler, IConnectionController
         User user = authInfo == null ? null : _authorizator.TryGetAuthenticatedUser(authInfo);
         if (user == null)
         {
-            return false;
+            // Another server of the system (the video-analytics link) signs in with the system account: no client connection.
+            if (authInfo == null || !_authorizator.AuthenticateSuperUser(authInfo))
+            {
+                return false;
+            }
+            _authInfo = authInfo;
+            return true;
         }
         _authInfo = authInfo;
         if (clientId != Guid.Empty)

@@ -62,7 +62,7 @@ internal class WebSocketServerService : IService, IStartable, IDisposable
     {
         string value;
         AuthInfo authInfo = headers.TryGetValue("Authorization", out value) ? BasicCredentials.Parse(value) : null;
-        bool isAuthenticated = authInfo != null && _authorizator.TryGetAuthenticatedUser(authInfo) != null;
+        bool isAuthenticated = authInfo != null && (_authorizator.TryGetAuthenticatedUser(authInfo) != null || _authorizator.AuthenticateSuperUser(authInfo));
         Guid clientId;
         var session = new ClientConnectionData
         {
