@@ -16,12 +16,12 @@ namespace Gardalor.ClientServer.WebSockets
         GetStreamsStatistics,
         CreateVideoAnalyticsServerCamera,
         CreateExternalCamera = CreateVideoAnalyticsServerCamera,
+        TryAddClientConnection = 10,
+        RemoveClientsConnections,
+        ForceAddClientConnections,
         SubscribeEvents = SubscribeEventsCommand,
 
         /// <summary>An analyst's command to the video-analytics server that runs the analyst.</summary>
         ExecutePluginCommand,
-        TryAddClientConnection,
-        RemoveClientsConnections,
-        ForceAddClientConnections,
     }
 }
