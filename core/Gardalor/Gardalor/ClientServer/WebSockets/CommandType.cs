@@ -22,6 +22,6 @@ namespace Gardalor.ClientServer.WebSockets
         SubscribeEvents = SubscribeEventsCommand,
 
         /// <summary>An analyst's command to the video-analytics server that runs the analyst.</summary>
-        ExecutePluginCommand,
+        ExecutePluginCommand = ForceAddClientConnections + 1,
     }
 }
