@@ -5,11 +5,8 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
 
-using Gardalor.GUI.Tools;
 using GUISDK.Helpers;
 using Gardalor.GUI;
-using Gardalor.GUI.ViewModels.Base.Settings;
-using GUISDK.Extensions;
 
 /// <summary>
 /// List item for one configured device; removal is left to whoever handles DeleteRequested.

@@ -91,13 +91,13 @@ internal class FtpConnectionTestViewModel : BaseViewModel
 
         try
         {
-            var ftpConnector = new FtpConnectionFactory(settings);
+            var ftpConnector = new FtpClientProvider(settings);
 
             using var cancellationTokenSource = new System.Threading.CancellationTokenSource(OperationTimeoutMs);
 
             // The client is opened only to prove that connecting and logging in succeed; it is
             // disposed right away and nothing is transferred.
-            using (var _ = await ftpConnector.GetFtpClientAsync(cancellationTokenSource.Token))
+            using (var _ = await ftpConnector.ConnectAsync(cancellationTokenSource.Token))
             {
                 // ignored
             }

@@ -10,4 +10,8 @@ internal partial class LanvizaSettingsWindow : Window {
     public LanvizaSettingsWindow() {
         InitializeComponent();
     }
+
+    private void OnOkClick(object sender, RoutedEventArgs e) {
+        DialogResult = true;
+    }
 }

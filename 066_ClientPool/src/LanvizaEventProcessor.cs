@@ -3,7 +3,7 @@
 [Gardalor.PluginGUILocalizedNameAttribute("Plugins.Integration.Lanviza.PluginName")]
 internal class LanvizaEventProcessor : Gardalor.RealTimeFrameProviding.EventProcessor
 {
-    private LanvizaEventSource _eventSource;
+    private EventReceiver _eventSource;
     private bool _isStarted;
     private System.Threading.CancellationTokenSource _cancellationTokenSource;
     private RawEventRelay _rawEventRelay;
@@ -28,19 +28,19 @@ internal class LanvizaEventProcessor : Gardalor.RealTimeFrameProviding.EventProc
         try
         {
             _cancellationTokenSource = new System.Threading.CancellationTokenSource();
-            var generalSettings = SettingsConverter.Convert<Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings>(settings.generalSettings);
-            var channelSettings = SettingsConverter.Convert<Lanviza.Settings.ChannelSpecificSettings.LanvizaChannelSpecificSettings>(settings.channelSpecificSettings);
+            var generalSettings = ObjectConverter.CastOrDeserialize<Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings>(settings.generalSettings);
+            var channelSettings = ObjectConverter.CastOrDeserialize<Lanviza.Settings.ChannelSpecificSettings.LanvizaChannelSpecificSettings>(settings.channelSpecificSettings);
             var eventReceivingSettings = channelSettings.EventReceivingSettings;
             // The relay must exist before the handler is attached, because OnRawEvent forwards
             // every event to it.
             _rawEventRelay = new RawEventRelay(GenerateEvent, eventReceivingSettings);
             // Processors with equal general settings get the same source instance, so they share
             // one polling client.
-            var eventSource = await CommonTools.Tools.SharedResource.SharedResourceHolder<LanvizaEventSource, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.GetResourceAsync(generalSettings, _cancellationTokenSource.Token);
+            var eventSource = await CommonTools.Tools.SharedResource.SharedResourceHolder<EventReceiver, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.GetResourceAsync(generalSettings, _cancellationTokenSource.Token);
             _eventSource = eventSource;
-            _eventSource.AddEventHandler(OnRawEvent);
+            _eventSource.EventReceived += OnRawEvent;
             Log.GetLogger().LogInfo(
-                $"Lanviza event processor initialized. Current number of active consumers = {CommonTools.Tools.SharedResource.SharedResourceHolder<LanvizaEventSource, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.ConsumersCount}");
+                $"Lanviza event processor initialized. Current number of active consumers = {CommonTools.Tools.SharedResource.SharedResourceHolder<EventReceiver, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.ConsumersCount}");
         }
         catch (System.OperationCanceledException ex)
         {
@@ -53,7 +53,7 @@ internal class LanvizaEventProcessor : Gardalor.RealTimeFrameProviding.EventProc
         }
     }
 
-    public override Gardalor.PluginSettings GetSettings(Gardalor.PluginSettings settings)
+    public override Gardalor.PluginSettings SetSettings(Gardalor.PluginSettings settings)
     {
         throw new System.NotImplementedException("SetSettings moved to IEventProcessorConfigurator");
     }
@@ -64,21 +64,21 @@ internal class LanvizaEventProcessor : Gardalor.RealTimeFrameProviding.EventProc
             return;
         // Cancels a resource request that is still in progress.
         _cancellationTokenSource?.Cancel();
-        CommonTools.Tools.SharedResource.SharedResourceHolder<LanvizaEventSource, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.RemoveConsumer();
+        CommonTools.Tools.SharedResource.SharedResourceHolder<EventReceiver, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.RemoveConsumer();
         // _eventSource is still null when Stop arrives before the shared source was obtained.
         var hasEventSource = _eventSource != null;
         if (hasEventSource)
         {
-            _eventSource.RemoveEventHandler(OnRawEvent);
+            _eventSource.EventReceived -= OnRawEvent;
         }
 
-        Log.GetLogger().LogDebug($"Lanviza stopped event processor. Current number of active consumers = {CommonTools.Tools.SharedResource.SharedResourceHolder<LanvizaEventSource, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.ConsumersCount}");
+        Log.GetLogger().LogDebug($"Lanviza stopped event processor. Current number of active consumers = {CommonTools.Tools.SharedResource.SharedResourceHolder<EventReceiver, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.ConsumersCount}");
     }
 
     /// <summary>
     /// Called by the shared source for every raw event it produces.
     /// </summary>
-    private void OnRawEvent(object sender, LanvizaEventArgs eventArgs)
+    private void OnRawEvent(object sender, LanvizaEventRecord eventArgs)
     {
         _rawEventRelay.OnRawEvent(eventArgs);
     }

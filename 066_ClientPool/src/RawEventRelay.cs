@@ -5,28 +5,28 @@
 internal class RawEventRelay
 {
     private readonly Gardalor.Action_.GenerateEventDelegate _generateEventDelegate;
-    private readonly EventReceivingFilter _eventReceivingFilter;
+    private readonly LanvizaEventFilter _eventReceivingFilter;
 
     public RawEventRelay(Gardalor.Action_.GenerateEventDelegate generateEventDelegate, Lanviza.Settings.ChannelSpecificSettings.LanvizaEventReceivingSettings lanvizaEventReceivingSettings)
     {
         _generateEventDelegate = generateEventDelegate;
-        _eventReceivingFilter = new EventReceivingFilter(lanvizaEventReceivingSettings);
+        _eventReceivingFilter = new LanvizaEventFilter(lanvizaEventReceivingSettings);
     }
 
-    public void OnRawEvent(LanvizaEventArgs eventArgs)
+    public void OnRawEvent(LanvizaEventRecord eventArgs)
     {
-        bool accepted = _eventReceivingFilter.IsAccepted(eventArgs);
+        bool accepted = _eventReceivingFilter.PassesFilter(eventArgs);
         if (!accepted)
             return;
         // Ids are formatted as strings by interpolation. Rejected events never get this far.
         var rawEvent = new Lanviza.LanvizaRawEvent
         {
-            EventId = $"{eventArgs.GetEventId()}",
-            DateTime = eventArgs.GetDateTime(),
-            ObjectId = $"{eventArgs.GetObjectId()}",
-            Name = eventArgs.GetName(),
-            EventTypeCode = eventArgs.GetEventTypeCode(),
-            Message = eventArgs.GetMessage()
+            EventId = $"{eventArgs.EventId}",
+            DateTime = eventArgs.DateTime,
+            ObjectId = $"{eventArgs.ObjectId}",
+            Name = eventArgs.Name,
+            EventTypeCode = eventArgs.Type,
+            Message = eventArgs.Message
         };
         // Relayed events always pass false as the second argument.
         _generateEventDelegate(rawEvent, false);

@@ -19,8 +19,8 @@ namespace Lanviza.Client {
         /// user confirms.
         /// </summary>
         public PluginSettings SetSettings(PluginSettings settings) {
-            var generalSettings = SettingsConverter.DeserializeSettings<LanvizaGeneralSettings>(settings.generalSettings);
-            var channelSpecificSettings = SettingsConverter.DeserializeSettings<LanvizaChannelSpecificSettings>(settings.channelSpecificSettings);
+            var generalSettings = ObjectConverter.CastOrDeserialize<LanvizaGeneralSettings>(settings.generalSettings);
+            var channelSpecificSettings = ObjectConverter.CastOrDeserialize<LanvizaChannelSpecificSettings>(settings.channelSpecificSettings);
 
             var viewModel = new LanvizaSettingsViewModel(generalSettings, channelSpecificSettings);
 
