@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Gardalor.Common.Tools.BaseStructures;
 using System.Drawing;
 using COMMON=Gardalor.Common;
-using Gardalor.Common.Interop.Macroscop;
 using Gardalor.Analysis;
 using Gardalor.Analysis.Clustering;
 

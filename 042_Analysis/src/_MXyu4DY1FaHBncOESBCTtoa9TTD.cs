@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using Gardalor;
+
+/// <summary>
+/// The learned clusters of an object classification and the search of their objects in an image.
+/// </summary>
+public abstract class _MXyu4DY1FaHBncOESBCTtoa9TTD
+{
+    /// <summary>The clusters, in label order; null until an item was processed.</summary>
+    protected List<_SK5bWqtpIe1vSzLKR8Pz6I5MArP> _MtPzD9keekh775qcpY8UUdCFRgQ;
+
+    /// <summary>Takes the item's clusters, in label order, in place of those held.</summary>
+    protected void _yxhWhczdozFEtbxAIoyNIPEc0bbA(_ItztaTeVWTa4t5rF4uRDjAqRxJA item, string name)
+    {
+        _MtPzD9keekh775qcpY8UUdCFRgQ = item.Clusters.OrderBy(cluster => cluster._z6scIbOT0DXC18CyA1Zh5qffP62).ToList();
+    }
+
+    /// <summary>
+    /// Copies the zones of the image (the whole image when there is none) into a buffer of the
+    /// factory's storage and lets each cluster's classifier find its objects there, cluster by
+    /// cluster; keeps the objects that touch a zone, at most maxCount. objectsImage is a copy of the
+    /// searched image when keepImage is set, else null.
+    /// </summary>
+    protected List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0> _dpBAzSlbHtBZFPKMGIoN6ZN9m8BA(ImageData image, int width, int height,
+        List<_SK5bWqtpIe1vSzLKR8Pz6I5MArP> clusters, List<Rectangle> zones, int maxCount, _tMrMgIKxX9rUOab05OIdLmzOhLD factory,
+        out ImageData objectsImage, bool keepImage)
+    {
+        objectsImage = keepImage && image != null ? new ImageData(image) : null;
+        var found = new List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0>();
+        if (image == null || clusters == null || maxCount <= 0)
+        {
+            return found;
+        }
+        List<Rectangle> regions = zones == null || zones.Count == 0 ? new List<Rectangle> { new Rectangle(0, 0, width, height) } : zones;
+        IStorageProvider storage = factory.CreateStorage(width, height);
+        IImageBuffer buffer = storage.GetImageBuffer();
+        IObjectCollection objects = storage.GetObjectList();
+        foreach (Rectangle region in regions)
+        {
+            buffer.CopyRegion(image.Data, width, height, image.Stride, objects, region);
+        }
+        foreach (_SK5bWqtpIe1vSzLKR8Pz6I5MArP cluster in clusters)
+        {
+            cluster.Classifier.Prepare(buffer);
+            foreach (_o62a5Uhw3V2MCH6KjzD7xcaMEn0 candidate in cluster.Classifier.ClassifyObjects(buffer, width, height))
+            {
+                if (!regions.Any(region => region.IntersectsWith(candidate.Bounds)))
+                {
+                    continue;
+                }
+                found.Add(candidate);
+                if (found.Count >= maxCount)
+                {
+                    return found;
+                }
+            }
+        }
+        return found;
+    }
+}
