@@ -51,11 +51,11 @@ internal static class InteractiveSearchQuery
 				{
 					while (reader.Read())
 					{
-						// Ordinals follow the motionobjects column order (timestmp 0, id 1, srcid
-						// 4, trackid 5, l..b 6-9, data 10); with the embeddings join, select *
+						// Ordinals follow the motionobjects column order (timestmp 0, srcid 1,
+						// id 4, trackid 5, l..b 6-9, data 10); with the embeddings join, select *
 						// appends moembeddings columns after these.
-						var srcId = Guid.Parse(reader.GetString(4));
-						var id = Guid.Parse(reader.GetString(1));
+						var srcId = Guid.Parse(reader.GetString(1));
+						var id = Guid.Parse(reader.GetString(4));
 						var timestamp = DateTime.FromBinary(reader.GetInt64(0));
 						var l = reader.GetDouble(6);
 						var t = reader.GetDouble(7);

@@ -25,6 +25,9 @@ namespace Gardalor
 
         void RegisterEventProcessorConfigurator(Guid configuratorId, Type configuratorType);
 
+        /// <summary>An index format (a MotionObjectIndex) of the objects a search looks through.</summary>
+        void RegisterIndex(Type indexType);
+
         /// <summary>
         /// A report the client offers (a BasePluginReport with its ReportAttachToPlugin attribute).
         /// </summary>

@@ -46,6 +46,8 @@ namespace Gardalor
 
         public List<Type> Reports { get; } = new List<Type>();
 
+        public List<Type> Indexes { get; } = new List<Type>();
+
         public List<Type> ClientMenuItems { get; } = new List<Type>();
 
         /// <summary>The face providers of the outside systems, by the outside system's id.</summary>
@@ -175,6 +177,11 @@ namespace Gardalor
         public void RegisterEventProcessorConfigurator(Guid configuratorId, Type configuratorType)
         {
             EventProcessorConfigurators[configuratorId] = configuratorType;
+        }
+
+        public void RegisterIndex(Type indexType)
+        {
+            Add(Indexes, indexType);
         }
 
         public void RegisterReport(Type reportType)

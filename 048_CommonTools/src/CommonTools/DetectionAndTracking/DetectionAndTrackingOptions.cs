@@ -26,5 +26,14 @@ namespace CommonTools.DetectionAndTracking
         TrackerAdvanced = 1024,
         EnableMainDetector = 2048,
         EnableFilterSecondPipeline = 4096,
+        /// <summary>The names the interactive search's channel settings ask the stages by.</summary>
+        OnlyMotionDetection = MotionObjects,
+        SimpleMotionTracker = TrackingMotionObjects,
+        AdvancedMotionTracker = TrackerAdvanced,
+        FaceDetectionAndRecognition = 8192,
+        FaceDetection = 16384,
+        AdvancedPeopleTracker = 32768,
+        AutoDetectionRecognize = 65536,
+        AdvancedCarTracker = 131072,
     }
 }

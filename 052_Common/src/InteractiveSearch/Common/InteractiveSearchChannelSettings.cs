@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 using System.Windows;
 using CommonTools.DetectionAndTracking;
 using Gardalor;
+using Gardalor.Analysis.TrackerNS;
 using Gardalor.Analysis.VideoAnalysts;
 using Gardalor.Config;
 using GUISDK;

@@ -15,7 +15,7 @@ namespace InteractiveSearch.Common
         NeedConfig = true,
         NeedSameVersion = false
     )]
-    class InteractiveSearchRequestProcessor : StreamedRequestProcessor<InteractiveSearchRequest, Object>
+    partial class InteractiveSearchRequestProcessor : StreamedRequestProcessor<InteractiveSearchRequest, Object>
     {
         /// <summary>
         /// Streams search results through a bounded queue that serves as the base class reader.

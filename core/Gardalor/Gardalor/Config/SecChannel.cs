@@ -155,6 +155,17 @@ namespace Gardalor.Config
 
         public bool IsIndexatorEnabled { get; set; }
 
+        /// <summary>The interactive search of versions before its plug-in: on, and its object sizes in frame fractions.</summary>
+        public bool IsLegacyInteractiveSearchEnabled { get; set; }
+
+        public float MinIxObjWidth { get; set; }
+
+        public float MaxIxObjWidth { get; set; }
+
+        public float MinIxObjHeight { get; set; }
+
+        public float MaxIxObjHeight { get; set; }
+
         public bool IsUseDXVA { get; set; }
 
         public bool IsUseAlternativeDecoder { get; set; }

@@ -15,5 +15,13 @@ namespace Gardalor.Analysis.VideoAnalysts
         Car = 2,
         Lorry = 4,
         Truck = 8,
+        /// <summary>The interactive search's classes: People (moving objects) and Vehicle share the values of Person and Car.</summary>
+        Nothing = Unknown,
+        None = Unknown,
+        People = Person,
+        Motions = Person,
+        Vehicle = Car,
+        MotionsAndCars = Person | Car,
+        Others = 16,
     }
 }
