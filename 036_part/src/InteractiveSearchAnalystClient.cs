@@ -49,6 +49,7 @@ internal sealed class InteractiveSearchAnalystClient : IVideoAnalystClient
 
         var vm = new InteractiveSearchChannelSettingsVm(channelId, settingsHost, isSettings);
         var view = new WindowPresenter();
+        FieldInjector.Inject(vm, new DialogServices(view, new GUISDK.UserInteractiveService()));
         var option = new WindowPresenterOptions(false, WindowBottomButtons.OkCancel,
             WindowPresenterColorScheme.Outlook2k, true);
         // Blocks until the dialog closes; IsOkPressed is read only after it returns.
@@ -56,7 +57,7 @@ internal sealed class InteractiveSearchAnalystClient : IVideoAnalystClient
 
         if (vm.IsOkPressed)
         {
-            var result = vm.GetSettingsAfterOkPress();
+            var result = vm.GetSettings();
             var commonConfig = settingsHost.CommonConfig as Gardalor.Config.CommonConfig;
             // The indexing flag is written into the live channel config as well as into the
             // returned settings; a channel that is not a SecChannel keeps its old flag.

@@ -271,12 +271,12 @@ class InteractiveSearchChannelSettingsVm : ViewModelWithOkCancelOptions
     }
 
     protected override async
-    Task<bool> _mmUc94K42Ynvrmcaj8Cvem10gep()
+    Task<bool> TryProcessOkAsync()
     {
         // OK is refused while the selected zone has nothing marked, and the dialog stays open.
         if (ZoneEditorVm.SelectedZone.IsMapEmpty())
         {
-            _userInteractiveService.ShowInfo(Plugins.ShelfFullness.SettingsNotSetError);
+            _userInteractiveService.ShowInfo(Strings.Plugins.ShelfFullness.SettingsNotSetError);
             return false;
         }
 
@@ -359,14 +359,14 @@ class InteractiveSearchChannelSettingsVm : ViewModelWithOkCancelOptions
                 IsErrorOccured = true;
                 // The server address is added so the user can see which server could not be
                 // reached.
-                ErrorMessage = Plugins.ServerConnectionError + " " + _settingsHost.ServerUrl;
+                ErrorMessage = Strings.PluginsTables.Main.ServerConnectionError + " " + _settingsHost.ServerUrl;
             }
             else
             {
                 IsErrorOccured = !isModulesAdded.Value;
                 // Missing modules show NeuroLibFull. If that string is null, the message is empty,
                 // but IsErrorOccured is still true.
-                ErrorMessage = !isModulesAdded.Value ? Plugins.NeuroLibFull ?? "" : string.Empty;
+                ErrorMessage = !isModulesAdded.Value ? Strings.PluginsTables.Main.NeuroLibFull ?? "" : string.Empty;
             }
         }
         catch (Exception exception)

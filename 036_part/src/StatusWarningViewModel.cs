@@ -66,7 +66,7 @@ internal class StatusWarningViewModel : BaseViewModel
         // Order is fixed: module, engine, then graphics card, whatever the order of arrival.
         if (_eventBuffer.Contains(typeof(ModuleNotInstalledEvent)))
         {
-            warningText += Strings.Plugins.NeuroLibFull;
+            warningText += Strings.PluginsTables.Main.NeuroLibFull;
         }
 
         if (_eventBuffer.Contains(typeof(NnEngineNotInitializedEvent)))

@@ -14,6 +14,9 @@ namespace Gardalor.Analysis
         /// <summary>The address of the server asked, for the messages that say it could not be reached.</summary>
         string ServerUrl { get; }
 
+        /// <summary>The common config the settings are edited in (a Gardalor.Config.CommonConfig).</summary>
+        object CommonConfig { get; }
+
         IChannelSettings GetChannelSettingsInfo();
 
         /// <summary>The channel's live frames go to the handler (null: to none).</summary>
