@@ -7,7 +7,7 @@ using Gardalor;
 using Gardalor.Media;
 using Gardalor.Util.TaskUtility;
 
-internal class ArchiveFrameRequestHandler : FrameRequestHandlerBase {
+internal class ArchiveFrameRequestHandler : RequestFrameProcessorBase {
     private readonly IDecodingFrameProvider _decodingFrameProvider;
 
     public ArchiveFrameRequestHandler(ICommonConfigReader commonConfigReader,
@@ -21,7 +21,7 @@ internal class ArchiveFrameRequestHandler : FrameRequestHandlerBase {
     /// Returns null when no archive frame exists or any error occurs; the error is logged, not
     /// rethrown.
     /// </summary>
-    protected override async Task<TimedFrame> GetFrameAsync(
+    protected override async Task<TimedFrame> CaptureFrameAsync(
         MessengerRequestParameters request) {
         try {
             // Subtracting the local base offset turns the requested local time into UTC; daylight

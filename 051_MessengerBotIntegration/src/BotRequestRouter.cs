@@ -8,7 +8,7 @@ using Gardalor.RealTimeFrameProviding;
 [SuppressMessage("StyleCopPlus.StyleCopPlusRules", "SP2101:MethodMustNotContainMoreLinesThan",
     Justification = "")]
 internal class BotRequestRouter:IService,
-    IMessengerRequestSenderFactory {
+    IMessengerRequestHandlerFactory {
     private readonly ICommonConfigReader _commonConfigReader;
     private readonly ISingleServerConfigReader _singleServerConfigReader;
     private readonly IRtChannelsProvider _realTimeChannelsProvider;
@@ -19,9 +19,9 @@ internal class BotRequestRouter:IService,
     private readonly ISingleServerConfigReader _serverConfigReader;
     private readonly IServerStatusService _serverStatusService;
     private readonly IIpDevicePackInfo _ipDevicePackInfo;
-    private readonly IPlatformServicesProvider _platformServicesProvider;
+    private readonly PlatformServicesProvider _platformServicesProvider;
     private readonly IServerReserving _serverReserving;
-    private readonly IVideoServerProvider _videoServerProvider;
+    private readonly VideoServerProvider _videoServerProvider;
     private readonly IDecodingFrameProvider _decodingFrameProvider;
     private readonly ILicenseParametersReader _licenseParametersReader;
 
@@ -36,9 +36,9 @@ internal class BotRequestRouter:IService,
         ISingleServerConfigReader serverConfigReader,
         IServerStatusService serverStatusService,
         IIpDevicePackInfo ipDevicePackInfo,
-        IPlatformServicesProvider platformServicesProvider,
+        PlatformServicesProvider platformServicesProvider,
         IServerReserving serverReserving,
-        IVideoServerProvider videoServerProvider,
+        VideoServerProvider videoServerProvider,
         IDecodingFrameProvider decodingFrameProvider,
         ILicenseParametersReader licenseParametersReader,
         ProductTypeServicesProvider productTypeServicesProvider) {
@@ -110,7 +110,7 @@ internal class BotRequestRouter:IService,
             // The error is logged before throwing, so a rejected name is recorded even if the
             // caller drops the exception.
             default:
-                LogManager
+                LoggerFactory
                     .GetLogger("MessengerBotService")
                     .LogError("Unknown request type " + requestType);
                 throw new ArgumentOutOfRangeException("Unknown request type " + requestType);

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Gardalor;
 using Gardalor.Config;
 using Gardalor.MessengerBotIntegration.Responses;
+using BotServiceResult = Gardalor.MessengerBotIntegration.Responses.BotServiceResponse;
 
 public class BotUserService : IService, IBotUserManager
 {
@@ -63,7 +64,7 @@ public class BotUserService : IService, IBotUserManager
     {
         var principal = _commonConfigReader.GetCommonConfig().BotServiceSettings;
 
-        var response = await _botServiceClient.UnsubscribeUserAsync(principal.CompanyAccount, principal.SystemToken, botUser.Token);
+        var response = await _botServiceClient.RemoveUserAsync(principal.CompanyAccount, principal.SystemToken, botUser.Token);
         if (response.Result == ResultStatus.Success)
             _botUsers.Remove(botUser);
         return response;

@@ -28,7 +28,7 @@ class ConnectToSmartAssistantRequestProcessor : RawRequestProcessor
     }
     catch (Exception ex)
     {
-      LogManager.Add(ex, "Error querying Connect to Smart Assistant");
+      LoggerFactory.LogException(ex, "Error querying Connect to Smart Assistant");
 
       SendAnswer(HttpStatusCode.InternalServerError, "Error querying Connect to Smart Assistant");
     }

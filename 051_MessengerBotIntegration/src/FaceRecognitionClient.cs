@@ -14,6 +14,7 @@ using Gardalor.ClientServer;
 using Gardalor.ClientServer.Rest.Channels.JsonObjects;
 using Gardalor.Util;
 using MessengerBotIntegration.SmartAssistant.Types.RestTypes;
+using ExternalSystemDataSync.Rest.JsonObjects;
 
 /// <summary>
 /// Each public method checks its arguments, builds the same relative path for the local and the
@@ -319,7 +320,7 @@ class FaceRecognitionClient : IMessengerBotRestClient
     private string GetErrorMessage(string jsonString)
     {
         var de = JsonConvert.DeserializeObject<RestErrorDescription>(jsonString);
-        return de == null ? "ERROR: " + jsonString : de.ErrorMessage;
+        return de == null ? "ERROR: " + jsonString : de.Error;
     }
 
     /// <summary>

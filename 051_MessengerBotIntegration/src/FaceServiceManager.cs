@@ -15,7 +15,7 @@ internal class FaceServiceManager : IService, ISessionContextProvider
 {
 	private readonly IConfigProvider _multiServerConfigProvider;
 	private readonly ISingleServerConfigReader _singleServerConfigReader;
-	private ISessionContext _sessionContext;
+	private IMessengerBotRestClient _sessionContext;
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="FaceServiceManager"/> class.
@@ -27,14 +27,14 @@ internal class FaceServiceManager : IService, ISessionContextProvider
 	{
 		_multiServerConfigProvider = multiServerConfigProvider;
 		_singleServerConfigReader = singleServerConfigReader;
-		_multiServerConfigProvider.Changed += OnMultiConfigChanged;
+		_multiServerConfigProvider.ConfigChanged += OnMultiConfigChanged;
 	}
 
 	/// <summary>
 	/// Gets the session context.
 	/// </summary>
-	/// <returns>ISessionContext.</returns>
-	public ISessionContext GetSessionContext()
+	/// <returns>IMessengerBotRestClient.</returns>
+	public IMessengerBotRestClient GetSessionContext()
 	{
 		// The client is built lazily on first use; config changes replace it through
 		// OnMultiConfigChanged.
@@ -56,7 +56,7 @@ internal class FaceServiceManager : IService, ISessionContextProvider
 		}
 		catch (Exception ex)
 		{
-			LogManager.LogException(ex, "Error updating FaceDataProvider");
+			LoggerFactory.LogException(ex, "Error updating FaceDataProvider");
 		}
 	}
 
@@ -70,7 +70,7 @@ internal class FaceServiceManager : IService, ISessionContextProvider
 		{
 			var server = commonConfig.GetServer(serverId);
 
-			return server.GetServerUrls();
+			return server.GetServerUrls(NetworkProtocolProvider.GetNetworkProtocol());
 		}
 
 		var secChannel = commonConfig.ChannelsConfig.SecChannels.FirstOrDefault(IsFaceAnalystAttached);
@@ -85,7 +85,7 @@ internal class FaceServiceManager : IService, ISessionContextProvider
 
 		var serverByChannel = commonConfig.GetServerByChannel(secChannel.Id);
 
-		return serverByChannel.GetServerUrls();
+		return serverByChannel.GetServerUrls(NetworkProtocolProvider.GetNetworkProtocol());
 	}
 
 	private bool IsServerContainsFaceChannels(CommonConfig commonConfig, Guid serverId)

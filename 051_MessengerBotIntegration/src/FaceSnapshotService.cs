@@ -7,7 +7,6 @@ using Gardalor;
 using Gardalor.Action_;
 using Gardalor.Analysis.FaceRecognition;
 using Gardalor.Extensions;
-using Gardalor.Log;
 
 internal class FaceSnapshotService
 {

@@ -18,11 +18,11 @@ internal class FrameImageService : IService, IFrameProvider
 
 	private const int PlaceholderHeight = 180;
 
-	private readonly IVideoServerProvider _videoServerProvider;
+	private readonly VideoServerProvider _videoServerProvider;
 
 	private readonly ConcurrentDictionary<Guid, bool> _checkedChannels = new ConcurrentDictionary<Guid, bool>();
 
-	public FrameImageService(IVideoServerProvider videoServerProvider)
+	public FrameImageService(VideoServerProvider videoServerProvider)
 	{
 		_videoServerProvider = videoServerProvider;
 	}

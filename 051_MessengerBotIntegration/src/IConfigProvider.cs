@@ -8,6 +8,8 @@ using System;
 /// </summary>
 internal interface IConfigProvider : IService
 {
+    event Action ConfigChanged;
+
     CommonConfig GetFullConfig();
 
     Guid GetInstanceId();

@@ -5,5 +5,5 @@ using Gardalor;
 /// </summary>
 internal interface ISessionContextProvider : IService
 {
-    SessionContext GetSessionContext();
+    IMessengerBotRestClient GetSessionContext();
 }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Gardalor.MessengerBotIntegration;
 using Gardalor.MessengerBotIntegration.Responses;
+using BotServiceResult = Gardalor.MessengerBotIntegration.Responses.BotServiceResponse;
 using Gardalor.MessengerBotIntegrationDTO;
 using Gardalor.Config;
 using Gardalor.MessengerBotIntegration.DataTransferObject;
@@ -19,7 +20,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     /// The base URL is requested again on every call, so a change in configuration applies to the
     /// next request without recreating the client.
     /// </summary>
-    private readonly ServiceUrlProvider _configuration;
+    private readonly ServiceUrlProvider2 _configuration;
     private readonly IHttpRequestService _webRequestHelper;
     private readonly HttpStatusCodeConverter _httpStatusCodeConverter;
 
@@ -27,7 +28,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     /// The dependencies are stored as given and not checked for null. A missing one fails on the
     /// first request, not at construction.
     /// </summary>
-    public MessengerBotClient(ServiceUrlProvider c, IHttpRequestService g, HttpStatusCodeConverter s)
+    public MessengerBotClient(ServiceUrlProvider2 c, IHttpRequestService g, HttpStatusCodeConverter s)
     {
         _configuration = c;
         _webRequestHelper = g;
@@ -43,7 +44,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     {
         // The code is placed in the query string as a decimal integer. For example, 1234 gives
         // "?confirmationCode=1234".
-        var methodName = _configuration.GetBaseUrl() + string.Format("api/v1/accounts/password?confirmationCode={0}", confirmationCode);
+        var methodName = _configuration.BotUrl + string.Format("api/v1/accounts/password?confirmationCode={0}", confirmationCode);
         var requestMethod = "PUT";
 
         // The credentials go as the request body (fourth argument), and the authorisation argument
@@ -73,7 +74,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     /// <param name="user">Информация о пользователе</param>
     public async Task<BotServiceResult> RegisterUserAsync(AccountCredential credentials, Guid systemToken, BotUser user)
     {
-        var methodName = string.Format("{0}api/v1/systems/{1}/users", _configuration.GetBaseUrl(), systemToken);
+        var methodName = string.Format("{0}api/v1/systems/{1}/users", _configuration.BotUrl, systemToken);
         var requestMethod = "POST";
 
         // The credentials authorise the request and the user is sent as the body. The result
@@ -99,7 +100,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     {
         // This listing uses the v2 path, while updating and removing users uses v1. Changing
         // either version changes the server endpoint that is called.
-        var methodName = string.Format("{0}api/v2/systems/{1}/users", _configuration.GetBaseUrl(), systemToken);
+        var methodName = string.Format("{0}api/v2/systems/{1}/users", _configuration.BotUrl, systemToken);
         const string requestMethod = "GET";
 
         using (var response = await _webRequestHelper.SendHttpRequestAsync(methodName, requestMethod, credentials, null))
@@ -139,7 +140,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     {
         // user.Token is read while building the URL, so a null user throws before any request is
         // sent. The same user object is also sent as the body.
-        var methodName = string.Format("{0}api/v1/systems/{1}/users/{2}", _configuration.GetBaseUrl(), systemToken, user.Token);
+        var methodName = string.Format("{0}api/v1/systems/{1}/users/{2}", _configuration.BotUrl, systemToken, user.Token);
         var requestMethod = "PUT";
 
         using (var response = await _webRequestHelper.SendHttpRequestAsync(methodName, requestMethod, credentials, user))
@@ -162,7 +163,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     /// <param name="userToken">Токен пользователя</param>
     public async Task<BotServiceResult> RemoveUserAsync(AccountCredential credentials, Guid systemToken, Guid userToken)
     {
-        var methodName = string.Format("{0}api/v1/systems/{1}/users/{2}", _configuration.GetBaseUrl(), systemToken, userToken);
+        var methodName = string.Format("{0}api/v1/systems/{1}/users/{2}", _configuration.BotUrl, systemToken, userToken);
         var requestMethod = "DELETE";
 
         using (var response = await _webRequestHelper.SendHttpRequestAsync(methodName, requestMethod, credentials, null))
@@ -184,7 +185,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     /// <param name="systemToken">Токен системы</param>
     public async Task<BotServiceResult> DeleteSystemAsync(AccountCredential credentials, Guid systemToken)
     {
-        var methodName = string.Format("{0}api/v1/systems/{1}", _configuration.GetBaseUrl(), systemToken);
+        var methodName = string.Format("{0}api/v1/systems/{1}", _configuration.BotUrl, systemToken);
         var requestMethod = "DELETE";
 
         using (var response = await _webRequestHelper.SendHttpRequestAsync(methodName, requestMethod, credentials, null))
@@ -205,7 +206,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     /// <param name="credentials">авторизационные данные бота</param>
     public async Task<BotServiceResult> CreateAccountAsync(AccountCredential credentials)
     {
-        var methodName = _configuration.GetBaseUrl() + "api/v2/accounts";
+        var methodName = _configuration.BotUrl + "api/v2/accounts";
         const string requestMethod = "POST";
 
         using (var response = await _webRequestHelper.SendHttpRequestAsync(methodName, requestMethod, null, credentials))
@@ -230,7 +231,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     {
         // The v2 route adds the system token after the e-mail and has no trailing slash. The v1
         // route in GetAccountAsync differs in both respects.
-        var methodName = string.Format("{0}api/v2/accounts/{1}/{2}", _configuration.GetBaseUrl(), email, token);
+        var methodName = string.Format("{0}api/v2/accounts/{1}/{2}", _configuration.BotUrl, email, token);
 
         // Both account lookups share one GET path, so their status handling and null-on-failure
         // behaviour are identical.
@@ -249,7 +250,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     {
         // The v1 account URL ends with a slash after the e-mail. UpdateAccountAsync builds the
         // same address for its PUT.
-        var methodName = _configuration.GetBaseUrl() + "api/v1/accounts/" + email + "/";
+        var methodName = _configuration.BotUrl + "api/v1/accounts/" + email + "/";
 
         var response = await SendLicenceRequestAsync(methodName, credentials);
 
@@ -301,7 +302,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     {
         // This must match the address GetAccountAsync reads from, so the licence parameters are
         // written to the same resource.
-        var methodName = _configuration.GetBaseUrl() + "api/v1/accounts/" + email + "/";
+        var methodName = _configuration.BotUrl + "api/v1/accounts/" + email + "/";
         var requestMethod = "PUT";
 
         using (var response = await _webRequestHelper.SendHttpRequestAsync(methodName, requestMethod, credentials, parameters))
@@ -324,7 +325,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     public async Task<BotServiceResult> RegisterSystemAsync(AccountCredential credentials, Guid systemToken)
     {
         // Registering and deleting a system use the same URL and differ only in the HTTP method.
-        var methodName = string.Format("{0}api/v1/systems/{1}", _configuration.GetBaseUrl(), systemToken);
+        var methodName = string.Format("{0}api/v1/systems/{1}", _configuration.BotUrl, systemToken);
         var requestMethod = "POST";
 
         // No body is sent. The system token in the path is the only data registered.
@@ -347,7 +348,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     /// <param name="userSettings">Информация о пользовательских настройках</param>
     public async Task<BotServiceResult> SendEmailAsync(AccountCredential credentials, EmailParameters userSettings)
     {
-        var methodName = _configuration.GetBaseUrl() + "api/v1/sendemail";
+        var methodName = _configuration.BotUrl + "api/v1/sendemail";
         const string requestMethod = "POST";
 
         using (var response = await _webRequestHelper.SendHttpRequestAsync(methodName, requestMethod, credentials, userSettings))
@@ -373,7 +374,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
         // As in UpdateUserAsync, the user's token appears in the path and the whole user is sent
         // as the body. A null user throws here before the request.
         var methodName = string.Format("{0}api/v1/systems/{1}/users/{2}/sendinvite",
-            _configuration.GetBaseUrl(), systemToken, user.Token);
+            _configuration.BotUrl, systemToken, user.Token);
 
         const string requestMethod = "POST";
 
@@ -399,7 +400,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
         // The enum is formatted with its default ToString, so the query carries the member name
         // rather than its numeric value, unless the name is missing for a combined or undefined
         // value.
-        var methodName = string.Format("{0}api/v2/{1}/confirmationcode/create?type={2}", _configuration.GetBaseUrl(), email, type);
+        var methodName = string.Format("{0}api/v2/{1}/confirmationcode/create?type={2}", _configuration.BotUrl, email, type);
 
         const string requestMethod = "POST";
 
@@ -426,7 +427,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
     {
         // The code is formatted as a decimal integer in the path. For example, 4821 gives
         // ".../confirmationcode/4821/validate", and a negative value keeps its minus sign.
-        var methodName = string.Format("{0}api/v2/{1}/confirmationcode/{2}/validate", _configuration.GetBaseUrl(), email, code);
+        var methodName = string.Format("{0}api/v2/{1}/confirmationcode/{2}/validate", _configuration.BotUrl, email, code);
         const string requestMethod = "GET";
 
         // As with code creation, this request carries neither authorisation nor a body.
@@ -459,7 +460,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
             // returns.
             await responseStream.CopyToAsync(buffer);
             var bytes = Encoding.UTF8.GetString(buffer.ToArray());
-            return JsonDeserializer.Deserialize<T>(bytes);
+            return bytes.JsonDeserialize<T>();
         }
     }
 
@@ -478,7 +479,7 @@ internal class MessengerBotClient : Gardalor.IService, BotServiceClient, IBotAcc
 
         // The request URL can contain an e-mail address, system token, user token or confirmation
         // code, and all of these end up in the log text.
-        LogManager.Error("Error occurred while send request to bot service. Request Url: " + requestUrl + ", method: " + methodName + ", " +
+        LoggerFactory.LogError("Error occurred while send request to bot service. Request Url: " + requestUrl + ", method: " + methodName + ", " +
                        string.Format("errorStatus: {0}", status));
     }
 }

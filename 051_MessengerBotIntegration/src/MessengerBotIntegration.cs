@@ -4,7 +4,7 @@ using System.IO;
 
 // ReSharper disable once CheckNamespace
 
-internal class ServiceUrlProvider2 : ServiceUrlProvider, IService
+internal class ServiceUrlProvider2 : IService
 {
 	private const string BOT_URL = "BotUrl";
 	private const string DEFAULT_BOT_URL = "https://bot.messenger.example/";
@@ -23,7 +23,7 @@ internal class ServiceUrlProvider2 : ServiceUrlProvider, IService
 				// The whole file text is used as is, so any trailing newline in the file stays in
 				// the URL.
 				botUrl = GetServiceUrlFromFile(BOT_URL,
-					DEFAULT_BOT_URL, LogManager.GetLogger("MessengerBotService"));
+					DEFAULT_BOT_URL, LoggerFactory.GetLogger("MessengerBotService"));
 			}
 			return botUrl;
 		}

@@ -18,10 +18,10 @@ using System.Diagnostics.CodeAnalysis;
 internal partial class MessengerBotService : IService, IMessengerBotClient
 {
     private readonly ISingleServerConfigReader _singleServerConfigReader;
-    private readonly ServiceUrlProvider _servicesUrlsHolder;
+    private readonly ServiceUrlProvider2 _servicesUrlsHolder;
     private readonly ProxyFactory _proxyFactory;
-    private readonly IMessengerRequestProcessorProvider _messengerRequestProcessorProvider;
-    private readonly IMcLogger _logger = LogManager.GetLogger("MessengerBotService");
+    private readonly IMessengerRequestHandlerFactory _messengerRequestProcessorProvider;
+    private readonly IMcLogger _logger = LoggerFactory.GetLogger("MessengerBotService");
 
     private HubConnection _hubConnection;
     private IHubProxy _hubProxy;
@@ -52,7 +52,7 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
         get { return _hubConnection != null && _hubConnection.State == ConnectionState.Connected; }
     }
     
-    public MessengerBotService(ISingleServerConfigReader singleServerConfigReader, ServiceUrlProvider servicesUrlsHolder, ProxyFactory proxyFactory, IMessengerRequestProcessorProvider messengerRequestProcessorProvider)
+    public MessengerBotService(ISingleServerConfigReader singleServerConfigReader, ServiceUrlProvider2 servicesUrlsHolder, ProxyFactory proxyFactory, IMessengerRequestHandlerFactory messengerRequestProcessorProvider)
     {
         if (singleServerConfigReader == null)
         {
@@ -65,7 +65,7 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
         // 60000*10 is 600000 ms, ten minutes; the name speaks of attempts per minute, but the
         // value passed is this ten-minute figure.
         const int moreThanTwoAttemptsPerMinute = 60000*10;
-        _exceptionsHolder = new ServiceExceptionLogger(_logger.Name, moreThanTwoAttemptsPerMinute, false);
+        _exceptionsHolder = new ServiceExceptionLogger("MessengerBotService", moreThanTwoAttemptsPerMinute, false);
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
         // A restart tears down the previous connection first; DisconnectAsync unhooks
         // OnConnectionClosed before stopping, so the old connection does not schedule its own
         // reconnect alongside the new one.
-        if (IsStarted)
+        if (_hubConnection != null)
         {
             await DisconnectAsync();
         }
@@ -94,7 +94,7 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
             { "SystemToken", botSettings.SystemToken.ToString() }
         };
 
-        _hubConnection = new HubConnection(_servicesUrlsHolder.BotService, queryString);
+        _hubConnection = new HubConnection(_servicesUrlsHolder.BotUrl, queryString);
         _hubConnection.Headers.Add("Authorization", BasicAuthHeader.CreateAuthenticationString(botSettings.CompanyAccount.UserName, botSettings.CompanyAccount.PasswordHash));
         _hubConnection.Proxy = _proxyFactory.GetProxy(botSettings.ProxySettings);
         _hubProxy = _hubConnection.CreateHubProxy("VideoSurveillanceServerCommunicationHub");
@@ -127,7 +127,7 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
         Guid systemToken = botSettings.SystemToken;
         string s = "%%% Bot service integration running.";
         Console.WriteLine(s);
-        LogManager.GetDefaultLogger().LogInfo($"{s} System token {systemToken}");
+        LoggerFactory.Instance().LogInfo($"{s} System token {systemToken}");
     }
 
     /// <summary>
@@ -195,7 +195,7 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
         {
             string parametersAsString = GetParametersAsString(request.Parameters);
             _logger.LogInfo($"MessengerBotService, request {request.Type} with parameters: {parametersAsString} received");
-            await _messengerRequestProcessorProvider.CreateMessengerRequestSender(request.Type, this).ProcessRequestAsync(request);
+            await _messengerRequestProcessorProvider.CreateMessengerRequestSender(request.Type, this).SendMessengerRequestAsync(request);
             _logger.LogInfo($"MessengerBotService, request {request.Type} with parameters: {parametersAsString} processed successfully");
         }
         catch (Exception exception)

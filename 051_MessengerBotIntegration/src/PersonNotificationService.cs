@@ -10,9 +10,7 @@ using MessengerBotIntegration.SmartAssistant.Types;
 using MessengerBotIntegration.SmartAssistant.Types.RestTypes;
 using Gardalor.ConfigProviding;
 using Gardalor.RealTimeFrameProviding;
-using Gardalor.Types;
 using Gardalor.Config;
-using Gardalor.Utility;
 
 internal class PersonNotificationService : IService, IFaceEventHandler
 {
@@ -26,7 +24,7 @@ internal class PersonNotificationService : IService, IFaceEventHandler
 	private readonly Dictionary<Guid, List<NotificationSubscriber>> _subscribersByPersonId = new Dictionary<Guid, List<NotificationSubscriber>>();
 	private readonly object _syncRoot = new object();
 
-	public PersonNotificationService(IRealTimeEventSource multiServerEventReceiver, IFramesReceiver framesReceiver, IConfigProvider multiServerConfigProvider, ISessionContextProvider faceDataProviderResolver, ISingleServerConfigReader singleServerConfigReader, IAuthorizator authorizator)
+	public PersonNotificationService(IRealTimeEventSource multiServerEventReceiver, IFrameProvider framesReceiver, IConfigProvider multiServerConfigProvider, ISessionContextProvider faceDataProviderResolver, ISingleServerConfigReader singleServerConfigReader, IAuthorizator authorizator)
 	{
 		_multiServerEventReceiver = multiServerEventReceiver;
 		_multiServerConfigProvider = multiServerConfigProvider;
@@ -155,7 +153,7 @@ internal class PersonNotificationService : IService, IFaceEventHandler
 			Module = module
 		};
 
-		var pw = await _faceDataProviderResolver.GetSessionContext().GetPersonAsync(authInfo, requestParameters).ConfigureAwait(false);
+		var pw = await _faceDataProviderResolver.GetSessionContext().GetPerson(authInfo, requestParameters).ConfigureAwait(false);
 
 		return pw;
 	}
@@ -228,6 +226,6 @@ internal class PersonNotificationService : IService, IFaceEventHandler
 		// configuration.
 		var user = _authorizator.TryGetAuthenticatedUser(subscriber.AuthInfo);
 
-		return commonConfig.IsGrantedArchiveForUser(user, coreEvent.ChannelId);
+		return _authorizator.IsGrantedArchiveForUser(user, coreEvent.ChannelId);
 	}
 }

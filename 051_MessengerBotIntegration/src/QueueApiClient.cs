@@ -11,7 +11,7 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 
-internal class QueueApiClient : IQueueApiClient
+internal class QueueApiClient : IQueueClient
 {
     private readonly string _baseUrl;
     public QueueApiClient(string baseUrl)
@@ -72,6 +72,6 @@ internal class QueueApiClient : IQueueApiClient
         {
             return "ERROR: " + errorMessageText;
         }
-        return restErrorDescription.ErrorMessage;
+        return restErrorDescription.Error;
     }
 }

@@ -11,14 +11,14 @@ internal class QueueApiClientProvider : IService, IQueueClientProvider
 {
     private readonly IConfigProvider _configProvider;
     private readonly ISingleServerConfigReader _singleServerConfigReader;
-    private IQueueApiClient _queueClient;
+    private IQueueClient _queueClient;
     public QueueApiClientProvider(IConfigProvider multiServerConfigProvider, ISingleServerConfigReader singleServerConfigReader)
     {
         this._configProvider = multiServerConfigProvider;
         this._singleServerConfigReader = singleServerConfigReader;
         this._configProvider.ConfigChanged += new Action(this.OnConfigChanged);
     }
-    public IQueueApiClient GetQueueClient()
+    public IQueueClient GetQueueClient()
     {
         // The client is created on first use, and GetBaseUrl may throw here if no queue camera
         // exists.
@@ -40,7 +40,7 @@ internal class QueueApiClientProvider : IService, IQueueClientProvider
         }
         catch (Exception exception)
         {
-            LogManager.LogException(exception, "Error update QueuedAtaprovider");
+            LoggerFactory.LogException(exception, "Error update QueuedAtaprovider");
         }
     }
     private string GetBaseUrl()

@@ -18,7 +18,7 @@ internal abstract class RequestFrameProcessorBase : IMessengerRequestHandler
 	private readonly ISingleServerConfigReader _singleServerConfigReader;
 	private readonly IMessengerBotClient _botServiceConnection;
 
-	protected readonly IMcLogger logger = LogManager.CreateLogger("MessengerRequestProcessor");
+	protected readonly IMcLogger logger = LoggerFactory.CreateLogger("MessengerRequestProcessor");
 
 	protected RequestFrameProcessorBase(
 		ICommonConfigReader commonConfigReader,

@@ -39,7 +39,7 @@ internal class SendPushNotificationsRequestProcessor : SmartAssistantRequestProc
 
     // A deserialization failure above escapes before any push is queued; nothing here reports it
     // back to the service.
-    await TaskLauncher.RunLongRunningTaskAsync(() => _mobilePushSender.SendPushNotifications(pushes));
+    await TaskLauncher.RunLongRunningTaskAsync(() => _mobilePushSender.SendMessages(pushes));
   }
 
   private static IEnumerable<MobilePushRunnableMessage> CreateRunnableMessages(

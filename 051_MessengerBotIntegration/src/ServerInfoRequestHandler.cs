@@ -8,6 +8,7 @@ using Gardalor.ConfigProviding;
 using Gardalor.MessengerBotIntegration.DataTransferObject;
 using Gardalor.Monitoring;
 using Gardalor.RealTimeFrameProviding;
+using CameraStatistic = Gardalor.Monitoring.CameraStatistic;
 
 internal class ServerInfoRequestHandler :
     IMessengerRequestHandler {
@@ -15,14 +16,14 @@ internal class ServerInfoRequestHandler :
     private readonly IRtChannelsProvider _rtChannelsProvider;
     private readonly IMessengerBotClient _botServiceConnection;
     private readonly ServerInfoGetter _serverInfoGetter;
-    private readonly IVideoServerProvider _videoServerProvider;
+    private readonly VideoServerProvider _videoServerProvider;
 
     internal ServerInfoRequestHandler(
         ISingleServerConfigReader singleServerConfigReader,
         ServerInfoGetter serverInfoGetter,
         IRtChannelsProvider rtChannelsProvider,
         IMessengerBotClient botServiceConnection,
-        IVideoServerProvider videoServerProvider)
+        VideoServerProvider videoServerProvider)
     {
         _singleServerConfigReader = singleServerConfigReader;
         _rtChannelsProvider = rtChannelsProvider;
@@ -82,7 +83,7 @@ internal class ServerInfoRequestHandler :
     /// </summary>
     private List<CameraStatistic> GetCamerasStatistic(IEnumerable<SecChannel> channels) {
         var camerasStatisticSet = new List<CameraStatistic>();
-        var media = _videoServerProvider.GetStatisticsSnapshot();
+        var media = _videoServerProvider.GetVideoServer();
         foreach (var channel in channels) {
             // Repeats the disabled filter so the method stays correct when given an unfiltered
             // list.

@@ -21,7 +21,7 @@ using Timer = System.Timers.Timer;
 /// </summary>
 internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
 {
-    private readonly ServiceUrlProvider _servicesUrlsHolder;
+    private readonly ServiceUrlProvider2 _servicesUrlsHolder;
 
     private readonly ISingleServerConfigReader _singleServerConfigReader;
 
@@ -37,7 +37,7 @@ internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
     private readonly IMcLogger _mcLogger = DefaultLoggerHost.Logger;
     private readonly IMcLogger _smartAssistantLogger = DefaultLoggerHost.SmartAssistantLogger;
 
-    public SmartAssistantServiceClient(ServiceUrlProvider servicesUrlsHolder, ISingleServerConfigReader singleServerConfigReader,
+    public SmartAssistantServiceClient(ServiceUrlProvider2 servicesUrlsHolder, ISingleServerConfigReader singleServerConfigReader,
 		ISmartAssistantRequestHandler smartAssistantRequestProcessorProvider, ICommonConfigController commonConfigController,
         AppTerminator appTerminator, IConfigProvider multiServerConfigProvider)
     {
@@ -56,7 +56,7 @@ internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
 
     public async Task ConnectAsync()
     {
-        string url = _servicesUrlsHolder.GetSmartAssistantServiceUrl();
+        string url = _servicesUrlsHolder.SmartAssistantUrl;
 
         try
         {
@@ -88,7 +88,7 @@ internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
             ExtendSessionTime();
 
             Console.WriteLine(@"%%% Smart assistant service integration running.");
-            LogManager.GetDefaultLogger().LogInfo(@"%%% Smart assistant service integration running.");
+            LoggerFactory.Instance().LogInfo(@"%%% Smart assistant service integration running.");
         }
         catch (Exception exc)
         {
@@ -135,7 +135,7 @@ internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
         await _hubProxy.Invoke(apiMethod.Value, value);
     }
 
-    public async Task SendResponseAsync<TResponse>(SmartAssistantMethod smartAssistantMethod, TResponse responseObject)
+    public async Task SendAsync<TResponse>(SmartAssistantMethod smartAssistantMethod, TResponse responseObject)
     {
         var apiMethod = SmartAssistantMethodMapper.GetApiMethod(smartAssistantMethod);
         await _hubProxy.Invoke(apiMethod.Value, responseObject);
@@ -164,7 +164,7 @@ internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
 
     private async void OnConnectionClosedAsync()
     {
-        string url = _servicesUrlsHolder.GetSmartAssistantServiceUrl();
+        string url = _servicesUrlsHolder.SmartAssistantUrl;
 
         try
         {
@@ -337,7 +337,7 @@ internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
         try
         {
             var systemToken = _multiServerConfigProvider.GetInstanceId();
-            var commands = SmartAssistantCommandsRetriever.ArchiveFragmentCommandList();
+            var commands = HttpActionOrders.ArchiveFragmentCommandList();
             var updateCapabilitiesMethod = SmartAssistantMethodMapper.GetApiMethod(SmartAssistantMethod.UpdateServerCapabilities);
             return await _hubProxy.Invoke<bool>(updateCapabilitiesMethod.Value, systemToken, commands);
         }

@@ -19,4 +19,5 @@ public enum ServerStates
     Disabled,
     /// <summary>The server has no licence (no key, or a key without one).</summary>
     NoLicense,
+    Offline,
 }

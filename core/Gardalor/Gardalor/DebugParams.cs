@@ -12,5 +12,7 @@ namespace Gardalor
         public DebugServerParams DebugServerParams { get; } = new DebugServerParams();
 
         public DebugVisualizationParams DebugVisualizationParams { get; } = new DebugVisualizationParams();
+
+        public DebugSmartAssistantParams DebugSmartAssistantParams { get; } = new DebugSmartAssistantParams();
     }
 }

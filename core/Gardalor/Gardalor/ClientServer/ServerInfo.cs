@@ -9,6 +9,9 @@ namespace Gardalor.ClientServer
     {
         public Guid ServerId { get; set; }
 
+        /// <summary>The server's name in the common config.</summary>
+        public string ServerName { get; set; }
+
         /// <summary>The version of the server program ("6.2.1.0").</summary>
         public string ServerVersion { get; set; }
 

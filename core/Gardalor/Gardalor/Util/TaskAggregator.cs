@@ -27,5 +27,14 @@ namespace Gardalor.Util
                 return Task.WhenAll(_tasks.ToArray());
             }
         }
+
+        /// <summary>Forgets the tasks started so far.</summary>
+        public void Clear()
+        {
+            lock (_tasks)
+            {
+                _tasks.Clear();
+            }
+        }
     }
 }

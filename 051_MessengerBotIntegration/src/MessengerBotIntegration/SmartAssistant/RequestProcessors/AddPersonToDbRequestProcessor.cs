@@ -26,7 +26,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
       // The provider is fetched on each request, so it follows the current session context.
       var faceDataProvider = _faceDataProviderResolver.GetSessionContext();
       // Exceptions from the provider become an InternalServerError reply through the base class.
-      var response = await faceDataProvider.AddPersonToDb(Session, requestParams);
+      var response = await faceDataProvider.AddPerson(AuthInfo, requestParams);
       return response;
     }
   }

@@ -26,7 +26,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
       // is used.
       var faceDataProvider = _faceDataProviderResolver.GetSessionContext();
       // A failure here is sent back as InternalServerError by the base class and then rethrown.
-      var response = await faceDataProvider.DeletePersonFromDb(Session, requestParams);
+      var response = await faceDataProvider.DeletePerson(AuthInfo, requestParams);
       return response;
     }
   }

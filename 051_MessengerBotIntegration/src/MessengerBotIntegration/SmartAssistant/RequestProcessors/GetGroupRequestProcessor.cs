@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Gardalor.MessengerBotIntegration.DataTransferObject;
 using MessengerBotIntegration.SmartAssistant.RequestParameters;
 using MessengerBotIntegration.SmartAssistant.Types;
-using MessengerBotIntegration.SmartAssistant.Types.RestTypes;
+using ExternalSystemDataSync.Rest.JsonObjects;
 
 namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
 {
@@ -29,7 +29,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
 			// face data.
 			var facialDataProcessor = _faceDataProviderResolver.GetSessionContext();
 
-			return await facialDataProcessor.GetGroupDescriptionAsync(SmartAssistantRequest, requestParams);
+			return await facialDataProcessor.GetGroup(AuthInfo, requestParams);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using MessengerBotIntegration.SmartAssistant.RequestParameters;
 using MessengerBotIntegration.SmartAssistant.Types;
-using MessengerBotIntegration.SmartAssistant.Types.RestTypes;
+using ExternalSystemDataSync.Rest.JsonObjects;
 using Gardalor.MessengerBotIntegration.DataTransferObject;
 
 namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
@@ -34,7 +34,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
             var provider = _faceDataProviderResolver.GetSessionContext();
             // The caller's AuthInfo goes along with the parameters, and the provider's wrapped
             // result is returned unchanged.
-            var result = await provider.GetPersonGroupsPortionAsync(AuthInfo, requestParams);
+            var result = await provider.GetGroups(AuthInfo, requestParams);
 
             return result;
         }

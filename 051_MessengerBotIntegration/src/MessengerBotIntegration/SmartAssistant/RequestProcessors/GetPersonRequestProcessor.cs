@@ -30,7 +30,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
 			// so each call uses whatever face data the current session holds at that moment.
 			var facialDataProcessor = _faceDataProviderResolver.GetSessionContext();
 
-			return await facialDataProcessor.GetPersonDescriptionAsync(SmartAssistantRequest, requestParams);
+			return await facialDataProcessor.GetPerson(AuthInfo, requestParams);
 		}
 	}
 }

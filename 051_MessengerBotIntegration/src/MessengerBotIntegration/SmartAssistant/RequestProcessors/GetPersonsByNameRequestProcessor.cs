@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Gardalor.MessengerBotIntegration.DataTransferObject;
 using MessengerBotIntegration.SmartAssistant.RequestParameters;
 using MessengerBotIntegration.SmartAssistant.Types;
-using MessengerBotIntegration.SmartAssistant.Types.RestTypes;
+using ExternalSystemDataSync.Rest.JsonObjects;
 
 namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
 {
@@ -29,7 +29,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
 			// requests is picked up.
 			var facialDataProcessor = _faceDataProviderResolver.GetSessionContext();
 
-			return await facialDataProcessor.GetPersonsByNameAsync(SmartAssistantRequest, requestParams);
+			return await facialDataProcessor.GetPersonsByName(AuthInfo, requestParams);
 		}
 	}
 
@@ -56,7 +56,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
 
 			// The original request is passed along with the parameters so the context can tie the
 			// reply to the request it answers.
-			return await facialDataProcessor.GetPersonsAsync(SmartAssistantRequest, requestParams);
+			return await facialDataProcessor.GetPersons(AuthInfo, requestParams);
 		}
 	}
 }

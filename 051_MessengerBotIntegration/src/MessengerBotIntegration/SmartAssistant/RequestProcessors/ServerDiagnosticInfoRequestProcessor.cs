@@ -19,12 +19,12 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
     internal class ServerDiagnosticInfoRequestProcessor :
         SingleObjectRequestProcessor<ServerDiagnosticInfoRequest, ServerInfoResponse>
     {
-        private readonly IVideoServerProvider _videoServerProvider;
+        private readonly VideoServerProvider _videoServerProvider;
         private readonly ISingleServerConfigReader _singleServerConfigReader;
         private readonly IRtChannelsProvider _rtChannelsProvider;
         private readonly IServerStatusService _serverStatusService;
         private readonly IIpDevicePackInfo _ipDevicePackInfo;
-        private readonly IPlatformServicesProvider _platformServicesProvider;
+        private readonly PlatformServicesProvider _platformServicesProvider;
         private readonly IServerReserving _serverReserving;
         private readonly ILicenseParametersReader _licenseParametersReader;
         /// <summary>
@@ -34,12 +34,12 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
         private ServerInfoResponse _serverDiagnosticInfoResponse;
 
         public ServerDiagnosticInfoRequestProcessor(
-            IVideoServerProvider videoServerProvider,
+            VideoServerProvider videoServerProvider,
             ISingleServerConfigReader singleServerConfigReader,
             IRtChannelsProvider rtChannelsProvider,
             IServerStatusService serverStatusService,
             IIpDevicePackInfo ipDevicePackInfo,
-            IPlatformServicesProvider platformServicesProvider, 
+            PlatformServicesProvider platformServicesProvider, 
             IServerReserving serverReserving,
             ILicenseParametersReader licenseParametersReader)
         {

@@ -69,7 +69,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
                     () => RequestServerDiagnosticInfoAndAggregate(server, fullCommonConfig, results));
             }
 
-            await _serverDiagInfoRequestsTasksAggregator.WaitAllAsync();
+            await _serverDiagInfoRequestsTasksAggregator.WhenAll();
 
             // Clearing lets the same processor run again without waiting on tasks that have
             // already finished.
@@ -84,7 +84,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
 
         private IEnumerable<SecServer> GetAvailableToConfigureServers(CommonConfig commonConfig)
         {
-            var servers = commonConfig.Servers;
+            IEnumerable<SecServer> servers = commonConfig.Servers;
             
             // Users whose group cannot configure get an empty list, which yields an OK reply with
             // no servers rather than an error.
@@ -116,7 +116,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
                 {
                     TimeoutMs = ServerDiagnosticInfoRequestTimeoutMs
                 };
-                var info = (ServerInfoResponse)ServerRequestExecutor.MakeRequest(request);
+                var info = (ServerInfoResponse)ArchiveConnection.ExecuteRequest(request);
                 results.Add(info);
             }
             catch (Exception e)

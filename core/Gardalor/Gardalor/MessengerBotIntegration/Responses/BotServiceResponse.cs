@@ -14,5 +14,11 @@ namespace Gardalor.MessengerBotIntegration.Responses
         {
             return _resultStatus;
         }
+
+        /// <summary>GetResultStatus as the server's bot user service reads it.</summary>
+        public ResultStatus Result
+        {
+            get { return _resultStatus; }
+        }
     }
 }

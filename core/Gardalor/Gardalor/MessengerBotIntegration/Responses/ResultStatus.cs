@@ -13,6 +13,12 @@ namespace Gardalor.MessengerBotIntegration.Responses
         BadRequest,
         ConditionFailed,
         AuthorizationFailed,
-        Unknown
+        Unknown,
+
+        /// <summary>Success under the name the server's bot client reads.</summary>
+        Ok = Success,
+
+        /// <summary>ConnectionError under the name the server's bot client reads: the service gave no answer.</summary>
+        ConnectionRefused = ConnectionError
     }
 }

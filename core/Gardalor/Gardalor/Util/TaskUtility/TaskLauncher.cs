@@ -24,6 +24,18 @@ namespace Gardalor.Util.TaskUtility
                 .ContinueWith(task => ErrorLogger.LogException(task.Exception, errorMessage), TaskContinuationOptions.OnlyOnFaulted);
         }
 
+        /// <summary>Runs a long action on its own thread.</summary>
+        public static Task RunLongRunningTaskAsync(Action action)
+        {
+            return Task.Factory.StartNew(action, TaskCreationOptions.LongRunning);
+        }
+
+        /// <summary>Starts the asynchronous function without waiting; an exception is logged.</summary>
+        public static void LaunchTask(Func<Task> function)
+        {
+            LaunchTask(function, "Exception during task execution");
+        }
+
         /// <summary>Starts the asynchronous function without waiting; an exception is logged with the message.</summary>
         public static void LaunchTask(Func<Task> function, string errorMessage)
         {

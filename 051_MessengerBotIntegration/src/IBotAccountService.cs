@@ -1,0 +1,4 @@
+/// <summary>The bot service's account calls (MessengerBotClient).</summary>
+internal interface IBotAccountService
+{
+}

@@ -1,0 +1,7 @@
+using Gardalor.ClientServer;
+
+/// <summary>What the server tells about itself.</summary>
+internal interface IServerInfoGetter
+{
+    ServerInfo GetServerInfo();
+}
