@@ -212,6 +212,11 @@ namespace FaceRecognition.Events
         [EventPropertyIsUsedInHttpApi]
         public Guid TrajectoryId { get; set; }
 
+        /// <summary>For the serializer that reads the event from another server (the video-analytics server's JSON).</summary>
+        private FaceDetectedNotifyEvent()
+        {
+        }
+
         public FaceDetectedNotifyEvent(DateTime timestamp, Guid faceId, String externalId, bool isIdent, String lastName, String firstName, String patronymic,
             String groups, String additionalInfo, Rect faceLocation, byte[] faceIndex, double similarity, int age, FaceGender gender, byte[] imageBytes, FaceEmotion emotion, double emoConf, Guid trajectoryId, bool isFaceCovered, bool isRotated)
         {
