@@ -33,6 +33,10 @@ internal class HttpRequestService : IService, IHttpRequestService
                     await stream.WriteAsync(body, 0, body.Length);
                 }
             }
+            else if (method != "GET")
+            {
+                request.ContentLength = 0;
+            }
             return (HttpWebResponse)await request.GetResponseAsync();
         }
         catch (WebException ex) when (ex.Response is HttpWebResponse)
