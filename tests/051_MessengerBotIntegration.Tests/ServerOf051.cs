@@ -23,7 +23,7 @@ namespace MessengerBotIntegration.Tests
 
         private readonly TestServer _server;
 
-        public ServerOf051(string botUrl = null, string assistantUrl = null, Action<CommonConfig> configure = null, bool withArchive = false)
+        public ServerOf051(string botUrl = null, string assistantUrl = null, Action<CommonConfig> configure = null, bool withArchive = false, string gatewayUrl = null)
         {
             DebugParams.Instance.DebugSmartAssistantParams.WebServiceAddress = assistantUrl;
             var config = new CommonConfig { Id = Guid.NewGuid(), Name = "System", SuperUser = "system", SuperPass = "secret" };
@@ -48,6 +48,12 @@ namespace MessengerBotIntegration.Tests
             if (withArchive)
             {
                 ArchiveDrives.AddDriveToServerSettings(_server.DataFolder);
+            }
+            if (gatewayUrl != null)
+            {
+                var settings = new ServerSettings();
+                settings.GatewaySettings.GatewayUrl = gatewayUrl;
+                File.WriteAllText(Path.Combine(_server.DataFolder, "ServerSettings.json"), Newtonsoft.Json.JsonConvert.SerializeObject(settings));
             }
             _server.Start();
         }
