@@ -9,4 +9,5 @@ internal interface IGuidTaskService : IService
 {
     Task RunGuidTaskAsync(Guid sessionId);
     Task GetChannelStatusAsync(Guid sessionId);
+    Task ReleaseResourcesAsync(Guid sessionId);
 }

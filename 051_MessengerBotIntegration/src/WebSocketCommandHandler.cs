@@ -8,7 +8,7 @@ using Gardalor.Util.TaskUtility;
 /// request id, and release frees that id's resources.
 /// </summary>
 [CommandProcessor(CommandType.AlarmNotify)]
-internal class WebSocketCommandHandler : ICommandHandler
+internal class WebSocketCommandHandler : IActiveCommandProcessor
 {
 	private readonly Guid _requestId;
 	private readonly IGuidTaskService _clientServerService;

@@ -20,5 +20,8 @@ namespace Gardalor.ClientServer.WebSockets
 
         /// <summary>An analyst's command to the video-analytics server that runs the analyst.</summary>
         ExecutePluginCommand,
+
+        /// <summary>A client's request to follow a session's alarms (the messenger integration's web socket command).</summary>
+        AlarmNotify,
     }
 }
