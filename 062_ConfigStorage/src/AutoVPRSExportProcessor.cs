@@ -3,9 +3,7 @@ using Gardalor.Archiving;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.ClientServer;
-using Gardalor.Config.Tools;
-using ConfigStorage.RequestProcessors.RawProcessors.PlateRecognizedEventExport;
-using RealTimeFrameProviding.Recognition;
+using PlateRecognition.Export;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -130,7 +128,7 @@ public class PlateEventPlayer
             // Fields are found by a case-insensitive substring of their name, and First takes the
             // first match. A field whose name contains another field's key would be picked for
             // that key as well.
-            EventDescription description = SpecialEventsRegistry.GetInstance().EventDescriptions[PlateRecognizedEventId];
+            EventDescription description = EventDescriptionList.GetInstance().EventDescriptions[PlateRecognizedEventId];
             EventFieldDescription plateTextField = description.FieldsDescription.First(x => (x.Value.Name.IndexOf("plateText", StringComparison.OrdinalIgnoreCase) != -1)).Value;
             EventFieldDescription plateTextFormatField = description.FieldsDescription.First(x => (x.Value.Name.IndexOf("plateTextFormat", StringComparison.OrdinalIgnoreCase) != -1)).Value;
             EventFieldDescription lastNameField = description.FieldsDescription.First(x => (x.Value.Name.IndexOf("lastName", StringComparison.OrdinalIgnoreCase) != -1)).Value;
@@ -144,7 +142,7 @@ public class PlateEventPlayer
             EventFieldDescription directionField = description.FieldsDescription.First(x => (x.Value.Name.IndexOf("direction", StringComparison.OrdinalIgnoreCase) != -1)).Value;
             // The direction is stored as an int. Its name comes from the enum named by the field's
             // attribute.
-            Type directionEnumType = directionField.FieldInfo.GetCustomAttributes(true).OfType<EventEnumDescriptionForIntField>().First().EnumType;
+            Type directionEnumType = directionField.FieldInfo.GetCustomAttributes(true).OfType<EventEnumDescriptionForIntFieldAttribute>().First().EnumType;
             foreach (IArchiveEvent archiveEvent in events)
             {
                 int directionValue = (int)(directionField.FieldInfo.GetValue(archiveEvent.RawEvent));
@@ -169,8 +167,8 @@ public class PlateEventPlayer
                     Reliability = (double)(reliabilityField.FieldInfo.GetValue(archiveEvent.RawEvent)),
                     Speed = (double)(speedField.FieldInfo.GetValue(archiveEvent.RawEvent)),
                     Groups = new string(groupsField.FieldInfo.GetValue(archiveEvent.RawEvent) as char[]),
-                    Carbrand = new string(carBrandField.FieldInfo.GetValue(archiveEvent.RawEvent) as char[]),
-                    Carcolor = new string(carColorField.FieldInfo.GetValue(archiveEvent.RawEvent) as char[]),
+                    CarBrand = new string(carBrandField.FieldInfo.GetValue(archiveEvent.RawEvent) as char[]),
+                    CarColor = new string(carColorField.FieldInfo.GetValue(archiveEvent.RawEvent) as char[]),
                     Direction = directionName
                 });
             }
@@ -187,8 +185,8 @@ public class PlateEventPlayer
 [RawRequestProcessorRegInfo(RequestName = "autovprs_export", RequestProcessorType = typeof(AutoVprsExportProcessor), NeedAuth = true)]
 class AutoVprsExportProcessor : RawRequestProcessorBase
 {
-    private readonly ArchiveProvider _archiveProvider;
-    private readonly ServerStateSource _serverStateSource;
+    private readonly IArchiveEventsReaderFactory _archiveProvider;
+    private readonly ServerStatesManager _serverStateSource;
     private readonly ISingleServerConfigProvider _configProvider;
 
     /// <summary>
@@ -197,7 +195,7 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
     /// </summary>
     private volatile bool _isFirstResult = true;
 
-    public AutoVprsExportProcessor(ISingleServerConfigProvider configProvider, ArchiveProvider archiveProvider, ServerStateSource serverStateSource)
+    public AutoVprsExportProcessor(ISingleServerConfigProvider configProvider, IArchiveEventsReaderFactory archiveProvider, ServerStatesManager serverStateSource)
     {
         _archiveProvider = archiveProvider;
         _serverStateSource = serverStateSource;
@@ -285,7 +283,7 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
                 base.SendError("Server state is not active");
                 return;
             }
-            var config = _configProvider.CommonConfigReader.GetConfig();
+            var config = _configProvider.ConfigStore.GetConfig();
             var bindings = config.TryGetBindings(channelId);
             if (bindings == null)
             {
@@ -338,9 +336,9 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
             {
                 // The event description must be registered, because LoadEvents looks up its fields
                 // by this id.
-                if (!SpecialEventsRegistry.GetInstance().EventDescriptions.ContainsKey(PlateEventPlayer.PlateRecognizedEventId))
+                if (!EventDescriptionList.GetInstance().EventDescriptions.ContainsKey(PlateEventPlayer.PlateRecognizedEventId))
                 {
-                    Logger.Warn(this, "No auto room recognition event found.It is possible to the server not set by the autonomer recognition module.");
+                    LoggerInstance.LogInfo("No auto room recognition event found.It is possible to the server not set by the autonomer recognition module.");
                     base.SendError("Numberplate event not found");
                     return;
                 }
@@ -351,7 +349,7 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
                 // Pages hold 200 events. The pause and stop callbacks always return false, so the
                 // player runs until the range is exhausted, and the finish callback closes the
                 // array.
-                var player = new PlateEventPlayer(_archiveProvider.CreateEventsReader(), channelId, startTime, finishTime, 200, (result) =>
+                var player = new PlateEventPlayer(_archiveProvider.CreateArchiveEventsReader(), channelId, startTime, finishTime, 200, (result) =>
                 {
                     var text = FormatResult(result, _isFirstResult);
                     file.WriteLine(text);
@@ -370,11 +368,11 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
         }
         catch (WebException ex)
         {
-            Logger.Error(this, ex.Message);
+            LoggerInstance.LogError(ex.Message);
         }
         catch (IOException ioex)
         {
-            Logger.Error(this, ioex.Message);
+            LoggerInstance.LogError(ioex.Message);
         }
     }
 
@@ -394,7 +392,7 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
     {
         string text = isFirst ? string.Empty : ",\r\n\r\n";
         text += "{\r\n" +
-            "\t\"TimeUtc\" : \"" + result.TimeUtc.ToString(DateTimeFormats.Iso8601) + "\",\r\n" +
+            "\t\"TimeUtc\" : \"" + result.TimeUtc.ToString(DateFormats.TIMESTAMP_FORMAT) + "\",\r\n" +
             "\t\"Numberplate\" : \"" + result.PlateText + "\",\r\n" +
             "\t\"LastName\" : \"" + result.LastName + "\",\r\n" +
             "\t\"FirstName\" : \"" + result.FirstName + "\",\r\n" +

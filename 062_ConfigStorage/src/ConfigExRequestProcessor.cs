@@ -32,7 +32,7 @@ internal class ConfigExRequestProcessor : RawRequestProcessorBase
             
             var authorizedUser = fullSingleUserConfig.GetAuthorizedUser(AuthInfo);
             XmlConfig xmlConfig = Gardalor.Config.XmlSerialization.XmlConfigPreparer.CreateXmlConfig(fullSingleUserConfig, authorizedUser,
-                serverProvidingService.ConfigStorageService.ServerName);
+                serverProvidingService.ServerName);
 
             // The serializer format comes from the request's content type. The response content
             // type is read back from the same serializer, so the two always agree.

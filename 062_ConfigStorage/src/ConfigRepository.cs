@@ -22,14 +22,14 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
     private readonly IConfigStore _configStore;
     private readonly ServerConnectionTracker _connectionTracker;
     private readonly VideowallLicenseProtector _videowallLicenseProtector;
-    private readonly ServerCredentialConfigStorage _serverCredentialConfigStorage;
+    private readonly ConfigFileStorage _serverCredentialConfigStorage;
     private readonly IMonitoringPusher _monitoringPusher;
     private readonly IAuthLogger _authLogger;
     private byte[] _zippedConfig;
 
     private readonly object _syncStatus = new object();
     private readonly object _saveConfigLocker = new object();
-    private readonly IMcLogger _logger = Log.ConfigStorageLogger;
+    private readonly IMcLogger _logger = Loggers.ConfigStorageLogger;
 
     private readonly Dictionary<Guid, ServerRemoteClientsInfo> _systemRemoteClientsInfos =
         new Dictionary<Guid, ServerRemoteClientsInfo>();
@@ -40,7 +40,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         ServerConnectionTracker connectionTracker,
         IConfigStore configStore,
         VideowallLicenseProtector videowallLicenseProtector,
-        ServerCredentialConfigStorage serverCredentialConfigStorage,
+        ConfigFileStorage serverCredentialConfigStorage,
         IMonitoringPusher monitoringPusher,
         IAuthLogger authLogger)
     {
@@ -125,7 +125,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         }
     }
 
-    public byte[] GetConfigBytes()
+    public byte[] GetRawConfigData()
     {
         if (!IsActive)
             throw new ConfigStorageInactiveException(
@@ -192,7 +192,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         return _serverCredentialConfigStorage.ReadStorageStatus();
     }
 
-    public byte[] GetServerConfigBytes(Guid imageId)
+    public byte[] GetServerData(Guid imageId)
     {
         GetConfig();
 
@@ -234,7 +234,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         return ServerAttachmentStatus.NotAttached;
     }
 
-    public DateTimeLabel GetLastUpdateTimeLabel()
+    public DateTimeLabel GetDateTimeLabel()
     {
         return new DateTimeLabel(DateTime.UtcNow);
     }
@@ -272,6 +272,22 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
             LoggerFactory.LogExceptionInfo(ex, "Error when working with configuration");
             CheckCurrentStatusStorageAndConfig();
         }
+    }
+
+    /// <summary>Deleting a server from the system is detaching it.</summary>
+    public void DeleteServer(Guid serverId)
+    {
+        DetachServer(serverId);
+    }
+
+    public void SaveServerName(Guid serverId, string serverName)
+    {
+        var currentConfig = GetConfig();
+        var server = currentConfig.GetServer(serverId);
+        if (server == null || server.Name == serverName)
+            return;
+        server.Name = serverName;
+        SaveConfig(currentConfig);
     }
 
     public void SaveServerUrl(Guid serverId, string newIp)
@@ -435,7 +451,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
             _serverCredentialConfigStorage.WriteConfig(newConfig);
         }
         //Отправка информации для мониторинга происходит в отдельной таске
-        TaskUtility.TaskLauncher.LaunchTask(() => _monitoringPusher.TryPushMonitoringInfoAsync(newConfig),
+        Gardalor.Util.TaskUtility.TaskLauncher.LaunchTask(() => _monitoringPusher.TryPushMonitoringInfoAsync(newConfig),
             "Exception during task execution");
     }
 
@@ -590,7 +606,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         }
         catch (Exception ex)
         {
-            Log.LogExceptionInfo(ex, "Could not update the ID in scheduled tasks");
+            Loggers.LogExceptionInfo(ex, "Could not update the ID in scheduled tasks");
         }
     }
 
@@ -609,7 +625,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
                 return;
             Task.Run(() =>
                      {
-                         var servers = IMonitoringCleaner.GetDeletedServersFromMonitoring(config);
+                         var servers = config.GetDeletedServersFromMonitoring();
                          if (servers == null || servers.Count == 0)
                              return;
 
@@ -765,9 +781,9 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         catch (Exception ex)
         {
             if (_authLogger.GetLaunchOptions().IsHeadlessMode() == false)
-                Log.LogExceptionInfo(ex, "Savevideowallconfigfrombackup.Error while maintaining video wall");
+                Loggers.LogExceptionInfo(ex, "Savevideowallconfigfrombackup.Error while maintaining video wall");
             else
-                Log.ServerLogger.LogDebug(ex + "Savevideowallconfigfrombackup.Error while maintaining video wall");
+                Loggers.ServerLogger.LogDebug(ex + "Savevideowallconfigfrombackup.Error while maintaining video wall");
         }
     }
 
@@ -788,7 +804,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
             }
             catch (Exception ex)
             {
-                Log.LogExceptionInfo(ex, $"SaveplansFromBackup.Error while maintaining a plan: {configPlan.ImageId}");
+                Loggers.LogExceptionInfo(ex, $"SaveplansFromBackup.Error while maintaining a plan: {configPlan.ImageId}");
             }
         }
     }

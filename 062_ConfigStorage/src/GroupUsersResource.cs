@@ -11,9 +11,9 @@ internal class GroupUsersResource : RestResourceBase
 {
     private readonly Guid _groupId;
     private readonly Guid _userId;
-    private readonly UserConverter _converter;
+    private readonly IRestUserDataProvider _converter;
     
-    public GroupUsersResource(Guid groupId, Guid userId, UserConverter converter)
+    public GroupUsersResource(Guid groupId, Guid userId, IRestUserDataProvider converter)
     {
         _groupId = groupId;
         _userId = userId;

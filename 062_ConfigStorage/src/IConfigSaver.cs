@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 
 using Gardalor;
-using Gardalor.GardalorLicenses;
 using Gardalor.Config;
 using Gardalor.ClientServer.RemoteClientControl;
 using Gardalor.ClientServer.Videowall;

@@ -1,8 +1,8 @@
 using Gardalor.ClientServer;
 using Gardalor.ClientServer.RemoteClientControl;
 using Gardalor.ClientServer.Videowall;
-using Alarus.Config;
-using Alarus.ConfigProviding;
+using Gardalor.Config;
+using Gardalor.ConfigProviding;
 using ConfigStorage.Common;
 using System;
 

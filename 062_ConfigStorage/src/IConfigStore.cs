@@ -1,6 +1,6 @@
 using Gardalor;
 using Gardalor.ClientServer.Videowall;
-using Alarus.Config;
+using Gardalor.Config;
 using System;
 
 /// <summary>

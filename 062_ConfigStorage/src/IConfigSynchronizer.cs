@@ -6,5 +6,13 @@ using Gardalor;
 /// </summary>
 internal interface IConfigSynchronizer : IService
 {
+	IConfigProvider ConfigProvider { get; }
+
+	IConfigWriter ConfigWriter { get; }
+
+	AuthorizationService AuthorizationService { get; }
+
+	MultiServerArchiveInfoKeeper MultiServerArchiveInfoKeeper { get; }
+
 	void SynchronizeConfig(IConfigStore configStore, ServerConnectionTracker connectionTracker, VideowallLicenseProtector licenseProtector, IAuthLogger authLogger, IMonitoringPusher monitoringPusher);
 }

@@ -1,6 +1,6 @@
 using Gardalor;
 using Gardalor.ClientServer.Videowall;
-using Alarus.Config;
+using Gardalor.Config;
 using System;
 
 /// <summary>
@@ -32,6 +32,13 @@ internal interface IConfigWriter
 	void SaveServerName(Guid serverId, string serverName);
 
 	void SaveServerSettings(Guid serverId, IServerPorts serverPorts);
+
+	void UpdateTimeZone(Guid serverId, string timeZoneId);
+
+	/// <summary>
+	/// Makes this server the storage: activates it and creates its config from the backup.
+	/// </summary>
+	void ActivateStorage(Guid serverId);
 
 	void SaveServerNetworkInfo(Guid changedServerId, ServerNetworkInfo serverNetworkInfo);
 

@@ -1,4 +1,4 @@
-using Alarus.Config;
+using Gardalor.Config;
 using System.Threading.Tasks;
 
 /// <summary>

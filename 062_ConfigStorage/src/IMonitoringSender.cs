@@ -1,5 +1,5 @@
-using Alarus.Config;
-using Alarus.Monitoring;
+using Gardalor.Config;
+using Gardalor.Monitoring;
 using System.Threading.Tasks;
 
 /// <summary>

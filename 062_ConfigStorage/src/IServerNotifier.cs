@@ -1,6 +1,7 @@
 using Gardalor;
-using Alarus.Common;
-using Alarus.ConfigProviding;
+using Gardalor.Common;
+using Gardalor.Config;
+using Gardalor.ConfigProviding;
 using System;
 
 /// <summary>
@@ -8,6 +9,8 @@ using System;
 /// </summary>
 internal interface IServerNotifier : IService
 {
+	ServerStates ServerState { get; }
+
 	void NotifyServerDeleted(Guid serverId);
 
 	void NotifyServerAttached(Guid serverId);

@@ -1,5 +1,5 @@
 using Gardalor;
-using Alarus.ConfigProviding;
+using Gardalor.ConfigProviding;
 
 /// <summary>
 /// Config access when only this server is configured.
@@ -7,6 +7,20 @@ using Alarus.ConfigProviding;
 internal interface ISingleServerConfigProvider : IService
 {
 	ISingleServerConfigReader SingleServerConfigReader { get; }
+
+	ISingleServerConfigStore SingleServerConfigStore { get; }
+
+	IStorageProvider StorageProvider { get; }
+
+	IConfigStore ConfigStore { get; }
+
+	IUserConfigProvider ConfigProviderService { get; }
+
+	IAuthLogger AuthLogger { get; }
+
+	RootPasswordProvider RootPasswordProvider { get; }
+
+	string ServerName { get; }
 
 	void SynchronizeSingleServer(IConfigStore configStore, TimeSyncScheduler timeSyncScheduler);
 }

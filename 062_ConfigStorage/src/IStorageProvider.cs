@@ -21,4 +21,9 @@ internal interface IStorageProvider : IService
 	IConfigServerConnection GetServerConnection(AuthInfo authInfo);
 
 	IConfigServerConnection GetServerConnection(AuthInfo authInfo, ServerUrls serverUrls);
+
+	/// <summary>
+	/// Raised after the storage's address was overwritten, so connections to the storage change.
+	/// </summary>
+	System.Action StorageInfoOverwritten { get; set; }
 }

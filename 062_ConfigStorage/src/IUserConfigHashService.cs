@@ -1,6 +1,6 @@
 using Gardalor;
-using Alarus.Config;
-using Alarus.Config.ConfigHash;
+using Gardalor.Config;
+using Gardalor.Config.ConfigHash;
 
 /// <summary>
 /// Per-user config hashes, used to tell whether a user's config view has changed.

@@ -1,5 +1,5 @@
 using Gardalor;
-using Alarus.Config;
+using Gardalor.Config;
 using System;
 
 /// <summary>

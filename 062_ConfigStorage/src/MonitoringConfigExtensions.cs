@@ -7,8 +7,8 @@ using System.Security.Cryptography;
 using Gardalor.Monitoring;
 using Gardalor.Util;
 
-using Common.Log;
 using Gardalor.Config;
+using Newtonsoft.Json;
 
 public static class MonitoringConfigExtensions
 {
@@ -57,7 +57,7 @@ public static class MonitoringConfigExtensions
                 var requestTask = SendRequestToGetAllInfo(urlMonitoring, login, pass);
                 using (var getAllInfoResponse = httpClient.GetAsync(requestTask))
                 {
-                    var monitoringStructureInfo = Helper.Deserialize<MonitoringStructureInfo>(getAllInfoResponse.Result.Content.ReadAsStringAsync().Result);
+                    var monitoringStructureInfo = JsonConvert.DeserializeObject<MonitoringStructureInfo>(getAllInfoResponse.Result.Content.ReadAsStringAsync().Result);
 
                     var aliveServersId = new HashSet<Guid>();
                     foreach (var serverInfo in monitoringStructureInfo.Servers)
@@ -68,7 +68,7 @@ public static class MonitoringConfigExtensions
         }
         catch (Exception ex)
         {
-            LoggerProxy.Default.LogException(ex, "Ошибка при получении списка серверов мониторинга");
+            Gardalor.Log.LogException(ex, "Ошибка при получении списка серверов мониторинга");
             return null;
         }
     }

@@ -11,9 +11,9 @@ using ConfigStorage.Rest.Configure.Objects.Channels.PeopleCounting;
 internal class PeopleCounterSettingsResource : RestResourceBase
 {
     private readonly Guid _channelId;
-    private readonly   PeopleCounterSettingsForCameraConverter _converter;
+    private readonly   PeopleCounterSettingsMapper _converter;
 
-    public PeopleCounterSettingsResource(Guid channelId, PeopleCounterSettingsForCameraConverter converter)
+    public PeopleCounterSettingsResource(Guid channelId, PeopleCounterSettingsMapper converter)
     {
         _channelId = channelId;
         _converter = converter;

@@ -67,17 +67,16 @@ internal class ProfileProvider
 			Cells    = new List<ProfileCell>()
 		};
 
-		// Cells follow the order of the channel bindings, not their positions; a camera bound to
-		// the map more than once yields only its first binding.
+		// Cells follow the order of the channel bindings, not their positions.
 		foreach (var channelBindingsPair in _config.ChannelsBindings)
 		{
-			var pair = channelBindingsPair.Value.MapsList.FirstOrDefault(p => p.secMap.Id == secMap.Id);
-			if (pair != null)
+			int index;
+			if (channelBindingsPair.Value.SecMapIndexes.TryGetValue(secMap.Id, out index))
 			{
 				var channelId = channelBindingsPair.Key;
 				var cell = new ProfileCell
 				{
-					Position = pair.index,
+					Position = index,
 					CameraId = channelId
 				};
 				profile.Cells.Add(cell);

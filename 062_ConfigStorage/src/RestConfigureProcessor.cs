@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Gardalor;
 using Gardalor.Action_;
+using Gardalor.CloudIntegration;
 using Gardalor.ClientServer;
 using Gardalor.Config;
 using Gardalor.ConfigProviding;
@@ -61,7 +62,7 @@ internal class RestConfigureProcessor : BaseRawRequestProcessor
             _Logger.LogInfo($"Start ({Request.RawUrl} | {Request.HttpMethod})");
 
             bool storageIsNotActive =
-                !_configStorageService.ConfigStorage.GetStorageStatus().IsActive;
+                !_configStorageService.ConfigProvider.GetStorageStatus().IsActive;
             // Forwarding happens before any auth or resource check, so the main server makes those
             // decisions.
             if (storageIsNotActive)
@@ -70,7 +71,7 @@ internal class RestConfigureProcessor : BaseRawRequestProcessor
                 return;
             }
 
-            CommonConfig config = _configStorageService.ConfigStorage.GetConfig();
+            CommonConfig config = _configStorageService.ConfigProvider.GetConfig();
             var user = config.GetAuthorizedUser(RequestId);
             // Only admin groups may use this endpoint, even for GET.
             if (!user.Group.IsAdmin)

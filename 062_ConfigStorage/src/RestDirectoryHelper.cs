@@ -6,7 +6,7 @@ using Gardalor.Config;
 using Gardalor.Rest.Exceptions;
 using ConfigStorage.Rest.Configure.Objects.Channels;
 
-internal class RestDirectoryHelper
+internal class RestDirectoryHelper : IRestSmartSecObjectDataProvider
 {
     private readonly ChannelBriefMapper _channelBriefMapper;
 

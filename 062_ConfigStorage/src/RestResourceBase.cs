@@ -1,4 +1,5 @@
 using Gardalor.Action_;
+using Gardalor.CloudIntegration;
 using Gardalor.Config;
 using Gardalor.Rest.Exceptions;
 

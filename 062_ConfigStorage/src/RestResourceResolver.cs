@@ -2,6 +2,8 @@ using System;
 using System.Text.RegularExpressions;
 using Gardalor.Rest.Exceptions;
 using Gardalor.Scenario;
+using Persistence.Monitoring.Converters;
+using Persistence.Scenarios.Converters;
 
 internal class RestResourceResolver
 {
@@ -17,20 +19,20 @@ internal class RestResourceResolver
     private readonly GroupMapper _groupMapper;
     private readonly PeopleCounterSettingsMapper _peopleCounterSettingsMapper;
     private readonly ChannelScenarioMapper _channelScenarioMapper;
-    private readonly SecObjectMapper _secObjectMapper;
-    private readonly ServerMapper _serverMapper;
-    private readonly UserMapper _userMapper;
+    private readonly RestDirectoryHelper _secObjectMapper;
+    private readonly RestSubsystemRoleHelper _serverMapper;
+    private readonly RestUsersHelper _userMapper;
     private readonly ViewProfilesProvider _viewProfilesProvider;
     private readonly MonitoringInfoMapper _monitoringInfoMapper;
 
     public RestResourceResolver(ConfigProvider2 configProvider)
     {
         _channelBriefMapper = new ChannelBriefMapper(configProvider);
-        _secObjectMapper = new SecObjectMapper(_channelBriefMapper);
+        _secObjectMapper = new RestDirectoryHelper(_channelBriefMapper);
         _viewProfilesProvider = new ViewProfilesProvider();
-        _userMapper = new UserMapper();
+        _userMapper = new RestUsersHelper();
         _groupMapper = new GroupMapper();
-        _serverMapper = new ServerMapper();
+        _serverMapper = new RestSubsystemRoleHelper();
         _channelScenarioMapper = new ChannelScenarioMapper(
             new EnumTypeConverter(), new ScenarioConditionComparisonProvider(), new ArchiveDbDataTypeChecker());
         _peopleCounterSettingsMapper = new PeopleCounterSettingsMapper();
@@ -144,7 +146,7 @@ internal class RestResourceResolver
                 throw new RestNotFoundException();
             }
 
-            return new MonitoringResource(_monitoringInfoMapper);
+            return new SystemMonitoringInfo(_monitoringInfoMapper);
         }
 
         throw new RestNotFoundException();

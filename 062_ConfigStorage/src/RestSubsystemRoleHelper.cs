@@ -3,7 +3,7 @@ using System.Linq;
 using Gardalor.Config;
 using ConfigStorage.Rest.Configure.Objects.System;
 
-internal class RestSubsystemRoleHelper
+internal class RestSubsystemRoleHelper : IRestSecServerDataProvider
 {
     public RestServer ToRestServer(CommonConfig config, Guid serverId)
     {

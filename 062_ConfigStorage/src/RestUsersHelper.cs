@@ -6,7 +6,7 @@ using Gardalor.Config;
 using Gardalor.Rest.Exceptions;
 using ConfigStorage.Rest.Configure.Objects.System;
 
-internal class RestUsersHelper
+internal class RestUsersHelper : IRestUserDataProvider
 {
     public RestUser ToRestUser(User user)
     {

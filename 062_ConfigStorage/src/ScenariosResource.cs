@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Gardalor.Config;
+using Persistence.Scenarios.Converters;
 using Gardalor.Rest.Exceptions;
 using Newtonsoft.Json;
 using ConfigStorage.Rest.Configure.Objects.Channels.Scenarios;

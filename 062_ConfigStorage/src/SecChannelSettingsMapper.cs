@@ -435,8 +435,8 @@ internal class SecChannelSettingsMapper : ISecChannelSettingsMapper {
   private void CheckDxvaAndAlternativeDecoder(SecChannel secChannel, RestConnectionSettings setings) {
     // A null value counts as disabled, so the conflict only arises when both values are true after
     // the merge.
-    var isDxvaEnabled = secChannel.IsUseDXVA ?? false;
-    var isAltDecoderEnabled = secChannel.IsUseAlternativeDecoder ?? false;
+    var isDxvaEnabled = secChannel.IsUseDXVA;
+    var isAltDecoderEnabled = secChannel.IsUseAlternativeDecoder;
 
     // Either flag may come from an earlier save, so a request that enables one of them can fail
     // because of the stored value of the other.

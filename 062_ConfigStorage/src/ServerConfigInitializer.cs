@@ -28,7 +28,7 @@ class ServerConfigInitializer
 		_configWriter = configSynchronizer.ConfigWriter;
 		_singleServerConfigStore = configProvider.SingleServerConfigStore;
 		_rootPasswordProvider = configProvider.RootPasswordProvider;
-		Logger = LoggerManager.ServerLogger;
+		Logger = Loggers.ServerLogger;
 	}
 
 	public void TryCreatStorageOnCurrentServerIfNeed(IServerPorts portSettings)
@@ -105,7 +105,7 @@ class ServerConfigInitializer
 		// independent of whatever the config came from.
 		serverConfig.Config.Id = Guid.NewGuid();
 		serverConfig.Config.BotServiceSettings = new Gardalor.MessengerBotIntegrationDTO.BotServiceSettings();
-		serverConfig.Config.CloudSettings = new Gardalor.CloudIntegration.CloudSettings();
+		serverConfig.Config.CloudSettings = new CloudSettings();
 		if (serverConfig.Config.MonitoringInfo?.ProxySettings != null)
 			serverConfig.Config.MonitoringInfo.ProxySettings = new MonitoringProxySettings();
 
@@ -121,7 +121,7 @@ class ServerConfigInitializer
 
 		// The old trigger info file for this server ID is removed before the new single-server
 		// config is saved.
-		_configWriter.TryDeleteTriggerInfoFile(serverId);
+		_configWriter.ActivateStorage(serverId);
 
 		Logger.LogInfo($"Save SingeServer config, Revid: {serverConfig.Config.RevId}");
 		_singleServerConfigStore.SaveSingleServerConfig(serverConfig);

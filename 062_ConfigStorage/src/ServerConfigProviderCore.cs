@@ -20,7 +20,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
     private readonly ServerConfigUpdaterProvider _serverConfigUpdaterProvider;
     private readonly ISingleServerConfigProvider _serverProvidingService;
     private readonly IConfigSynchronizer _myStorageService;
-    private readonly ArchiveFramesReceiverFabric _archiveFramesReceiverFabric;
+    private readonly ArchiveFramesReceiverFactory _archiveFramesReceiverFabric;
     private readonly PlatformInfoProvider _platformInfoProvider;
     private readonly CoreEventsDistributor _coreEventsDistributor;
     private readonly IServerReserving _serverReserving;
@@ -41,7 +41,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
 
     public ServerConfigProviderCore(ISingleServerConfigProvider serverProvidingService,
         IConfigSynchronizer configStorageService,
-        ArchiveFramesReceiverFabric archiveFramesReceiverFabric,
+        ArchiveFramesReceiverFactory archiveFramesReceiverFabric,
         PlatformServices platformServicesProvider,
         CommandProcessorLocator requestProcessorLocator,
         IAuthorizator authorizator,
@@ -96,7 +96,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         // Old configs are upgraded or deleted before the initializer reads the current config.
         CheckOldConfig();
 
-        _serverConfigInitializer.Initialize(_serverSettings);
+        _serverConfigInitializer.TryCreatStorageOnCurrentServerIfNeed(_serverSettings);
         // This runs after Initialize, so the updaters see the config as the initializer left it.
         UpdateServerConfigUpdater();
         RestartTimeSync();
@@ -224,21 +224,21 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         // used.
         if (Guid.Empty == serverId)
         {
-            serverId = _serverProvidingService.SingleServerIdProvider.GetOwnSingleServerId();
+            serverId = _serverProvidingService.SingleServerConfigStore.GetOwnSingleServerId();
         }
 
         _singleServerConfigSynchronizer = new SingleServerConfigSynchronizer(_serverProvidingService.StorageProvider,
             serverId, _serverConfigProvider, singleServerConfigReader, configService,
-            _serverProvidingService.RemoteStorageUpdatesLocker);
+            _serverProvidingService.ConfigProviderService);
         // The handlers are attached before any synchronizer starts, so no early notification is
         // missed.
         _singleServerConfigSynchronizer.NewerSingleServerConfigDetected += OnNewerSingleServerConfigDetected;
         _singleServerConfigSynchronizer.ConfigRefreshed += OnConfigRefreshed;
         var storageProvider = _serverProvidingService.StorageProvider;
-        storageProvider.ServerConnectionChanged += OnServerConnectionChanged;
+        storageProvider.StorageInfoOverwritten += OnServerConnectionChanged;
         _configHashSynchronizer = new ConfigHashSynchronizer(_serverProvidingService, _myStorageService,
             _singleServerConnectedClientsInfoStorage);
-        Logs.ServerLogger.LogInfo($"Plugin configstorage.ServerID = {serverId}, " +
+        Loggers.ServerLogger.LogInfo($"Plugin configstorage.ServerID = {serverId}, " +
                                   $"serverPort = {_serverSettings.GetServerPort()}, " +
                                   $"sslServerPort = {_serverSettings.GetSslServerPort()}");
     }
@@ -260,7 +260,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
     private void RestartTimeSync()
     {
         var serverConnection = _serverProvidingService.StorageProvider.GetServerConnection();
-        _timeSyncScheduler.ScheduleSync(serverConnection);
+        _timeSyncScheduler.SetTimeHandlers(serverConnection);
     }
 
     /// <summary>
@@ -280,12 +280,12 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
             var storageInfo = storageProvider.GetStorageInfo();
             if (storageInfo != null)
             {
-                Logs.ServerLogger.LogInfo(
+                Loggers.ServerLogger.LogInfo(
                     $"StorageLocation from EditPortInRemoteStorage: . Url: {storageInfo.StorageUrl}, StorageId: {storageInfo.StorageId}");
             }
 
             var serverConnection = storageProvider.GetServerConnection();
-            isUpdated = await TaskUtility.TaskLauncher.RunLongRunningTaskAsync(
+            isUpdated = await Gardalor.Util.TaskUtility.TaskLauncher.RunLongRunningTaskAsync(
                 () => UpdateServerParameters(serverConnection, serverId));
             if (!isUpdated)
             {
@@ -309,7 +309,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
     /// Only ConfigStorageException is turned into false, which leads to a retry. Any other
     /// exception goes up to ChangeLocation.
     /// </summary>
-    private bool UpdateServerParameters(ServerConnection serverConnection, Guid serverId)
+    private bool UpdateServerParameters(IConfigServerConnection serverConnection, Guid serverId)
     {
         try
         {
@@ -328,7 +328,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         }
         catch (ConfigStorageException ex)
         {
-            Logs.LogExceptionInfo(ex, "Error trying to update server parameters for ECC.");
+            Loggers.LogExceptionInfo(ex, "Error trying to update server parameters for ECC.");
             return false;
         }
     }
@@ -347,13 +347,13 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         // current ports, and the external URLs are carried over as they are.
         var host = UrlHelper.GetHostFromUrl(httpUrl);
         var newHttpUrl = INetworkHelper.BuildUrlWithProtocol(
-            host, _serverSettings.GetServerPort(), NetworkProtocol.HttpProtocol);
+            host, _serverSettings.GetServerPort(), NetworkProtocol.Http);
         var newHttpsUrl = INetworkHelper.BuildUrlWithProtocol(
-            host, _serverSettings.GetSslServerPort(), NetworkProtocol.HttpsProtocol);
+            host, _serverSettings.GetSslServerPort(), NetworkProtocol.Https);
         var newServerLocation = new ServerLocation(newHttpUrl, newHttpsUrl, httpExternalUrl, httpsExternalUrl);
         var newAddressInfo = new StorageInfo(addressInfo.StorageAuthInfo, newServerLocation,
             addressInfo.StorageId);
-        Logs.ServerLogger.LogInfo("ModifyStorageLocation from EditPortInLocalStorage: " +
+        Loggers.ServerLogger.LogInfo("ModifyStorageLocation from EditPortInLocalStorage: " +
                                   newAddressInfo.StorageLocation.HttpUrl);
         storageProvider.SetStorageInfo(addressInfo.StorageAuthInfo, newAddressInfo);
         var configWriter = _myStorageService.ConfigWriter;
@@ -364,7 +364,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         if (!IsServerTimeZoneInitialized(serverId))
         {
             var windowsTimeZone = GetCurrentTimeZone();
-            configWriter.UpdateServerTimeZone(serverId, windowsTimeZone);
+            configWriter.UpdateTimeZone(serverId, windowsTimeZone);
         }
     }
 
@@ -372,7 +372,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
     {
         // After a refresh, the config is initialized again with the current ports before clients
         // are notified.
-        _serverConfigInitializer.Initialize(_serverSettings);
+        _serverConfigInitializer.TryCreatStorageOnCurrentServerIfNeed(_serverSettings);
         _clientNotifier.NotifyClients();
     }
 
@@ -393,7 +393,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
             isSingleServerConfigFile)
         {
             // удаляем старый конфиг
-            Logs.ServerLogger.LogInfo("The old config is, but the upgrade will not be, " +
+            Loggers.ServerLogger.LogInfo("The old config is, but the upgrade will not be, " +
                                       "as there is SingleServerConffile.Delete the old config.");
             ServerConfigUpgrader.DeleteOldConfigFiles();
             return;
@@ -462,7 +462,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
     private void OnServerConnectionChanged()
     {
         var serverConnection = _serverProvidingService.StorageProvider.GetServerConnection();
-        _timeSyncScheduler.ScheduleSync(serverConnection);
+        _timeSyncScheduler.SetTimeHandlers(serverConnection);
     }
 
     /// <summary>
@@ -505,7 +505,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         }
         catch (ConfigStorageException ex)
         {
-            Logs.LogExceptionInfo(ex, "Error checking the relevance of the server port" +
+            Loggers.LogExceptionInfo(ex, "Error checking the relevance of the server port" +
                                       " and The list is unrealized on the platform of functions in the EXK.");
         }
         finally
@@ -517,7 +517,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
                 : _noOneConfigStorageBackspace;
             // The wait before the synchronizer's next update runs on the thread pool and is not
             // awaited, so this method finishes without waiting for it.
-            Task.Run(() => SingleServerConfigSynchronizer.UpdateAfterDelayAsync(_singleServerConfigSynchronizer, delay));
+            Task.Run(() => SingleServerConfigSynchronizer.Start(_singleServerConfigSynchronizer, delay));
         }
     }
 }

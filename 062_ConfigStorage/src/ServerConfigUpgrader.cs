@@ -22,7 +22,7 @@ internal class ServerConfigUpgrader
 
   public ServerConfigUpgrader(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService)
   {
-    _logger = StorageLogHelper.ServerLogger;
+    _logger = Loggers.ServerLogger;
     if (serverProvidingService == null)
     {
       throw new ArgumentNullException("serverProvidingService");
@@ -33,10 +33,10 @@ internal class ServerConfigUpgrader
       throw new ArgumentNullException("configStorageService");
     }
 
-    _storageProvider = serverProvidingService.MediaDevicesLoadConfigApi;
+    _storageProvider = serverProvidingService.StorageProvider;
     _configStore = serverProvidingService.ConfigStore;
     _singleServerConfigStore = serverProvidingService.SingleServerConfigStore;
-    _configWriter = configStorageService.StorageDataTransferService;
+    _configWriter = configStorageService.ConfigWriter;
   }
 
   public void Upgrade(Guid currentServerId, CommonConfig oldConfig, int currentServerPort)
@@ -110,7 +110,7 @@ internal class ServerConfigUpgrader
     FileHelper.TryDeleteFile(OldConfigFilePath);
     DirectoryHelper.TryDeleteDirectoryWithFiles(OldPlansCachePath);
     FileHelper.TryDeleteFile(Path.Combine(IAppPaths.GetProgramDataDir(), "VideoWall", "Server", $"{oldConfig.Id:D}.{"vwc"}"));
-    StorageLogHelper.ServerLogger.LogInfo($"Delete the old config.Revid: {oldConfig.RevId}.");
+    Loggers.ServerLogger.LogInfo($"Delete the old config.Revid: {oldConfig.RevId}.");
   }
 
   /// <summary>
@@ -123,7 +123,7 @@ internal class ServerConfigUpgrader
     {
       using var stream = new MemoryStream(FileHelper.ReadAllBytes(OldConfigFilePath));
       result = ConfigDeserializer.DeserializeFromStream<CommonConfig>(stream);
-      StorageLogHelper.ServerLogger.LogInfo("Found an old config.name: " + result.Name + ", " + $"Number of servers: {result.ServersCount}.");
+      Loggers.ServerLogger.LogInfo("Found an old config.name: " + result.Name + ", " + $"Number of servers: {result.ServersCount}.");
     }
 
     return result;
@@ -137,7 +137,7 @@ internal class ServerConfigUpgrader
   {
     if (serverId == newStorage.Id)
     {
-      _configWriter.ScheduleToRunAfterEccStarted(serverId);
+      _configWriter.ActivateStorage(serverId);
       _logger.LogInfo($"Create an ECC on the current server: {serverId == newStorage.Id}.");
     }
   }

@@ -1,4 +1,5 @@
-using Alarus.ConfigProviding;
+using Gardalor.ClientServer;
+using Gardalor.ConfigProviding;
 using System;
 using System.Collections.Generic;
 

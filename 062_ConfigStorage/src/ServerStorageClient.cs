@@ -16,7 +16,7 @@ using ServerRequest = Gardalor.ClientServer.ServerRequest;
 /// One connection to the storage server; every call sends a single request with the same
 /// credentials and timeout and wraps failures in ConfigStorageException.
 /// </summary>
-internal class ServerStorageClient : IClientStorage
+internal class ServerStorageClient : IConfigServerConnection
 {
 	private readonly AuthInfo _authInfo;
 	private readonly ServerUrls _serverUrls;
@@ -36,7 +36,7 @@ internal class ServerStorageClient : IClientStorage
 			var request = new Gardalor.ClientServer.ServerAttachmentStatusRequest(_serverUrls, _authInfo,
 																			  serverId);
 			request.TimeoutMs = _timeout;
-			var response = (Box<ServerAttachmentStatus>)RequestSender.SendRequest(request);
+			var response = (Box<ServerAttachmentStatus>)ArchiveConnection.ExecuteRequest(request);
 			// A null reply is thrown inside the try, so the catch below wraps it a second time and
 			// callers see the "(2)" message with this one as inner.
 			if (response == null)
@@ -57,10 +57,21 @@ internal class ServerStorageClient : IClientStorage
 		request.TimeoutMs = _timeout;
 		// Commands return their failure instead of throwing, so each one must be checked and
 		// rethrown here.
-		var exception = RequestSender.SendCommand(request);
+		var exception = ArchiveConnection.SendRequest(request);
 		if (exception != null)
 		{
 			throw new ConfigStorageException("Error when activating the ECC on the server", exception);
+		}
+	}
+
+	public void DeleteServer(Guid serverId)
+	{
+		var request = new DetachServerRequest(_serverUrls, _authInfo, serverId);
+		request.TimeoutMs = _timeout;
+		var exception = ArchiveConnection.SendRequest(request);
+		if (exception != null)
+		{
+			throw new ConfigStorageException(string.Format("Error when deleting the server (Serverid = {0}) on server", serverId), exception);
 		}
 	}
 
@@ -68,7 +79,7 @@ internal class ServerStorageClient : IClientStorage
 	{
 		var request = new SaveServerLicenseToStorageRequest(_serverUrls, _authInfo, serverId, param);
 		request.TimeoutMs = _timeout;
-		Exception exception = RequestSender.SendCommand(request);
+		Exception exception = ArchiveConnection.SendRequest(request);
 		if (exception != null)
 		{
 			throw new ConfigStorageException(string.Format("Error while saving licenses (Serverid = {0}) on server", serverId), exception);
@@ -79,7 +90,7 @@ internal class ServerStorageClient : IClientStorage
 	{
 		var request = new ConfigStorage.Requests.SaveClientsInfoToStorageRequest(_serverUrls, _authInfo, serverId, clientsInfo);
 		request.TimeoutMs = _timeout;
-		var exception = RequestSender.SendCommand(request);
+		var exception = ArchiveConnection.SendRequest(request);
 		if (exception != null)
 		{
 			throw new ConfigStorageException(string.Format("Error while maintaining customer information (Serverid = {0}) on server", serverId), exception);
@@ -93,7 +104,7 @@ internal class ServerStorageClient : IClientStorage
 			var request = new Gardalor.ClientServer.RemoteClientControl.SystemRemoteClientsInfoRequest(_serverUrls, _authInfo);
 			request.TimeoutMs = _timeout;
 			// Unlike the other reads, a null reply is returned to the caller as is.
-			return (SystemRemoteClientsInfo)RequestSender.SendRequest(request);
+			return (SystemRemoteClientsInfo)ArchiveConnection.ExecuteRequest(request);
 		}
 		catch (Exception ex)
 		{
@@ -108,7 +119,7 @@ internal class ServerStorageClient : IClientStorage
 		{
 			var request = new GetFullZippedConfigRequest(_serverUrls, _authInfo);
 			request.TimeoutMs = _timeout;
-			result = (byte[])RequestSender.SendRequest(request);
+			result = (byte[])ArchiveConnection.ExecuteRequest(request);
 		}
 		catch (Exception ex)
 		{
@@ -128,7 +139,7 @@ internal class ServerStorageClient : IClientStorage
 		{
 			var request = new ConfigStorage.Requests.GetStorageDateTimeLabelRequest(_serverUrls, _authInfo);
 			request.TimeoutMs = _timeout;
-			return (ConfigStorage.Common.DateTimeLabel)RequestSender.SendRequest(request);
+			return (ConfigStorage.Common.DateTimeLabel)ArchiveConnection.ExecuteRequest(request);
 		}
 		catch (Exception ex)
 		{
@@ -142,7 +153,7 @@ internal class ServerStorageClient : IClientStorage
 																	  serverId, ports.HttpPort, ports.HttpsPort,
 																	  _authInfo);
 		request.TimeoutMs = _timeout;
-		var exception = RequestSender.SendCommand(request);
+		var exception = ArchiveConnection.SendRequest(request);
 		if (exception != null)
 		{
 			throw new ConfigStorageException(Strings.ConfigStorage.Errors.ErrorChangePort, exception);
@@ -153,7 +164,7 @@ internal class ServerStorageClient : IClientStorage
 	{
 		var request = new ConfigStorage.Requests.SaveServerTimeZoneRequest(_serverUrls, serverId, _authInfo, timeZone);
 		request.TimeoutMs = _timeout;
-		var exception = RequestSender.SendCommand(request);
+		var exception = ArchiveConnection.SendRequest(request);
 		if (exception != null)
 		{
 			throw new ConfigStorageException(Strings.ConfigStorage.Errors.ErrorChangeTimeZone, exception);
@@ -169,7 +180,7 @@ internal class ServerStorageClient : IClientStorage
 			platformInformation,
 			_authInfo);
 		request.TimeoutMs = _timeout;
-		var exception = RequestSender.SendCommand(request);
+		var exception = ArchiveConnection.SendRequest(request);
 		if (exception != null)
 		{
 			throw new ConfigStorageException(Strings.ConfigStorage.Errors.CommonConfigException, exception);
@@ -181,7 +192,7 @@ internal class ServerStorageClient : IClientStorage
 		var request = new SavePlanRequest(_serverUrls,
 														  _authInfo, serverId, plan);
 		request.TimeoutMs = _timeout;
-		var exception = RequestSender.SendCommand(request);
+		var exception = ArchiveConnection.SendRequest(request);
 		if (exception != null)
 		{
 			throw new ConfigStorageException(Strings.ConfigStorage.Errors.ErrorSavePlan, exception);
@@ -216,7 +227,7 @@ internal class ServerStorageClient : IClientStorage
 			// Status is capped at 15 seconds even when the connection timeout is longer, e.g.
 			// 60000 becomes 15000.
 			request.TimeoutMs = Math.Min(15000, _timeout);
-			param = (StorageStatus)RequestSender.SendRequest(request);
+			param = (StorageStatus)ArchiveConnection.ExecuteRequest(request);
 		}
 		catch (Exception ex)
 		{
@@ -237,7 +248,7 @@ internal class ServerStorageClient : IClientStorage
 			var request = new GetPlanRequest(_serverUrls,
 														 _authInfo, serverId);
 			request.TimeoutMs = _timeout;
-			result = (byte[])RequestSender.SendRequest(request);
+			result = (byte[])ArchiveConnection.ExecuteRequest(request);
 		}
 		catch (Exception ex)
 		{
@@ -258,7 +269,7 @@ internal class ServerStorageClient : IClientStorage
 			var request = new Gardalor.ClientServer.GetStorageCommonConfigInfoRequest(_serverUrls,
 																						  _authInfo);
 			request.TimeoutMs = _timeout;
-			param = (CommonConfigInfo)RequestSender.SendRequest(request);
+			param = (CommonConfigInfo)ArchiveConnection.ExecuteRequest(request);
 		}
 		catch (Exception ex)
 		{
@@ -280,7 +291,7 @@ internal class ServerStorageClient : IClientStorage
 			var request = new Gardalor.ClientServer.GetVideowallConfigRequest(_serverUrls,
 																				  _authInfo);
 			request.TimeoutMs = _timeout;
-			param = (Gardalor.ClientServer.Videowall.VideowallConfig)RequestSender.SendRequest(request);
+			param = (Gardalor.ClientServer.Videowall.VideowallConfig)ArchiveConnection.ExecuteRequest(request);
 		}
 		catch (Exception ex)
 		{

@@ -32,16 +32,16 @@ class SingleServerConfigSynchronizer
 	}
 	private SingleServerConfig _singleServerConfig;
 
-	private readonly IMcLogger Logger = LoggerManager.ServerLogger;
+	private readonly IMcLogger Logger = Loggers.ServerLogger;
 	private readonly IStorageProvider _storageLocationService;
 	private readonly IServerNotifier _singleServerController;
 	private readonly ISingleServerConfigReader _singleServerConfigReader;
 	private readonly IConfigStore _multiServerBackuper;
-	private readonly ClientsConfigGetter _clientsConfigGetter;
+	private readonly IUserConfigProvider _clientsConfigGetter;
 
 	public SingleServerConfigSynchronizer(IStorageProvider storageLocationService, Guid serverId,
 		IServerNotifier singleServerController, ISingleServerConfigReader singleServerConfigReader,
-		IConfigStore multiServerBackuper, ClientsConfigGetter clientsConfigGetter)
+		IConfigStore multiServerBackuper, IUserConfigProvider clientsConfigGetter)
 	{
 		_storageLocationService = storageLocationService ?? throw new ArgumentNullException(nameof(storageLocationService));
 		_clientsConfigGetter = clientsConfigGetter ?? throw new ArgumentNullException(nameof(clientsConfigGetter));
@@ -70,7 +70,7 @@ class SingleServerConfigSynchronizer
 			{
 				// Any exception from a pass is logged and swallowed here, so one failing pass
 				// never stops the loop.
-				LoggerManager.LogExceptionInfo(ex, $"Configuration synchronizer.Emergency error, continue to synchronize through {delayMs} ms {ex}");
+				Loggers.LogExceptionInfo(ex, $"Configuration synchronizer.Emergency error, continue to synchronize through {delayMs} ms {ex}");
 			}
 
 			await Task.Delay(delayMs).ConfigureAwait(false);
@@ -97,14 +97,14 @@ class SingleServerConfigSynchronizer
 		}
 		catch(ConfigStorageException e)
 		{
-			if (StorageHelpers.GetOperationType(e) == StorageOperationType.Read)
+			if (StorageHelpers.GetExceptionType(e) == ConfigStorage.SingleServer.ExceptionTypes.AuthException)
 			{
-				// Only read failures get the recovery attempt with a configuring user's
-				// credentials. Write failures go straight to the Fatal status.
+				// Only a refusal of the storage's credentials gets the recovery attempt with a
+				// configuring user's credentials. Other failures go straight to the Fatal status.
 				TryModifyStorageLocationForFirstUserInConfig();
 			}
 			_singleServerController.NotifyAvailabilityChanged(AvailabilityStatus.Fatal);
-			LoggerManager.LogExceptionInfo(e, "Could not check if you need to update the server config.");
+			Loggers.LogExceptionInfo(e, "Could not check if you need to update the server config.");
 		}
 	}
 
@@ -115,7 +115,7 @@ class SingleServerConfigSynchronizer
 			var storageInfo = _storageLocationService.GetStorageInfo();
 			var storageLocation = storageInfo.StorageLocation;
 			var storageId = storageInfo.StorageAuthInfo;
-			var networkProtocol = NetworkProtocolProvider.GetNetworkProtocol();
+			var networkProtocol = NetworkProtocolHelper.GetSupportedProtocol();
 
 			var storageLocationOnStorageServer = new ConfigProvider(new ServerUrls(storageLocation, networkProtocol), storageId).GetStorageId();
 			// When the storage ID held locally matches the one the storage server reports, the
@@ -126,7 +126,7 @@ class SingleServerConfigSynchronizer
 		catch (Exception ex)
 		{
 			// A failed check still falls through to the relocation attempt below.
-			LoggerManager.LogExceptionInfo(ex, "Error checking is actual if the ECC address.");
+			Loggers.LogExceptionInfo(ex, "Error checking is actual if the ECC address.");
 		}
 
 		try
@@ -135,13 +135,13 @@ class SingleServerConfigSynchronizer
 		}
 		catch (Exception ex)
 		{
-			LoggerManager.LogExceptionInfo(ex, "Error trying to update the EXC address.");
+			Loggers.LogExceptionInfo(ex, "Error trying to update the EXC address.");
 		}
 	}
 
 	private bool IsServerDetachedFromStorage()
 	{
-		if (_storageLocationService.GetServerConnection().GetServerAttachmentStatus(_serverId) == ServerAttachmentStatus.Attached)
+		if (_storageLocationService.GetServerConnection().ReceiveServerAttachmentStatus(_serverId) == ServerAttachmentStatus.Attached)
 			return false;
 
 		var storageAuthInfo = _storageLocationService.GetStorageInfo().StorageAuthInfo;
@@ -171,7 +171,7 @@ class SingleServerConfigSynchronizer
 
 	private void GetAndApplyUpdates()
 	{
-		byte[] commonConfigData = _storageLocationService.GetServerConnection().GetRawCommonConfigWithApplyingLock();
+		byte[] commonConfigData = _storageLocationService.GetServerConnection().ReceiveConfigBytes();
 		CommonConfig newCommonConfig = ConfigUnzipper.GetUnzippedConfig(commonConfigData);
 		// The data is unzipped twice, so the single-server cut and the backup copy are separate
 		// objects.
@@ -195,7 +195,7 @@ class SingleServerConfigSynchronizer
 	{
 		var storageInfo = _storageLocationService.GetStorageInfo();
 		var storageLocation = storageInfo.StorageLocation;
-		var networkProtocol = NetworkProtocolProvider.GetNetworkProtocol();
+		var networkProtocol = NetworkProtocolHelper.GetSupportedProtocol();
 
 		var serverUrlsService = new ServerUrls(storageLocation, networkProtocol);
 		var storageAuthInfo = storageInfo.StorageAuthInfo;
@@ -245,7 +245,7 @@ class SingleServerConfigSynchronizer
 			var storageId = storageInfo.StorageId;
 			var storageLocation = storageInfo.StorageLocation;
 			var authInfoForStorage = AuthInfo.CreateFromStrings(commonConfig.SuperUser, commonConfig.SuperPass);
-			var networkProtocol = NetworkProtocolProvider.GetNetworkProtocol();
+			var networkProtocol = NetworkProtocolHelper.GetSupportedProtocol();
 			var configController = new ServerUrls(storageLocation, networkProtocol);
 
 			bool getAccessToServer = _storageLocationService.GetServerConnection(authInfo, configController).ReceiveConfig().HasServer(_serverId);
@@ -261,7 +261,7 @@ class SingleServerConfigSynchronizer
 		}
 		catch (Exception ex)
 		{
-			LoggerManager.LogExceptionInfo(ex, "Configuration synchronizer.Error modifying repository with first user");
+			Loggers.LogExceptionInfo(ex, "Configuration synchronizer.Error modifying repository with first user");
 		}
 	}
 

@@ -18,12 +18,12 @@ public class StorageService : IService, IStorageProvider
 
     public Action StorageInfoOverwritten { get; set; }
 		
-	readonly IMcLogger _logger = LoggerProvider.DefaultLogger;
+	readonly IMcLogger _logger = Loggers.ConfigStorageLogger;
 
     public StorageService(ISingleServerConfigReader singleServerConfigReader)
     {
         _singleServerConfigReader = singleServerConfigReader;
-        _storageUrlKeeper = new CycledFileKeeper<StorageInfo>(ConfigStoragePaths.StorageInfoFile, LoggerProvider.DefaultLogger, false, false);
+        _storageUrlKeeper = new CycledFileKeeper<StorageInfo>(ConfigStoragePaths.StorageInfoPath, Loggers.ConfigStorageLogger, false, false);
     }
 
     /// <summary>
@@ -74,25 +74,25 @@ public class StorageService : IService, IStorageProvider
         return false;
     }
 
-    public IClientStorage GetServerConnection()
+    public IConfigServerConnection GetServerConnection()
     {
         var authInfo = GetStorageInfo().StorageAuthInfo;
         return CreateServerConnection(authInfo);
     }
 
-    public IClientStorage GetServerConnection(AuthInfo authInfo) => CreateServerConnection(authInfo);
+    public IConfigServerConnection GetServerConnection(AuthInfo authInfo) => CreateServerConnection(authInfo);
 
-    public IClientStorage GetServerConnection(AuthInfo authInfo, ServerUrls serverUrls)
+    public IConfigServerConnection GetServerConnection(AuthInfo authInfo, ServerUrls serverUrls)
         => new ServerStorageClient(serverUrls, authInfo, 60000);
 
     /// <summary>
     /// The storage info is read from disk twice here, so a save between the reads could mix
     /// location and id from different versions.
     /// </summary>
-    private IClientStorage CreateServerConnection(AuthInfo authInfo)
+    private IConfigServerConnection CreateServerConnection(AuthInfo authInfo)
     {
         var storageLocation = GetStorageInfo().StorageLocation;
-        var defaultProtocol = NetworkProtocolProvider.GetDefaultProtocol();
+        var defaultProtocol = NetworkProtocolHelper.GetSupportedProtocol();
         var currentPrimaryServerId = _singleServerConfigReader.TryGetServerId();
         var foundPrimaryServerId = GetStorageInfo().StorageId;
         ServerUrls serverUrls;

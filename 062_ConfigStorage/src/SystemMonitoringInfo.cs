@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Gardalor.Action_;
+using Gardalor.CloudIntegration;
 using Gardalor.Config;
+using Persistence.Monitoring.Converters;
 using Gardalor.Rest.Exceptions;
 using Newtonsoft.Json;
 using ConfigStorage.Rest.Configure.Objects.System;

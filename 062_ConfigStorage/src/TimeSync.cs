@@ -12,9 +12,9 @@ using Gardalor.ConfigProviding;
 public class ServerTimeSynchronizer
 {
   private readonly IServerTimeAdjuster _timeAdjuster;
-  private readonly IMcLogger _logger = StorageLogHelper.ServerLogger;
+  private readonly IMcLogger _logger = Loggers.ServerLogger;
   public ServerTimeSynchronizer(IServerTimeAdjuster timeAdjuster) => _timeAdjuster = timeAdjuster;
-  public void SynchronizeTime(ConfigDataProvider configDataProvider) 
+  public void SynchronizeTime(IConfigServerConnection configDataProvider) 
   {
     // Ten samples; any single failed read aborts the whole run without touching the clock.
     var val = 10;
@@ -28,7 +28,7 @@ public class ServerTimeSynchronizer
       }
       catch (ConfigStorageException e)
       {
-        StorageLogHelper.LogExceptionInfo(e, "Failed to synchronize time");
+        Loggers.LogExceptionInfo(e, "Failed to synchronize time");
         return;
       }
       list.Add(utcTimeFromServer);
@@ -56,7 +56,7 @@ public class ServerTimeSynchronizer
     }
   }
 
-  private DateTime GetSyncroDatetimeUTCFromServer(ConfigDataProvider configDataProvider)
+  private DateTime GetSyncroDatetimeUTCFromServer(IConfigServerConnection configDataProvider)
   {
     var utcNow = DateTime.UtcNow;
     // The label is taken as the server's time at the start of the call; adding the call's own
@@ -81,7 +81,7 @@ public class TimeSyncScheduler
   private int _timeOut = 5 * 60 * 1000;
   private readonly object _lock = new object();
   public TimeSyncScheduler(ServerTimeSynchronizer timeSynchronizer) => _timeSynchronizer = timeSynchronizer;
-  public void SetTimeHandlers(ConfigDataProvider configDataProvider) 
+  public void SetTimeHandlers(IConfigServerConnection configDataProvider) 
   {
     if (configDataProvider == null)
     {
@@ -98,7 +98,7 @@ public class TimeSyncScheduler
     }
   }
 
-  private async Task BeginSynchronizeTime(ConfigDataProvider configDataProvider, CancellationToken tkn)
+  private async Task BeginSynchronizeTime(IConfigServerConnection configDataProvider, CancellationToken tkn)
   {
     try
     {
@@ -117,7 +117,7 @@ public class TimeSyncScheduler
         }
         catch (Exception ex)
         {
-          StorageLogHelper.LogExceptionInfo(ex, "Failed to synchronize server time with ECC.");
+          Loggers.LogExceptionInfo(ex, "Failed to synchronize server time with ECC.");
           await Task.Delay(_timeOut, tkn).ConfigureAwait(false);
         }
       }
@@ -127,7 +127,7 @@ public class TimeSyncScheduler
     }
   }
 
-  private Task RunSynchronize(ConfigDataProvider configDataProvider)
+  private Task RunSynchronize(IConfigServerConnection configDataProvider)
   {
     // LongRunning gives the blocking synchronization its own thread rather than a pool thread.
     Task task = new Task(() => _timeSynchronizer.SynchronizeTime(configDataProvider), TaskCreationOptions.LongRunning);

@@ -14,15 +14,14 @@ using Gardalor.Util;
 
 using Common;
 using Common.Config;
-using Common.ConnectionToServices;
 
 /// <summary>
 /// Обрабатывает запросы клиентов о конфигации (возможно, только для указанного пользователя)
 /// </summary>
-internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
+internal class UserConfigProvider : IUserConfigProvider, IDisposable
 {
-    private readonly IServerProvider _serverProvidingService;
-    private readonly ICommonConfigSource _serverThread;
+    private readonly ISingleServerConfigProvider _serverProvidingService;
+    private readonly IConfigStore _serverThread;
 
     //количество потоков, обрабатывающих запросы клиентов о конфигурации
     private readonly int _numOfCalculatingThreads;
@@ -42,12 +41,12 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
 
     //Серверная сторона 
     //только для запросов "пользователей"
-    private readonly ConcurrentQueue<ConfigRequest> _userConfigDatas =
-        new ConcurrentQueue<ConfigRequest>();
+    private readonly ConcurrentQueue<ServerSession> _userConfigDatas =
+        new ConcurrentQueue<ServerSession>();
 
     private volatile bool _disposed;
 
-    public UserConfigProvider(IServerProvider serverProvidingService, ICommonConfigSource serverThread)
+    public UserConfigProvider(ISingleServerConfigProvider serverProvidingService, IConfigStore serverThread)
     {
         _serverProvidingService = serverProvidingService;
         _serverThread = serverThread;
@@ -68,11 +67,11 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
     {
         try
         {
-            ConfigRequest clientConfigReciver = new ConfigRequest(authInfo, serverUrl);
+            ServerSession clientConfigReciver = new ServerSession(authInfo, serverUrl);
             try
             {
                 _TryAddUserReceiver(clientConfigReciver, isImportantRequest);
-                clientConfigReciver.WaitHandle.WaitOne(_getConfigForClientsTimeout);
+                clientConfigReciver.ConfigLoadedSignal.WaitOne(_getConfigForClientsTimeout);
             }
             catch (GardalorException)
             {
@@ -81,8 +80,8 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
 
             if (clientConfigReciver.Config == null)
             {
-                if (clientConfigReciver.Exception != null)
-                    throw clientConfigReciver.Exception;
+                if (clientConfigReciver.LastException != null)
+                    throw clientConfigReciver.LastException;
                 else
                     return null;
             }
@@ -116,6 +115,11 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
     }
 
 
+    public void ImportConfigBytes(byte[] configBytes)
+    {
+        OnNewCommonConfig(Gardalor.Config.ConfigUnzipper.GetUnzippedConfig(configBytes));
+    }
+
     public void OnNewCommonConfig(Gardalor.Config.CommonConfig configCopy)
     {
         _commonConfigCuttedCopy = configCopy;
@@ -133,7 +137,7 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
     /// <summary>
     /// Ставит запрос в очередь получателей конфигурации, если она не переполнена или запрос важный
     /// </summary>
-    private void _TryAddUserReceiver(ConfigRequest clientConfigReciver, Boolean isImportantRequest)
+    private void _TryAddUserReceiver(ServerSession clientConfigReciver, Boolean isImportantRequest)
     {
         if ((_userConfigDatas.Count < _maxDesktopClientReceivers) || isImportantRequest)
             _userConfigDatas.Enqueue(clientConfigReciver);
@@ -150,7 +154,7 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
         for (int i = 0; i < _numOfCalculatingThreads; i++)
         {
             var thread = new System.Threading.Thread(_ClientsSingleConfigDataProcessingFunction,
-                ServerSettings.GetInstance().GetThreadingSettings().GetMaxStackSize())
+                0)
             {
                 IsBackground = true,
                 Name = "MultiServerBackuper_getClientsInfo_" + (i + 1),
@@ -167,7 +171,7 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
     {
         while (!_disposed)
         {
-            ConfigRequest item = null;
+            ServerSession item = null;
             try
             {
                 _userConfigDatas.TryDequeue(out item);
@@ -175,26 +179,26 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
                 if (item == null)
                     continue;
 
-                if ((DateTime.UtcNow - item.RequestTime).TotalMilliseconds > _getConfigForClientsTimeout)
+                if ((DateTime.UtcNow - item.CreatedAtUtc).TotalMilliseconds > _getConfigForClientsTimeout)
                     continue;
 
                 try
                 {
-                    var commonconfig = GetConfigForUserInternal(item.UserAuthData, item.ServerUrl);
+                    var commonconfig = GetConfigForUserInternal(item.Credentials, item.ServerUrl);
                     if(commonconfig != null)
                         item.SetCommonConfig(commonconfig);
                 }
                 catch (Exception ex)
                 {
-                    item.Exception = ex;
-                    item.WaitHandle.Set();
+                    item.LastException = ex;
+                    item.ConfigLoadedSignal.Set();
                     throw;
                 }
                 
             }
             catch (Exception ex)
             {
-                ConfigLoggerProxy.Error(ex, $"Ошибка при получении однопользовательской конфигурации для пользователя: { item?.UserAuthData.UserName }");
+                Log.Error(ex, $"Ошибка при получении однопользовательской конфигурации для пользователя: { item?.Credentials.UserName }");
             }
             finally
             {
@@ -216,7 +220,7 @@ internal class UserConfigProvider : IMultiUserConfigurationProvider, IDisposable
             secChannels.ArchiveSheduleWeekIntervals = null;
             secChannels.ExternalDeviceInformation = null;
             secChannels.OnvifSettings = null;
-            secChannels.PanoramicMode = null;
+            secChannels.PanoramicMode = default(Gardalor.RealTimeFrameProviding.PanoramicMode);
             secChannels.WasherParameters = null;
             secChannels.ArchiveThinningSettings = null;
             secChannels.PerspectiveSettings = null;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Gardalor.Action_;
+using Gardalor.CloudIntegration;
 using Gardalor.ClientServer.Rest.Channels.JsonObjects;
 using Gardalor.Config;
 using Gardalor.Rest.Exceptions;

@@ -16,4 +16,10 @@ public static class ExceptionLogger
     {
         AppLog.ForTag("Access").LogInfo(source + ": " + message);
     }
+
+    /// <summary>An expected failure, logged at information level (no exception when null).</summary>
+    public static void LogExceptionInfo(Exception exception, string message)
+    {
+        AppLog.Manager.LogInfo(exception == null ? message : message + Environment.NewLine + exception);
+    }
 }

@@ -55,6 +55,26 @@ public abstract class HttpHandlerBase
         get { return _logger ?? (_logger = LoggerFactory.GetLogger(GetType().Name)); }
     }
 
+    /// <summary>The client's time zone: the "timezone" parameter (a system time zone id), else the server's.</summary>
+    protected TimeZoneInfo ClientTimeZone
+    {
+        get
+        {
+            string id;
+            if (GetQueryParameters().TryGetValue("timezone", out id) && !string.IsNullOrEmpty(id))
+            {
+                try
+                {
+                    return TimeZoneInfo.FindSystemTimeZoneById(id);
+                }
+                catch (TimeZoneNotFoundException)
+                {
+                }
+            }
+            return TimeZoneInfo.Local;
+        }
+    }
+
     protected RawRequestContext Context
     {
         get { return _context; }
@@ -288,9 +308,20 @@ public abstract class HttpHandlerBase
         WriteResponse((HttpStatusCode)Response.StatusCode, JsonConvert.SerializeObject(answer), false);
     }
 
+    /// <summary>Answers with the status and the body (an outside command's answer).</summary>
+    protected void SetErrorStatus(HttpStatusCode statusCode, string body)
+    {
+        WriteResponse(statusCode, body, false);
+    }
+
     protected void SendError(string message)
     {
         WriteResponse(HttpStatusCode.BadRequest, message, false);
+    }
+
+    protected void SendError(HttpStatusCode statusCode, string message)
+    {
+        WriteResponse(statusCode, message, false);
     }
 
     protected void WriteBadRequest(string message)
@@ -310,9 +341,11 @@ public abstract class HttpHandlerBase
         return message;
     }
 
+    /// <summary>A REST failure answers its own status; any other failure is 500.</summary>
     protected object Error(Exception exception)
     {
-        return Error(HttpStatusCode.InternalServerError, exception.Message, exception, true);
+        var restException = exception as Gardalor.Rest.Exceptions.RestException;
+        return Error(restException == null ? HttpStatusCode.InternalServerError : restException.StatusCode, exception.Message, exception, true);
     }
 
     protected void LogDebugRequestSafety(string message)

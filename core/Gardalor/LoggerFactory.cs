@@ -67,4 +67,38 @@ public static class LoggerFactory
     {
         Manager.LogException(exception, message);
     }
+
+    /// <summary>The logger of that name (GetLogger under the name some parts use).</summary>
+    public static IMcLogger GetLog(string name)
+    {
+        return GetLogger(name);
+    }
+
+    /// <summary>An exception that is expected and handled: logged at information level.</summary>
+    public static void LogExceptionInfo(Exception exception, string message)
+    {
+        Manager.LogInfo(exception == null ? message : message + Environment.NewLine + exception);
+    }
+
+    public static void LogEx(Exception exception, string message)
+    {
+        Manager.LogException(exception, message);
+    }
+
+    /// <summary>An error the code found itself (no exception was thrown).</summary>
+    public static void Exception(string message)
+    {
+        Manager.LogError(message);
+    }
+
+    public static void WriteDebugTrace(string message)
+    {
+        Manager.LogDebug(message);
+    }
+
+    /// <summary>A failure of a raw HTTP request processor.</summary>
+    public static void WriteRhExceptionTrace(Exception exception, string message)
+    {
+        Manager.LogException(exception, message);
+    }
 }

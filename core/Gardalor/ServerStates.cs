@@ -19,4 +19,9 @@ public enum ServerStates
     Disabled,
     /// <summary>The server has no licence (no key, or a key without one).</summary>
     NoLicense,
+    /// <summary>The server is stopping, and stopped.</summary>
+    Stopping,
+    Stopped,
+    /// <summary>The server works (ReadyOk under the name its services check it by).</summary>
+    Active = ReadyOk,
 }

@@ -18,11 +18,11 @@ namespace Gardalor
     {
         private readonly ConfigFileStorage _fileStorage;
         private readonly ISingleServerConfigProvider _serverConfigProvider;
-        private readonly Gardalor.IMcLogger _logger = Logs.BackupLogger;
+        private readonly Gardalor.IMcLogger _logger = Loggers.BackupLogger;
         public ConfigService(ISingleServerConfigProvider serverConfigProvider)
         {
             _serverConfigProvider = serverConfigProvider;
-            _fileStorage = new ConfigFileStorage(ConfigPathSet.DefaultPaths, Logs.BackupConfigLogger);
+            _fileStorage = new ConfigFileStorage(ConfigPathSet.DefaultPaths, Loggers.BackupConfigLogger);
         }
         private void SaveConfig(CommonConfig config)
         {
@@ -74,17 +74,17 @@ namespace Gardalor
                 {
                     // A new data provider is created for each backup run rather than shared
                     // between runs.
-                    var configDataProvider = _serverConfigProvider.DataProviderFactory.Create();
+                    var configDataProvider = _serverConfigProvider.StorageProvider.GetServerConnection();
                     UpdatePlansAndVideowall(configDataProvider, newConfig);
                 }
                 catch (Exception ex)
                 {
-                    Logs.LogExceptionInfo(ex, "Error trying to update plans and video walls in backup");
+                    Loggers.LogExceptionInfo(ex, "Error trying to update plans and video walls in backup");
                 }
             });
         }
 
-        private void UpdatePlansAndVideowall(IConfigDataProvider configDataProvider, CommonConfig newConfig)
+        private void UpdatePlansAndVideowall(IConfigServerConnection configDataProvider, CommonConfig newConfig)
         {
             List<Plan> plans = newConfig.Plans;
             if (plans == null)
@@ -108,7 +108,7 @@ namespace Gardalor
                     }
                     catch (ConfigStorageException ex)
                     {
-                        Logs.LogExceptionInfo(ex, $"Error while saving the plan while saving the config: {plan.ImageId}.");
+                        Loggers.LogExceptionInfo(ex, $"Error while saving the plan while saving the config: {plan.ImageId}.");
                     }
                 }
             }
@@ -125,7 +125,7 @@ namespace Gardalor
             }
             catch (ConfigStorageException ex2)
             {
-                Logs.LogExceptionInfo(ex2, "Error trying to make a backup video wall.");
+                Loggers.LogExceptionInfo(ex2, "Error trying to make a backup video wall.");
             }
         }
     }

@@ -11,6 +11,12 @@ namespace Gardalor
         /// <summary>The main stream under the shorter name the configurator uses.</summary>
         Main = MainStream,
 
+        /// <summary>The streams under the names the config storage's REST mapping uses.</summary>
+        main = MainStream,
+        alt = AlternativeStream,
+        secondAlt = SecondAlternativeStream,
+        thirdAlt = ThirdAlternativeStream,
+
         SecondAlternativeStream = 2,
         ThirdAlternativeStream = 3,
 

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Gardalor.ClientServer
 {
@@ -13,6 +14,12 @@ namespace Gardalor.ClientServer
 
         public ConfigProviderException(string message, Exception innerException)
             : base(message, innerException)
+        {
+        }
+
+        /// <summary>Rebuilds the exception the server sent.</summary>
+        protected ConfigProviderException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
     }

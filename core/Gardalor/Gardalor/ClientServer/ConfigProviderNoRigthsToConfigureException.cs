@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Gardalor.ClientServer
 {
@@ -8,6 +9,12 @@ namespace Gardalor.ClientServer
     {
         public ConfigProviderNoRigthsToConfigureException(string message)
             : base(message)
+        {
+        }
+
+        /// <summary>Rebuilds the exception the server sent.</summary>
+        protected ConfigProviderNoRigthsToConfigureException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
     }

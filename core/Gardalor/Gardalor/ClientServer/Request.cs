@@ -21,6 +21,26 @@ namespace Gardalor.ClientServer
 
         public int TimeoutMs { get; set; } = 30000;
 
+        /// <summary>How many times a server handed the request on to another; a request that went round too often is refused.</summary>
+        public int Lifetime { get; set; }
+
+        public void SetServerUrls(ServerUrls serverUrls)
+        {
+            ServerUrls = serverUrls;
+        }
+
+        /// <summary>A copy of the request (its wire form read back), to hand on to another server.</summary>
+        public T Clone<T>() where T : Request
+        {
+            return (T)RequestSerializer.Deserialize(RequestSerializer.Serialize(this));
+        }
+
+        /// <summary>The server's local URL.</summary>
+        public string ServerUrl
+        {
+            get { return ServerUrls == null ? null : ServerUrls.LocalUrl; }
+        }
+
         /// <summary>Sends the request and returns the server's answer (ArchiveConnection.ExecuteRequest).</summary>
         public object Do()
         {

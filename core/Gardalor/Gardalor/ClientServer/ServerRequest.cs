@@ -12,11 +12,5 @@ namespace Gardalor.ClientServer
             : base(serverUrls, authInfo)
         {
         }
-
-        /// <summary>The server's local URL.</summary>
-        public string ServerUrl
-        {
-            get { return ServerUrls == null ? null : ServerUrls.LocalUrl; }
-        }
     }
 }

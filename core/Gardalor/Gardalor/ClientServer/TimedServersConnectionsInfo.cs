@@ -7,6 +7,16 @@ namespace Gardalor.ClientServer
     [Serializable, GardalorSerializable]
     public class TimedServersConnectionsInfo
     {
+        public TimedServersConnectionsInfo()
+        {
+        }
+
+        public TimedServersConnectionsInfo(Dictionary<Guid, DateTime> lastConnectionTimes, DateTime currentStorageTimeUtc)
+        {
+            LastConnectionTimes = new Dictionary<Guid, DateTime>(lastConnectionTimes);
+            CurrentStorageTimeUtc = currentStorageTimeUtc;
+        }
+
         public Dictionary<Guid, DateTime> LastConnectionTimes { get; set; } = new Dictionary<Guid, DateTime>();
 
         /// <summary>LastConnectionTimes under the name the configurator's servers list reads.</summary>

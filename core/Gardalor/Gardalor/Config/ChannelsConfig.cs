@@ -20,6 +20,25 @@ namespace Gardalor.Config
             get { return SecChannels.Count(); }
         }
 
+        /// <summary>Every folder of the tree, the root first.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IEnumerable<SecObject> SecObjects
+        {
+            get
+            {
+                var folders = new Queue<SecObject>(new[] { RootSecObject });
+                while (folders.Count > 0)
+                {
+                    SecObject folder = folders.Dequeue();
+                    yield return folder;
+                    foreach (SecObject child in folder.childObjects)
+                    {
+                        folders.Enqueue(child);
+                    }
+                }
+            }
+        }
+
         /// <summary>How many folders there are under the root.</summary>
         public int SecObjectsCount
         {

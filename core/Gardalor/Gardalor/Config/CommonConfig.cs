@@ -12,6 +12,26 @@ namespace Gardalor.Config
     /// </summary>
     public class CommonConfig
     {
+        public CommonConfig()
+        {
+        }
+
+        /// <summary>
+        /// A new system's config: the administrators' group with every right, its user "root" with the
+        /// given password hash, and the account the system's servers use with each other.
+        /// </summary>
+        public CommonConfig(string rootPassHash)
+        {
+            Id = Guid.NewGuid();
+            RevId = Guid.NewGuid();
+            var administrators = new UserGroup { Id = Guid.NewGuid(), Name = "Administrators" };
+            administrators.GrantRootPermissions();
+            UserGroups.Add(administrators);
+            Users.Add(new User { Id = Guid.NewGuid(), Name = AuthInfo.GetDefault().UserName, PassHash = rootPassHash, Group = administrators });
+            SuperUser = "system";
+            SuperPass = MD5Helper.MD5Hash(Guid.NewGuid().ToString());
+        }
+
         public Guid Id { get; set; }
 
         public string Name { get; set; }

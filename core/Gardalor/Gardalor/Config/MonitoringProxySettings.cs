@@ -9,5 +9,8 @@ namespace Gardalor.Config
     public class MonitoringProxySettings
     {
         public bool IsProxyServerEnabled { get; set; }
+
+        /// <summary>The server through which the monitoring server is reached.</summary>
+        public Guid ProxyServerId { get; set; }
     }
 }

@@ -13,5 +13,16 @@ namespace Gardalor.Config
 
         /// <summary>The operating system the server runs on.</summary>
         public PlatformOperatingSystem OperatingSystem { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as PlatformInformation;
+            return other != null && PlatformDisabledFeatures == other.PlatformDisabledFeatures && OperatingSystem == other.OperatingSystem;
+        }
+
+        public override int GetHashCode()
+        {
+            return PlatformDisabledFeatures.GetHashCode() ^ OperatingSystem.GetHashCode();
+        }
     }
 }

@@ -300,6 +300,14 @@ namespace Gardalor.Config
 
         public Gardalor.RealTimeFrameProviding.PanoramicMode PanoramicMode { get; set; }
 
+        /// <summary>The camera is one channel (ChannelNum) of a multi-channel video server.</summary>
+        public bool IsMultiChannelServer { get; set; }
+
+        public int ChannelNum { get; set; }
+
+        /// <summary>What an outside system tells of the channel's device; the server keeps it, clients don't get it.</summary>
+        public object ExternalDeviceInformation { get; set; }
+
         public Gardalor.RealTimeFrameProviding.WasherParameters WasherParameters { get; set; }
     }
 }

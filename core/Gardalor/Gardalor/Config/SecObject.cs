@@ -34,6 +34,10 @@ namespace Gardalor.Config
         [Newtonsoft.Json.JsonIgnore]
         public int ChannelsCount => channels.Count;
 
+        /// <summary>How many folders there are under this one, at any depth.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int TotalChildObjectsCount => childObjects.Count + childObjects.Sum(child => child.TotalChildObjectsCount);
+
         /// <summary>Moves the channel at the index one place up; false when it is first or the index is out of range.</summary>
         public bool MoveChannelUp(int index)
         {

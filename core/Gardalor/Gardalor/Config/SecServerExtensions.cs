@@ -10,6 +10,12 @@ namespace Gardalor.Config
             return server.GetServerUrls(protocol);
         }
 
+        /// <summary>The server's URLs over plain HTTP.</summary>
+        public static ServerUrls GetServerUrls(SecServer server)
+        {
+            return server.GetServerUrls(NetworkProtocol.Http);
+        }
+
         public static bool IsVideoAnalyticsServer(SecServer server)
         {
             return server.IsVideoAnalyticsServer();

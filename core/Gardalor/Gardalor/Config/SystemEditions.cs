@@ -7,6 +7,10 @@ namespace Gardalor.Config
         Professional,
         Enterprise,
         Ultra,
-        Ultra2
+        Ultra2,
+        Multiserver,
+        TrialMultiserver,
+        ST,
+        LS
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using Gardalor.ClientServer;
 
 namespace Gardalor.ConfigProviding
@@ -14,6 +15,12 @@ namespace Gardalor.ConfigProviding
 
         public ConfigStorageException(string message, Exception innerException)
             : base(message, innerException)
+        {
+        }
+
+        /// <summary>Rebuilds the exception the server sent.</summary>
+        protected ConfigStorageException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
     }

@@ -7,5 +7,7 @@ namespace Gardalor.RealTimeFrameProviding
     {
         Server,
         Core,
+        /// <summary>The system as a whole (its config storage).</summary>
+        System,
     }
 }

@@ -11,5 +11,12 @@ namespace Gardalor.SelfDiagnostics
         public string Description { get; set; }
 
         public SelfDiagnosticsIssueStatus SelfDiagnosticsIssueStatus { get; set; }
+
+        /// <summary>The kind of issue (the name of its code), the part of the server that found it and what it is about.</summary>
+        public string Code { get; set; }
+
+        public string Source { get; set; }
+
+        public string IssueKeyInfo { get; set; }
     }
 }

@@ -1,10 +1,7 @@
 using Gardalor.ClientServer;
-using Gardalor.Communication.Data.Logic;
-using Gardalor.Communication.ServerSession.Stream;
 using Gardalor.ConfigProviding;
 using Gardalor.ConfigProviding.Requests.Server;
 using Gardalor.ConfigProviding.Requests.Server.ArchiveInfo;
-using Gardalor.Log;
 using Gardalor.Archiving;
 using System;
 using System.Collections.Generic;
@@ -18,9 +15,9 @@ namespace ConfigStorage.RequestProcessors.ArchiveInfo
         readonly MultiServerArchiveInfoKeeper _multiServerArchiveInfoKeeper;
 
         public GetMultiServerArchiveInfoRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService) :
-            base(serverProvidingService.ConfigStorageRedirectSender, configStorageService.ConfigStorageReader)
+            base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
             _multiServerArchiveInfoKeeper = configStorageService.MultiServerArchiveInfoKeeper;
         }
 

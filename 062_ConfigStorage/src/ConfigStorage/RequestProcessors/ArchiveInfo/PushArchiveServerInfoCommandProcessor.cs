@@ -1,10 +1,8 @@
 using Gardalor.ClientServer;
-using Gardalor.Communication.Data.Logic;
 using Gardalor.Config;
 using Gardalor.ConfigProviding;
 using Gardalor.ConfigProviding.Requests.Server;
 using Gardalor.ConfigProviding.Requests.Server.ArchiveInfo;
-using Gardalor.Log;
 using Gardalor.Archiving;
 
 
@@ -17,9 +15,9 @@ namespace ConfigStorage.RequestProcessors.ArchiveInfo
         readonly MultiServerArchiveInfoKeeper _multiServerArchiveInfoKeeper;
 
         public PushArchiveServerInfoCommandProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService) :
-            base(serverProvidingService.ConfigStorageRedirectSender, configStorageService.ConfigStorageWriter)
+            base(serverProvidingService.StorageProvider, configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
             _multiServerArchiveInfoKeeper = configStorageService.MultiServerArchiveInfoKeeper;
         }
 

@@ -13,7 +13,7 @@ namespace ConfigStorage.RequestProcessors.Reader
 		private readonly AuthorizationService _authInfoChecker;
 
 		public GetConfigForConfigureRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService)
-			: base(serverProvidingService.ServerConnectionProvider, configStorageService.ConfigRedirector)
+			: base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
 		{
 			_authInfoChecker = configStorageService.AuthorizationService;
 		}

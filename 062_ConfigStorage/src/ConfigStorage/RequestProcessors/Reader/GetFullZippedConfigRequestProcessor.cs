@@ -13,7 +13,7 @@ namespace ConfigStorage.RequestProcessors.Reader
 		private readonly AuthorizationService _authInfoChecker;
 
 		public GetFullZippedConfigRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService) 
-			: base(serverProvidingService.ServerConnectionProvider, configStorageService.ConfigRedirector)
+			: base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
 		{
 			_authInfoChecker = configStorageService.AuthorizationService;
 		}
@@ -41,7 +41,7 @@ namespace ConfigStorage.RequestProcessors.Reader
 
 			// The full archive is returned without filtering by user, so the configure-rights
 			// check above is the only gate.
-			return ConfigStorageReader.GetFullZippedConfig();
+			return ConfigStorageReader.GetRawConfigData();
 		}
 	}
 }

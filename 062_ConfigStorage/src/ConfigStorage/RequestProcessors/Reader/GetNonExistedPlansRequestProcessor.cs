@@ -14,9 +14,9 @@ namespace ConfigStorage.RequestProcessors.Reader
         private readonly AuthorizationService _authInfoChecker;
 
         public GetNonExistedPlansRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService)
-            : base(serverProvidingService.StorageLocationService, configStorageService._storage)
+            : base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
         {
-            _authInfoChecker = configStorageService.authInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override List<Guid> GetData(GetNonExistedPlansRequest request)
@@ -31,7 +31,7 @@ namespace ConfigStorage.RequestProcessors.Reader
 
             // The requested plan ids are passed straight to the storage reader, which returns the
             // ones it lacks.
-            return ConfigStorageReader.GetNonExistedPlans(request.PlansIds);
+            return ConfigStorageReader.FilterServerIds(request.PlansIds);
         }
     }
 }

@@ -12,9 +12,9 @@ namespace ConfigStorage.RequestProcessors.Reader
         private readonly AuthorizationService _authInfoChecker;
 
         public GetPlanRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService)
-            : base(serverProvidingService.StorageLocationService, configStorageService._storage)
+            : base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
         {
-            _authInfoChecker = configStorageService.authInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override byte[] GetData(GetPlanRequest request)
@@ -28,7 +28,7 @@ namespace ConfigStorage.RequestProcessors.Reader
             }
 
             // The plan comes back as raw bytes, unparsed.
-            return ConfigStorageReader.GetPlan(request.PlanId);
+            return ConfigStorageReader.GetServerData(request.PlanId);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace ConfigStorage.RequestProcessors.Reader
 
                 _config = commonConfig;
 
-                ActivityTracker.Register(RequestContextHolder.Instance.GetCurrentContext());
+                ActivityTracker.Register(ClientData);
             }
             catch (ConfigStorageCorruptedException)
             {

@@ -2,6 +2,7 @@ using System;
 using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.ConfigProviding;
+using Gardalor.Network;
 
 namespace ConfigStorage.RequestProcessors.Reader
 {
@@ -21,7 +22,7 @@ namespace ConfigStorage.RequestProcessors.Reader
         {
             _queue = new DataQueue<StorageStatus>(1, false, false);
             _configStorageService = configStorageService;
-            _storageLocationService = serverProvidingService.StorageLocationService;
+            _storageLocationService = serverProvidingService.StorageProvider;
             queueReader = _queue;
             MaxSentObjects = 1;
         }
@@ -64,7 +65,7 @@ namespace ConfigStorage.RequestProcessors.Reader
                 }
 
                 var localServerLocation = _storageLocationService.GetStorageInfo().StorageLocation;
-                var protocol = NetworkProtocolProvider.GetNetworkProtocol();
+                var protocol = NetworkProtocolHelper.GetSupportedProtocol();
                 var storageLocation = new ServerUrls(localServerLocation, protocol);
                 if (!_storageLocationService.IsStorageAvailable())
                 {
@@ -74,10 +75,10 @@ namespace ConfigStorage.RequestProcessors.Reader
                     infoRequest.SetServerUrls(storageLocation);
                     infoRequest.Lifetime = request.Lifetime + 1;
 
-                    _storageStatus = RequestSender.MakeRequest(infoRequest);
+                    _storageStatus = (StorageStatus)ArchiveConnection.ExecuteRequest(infoRequest);
                 }
                 else
-                    _storageStatus = _configStorageService._storage.GetStorageStatus();
+                    _storageStatus = _configStorageService.ConfigProvider.GetStorageStatus();
 
                 // Whatever status was fetched is reduced to one of three values: Active,
                 // NonActive, or ActiveInCorrectStorageUrl.
@@ -85,7 +86,7 @@ namespace ConfigStorage.RequestProcessors.Reader
                 {
                     // An active status counts only if the storage URL answers a server-info
                     // request. A null reply gives ActiveInCorrectStorageUrl.
-                    var serverInfo = RequestSender.MakeRequest(new ServerInfoRequest(storageLocation));
+                    var serverInfo = ArchiveConnection.ExecuteRequest(new ServerInfoRequest(storageLocation));
                     if (serverInfo == null)
                     {
                         _storageStatus = StorageStatus.ActiveInCorrectStorageUrl;

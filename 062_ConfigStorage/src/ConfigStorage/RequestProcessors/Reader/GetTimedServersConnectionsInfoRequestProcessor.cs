@@ -12,9 +12,9 @@ namespace ConfigStorage.RequestProcessors.Reader
         private readonly AuthorizationService _authInfoChecker;
 
         public GetTimedServersConnectionsInfoRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService)
-            : base(serverProvidingService.StorageLocationService, configStorageService._storage)
+            : base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
         {
-            _authInfoChecker = configStorageService.authInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override TimedServersConnectionsInfo GetData(GetTimedServersConnectionsInfoRequest request)

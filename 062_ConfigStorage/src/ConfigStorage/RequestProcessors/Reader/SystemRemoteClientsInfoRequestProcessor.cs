@@ -1,7 +1,6 @@
 using Gardalor.ClientServer;
 using Gardalor.ClientServer.RemoteClientControl;
 using Gardalor.ConfigProviding;
-using Gardalor.UsersInfo;
 
 namespace ConfigStorage.RequestProcessors.Reader
 {
@@ -17,10 +16,10 @@ namespace ConfigStorage.RequestProcessors.Reader
 
         public SystemRemoteClientsInfoRequestProcessor(IConfigSynchronizer configStorageService,
             ISingleServerConfigProvider serverProvidingService)
-            : base(serverProvidingService.StorageLocationService, configStorageService._storage)
+            : base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
         {
             _configStorageService = configStorageService;
-            _authInfoChecker = configStorageService.authInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override SystemRemoteClientsInfo GetData(SystemRemoteClientsInfoRequest request)
@@ -36,7 +35,7 @@ namespace ConfigStorage.RequestProcessors.Reader
                 
             // Reached only after the rights check has passed; a caller that fails it gets the auth
             // exception and never sees the data.
-            return _configStorageService._storage.GetRemoteClientsInfo();
+            return _configStorageService.ConfigProvider.GetRemoteClientsInfo();
         }
     }
 }

@@ -36,31 +36,31 @@ namespace ConfigStorage.RequestProcessors.Storage
                 CommonConfig config = null;
                 try
                 {
-                    config = _serverProvidingService.CommonConfigReader.GetConfig();
+                    config = _serverProvidingService.ConfigStore.GetConfig();
                 }
                 catch (Exception e)
                 {
-                    Log.LogExceptionInfo(e, "Unable to read the configuration required to verify the rights to set the status of the repository.");
+                    Loggers.LogExceptionInfo(e, "Unable to read the configuration required to verify the rights to set the status of the repository.");
                 }
 
                 if (!ReferenceEquals(config, null) && !AccessRights.CanConfigure(config, request.AuthInfo))
                 {
                     CheckAntiFloodWhenIncorrectLoginOrPassword();
-                    Log.ConfigStorageLogger.LogInfo(string.Format("It is impossible to activate the ECC.At the user {0} No rights to configuration.", request.AuthInfo));
+                    Loggers.ConfigStorageLogger.LogInfo(string.Format("It is impossible to activate the ECC.At the user {0} No rights to configuration.", request.AuthInfo));
                     throw new ConfigStorageNoRigthsToConfigureException(
                         string.Format("User {0} has no access rigths to configure (set storage)", request.AuthInfo));                    
                 }
 
-                _configStorageService.WriteQueue.SetIsStorageAndAttached(request.StorageId);
+                _configStorageService.ConfigWriter.ActivateStorage(request.StorageId);
 
-                var storageConfig = _configStorageService.ConfigStorageReader.GetConfig();
+                var storageConfig = _configStorageService.ConfigProvider.GetConfig();
                 var serverId = _serverProvidingService.SingleServerConfigReader.TryGetServerId();
                 var authInfo = AuthInfo.CreateFromStrings(storageConfig.SuperUser, storageConfig.SuperPass);
                 var storageLocation = storageConfig.GetServer(request.StorageId).GetServerLocation();
                 var attachedStorageInfo = new StorageInfo(authInfo, storageLocation, serverId);
 
-                Log.ServerLogger.LogInfo("ModifyStorageLocation from ActivateStorageRequestProcessor: " + attachedStorageInfo.StorageUrl);
-                _serverProvidingService.RequestProcessorsQueue.ModifyStorageLocation(request.AuthInfo, attachedStorageInfo);
+                Loggers.ServerLogger.LogInfo("ModifyStorageLocation from ActivateStorageRequestProcessor: " + attachedStorageInfo.StorageUrl);
+                _serverProvidingService.StorageProvider.SetStorageInfo(request.AuthInfo, attachedStorageInfo);
             }
             catch (Exception e)
             {

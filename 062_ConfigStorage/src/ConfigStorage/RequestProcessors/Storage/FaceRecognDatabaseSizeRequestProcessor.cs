@@ -18,10 +18,10 @@ namespace ConfigStorage.RequestProcessors.Storage
 
         public FaceRecognDatabaseSizeRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService)
             : base(
-            serverProvidingService.RequestProcessorsQueue,
-            configStorageService.ConfigStorageReader)
+            serverProvidingService.StorageProvider,
+            configStorageService.ConfigProvider)
         {
-            _configStorageReader = configStorageService.ConfigStorageReader;
+            _configStorageReader = configStorageService.ConfigProvider;
         }
 
         protected override object GetData(FaceRecognDatabaseSizeRequest request)

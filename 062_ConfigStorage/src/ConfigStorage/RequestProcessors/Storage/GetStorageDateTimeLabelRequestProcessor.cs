@@ -25,8 +25,8 @@ namespace ConfigStorage.RequestProcessors.Storage
         public GetStorageDateTimeLabelRequestProcessor(IConfigSynchronizer configStorageService)
         {
             _queue = new DataQueue<DateTimeLabel>(queueSize:1, waitForQueueWrite:false, waitForQueueRead:false);
-            _authInfoChecker = configStorageService.AuthInfoChecker;
-            _configStorageReader = configStorageService.ConfigStorageReader;
+            _authInfoChecker = configStorageService.AuthorizationService;
+            _configStorageReader = configStorageService.ConfigProvider;
             queueReader = _queue;
         }
         protected override void _Initialize(GetStorageDateTimeLabelRequest request)
@@ -61,7 +61,7 @@ namespace ConfigStorage.RequestProcessors.Storage
                     throw new ConfigStorageAuthException(string.Format("{0}: Incorrect authorization on the repository.", this));
                 }
 
-                _dateTimeLabel = _configStorageReader.GetLastUpdateTimeLabel();
+                _dateTimeLabel = _configStorageReader.GetDateTimeLabel();
             }
             catch (Exception e)
             {

@@ -19,8 +19,8 @@ namespace ConfigStorage.RequestProcessors.Storage
 
         public SaveClientsInfoToStorageRequestProcessor(IConfigSynchronizer configStorageService)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
-            _configStorageWriter = configStorageService.WriteQueue;
+            _authInfoChecker = configStorageService.AuthorizationService;
+            _configStorageWriter = configStorageService.ConfigWriter;
         }
 
         protected override void ProcessRequestInternal(SaveClientsInfoToStorageRequest request)

@@ -15,9 +15,9 @@ namespace ConfigStorage.RequestProcessors.Storage
         private readonly IConfigProvider _configStorageReader;
 
         public ServerAttachmentStatusRequestProcessor(IConfigSynchronizer configStorageService, ISingleServerConfigProvider serverProvidingService)
-            : base(serverProvidingService.RequestProcessorsQueue, configStorageService.ConfigStorageReader)
+            : base(serverProvidingService.StorageProvider, configStorageService.ConfigProvider)
         {
-            _configStorageReader = configStorageService.ConfigStorageReader;
+            _configStorageReader = configStorageService.ConfigProvider;
         }
 
         protected override Box<ServerAttachmentStatus> GetData(ServerAttachmentStatusRequest request)

@@ -19,11 +19,11 @@ namespace ConfigStorage.RequestProcessors.Writer
 
         public AttachSystemToStorageRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService)
             : base(
-            serverProvidingService.RequestProcessorsQueue,
-            configStorageService.WriteQueue)
+            serverProvidingService.StorageProvider,
+            configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
-            _configStorageWriter = configStorageService.WriteQueue;
+            _authInfoChecker = configStorageService.AuthorizationService;
+            _configStorageWriter = configStorageService.ConfigWriter;
         }
 
         protected override void ExecuteCommand(AttachSystemToStorageRequest request)

@@ -12,10 +12,10 @@ namespace ConfigStorage.RequestProcessors.Writer
 
         public ChangeUserPasswordRequestProcessor(IConfigSynchronizer configStorageService, 
             ISingleServerConfigProvider serverProvidingService) :
-            base(serverProvidingService.ConfigStorageRedirectSender, 
-                 configStorageService.ConfigStorageWriter)
+            base(serverProvidingService.StorageProvider, 
+                 configStorageService.ConfigWriter)
         {
-            _configStorageWriter = configStorageService.ConfigStorageWriter;
+            _configStorageWriter = configStorageService.ConfigWriter;
         }
         #endregion
 

@@ -16,10 +16,10 @@ namespace ConfigStorage.RequestProcessors.Writer
 
         public DetachServerRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService)
             : base(
-            serverProvidingService.RequestProcessorsQueue,
-            configStorageService.WriteQueue)
+            serverProvidingService.StorageProvider,
+            configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override void ExecuteCommand(DetachServerRequest request)

@@ -23,10 +23,10 @@ namespace ConfigStorage.RequestProcessors.Writer
         private const string ErrorString                = "During the configuration application, an error occurred when recording the event log";
 
         public SaveConfigRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService)
-            : base(serverProvidingService.RequestProcessorsQueue, configStorageService.WriteQueue)
+            : base(serverProvidingService.StorageProvider, configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
-            _configStorageReader = configStorageService.ConfigStorageReader;
+            _authInfoChecker = configStorageService.AuthorizationService;
+            _configStorageReader = configStorageService.ConfigProvider;
         }
 
         protected override void ExecuteCommand(SaveConfigRequest request)
@@ -113,7 +113,7 @@ namespace ConfigStorage.RequestProcessors.Writer
             CommonConfig newConfig)
         {
             var commonConfigApplyEvent = new CommonConfigApplyEvent(ClientData.UserName);
-            var commonConfigApplyInitiator = SystemInitiators.GetInitiator(SystemInitiatorTypes.System);
+            var commonConfigApplyInitiator = InitiatorFactory.GetInitiator(SystemInitiatorTypes.System);
 
             DistributeEvent(commonConfigApplyEvent, commonConfigApplyInitiator);
 

@@ -1,7 +1,5 @@
 using Gardalor.ClientServer;
-using Gardalor.Config.Exceptions;
 using Gardalor.Config;
-using Gardalor.Communication.Data.Logic;
 using Gardalor.ConfigProviding;
 
 
@@ -13,9 +11,9 @@ namespace ConfigStorage.RequestProcessors.Writer
         private readonly AuthorizationService _authInfoChecker;
 
         public SaveServerIpRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService) :
-            base(serverProvidingService.ConfigStorageRedirectSender, configStorageService.ConfigStorageWriter)
+            base(serverProvidingService.StorageProvider, configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override void ExecuteCommand(SaveServerIpRequest request)

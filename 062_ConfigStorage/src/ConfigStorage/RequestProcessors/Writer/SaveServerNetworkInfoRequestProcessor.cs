@@ -1,7 +1,5 @@
 using Gardalor.ClientServer;
-using Gardalor.Communication.Data.Logic;
 using Gardalor.Config;
-using Gardalor.Config.Exceptions;
 using Gardalor.ConfigProviding;
 using Gardalor.ConfigProviding.Requests.ConfigWriter;
 
@@ -14,9 +12,9 @@ namespace ConfigStorage.RequestProcessors.Writer
         private readonly AuthorizationService _authInfoChecker;
 
         public SaveServerNetworkInfoRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService) :
-            base(serverProvidingService.ConfigStorageRedirectSender, configStorageService.ConfigStorageWriter)
+            base(serverProvidingService.StorageProvider, configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override void ExecuteCommand(SaveServerNetworkInfoRequest request)

@@ -1,7 +1,5 @@
 using Gardalor.ClientServer;
-using Gardalor.Communication.Data.Logic;
 using Gardalor.Config;
-using Gardalor.Config.Exceptions;
 using Gardalor.ConfigProviding;
 
 
@@ -13,9 +11,9 @@ namespace ConfigStorage.RequestProcessors.Writer
         #region Constructors
 
         public SaveServerPlatformInformationRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService) :
-            base(serverProvidingService.ConfigStorageRedirectSender, configStorageService.ConfigStorageWriter)
+            base(serverProvidingService.StorageProvider, configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         #endregion

@@ -1,7 +1,5 @@
 using Gardalor.ClientServer;
 using Gardalor.Config;
-using Gardalor.Config.Exceptions;
-using Gardalor.Communication.Data.Logic;
 using Gardalor.ConfigProviding;
 using System;
 
@@ -14,10 +12,10 @@ namespace ConfigStorage.RequestProcessors.Writer
         #region Constructors
 
         public SaveServerPortRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService) :
-            base(serverProvidingService.ConfigStorageRedirectSender, configStorageService.ConfigStorageWriter)
+            base(serverProvidingService.StorageProvider, configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
-            _configStorageReader = configStorageService.ConfigStorageReader;
+            _authInfoChecker = configStorageService.AuthorizationService;
+            _configStorageReader = configStorageService.ConfigProvider;
         }
 
         #endregion

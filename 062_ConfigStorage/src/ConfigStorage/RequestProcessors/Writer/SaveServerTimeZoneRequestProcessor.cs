@@ -1,7 +1,5 @@
 using Gardalor.ClientServer;
-using Gardalor.Communication.Data.Logic;
 using Gardalor.Config;
-using Gardalor.Config.Exceptions;
 using Gardalor.ConfigProviding;
 using ConfigStorage.Requests;
 
@@ -13,9 +11,9 @@ namespace ConfigStorage.RequestProcessors.Writer
         readonly AuthorizationService _authInfoChecker;
 
         public SaveServerTimeZoneRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService)
-            : base(serverProvidingService.ConfigStorageRedirectSender, configStorageService.ConfigStorageWriter)
+            : base(serverProvidingService.StorageProvider, configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override void ExecuteCommand(SaveServerTimeZoneRequest request)
@@ -27,7 +25,7 @@ namespace ConfigStorage.RequestProcessors.Writer
                 throw new ConfigStorageAuthException(string.Format("{0}: Incorrect authorization on the repository.", this));
             }
 
-            ConfigStorageWriter.SaveServerTimeZoneId(request.ChangedServerId, request.TimeZoneId);
+            ConfigStorageWriter.UpdateTimeZone(request.ChangedServerId, request.TimeZoneId);
         }
     }
 }

@@ -16,15 +16,15 @@ namespace ConfigStorage.RequestProcessors.Writer
 
         public SaveVideowallConfigRequestProcessor(ISingleServerConfigProvider serverProvidingService, IConfigSynchronizer configStorageService)
             : base(
-            serverProvidingService.RequestProcessorsQueue,
-            configStorageService.WriteQueue)
+            serverProvidingService.StorageProvider,
+            configStorageService.ConfigWriter)
         {
-            _authInfoChecker = configStorageService.AuthInfoChecker;
+            _authInfoChecker = configStorageService.AuthorizationService;
         }
 
         protected override void ExecuteCommand(SaveVideowallConfigRequest request)
         {
-            if (!_authInfoChecker.CheckSuperUserAuthInfo(request.AuthInfo, this + "  " + request.ServerUrl))
+            if (!_authInfoChecker.CanConfigureVideowall(request.AuthInfo, this + "  " + request.ServerUrl))
             {
                 CheckAntiFloodWhenIncorrectLoginOrPassword();
                 throw new ConfigStorageAuthException(string.Format("{0}: Incorrect authorization on the repository.", this));

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 namespace Gardalor.Rest.Exceptions
 {
@@ -6,10 +7,10 @@ namespace Gardalor.Rest.Exceptions
     /// A REST request or its settings JSON could not be read: the message says which value and why.
     /// </summary>
     [Serializable]
-    public class RestParsingException : Exception
+    public class RestParsingException : RestException
     {
         public RestParsingException(string message)
-            : base(message)
+            : base(HttpStatusCode.BadRequest, message)
         {
         }
     }

@@ -4,7 +4,7 @@ namespace ConfigStorage.Rest.Configure.Objects.Channels
 	/// Numeric values are serialized; keep them stable.
 	/// </summary>
 	[global::System.Serializable]
-	[global::System.AlarusSerializable]
+	[global::GardalorSerializable]
 	internal enum RestMotionDetectorExpertMode
 	{
 		DetectWithOptimizedRate = 0,

@@ -1,3 +1,4 @@
+using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.ClientServer.SelfDiagnostics;
 using Gardalor.SelfDiagnostics;
