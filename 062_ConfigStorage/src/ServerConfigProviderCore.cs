@@ -451,9 +451,9 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
     private static string GetCurrentTimeZone()
     {
         // Windows zone ids are converted to IANA ids. The region "001" selects the default IANA
-        // zone that maps to the Windows zone.
-        string ianaTimeZone = TZConvert.WindowsToIana(TimeZoneInfo.Local.Id, "001");
-        return ianaTimeZone;
+        // zone that maps to the Windows zone; a platform whose zone ids are IANA ids already keeps its own.
+        string ianaTimeZone;
+        return TZConvert.TryWindowsToIana(TimeZoneInfo.Local.Id, "001", out ianaTimeZone) ? ianaTimeZone : TimeZoneInfo.Local.Id;
     }
 
     /// <summary>

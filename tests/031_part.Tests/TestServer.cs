@@ -53,9 +53,17 @@ namespace Server.Tests
             get { return "http://127.0.0.1:" + Settings.Port; }
         }
 
-        /// <summary>Stores the server's common config, as the config storage does.</summary>
+        /// <summary>
+        /// Stores the server's common config, as the config storage does: the server's own config, which
+        /// holds the server itself (a config without one gets it, at the address and port of the settings).
+        /// </summary>
         public void StoreConfig(CommonConfig config)
         {
+            if (config.Servers.Count == 0)
+            {
+                config = config.GetDeepCopy();
+                config.Servers.Add(new SecServer { Id = Guid.NewGuid(), Ip = Settings.Address, Port = Settings.Port });
+            }
             new CommonConfigController().SetCommonConfig(config);
         }
 

@@ -1,30 +1,36 @@
 using System;
-using System.IO;
 using Gardalor;
 using Gardalor.Config;
-using Newtonsoft.Json;
 
 /// <summary>
-/// The server's common config, kept in its data folder (ConfigStorage/Config.CmnConf, JSON) and read
-/// on first use; there is none (CommonConfigNotFoundException) until a config is stored there.
+/// The server's common config: the single-server config the config storage (062) keeps for this server
+/// in its data folder (SingleServerConfigStore) and hands it anew when the system's config changes.
+/// What the storage doesn't hold is here: a change can be cancelled (CommonConfigChanging), a change the
+/// server takes only after a restart is noted, and ConfigOnServerChanged is raised after each new config.
+/// There is no config (CommonConfigNotFoundException) until one is stored.
 /// </summary>
 public class CommonConfigController : ICommonConfigController
 {
-    private static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
-
     private readonly object _sync = new object();
     private readonly IMcLogger _logger = LoggerFactory.GetLogger("CommonConfig");
-    private CommonConfig _config;
+    private readonly SingleServerConfigStore _store;
     private bool _restartRequired;
+
+    /// <summary>Over the store of the server's data folder (AppDataPaths.DataFolder), as a server's files are prepared before it starts.</summary>
+    public CommonConfigController()
+        : this(new SingleServerConfigStore())
+    {
+    }
+
+    public CommonConfigController(SingleServerConfigStore store)
+    {
+        _store = store;
+        _store.Saved += singleServerConfig => ConfigOnServerChanged?.Invoke();
+    }
 
     public event Action<CommonConfigChangingEventArgs> CommonConfigChanging;
 
     public event Action ConfigOnServerChanged;
-
-    public static string ConfigPath
-    {
-        get { return Path.Combine(AppDataPaths.DataFolder, "ConfigStorage", "Config.CmnConf"); }
-    }
 
     /// <summary>A change of the config the server takes only after a restart is waiting.</summary>
     public bool RestartRequired
@@ -34,37 +40,33 @@ public class CommonConfigController : ICommonConfigController
 
     public CommonConfig GetCommonConfig()
     {
-        lock (_sync)
+        SingleServerConfig singleServerConfig = _store.TryGetSingleServerConfig();
+        if (singleServerConfig == null || singleServerConfig.Config == null)
         {
-            return _config ?? (_config = ReadConfig());
+            throw new CommonConfigNotFoundException();
         }
+        return singleServerConfig.Config;
     }
 
-    /// <summary>Stores the config unless a CommonConfigChanging handler cancels the change.</summary>
+    /// <summary>Stores the config as the server's own unless a CommonConfigChanging handler cancels the change.</summary>
     public void SetCommonConfig(CommonConfig commonConfig)
     {
         lock (_sync)
         {
-            var arguments = new CommonConfigChangingEventArgs(_config, commonConfig);
+            SingleServerConfig current = _store.TryGetSingleServerConfig();
+            var arguments = new CommonConfigChangingEventArgs(current == null ? null : current.Config, commonConfig);
             CommonConfigChanging?.Invoke(arguments);
             if (arguments.CancelChange)
             {
                 return;
             }
-            Directory.CreateDirectory(Path.GetDirectoryName(ConfigPath));
-            File.WriteAllText(ConfigPath, JsonConvert.SerializeObject(commonConfig, Formatting.Indented, JsonSettings));
-            _config = commonConfig;
+            _store.SaveSingleServerConfig(new SingleServerConfig(commonConfig));
         }
-        ConfigOnServerChanged?.Invoke();
     }
 
-    /// <summary>The stored config changed: it is read again.</summary>
+    /// <summary>The stored config changed: it is announced again.</summary>
     public void OnConfigChanged()
     {
-        lock (_sync)
-        {
-            _config = ReadConfig();
-        }
         ConfigOnServerChanged?.Invoke();
     }
 
@@ -85,14 +87,5 @@ public class CommonConfigController : ICommonConfigController
         {
             action();
         }
-    }
-
-    private static CommonConfig ReadConfig()
-    {
-        if (!File.Exists(ConfigPath))
-        {
-            throw new CommonConfigNotFoundException();
-        }
-        return JsonConvert.DeserializeObject<CommonConfig>(File.ReadAllText(ConfigPath), JsonSettings);
     }
 }

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Gardalor;
 using Gardalor.ClientServer;
 
 /// <summary>
 /// The server as its application host runs it. Run creates every service the modules mapped that is an
-/// IService and starts those that are IStartable, then the request host listens on the address and port
+/// IService (the config storage's first) and starts those that are IStartable, then the request host listens on the address and port
 /// of the start settings with the request processors the modules registered. Release stops the
 /// listener, then the services, the last started first.
 /// </summary>
@@ -35,7 +36,10 @@ public class ServerApplication : IApplication
     /// <summary>The terminator is the application host, which holds the request processors the modules registered.</summary>
     public void Run(IAppTerminator appTerminator)
     {
-        foreach (Type serviceType in _services.MappedImplementationTypes.Where(type => typeof(IService).IsAssignableFrom(type)))
+        // The config storage's services start first, so the server's config is in place before any other service reads it.
+        Assembly configStorage = typeof(SingleServerConfigStore).Assembly;
+        foreach (Type serviceType in _services.MappedImplementationTypes.Where(type => typeof(IService).IsAssignableFrom(type))
+                     .OrderBy(type => type.Assembly == configStorage ? 0 : 1))
         {
             try
             {

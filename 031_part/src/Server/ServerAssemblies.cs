@@ -12,10 +12,18 @@ public static class ServerAssemblies
 {
     private static IReadOnlyList<Assembly> _current;
 
-    /// <summary>The parts of the running server; loaded from the program's folder on first use.</summary>
+    /// <summary>
+    /// The parts of the running server; loaded from the program's folder on first use. The config storage
+    /// (062_ConfigStorage) is always one of them.
+    /// </summary>
     public static IReadOnlyList<Assembly> Current
     {
-        get { return _current ?? (_current = Load(AppDomain.CurrentDomain.BaseDirectory)); }
+        get
+        {
+            IReadOnlyList<Assembly> parts = _current ?? (_current = Load(AppDomain.CurrentDomain.BaseDirectory));
+            Assembly configStorage = typeof(SingleServerConfigStore).Assembly;
+            return parts.Contains(configStorage) ? parts : parts.Concat(new[] { configStorage }).ToList();
+        }
         set { _current = value; }
     }
 

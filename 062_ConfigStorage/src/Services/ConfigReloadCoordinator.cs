@@ -1,25 +1,23 @@
 using Gardalor.Config;
-using Gardalor.RealTimeFrameProviding;
 
-/// <summary>Announces to the server's event listeners (its clients among them) that the server's config changed.</summary>
+/// <summary>
+/// Announces that the server's config changed. The server itself takes the new config from its store
+/// (CommonConfigController raises ConfigOnServerChanged); its clients take theirs when they next ask for it.
+/// </summary>
 internal class ConfigReloadCoordinator
 {
     private readonly ServerConfigProvider _serverConfigProvider;
-    private readonly CoreEventsDistributor _coreEventsDistributor;
 
     public ConfigReloadCoordinator(ServerConfigProvider serverConfigProvider, CoreEventsDistributor coreEventsDistributor)
     {
         _serverConfigProvider = serverConfigProvider;
-        _coreEventsDistributor = coreEventsDistributor;
     }
 
     public void AnnounceConfigChanged()
     {
-        if (_serverConfigProvider.ServerState == ServerStates.Stopped)
+        if (_serverConfigProvider.ServerState != ServerStates.Stopped)
         {
-            return;
+            Loggers.ServerLogger.LogInfo("The server's config changed; its clients take theirs when they next ask for it");
         }
-        _coreEventsDistributor.DistributeCoreEvent(CoreEvent.CreateSystemEvent(new ServerConfigApplyEvent(string.Empty),
-            InitiatorFactory.GetInitiator(SystemInitiatorTypes.Server), EventCategories.None));
     }
 }

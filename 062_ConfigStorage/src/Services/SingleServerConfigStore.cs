@@ -8,7 +8,8 @@ using Gardalor.Util;
 /// <summary>
 /// The server's own files in its data folder: its id (ServerConfigs/ServerId, made at the first start)
 /// and its single-server config (ServerConfigs/SingleServerConfig.CmnConf), the config the server runs
-/// with, which the config storage hands it cut to this server. Saved is raised after each save.
+/// with, which the config storage hands it cut to this server. Saved is raised after a save that changed
+/// the config; a new revision of the same config (the storage gives each save its own) changes nothing.
 /// </summary>
 public class SingleServerConfigStore : IService, ISingleServerConfigReader, ISingleServerConfigStore
 {
@@ -57,7 +58,25 @@ public class SingleServerConfigStore : IService, ISingleServerConfigReader, ISin
 
     public void SaveSingleServerConfig(SingleServerConfig singleServerConfig)
     {
+        SingleServerConfig previous = TryGetSingleServerConfig();
         _keeper.TrySaveData(singleServerConfig);
-        Saved?.Invoke(singleServerConfig);
+        if (previous == null || ContentOf(previous) != ContentOf(singleServerConfig))
+        {
+            Saved?.Invoke(singleServerConfig);
+        }
+    }
+
+    /// <summary>The config's stored form without its revision.</summary>
+    private static string ContentOf(SingleServerConfig singleServerConfig)
+    {
+        CommonConfig config = singleServerConfig.Config?.GetDeepCopy();
+        if (config != null)
+        {
+            config.RevId = Guid.Empty;
+            config.PrevRevId = Guid.Empty;
+            config.RevNum = 0;
+            config.TimeStamp = default(DateTime);
+        }
+        return ConfigDeserializer.Serialize(config);
     }
 }

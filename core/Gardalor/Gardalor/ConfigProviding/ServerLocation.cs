@@ -16,6 +16,7 @@ namespace Gardalor.ConfigProviding
         {
         }
 
+        [Newtonsoft.Json.JsonConstructor]
         public ServerLocation(string httpUrl, string httpsUrl, string httpExternalUrl, string httpsExternalUrl)
         {
             HttpUrl = httpUrl ?? string.Empty;
