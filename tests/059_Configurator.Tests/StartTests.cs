@@ -21,49 +21,28 @@ using Gardalor.GUI.Security;
 using Gardalor.SelfDiagnostics.Handler;
 using GUISDK;
 using GUISDK.GuiEngine;
+using Server.Tests;
 using Xunit;
 
-/// <summary>The configurator's start: the sign-in against a server on 127.0.0.1 that stands for the server's config storage.</summary>
+/// <summary>
+/// The configurator's start: the sign-in against the server program on 127.0.0.1 (its config storage),
+/// which holds a config whose administrator "root" has the password "pw".
+/// </summary>
 public class StartTests : IDisposable
 {
-    private readonly Guid _serverId = Guid.NewGuid();
-    private readonly CommonConfig _config = new CommonConfig { RevId = Guid.NewGuid() };
-    private readonly List<object> _requests = new List<object>();
-    private readonly LoopbackHttpServer _server;
+    private readonly TestServer _server;
     private readonly string _folder = Path.Combine(Path.GetTempPath(), "cfgstart-" + Guid.NewGuid());
     private readonly UserAnswers _answers = UserAnswers.Create();
     private readonly Presenter _presenter = new Presenter();
-    private ServerStates _serverState = ServerStates.ReadyOk;
-    /// <summary>The server refuses the credentials (its answer to a signed request).</summary>
-    private bool _refuse;
 
     public StartTests()
     {
-        _server = LoopbackHttpServer.ForRequests(request =>
-        {
-            lock (_requests)
-            {
-                _requests.Add(request);
-            }
-            switch (request)
-            {
-                case ServerInfoRequest _:
-                    return new object[] { new ServerInfoEx { ServerId = _serverId, ServerState = _serverState } };
-                case UnblockServerRequest _:
-                    _serverState = ServerStates.ReadyOk;
-                    return new object[] { new Box<bool>(true) };
-                case GetStorageStatusRequest _:
-                    return new object[] { StorageStatus.Active };
-                case GetStorageIdRequest _:
-                    return new object[] { new Box<Guid>(_serverId) };
-                case SetOrGetTimeRequest _ when _refuse:
-                    return new object[] { new ServerNotAuthentificatedException("Wrong user name or password") };
-                case GetConfigForConfigureRequest _:
-                    return new object[] { _config };
-                default:
-                    return new object[] { new Box<bool>(true) };
-            }
-        });
+        var config = new CommonConfig { SuperUser = "system", SuperPass = "secret" };
+        var administrators = new UserGroup { Id = Guid.NewGuid(), Name = "Administrators" };
+        administrators.GrantRootPermissions();
+        config.UserGroups.Add(administrators);
+        config.Users.Add(new User { Id = Guid.NewGuid(), Name = "root", PassHash = MD5Helper.MD5HashWithCheckEmpty("pw"), Group = administrators });
+        _server = new TestServer(new[] { typeof(StartTests).Assembly, typeof(UnblockServerRequestProcessor).Assembly, typeof(Stubs.VideoExport.ChannelArchiveReader).Assembly }, config);
     }
 
     public void Dispose()
@@ -72,6 +51,9 @@ public class StartTests : IDisposable
         if (Directory.Exists(_folder))
             Directory.Delete(_folder, true);
     }
+
+    /// <summary>The id the server runs as.</summary>
+    private Guid ServerId => _server.Host.ServiceLocator.GetService<ISingleServerConfigReader>().TryGetServerId();
 
     /// <summary>As ConfiguratorConstructor.InitializeMainWindow builds the sign-in.</summary>
     private ConfiguratorStartWindowVm SignIn()
@@ -83,20 +65,22 @@ public class StartTests : IDisposable
             new ServerSslCertificateAcceptWindowPresenter(new ClientSideSslCertificateController(), _presenter));
     }
 
-    private string[] CommandLine(string password) => new[] { "-server", "127.0.0.1", "-port", new Uri(_server.Url).Port.ToString(), "-user", "root", "-password", password };
+    private string[] CommandLine(string password) => new[] { "-server", "127.0.0.1", "-port", _server.Settings.Port.ToString(), "-user", "root", "-password", password };
 
     [Fact]
     public async Task SignInWithTheCommandLineHandsOnTheConfigOfTheServersStorage()
     {
+        _server.Start();
         StartedConnectionParams started = null;
         var signIn = SignIn();
         signIn.ConnectWasSuccess += connection => started = connection;
 
         await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("pw")));
 
-        Assert.Equal(_config.RevId, started.Config.RevId);
-        Assert.Equal(_serverId, started.ServerId);
-        Assert.Equal(_serverId, started.StorageId);
+        Assert.Equal(new[] { "root" }, started.Config.Users.Select(user => user.Name));
+        Assert.Equal(new[] { ServerId }, started.Config.Servers.Select(server => server.Id));
+        Assert.Equal(ServerId, started.ServerId);
+        Assert.Equal(ServerId, started.StorageId);
         Assert.Equal(MD5Helper.MD5HashWithCheckEmpty("pw"), started.Credentials.AuthInfo.Password);
         Assert.Empty(_presenter.Dialogs);
     }
@@ -104,20 +88,25 @@ public class StartTests : IDisposable
     [Fact]
     public async Task ABlockedServerIsUnblockedWhenTheUserAgreesAndARefusalAsksForOtherCredentials()
     {
-        _serverState = ServerStates.Blocked;
+        _server.Start();
+        StartTestsTerminator.Restarts.Clear();
+        string blocked = AppDataPaths.ServerBlockedFile();
+        File.WriteAllText(blocked, "");
         _answers.Answer = true;
         bool connected = false, closed = false;
         var signIn = SignIn();
         signIn.ConnectWasSuccess += connection => connected = true;
         await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("pw")));
         Assert.True(connected);
-        Assert.Single(_requests.OfType<UnblockServerRequest>());
+        Assert.False(File.Exists(blocked));
+        Assert.Single(StartTestsTerminator.Restarts);
 
-        _serverState = ServerStates.Blocked;
+        File.WriteAllText(blocked, "");
         _answers.Answer = false;
         signIn.NeedClose += () => closed = true;
         await signIn.ConstructAsync(CommandLineArgs.Parse(CommandLine("pw")));
-        Assert.Single(_requests.OfType<UnblockServerRequest>());
+        Assert.True(File.Exists(blocked));
+        Assert.Single(StartTestsTerminator.Restarts);
         Assert.Single(_presenter.Dialogs.OfType<SignInWindowVm>());
         Assert.True(closed);
     }
@@ -188,7 +177,7 @@ public class StartTests : IDisposable
     [Fact]
     public async Task TheEditorOpensOnTheConfigTheSignInReceivedAndBuildsItsTabs()
     {
-        _config.Users.Add(new User { Id = Guid.NewGuid(), Name = "root", PassHash = MD5Helper.MD5HashWithCheckEmpty("pw"), Group = new UserGroup { CanConfigure = true, CanConfigureChannels = true, CanConfigureServers = true } });
+        _server.Start();
         var probe = new Probe();
         var host = AppHostFactory.Create<ConfiguratorServiceModule>(probe, new CommandLineArgs2(CommandLine("pw"), true));
         host.Start();
@@ -251,7 +240,7 @@ public class StartTests : IDisposable
     [Fact]
     public async Task ASignInTheServerRefusesShowsWhyAndAsksForOtherCredentials()
     {
-        _refuse = true;
+        _server.Start();
         bool connected = false, closed = false;
         var signIn = SignIn();
         signIn.ConnectWasSuccess += connection => connected = true;
@@ -261,7 +250,6 @@ public class StartTests : IDisposable
 
         Assert.False(connected);
         Assert.Equal(new[] { Localization.Strings.Configurator.ConfiguratorMain.WrongUserNameOrPassword }, _answers.Messages);
-        Assert.Empty(_requests.OfType<GetConfigForConfigureRequest>());
         Assert.Single(_presenter.Dialogs.OfType<SignInWindowVm>());
         Assert.True(closed);
     }
@@ -298,5 +286,25 @@ public class StartTests : IDisposable
         public void Hide() { }
 
         public void ReShow() { }
+    }
+}
+
+/// <summary>The licence parameters the configurator's start test runs the server behind the licence check with.</summary>
+public class StartTestsLicence : IService, ILicenseParametersReader
+{
+    public LicParams LicenseParameters { get; } = new LicParams();
+}
+
+/// <summary>Keeps the restart the server asks for after it is unblocked, instead of ending the test run.</summary>
+public class StartTestsTerminator : IService, IApplicationTerminator
+{
+    public static readonly List<string> Restarts = new List<string>();
+
+    public void TerminateApplication(int exitCode, string reason)
+    {
+        lock (Restarts)
+        {
+            Restarts.Add(reason);
+        }
     }
 }

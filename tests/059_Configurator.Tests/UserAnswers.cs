@@ -7,8 +7,7 @@ using GUISDK;
 using Xunit;
 
 // The configurator's view models share static state (the session, the field injector) and its port checks wait on the
-// thread pool: its tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// thread pool: its tests run one at a time (the attribute stands in the linked TestServer.cs).
 [assembly: TestFramework("ConfiguratorTestFramework", "059_Configurator.Tests")]
 
 /// <summary>

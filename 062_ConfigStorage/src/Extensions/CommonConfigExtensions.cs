@@ -18,10 +18,15 @@ namespace Gardalor.Config
             config.Servers.Remove(server);
         }
 
-        /// <summary>The user the credentials name (name and password hash); null when none.</summary>
+        /// <summary>The user the credentials name, their password as typed or as its hash; null when none.</summary>
         public static User GetAuthorizedUser(this CommonConfig config, AuthInfo authInfo)
         {
-            return authInfo == null ? null : config.FindUserByAuthInfo(authInfo);
+            if (authInfo == null)
+            {
+                return null;
+            }
+            return config.FindUserByAuthInfo(authInfo)
+                   ?? config.Users.FirstOrDefault(user => user.Name == authInfo.UserName && user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password));
         }
 
         /// <summary>The credentials are those of the account the system's servers use with each other.</summary>

@@ -35,8 +35,10 @@ namespace Gardalor.Config
             {
                 return null;
             }
+            // The password comes as typed (HTTP sign-in) or as its hash, as the programs send it.
             return _commonConfigReader.GetCommonConfig().Users.FirstOrDefault(user =>
-                user.Name == authInfo.UserName && user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password));
+                user.Name == authInfo.UserName
+                && (user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password) || user.PassHash == (authInfo.Password ?? string.Empty)));
         }
 
         public bool IsGrantedArchiveForUser(User user, Guid channelId)
