@@ -284,7 +284,7 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
                 return;
             }
             var config = _configProvider.ConfigStore.GetConfig();
-            var bindings = config.TryGetBindings(channelId);
+            var bindings = config.ChannelsBindings.ContainsKey(channelId) ? config.TryGetBindings(channelId) : null;
             if (bindings == null)
             {
                 // Missing channels and denied access are reported with status 200, not an error

@@ -21,7 +21,7 @@ internal static class AccessRights
         {
             return true;
         }
-        User user = config.FindUserByAuthInfo(authInfo);
+        User user = config.GetAuthorizedUser(authInfo);
         return user != null && user.Group.CanConfigure;
     }
 

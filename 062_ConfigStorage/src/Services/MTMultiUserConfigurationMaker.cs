@@ -13,7 +13,7 @@ internal static class MTMultiUserConfigurationMaker
 {
     public static void ConvertToSingleUserConfig(CommonConfig config, AuthInfo authInfo, string serverUrl, Guid serverId)
     {
-        User user = config.FindUserByAuthInfo(authInfo);
+        User user = config.GetAuthorizedUser(authInfo);
         if (user == null)
         {
             throw new ServerNotAuthentificatedException("Incorrect login or password");
