@@ -9,7 +9,7 @@ namespace Gardalor.CommonTools
 {
     /// <summary>
     /// Writes an exported config in the form the request asked for: JSON when its content type names
-    /// JSON, else XML. Times are written in the client's time zone.
+    /// JSON, else XML (UTF-8).
     /// </summary>
     public abstract class ConfigSerializer
     {
@@ -37,12 +37,14 @@ namespace Gardalor.CommonTools
 
             public override string SerializeToString(object config)
             {
-                var output = new StringBuilder();
-                using (var writer = XmlWriter.Create(new StringWriter(output), new XmlWriterSettings { Indent = _indent, Encoding = Encoding.UTF8 }))
+                using (var output = new MemoryStream())
                 {
-                    new XmlSerializer(config.GetType()).Serialize(writer, config);
+                    using (var writer = XmlWriter.Create(output, new XmlWriterSettings { Indent = _indent, Encoding = new UTF8Encoding(false) }))
+                    {
+                        new XmlSerializer(config.GetType()).Serialize(writer, config);
+                    }
+                    return Encoding.UTF8.GetString(output.ToArray());
                 }
-                return output.ToString();
             }
 
             public override string GetHttpContentType()
@@ -57,11 +59,7 @@ namespace Gardalor.CommonTools
 
             public JsonConfigSerializer(TimeZoneInfo clientTimeZone, bool indent)
             {
-                _settings = new JsonSerializerSettings
-                {
-                    Formatting = indent ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None,
-                    DateTimeZoneHandling = clientTimeZone == TimeZoneInfo.Utc ? DateTimeZoneHandling.Utc : DateTimeZoneHandling.Local
-                };
+                _settings = new JsonSerializerSettings { Formatting = indent ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None };
             }
 
             public override string SerializeToString(object config)
