@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using Gardalor;
+using Gardalor.ClientServer;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using Newtonsoft.Json;
@@ -122,25 +123,31 @@ namespace Gardalor010.Tests
         public void AChannelBoundToAVideoAnalyticsServerIsLinkedToItAndItsEventsReachTheServer()
         {
             using (var analyticsServer = new VideoAnalyticsServerStandIn(0, "system", "secret"))
+            using (var server = new ServerOf010(config => config.Users.Single(user => user.Name == "admin").Group.GrantRootPermissions()))
             {
+                // The administrator's configurator adds the analytics server and binds the channel to it in the config storage;
+                // the server gets its config from the storage and runs the channel so once its channels restart.
                 var analyticsServerId = Guid.NewGuid();
-                using (var server = new ServerOf010(config =>
-                {
-                    config.Servers.Add(new SecServer { Id = analyticsServerId, Name = "Analytics", Ip = "127.0.0.1", Port = analyticsServer.Port });
-                    config.ChannelsBindings[ServerOf010.ChannelId] = new ChannelBindings { VideoAnalyticsServerId = analyticsServerId };
-                }))
-                {
-                    var events = new BlockingCollection<CoreEvent>();
-                    server.Get<CoreEventsDistributor>().CoreEventDistributed += events.Add;
+                var config = (CommonConfig)server.Send(new GetConfigForConfigureRequest(null, ServerOf010.Admin)).Single();
+                config.Servers.Add(new SecServer { Id = analyticsServerId, Name = "Analytics", Ip = "127.0.0.1", Port = analyticsServer.Port });
+                config.ChannelsBindings[ServerOf010.ChannelId].VideoAnalyticsServerId = analyticsServerId;
+                server.Send(new SaveConfigRequest(null, ServerOf010.Admin, config));
+                var reader = server.Get<ICommonConfigReader>();
+                Assert.True(SpinWait.SpinUntil(() => reader.GetCommonConfig().GetVideoAnalyticsServerByChannel(ServerOf010.ChannelId) != null, 20000));
+                var channels = (RtChannelsHandler)server.Get<IRtChannelsProvider>();
+                channels.Stop();
+                channels.Start();
 
-                    // The link signs in with the system account and subscribes to the channel's events.
-                    Assert.True(SpinWait.SpinUntil(() => analyticsServer.SubscribedCameras.Contains(ServerOf010.ChannelId), 10000));
+                var events = new BlockingCollection<CoreEvent>();
+                server.Get<CoreEventsDistributor>().CoreEventDistributed += events.Add;
 
-                    // What the analytics server raises on the camera reaches the server's event listeners.
-                    Assert.Equal(1, analyticsServer.RaiseEvent(new MotionDetectedEvent()));
-                    CoreEvent motion = Received(events).First(e => e.RawEvent is MotionDetectedEvent);
-                    Assert.Equal(ServerOf010.ChannelId, motion.ChannelId);
-                }
+                // The link signs in with the system account and subscribes to the channel's events.
+                Assert.True(SpinWait.SpinUntil(() => analyticsServer.SubscribedCameras.Contains(ServerOf010.ChannelId), 10000));
+
+                // What the analytics server raises on the camera reaches the server's event listeners.
+                Assert.Equal(1, analyticsServer.RaiseEvent(new MotionDetectedEvent()));
+                CoreEvent motion = Received(events).First(e => e.RawEvent is MotionDetectedEvent);
+                Assert.Equal(ServerOf010.ChannelId, motion.ChannelId);
             }
         }
 

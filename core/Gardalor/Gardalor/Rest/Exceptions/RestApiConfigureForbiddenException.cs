@@ -1,15 +1,14 @@
 using System;
+using System.Net;
 
 namespace Gardalor.Rest.Exceptions
 {
-    /// <summary>
-    /// The system's edition has no REST API: it is answered 403.
-    /// </summary>
+    /// <summary>The system's edition forbids the REST configuration.</summary>
     [Serializable]
-    public class RestApiConfigureForbiddenException : Exception
+    public class RestApiConfigureForbiddenException : RestException
     {
         public RestApiConfigureForbiddenException(string message)
-            : base(message)
+            : base(HttpStatusCode.Forbidden, message)
         {
         }
     }

@@ -1,19 +1,19 @@
 using System;
+using System.Net;
 
 namespace Gardalor.Rest.Exceptions
 {
-    /// <summary>
-    /// The REST resource or method asked for does not exist: it is answered 404.
-    /// </summary>
+    /// <summary>The REST resource the path names does not exist.</summary>
     [Serializable]
-    public class RestNotFoundException : Exception
+    public class RestNotFoundException : RestException
     {
         public RestNotFoundException()
+            : base(HttpStatusCode.NotFound, "Not found")
         {
         }
 
         public RestNotFoundException(string message)
-            : base(message)
+            : base(HttpStatusCode.NotFound, message)
         {
         }
     }
