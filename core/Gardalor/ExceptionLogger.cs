@@ -26,4 +26,10 @@ public static class ExceptionLogger
     {
         (source.LoggerInstance ?? LoggerFactory.GetLogger("Server")).LogException(exception, source.GetFormattedLogStr(message));
     }
+
+    /// <summary>An expected failure, logged at information level (no exception when null).</summary>
+    public static void LogExceptionInfo(Exception exception, string message)
+    {
+        AppLog.Manager.LogInfo(exception == null ? message : message + Environment.NewLine + exception);
+    }
 }

@@ -56,10 +56,13 @@ namespace Gardalor
         AdditionalStream1 = AlternativeStream,
         AdditionalStream2 = SecondAlternativeStream,
 
-        // The names of the streams in ONVIF tokens (ChannelStreamToken).
+        // The names of the streams in ONVIF tokens (ChannelStreamToken) and in the config storage's REST
+        // mapping (SecChannelSettingsMapper), which spells the last two secondAlt and thirdAlt.
         main = MainStream,
         alt = AlternativeStream,
         secondalt = SecondAlternativeStream,
         thirdalt = ThirdAlternativeStream,
+        secondAlt = SecondAlternativeStream,
+        thirdAlt = ThirdAlternativeStream,
     }
 }

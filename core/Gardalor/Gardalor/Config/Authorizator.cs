@@ -35,7 +35,7 @@ namespace Gardalor.Config
             {
                 return null;
             }
-            // The password comes as given or, from the RTSP server, as its MD5 hash (the form the users keep).
+            // The password comes as typed (HTTP sign-in) or as its MD5 hash (the form the users keep), as the programs and the RTSP server send it.
             return _commonConfigReader.GetCommonConfig().Users.FirstOrDefault(user =>
                 user.Name == authInfo.UserName && (user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password)
                                                    || !string.IsNullOrEmpty(authInfo.Password) && user.PassHash == authInfo.Password));

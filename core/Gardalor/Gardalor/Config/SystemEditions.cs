@@ -9,6 +9,10 @@ namespace Gardalor.Config
         Ultra,
         Ultra2,
         PersonnelCount45License,
-        PersonnelCount200License
+        PersonnelCount200License,
+        Multiserver,
+        TrialMultiserver,
+        ST,
+        LS
     }
 }

@@ -1,19 +1,19 @@
 using System;
+using System.Net;
 
 namespace Gardalor.Rest.Exceptions
 {
-    /// <summary>
-    /// The user may not use the REST resource: it is answered 403.
-    /// </summary>
+    /// <summary>The user may not use the REST configuration.</summary>
     [Serializable]
-    public class RestForbiddenException : Exception
+    public class RestForbiddenException : RestException
     {
         public RestForbiddenException()
+            : base(HttpStatusCode.Forbidden, "Forbidden")
         {
         }
 
         public RestForbiddenException(string message)
-            : base(message)
+            : base(HttpStatusCode.Forbidden, message)
         {
         }
     }

@@ -1,15 +1,14 @@
 using System;
+using System.Net;
 
 namespace Gardalor.Rest.Exceptions
 {
-    /// <summary>
-    /// The REST request failed for a reason of the server (no config, no server id): the message says which.
-    /// </summary>
+    /// <summary>The REST request failed for a reason of the server's.</summary>
     [Serializable]
-    public class RestUnknownException : Exception
+    public class RestUnknownException : RestException
     {
         public RestUnknownException(string message)
-            : base(message)
+            : base(HttpStatusCode.InternalServerError, message)
         {
         }
     }
