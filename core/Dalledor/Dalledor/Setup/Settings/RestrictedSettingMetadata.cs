@@ -1,0 +1,6 @@
+namespace Dalledor.Setup.Settings
+{
+    public class RestrictedSettingMetadata<T> : SettingMetadata<T>
+    {
+    }
+}
