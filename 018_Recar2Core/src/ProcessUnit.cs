@@ -7,7 +7,6 @@ using Recar2.Algorithms;
 using Recar2.Algorithms.Primitives;
 using Recar2.DecisionBlocker;
 using Recar2.ProcessUnit;
-using Verify = Dalledor.Verify;
 using Argument = Dalledor.Verify.Argument;
 
 namespace Recar2.Core

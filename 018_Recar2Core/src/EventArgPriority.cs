@@ -1,0 +1,8 @@
+namespace Recar2.ProcessUnit
+{
+    public enum EventArgPriority
+    {
+        Low,
+        High
+    }
+}

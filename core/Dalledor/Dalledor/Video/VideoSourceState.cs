@@ -1,0 +1,9 @@
+namespace Dalledor.Video
+{
+    public enum VideoSourceState
+    {
+        Ready,
+        Running,
+        Disposed
+    }
+}
