@@ -9,6 +9,7 @@ using Dalledor.Setup;
 using Dalledor.Setup.Settings;
 using Dalledor.Video;
 using Recar2.Algorithms;
+using Recar2.Algorithms.UI;
 using Recar2.ProcessUnit;
 using PrimitiveMatrix = Recar2.Algorithms.Primitives.Matrix;
 

@@ -9,20 +9,13 @@ using System;
 using System.Collections.Generic;
 using ColorMatrix = Dalledor.Imaging.ColorMatrix;
 using Recar2.Algorithms.Primitives;
+using Recar2.Algorithms.UI;
 
 namespace Recar2.Algorithms
 {
     public interface IFrameMetadata
     {
         IFrameMetadata Clone();
-    }
-
-    /// <summary>What comes with a frame: its colour image, when the channel keeps colour.</summary>
-    public sealed class FrameMetadata : IFrameMetadata
-    {
-        public ColorMatrix ColorMatrix { get; set; }
-
-        public IFrameMetadata Clone() => new FrameMetadata { ColorMatrix = ColorMatrix };
     }
 
     public interface IFrameInfo
@@ -88,6 +81,17 @@ namespace Recar2.Algorithms
             frame.Motion = Motion;
             frame.Vehicle = Vehicle;
         }
+    }
+}
+
+namespace Recar2.Algorithms.UI
+{
+    /// <summary>What comes with a frame: its colour image, when the channel keeps colour.</summary>
+    public sealed class FrameMetadata : IFrameMetadata
+    {
+        public ColorMatrix ColorMatrix { get; set; }
+
+        public IFrameMetadata Clone() => new FrameMetadata { ColorMatrix = ColorMatrix };
     }
 }
 
