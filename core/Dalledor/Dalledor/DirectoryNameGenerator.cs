@@ -1,16 +1,17 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Dalledor
 {
     public static class DirectoryNameGenerator
     {
-        /// <summary>The folder of the program's main assembly (else of this one).</summary>
+        /// <summary>The folder the calling assembly was loaded from (its code base: a shadow copy's source).</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string FromAssemblyLocation()
         {
-            var assembly = Assembly.GetEntryAssembly() ?? typeof(DirectoryNameGenerator).Assembly;
-            return Path.GetDirectoryName(assembly.Location) ?? AppDomain.CurrentDomain.BaseDirectory;
+            return Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().CodeBase).LocalPath) ?? AppDomain.CurrentDomain.BaseDirectory;
         }
     }
 }
