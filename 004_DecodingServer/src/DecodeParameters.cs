@@ -2,9 +2,9 @@ public class DecodeParameters
 {
     public readonly Gardalor.Int32Size Size;
 
-    public readonly Gardalor.VideoRequiredTypes RequiredTypes;
+    public readonly Gardalor.RealTimeFrameProviding.VideoRequiredTypes RequiredTypes;
 
-    public DecodeParameters(Gardalor.Int32Size size, Gardalor.VideoRequiredTypes requiredTypes)
+    public DecodeParameters(Gardalor.Int32Size size, Gardalor.RealTimeFrameProviding.VideoRequiredTypes requiredTypes)
     {
         this.Size = size;
         this.RequiredTypes = requiredTypes;

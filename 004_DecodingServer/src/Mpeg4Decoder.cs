@@ -6,7 +6,7 @@ using Gardalor.Decoders.Decoders.Video.Common;
 /// Wraps a native MPEG-4 decoder whose six handles are created in Configure and freed in Release;
 /// output defaults to YUY2.
 /// </summary>
-internal class Mpeg4Decoder : VideoDecoderBase, IDisposable {
+internal class Mpeg4Decoder : VideoDecoderBase2, IDisposable {
   private readonly Object _syncRoot = new Object();
   private byte[] _buffer;
   private byte[] _encodedData;

@@ -14,4 +14,27 @@ internal static class UnsafeBytesExtensions
         }
         return result;
     }
+
+    /// <summary>The bytes from the offset on, while the bytes are held.</summary>
+    public static IUnsafeBytes CreateSubBytes(this IUnsafeBytes bytes, int offset)
+    {
+        return new PinnedSubBytes(bytes.Ptr + offset, bytes.Length - offset);
+    }
+
+    private class PinnedSubBytes : IUnsafeBytes
+    {
+        public PinnedSubBytes(System.IntPtr ptr, int length)
+        {
+            Ptr = ptr;
+            Length = length;
+        }
+
+        public System.IntPtr Ptr { get; }
+
+        public int Length { get; }
+
+        public void Dispose()
+        {
+        }
+    }
 }

@@ -22,6 +22,16 @@ internal class ReusableBytesWrapper : IReferencedBytes
         get { return _data.Length; }
     }
 
+    public byte[] Buffer
+    {
+        get { return _data; }
+    }
+
+    public int Offset
+    {
+        get { return 0; }
+    }
+
     public void Dispose()
     {
         _array.Release();

@@ -10,5 +10,10 @@ namespace Gardalor
         byte[] Data { get; }
 
         int Length { get; }
+
+        /// <summary>The array the bytes stand in, from Offset on.</summary>
+        byte[] Buffer { get; }
+
+        int Offset { get; }
     }
 }

@@ -12,7 +12,7 @@ namespace Gardalor
     /// calls Initialize, and keeps what each registers for the program to use. A plug-in that fails
     /// to load or initialize is logged and skipped; the others still load.
     /// </summary>
-    public class PluginHost : IPluginHost, IPluginHostFactory
+    public class PluginHost : Gardalor.Core.IInternalPluginHost, IPluginHostFactory
     {
         private readonly IMcLogMgr _logManager;
         private readonly IJsonConverter _jsonConverter;
@@ -63,6 +63,9 @@ namespace Gardalor
 
         public Dictionary<Guid, ExternalSystemSync.IExternalSystemSettingsControlFactory> ExternalSystemSettingsControlFactories { get; } = new Dictionary<Guid, ExternalSystemSync.IExternalSystemSettingsControlFactory>();
 
+        /// <summary>The classes the program's modules (builders) registered for interfaces, by interface.</summary>
+        public Dictionary<Type, Type> InterfaceRealizations { get; } = new Dictionary<Type, Type>();
+
         /// <summary>
         /// Loads every .dll of the folder and the plug-ins in it; files that are no .NET assembly are skipped.
         /// </summary>
@@ -94,6 +97,20 @@ namespace Gardalor
         {
             foreach (Assembly assembly in assemblies)
             {
+                foreach (Type type in BuilderTypes(assembly))
+                {
+                    try
+                    {
+                        var builder = (Gardalor.Core.Builder)Activator.CreateInstance(type, true);
+                        builder.Build(this);
+                        _logger.LogInfo("Module built: " + builder.ExportName + " (" + type.FullName + ")");
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.LogException(ex, "Failed to build the module " + type.FullName);
+                    }
+                }
+
                 foreach (Type type in PluginTypes(assembly))
                 {
                     try
@@ -113,6 +130,28 @@ namespace Gardalor
 
         private IEnumerable<Type> PluginTypes(Assembly assembly)
         {
+            return LoadableTypes(assembly).Where(IsPluginClass);
+        }
+
+        private IEnumerable<Type> BuilderTypes(Assembly assembly)
+        {
+            return LoadableTypes(assembly).Where(IsBuilderClass);
+        }
+
+        private static bool IsBuilderClass(Type type)
+        {
+            try
+            {
+                return type.IsClass && !type.IsAbstract && typeof(Gardalor.Core.Builder).IsAssignableFrom(type);
+            }
+            catch (Exception ex) when (ex is TypeLoadException || ex is FileNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
+        {
             Type[] types;
             try
             {
@@ -123,7 +162,7 @@ namespace Gardalor
                 types = ex.Types.Where(t => t != null).ToArray();
             }
 
-            return types.Where(IsPluginClass);
+            return types;
         }
 
         /// <summary>
@@ -140,6 +179,11 @@ namespace Gardalor
             {
                 return false;
             }
+        }
+
+        public void RegisterInterfaceRealization(Type interfaceType, Type realizationType)
+        {
+            InterfaceRealizations[interfaceType] = realizationType;
         }
 
         public void RegisterExternalEvent(Type eventType)

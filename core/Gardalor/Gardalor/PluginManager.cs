@@ -35,7 +35,30 @@ namespace Gardalor
                 {
                     EventProcessorConfigurators[configurator.Key] = configurator.Value;
                 }
+
+                foreach (KeyValuePair<Type, Type> realization in pluginHost.InterfaceRealizations)
+                {
+                    InterfaceRealizations[realization.Key] = realization.Value;
+                }
             }
+        }
+
+        /// <summary>The classes the loaded modules registered for interfaces (IInternalPluginHost.RegisterInterfaceRealization).</summary>
+        public Dictionary<Type, Type> InterfaceRealizations { get; } = new Dictionary<Type, Type>();
+
+        /// <summary>A new object of the class registered for the interface, or null when none is.</summary>
+        public T CreateRealization<T>() where T : class
+        {
+            Type realizationType;
+            lock (RegisteredPlugins)
+            {
+                if (!InterfaceRealizations.TryGetValue(typeof(T), out realizationType))
+                {
+                    return null;
+                }
+            }
+
+            return (T)Activator.CreateInstance(realizationType);
         }
 
         /// <summary>The loaded class of that id, or null.</summary>

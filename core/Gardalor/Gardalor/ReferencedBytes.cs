@@ -20,6 +20,10 @@ namespace Gardalor
 
         public int Length { get; }
 
+        public byte[] Buffer => Data;
+
+        public int Offset => 0;
+
         public void Dispose()
         {
             _release?.Invoke(Data);

@@ -10,5 +10,23 @@ namespace Gardalor.DecodingProviding
         public static readonly AdditionalDecodingInfo Empty = new AdditionalDecodingInfo();
 
         public Dictionary<Guid, byte[]> AnalystsSettings { get; set; } = new Dictionary<Guid, byte[]>();
+
+        public AdditionalDecodingInfo()
+        {
+        }
+
+        /// <summary>The three values a decoding server's client passes with a channel (its insert command).</summary>
+        public AdditionalDecodingInfo(int parameter1, int parameter2, int parameter3)
+        {
+            Parameter1 = parameter1;
+            Parameter2 = parameter2;
+            Parameter3 = parameter3;
+        }
+
+        public int Parameter1 { get; set; }
+
+        public int Parameter2 { get; set; }
+
+        public int Parameter3 { get; set; }
     }
 }

@@ -36,4 +36,9 @@ public class DecodedFrame
    {
       get { return _height; }
    }
+
+   public System.DateTime GetTimestamp()
+   {
+      return _timestamp;
+   }
 }
