@@ -20,6 +20,7 @@ int CreateEX(McDecoder **decoder, int codec_id)
 {
     const AVCodec *codec = avcodec_find_decoder((enum AVCodecID)codec_id);
     if (!codec) return -1;
+    av_log_set_level(AV_LOG_QUIET);
     McDecoder *d = calloc(1, sizeof(McDecoder));
     d->ctx = avcodec_alloc_context3(codec);
     d->frame = av_frame_alloc();

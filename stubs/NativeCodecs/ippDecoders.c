@@ -17,10 +17,12 @@ static Video *video_open(enum AVCodecID id)
 {
     const AVCodec *codec = avcodec_find_decoder(id);
     if (!codec) return NULL;
+    av_log_set_level(AV_LOG_QUIET);
     Video *v = calloc(1, sizeof(Video));
     v->ctx = avcodec_alloc_context3(codec);
     v->frame = av_frame_alloc();
     v->packet = av_packet_alloc();
+    v->ctx->err_recognition = AV_EF_EXPLODE; /* damaged data fails, as it does in the IPP decoders */
     if (avcodec_open2(v->ctx, codec, NULL) < 0) {
         avcodec_free_context(&v->ctx); av_frame_free(&v->frame); av_packet_free(&v->packet); free(v);
         return NULL;
@@ -211,9 +213,11 @@ int ippJpegGetInfo(const uint8_t *src, int length, int *width, int *height, int 
             *color = *channels == 1 ? JC_GRAY : *channels == 3 ? JC_YCBCR : JC_UNKNOWN;
             *sampling = JS_OTHER;
             if (*channels == 1) *sampling = JS_444;
-            else if (*channels == 3 && size >= 8 + 9 && sof[6 + 4] == 0x11 && sof[6 + 7] == 0x11) {
-                int factors = sof[6 + 1];
-                *sampling = factors == 0x11 ? JS_444 : factors == 0x21 ? JS_422 : factors == 0x12 ? JS_244 : factors == 0x22 ? JS_411 : JS_OTHER;
+            else if (*channels == 3 && size >= 8 + 9 && sof[6 + 4] == sof[6 + 7]) {
+                /* The luma's sampling factors against the chroma's. */
+                int h0 = sof[6 + 1] >> 4, v0 = sof[6 + 1] & 15, h1 = sof[6 + 4] >> 4, v1 = sof[6 + 4] & 15;
+                int h = h1 && h0 % h1 == 0 ? h0 / h1 : 0, v = v1 && v0 % v1 == 0 ? v0 / v1 : 0;
+                *sampling = h == 1 && v == 1 ? JS_444 : h == 2 && v == 1 ? JS_422 : h == 1 && v == 2 ? JS_244 : h == 2 && v == 2 ? JS_411 : JS_OTHER;
             }
             return 0;
         }

@@ -10,6 +10,7 @@ void *decoder_init(void)
 {
     const AVCodec *codec = avcodec_find_decoder(AV_CODEC_ID_MP3);
     if (!codec) return NULL;
+    av_log_set_level(AV_LOG_QUIET);
     Mp3 *d = calloc(1, sizeof(Mp3));
     d->ctx = avcodec_alloc_context3(codec);
     d->frame = av_frame_alloc();
