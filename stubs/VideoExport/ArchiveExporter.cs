@@ -1,8 +1,10 @@
 // Stands in for the MP4 exporter of Gardalor.Gui.Exporting, which decodes archive frames and encodes
 // and muxes them into an MP4 (or, for the archive player, AVI) file with native codecs that can't be had here. The stand-in reads the
-// frames of the requested interval through the archive editor and hands the encoding to Debian's
-// ffmpeg: H.264 frames are muxed as they are, JPEG frames are encoded to H.264 (MPEG-4 part 2 when
-// ffmpeg has no H.264 encoder), at the interval's frame rate. No frames give no stream.
+// frames of the requested interval through the archive editor, decodes them with the program's decoders
+// (DecodedPictures: JPEG always, H.264 when a codec wrapper module registered its decoder factory) and
+// hands the encoding to Debian's ffmpeg: the pictures are encoded to H.264 (MPEG-4 part 2 when ffmpeg has
+// no H.264 encoder), H.264 frames without a decoder are muxed as they are, at the interval's frame rate.
+// No frames give no stream.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -42,19 +44,27 @@ namespace Gardalor.Gui.Exporting
                 fps = seconds > 0 ? (frames.Count - 1) / seconds : 1;
             }
             bool jpeg = frames[0].Data.Length > 1 && frames[0].Data[0] == 0xFF && frames[0].Data[1] == 0xD8;
+            DecodedPictures pictures = DecodedPictures.Decode(frames, jpeg);
+            if (pictures != null && pictures.Pictures.Count == 0)
+            {
+                Result = "0 frames exported: none decoded";
+                return null;
+            }
             string output = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + "." + Format);
+            string input = pictures != null ? string.Format("rawvideo -pix_fmt bgr24 -s {0}x{1}", pictures.Width, pictures.Height) : "h264";
             string arguments = string.Format(System.Globalization.CultureInfo.InvariantCulture,
                 "-hide_banner -loglevel error -y -f {0} -framerate {1:0.###} -i pipe:0 {2} -f {4} \"{3}\"",
-                jpeg ? "mjpeg" : "h264", fps, jpeg ? "-c:v " + (HasEncoder("libx264") ? "libx264 -pix_fmt yuv420p" : "mpeg4") : "-c:v copy", output, Format);
+                input, fps, pictures != null ? "-c:v " + (HasEncoder("libx264") ? "libx264 -pix_fmt yuv420p" : "mpeg4") : "-c:v copy", output, Format);
             try
             {
-                string errors = RunFfmpeg(arguments, frames);
+                List<byte[]> data = pictures != null ? pictures.Pictures : frames.Select(frame => frame.Data).ToList();
+                string errors = RunFfmpeg(arguments, data);
                 if (!File.Exists(output) || new FileInfo(output).Length == 0)
                 {
                     Result = "ffmpeg could not encode the frames: " + errors;
                     return null;
                 }
-                Result = frames.Count + " frames exported";
+                Result = data.Count + " frames exported";
                 return new MemoryStream(File.ReadAllBytes(output));
             }
             finally
@@ -63,7 +73,7 @@ namespace Gardalor.Gui.Exporting
             }
         }
 
-        private static string RunFfmpeg(string arguments, List<RawFrameWrapper> frames)
+        private static string RunFfmpeg(string arguments, List<byte[]> frames)
         {
             var startInfo = new ProcessStartInfo("ffmpeg", arguments)
             {
@@ -76,9 +86,9 @@ namespace Gardalor.Gui.Exporting
             {
                 Task<string> errors = process.StandardError.ReadToEndAsync();
                 Stream input = process.StandardInput.BaseStream;
-                foreach (RawFrameWrapper frame in frames)
+                foreach (byte[] frame in frames)
                 {
-                    input.Write(frame.Data, 0, frame.Data.Length);
+                    input.Write(frame, 0, frame.Length);
                 }
                 input.Close();
                 process.WaitForExit();
