@@ -1,5 +1,5 @@
 /// <summary>Colour conversions of decoded video pictures (ITU-R BT.601, video range).</summary>
-public static class ColorConverter
+internal static class ColorConverter
 {
     /// <summary>
     /// The Y plane of width x height and the Cb and Cr planes of half that each way into BGR rows of

@@ -1,7 +1,7 @@
 using Gardalor;
 
 /// <summary>What the pixel formats take per pixel.</summary>
-public static class PixelFormatInfo
+internal static class PixelFormatInfo
 {
     public static int GetBitsPerPixel(McPixelFormats pixelFormat)
     {

@@ -1,5 +1,5 @@
 /// <summary>Interleaved BGR pictures into Y, Cb and Cr planes (JPEG's full-range YCbCr).</summary>
-public static class PlaneConverter
+internal static class PlaneConverter
 {
     /// <summary>width x height BGR pixels (rows of 4-byte aligned stride) into three planes of width x height.</summary>
     public static void ConvertBgrToPlanar(byte[] bgr, int width, int height, ref byte[] planes)

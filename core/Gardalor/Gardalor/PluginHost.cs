@@ -97,20 +97,6 @@ namespace Gardalor
         {
             foreach (Assembly assembly in assemblies)
             {
-                foreach (Type type in BuilderTypes(assembly))
-                {
-                    try
-                    {
-                        var builder = (Gardalor.Core.Builder)Activator.CreateInstance(type, true);
-                        builder.Build(this);
-                        _logger.LogInfo("Module built: " + builder.ExportName + " (" + type.FullName + ")");
-                    }
-                    catch (Exception ex)
-                    {
-                        _logger.LogException(ex, "Failed to build the module " + type.FullName);
-                    }
-                }
-
                 foreach (Type type in PluginTypes(assembly))
                 {
                     try
@@ -123,6 +109,20 @@ namespace Gardalor
                     catch (Exception ex)
                     {
                         _logger.LogException(ex, "Failed to initialize the plug-in " + type.FullName);
+                    }
+                }
+
+                foreach (Type type in BuilderTypes(assembly))
+                {
+                    try
+                    {
+                        var builder = (Gardalor.Core.Builder)Activator.CreateInstance(type, true);
+                        builder.Build(this);
+                        _logger.LogInfo("Module built: " + builder.ExportName + " (" + type.FullName + ")");
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.LogException(ex, "Failed to build the module " + type.FullName);
                     }
                 }
             }
