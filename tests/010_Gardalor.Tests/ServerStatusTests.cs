@@ -75,7 +75,7 @@ namespace Gardalor010.Tests
         [Fact]
         public void OutputSoundCodecIsTheChannelModelsAndOnlyForARunningChannel()
         {
-            var model = new DevType_RegInfo { Id = Guid.NewGuid(), HasOutputSound = true, SupportedOutputSoundCodec = new OutputSoundCodec { Name = "G.711 mu-law", SampleRate = 8000 } };
+            var model = new DevType_RegInfo { Id = Guid.NewGuid(), HasOutputSound = true, SupportedOutputSoundCodec = new G711UOutputSoundCodec { SamplesRate = 8000 } };
             DevTypesManager.SetInstance(new DevTypesManager(new[] { model }));
             try
             {
@@ -87,8 +87,8 @@ namespace Gardalor010.Tests
                 }))
                 {
                     var codec = (OutputSoundCodec)server.Send(new GetOutputSoundCodecRequest(null, ServerOf010.Admin, ServerOf010.ChannelId)).Single();
-                    Assert.Equal("G.711 mu-law", codec.Name);
-                    Assert.Equal(8000, codec.SampleRate);
+                    Assert.IsType<G711UOutputSoundCodec>(codec);
+                    Assert.Equal(8000, codec.SamplesRate);
 
                     Assert.ThrowsAny<Exception>(() => server.Send(new GetOutputSoundCodecRequest(null, ServerOf010.Admin, Guid.NewGuid())));
                 }

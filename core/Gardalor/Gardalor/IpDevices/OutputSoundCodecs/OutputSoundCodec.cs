@@ -2,12 +2,12 @@ using System;
 
 namespace Gardalor.IpDevices.OutputSoundCodecs
 {
-    /// <summary>The sound format a device takes sound in: the codec's name and its sample rate.</summary>
+    /// <summary>The codec a device takes the sound it plays in, and the size of the portions it is sent in.</summary>
     [Serializable, GardalorSerializable]
-    public class OutputSoundCodec
+    public abstract class OutputSoundCodec
     {
-        public string Name { get; set; }
+        public int SamplesRate { get; set; }
 
-        public int SampleRate { get; set; }
+        public int DesiredCompressedPortionSize { get; set; }
     }
 }
