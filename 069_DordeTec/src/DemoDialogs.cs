@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows;
 using GUISDK.Controls;
 using Localization;
-using Strings = Localization.Strings.DordeTec;
 using Gardalor.GUI;
 using GUISDK.Helpers;
 using System;
@@ -70,12 +69,12 @@ public class DemoDialogs
         var link = "";
         if (AppEnvironment.IsDemoVersion())
         {
-            text = Strings.StatusWindow.BuyOnline;
+            text = Strings.DordeTec.StatusWindow.BuyOnline;
             link = "http://vendor.example/po-dlya-ip-kamer/config.html";
         }
         if (AppEnvironment.IsInternationalDemoVersion())
         {
-            text = Strings.StatusWindow.WhereToPurchase;
+            text = Strings.DordeTec.StatusWindow.WhereToPurchase;
             link = "http://vendor-intl.example/en/software-for-ip-cameras/where-to-purchase";
         }
         var view = new DemoReadMeView { DataContext = new HyperlinkViewModel { HyperlinkUri = link, HyperlinkText = text } };

@@ -22,6 +22,8 @@ internal class InstanceController : IDisposable
         get { return __isMultiservered; }
         private set { __isMultiservered = value; }
     }
+    /// <summary>A server instance of a multiserver machine other than the first.</summary>
+    public bool IsSecondaryInstance => IsMultiservered && ___serverInstanceNumberInSharedConfiguration > 0;
     #endregion
 
     public InstanceController(ProcessFinder processFinder, int serverInstanceNumber,

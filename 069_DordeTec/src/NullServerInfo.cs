@@ -55,4 +55,24 @@ public class NullServerInfo :
   {
     return string.Empty;
   }
+
+  public string GetText() => GetStateText();
+
+  public int ServerPort => GetServerPort();
+
+  public bool IsRetriveInformationCompelte => false;
+
+  public bool IsServerRunning => false;
+
+  public bool IsLicenceInstalled => false;
+
+  public bool NewServerMode => false;
+
+  public bool RequiresAuthentication => true;
+
+  public string ErrorCodeDescription => GetStatusDetails();
+
+  public string StatusMessage => GetStateText();
+
+  public string GetStatusDescription() => GetStateDescription();
 }

@@ -260,7 +260,7 @@ public partial class StandaloneWindow : DxHostWindow, IDisposable, IAuthRequeste
 		User user;
 		try
 		{
-			user = this._authorizator.TryGetAuthenticatedUser(credentials.GetUserName());
+			user = this._authorizator.TryGetAuthenticatedUser(credentials.GetCredentials());
 		}
 		catch (Exception)
 		{

@@ -80,4 +80,24 @@ public class ServerInfoView : IInfo
   {
     return ServerStateFormatter.FormatDetails(_serverInfo);
   }
+
+  public string GetText() => GetStateText();
+
+  public int ServerPort => GetServerPort();
+
+  public bool IsRetriveInformationCompelte => _serverInfo != null;
+
+  public bool IsServerRunning => IsOnline() && !IsNotRunning();
+
+  public bool IsLicenceInstalled => _serverInfo != null && _serverInfo.IsNvrLicenseValidExtendedCheck();
+
+  public bool NewServerMode => IsServerRunning && _serverInfo.ConfigId == System.Guid.Empty;
+
+  public bool RequiresAuthentication => !NewServerMode;
+
+  public string ErrorCodeDescription => GetStatusDetails();
+
+  public string StatusMessage => GetStateText();
+
+  public string GetStatusDescription() => GetStateDescription();
 }

@@ -80,7 +80,7 @@ public partial class StatusWindow: IMainWindowContent
         // ancestor window are only available once the control is in the tree.
         Loaded += (o, args) =>
 	    {
-	        this.standaloneInfoGetter.GenericStandaloneInformationUpdate += OnGenericStandaloneInformationUpdate;
+	        this.standaloneInfoGetter.InfoChanged += OnGenericStandaloneInformationUpdate;
 	        Window mainWindow = Application.Current.MainWindow;
 	        mainWindow.PreviewKeyDown += MainWindow_PreviewKeyDown;
 	        mainWindow.StateChanged += mainWindow_StateChanged;

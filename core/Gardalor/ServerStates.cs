@@ -19,4 +19,9 @@ public enum ServerStates
     Disabled,
     /// <summary>The server has no licence (no key, or a key without one).</summary>
     NoLicense,
+    /// <summary>The server doesn't answer (the standalone shell's view of a server it can't reach).</summary>
+    Offline,
+    Stopped,
+    AcceptingClients,
+    ErrorStarting,
 }

@@ -33,6 +33,35 @@ namespace Gardalor
         /// <summary>Started by the smoke test (-smoketest): the program closes without asking.</summary>
         public bool IsSmokeTest => HasFlag("smoketest");
 
+        /// <summary>The standalone shell's options: -nvr (kiosk mode), -instance N (the server instance of a multiserver machine,
+        /// negative when not given), -hidestatus (start with the status window hidden), the user's name (-user), password
+        /// hash (-ph), server address (-server) and type (-usertype ExternalUser).</summary>
+        public bool NvrFlag => HasFlag("nvr");
+
+        public int ServerInstance => int.TryParse(Get("instance"), out int instance) ? instance : -1;
+
+        public bool HideStandaloneStatusWindow => HasFlag("hidestatus");
+
+        public string UserName => User;
+
+        public string PassHash => Get("ph");
+
+        public string ServerIp => Server;
+
+        public bool IsExternalUser => string.Equals(Get("usertype"), UserType.ExternalUser.ToString(), StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>The user's type as -usertype takes it.</summary>
+        public static string GetUserTypeString(AuthInfo user)
+        {
+            return user.IsExternalUser ? UserType.ExternalUser.ToString() : user.UserType.ToString();
+        }
+
+        /// <summary>The password as -ph takes it (the server takes a password or its hash).</summary>
+        public static string GetUserPasswordString(AuthInfo user)
+        {
+            return user.Password;
+        }
+
         public bool HasFlag(string name)
         {
             return _values.ContainsKey(name);

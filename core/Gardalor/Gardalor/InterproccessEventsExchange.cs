@@ -12,6 +12,10 @@ namespace Gardalor
     {
         private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All };
         private readonly string _filePath;
+        private System.Threading.Timer _listenTimer;
+
+        /// <summary>Raised for each notice received while listening (StartListen), on a pool thread.</summary>
+        public event EventHandler<EventArg<InterprocessEventBase>> EventReceived;
 
         public InterproccessEventsExchange(string fileName)
         {
@@ -30,6 +34,36 @@ namespace Gardalor
         {
             Directory.CreateDirectory(Path.GetDirectoryName(_filePath));
             File.WriteAllText(_filePath, JsonConvert.SerializeObject(notice, typeof(object), Settings));
+        }
+
+        /// <summary>Looks for a notice every half second and raises EventReceived with it; createDirecory makes the exchange folder first.</summary>
+        public void StartListen(bool createDirecory = true)
+        {
+            if (createDirecory)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(_filePath));
+            }
+            _listenTimer = new System.Threading.Timer(_ => ReceiveAndRaise(), null, 0, 500);
+        }
+
+        public void StopListen()
+        {
+            _listenTimer?.Dispose();
+            _listenTimer = null;
+        }
+
+        private void ReceiveAndRaise()
+        {
+            try
+            {
+                if (ReceiveEvent() is InterprocessEventBase notice)
+                {
+                    EventReceived?.Invoke(this, new EventArg<InterprocessEventBase>(notice));
+                }
+            }
+            catch (IOException)
+            {
+            }
         }
 
         /// <summary>The notice sent last, or null; it is removed.</summary>

@@ -4,7 +4,7 @@ namespace Gardalor
 {
     /// <summary>Asks the server's status window to show itself (the client closed); tells whether GPU acceleration is off.</summary>
     [Serializable]
-    public class ShowStatusWindowNotify
+    public class ShowStatusWindowNotify : InterprocessEventBase
     {
         public ShowStatusWindowNotify(bool isHardwareGpuAccelerationDisabled)
         {

@@ -4,7 +4,7 @@ namespace Gardalor
 {
     /// <summary>The notice asking the standalone shell to start the client.</summary>
     [Serializable]
-    public class StartClientStandaloneNotify
+    public class StartClientStandaloneNotify : InterprocessEventBase
     {
     }
 }

@@ -4,6 +4,10 @@ namespace Gardalor
     public enum UserType
     {
         Standard,
-        Cloud
+        Cloud,
+        /// <summary>A program on the server's machine that signs in on the user's behalf (the standalone shell's launches).</summary>
+        program,
+        DordeTec,
+        ExternalUser
     }
 }

@@ -67,6 +67,46 @@ namespace Gardalor.GUI
             });
         }
 
+        /// <summary>Asks the user to confirm (Yes/No) over the owner window, on the UI thread; true for Yes.</summary>
+        public static bool ConfirmDlg(Window owner, string text)
+        {
+            bool confirmed = false;
+            InvokeIfRequired(() => confirmed = (owner != null ? MessageBox.Show(owner, text, string.Empty, MessageBoxButton.YesNo)
+                : MessageBox.Show(text, string.Empty, MessageBoxButton.YesNo)) == MessageBoxResult.Yes);
+            return confirmed;
+        }
+
+        /// <summary>Brings the window of a running configurator (Configurator.exe) forward; false when none runs.</summary>
+        public static bool ActivateConfiguratorWindowSpecial()
+        {
+            return ActivateProcessWindow("Configurator");
+        }
+
+        /// <summary>Brings the window of a running client (Client.exe) forward; false when none runs.</summary>
+        public static bool ActivateClientWindowSpecial()
+        {
+            return ActivateProcessWindow("Client");
+        }
+
+        private static bool ActivateProcessWindow(string processName)
+        {
+            foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcessesByName(processName))
+            {
+                using (process)
+                {
+                    if (process.MainWindowHandle != IntPtr.Zero)
+                    {
+                        SetForegroundWindow(process.MainWindowHandle);
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+
         private static Dispatcher UiDispatcher()
         {
             return Application.Current?.Dispatcher;

@@ -45,6 +45,8 @@ namespace GUISDK.Themes
 
         public static Brush LightGrayBrush { get; } = Frozen(Color.FromRgb(0xBD, 0xBD, 0xBD));
 
+        public static Brush YellowBrush { get; } = Frozen(Color.FromRgb(0xFD, 0xD8, 0x35));
+
         /// <summary>The height of the configurator's one-line controls (text boxes, lists).</summary>
         public static double ConfiguratorComponentsHeight { get; } = 30;
 

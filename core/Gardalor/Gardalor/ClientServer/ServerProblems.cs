@@ -5,6 +5,8 @@ namespace Gardalor.ClientServer
     {
         None,
         NotConnected,
-        ArchiveError
+        ArchiveError,
+        /// <summary>The standalone shell met a critical error of its own (its problems are reported as this).</summary>
+        HasServerProblems
     }
 }

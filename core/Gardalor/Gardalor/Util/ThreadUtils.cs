@@ -8,6 +8,12 @@ namespace Gardalor.Util
         public const int ThreadMaxStackSize = 1024 * 1024;
 
         /// <summary>Sleeps in short steps, so a long wait stays responsive to thread interruption.</summary>
+        /// <summary>A background thread of the given name, not started.</summary>
+        public static System.Threading.Thread CreateThread(System.Threading.ThreadStart start, string name)
+        {
+            return new System.Threading.Thread(start, ThreadMaxStackSize) { Name = name, IsBackground = true };
+        }
+
         public static void SleepSmart(int milliseconds)
         {
             int end = System.Environment.TickCount + milliseconds;
