@@ -22,6 +22,12 @@ public static class ErrorLogger
         AppLog.Manager.LogException(exception, message);
     }
 
+    /// <summary>A warning of the source named.</summary>
+    public static void LogWarning(string source, string message)
+    {
+        GetLogger(source).LogInfo("Warning: " + message);
+    }
+
     public static void LogError(string message)
     {
         AppLog.Manager.LogError(message);

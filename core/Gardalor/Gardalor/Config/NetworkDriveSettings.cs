@@ -9,5 +9,12 @@ namespace Gardalor.Config
     public class NetworkDriveSettings
     {
         public string DriveLetter { get; set; }
+
+        /// <summary>The share (\\host\folder) and the account it is mounted with.</summary>
+        public string SharedPath { get; set; }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
     }
 }

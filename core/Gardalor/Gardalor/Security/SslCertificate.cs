@@ -9,6 +9,9 @@ namespace Gardalor.Security
     [Serializable, GardalorSerializable]
     public class SslCertificate
     {
+        /// <summary>The subject name of the certificate the server makes for itself.</summary>
+        public const string DefaultCertName = "Brirarel";
+
         public SslCertificate(CertificateType type, SslCertificateInfo info, SslCertificateInfo defaultInfo)
         {
             Type = type;

@@ -1,0 +1,13 @@
+using System;
+
+namespace Gardalor.ActiveDirectory.Exceptions
+{
+    /// <summary>The domain can't be reached.</summary>
+    public class DomainUnavailableActiveDirectoryException : Exception
+    {
+        public DomainUnavailableActiveDirectoryException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+}
