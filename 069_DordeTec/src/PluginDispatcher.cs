@@ -16,6 +16,7 @@ public class PluginDispatcher
     private readonly IApplicationBase _application;
     private readonly StartupOptions _options;
     private readonly AppHostFactory _host;
+    private readonly Dispatcher _dispatcher = Dispatcher.CurrentDispatcher;
     private IServiceLocator _serviceLocator;
 
     private PluginDispatcher(IApplicationBase application, StartupOptions options, Func<IApplication, AppHostFactory> createHost)
@@ -38,10 +39,10 @@ public class PluginDispatcher
         return _instance;
     }
 
-    /// <summary>The dispatcher of the UI thread (of the thread that asks, without a WPF application).</summary>
+    /// <summary>The dispatcher of the UI thread, where the dispatcher was created (of the thread that asks, before).</summary>
     public static Dispatcher GetDispatcher()
     {
-        return Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+        return _instance?._dispatcher ?? Dispatcher.CurrentDispatcher;
     }
 
     public AppTerminator AppTerminator { get; private set; }

@@ -16,7 +16,7 @@ public class ServerContext
     public static string DataFolderSetting =>
         Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DataFolder"] ?? "Data"));
 
-    public int ServerPort => int.TryParse(ConfigurationManager.AppSettings["Port"], out int port) ? port : 8080;
+    public int ServerPort { get; set; } = int.TryParse(ConfigurationManager.AppSettings["Port"], out int port) ? port : 8080;
 
     public ProcessFinder GetProcessFinder()
     {

@@ -107,7 +107,21 @@ namespace Gardalor.GUI
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         private static extern bool SetForegroundWindow(IntPtr hWnd);
 
+        /// <summary>The WPF application's dispatcher; null without one (also where WPF itself is missing, as under Mono).</summary>
         private static Dispatcher UiDispatcher()
+        {
+            try
+            {
+                return ApplicationDispatcher();
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                return null;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Dispatcher ApplicationDispatcher()
         {
             return Application.Current?.Dispatcher;
         }
