@@ -6,22 +6,17 @@ using Gardalor.Config;
 
 /// <summary>
 /// Asks the server program on this machine (127.0.0.1, at the port ServerContext names) for its info
-/// with a ServerInfoRequest. A server that can't be reached reads as Offline at that port.
+/// with a ServerInfoRequest (and keeps the reserved mode it tells in ServerReservation). A server that
+/// can't be reached reads as Offline at that port.
 /// </summary>
 public class ServerInfoSource : IServerInfoGetter
 {
-    private readonly ISingleServerConfigReader _singleServerConfigReader;
-    private readonly ServerRegistry _serverRegistry;
-    private readonly ChannelsProvider _channelsProvider;
     private readonly ServerContext _serverContext;
     private readonly IServerReserving _serverReserving;
 
     public ServerInfoSource(ISingleServerConfigReader singleServerConfigReader, ServerRegistry serverRegistry,
         ChannelsProvider channelsProvider, ServerContext serverContext, IServerReserving serverReserving)
     {
-        _singleServerConfigReader = singleServerConfigReader;
-        _serverRegistry = serverRegistry;
-        _channelsProvider = channelsProvider;
         _serverContext = serverContext;
         _serverReserving = serverReserving;
     }
@@ -35,7 +30,13 @@ public class ServerInfoSource : IServerInfoGetter
         };
         try
         {
-            return new ServerInfoRequester(request).GetServerInfo();
+            ServerInfo info = new ServerInfoRequester(request).GetServerInfo();
+            // A server whose settings are not loaded yet names no port: it is the one it was asked at.
+            if (info.ServerPort == 0)
+                info.ServerPort = port;
+            if (_serverReserving is ServerReservation reservation)
+                reservation.IsReservedModeActived = info.IsReservedModeActivated;
+            return info;
         }
         catch (ServerConnectionException ex)
         {

@@ -21,6 +21,8 @@ namespace DordeTec.Tests
     public class TestLicence : IService, ILicenseParametersReader
     {
         public LicParams LicenseParameters { get; } = new LicParams();
+
+        public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation { LicenseId = "test licence" };
     }
 
     /// <summary>

@@ -52,6 +52,24 @@ public static class ServerAssemblies
         }
     }
 
+    /// <summary>
+    /// A class whose members name types of a library this platform lacks (061's Windows-only Active Directory
+    /// classes under Mono) can't be loaded here, and is passed over.
+    /// </summary>
+    private static bool LoadsHere(Type type)
+    {
+        try
+        {
+            // Checking what the class is loads it (its fields' types too), as the modules' checks do.
+            typeof(Gardalor.IService).IsAssignableFrom(type);
+            return true;
+        }
+        catch (TypeLoadException)
+        {
+            return false;
+        }
+    }
+
     /// <summary>The classes of the parts that can be created: not abstract, not generic.</summary>
     public static IEnumerable<Type> ConcreteTypes(IEnumerable<Assembly> assemblies)
     {
@@ -66,7 +84,7 @@ public static class ServerAssemblies
             {
                 types = ex.Types.Where(type => type != null).ToArray();
             }
-            foreach (Type type in types.Where(type => type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters))
+            foreach (Type type in types.Where(type => type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters && LoadsHere(type)))
             {
                 yield return type;
             }
