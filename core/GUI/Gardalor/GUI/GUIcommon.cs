@@ -19,6 +19,13 @@ namespace Gardalor.GUI
                 action();
                 return;
             }
+            InvokeOn(dispatcher, action);
+        }
+
+        // Apart so that the callers compile where WindowsBase lacks this overload (Mono).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void InvokeOn(Dispatcher dispatcher, Action action)
+        {
             dispatcher.Invoke(action);
         }
 
