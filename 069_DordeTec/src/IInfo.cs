@@ -16,7 +16,7 @@ public interface IInfo
     /// <summary>The server's licence is in force.</summary>
     bool IsLicenceInstalled { get; }
 
-    /// <summary>The server runs without a config yet (a new server): closing needs no sign-in.</summary>
+    /// <summary>The server runs a new system's config (no name given yet): closing needs no sign-in.</summary>
     bool NewServerMode { get; }
 
     /// <summary>Shutting the machine down from the NVR asks for a user with the right to.</summary>

@@ -91,7 +91,7 @@ public class ServerInfoView : IInfo
 
   public bool IsLicenceInstalled => _serverInfo != null && _serverInfo.IsNvrLicenseValidExtendedCheck();
 
-  public bool NewServerMode => IsServerRunning && _serverInfo.ConfigId == System.Guid.Empty;
+  public bool NewServerMode => IsServerRunning && string.IsNullOrEmpty(_serverInfo.ConfigName);
 
   public bool RequiresAuthentication => !NewServerMode;
 

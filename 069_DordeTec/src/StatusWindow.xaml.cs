@@ -105,7 +105,7 @@ public partial class StatusWindow: IMainWindowContent
             // when there are none.
             if (GUIcommon.ActivateConfiguratorWindowSpecial())
                 return;
-	        if (channelsConfigReader.SecChannels.Any())
+	        if (channelsConfigReader.ConfigExists && channelsConfigReader.SecChannels.Any())
 	            RunClientSpecial();
 	        else
 	            StartConfigurator();

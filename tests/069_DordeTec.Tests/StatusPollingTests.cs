@@ -88,7 +88,7 @@ namespace DordeTec.Tests
             var noConfig = new ServerInfoView(new ServerInfo { ServerState = ServerStates.ReadyOk, LicenseParameters = new LicParams() });
             Assert.True(noConfig.NewServerMode);
             Assert.True(noConfig.IsLicenceInstalled);
-            var expired = new ServerInfoView(new ServerInfo { ServerState = ServerStates.LicenceExpired, LicenseParameters = new LicParams(), ConfigId = Guid.NewGuid() });
+            var expired = new ServerInfoView(new ServerInfo { ServerState = ServerStates.LicenceExpired, LicenseParameters = new LicParams(), ConfigName = "site" });
             Assert.False(expired.IsLicenceInstalled);
             Assert.True(expired.RequiresAuthentication);
             var before = new NullServerInfo();

@@ -32,7 +32,17 @@ namespace Gardalor.Config
 
         public bool ConfigExists
         {
-            get { return _commonConfigReader.GetCommonConfig() != null; }
+            get
+            {
+                try
+                {
+                    return _commonConfigReader.GetCommonConfig() != null;
+                }
+                catch (CommonConfigNotFoundException)
+                {
+                    return false;
+                }
+            }
         }
 
         public IEnumerable<SecChannel> SecChannels
