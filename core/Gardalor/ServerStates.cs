@@ -25,4 +25,6 @@ public enum ServerStates
     Stopped,
     /// <summary>The server works (ReadyOk under the name its services check it by).</summary>
     Active = ReadyOk,
+    AcceptingClients,
+    ErrorStarting,
 }

@@ -19,6 +19,13 @@ namespace Gardalor.GUI
                 action();
                 return;
             }
+            InvokeOn(dispatcher, action);
+        }
+
+        // Apart so that the callers compile where WindowsBase lacks this overload (Mono).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void InvokeOn(Dispatcher dispatcher, Action action)
+        {
             dispatcher.Invoke(action);
         }
 
@@ -67,7 +74,61 @@ namespace Gardalor.GUI
             });
         }
 
+        /// <summary>Asks the user to confirm (Yes/No) over the owner window, on the UI thread; true for Yes.</summary>
+        public static bool ConfirmDlg(Window owner, string text)
+        {
+            bool confirmed = false;
+            InvokeIfRequired(() => confirmed = (owner != null ? MessageBox.Show(owner, text, string.Empty, MessageBoxButton.YesNo)
+                : MessageBox.Show(text, string.Empty, MessageBoxButton.YesNo)) == MessageBoxResult.Yes);
+            return confirmed;
+        }
+
+        /// <summary>Brings the window of a running configurator (Configurator.exe) forward; false when none runs.</summary>
+        public static bool ActivateConfiguratorWindowSpecial()
+        {
+            return ActivateProcessWindow("Configurator");
+        }
+
+        /// <summary>Brings the window of a running client (Client.exe) forward; false when none runs.</summary>
+        public static bool ActivateClientWindowSpecial()
+        {
+            return ActivateProcessWindow("Client");
+        }
+
+        private static bool ActivateProcessWindow(string processName)
+        {
+            foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcessesByName(processName))
+            {
+                using (process)
+                {
+                    if (process.MainWindowHandle != IntPtr.Zero)
+                    {
+                        SetForegroundWindow(process.MainWindowHandle);
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        /// <summary>The WPF application's dispatcher; null without one (also where WPF itself is missing, as under Mono).</summary>
         private static Dispatcher UiDispatcher()
+        {
+            try
+            {
+                return ApplicationDispatcher();
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                return null;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Dispatcher ApplicationDispatcher()
         {
             return Application.Current?.Dispatcher;
         }
