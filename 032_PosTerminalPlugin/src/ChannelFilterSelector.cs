@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using Gardalor;
-using Gardalor.GUI.Config;
 using GUISDK;
 
 /// <summary>
@@ -39,6 +38,6 @@ internal class ChannelFilterSelector
 
     public List<Guid> GetCheckedChannelsGuids()
     {
-        return _channelsTreeBuilder.GetCheckedChannelsGuids();
+        return _channelsTreeBuilder.GetCheckedChannelsIds();
     }
 }

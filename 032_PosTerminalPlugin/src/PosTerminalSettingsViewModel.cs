@@ -5,14 +5,15 @@ using System.Text;
 using System.Windows.Input;
 using Gardalor.GUI;
 using GUISDK.Helpers;
+using PosTerminalPlugin;
 using PosTerminalPlugin.Settings;
 
-class PosTerminalSettingsViewModel : BaseViewModel
+class ConnectionSettingsViewModel : BaseViewModel
 {
     private readonly List<CodePageVm> _codePages;
     private readonly ICommand _testConnectionCommand;
 
-    public PosTerminalSettingsViewModel(PosTerminalChannelSettings channelSettings)
+    public ConnectionSettingsViewModel(PosTerminalChannelSettings channelSettings)
     {
         Address = channelSettings.Address;
         Port = channelSettings.Port;
@@ -52,7 +53,7 @@ class PosTerminalSettingsViewModel : BaseViewModel
         IsConnectionSuccess = null;
         try
         {
-            IsConnectionSuccess = await PosConnection.TestConnection(Address, Port);
+            IsConnectionSuccess = await PosConnection.TestConnectionAsync(Address, Port);
         }
         catch (Exception exception)
         {

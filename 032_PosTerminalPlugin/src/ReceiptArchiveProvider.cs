@@ -19,9 +19,9 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
 
     public event Action<StatusOfArchiveRequest> EndOfItems;
 
-    public int MaxBatchSize => _eventsListPageSize;
+    public int MaxItemsCountInLogic => _eventsListPageSize;
 
-    public int DefaultBatchSize => _consumedEventsListPageSize;
+    public int ArchiveRequestCount => _consumedEventsListPageSize;
 
     private readonly IPluginClientToolSet _pluginToolSet;
 
@@ -63,7 +63,7 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
             // With the date filter on, the page may not reach past the filter end; the tighter of
             // the two bounds wins.
             var newMaxTime = _viewModel.IsDateFilterEnabled
-                                 ? _viewModel.FilterEndTime
+                                 ? _viewModel.DateTo
                                  : convertedMaxTime;
             // Lifted nullable comparison is false when either side is null, so a null requested
             // bound falls back to the filter end (or null when the filter is off).
@@ -71,7 +71,7 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
                                     ? convertedMaxTime
                                     : newMaxTime;
             var minTime = _viewModel.IsDateFilterEnabled
-                              ? _viewModel.FilterStartTime
+                              ? _viewModel.DateFrom
                               : (DateTime?)null;
 
             await ArchiveEventsAsync(
@@ -96,7 +96,7 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
         {
             var convertedMinTime = minTime?.ToUniversalTime();
             var newMinTime = _viewModel.IsDateFilterEnabled
-                                 ? _viewModel.FilterStartTime
+                                 ? _viewModel.DateFrom
                                  : convertedMinTime;
             // Mirror of the descending case: the later of the requested start and filter start
             // wins; a null requested start yields the filter start.
@@ -104,7 +104,7 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
                                    ? convertedMinTime
                                    : newMinTime;
             var maxTime = _viewModel.IsDateFilterEnabled
-                              ? _viewModel.FilterEndTime
+                              ? _viewModel.DateTo
                               : (DateTime?)null;
 
             await ArchiveEventsAsync(
@@ -138,7 +138,7 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
         while (countItemsExceptConsumed < items)
         {
             var eventsFromArchive = await GetPosEventsAsync(
-                _viewModel.PosTerminalCameras,
+                _viewModel.ChannelIds,
                 items,
                 newestTime,
                 oldestTime,
@@ -229,7 +229,7 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
             true,
             null);
 
-        var searchResult = await _pluginToolSet.ArchiveEventsReader.FindSpecialEventsAsync(searchParams);
+        var searchResult = await _pluginToolSet.ArchiveEventsReader.RequestEventsAsync(searchParams);
 
         // A null search result is treated as an empty page, which ends paging.
         var results = searchResult?.Events ?? Array.Empty<IArchiveEvent>();
@@ -239,11 +239,11 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
 
     private void MaybeApplyPosTerminalFilter(RawQueryOptions options)
     {
-        if (!_viewModel.IsPosTerminalFilterEnabled)
+        if (!_viewModel.IsKeywordFilterEnabled)
             return;
 
         // One Like comparison is added for each selected terminal.
-        foreach (var posTerminal in _viewModel.PosTerminals)
+        foreach (var posTerminal in _viewModel.Keywords)
         {
             options.AddComparison(
                 1,

@@ -14,7 +14,7 @@ internal class ReceiptJournalMenuItem : IClientPluginMenuItem
         get { return _header; }
     }
 
-    public string MenuCategory
+    public string ImageName
     {
         get { return _icon; }
     }

@@ -18,6 +18,7 @@ static class ReceiptJournalWindowLauncher
 
         IFullScreenController fullScreenController = toolSet.InteractionController.CreateFullScreenController(journal.FullScreenControl);
 
+        journal.ArchiveViewer.ArchiveReader = toolSet.ArchiveEventsReader;
         ReceiptsJournalViewModel viewModel = new ReceiptsJournalViewModel(toolSet, journal.ReceiptsListView, journal.ArchiveViewer, fullScreenController);
         journal.DataContext = viewModel;
 
@@ -37,7 +38,7 @@ static class ReceiptJournalWindowLauncher
 
         // Stored receipts are requested only after Show, so the window is already on screen when
         // loading starts.
-        viewModel.GetStoredReceipts();
+        viewModel.HandleFilterApplied();
     }
 
     /// <summary>

@@ -3,19 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
 using Gardalor.RealTimeFrameProviding;
+using PosTerminalPlugin;
 using PosTerminalPlugin.EventsReceiving.Events;
 using PosTerminalPlugin.Settings;
 
 /// <summary>
-/// Groups terminal lines into receipts; a receipt ends at an ending substring, a terminal error,
-/// 10000 lines, or a silence longer than ReceiptEndingTimeoutSeconds.
+/// Groups terminal lines into receipts; a receipt ends at an ending substring, the printer's paper
+/// cut, 10000 lines, or a silence longer than ReceiptEndingTimeoutSeconds.
 /// </summary>
 class ReceiptMonitor : IDisposable
 {
     const int _maxReceiptLinesCount = 10000;
 
     readonly Timer _timer = new Timer();
-    readonly PosTerminalInteraction _posTerminalInteraction;
+    readonly PosListener _posTerminalInteraction;
     readonly List<string> _receiptLines = new List<string>();
     readonly object _lock = new object();
     readonly PosTerminalChannelSettings _settings;
@@ -27,7 +28,7 @@ class ReceiptMonitor : IDisposable
         _settings = settings;
 
         var logger = new ErrorLogger(settings);
-        _posTerminalInteraction = PosTerminalInteraction.Start(settings, logger);
+        _posTerminalInteraction = PosListener.Start(settings, logger);
         _posTerminalInteraction.MessageReceived += PosTerminalInteraction_OnMessageReceived;
 
         // AutoReset is false, so the timer fires once per silence; each message restarts it.
@@ -72,10 +73,14 @@ class ReceiptMonitor : IDisposable
 
                 var finished = _settings.ReceiptEndingSubstrings.Any(text.Contains);
                 // A line that is both start and end marker forms a one-line receipt.
-                if (args.HasError || finished || _receiptLines.Count == _maxReceiptLinesCount)
+                if (finished || _receiptLines.Count == _maxReceiptLinesCount)
                     ResetReceiptText();
             }
         }
+
+        // The paper cut ends the receipt after the last line printed before it.
+        if (args.IsReceiptEnd)
+            ResetReceiptText();
 
         _timer.Start();
     }

@@ -20,7 +20,7 @@ internal class ReceiptsFilterViewModel : BaseViewModel
   private readonly ICommand _clearFilterCommand;
   private readonly ICommand _applyFilterCommand;
 
-  private readonly ObservableCollection<ReceiptsFilterKeywordViewData> _filterKeywords;
+  private readonly ObservableCollection<FilterViewModel> _filterKeywords;
 
   #endregion
 
@@ -36,9 +36,9 @@ internal class ReceiptsFilterViewModel : BaseViewModel
     IsEventsOrderDescending = true;
 
     // The list starts with one empty keyword row so the user always has a field to type into.
-    _filterKeywords = new ObservableCollection<ReceiptsFilterKeywordViewData>
+    _filterKeywords = new ObservableCollection<FilterViewModel>
     {
-      new ReceiptsFilterKeywordViewData()
+      new FilterViewModel()
     };
 
     // The initial amounts are null, and both parse to a valid range (0 to MaxValue).
@@ -92,7 +92,7 @@ internal class ReceiptsFilterViewModel : BaseViewModel
     set { NotifyPropertySet( () => FilterEndTimeLocal, value ); }
   }
 
-  public ObservableCollection<ReceiptsFilterKeywordViewData> FilterKeywords => _filterKeywords;
+  public ObservableCollection<FilterViewModel> FilterKeywords => _filterKeywords;
 
   public string ReceiptAmountFrom
   {
@@ -147,7 +147,7 @@ internal class ReceiptsFilterViewModel : BaseViewModel
     // Local times are converted to UTC here, so the criteria always carry UTC bounds.
     return new ReceiptsFilterCriteria( IsDateFilterEnabled, FilterStartTimeLocal.ToUniversalTime(), FilterEndTimeLocal.ToUniversalTime(), allOperationTypes,
                                        keywords.Any(),
-                                       keywords, _filterSources.GetCheckedTasks(),
+                                       keywords, _filterSources.GetCheckedChannelsGuids(),
                                        receiptAmountFrom, receiptAmountTo );
   }
 
@@ -164,13 +164,13 @@ internal class ReceiptsFilterViewModel : BaseViewModel
 
   private void AddFilterKeyword( object o )
   {
-    var viewData = new ReceiptsFilterKeywordViewData();
+    var viewData = new FilterViewModel();
     FilterKeywords.Add( viewData );
   }
 
   private void DeleteFilterKeyword( object o )
   {
-    var viewData = o as ReceiptsFilterKeywordViewData;
+    var viewData = o as FilterViewModel;
     if( viewData == null )
       return;
 
@@ -183,7 +183,7 @@ internal class ReceiptsFilterViewModel : BaseViewModel
     // Clearing leaves a single empty row, matching the constructor state, rather than an empty
     // list.
     FilterKeywords.Clear();
-    var viewData = new ReceiptsFilterKeywordViewData();
+    var viewData = new FilterViewModel();
     FilterKeywords.Add( viewData );
   }
 

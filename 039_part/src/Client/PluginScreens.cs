@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -95,6 +97,34 @@ internal class PluginScreens : IPluginInteractionController
         _reportBuilding?.Cancel();
         _reportBuilding = new CancellationTokenSource();
         return OpenedReport.BuildReportAsync(_reportBuilding.Token);
+    }
+
+    /// <summary>
+    /// Saves the minute around the moment (from half a minute before it) as the signed-in server's
+    /// archive export answers it (an MP4 file) into the user's videos folder.
+    /// </summary>
+    public void ExportArchive(DateTime time, Guid channelId)
+    {
+        CommandLineArgs args = CommandLineArgs.Create();
+        DateTime from = time.AddSeconds(-30);
+        string url = "http://" + args.Server + ":" + args.ServerPort + "/exportarchive?channelid=" + channelId
+            + "&fromtime=" + Uri.EscapeDataString(from.ToString("s")) + "&totime=" + Uri.EscapeDataString(from.AddMinutes(1).ToString("s"));
+        string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos), channelId + "_" + from.ToString("yyyyMMdd_HHmmss") + ".mp4");
+        Task.Run(() =>
+        {
+            try
+            {
+                using (var web = new WebClient { Credentials = new NetworkCredential(args.User, args.Password) })
+                {
+                    web.DownloadFile(url, file);
+                }
+                AppLog.Info("The archive of " + channelId + " is exported into " + file);
+            }
+            catch (Exception ex)
+            {
+                AppLog.LogException(ex, "The archive of " + channelId + " could not be exported");
+            }
+        });
     }
 
     public void CloseReport()

@@ -8,6 +8,8 @@ namespace GUISDK
         MoreItems,
         EndItems,
         CanBeCanceled = MoreItems,
-        EnoughItemsInRequest = EndItems
+        EnoughItemsInRequest = EndItems,
+        NoMoreItems = EndItems,
+        Updated = MoreItems
     }
 }

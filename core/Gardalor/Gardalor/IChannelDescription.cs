@@ -30,6 +30,9 @@ namespace Gardalor
         /// </summary>
         List<Guid> AttachedAnalysts { get; }
 
+        /// <summary>The ids of the event processors (outside systems) attached to the channel.</summary>
+        List<Guid> AttachedEventProcessors { get; }
+
         /// <summary>The settings of each of the device's streams.</summary>
         Dictionary<StreamTypes, Gardalor.Config.CameraStreamSettings> StreamsSettings { get; }
     }

@@ -11,5 +11,8 @@ namespace Gardalor.GUI
         event Action FullScreenClosed;
 
         void Present(FrameworkElement content, bool showTitle, bool showCloseButton, bool closeOnEscape);
+
+        /// <summary>Takes the element away without telling FullScreenClosed (its view is being torn down).</summary>
+        void Hide();
     }
 }

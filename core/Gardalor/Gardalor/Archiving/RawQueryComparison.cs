@@ -28,7 +28,7 @@ namespace Gardalor.Archiving
         /// <summary>
         /// Whether the event's field meets the condition. Field and value are compared as text (an enum
         /// as its number): Equal ignoring case, Like with % for any text and _ for one character, Contain
-        /// as a part of the field. An event without the field does not meet it.
+        /// as a part of the field, GreaterOrEqual and LessOrEqual as numbers. An event without the field does not meet it.
         /// </summary>
         public bool IsMatch(RawEvent rawEvent)
         {
@@ -46,6 +46,10 @@ namespace Gardalor.Archiving
                     return Regex.IsMatch(text, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 case ArchiveDbDataComparisonTypes.Contain:
                     return text.Contains(wanted);
+                case ArchiveDbDataComparisonTypes.GreaterOrEqual:
+                    return Convert.ToDouble(field.FieldInfo.GetValue(rawEvent), CultureInfo.InvariantCulture) >= Convert.ToDouble(Value, CultureInfo.InvariantCulture);
+                case ArchiveDbDataComparisonTypes.LessOrEqual:
+                    return Convert.ToDouble(field.FieldInfo.GetValue(rawEvent), CultureInfo.InvariantCulture) <= Convert.ToDouble(Value, CultureInfo.InvariantCulture);
                 default:
                     return string.Equals(text, wanted, StringComparison.OrdinalIgnoreCase);
             }
