@@ -72,8 +72,8 @@ static class ReceiptAmountParser
 
     static string SubstringToDigits(string substring)
     {
-        // Keeps at most two digits after the first dot: "12.345" gives "12.34", "12.5x" gives
-        // "12.5", "12.x" gives "12".
+        // Keeps at most two digits after the first dot: "12.345" gives "12.34", "12.5x" and "12.5"
+        // give "12.5", "12.x" gives "12".
         var indexOfCharForSplitting = substring.IndexOf('.');
         if (indexOfCharForSplitting == -1)
             return Regex.Match(substring, @"\d+").Value;
@@ -86,7 +86,7 @@ static class ReceiptAmountParser
         else if (indexOfCharForSplitting + 2 < substring.Length && char.IsDigit(substring[indexOfCharForSplitting + 2]))
             result = substring.Substring(0, indexOfCharForSplitting + 3);
         else
-            result = substring.Substring(0, indexOfCharForSplitting);
+            result = substring.Substring(0, Math.Min(indexOfCharForSplitting + 2, substring.Length));
         return result;
     }
 }

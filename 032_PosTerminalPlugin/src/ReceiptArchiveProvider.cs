@@ -163,7 +163,7 @@ internal class ReceiptArchiveProvider : IDisposable, IScrollableListViewArchiveP
             }
             else
             {
-                oldestTime = eventsFromArchive.First().RawEvent.EventTime;
+                oldestTime = eventsFromArchive.Last().RawEvent.EventTime;
             }
         }
 
