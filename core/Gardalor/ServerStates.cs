@@ -19,4 +19,13 @@ public enum ServerStates
     Disabled,
     /// <summary>The server has no licence (no key, or a key without one).</summary>
     NoLicense,
+    /// <summary>The server runs without a configuration.</summary>
+    NotConfigured,
+    /// <summary>The server's port is taken by another program.</summary>
+    PortAlreadyUsed,
+    Active = ReadyOk,
+    Unknown = Undefined,
+    IncorrectServerConfiguration = IncorrectConfig,
+    LicenseError = NoLicense,
+    ArchiveFilesCorrupted = DamagedArchiveFiles,
 }

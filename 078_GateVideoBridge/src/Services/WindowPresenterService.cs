@@ -41,7 +41,7 @@ namespace Gate.VideoBridge.Services
 
         private readonly RtChannelsProvider _rtChannelsProvider;
 
-        private readonly ArchiveFramesReceiverFabric _archiveFramesReceiverFabric;
+        private readonly ArchiveFramesReceiverFactory _archiveFramesReceiverFabric;
         private readonly ArchiveIntervalsProvider _archiveIntervalsProvider;
 
         private readonly IChannelsConfigReader _channelsConfigReader;
@@ -50,7 +50,7 @@ namespace Gate.VideoBridge.Services
         private readonly WindowClosingSynchronizer _windowClosingSynchronizer = new WindowClosingSynchronizer();
         private readonly WindowGeometryCorrector _windowGeometryCorrector = new WindowGeometryCorrector();
 
-        public WindowPresenterService(RtChannelsProvider rtChannelsProvider, ArchiveFramesReceiverFabric archiveFramesReceiverFabric, IChannelsConfigReader channelsConfigReader, IMultiServerConfigReader multiServerConfigReader, ArchiveIntervalsProvider archiveIntervalsProvider)
+        public WindowPresenterService(RtChannelsProvider rtChannelsProvider, ArchiveFramesReceiverFactory archiveFramesReceiverFabric, IChannelsConfigReader channelsConfigReader, IMultiServerConfigReader multiServerConfigReader, ArchiveIntervalsProvider archiveIntervalsProvider)
         {
             _rtChannelsProvider = rtChannelsProvider;
             _archiveFramesReceiverFabric = archiveFramesReceiverFabric;

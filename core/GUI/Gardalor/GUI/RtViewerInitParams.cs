@@ -5,15 +5,15 @@ namespace Gardalor.GUI
 {
     /// <summary>
     /// What a live video viewer shows: the channel, the stream it prefers and how it turns the picture.
-    /// Each screen that opens a viewer derives its own settings.
+    /// Each screen that opens a viewer derives its own settings, or takes these defaults.
     /// </summary>
-    public abstract class RtViewerInitParams : VideoViewerInitParams
+    public class RtViewerInitParams : VideoViewerInitParams
     {
         protected RtViewerInitParams()
         {
         }
 
-        protected RtViewerInitParams(ITimeZoneSettingsProvider timeZoneSettingsProvider)
+        public RtViewerInitParams(ITimeZoneSettingsProvider timeZoneSettingsProvider)
         {
             TimeZoneSettingsProvider = timeZoneSettingsProvider;
         }
