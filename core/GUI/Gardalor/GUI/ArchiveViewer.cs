@@ -23,9 +23,10 @@ namespace Gardalor.GUI
 
         public DateTime LastVideoComingFrameTime { get; private set; }
 
-        public void ApplySettings(ArchiveViewerSettings settings)
+        /// <summary>Takes the settings of an archive viewer (those of other viewers give it no receiver).</summary>
+        public void ApplySettings(VideoViewerSettings settings)
         {
-            Settings = settings;
+            Settings = settings as ArchiveViewerSettings;
         }
 
         public void Initialize(ArchiveViewerInitParams initParams)

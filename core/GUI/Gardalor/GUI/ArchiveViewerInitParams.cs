@@ -1,10 +1,14 @@
 using System;
+using Gardalor.Archiving;
 using Gardalor.Config;
 
 namespace Gardalor.GUI
 {
-    /// <summary>What an archive viewer shows of its channel and what it lets the user do.</summary>
-    public class ArchiveViewerInitParams
+    /// <summary>
+    /// What an archive viewer shows of its channel and what it lets the user do: its times in the
+    /// time zones given, its timeline from the archive intervals provider.
+    /// </summary>
+    public class ArchiveViewerInitParams : VideoViewerInitParams
     {
         public ArchiveViewerInitParams()
         {
@@ -17,7 +21,7 @@ namespace Gardalor.GUI
 
         public ITimeZoneSettingsProvider TimeZoneSettingsProvider { get; }
 
-        public Guid ChannelId { get; private set; }
+        public IArchiveIntervalsProvider ArchiveIntervalsProvider { get; set; }
 
         /// <summary>The channel's settings, once known.</summary>
         protected SecChannel ChDef { get; set; }
@@ -27,13 +31,11 @@ namespace Gardalor.GUI
             ChannelId = channelId;
         }
 
-        public virtual SecChannel SecChannel => ChDef;
+        public override SecChannel SecChannel => ChDef;
 
         public virtual bool IsArchiveDisabled => false;
 
         public virtual bool IsScreenshotEnable => true;
-
-        public virtual bool IsSoundReceivingEnabled => false;
 
         public virtual bool ArchiveExportAvailable => true;
 

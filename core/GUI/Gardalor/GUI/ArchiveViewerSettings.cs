@@ -3,7 +3,7 @@ using Gardalor.Archiving;
 namespace Gardalor.GUI
 {
     /// <summary>The options of an archive viewer and where it gets its frames and intervals.</summary>
-    public class ArchiveViewerSettings
+    public class ArchiveViewerSettings : VideoViewerSettings
     {
         public ArchiveViewerSettings(ArchiveFramesReceiverProvider framesReceiverProvider, IArchiveIntervalsProvider archiveIntervalsProvider)
         {
