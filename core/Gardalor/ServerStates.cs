@@ -23,8 +23,16 @@ public enum ServerStates
     /// <summary>The server is stopping, and stopped.</summary>
     Stopping,
     Stopped,
-    /// <summary>The server works (ReadyOk under the name its services check it by).</summary>
-    Active = ReadyOk,
+    /// <summary>The server runs without a configuration.</summary>
+    NotConfigured,
+    /// <summary>The server's port is taken by another program.</summary>
+    PortAlreadyUsed,
     AcceptingClients,
     ErrorStarting,
+    /// <summary>The server works (ReadyOk under the name its services check it by).</summary>
+    Active = ReadyOk,
+    Unknown = Undefined,
+    IncorrectServerConfiguration = IncorrectConfig,
+    LicenseError = NoLicense,
+    ArchiveFilesCorrupted = DamagedArchiveFiles,
 }
