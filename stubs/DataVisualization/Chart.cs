@@ -1,5 +1,6 @@
 // Stands in for the WPF Toolkit's Chart control (charting library not available here): a control
-// holding its axes and series; it draws nothing of its own.
+// holding its axes, series and the palette its data points take their styles from; it draws nothing
+// of its own.
 using System.Collections.ObjectModel;
 
 namespace System.Windows.Controls.DataVisualization.Charting
@@ -8,6 +9,8 @@ namespace System.Windows.Controls.DataVisualization.Charting
     {
         public Collection<LinearAxis> Axes { get; } = new Collection<LinearAxis>();
 
-        public Collection<LineSeries> Series { get; } = new Collection<LineSeries>();
+        public Collection<ISeries> Series { get; } = new Collection<ISeries>();
+
+        public Collection<ResourceDictionary> Palette { get; set; }
     }
 }

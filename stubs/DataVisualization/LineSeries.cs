@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace System.Windows.Controls.DataVisualization.Charting
 {
-    public class LineSeries : Control
+    public class LineSeries : Control, ISeries
     {
         public string IndependentValuePath { get; set; }
 

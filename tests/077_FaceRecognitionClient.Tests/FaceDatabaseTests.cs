@@ -24,7 +24,7 @@ namespace FaceRecognition.Client.Tests
             host.LoadPlugins(new[] { typeof(FaceContext).Assembly });
 
             Assert.Equal(new[] { "CompleteClient", "LightClient", "VisitorStatisticsClient" }, host.AnalystClients.Select(t => t.Name));
-            Assert.Equal(new[] { "CompleteFaceReport", "LightFaceReport" }, host.Reports.Select(t => t.Name));
+            Assert.Equal(new[] { "CompleteFaceReport", "LightFaceReport", "VisitorsReport" }, host.Reports.Select(t => t.Name));
             Assert.Equal(3, host.ClientMenuItems.Count);
             Assert.True(new CompleteFaceDatabaseToolPanelButton().HasActivePlugins(_system.ToolSet));
             Assert.False(new VisitorFaceDatabaseToolPanelButton().HasActivePlugins(_system.ToolSet));

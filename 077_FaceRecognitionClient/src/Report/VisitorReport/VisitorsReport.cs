@@ -13,7 +13,6 @@ namespace FaceRecognition.Client.Report.VisitorReport
     using FaceRecognition.Common;
     using FaceRecognition.Client.Common;
     using FaceRecognition.Commands;
-    using GUISDK.Dialogs;
     using GUISDK.Helpers;
     using GUISDK.Reports;
     using Localization;

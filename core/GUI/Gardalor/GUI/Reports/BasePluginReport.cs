@@ -18,6 +18,9 @@ namespace Gardalor.GUI.Reports
 
         public event Action SuccesCompleted;
 
+        /// <summary>The progress of a build that runs long, as the report counts it.</summary>
+        public event Action<double> ProgressChanged;
+
         public abstract Guid PluginId { get; }
 
         /// <summary>The text of the client's build button: "Build report" unless the report names its own.</summary>
@@ -67,6 +70,11 @@ namespace Gardalor.GUI.Reports
         protected void RaiseSuccesCompletedSync()
         {
             SuccesCompleted?.Invoke();
+        }
+
+        protected void RaiseProgressChangedSync(double progress)
+        {
+            ProgressChanged?.Invoke(progress);
         }
 
         /// <summary>Tells the user the message, over the window that holds the control.</summary>
