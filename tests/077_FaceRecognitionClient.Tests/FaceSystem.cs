@@ -12,13 +12,15 @@ namespace FaceRecognition.Client.Tests
 {
     /// <summary>
     /// What the client's face screens see of a system: one server with a camera of the complete
-    /// analyst and one of the light analyst, the face module's commands answered from a database in
-    /// memory (as the server's face module would), and the user's rights.
+    /// analyst and one of the light analyst (and, when asked, one of the visitor statistics analyst),
+    /// the face module's commands answered from a database in memory (as the server's face module
+    /// would), and the user's rights.
     /// </summary>
     internal class FaceSystem
     {
         public readonly Guid Complete = Guid.NewGuid();
         public readonly Guid Light = Guid.NewGuid();
+        public readonly Guid Lobby = Guid.NewGuid();
         public readonly Guid Server = Guid.NewGuid();
         public readonly List<FaceGroup> Groups = new List<FaceGroup>();
         public readonly Dictionary<Guid, FaceRecord> Records = new Dictionary<Guid, FaceRecord>();
@@ -27,11 +29,12 @@ namespace FaceRecognition.Client.Tests
         public readonly Mock<IPluginClientRights> Rights = new Mock<IPluginClientRights>();
         public Func<object, object> Failure = command => null;
 
-        public FaceSystem()
+        public FaceSystem(bool withVisitorStatistics = false)
         {
             Rights.Setup(r => r.CanUseDatabase).Returns(true);
             Rights.Setup(r => r.CanAccessEditingAnalystPluginsInClient).Returns(true);
-            var channels = new[] { Channel(Complete, "Entrance", ClientFaceUtils.CompleteAnalystId), Channel(Light, "Hall", ClientFaceUtils.LightAnalystId) };
+            var channels = new[] { Channel(Complete, "Entrance", ClientFaceUtils.CompleteAnalystId), Channel(Light, "Hall", ClientFaceUtils.LightAnalystId) }
+                .Concat(withVisitorStatistics ? new[] { Channel(Lobby, "Lobby", ClientFaceUtils.VisitorStatisticsId) } : new IChannelDescription[0]).ToArray();
             var root = new Mock<ISecObjectDescription>();
             root.Setup(r => r.GetAllChildrenChannelDescriptions()).Returns(channels.ToList());
             Root = root.Object;
