@@ -137,11 +137,16 @@ internal class ClientWindow : UserControl, IClientWindowContent
     {
         _reports.SelectedIndex = _pluginScreens.ReportTypes.ToList().IndexOf(report.GetType());
         _buildReport.Content = report.ButtonReportText;
-        _reportSettings.Content = report.GetSettingsControl();
-        report.SettingsChanged += delegate { _reportSettings.Content = report.GetSettingsControl(); };
-        _reportPresentation.Content = report.IsReportContentScrollDisabled
-            ? report.GetPresentationControl()
-            : new ScrollViewer { Content = report.GetPresentationControl() };
+        // A report that replaces its settings (another database chosen) may replace its presentation too.
+        Action showControls = () =>
+        {
+            _reportSettings.Content = report.GetSettingsControl();
+            _reportPresentation.Content = report.IsReportContentScrollDisabled
+                ? report.GetPresentationControl()
+                : new ScrollViewer { Content = report.GetPresentationControl() };
+        };
+        showControls();
+        report.SettingsChanged += showControls;
         _viewer.Visibility = Visibility.Collapsed;
         _reportView.Visibility = Visibility.Visible;
         if (report.IsAutoBuildReportAtStartup)
