@@ -125,7 +125,6 @@ namespace InteractiveSearch.Tests
         public void Dispose()
         {
             _server.Dispose();
-            Directory.Delete(_server.DataFolder, true);
         }
     }
 
