@@ -9,4 +9,7 @@ public interface ICameraAnalyser
     Task StartListeningAsync();
 
     Task StopListeningAsync();
+
+    /// <summary>The answer of the analytics server's analyst to a plug-in's command.</summary>
+    Task<object> ProcessAnalystCommandAsync(Gardalor.RealTimeFrameProviding.PluginChannelCommand pluginCommand);
 }

@@ -45,12 +45,21 @@ internal class ClientCommandsSender
         _asyncExecutor.ExecuteAsync(() => ExecuteCommandSync(channelCommand));
     }
 
+    /// <summary>A plug-in's command keeps the server's answer (its analyst's).</summary>
     public void ExecuteCommandSync(ChannelCommand channelCommand)
     {
-        var error = ArchiveConnection.SendRequest(
-            new ChannelCommandRequest(_serverUrls, channelCommand, _authInfo));
-        if (error != null)
+        try
+        {
+            object answer = ArchiveConnection.ExecuteRequest(
+                new ChannelCommandRequest(_serverUrls, channelCommand, _authInfo));
+            var pluginCommand = channelCommand as PluginChannelCommand;
+            if (pluginCommand != null)
+                pluginCommand.Answer = answer;
+        }
+        catch (Exception error)
+        {
             ErrorLogger.Log(error, "Command execution error.");
+        }
     }
 
     private void WorkFunc(ThreadArgs threadArgs)

@@ -67,6 +67,13 @@ public class ChannelAnalyser : IDisposable
         return analyser;
     }
 
+    /// <summary>The answer of the channel's analyst of the command's plug-in; null when none runs.</summary>
+    public object ProcessCommand(PluginChannelCommand command)
+    {
+        VideoAnalyst analyst = _analysts.Find(a => a.GetType().GUID == command.PluginId);
+        return analyst?.ProcessCommand(command.Command);
+    }
+
     public void Dispose()
     {
         foreach (VideoAnalyst analyst in _analysts)

@@ -14,7 +14,8 @@ using Gardalor.Services;
 /// attaches, created from the loaded plug-ins, handed its settings and started. Both raise their events
 /// into EventReceiver, which hands them on to the server's event listeners (CoreEventsDistributor); the
 /// analysts read the server's event archive. Each running channel is given out as a real-time camera
-/// channel, whose commands (events a client generates) go to the server's event listeners; no camera
+/// channel, whose commands (events a client generates) go to the server's event listeners and whose
+/// plug-in commands go to the channel's analysts (or its video-analytics server); no camera
 /// stream runs here. The archive writer is one of the listeners: it keeps the events their type saves.
 /// A channel whose bindings name a video-analytics server is analysed there instead: its camera
 /// analyser (ICameraAnalyserProvider) links it to that server, whose events it hands on to the same
@@ -140,13 +141,15 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 
     private void StartChannel(SecChannel channel, ChannelBindings bindings)
     {
-        _rtChannels[channel.Id] = new RealTimeCameraChannel(channel.Id, new ServerChannelCommandProcessor(_coreEventsDistributor)) { ChDef = channel };
+        var commandProcessor = new ServerChannelCommandProcessor(_coreEventsDistributor);
+        _rtChannels[channel.Id] = new RealTimeCameraChannel(channel.Id, commandProcessor) { ChDef = channel };
         if (bindings.IsUseRemoteVideoAnalyticsServer())
         {
             try
             {
                 ICameraAnalyser analyser = _services.GetService<ICameraAnalyserProvider>().CreateCameraAnalyser(channel);
                 _remoteAnalysers.Add(analyser);
+                commandProcessor.ProcessPluginCommand = command => analyser.ProcessAnalystCommandAsync(command).GetAwaiter().GetResult();
                 analyser.StartListeningAsync();
             }
             catch (Exception ex)
@@ -156,7 +159,9 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
         }
         else
         {
-            _analysers[channel.Id] = _analyserFactory.CreateChannelAnalyser(channel, EventReceiver, ChannelInServerType.Normal, true);
+            ChannelAnalyser channelAnalyser = _analyserFactory.CreateChannelAnalyser(channel, EventReceiver, ChannelInServerType.Normal, true);
+            _analysers[channel.Id] = channelAnalyser;
+            commandProcessor.ProcessPluginCommand = channelAnalyser.ProcessCommand;
         }
         foreach (Guid processorId in channel.AttachedEventProcessors)
         {

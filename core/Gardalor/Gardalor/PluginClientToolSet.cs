@@ -66,7 +66,7 @@ namespace Gardalor
 
         /// <summary>
         /// Sends the command to each channel that runs (wrapped as a PluginChannelCommand for the plug-in);
-        /// the answer of each is the channel's id. A channel that does not run is left out.
+        /// the answer of each is its analyst's answer. A channel that does not run is left out.
         /// </summary>
         public Dictionary<Guid, object> SendChannelsCommand(Guid pluginId, List<Guid> channelIds, object command)
         {
@@ -78,8 +78,9 @@ namespace Gardalor
                 {
                     continue;
                 }
-                channel.ExecCommand(new PluginChannelCommand(pluginId, channelId, command), false);
-                answers[channelId] = channelId;
+                var pluginCommand = new PluginChannelCommand(pluginId, channelId, command);
+                channel.ExecCommand(pluginCommand, false);
+                answers[channelId] = pluginCommand.Answer;
             }
             return answers;
         }

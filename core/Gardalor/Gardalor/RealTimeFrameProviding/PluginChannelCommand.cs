@@ -16,5 +16,8 @@ namespace Gardalor.RealTimeFrameProviding
         public Guid PluginId { get; set; }
 
         public object Command { get; set; }
+
+        /// <summary>The analyst's answer, set where the command is carried out (the server, then the client from the server's answer).</summary>
+        public object Answer { get; set; }
     }
 }

@@ -2,8 +2,9 @@ namespace Gardalor.RealTimeFrameProviding
 {
     /// <summary>
     /// Carries out the commands to a channel the server runs: an event a client generates on the
-    /// channel is handed on to the server's event listeners. Commands to the camera itself are only
-    /// logged, as no camera stream runs here.
+    /// channel is handed on to the server's event listeners; a plug-in's command goes to the channel's
+    /// analyst, whose answer the command keeps. Commands to the camera itself are only logged, as no
+    /// camera stream runs here.
     /// </summary>
     public class ServerChannelCommandProcessor : CommandProcessor
     {
@@ -14,8 +15,17 @@ namespace Gardalor.RealTimeFrameProviding
             _coreEventsDistributor = coreEventsDistributor;
         }
 
+        /// <summary>The channel's analysis that answers a plug-in's command.</summary>
+        public System.Func<PluginChannelCommand, object> ProcessPluginCommand { get; set; }
+
         public override void ExecCommand(ChannelCommand command, bool executeAsync = true)
         {
+            var pluginCommand = command as PluginChannelCommand;
+            if (pluginCommand != null && ProcessPluginCommand != null)
+            {
+                pluginCommand.Answer = ProcessPluginCommand(pluginCommand);
+                return;
+            }
             var generateEventCommand = command as GenerateEventCommand;
             if (generateEventCommand == null)
             {

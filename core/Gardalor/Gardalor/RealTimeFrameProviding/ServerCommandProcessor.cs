@@ -30,7 +30,12 @@ namespace Gardalor.RealTimeFrameProviding
             }
             else
             {
-                ArchiveConnection.ExecuteRequest(request);
+                object answer = ArchiveConnection.ExecuteRequest(request);
+                var pluginCommand = command as PluginChannelCommand;
+                if (pluginCommand != null)
+                {
+                    pluginCommand.Answer = answer;
+                }
             }
         }
     }
