@@ -24,6 +24,7 @@ public class ServerArchive : IService, IStartable, ArchiveFramesReceiverFactory,
 
     private readonly IServerSettingsCache _serverSettingsCache;
     private ArchiveDriveSource _archive;
+    private BackupManager _backupManager;
 
     public ServerArchive(IServerSettingsCache serverSettingsCache, ILicenseParametersReader licenseParametersReader, CoreEventsDistributor coreEventsDistributor)
     {
@@ -55,10 +56,13 @@ public class ServerArchive : IService, IStartable, ArchiveFramesReceiverFactory,
         var archive = new ArchiveDriveSource(archiveConfig);
         ArchiveHelper.LoadLogicDrivesFromDisks(archive, this, drives, drives, foundDriveGuids, foundDriveNames, archiveConfig, MainRingId);
         _archive = archive;
+        _backupManager = new BackupManager(new GbakDatabaseBackup(archive, archiveConfig, driveService), archive);
+        _backupManager.Start();
     }
 
     public void Stop()
     {
+        _backupManager?.StopAndJoin(5000);
         _archive?.Stop(5000);
     }
 
