@@ -2,7 +2,8 @@
 // HttpListener doesn't accept web sockets). It listens on one address and port, reads each HTTP request,
 // answers an upgrade to a web socket on the given path with 101 and hands the socket, made by the served
 // System.Net.WebSockets.WebSocketProtocol package, with the request's headers and the client's end point
-// to the accept handler; any other request gets 404 and is closed.
+// to the accept handler; any other request gets 404 and is closed, an upgrade the optional authorize
+// check refuses gets 401. ReceiveMessageAsync reads one whole message from such a socket.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +12,7 @@ using System.Net.Sockets;
 using System.Net.WebSockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Stubs.OwinWebSocketHost
@@ -20,12 +22,15 @@ namespace Stubs.OwinWebSocketHost
         private readonly TcpListener _listener;
         private readonly string _path;
         private readonly Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> _accept;
+        private readonly Func<IReadOnlyDictionary<string, string>, bool> _authorize;
 
-        public WebSocketListener(string address, int port, string path, Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> accept)
+        public WebSocketListener(string address, int port, string path, Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> accept,
+            Func<IReadOnlyDictionary<string, string>, bool> authorize = null)
         {
             _listener = new TcpListener(IPAddress.Parse(address), port);
             _path = path;
             _accept = accept;
+            _authorize = authorize ?? (headers => true);
         }
 
         public int Port
@@ -42,6 +47,25 @@ namespace Stubs.OwinWebSocketHost
         public void Dispose()
         {
             _listener.Stop();
+        }
+
+        /// <summary>One whole message from the socket (its type and bytes, frames joined); null when the peer closes.</summary>
+        public static async Task<Tuple<WebSocketMessageType, byte[]>> ReceiveMessageAsync(WebSocket socket)
+        {
+            var message = new MemoryStream();
+            var buffer = new byte[65536];
+            WebSocketReceiveResult result;
+            do
+            {
+                result = await socket.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
+                if (result.MessageType == WebSocketMessageType.Close)
+                {
+                    return null;
+                }
+                message.Write(buffer, 0, result.Count);
+            }
+            while (!result.EndOfMessage);
+            return Tuple.Create(result.MessageType, message.ToArray());
         }
 
         private async Task AcceptLoopAsync()
@@ -74,6 +98,11 @@ namespace Stubs.OwinWebSocketHost
                 if (!string.Equals(target, _path, StringComparison.OrdinalIgnoreCase) || !headers.TryGetValue("Sec-WebSocket-Key", out key))
                 {
                     WriteText(stream, "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    return;
+                }
+                if (!_authorize(headers))
+                {
+                    WriteText(stream, "HTTP/1.1 401 Unauthorized\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
                     return;
                 }
                 string accept;

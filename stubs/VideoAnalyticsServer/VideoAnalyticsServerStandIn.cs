@@ -5,13 +5,12 @@
 // subscribes the connection to the camera it names; binary messages are the camera's frames and are
 // counted. It analyses nothing itself: RaiseEvent raises an event on every subscribed camera, sent as
 // the analytics server sends its events (ProcessCoreEvent, the event in a SuccessResponse, JSON with
-// type names).
+// type names). The web socket is the OwinWebSocketHost stand-in's listener's.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Security.Cryptography;
+using System.Net.WebSockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -22,6 +21,7 @@ using Gardalor.Util;
 using Gardalor.VideoAnalyticsServer;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Stubs.OwinWebSocketHost;
 
 namespace Stubs.VideoAnalyticsServer
 {
@@ -33,21 +33,22 @@ namespace Stubs.VideoAnalyticsServer
             Binder = new TypeNameAssemblyExcludingSerializationBinder()
         };
 
-        private readonly TcpListener _listener;
-        private readonly string _authorization;
-        private readonly List<Tuple<Stream, Guid>> _subscriptions = new List<Tuple<Stream, Guid>>();
+        private readonly WebSocketListener _listener;
+        private readonly List<Tuple<WebSocket, Guid>> _subscriptions = new List<Tuple<WebSocket, Guid>>();
         private int _framesReceived;
 
         public VideoAnalyticsServerStandIn(int port, string login, string password)
         {
-            _authorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(login + ":" + password));
-            _listener = new TcpListener(IPAddress.Loopback, port);
+            string authorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(login + ":" + password));
+            _listener = new WebSocketListener("127.0.0.1", port, "/ws", ServeAsync,
+                headers => headers.TryGetValue("Authorization", out string value) && value == authorization);
             _listener.Start();
-            Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
-            Task.Run(AcceptAsync);
         }
 
-        public int Port { get; }
+        public int Port
+        {
+            get { return _listener.Port; }
+        }
 
         /// <summary>The commands the servers sent, as JSON.</summary>
         public List<string> Commands { get; } = new List<string>();
@@ -72,13 +73,13 @@ namespace Stubs.VideoAnalyticsServer
         /// <summary>Raises the event on every subscribed camera; answers how many got it.</summary>
         public int RaiseEvent(RawEvent rawEvent)
         {
-            List<Tuple<Stream, Guid>> subscriptions;
+            List<Tuple<WebSocket, Guid>> subscriptions;
             lock (_subscriptions)
             {
-                subscriptions = new List<Tuple<Stream, Guid>>(_subscriptions);
+                subscriptions = new List<Tuple<WebSocket, Guid>>(_subscriptions);
             }
             int sent = 0;
-            foreach (Tuple<Stream, Guid> subscription in subscriptions)
+            foreach (Tuple<WebSocket, Guid> subscription in subscriptions)
             {
                 var serverEvent = new VideoAnalyticsServerEvent
                 {
@@ -90,7 +91,7 @@ namespace Stubs.VideoAnalyticsServer
                     Send(subscription.Item1, Response(Guid.NewGuid(), CommandType.ProcessCoreEvent, Encoding.UTF8.GetBytes(content)));
                     sent++;
                 }
-                catch (IOException)
+                catch (Exception ex) when (ex is IOException || ex is WebSocketException || ex is ObjectDisposedException)
                 {
                 }
             }
@@ -99,71 +100,39 @@ namespace Stubs.VideoAnalyticsServer
 
         public void Dispose()
         {
-            _listener.Stop();
+            _listener.Dispose();
         }
 
-        private async Task AcceptAsync()
+        private async Task ServeAsync(WebSocket socket, IReadOnlyDictionary<string, string> headers, IPEndPoint client)
         {
-            while (true)
+            try
             {
-                TcpClient client;
-                try
-                {
-                    client = await _listener.AcceptTcpClientAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                Task.Run(() => Serve(client));
+                await Receive(socket);
             }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            using (client)
-            using (NetworkStream stream = client.GetStream())
+            catch (Exception ex) when (ex is IOException || ex is WebSocketException)
             {
-                try
+            }
+            finally
+            {
+                lock (_subscriptions)
                 {
-                    if (Handshake(stream))
-                    {
-                        Receive(stream);
-                    }
-                }
-                catch (IOException)
-                {
-                }
-                finally
-                {
-                    lock (_subscriptions)
-                    {
-                        _subscriptions.RemoveAll(subscription => subscription.Item1 == stream);
-                    }
+                    _subscriptions.RemoveAll(subscription => subscription.Item1 == socket);
                 }
             }
         }
 
-        private void Receive(Stream stream)
+        private async Task Receive(WebSocket socket)
         {
-            while (true)
+            Tuple<WebSocketMessageType, byte[]> message;
+            while ((message = await WebSocketListener.ReceiveMessageAsync(socket)) != null)
             {
-                int opcode;
-                byte[] payload = ReadMessage(stream, out opcode);
-                if (payload == null || opcode == 8)
+                if (message.Item1 == WebSocketMessageType.Binary)
                 {
-                    return;
-                }
-                if (opcode == 2)
-                {
+                    // Frames are counted.
                     Interlocked.Increment(ref _framesReceived);
-                }
-                if (opcode != 1)
-                {
-                    // Frames are counted; pings and pongs need no answer.
                     continue;
                 }
-                string json = Encoding.UTF8.GetString(payload);
+                string json = Encoding.UTF8.GetString(message.Item2);
                 lock (Commands)
                 {
                     Commands.Add(json);
@@ -174,10 +143,10 @@ namespace Stubs.VideoAnalyticsServer
                 {
                     lock (_subscriptions)
                     {
-                        _subscriptions.Add(Tuple.Create(stream, Guid.Parse((string)command["SubscribeEventsParams"]["CameraId"])));
+                        _subscriptions.Add(Tuple.Create(socket, Guid.Parse((string)command["SubscribeEventsParams"]["CameraId"])));
                     }
                 }
-                Send(stream, Response(Guid.Parse(command.Value<string>("RequestId")), commandType, null));
+                Send(socket, Response(Guid.Parse(command.Value<string>("RequestId")), commandType, null));
             }
         }
 
@@ -187,140 +156,12 @@ namespace Stubs.VideoAnalyticsServer
             return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(response));
         }
 
-        private bool Handshake(Stream stream)
-        {
-            var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            string line;
-            while (!string.IsNullOrEmpty(line = ReadLine(stream)))
-            {
-                int colon = line.IndexOf(':');
-                if (colon > 0)
-                {
-                    headers[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
-                }
-            }
-            string authorization;
-            if (!headers.TryGetValue("Authorization", out authorization) || authorization != _authorization)
-            {
-                WriteAscii(stream, "HTTP/1.1 401 Unauthorized\r\nContent-Length: 0\r\n\r\n");
-                return false;
-            }
-            string accept;
-            using (SHA1 sha1 = SHA1.Create())
-            {
-                accept = Convert.ToBase64String(sha1.ComputeHash(Encoding.ASCII.GetBytes(headers["Sec-WebSocket-Key"] + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
-            }
-            WriteAscii(stream, "HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
-            return true;
-        }
-
-        private static string ReadLine(Stream stream)
-        {
-            var line = new StringBuilder();
-            int b;
-            while ((b = stream.ReadByte()) >= 0 && b != '\n')
-            {
-                if (b != '\r')
-                {
-                    line.Append((char)b);
-                }
-            }
-            return line.ToString();
-        }
-
-        private static void WriteAscii(Stream stream, string text)
-        {
-            byte[] data = Encoding.ASCII.GetBytes(text);
-            stream.Write(data, 0, data.Length);
-        }
-
-        /// <summary>One whole message from the client (masked frames joined); null when the socket ends.</summary>
-        private static byte[] ReadMessage(Stream stream, out int opcode)
-        {
-            opcode = 0;
-            var message = new MemoryStream();
-            while (true)
-            {
-                byte[] head = ReadExactly(stream, 2);
-                if (head == null)
-                {
-                    return null;
-                }
-                if ((head[0] & 0x0F) != 0)
-                {
-                    opcode = head[0] & 0x0F;
-                }
-                long length = head[1] & 0x7F;
-                if (length >= 126)
-                {
-                    byte[] extended = ReadExactly(stream, length == 126 ? 2 : 8);
-                    length = 0;
-                    foreach (byte b in extended)
-                    {
-                        length = (length << 8) | b;
-                    }
-                }
-                byte[] mask = (head[1] & 0x80) != 0 ? ReadExactly(stream, 4) : null;
-                byte[] payload = ReadExactly(stream, (int)length);
-                if (payload == null)
-                {
-                    return null;
-                }
-                for (int i = 0; mask != null && i < payload.Length; i++)
-                {
-                    payload[i] ^= mask[i % 4];
-                }
-                message.Write(payload, 0, payload.Length);
-                if ((head[0] & 0x80) != 0)
-                {
-                    return message.ToArray();
-                }
-            }
-        }
-
-        private static byte[] ReadExactly(Stream stream, int count)
-        {
-            var data = new byte[count];
-            int read = 0;
-            while (read < count)
-            {
-                int n = stream.Read(data, read, count - read);
-                if (n <= 0)
-                {
-                    return null;
-                }
-                read += n;
-            }
-            return data;
-        }
-
         /// <summary>Sends a text message (the answers and events are JSON).</summary>
-        private static void Send(Stream stream, byte[] payload)
+        private static void Send(WebSocket socket, byte[] payload)
         {
-            var frame = new MemoryStream();
-            frame.WriteByte(0x81);
-            if (payload.Length < 126)
+            lock (socket)
             {
-                frame.WriteByte((byte)payload.Length);
-            }
-            else if (payload.Length <= ushort.MaxValue)
-            {
-                frame.WriteByte(126);
-                frame.WriteByte((byte)(payload.Length >> 8));
-                frame.WriteByte((byte)payload.Length);
-            }
-            else
-            {
-                frame.WriteByte(127);
-                for (int shift = 56; shift >= 0; shift -= 8)
-                {
-                    frame.WriteByte((byte)((long)payload.Length >> shift));
-                }
-            }
-            frame.Write(payload, 0, payload.Length);
-            lock (stream)
-            {
-                stream.Write(frame.ToArray(), 0, (int)frame.Length);
+                socket.SendAsync(new ArraySegment<byte>(payload), WebSocketMessageType.Text, true, CancellationToken.None).GetAwaiter().GetResult();
             }
         }
     }
