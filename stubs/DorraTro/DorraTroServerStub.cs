@@ -6,11 +6,9 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Stubs.HttpStandIn;
+using static Stubs.HttpStandIn.HttpStandInListener;
 
 namespace Stubs.DorraTro
 {
@@ -18,7 +16,7 @@ namespace Stubs.DorraTro
     {
         private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
 
-        private readonly HttpListener _listener = new HttpListener();
+        private readonly HttpStandInListener _listener;
         private readonly Dictionary<string, string> _passwords = new Dictionary<string, string>();
         private readonly HashSet<string> _tokens = new HashSet<string>();
         private readonly List<JObject> _events = new List<JObject>();
@@ -26,16 +24,20 @@ namespace Stubs.DorraTro
 
         public DorraTroServerStub()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
-            _listener.Start();
-            Task.Run(ServeAsync);
+            _listener = new HttpStandInListener(0, context =>
+            {
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception ex)
+                {
+                    WriteJson(context.Response, 500, new JObject { ["error"] = ex.Message });
+                }
+            });
         }
 
-        public int Port { get; }
+        public int Port => _listener.Port;
 
         /// <summary>
         /// The JSON array answered for api/rooms/withDevices.
@@ -65,32 +67,7 @@ namespace Stubs.DorraTro
 
         public void Dispose()
         {
-            _listener.Close();
-        }
-
-        private async Task ServeAsync()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await _listener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                try
-                {
-                    Answer(context);
-                }
-                catch (Exception ex)
-                {
-                    Write(context.Response, 500, new JObject { ["error"] = ex.Message });
-                }
-            }
+            _listener.Dispose();
         }
 
         private void Answer(HttpListenerContext context)
@@ -108,7 +85,7 @@ namespace Stubs.DorraTro
                 string login = (string)body["login"];
                 if (login == null || !_passwords.TryGetValue(login, out string password) || password != (string)body["password"])
                 {
-                    Write(context.Response, 401, new JObject { ["error"] = "Wrong login or password" });
+                    WriteJson(context.Response, 401, new JObject { ["error"] = "Wrong login or password" });
                     return;
                 }
 
@@ -118,7 +95,7 @@ namespace Stubs.DorraTro
                     _tokens.Add(token);
                 }
 
-                Write(context.Response, 200, new JObject { ["token"] = token });
+                WriteJson(context.Response, 200, new JObject { ["token"] = token });
                 return;
             }
 
@@ -130,23 +107,23 @@ namespace Stubs.DorraTro
 
             if (!signedIn)
             {
-                Write(context.Response, 401, new JObject { ["error"] = "Token expired" });
+                WriteJson(context.Response, 401, new JObject { ["error"] = "Token expired" });
                 return;
             }
 
             if (request.HttpMethod == "GET" && path == "/api/rooms/withDevices")
             {
-                Write(context.Response, 200, JToken.Parse(RoomsJson));
+                WriteJson(context.Response, 200, JToken.Parse(RoomsJson));
                 return;
             }
 
             if (request.HttpMethod == "GET" && path == "/api/eventsystem")
             {
-                Write(context.Response, 200, EventsPage(request));
+                WriteJson(context.Response, 200, EventsPage(request));
                 return;
             }
 
-            Write(context.Response, 404, new JObject { ["error"] = "Not found" });
+            WriteJson(context.Response, 404, new JObject { ["error"] = "Not found" });
         }
 
         private JObject EventsPage(HttpListenerRequest request)
@@ -177,16 +154,6 @@ namespace Stubs.DorraTro
         private static DateTime ParseTime(string text)
         {
             return DateTime.ParseExact(text, TimeFormat, CultureInfo.InvariantCulture);
-        }
-
-        private static void Write(HttpListenerResponse response, int statusCode, JToken body)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
-            response.StatusCode = statusCode;
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
     }
 }

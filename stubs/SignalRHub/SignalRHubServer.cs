@@ -7,38 +7,27 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Stubs.HttpStandIn;
 
 namespace Stubs.SignalRHub
 {
     public sealed class SignalRHubServer : IDisposable
     {
-        private readonly HttpListener _listener = new HttpListener();
+        private readonly HttpStandInListener _listener;
         private readonly Dictionary<string, Connection> _connections = new Dictionary<string, Connection>();
         private readonly object _sync = new object();
 
         public SignalRHubServer(int port = 0)
         {
-            if (port == 0)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
-
-            Port = port;
-            _listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
-            _listener.Start();
-            Task.Run(ServeAsync);
+            _listener = new HttpStandInListener(port, context => Task.Run(() => AnswerAsync(context)));
         }
 
-        public int Port { get; }
+        public int Port => _listener.Port;
 
         /// <summary>"user:password" that requests must carry as basic credentials; null lets every request in.</summary>
         public string Credentials { get; set; }
@@ -71,25 +60,7 @@ namespace Stubs.SignalRHub
 
         public void Dispose()
         {
-            _listener.Close();
-        }
-
-        private async Task ServeAsync()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await _listener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                Task.Run(() => AnswerAsync(context));
-            }
+            _listener.Dispose();
         }
 
         private async Task AnswerAsync(HttpListenerContext context)
@@ -190,12 +161,7 @@ namespace Stubs.SignalRHub
 
         public static void Write(HttpListenerResponse response, int statusCode, JToken body)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
-            response.StatusCode = statusCode;
-            response.ContentType = "application/json; charset=UTF-8";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
+            HttpStandInListener.WriteJson(response, statusCode, body, "application/json; charset=UTF-8");
         }
 
         private sealed class Connection

@@ -8,11 +8,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
+using Stubs.HttpStandIn;
 
 namespace Stubs.SoapService
 {
@@ -21,7 +21,7 @@ namespace Stubs.SoapService
         private static readonly XNamespace Soap11 = "http://schemas.xmlsoap.org/soap/envelope/";
         private static readonly XNamespace Soap12 = "http://www.w3.org/2003/05/soap-envelope";
 
-        private readonly HttpListener _listener = new HttpListener();
+        private readonly HttpStandInListener _listener;
         private readonly Func<SoapRequest, XElement> _handler;
         private readonly Func<string, bool> _requireBasic;
 
@@ -34,27 +34,27 @@ namespace Stubs.SoapService
         {
             _handler = handler;
             _requireBasic = requireBasic ?? (path => false);
-            if (port == 0)
+            _listener = new HttpStandInListener(port, context => Task.Run(() =>
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
-
-            Port = port;
-            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            _listener.Start();
-            Task.Run(ServeAsync);
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine("SOAP stand-in: " + ex.Message);
+                    context.Response.Abort();
+                }
+            }));
         }
 
-        public int Port { get; }
+        public int Port => _listener.Port;
 
         public string Url => "http://127.0.0.1:" + Port;
 
         public void Dispose()
         {
-            _listener.Close();
+            _listener.Dispose();
         }
 
         /// <summary>
@@ -96,35 +96,6 @@ namespace Stubs.SoapService
             }
 
             return element;
-        }
-
-        private async Task ServeAsync()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await _listener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                Task.Run(() =>
-                {
-                    try
-                    {
-                        Answer(context);
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.Error.WriteLine("SOAP stand-in: " + ex.Message);
-                        context.Response.Abort();
-                    }
-                });
-            }
         }
 
         private void Answer(HttpListenerContext context)

@@ -6,11 +6,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Stubs.HttpStandIn;
+using static Stubs.HttpStandIn.HttpStandInListener;
 
 namespace Stubs.ZkBioSecurity
 {
@@ -18,7 +16,7 @@ namespace Stubs.ZkBioSecurity
     {
         private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
 
-        private readonly HttpListener _listener = new HttpListener();
+        private readonly HttpStandInListener _listener;
         private readonly Dictionary<string, List<JObject>> _lists = new Dictionary<string, List<JObject>>
         {
             { "/api/device/accList", new List<JObject>() },
@@ -31,21 +29,20 @@ namespace Stubs.ZkBioSecurity
         public ZkBioSecurityServerStub(string accessToken, int port = 0)
         {
             AccessToken = accessToken;
-            if (port == 0)
+            _listener = new HttpStandInListener(port, context =>
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
-
-            Port = port;
-            _listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
-            _listener.Start();
-            Task.Run(ServeAsync);
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception ex)
+                {
+                    WriteJson(context.Response, 500, new JObject { ["code"] = -1, ["message"] = ex.Message });
+                }
+            });
         }
 
-        public int Port { get; }
+        public int Port => _listener.Port;
 
         public string AccessToken { get; }
 
@@ -74,7 +71,7 @@ namespace Stubs.ZkBioSecurity
 
         public void Dispose()
         {
-            _listener.Close();
+            _listener.Dispose();
         }
 
         private void Add(string list, JObject item)
@@ -82,31 +79,6 @@ namespace Stubs.ZkBioSecurity
             lock (_sync)
             {
                 _lists[list].Add(item);
-            }
-        }
-
-        private async Task ServeAsync()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await _listener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                try
-                {
-                    Answer(context);
-                }
-                catch (Exception ex)
-                {
-                    Write(context.Response, 500, new JObject { ["code"] = -1, ["message"] = ex.Message });
-                }
             }
         }
 
@@ -121,13 +93,13 @@ namespace Stubs.ZkBioSecurity
 
             if (request.HttpMethod != "GET" || !_lists.ContainsKey(path))
             {
-                Write(context.Response, 404, new JObject { ["code"] = -1, ["message"] = "Not found" });
+                WriteJson(context.Response, 404, new JObject { ["code"] = -1, ["message"] = "Not found" });
                 return;
             }
 
             if (request.QueryString["access_token"] != AccessToken)
             {
-                Write(context.Response, 200, new JObject { ["code"] = -3, ["message"] = "Invalid access token" });
+                WriteJson(context.Response, 200, new JObject { ["code"] = -3, ["message"] = "Invalid access token" });
                 return;
             }
 
@@ -150,7 +122,7 @@ namespace Stubs.ZkBioSecurity
                 }).ToList();
             }
 
-            Write(context.Response, 200, new JObject
+            WriteJson(context.Response, 200, new JObject
             {
                 ["code"] = 0,
                 ["message"] = "success",
@@ -161,16 +133,6 @@ namespace Stubs.ZkBioSecurity
         private static DateTime ParseTime(string text)
         {
             return DateTime.ParseExact(text, TimeFormat, CultureInfo.InvariantCulture);
-        }
-
-        private static void Write(HttpListenerResponse response, int statusCode, JToken body)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
-            response.StatusCode = statusCode;
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
     }
 }
