@@ -72,6 +72,11 @@ namespace Gardalor010.Tests
             return _server.Host.ServiceLocator.GetService<T>();
         }
 
+        public void ChangeStoredConfig(Action<CommonConfig> change)
+        {
+            _server.ChangeStoredConfig(change);
+        }
+
         /// <summary>Sends the request to the server and returns what it answers.</summary>
         public List<object> Send(Request request)
         {

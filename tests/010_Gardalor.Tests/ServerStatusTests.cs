@@ -163,11 +163,11 @@ namespace Gardalor010.Tests
                 // On an archive server the command is refused.
                 Assert.Contains("archive server", Refusal(port, AuthInfo.CreateFromStrings("system", "secret"), camera));
 
-                var controller = server.Get<ICommonConfigController>();
-                CommonConfig config = controller.GetCommonConfig();
-                config.GetServer(GlobalSettings.GetServerId()).IsVideoAnalyticsServerRole = true;
-                config.ChannelsBindings[ServerOf010.ChannelId].VideoAnalyticsServerId = GlobalSettings.GetServerId();
-                controller.SetCommonConfig(config);
+                server.ChangeStoredConfig(config =>
+                {
+                    config.GetServer(GlobalSettings.GetServerId()).IsVideoAnalyticsServerRole = true;
+                    config.ChannelsBindings[ServerOf010.ChannelId].VideoAnalyticsServerId = GlobalSettings.GetServerId();
+                });
                 Assert.Contains("Access denied", Refusal(port, ServerOf010.Admin, camera));
 
                 using (WebSocketConnection connection = Connect(port, AuthInfo.CreateFromStrings("system", "secret")))
@@ -175,7 +175,7 @@ namespace Gardalor010.Tests
                     var command = new CreateVideoAnalyticsServerCameraCommand { RequestId = Guid.NewGuid(), CommandType = CommandType.CreateVideoAnalyticsServerCamera, CameraInfo = camera };
                     Assert.Equal(MessageCode.Ok, connection.SendCommandAsync(command).Result.MessageCode);
                 }
-                SecChannel taken = controller.GetCommonConfig().ChannelsConfig.SecChannels.Single();
+                SecChannel taken = server.Get<ICommonConfigReader>().GetCommonConfig().ChannelsConfig.SecChannels.Single();
                 Assert.Equal("VideoAnalyticsServerCamera", taken.Name);
                 Assert.Equal(5, taken.AnalyzeTemp);
             }
@@ -186,7 +186,6 @@ namespace Gardalor010.Tests
         {
             int port = NativeRequestsTests.FreePort();
             DebugParams.Instance.DebugServerParams.WebSocketPort = port;
-            TestConfigStorage.StorageLocation = new ServerLocation("127.0.0.1", port, 0);
             using (var server = new ServerOf010(config =>
             {
                 UserGroup group = config.Users.Single().Group;
@@ -267,38 +266,6 @@ namespace Gardalor010.Tests
         public override object GetAdditionalInfo(object[] args)
         {
             return "echo " + args[0];
-        }
-    }
-
-    /// <summary>
-    /// The server's config storage (062_ConfigStorage) as the tests need it: it tells the storage location a test
-    /// sets, and stores the configs saved to it.
-    /// </summary>
-    [RequestProcessorRegInfo(NeedAuth = false, NeedConfig = false, NeedLicense = false)]
-    internal class TestConfigStorage : SingleObjectRequestProcessor<GetStorageLocationRequest, ServerLocation>
-    {
-        public static ServerLocation StorageLocation { get; set; }
-
-        protected override ServerLocation ProcessAndGetResult(GetStorageLocationRequest request)
-        {
-            return StorageLocation;
-        }
-    }
-
-    [RequestProcessorRegInfo(NeedAuth = false, NeedConfig = false, NeedLicense = false)]
-    internal class TestConfigSaving : SingleObjectRequestProcessor<SaveConfigRequest, object>
-    {
-        private readonly ICommonConfigController _commonConfigController;
-
-        public TestConfigSaving(ICommonConfigController commonConfigController)
-        {
-            _commonConfigController = commonConfigController;
-        }
-
-        protected override object ProcessAndGetResult(SaveConfigRequest request)
-        {
-            _commonConfigController.SetCommonConfig(request.CommonConfig);
-            return true;
         }
     }
 }

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using Gardalor;
+using Gardalor.ClientServer;
 using Gardalor.Config;
 using Xunit;
 
@@ -65,6 +68,35 @@ namespace Server.Tests
                 config.Servers.Add(new SecServer { Id = Guid.NewGuid(), Ip = Settings.Address, Port = Settings.Port });
             }
             new CommonConfigController().SetCommonConfig(config);
+        }
+
+        /// <summary>
+        /// Changes the config in the server's config storage as the configurator does (with the system account) and
+        /// waits (up to 20 s) until the server runs with it: the server takes its config from the storage every 5 s.
+        /// </summary>
+        public void ChangeStoredConfig(Action<CommonConfig> change)
+        {
+            var reader = Host.ServiceLocator.GetService<ICommonConfigReader>();
+            CommonConfig running = reader.GetCommonConfig();
+            AuthInfo system = AuthInfo.CreateFromStrings(running.SuperUser, running.SuperPass);
+            CommonConfig config = (CommonConfig)Ask(new GetConfigForConfigureRequest(null, system));
+            change(config);
+            Ask(new SaveConfigRequest(null, system, config));
+            Guid saved = ((CommonConfig)Ask(new GetConfigForConfigureRequest(null, system))).RevId;
+            var watch = Stopwatch.StartNew();
+            while (reader.GetCommonConfig().RevId != saved && watch.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                Thread.Sleep(100);
+            }
+        }
+
+        private object Ask(Request request)
+        {
+            request.ServerUrls = new ServerUrls(Url);
+            using (var connection = new ArchiveConnection(request))
+            {
+                return connection.ReceiveObject();
+            }
         }
 
         public TestServer Start()

@@ -30,15 +30,10 @@ namespace MessengerBotIntegration.Tests
             config.UserGroups.Add(Admins);
             config.Users.Add(new User { Id = Guid.NewGuid(), Name = "admin", PassHash = MD5Helper.MD5HashWithCheckEmpty("pw"), Group = Admins });
             config.ChannelsConfig.RootSecObject.channels.Add(new SecChannel { Id = ChannelId, Name = "Gate" });
-            if (botUrl != null)
-            {
-                config.BotServiceSettings = new BotServiceSettings(Account, SystemToken, new ProxySettings());
-            }
-            _server = new TestServer(new[] { typeof(MobilePushSender2).Assembly, typeof(ServerArchive).Assembly, typeof(MessengerBotClient).Assembly, typeof(LicenseKeyReader).Assembly }, config);
+            _server = new TestServer(new[] { typeof(MobilePushSender2).Assembly, typeof(ServerArchive).Assembly, typeof(MessengerBotClient).Assembly, typeof(ServerOf051).Assembly });
             var server = new SecServer { Id = GlobalSettings.GetServerId(), Name = "This server", Ip = _server.Settings.Address, Port = _server.Settings.Port };
             config.Servers.Add(server);
             config.ChannelsBindings[ChannelId] = new ChannelBindings { ServerId = server.Id };
-            configure?.Invoke(config);
             _server.StoreConfig(config);
             GlobalSettings.ServerSettings = null;
             if (botUrl != null)
@@ -56,6 +51,19 @@ namespace MessengerBotIntegration.Tests
                 File.WriteAllText(Path.Combine(_server.DataFolder, "ServerSettings.json"), Newtonsoft.Json.JsonConvert.SerializeObject(settings));
             }
             _server.Start();
+            // The storage takes this server's config as it starts; the bot service account and the test's
+            // config are then saved to it as the configurator saves them.
+            if (botUrl != null || configure != null)
+            {
+                StoreConfig(stored =>
+                {
+                    if (botUrl != null)
+                    {
+                        stored.BotServiceSettings = new BotServiceSettings(Account, SystemToken, new ProxySettings());
+                    }
+                    configure?.Invoke(stored);
+                });
+            }
         }
 
         public string Url
@@ -75,9 +83,7 @@ namespace MessengerBotIntegration.Tests
 
         public void StoreConfig(Action<CommonConfig> change)
         {
-            CommonConfig config = Get<ICommonConfigController>().GetCommonConfig();
-            change(config);
-            Get<ICommonConfigController>().SetCommonConfig(config);
+            _server.ChangeStoredConfig(change);
         }
 
         public static void WaitFor(Func<bool> condition, string what)
@@ -94,5 +100,13 @@ namespace MessengerBotIntegration.Tests
             GlobalSettings.ServerSettings = null;
             DebugParams.Instance.DebugSmartAssistantParams.WebServiceAddress = null;
         }
+    }
+
+    /// <summary>The licence parameters the tests run the server behind the licence check with.</summary>
+    public class TestLicence : IService, ILicenseParametersReader
+    {
+        public LicParams LicenseParameters { get; } = new LicParams();
+
+        public LicenseInformation LicenseInformation { get; } = new LicenseInformation();
     }
 }
