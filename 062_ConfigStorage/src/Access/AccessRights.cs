@@ -85,27 +85,13 @@ internal static class AccessRights
     }
 
     /// <summary>
-    /// The config of one server: the channels it runs, reserves, replicates or analyses, that server
-    /// (first) and the servers those channels are bound to (their recording, reserve, replication and
-    /// video-analytics servers).
+    /// The config of one server: a copy of the system's config with that server first. It keeps the other
+    /// servers and their channels: the server proxies to them, finds their modules and saves the copy back.
     /// </summary>
     public static SingleServerConfig CutToSingleServersConfig(CommonConfig config, Guid serverId)
     {
         CommonConfig copy = config.GetDeepCopy();
-        foreach (SecChannel channel in copy.ChannelsConfig.SecChannels.ToList())
-        {
-            ChannelBindings bindings = copy.TryGetBindings(channel.Id);
-            if (bindings == null || (bindings.ServerId != serverId && bindings.ReservedServerId != serverId
-                                     && bindings.ReplicationServerId != serverId && bindings.VideoAnalyticsServerId != serverId))
-            {
-                copy.ChannelsConfig.RemoveSecChannel(channel.Id);
-                copy.ChannelsBindings.Remove(channel.Id);
-            }
-        }
-        var boundServers = new HashSet<Guid>(copy.ChannelsConfig.SecChannels.Select(channel => copy.TryGetBindings(channel.Id))
-            .SelectMany(bindings => new[] { bindings.ServerId, bindings.ReservedServerId, bindings.ReplicationServerId, bindings.VideoAnalyticsServerId }));
-        copy.Servers = copy.Servers.Where(server => server.Id == serverId || boundServers.Contains(server.Id))
-            .OrderBy(server => server.Id != serverId).ToList();
+        copy.Servers = copy.Servers.OrderBy(server => server.Id != serverId).ToList();
         return new SingleServerConfig(copy);
     }
 
