@@ -34,7 +34,7 @@ internal static class Program
         Console.WriteLine("Services started: " + application.Services.Count);
         Console.WriteLine("Native requests: " + string.Join(", ", application.RequestHost.RequestTypes.Select(type => type.Name)));
         Console.WriteLine("HTTP requests: " + string.Join(", ", application.RequestHost.RawRequestNames.Concat(application.RequestHost.QueryNames)));
-        Console.WriteLine("Listening on " + application.Listener.Prefix + " (data folder " + settings.DataFolder + "); Ctrl+C or \"stop\" stops");
+        Console.WriteLine("Listening on http://" + settings.Address + ":" + settings.Port + "/ (data folder " + settings.DataFolder + "); Ctrl+C or \"stop\" stops");
 
         var stopped = new ManualResetEvent(false);
         Console.CancelKeyPress += (sender, e) =>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Net;
 using System.Net.WebSockets;
 using System.Threading.Tasks;
@@ -8,14 +7,13 @@ using Gardalor;
 using Gardalor.ClientServer.RemoteClientControl;
 using Gardalor.ClientServer.WebSockets;
 using Gardalor.Config;
-using Stubs.OwinWebSocketHost;
 
 /// <summary>
-/// The server's web socket API: listens at ws://{Address}:{WebSocketPort}/webapi/ws (the request
-/// host's address; the port from DebugServerParams) and serves each connection with its own
-/// ServerWebSocketHandler and command dispatcher.
+/// The server's web socket API at ws://{Address}:{Port}/webapi/ws, on the request host's address and port (the
+/// server application's listener hands each upgrade on that path to ServeAsync): serves each connection with its
+/// own ServerWebSocketHandler and command dispatcher.
 /// </summary>
-internal class WebSocketServerService : IService, IStartable, IDisposable
+internal class WebSocketServerService : IService
 {
     public const string Path = "/webapi/ws";
 
@@ -24,7 +22,6 @@ internal class WebSocketServerService : IService, IStartable, IDisposable
     private readonly ICommandResponseFactory _responseFactory;
     private readonly IClientConnectionRegistry _connectionRegistry;
     private readonly IMcLogger _logger = LoggerFactory.GetLogger("WebSocketServer");
-    private WebSocketListener _listener;
 
     public WebSocketServerService(IAuthorizator authorizator, IProcessorFactory processorFactory, ICommandResponseFactory responseFactory, IClientConnectionRegistry connectionRegistry)
     {
@@ -34,31 +31,7 @@ internal class WebSocketServerService : IService, IStartable, IDisposable
         _connectionRegistry = connectionRegistry;
     }
 
-    public int Port
-    {
-        get { return _listener.Port; }
-    }
-
-    public void Start()
-    {
-        string address = ConfigurationManager.AppSettings["Address"];
-        _listener = new WebSocketListener(string.IsNullOrEmpty(address) ? "127.0.0.1" : address,
-            DebugParams.Instance.DebugServerParams.WebSocketPort, Path, ServeAsync);
-        _listener.Start();
-        _logger.LogInfo("Web socket API on port " + _listener.Port);
-    }
-
-    public void Stop()
-    {
-        Dispose();
-    }
-
-    public void Dispose()
-    {
-        _listener?.Dispose();
-    }
-
-    private async Task ServeAsync(WebSocket socket, IReadOnlyDictionary<string, string> headers, IPEndPoint client)
+    public async Task ServeAsync(WebSocket socket, IReadOnlyDictionary<string, string> headers, IPEndPoint client)
     {
         string value;
         AuthInfo authInfo = headers.TryGetValue("Authorization", out value) ? BasicCredentials.Parse(value) : null;

@@ -2,7 +2,8 @@
 // HttpListener doesn't accept web sockets). It listens on one address and port, reads each HTTP request,
 // answers an upgrade to a web socket on the given path with 101 and hands the socket, made by the served
 // System.Net.WebSockets.WebSocketProtocol package, with the request's headers and the client's end point
-// to the accept handler; any other request gets 404 and is closed.
+// to the accept handler; any other connection is piped, with the bytes already read, to the HTTP listener on
+// the given loopback port (the OWIN host serves the HTTP API on the same port).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,12 +21,14 @@ namespace Stubs.OwinWebSocketHost
         private readonly TcpListener _listener;
         private readonly string _path;
         private readonly Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> _accept;
+        private readonly int _httpPort;
 
-        public WebSocketListener(string address, int port, string path, Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> accept)
+        public WebSocketListener(string address, int port, string path, Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> accept, int httpPort)
         {
             _listener = new TcpListener(IPAddress.Parse(address), port);
             _path = path;
             _accept = accept;
+            _httpPort = httpPort;
         }
 
         public int Port
@@ -67,13 +70,14 @@ namespace Stubs.OwinWebSocketHost
             {
                 NetworkStream stream = client.GetStream();
                 string requestLine;
-                Dictionary<string, string> headers = ReadRequest(stream, out requestLine);
+                var read = new MemoryStream();
+                Dictionary<string, string> headers = ReadRequest(stream, read, out requestLine);
                 string[] parts = (requestLine ?? string.Empty).Split(' ');
                 string target = parts.Length > 1 ? parts[1].Split('?')[0] : string.Empty;
                 string key;
                 if (!string.Equals(target, _path, StringComparison.OrdinalIgnoreCase) || !headers.TryGetValue("Sec-WebSocket-Key", out key))
                 {
-                    WriteText(stream, "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    await PipeAsync(client, read.ToArray());
                     return;
                 }
                 string accept;
@@ -89,12 +93,37 @@ namespace Stubs.OwinWebSocketHost
             }
         }
 
-        private static Dictionary<string, string> ReadRequest(Stream stream, out string requestLine)
+        /// <summary>Pipes the connection both ways to the HTTP listener, the bytes already read first.</summary>
+        private async Task PipeAsync(TcpClient client, byte[] read)
+        {
+            using (var http = new TcpClient())
+            {
+                await http.ConnectAsync(IPAddress.Loopback, _httpPort);
+                NetworkStream httpStream = http.GetStream();
+                await httpStream.WriteAsync(read, 0, read.Length);
+                await Task.WhenAll(CopyAsync(client.GetStream(), httpStream, http.Client), CopyAsync(httpStream, client.GetStream(), client.Client));
+            }
+        }
+
+        private static async Task CopyAsync(Stream from, Stream to, Socket toSocket)
+        {
+            try
+            {
+                await from.CopyToAsync(to);
+                toSocket.Shutdown(SocketShutdown.Send);
+            }
+            catch (Exception ex) when (ex is IOException || ex is SocketException || ex is ObjectDisposedException)
+            {
+                toSocket.Close();
+            }
+        }
+
+        private static Dictionary<string, string> ReadRequest(Stream stream, Stream read, out string requestLine)
         {
             var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            requestLine = ReadLine(stream);
+            requestLine = ReadLine(stream, read);
             string line;
-            while (!string.IsNullOrEmpty(line = ReadLine(stream)))
+            while (!string.IsNullOrEmpty(line = ReadLine(stream, read)))
             {
                 int colon = line.IndexOf(':');
                 if (colon > 0)
@@ -105,12 +134,17 @@ namespace Stubs.OwinWebSocketHost
             return headers;
         }
 
-        private static string ReadLine(Stream stream)
+        private static string ReadLine(Stream stream, Stream read)
         {
             var line = new StringBuilder();
             int b;
-            while ((b = stream.ReadByte()) >= 0 && b != '\n')
+            while ((b = stream.ReadByte()) >= 0)
             {
+                read.WriteByte((byte)b);
+                if (b == '\n')
+                {
+                    break;
+                }
                 if (b != '\r')
                 {
                     line.Append((char)b);

@@ -115,10 +115,8 @@ namespace Gardalor010.Tests
         [Fact]
         public void StreamsStatisticsOverTheWebSocketTellTheFrameSizesOfTheRunningCameras()
         {
-            int port = NativeRequestsTests.FreePort();
-            DebugParams.Instance.DebugServerParams.WebSocketPort = port;
             using (var server = new ServerOf010())
-            using (WebSocketConnection connection = Connect(port, ServerOf010.Admin))
+            using (WebSocketConnection connection = Connect(server.Url, ServerOf010.Admin))
             {
                 var statistics = new StreamStatistics(ChannelStreamTypes.Main);
                 statistics.SetStreamSize(new StreamSizeStatistic(new Size(1280, 720)));
@@ -148,8 +146,6 @@ namespace Gardalor010.Tests
         [Fact]
         public void AnAnalyticsServerTakesTheCameraOfTheSystemAccountIntoItsConfigAndRefusesOthers()
         {
-            int port = NativeRequestsTests.FreePort();
-            DebugParams.Instance.DebugServerParams.WebSocketPort = port;
             using (var server = new ServerOf010(config => config.UserGroups.Add(config.Users.Single().Group)))
             {
                 var camera = new AnalyticsCameraInfo
@@ -161,16 +157,16 @@ namespace Gardalor010.Tests
                     AttachedAnalystsForEditing = new List<Guid>()
                 };
                 // On an archive server the command is refused.
-                Assert.Contains("archive server", Refusal(port, AuthInfo.CreateFromStrings("system", "secret"), camera));
+                Assert.Contains("archive server", Refusal(server.Url, AuthInfo.CreateFromStrings("system", "secret"), camera));
 
                 server.ChangeStoredConfig(config =>
                 {
                     config.GetServer(GlobalSettings.GetServerId()).IsVideoAnalyticsServerRole = true;
                     config.ChannelsBindings[ServerOf010.ChannelId].VideoAnalyticsServerId = GlobalSettings.GetServerId();
                 });
-                Assert.Contains("Access denied", Refusal(port, ServerOf010.Admin, camera));
+                Assert.Contains("Access denied", Refusal(server.Url, ServerOf010.Admin, camera));
 
-                using (WebSocketConnection connection = Connect(port, AuthInfo.CreateFromStrings("system", "secret")))
+                using (WebSocketConnection connection = Connect(server.Url, AuthInfo.CreateFromStrings("system", "secret")))
                 {
                     var command = new CreateVideoAnalyticsServerCameraCommand { RequestId = Guid.NewGuid(), CommandType = CommandType.CreateVideoAnalyticsServerCamera, CameraInfo = camera };
                     Assert.Equal(MessageCode.Ok, connection.SendCommandAsync(command).Result.MessageCode);
@@ -184,8 +180,6 @@ namespace Gardalor010.Tests
         [Fact]
         public void TheStorageServerCountsAUsersClientsOnEveryServerAgainstTheGroupsLimit()
         {
-            int port = NativeRequestsTests.FreePort();
-            DebugParams.Instance.DebugServerParams.WebSocketPort = port;
             using (var server = new ServerOf010(config =>
             {
                 UserGroup group = config.Users.Single().Group;
@@ -229,18 +223,18 @@ namespace Gardalor010.Tests
             }
         }
 
-        private static WebSocketConnection Connect(int port, AuthInfo authInfo)
+        private static WebSocketConnection Connect(string url, AuthInfo authInfo)
         {
-            var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls("http://127.0.0.1:" + port), authInfo), new ServersUrlAvailabilityMonitor());
+            var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls(url), authInfo), new ServersUrlAvailabilityMonitor());
             connection.StartAsync().Wait();
             Assert.True(connection.IsConnected);
             return connection;
         }
 
         /// <summary>The message of the refusal the server sends before it closes the connection.</summary>
-        private static string Refusal(int port, AuthInfo authInfo, AnalyticsCameraInfo camera)
+        private static string Refusal(string url, AuthInfo authInfo, AnalyticsCameraInfo camera)
         {
-            using (WebSocketConnection connection = Connect(port, authInfo))
+            using (WebSocketConnection connection = Connect(url, authInfo))
             {
                 var messages = new BlockingCollection<CommandResponse>();
                 connection.MessageReceived += messages.Add;

@@ -88,18 +88,16 @@ namespace Gardalor010.Tests
             }
         }
 
-        private static int _port;
+        private static ServerOf010 _server;
 
         private static ServerOf010 StartServer()
         {
-            _port = NativeRequestsTests.FreePort();
-            DebugParams.Instance.DebugServerParams.WebSocketPort = _port;
-            return new ServerOf010();
+            return _server = new ServerOf010();
         }
 
         private static WebSocketConnection Connect(AuthInfo authInfo)
         {
-            var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls("http://127.0.0.1:" + _port), authInfo), new ServersUrlAvailabilityMonitor());
+            var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls(_server.Url), authInfo), new ServersUrlAvailabilityMonitor());
             connection.StartAsync().Wait();
             Assert.True(connection.IsConnected);
             return connection;

@@ -1,15 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using Gardalor;
 using Gardalor.ClientServer;
+using Stubs.OwinWebSocketHost;
 
 /// <summary>
 /// The server as its application host runs it. Run creates every service the modules mapped that is an
 /// IService (the config storage's first) and starts those that are IStartable, then the request host listens on the address and port
-/// of the start settings with the request processors the modules registered. Release stops the
-/// listener, then the services, the last started first.
+/// of the start settings with the request processors the modules registered; with the web socket API among the services, the web
+/// socket listener takes that address and port, answers the upgrades to the API's path and pipes every other connection to the
+/// request host, which then listens on a free loopback port. Release stops the listeners, then the services, the last started first.
 /// </summary>
 public class ServerApplication : IApplication
 {
@@ -17,6 +21,7 @@ public class ServerApplication : IApplication
     private readonly List<IStartable> _started = new List<IStartable>();
     private ServiceContainer _services;
     private RequestListener _listener;
+    private WebSocketListener _webSocketListener;
 
     public RequestProcessorHost RequestHost { get; private set; }
 
@@ -62,12 +67,32 @@ public class ServerApplication : IApplication
         }
         var settings = _services.GetService<ServerStartSettings>();
         RequestHost = new RequestProcessorHost(_services, ((AppHostFactory)appTerminator).Processors);
-        _listener = new RequestListener(RequestHost, settings.Address, settings.Port);
+        WebSocketServerService webSockets = Services.OfType<WebSocketServerService>().FirstOrDefault();
+        if (webSockets == null)
+        {
+            _listener = new RequestListener(RequestHost, settings.Address, settings.Port);
+            _listener.Start();
+            return;
+        }
+        _listener = new RequestListener(RequestHost, IPAddress.Loopback.ToString(), FreeLoopbackPort());
         _listener.Start();
+        _webSocketListener = new WebSocketListener(settings.Address, settings.Port, WebSocketServerService.Path, webSockets.ServeAsync, new Uri(_listener.Prefix).Port);
+        _webSocketListener.Start();
+        _logger.LogInfo("HTTP and web socket API on " + settings.Address + ":" + settings.Port);
+    }
+
+    private static int FreeLoopbackPort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     public void Release()
     {
+        _webSocketListener?.Dispose();
         _listener?.Stop();
         for (int i = _started.Count - 1; i >= 0; i--)
         {
