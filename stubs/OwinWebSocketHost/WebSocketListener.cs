@@ -2,8 +2,10 @@
 // HttpListener doesn't accept web sockets). It listens on one address and port, reads each HTTP request,
 // answers an upgrade to a web socket on the given path with 101 and hands the socket, made by the served
 // System.Net.WebSockets.WebSocketProtocol package, with the request's headers and the client's end point
-// to the accept handler; any other request gets 404 and is closed, an upgrade the optional authorize
-// check refuses gets 401. ReceiveMessageAsync reads one whole message from such a socket.
+// to the accept handler; an upgrade the optional authorize check refuses gets 401. Any other connection is
+// piped, with the bytes already read, to the HTTP listener on the given loopback port (the OWIN host serves
+// the HTTP API on the same port), or, without one, answered 404. ReceiveMessageAsync reads one whole message
+// from such a socket.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,14 +25,16 @@ namespace Stubs.OwinWebSocketHost
         private readonly string _path;
         private readonly Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> _accept;
         private readonly Func<IReadOnlyDictionary<string, string>, bool> _authorize;
+        private readonly int _httpPort;
 
         public WebSocketListener(string address, int port, string path, Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> accept,
-            Func<IReadOnlyDictionary<string, string>, bool> authorize = null)
+            Func<IReadOnlyDictionary<string, string>, bool> authorize = null, int httpPort = 0)
         {
             _listener = new TcpListener(IPAddress.Parse(address), port);
             _path = path;
             _accept = accept;
             _authorize = authorize ?? (headers => true);
+            _httpPort = httpPort;
         }
 
         public int Port
@@ -91,13 +95,19 @@ namespace Stubs.OwinWebSocketHost
             {
                 NetworkStream stream = client.GetStream();
                 string requestLine;
-                Dictionary<string, string> headers = ReadRequest(stream, out requestLine);
+                var read = new MemoryStream();
+                Dictionary<string, string> headers = ReadRequest(stream, read, out requestLine);
                 string[] parts = (requestLine ?? string.Empty).Split(' ');
                 string target = parts.Length > 1 ? parts[1].Split('?')[0] : string.Empty;
                 string key;
                 if (!string.Equals(target, _path, StringComparison.OrdinalIgnoreCase) || !headers.TryGetValue("Sec-WebSocket-Key", out key))
                 {
-                    WriteText(stream, "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    if (_httpPort == 0)
+                    {
+                        WriteText(stream, "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                        return;
+                    }
+                    await PipeAsync(client, read.ToArray());
                     return;
                 }
                 if (!_authorize(headers))
@@ -118,12 +128,37 @@ namespace Stubs.OwinWebSocketHost
             }
         }
 
-        private static Dictionary<string, string> ReadRequest(Stream stream, out string requestLine)
+        /// <summary>Pipes the connection both ways to the HTTP listener, the bytes already read first.</summary>
+        private async Task PipeAsync(TcpClient client, byte[] read)
+        {
+            using (var http = new TcpClient())
+            {
+                await http.ConnectAsync(IPAddress.Loopback, _httpPort);
+                NetworkStream httpStream = http.GetStream();
+                await httpStream.WriteAsync(read, 0, read.Length);
+                await Task.WhenAll(CopyAsync(client.GetStream(), httpStream, http.Client), CopyAsync(httpStream, client.GetStream(), client.Client));
+            }
+        }
+
+        private static async Task CopyAsync(Stream from, Stream to, Socket toSocket)
+        {
+            try
+            {
+                await from.CopyToAsync(to);
+                toSocket.Shutdown(SocketShutdown.Send);
+            }
+            catch (Exception ex) when (ex is IOException || ex is SocketException || ex is ObjectDisposedException)
+            {
+                toSocket.Close();
+            }
+        }
+
+        private static Dictionary<string, string> ReadRequest(Stream stream, Stream read, out string requestLine)
         {
             var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            requestLine = ReadLine(stream);
+            requestLine = ReadLine(stream, read);
             string line;
-            while (!string.IsNullOrEmpty(line = ReadLine(stream)))
+            while (!string.IsNullOrEmpty(line = ReadLine(stream, read)))
             {
                 int colon = line.IndexOf(':');
                 if (colon > 0)
@@ -134,12 +169,17 @@ namespace Stubs.OwinWebSocketHost
             return headers;
         }
 
-        private static string ReadLine(Stream stream)
+        private static string ReadLine(Stream stream, Stream read)
         {
             var line = new StringBuilder();
             int b;
-            while ((b = stream.ReadByte()) >= 0 && b != '\n')
+            while ((b = stream.ReadByte()) >= 0)
             {
+                read.WriteByte((byte)b);
+                if (b == '\n')
+                {
+                    break;
+                }
                 if (b != '\r')
                 {
                     line.Append((char)b);
