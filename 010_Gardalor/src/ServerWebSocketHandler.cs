@@ -7,13 +7,15 @@ using System.Threading.Tasks;
 using Gardalor;
 using Gardalor.ClientServer.WebSockets;
 using Gardalor.Config;
+using Gardalor.Frames;
 using Gardalor.Network.WebSockets;
 using Gardalor.Network.WebSockets.Dto;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 /// <summary>
-/// Serves one client's web socket: each text message is a command as JSON. The user signs in by the
+/// Serves one client's web socket: each text message is a command as JSON, each binary message from a
+/// signed-in sender a frame for the server's live frames (RawFrameHandler). The user signs in by the
 /// request's HTTP basic credentials or by an Authorize command; until then every other command is
 /// refused and the connection closed. KeepAlive is answered here, every other command goes to the
 /// connection's dispatcher, which keeps one processor per command type until the connection ends.
@@ -81,6 +83,15 @@ internal class ServerWebSocketHandler : WebSocketHandler, IConnectionController
 
     protected override async Task OnMessageAsync(byte[] data, WebSocketMessageType type)
     {
+        if (type == WebSocketMessageType.Binary)
+        {
+            // A frame (FrameMessageCodec), as a server sends its channels' frames to its video-analytics server.
+            if (_authInfo != null)
+            {
+                await new RawFrameHandler(LiveFrameSink.Shared).HandleRawFrame(data);
+            }
+            return;
+        }
         string json = Encoding.UTF8.GetString(data);
         JObject header = JObject.Parse(json);
         var commandType = header["CommandType"].ToObject<CommandType>();

@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Text;
 using Gardalor;
 using Gardalor.Archiving;
+using Gardalor.ClientServer;
+using Gardalor.ClientServer.WebSockets;
 using Gardalor.Config;
 using Gardalor.Frames;
 using Gardalor.RealTimeFrameProviding;
@@ -111,10 +113,10 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
-        public void LiveFramesHandedToTheRawFrameHandlerGoToAPlayingClientAsRtpPacketsFromAKeyFrameOn()
+        public void LiveFramesSentOverTheWebSocketApiGoToAPlayingClientAsRtpPacketsFromAKeyFrameOn()
         {
             int port = NativeRequestsTests.FreePort();
-            using (Start(port, new List<byte[]>()))
+            using (ServerOf010 server = Start(port, new List<byte[]>()))
             using (var client = new RtspTestClient(port))
             {
                 string url = "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId + "&login=admin&password=pw";
@@ -127,14 +129,15 @@ namespace Gardalor010.Tests
                 string play = client.Send("PLAY", url, "Session: " + Header(setup, "Session"));
                 int firstSequence = int.Parse(play.Split(new[] { "seq=" }, StringSplitOptions.None)[1].Split(';')[0]);
 
-                // The handler that takes frames sent as binary messages (FrameMessageCodec) hands them to the server's live frames.
-                Type handlerType = typeof(RtspServerService).Assembly.GetType("RawFrameHandler");
-                object handler = Activator.CreateInstance(handlerType, LiveFrameSink.Shared);
+                // Frames sent as binary messages (FrameMessageCodec), as a server sends them to its video-analytics server.
                 var bigKeyFrame = KeyFrame.Concat(Enumerable.Repeat((byte)0x55, 3000)).ToArray();
-                foreach (byte[] frame in new[] { OtherFrame, bigKeyFrame, OtherFrame })
+                using (var sender = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls(server.Url), ServerOf010.Admin), new ServersUrlAvailabilityMonitor()))
                 {
-                    byte[] message = FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, DateTime.UtcNow, frame), ServerOf010.ChannelId);
-                    handlerType.GetMethod("HandleRawFrame").Invoke(handler, new object[] { message });
+                    sender.StartAsync().Wait();
+                    foreach (byte[] frame in new[] { OtherFrame, bigKeyFrame, OtherFrame })
+                    {
+                        sender.SendBytesAsync(FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, DateTime.UtcNow, frame), ServerOf010.ChannelId)).Wait();
+                    }
                 }
 
                 // The first frame (no key frame) is not sent; the key frame's SPS goes whole, its IDR unit in FU-A pieces.
