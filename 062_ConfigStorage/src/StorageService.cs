@@ -51,6 +51,8 @@ public class StorageService : IService, IStorageProvider
         // empty id and empty location.
         if (_storageUrlKeeper.TryGetData(out var storageInfo))
         {
+            // The server acts towards its config storage, and in code that takes the current credentials, as the storage's account.
+            AuthInfo.SetCurrent(storageInfo.StorageAuthInfo);
             return storageInfo;
         }
 
