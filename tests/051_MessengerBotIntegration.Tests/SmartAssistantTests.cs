@@ -37,17 +37,19 @@ namespace MessengerBotIntegration.Tests
             return module;
         }
 
-        /// <summary>Asks the server to connect to the assistant (connecttosmartassistant) and waits until it sent its config.</summary>
+        /// <summary>Asks the server to connect to the assistant (connecttosmartassistant) and waits until it sent its config anew.</summary>
         internal static void Connect(ServerOf051 server, SmartAssistantStub assistant)
         {
+            int seen;
+            lock (assistant.Calls) seen = assistant.Calls.Count;
             using (var client = new HttpClient())
             {
                 var request = new HttpRequestMessage(HttpMethod.Get, server.Url + "/connecttosmartassistant");
                 request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes("admin:pw")));
                 Assert.Equal(HttpStatusCode.OK, client.SendAsync(request).Result.StatusCode);
             }
-            ServerOf051.WaitFor(() => { lock (assistant.Calls) return assistant.Calls.Any(call => call.Item1 == "UpdateConfigs"); }, "UpdateConfigs");
-            ServerOf051.WaitFor(() => { lock (assistant.Calls) return assistant.Calls.Any(call => call.Item1 == "UpdateServerCapabilities"); }, "UpdateServerCapabilities");
+            ServerOf051.WaitFor(() => { lock (assistant.Calls) return assistant.Calls.Skip(seen).Any(call => call.Item1 == "UpdateConfigs"); }, "UpdateConfigs");
+            ServerOf051.WaitFor(() => { lock (assistant.Calls) return assistant.Calls.Skip(seen).Any(call => call.Item1 == "UpdateServerCapabilities"); }, "UpdateServerCapabilities");
         }
 
         /// <summary>Sends the request as admin and returns the answer's payload (the PayloadWrapper as JSON).</summary>
