@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
 using Gardalor;
 using Gardalor.ArchiveEpisodes;
 using Gardalor.Archiving;
@@ -38,6 +39,8 @@ namespace Gardalor010.Tests
             }))
             {
                 DebugParams.Instance.DebugServicesParams.ArchiveEpisodesAgentPort = agent.Port;
+                // The server's first config sync may hand it its config anew, which opens the archive service's connection anew.
+                Thread.Sleep(2000);
                 var receiverParams = new ArchiveFramesReceiverParams(Guid.Empty, ServerOf010.ChannelId, null, null, Guid.NewGuid(),
                     true, 1, false, false, false, false, SearchTypes.GeForward, false);
 
