@@ -3,10 +3,12 @@
 // answers an upgrade to a web socket on the given path with 101 and hands the socket, made by the served
 // System.Net.WebSockets.WebSocketProtocol package, with the request's headers and the client's end point
 // to the accept handler; an upgrade the optional authorize check refuses gets 401. Any other connection is
-// piped, with the bytes already read, to the HTTP listener on the given loopback port (the OWIN host serves
-// the HTTP API on the same port), or, without one, answered 404. ReceiveMessageAsync reads one whole message
+// piped, with the bytes already read, to the HTTP listener on the given port of the same address (the OWIN host serves
+// the HTTP API on the same port; ClientOf names the client behind a piped connection), or, without one,
+// answered 404. ReceiveMessageAsync reads one whole message
 // from such a socket.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -26,6 +28,7 @@ namespace Stubs.OwinWebSocketHost
         private readonly Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> _accept;
         private readonly Func<IReadOnlyDictionary<string, string>, bool> _authorize;
         private readonly int _httpPort;
+        private static readonly ConcurrentDictionary<string, IPEndPoint> Clients = new ConcurrentDictionary<string, IPEndPoint>();
 
         public WebSocketListener(string address, int port, string path, Func<WebSocket, IReadOnlyDictionary<string, string>, IPEndPoint, Task> accept,
             Func<IReadOnlyDictionary<string, string>, bool> authorize = null, int httpPort = 0)
@@ -128,15 +131,32 @@ namespace Stubs.OwinWebSocketHost
             }
         }
 
+        /// <summary>The client of a piped connection, by the pipe's end that the HTTP listener sees; null for any other.</summary>
+        public static IPEndPoint ClientOf(IPEndPoint pipeEnd)
+        {
+            IPEndPoint client;
+            return Clients.TryGetValue(pipeEnd.ToString(), out client) ? client : null;
+        }
+
         /// <summary>Pipes the connection both ways to the HTTP listener, the bytes already read first.</summary>
         private async Task PipeAsync(TcpClient client, byte[] read)
         {
             using (var http = new TcpClient())
             {
-                await http.ConnectAsync(IPAddress.Loopback, _httpPort);
-                NetworkStream httpStream = http.GetStream();
-                await httpStream.WriteAsync(read, 0, read.Length);
-                await Task.WhenAll(CopyAsync(client.GetStream(), httpStream, http.Client), CopyAsync(httpStream, client.GetStream(), client.Client));
+                await http.ConnectAsync(((IPEndPoint)_listener.LocalEndpoint).Address, _httpPort);
+                string pipeEnd = http.Client.LocalEndPoint.ToString();
+                Clients[pipeEnd] = (IPEndPoint)client.Client.RemoteEndPoint;
+                try
+                {
+                    NetworkStream httpStream = http.GetStream();
+                    await httpStream.WriteAsync(read, 0, read.Length);
+                    await Task.WhenAll(CopyAsync(client.GetStream(), httpStream, http.Client), CopyAsync(httpStream, client.GetStream(), client.Client));
+                }
+                finally
+                {
+                    IPEndPoint removed;
+                    Clients.TryRemove(pipeEnd, out removed);
+                }
             }
         }
 

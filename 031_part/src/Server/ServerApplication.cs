@@ -13,7 +13,7 @@ using Stubs.OwinWebSocketHost;
 /// IService (the config storage's first) and starts those that are IStartable, then the request host listens on the address and port
 /// of the start settings with the request processors the modules registered; with the web socket API among the services, the web
 /// socket listener takes that address and port, answers the upgrades to the API's path and pipes every other connection to the
-/// request host, which then listens on a free loopback port. Release stops the listeners, then the services, the last started first.
+/// request host, which then listens on a free port of the same address. Release stops the listeners, then the services, the last started first.
 /// </summary>
 public class ServerApplication : IApplication
 {
@@ -74,16 +74,17 @@ public class ServerApplication : IApplication
             _listener.Start();
             return;
         }
-        _listener = new RequestListener(RequestHost, IPAddress.Loopback.ToString(), FreeLoopbackPort());
+        RequestHost.ClientOf = WebSocketListener.ClientOf;
+        _listener = new RequestListener(RequestHost, settings.Address, FreePort(settings.Address));
         _listener.Start();
         _webSocketListener = new WebSocketListener(settings.Address, settings.Port, WebSocketServerService.Path, webSockets.ServeAsync, httpPort: new Uri(_listener.Prefix).Port);
         _webSocketListener.Start();
         _logger.LogInfo("HTTP and web socket API on " + settings.Address + ":" + settings.Port);
     }
 
-    private static int FreeLoopbackPort()
+    private static int FreePort(string address)
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
+        var probe = new TcpListener(IPAddress.Parse(address), 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();

@@ -30,6 +30,9 @@ namespace Gardalor.ClientServer
             new Dictionary<string, RawRequestProcessorRegInfoAttribute>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Type> _queryProcessors = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The client behind a request's connection when the listener takes it from another one (null: the connection's own end).</summary>
+        public Func<IPEndPoint, IPEndPoint> ClientOf { get; set; }
+
         public RequestProcessorHost(ServiceContainer services, IEnumerable<Type> processorTypes)
         {
             _services = services;
@@ -158,8 +161,9 @@ namespace Gardalor.ClientServer
                 {
                     throw new ServerRequestErrorException("The body is no request");
                 }
+                IPEndPoint client = ClientOf?.Invoke(listenerContext.Request.RemoteEndPoint) ?? listenerContext.Request.RemoteEndPoint;
                 var clientData = new ClientRequestData(request.AuthInfo == null ? null : request.AuthInfo.UserName,
-                    listenerContext.Request.RemoteEndPoint.Address.ToString(), listenerContext.Request.LocalEndPoint.ToString());
+                    client.Address.ToString(), listenerContext.Request.LocalEndPoint.ToString());
                 ProcessNativeRequest(request, clientData, send);
             }
             catch (Exception ex) when (!(ex is HttpListenerException))
