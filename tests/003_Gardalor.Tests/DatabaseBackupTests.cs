@@ -4,12 +4,15 @@ using System.Linq;
 using System.Threading;
 using FirebirdSql.Data.FirebirdClient;
 using Gardalor.Archiving;
+using Gardalor.ClientServer;
+using Gardalor.Util;
+using Server.Tests;
 using Xunit;
 
 namespace Gardalor003.Tests
 {
     /// <summary>
-    /// The archive's database backup and restore with Debian's Firebird 3 (server on 127.0.0.1:3050,
+    /// The server's archive database backup (started with its archive) and restore with Debian's Firebird 3 (server on 127.0.0.1:3050,
     /// started by .ci/run; its SYSDBA password from /etc/firebird/3.0/SYSDBA.password) and its nbackup.
     /// </summary>
     public class DatabaseBackupTests
@@ -20,15 +23,8 @@ namespace Gardalor003.Tests
             return new ArchiveConfig(string.Empty, Guid.NewGuid()) { FirebirdConfig = { Password = password } };
         }
 
-        private static ArchiveDriveSource ArchiveWithDatabase(ArchiveConfig config, out string database)
+        private static void MakeDatabase(ArchiveConfig config, string database)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "archive-db-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            var driveConfig = new ArchiveLogicDriveConfig(Path.Combine(folder, "ArchiveLogicDrive.xml"), Guid.NewGuid(), Guid.Empty, folder) { ArchiveId = config.ArchiveId };
-            driveConfig.Serialize();
-            var archive = new ArchiveDriveSource(config);
-            Assert.True(archive.AddLogicDrive(driveConfig, 0, 0, false, true, false));
-            database = BackupPathBuilder.GenerateDatabaseFilePath(folder, config.ArchiveId, ".fdb");
             Directory.CreateDirectory(Path.GetDirectoryName(database));
             string connection = Connection(config, database);
             FbConnection.CreateDatabase(connection);
@@ -39,7 +35,6 @@ namespace Gardalor003.Tests
                 new FbCommand("insert into t values (42)", c).ExecuteNonQuery();
             }
             FbConnection.ClearAllPools();
-            return archive;
         }
 
         internal static string Connection(ArchiveConfig config, string database)
@@ -48,21 +43,27 @@ namespace Gardalor003.Tests
         }
 
         [Fact]
-        public void TheBackupManagerBacksUpTheArchiveDatabaseAndADamagedDatabaseIsRestoredFromItsBackups()
+        public void TheServersArchiveBacksUpItsDatabaseAndADamagedDatabaseIsRestoredFromItsBackups()
         {
             ArchiveConfig config = Config();
-            string database;
-            ArchiveDriveSource archive = ArchiveWithDatabase(config, out database);
-            var backup = new GbakDatabaseBackup(archive, config, new ArchiveDriveService());
-            var manager = new BackupManager(backup, archive);
-            manager.Start();
-            for (int i = 0; i < 300 && !File.Exists(database + ".BKP0"); i++)
+            var server = new TestServer(new[] { typeof(ServerArchive).Assembly, typeof(LicenseKeyReader).Assembly });
+            GlobalSettings.ServerSettings = null;
+            ArchiveDrives.AddDriveToServerSettings(server.DataFolder);
+            XmlConfigFile.Write(config, ServerArchive.ArchiveConfigPath);
+            string database = BackupPathBuilder.GenerateDatabaseFilePath(Path.Combine(server.DataFolder, "ArchiveDrive"), config.ArchiveId, ".fdb");
+            MakeDatabase(config, database);
+            ArchiveDriveSource archive;
+            using (server.Start())
             {
-                Thread.Sleep(100);
+                archive = server.Host.ServiceLocator.GetService<ServerArchive>().Archive;
+                for (int i = 0; i < 300 && !File.Exists(database + ".BKP0"); i++)
+                {
+                    Thread.Sleep(100);
+                }
             }
-            Assert.True(manager.StopAndJoin(30000));
             Assert.True(File.Exists(database + ".BKP0"));
 
+            var backup = new GbakDatabaseBackup(archive, config, new ArchiveDriveService());
             File.WriteAllBytes(database, new byte[8192]);
             var file = new DatabaseFile(database);
             Assert.True(backup.IsBackupValid(file));
