@@ -50,7 +50,7 @@ namespace InteractiveSearch.Tests
             var vm = new InteractiveSearchChannelSettingsVm(Guid.NewGuid(), host.Object, stored);
             FieldInjector.Inject(vm, Mock.Of<IServiceLocator>(l => l.GetService(typeof(IUserInteractiveService)) == user.Object));
 
-            Assert.True(SpinWait.SpinUntil(() => vm.IsErrorOccured, 5000));
+            Assert.True(SpinWait.SpinUntil(() => vm.IsErrorOccured && !string.IsNullOrEmpty(vm.ErrorMessage), 5000));
             Assert.Equal(Strings.PluginsTables.Main.NeuroLibFull, vm.ErrorMessage);
             vm.UseVehicleDetection = false;
             Assert.Equal(DetectionClasses.Vehicle, vm.ObjectClasses);
@@ -74,7 +74,7 @@ namespace InteractiveSearch.Tests
             var unreachable = new Mock<ISettingsHost>();
             unreachable.SetupGet(h => h.ServerUrl).Returns("http://127.0.0.1:1/");
             var offline = new InteractiveSearchChannelSettingsVm(Guid.NewGuid(), unreachable.Object, null);
-            Assert.True(SpinWait.SpinUntil(() => offline.IsErrorOccured, 5000));
+            Assert.True(SpinWait.SpinUntil(() => offline.IsErrorOccured && !string.IsNullOrEmpty(offline.ErrorMessage), 5000));
             Assert.Equal(Strings.PluginsTables.Main.ServerConnectionError + " http://127.0.0.1:1/", offline.ErrorMessage);
         }
     }
