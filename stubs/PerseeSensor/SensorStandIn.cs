@@ -99,6 +99,10 @@ namespace PerseeSensor
             catch (IOException)
             {
             }
+            catch (ObjectDisposedException)
+            {
+                // A refused login closed the stream.
+            }
             finally
             {
                 pinger.Dispose();

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -78,19 +80,46 @@ namespace PeopleCounting3D.Tests
         }
 
         [Fact]
-        public void AWrongPasswordNeverCounts()
+        public void AWrongPasswordNeverCountsAndTheRightOneThenConnects()
         {
-            using (var sensor = new SensorStandIn(IPAddress.Loopback, 12345, "secret", 2800))
-            using (var analyst = (VideoAnalyst)Activator.CreateInstance(Assembly.Load("007_PeopleCounting3DServerPersee").GetType("PeopleCounting3D.Server.Persee.Analyst"), true))
+            // The sensor runs from its start, so that a client it refuses can't take it down unseen.
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PerseeSensor.exe") + "\" 127.0.0.1 secret")
             {
-                analyst.GenerateEvent = (e, save) => _events.Enqueue(e);
-                analyst.Initialize(Guid.NewGuid(), ToolSet("127.0.0.1", "wrong", null), new PluginEnvironment());
-                Wait<ConnectionLostEvent>(e => true);
-                sensor.Cross(1, 0);
-                Thread.Sleep(1000);
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            };
+            using (Process sensor = Process.Start(start))
+            {
+                try
+                {
+                    sensor.StandardOutput.ReadLine();
+                    using (var analyst = (VideoAnalyst)Activator.CreateInstance(Assembly.Load("007_PeopleCounting3DServerPersee").GetType("PeopleCounting3D.Server.Persee.Analyst"), true))
+                    {
+                        analyst.GenerateEvent = (e, save) => _events.Enqueue(e);
+                        analyst.Initialize(Guid.NewGuid(), ToolSet("127.0.0.1", "wrong", null), new PluginEnvironment());
+                        Wait<ConnectionLostEvent>(e => true);
+                        sensor.StandardInput.WriteLine("in 1");
+                        Thread.Sleep(1000);
 
-                Assert.DoesNotContain(_events, e => e is LineCoordinatesChangedEvent);
-                Assert.DoesNotContain(_events, e => e is CountersUpdatedEvent c && c.InCount > 0);
+                        Assert.DoesNotContain(_events, e => e is LineCoordinatesChangedEvent);
+                        Assert.DoesNotContain(_events, e => e is CountersUpdatedEvent c && c.InCount > 0);
+                    }
+
+                    using (var analyst = (VideoAnalyst)Activator.CreateInstance(Assembly.Load("007_PeopleCounting3DServerPersee").GetType("PeopleCounting3D.Server.Persee.Analyst"), true))
+                    {
+                        analyst.GenerateEvent = (e, save) => _events.Enqueue(e);
+                        analyst.Initialize(Guid.NewGuid(), ToolSet("127.0.0.1", "secret", null), new PluginEnvironment());
+                        Wait<LineCoordinatesChangedEvent>(e => true);
+                    }
+                }
+                finally
+                {
+                    if (!sensor.HasExited)
+                    {
+                        sensor.Kill();
+                    }
+                }
             }
         }
 
