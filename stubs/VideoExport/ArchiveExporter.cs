@@ -3,7 +3,9 @@
 // frames of the requested interval through the archive editor, decodes them with the program's decoders
 // (DecodedPictures: JPEG always, H.264 when a codec wrapper module registered its decoder factory) and
 // hands the encoding to Debian's ffmpeg: the pictures are encoded to H.264 (MPEG-4 part 2 when ffmpeg has
-// no H.264 encoder), H.264 frames without a decoder are muxed as they are, at the interval's frame rate.
+// no H.264 encoder), H.264 frames without a decoder are muxed as they are, at the frame rate asked for or,
+// with timestamps (or no rate), at the mean rate of the recorded frames' times, so the file lasts as long as
+// the recording.
 // No frames give no stream.
 using System;
 using System.Collections.Generic;
@@ -38,7 +40,7 @@ namespace Gardalor.Gui.Exporting
                 Result = "0 frames exported";
                 return null;
             }
-            if (fps <= 0)
+            if (fps <= 0 || useTimestamps)
             {
                 double seconds = (frames.Last().TimeStamp - frames.First().TimeStamp).TotalSeconds;
                 fps = seconds > 0 ? (frames.Count - 1) / seconds : 1;

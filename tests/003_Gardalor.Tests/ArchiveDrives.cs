@@ -8,7 +8,7 @@ using Gardalor.Archiving;
 using Gardalor.Config;
 using Newtonsoft.Json;
 
-/// <summary>Test data: a server's settings with one archive drive, JPEG frames made by ffmpeg, and ffprobe's count of an MP4's frames.</summary>
+/// <summary>Test data: a server's settings with one archive drive, JPEG frames made by ffmpeg, and ffprobe's count of an MP4's frames and its duration.</summary>
 internal static class ArchiveDrives
 {
     /// <summary>Writes ServerSettings.json into the data folder with the drive "ArchiveDrive" of the folder (no id yet).</summary>
@@ -44,12 +44,22 @@ internal static class ArchiveDrives
 
     public static int CountVideoFrames(byte[] mp4)
     {
+        return int.Parse(Probe(mp4, "-count_frames -select_streams v:0 -show_entries stream=nb_read_frames"));
+    }
+
+    /// <summary>The MP4's duration in seconds, as ffprobe reads it.</summary>
+    public static double VideoDuration(byte[] mp4)
+    {
+        return double.Parse(Probe(mp4, "-show_entries format=duration"), System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    private static string Probe(byte[] mp4, string entries)
+    {
         string file = Path.GetTempFileName();
         File.WriteAllBytes(file, mp4);
         try
         {
-            string count = System.Text.Encoding.ASCII.GetString(Run("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=nb_read_frames -of csv=p=0 \"" + file + "\""));
-            return int.Parse(count.Trim());
+            return System.Text.Encoding.ASCII.GetString(Run("ffprobe", "-v error " + entries + " -of csv=p=0 \"" + file + "\"")).Trim();
         }
         finally
         {

@@ -161,6 +161,10 @@ namespace Gardalor010.Tests
                 Assert.Equal(4, ArchiveDrives.CountVideoFrames(mp4));
                 Assert.Equal("attachment; filename=01-05-2024_12:00:03-01-05-2024_12:00:06.mp4", response.Content.Headers.GetValues("Content-disposition").Single());
 
+                // With timestamps the file lasts as the recorded frames do: four frames a second apart.
+                byte[] timed = server.Get(query + "&fromtime=2024-05-01T12:00:03Z&totime=2024-05-01T12:00:06Z&usetimestamps=true").Content.ReadAsByteArrayAsync().Result;
+                Assert.InRange(ArchiveDrives.VideoDuration(timed), 3.9, 4.1);
+
                 Assert.Equal(HttpStatusCode.NotFound, server.Get(query + "&fromtime=2024-05-01T13:00:00Z&totime=2024-05-01T13:00:06Z").StatusCode);
             }
         }
