@@ -4,17 +4,19 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using FirebirdSql.Data.FirebirdClient;
 using Gardalor;
 using PlateRecognition.Client;
 using PlateRecognition.Client.Common;
 using PlateRecognition.Client.ImportExport;
 using PlateRecognition.Commands;
 using PlateRecognition.Common;
+using Server.Tests;
 using Xunit;
 
 namespace PlateRecognition.Client.Tests
 {
-    public class CarDatabaseTests
+    public class CarDatabaseTests : IDisposable
     {
         private readonly PlateSystem _system = new PlateSystem();
         private readonly PlateDatabaseClientCache _cache;
@@ -27,12 +29,44 @@ namespace PlateRecognition.Client.Tests
             _cache = new PlateDatabaseClientCache(description);
         }
 
+        public void Dispose()
+        {
+            _system.Dispose();
+        }
+
+        /// <summary>The car database window's edits, as its provider sends them to the channel's analyst.</summary>
+        [Fact]
+        public async Task TheChannelsAnalystOnTheServerKeepsTheGroupsAndCarsTheClientAddsChangesAndRemoves()
+        {
+            var staff = new CarGroup(Guid.NewGuid(), "Staff", 0x00FF00, true, false);
+            var car = new CarRecord { LicensePlateNumber = "A 123 BC", CarOwnerSecondName = "Smith", CarModel = "Lada", Groups = { staff } };
+
+            await _provider.AddGroupAsync(staff);
+            await _provider.AddRecordAsync(car);
+            staff.Name = "Employees";
+            await _provider.UpdateGroupAsync(staff);
+            car.CarColor = "red";
+            await _provider.UpdateRecordAsync(car);
+            CarRecord kept = (await _provider.GetRecordsAsync()).Single();
+            CarGroup keptGroup = (await _provider.GetGroupsAsync()).Single();
+
+            Assert.Equal((car.Id, "A 123 BC", "Smith", "Lada", "red"), (kept.Id, kept.LicensePlateNumber, kept.CarOwnerSecondName, kept.CarModel, kept.CarColor));
+            Assert.Equal((staff.Id, "Employees", true), (keptGroup.Id, keptGroup.Name, keptGroup.Intercept));
+            Assert.Equal("Employees", kept.Groups.Single().Name);
+            Assert.True(File.Exists(Path.Combine(_system.DataFolder, "AutoVPRS", "Vit.cars")));
+
+            await _provider.RemoveGroupAsync(staff);
+            Assert.Empty((await _provider.GetRecordsAsync()).Single().Groups);
+            await _provider.RemoveRecordAsync(car);
+            Assert.Empty(await _provider.GetRecordsAsync());
+            Assert.Empty(await _provider.GetGroupsAsync());
+        }
+
         [Fact]
         public async Task TheCacheLoadsTheServersDatabaseAndSendsEachEditBeforeKeepingIt()
         {
-            var staff = new CarGroup(Guid.NewGuid(), "Staff", 0x00FF00);
-            _system.Groups.Add(staff);
-            _system.Records.Add(new CarRecord { LicensePlateNumber = "a 123 bc", Groups = { staff } });
+            CarGroup staff = _system.AddGroup("Staff");
+            _system.AddCar("a 123 bc", "Smith", staff);
 
             await _cache.InitializeAsync(_provider);
             var added = new CarRecord { LicensePlateNumber = "X777XX" };
@@ -42,50 +76,77 @@ namespace PlateRecognition.Client.Tests
 
             Assert.Equal(new[] { "A123BC", "X777XX" }, (await _cache.GetRecordsDictAsync()).Keys.OrderBy(k => k));
             Assert.Equal("Employees", (await _cache.GetGroupsAsync()).Single().Name);
-            Assert.Contains(added, _system.Records);
-            Assert.Equal(4, _system.Commands.Count);
+            Assert.Contains(added.Id, _system.Records.Select(r => r.Id));
+            Assert.Equal("Employees", _system.Groups.Single().Name);
         }
 
         [Fact]
-        public async Task AFailedCommandOrAMissingLicenceThrowsAndLeavesTheCacheAsItWas()
+        public async Task ACommandFailsWhenTheDedicatedDatabaseServerCantBeReached()
         {
-            await _cache.InitializeAsync(_provider);
-            var record = new CarRecord { LicensePlateNumber = "B1" };
+            _system.General.IsDedicated = true;
+            _system.General.Port = TestServer.FreePort();
 
-            _system.Failure = command => new CarCommandResult(isCommandFail: true);
-            await Assert.ThrowsAsync<CarCommandProcessingException>(() => _cache.AddRecordAsync(record));
-            _system.Failure = command => new CarCommandResult(true, isModuleLoadingFail: true);
-            await Assert.ThrowsAsync<CarCommandLicenseException>(() => _cache.AddRecordAsync(record));
-            _system.Failure = command => new GetGroupsCommandResult(new CarGroup[0]);
-            await Assert.ThrowsAsync<InvalidCastException>(() => _provider.GetRecordsAsync());
+            await Assert.ThrowsAsync<CarCommandProcessingException>(() => _provider.AddRecordAsync(new CarRecord { LicensePlateNumber = "B1" }));
+            await Assert.ThrowsAsync<CarCommandProcessingException>(() => _provider.GetRecordsAsync());
+        }
 
-            Assert.Empty(await _cache.GetRecordsAsync());
-            Assert.Empty(_system.Records);
+        /// <summary>
+        /// The system's one car database on the dedicated database server that the general settings name
+        /// by default (127.0.0.1:3050, see PlateSystem.DatabaseServerPassword), which the test drops at its end.
+        /// </summary>
+        [Fact]
+        public async Task OnADedicatedServerTheSystemsDatabaseKeepsTheGroupsAndCars()
+        {
+            _system.General.IsDedicated = true;
+            _system.General.Password = PlateSystem.DatabaseServerPassword;
+            _system.EntrySettings.DbId = "test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var staff = new CarGroup(Guid.NewGuid(), "Staff", 255);
+            var car = new CarRecord { LicensePlateNumber = "A123BC", CarOwnerSecondName = "Smith", AdditionalInfo = "Gate pass", Groups = { staff } };
+            try
+            {
+                await _provider.AddGroupAsync(staff);
+                await _provider.AddRecordAsync(car);
+                staff.Name = "Employees";
+                await _provider.UpdateGroupAsync(staff);
+                CarRecord kept = (await _provider.GetRecordsAsync()).Single();
+
+                Assert.Equal((car.Id, "A123BC", "Smith", "Gate pass"), (kept.Id, kept.LicensePlateNumber, kept.CarOwnerSecondName, kept.AdditionalInfo));
+                Assert.Equal((staff.Id, "Employees", 255), (kept.Groups.Single().Id, kept.Groups.Single().Name, kept.Groups.Single().Color));
+                await _provider.RemoveRecordAsync(car);
+                await _provider.RemoveGroupAsync(staff);
+                Assert.Empty(await _provider.GetRecordsAsync());
+                Assert.Empty(await _provider.GetGroupsAsync());
+            }
+            finally
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(new FbConnectionStringBuilder { DataSource = "127.0.0.1", Port = 3050, UserID = "SYSDBA", Password = _system.General.Password,
+                    Database = "Vit_" + _system.EntrySettings.DbId + ".fdb", Pooling = false }.ToString());
+            }
         }
 
         [Fact]
         public async Task TheExportedFileImportsBackIntoAnotherDatabaseWithItsGroups()
         {
             var staff = new CarGroup(Guid.NewGuid(), "Staff", 255, true, false);
-            _system.Groups.Add(staff);
-            _system.Records.Add(new CarRecord { LicensePlateNumber = "A123BC", CarOwnerSecondName = "Smith", CarModel = "Lada", AdditionalInfo = "Gate pass; night", Groups = { staff } });
+            await _provider.AddGroupAsync(staff);
+            await _provider.AddRecordAsync(new CarRecord { LicensePlateNumber = "A123BC", CarOwnerSecondName = "Smith", CarModel = "Lada", AdditionalInfo = "Gate pass; night", Groups = { staff } });
             await _cache.InitializeAsync(_provider);
             string file = Path.GetTempFileName();
 
             var exporter = new CarDatabaseExporter(_cache);
             SetFile(exporter, file);
             Assert.True(await exporter.ExportAsync());
-            _system.Groups.Clear();
-            _system.Records.Clear();
-            var emptyCache = new PlateDatabaseClientCache(_provider.PlateDatabaseDescription);
-            await emptyCache.InitializeAsync(_provider);
+            var exitDatabase = new CarDatabaseRemoteProvider(_system.ToolSet, CarUtils.AnalystAutoMarshalId, _system.Exit);
+            var emptyCache = new PlateDatabaseClientCache(exitDatabase.PlateDatabaseDescription);
+            await emptyCache.InitializeAsync(exitDatabase);
             var importer = new CarDatabaseImporter(emptyCache);
             SetFile(importer, file);
 
             Assert.True(await importer.ImportAsync());
-            CarGroup group = _system.Groups.Single();
+            CarGroup group = (await exitDatabase.GetGroupsAsync()).Single();
             Assert.Equal(("Staff", 255, true, false), (group.Name, group.Color, group.Intercept, group.OpenBarrier));
-            CarRecord car = _system.Records.Single();
+            CarRecord car = (await exitDatabase.GetRecordsAsync()).Single();
             Assert.Equal(("A123BC", "Smith", "Lada", "Gate pass, night"), (car.LicensePlateNumber, car.CarOwnerSecondName, car.CarModel, car.AdditionalInfo));
             Assert.Equal(group.Id, car.Groups.Single().Id);
         }

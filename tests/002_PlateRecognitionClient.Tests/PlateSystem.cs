@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoVPRSPlugin;
 using Gardalor;
+using Gardalor.ClientServer;
+using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using Moq;
 using PlateRecognition.Client.CarDatabase;
@@ -12,28 +15,31 @@ using PlateRecognition.Commands;
 using PlateRecognition.Common;
 using PlateRecognition.Settings;
 using PlateRecognition.Tests;
+using Server.Tests;
 
 namespace PlateRecognition.Client.Tests
 {
     /// <summary>
     /// What the client's plate screens see of a system: one server with an entry camera (both engines'
-    /// analysts) and an exit camera (the second engine's), the plug-in's server side as the car
-    /// commands expect it (a car database in memory), an archive in memory and the user's rights.
-    /// Each instance is a system of its own, so the client's shared database caches don't mix.
+    /// analysts) and an exit camera (the second engine's), an archive in memory and the user's rights.
+    /// The server is the program's own, started (on first use) with the plate plug-in in its plug-ins
+    /// folder, this system's general settings and the entry camera's settings, and the test licence:
+    /// the car commands go through it to the channels' analysts. Each instance is a system of its own,
+    /// so the client's shared database caches don't mix.
     /// </summary>
-    internal class PlateSystem
+    internal class PlateSystem : IDisposable
     {
+        private static readonly AuthInfo SystemAccount = AuthInfo.CreateFromStrings("system", "secret");
         public readonly Guid Entry = Guid.NewGuid();
         public readonly Guid Exit = Guid.NewGuid();
         public readonly Guid Server = Guid.NewGuid();
-        public readonly List<CarGroup> Groups = new List<CarGroup>();
-        public readonly List<CarRecord> Records = new List<CarRecord>();
-        public readonly List<object> Commands = new List<object>();
         public readonly InMemoryArchive Archive = new InMemoryArchive();
         public readonly Mock<IPluginClientRights> Rights = new Mock<IPluginClientRights>();
         public readonly Mock<IPluginInteractionController> Interaction = new Mock<IPluginInteractionController>();
         public readonly GeneralSettings General = GeneralSettings.GetDefaultSettings();
-        public Func<object, object> Failure = command => null;
+        public readonly ChannelSettings EntrySettings = ChannelSettings.GetDefaultSettings();
+        private TestServer _server;
+        private PluginClientToolSet _serverToolSet;
 
         public PlateSystem()
         {
@@ -50,7 +56,8 @@ namespace PlateRecognition.Client.Tests
             config.Setup(c => c.GetChannels()).Returns(channels);
             config.Setup(c => c.FindChannel(It.IsAny<Guid>())).Returns((Guid id) => channels.FirstOrDefault(c => c.Id == id));
             config.Setup(c => c.GetFullPluginSettingsForChannel(It.IsAny<Guid>(), It.IsAny<Guid>()))
-                .Returns(() => new PluginSettings { generalSettings = General, channelSpecificSettings = ChannelSettings.GetDefaultSettings() });
+                .Returns((Guid plugin, Guid channel) => new PluginSettings
+                    { generalSettings = General, channelSpecificSettings = channel == Entry ? EntrySettings : ChannelSettings.GetDefaultSettings() });
             config.Setup(c => c.FindGeneralPluginSettings(It.IsAny<Guid>())).Returns(() => General);
             config.Setup(c => c.GetServerIdByChannel(It.IsAny<Guid>())).Returns(Server);
             config.Setup(c => c.GetServerName(Server)).Returns("Server");
@@ -67,11 +74,18 @@ namespace PlateRecognition.Client.Tests
             toolSet.Setup(t => t.InteractionController).Returns(Interaction.Object);
             toolSet.Setup(t => t.ToStringConverter).Returns(names.Object);
             toolSet.Setup(t => t.SendChannelsCommand(It.IsAny<Guid>(), It.IsAny<List<Guid>>(), It.IsAny<object>()))
-                .Returns((Guid plugin, List<Guid> ids, object command) => ids.ToDictionary(id => id, id => Answer(command)));
+                .Returns((Guid plugin, List<Guid> ids, object command) => Send(plugin, ids, command));
             ToolSet = toolSet.Object;
         }
 
         private delegate bool TryConvert(Guid id, out string channelName);
+
+        /// <summary>
+        /// SYSDBA's password of the database server the general settings name by default, the Firebird
+        /// server on 127.0.0.1:3050 (started by .ci/run; the password from /etc/firebird/3.0/SYSDBA.password).
+        /// </summary>
+        public static string DatabaseServerPassword =>
+            File.ReadAllLines("/etc/firebird/3.0/SYSDBA.password").Single(line => line.StartsWith("ISC_PASSWORD=")).Split('"')[1];
 
         public ISecObjectDescription Root { get; }
 
@@ -86,17 +100,25 @@ namespace PlateRecognition.Client.Tests
             return zone;
         }
 
+        /// <summary>The server's data folder (the server starts).</summary>
+        public string DataFolder => StartedServer().DataFolder;
+
+        /// <summary>The entry camera's database on the server, as the first engine's analyst gives it.</summary>
+        public List<CarGroup> Groups => Ask<GetGroupsCommandResult>(new GetGroupsCommand()).Groups.ToList();
+
+        public List<CarRecord> Records => Ask<GetRecordsComandResult>(new GetRecordsComand()).Records.ToList();
+
         public CarGroup AddGroup(string name)
         {
             var group = new CarGroup(Guid.NewGuid(), name, 0x00FF00);
-            Groups.Add(group);
+            Ask<CarCommandResult>(new AddGroupCommand(group));
             return group;
         }
 
         public CarRecord AddCar(string plate, string lastName, params CarGroup[] groups)
         {
             var car = new CarRecord { LicensePlateNumber = plate, CarOwnerSecondName = lastName, Groups = groups.ToList() };
-            Records.Add(car);
+            Ask<CarCommandResult>(new AddRecordCommand(car));
             return car;
         }
 
@@ -117,28 +139,90 @@ namespace PlateRecognition.Client.Tests
             return new Context(ToolSet, cache);
         }
 
-        private object Answer(object command)
+        /// <summary>The analyst's answer on the server to a settings dialog's request (what ISettingsHost.GetAdditionalInfoFromServer asks).</summary>
+        public object AskServer(Guid pluginId, object request)
         {
-            Commands.Add(command);
-            object failure = Failure(command);
-            if (failure != null)
+            return ArchiveConnection.ExecuteRequest(new AdditionalPluginInfoRequest(new ServerUrls(StartedServer().Url), SystemAccount, pluginId, request));
+        }
+
+        public void Dispose()
+        {
+            if (_server != null)
             {
-                return failure;
+                _server.Dispose();
+                AuthInfo.SetCurrent(null);
+            }
+        }
+
+        private T Ask<T>(object command)
+        {
+            return (T)Send(CarUtils.AnalystVitId, new List<Guid> { Entry }, command)[Entry];
+        }
+
+        private Dictionary<Guid, object> Send(Guid plugin, List<Guid> channels, object command)
+        {
+            StartedServer();
+            return _serverToolSet.SendChannelsCommand(plugin, channels, command);
+        }
+
+        private TestServer StartedServer()
+        {
+            if (_server != null)
+            {
+                return _server;
             }
 
-            switch (command)
+            _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(PlateSystem).Assembly });
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "049_PlateRecognition.dll"), Path.Combine(_server.Settings.PluginsFolder, "049_PlateRecognition.dll"));
+            var server = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = _server.Settings.Port };
+            var config = new CommonConfig { SuperUser = "system", SuperPass = "secret", Servers = { server } };
+            var entry = new SecChannel { Id = Entry, Name = "Entry", AttachedAnalysts = { CarUtils.AnalystVitId, CarUtils.AnalystAutoMarshalId } };
+            entry.AnalystsSettings[CarUtils.AnalystVitId] = Serialized(EntrySettings);
+            config.ChannelsConfig.RootSecObject.channels.Add(entry);
+            config.ChannelsConfig.RootSecObject.channels.Add(new SecChannel { Id = Exit, Name = "Exit", AttachedAnalysts = { CarUtils.AnalystAutoMarshalId } });
+            foreach (Guid channel in new[] { Entry, Exit })
             {
-                case GetGroupsCommand _: return new GetGroupsCommandResult(Groups.ToArray());
-                case GetRecordsComand _: return new GetRecordsComandResult(Records.ToArray());
-                case AddGroupCommand add: Groups.Add(add.CarGroup); break;
-                case UpdateGroupCommand update: Groups.RemoveAll(g => g.Id == update.Group.Id); Groups.Add(update.Group); break;
-                case RemoveGroupCommand remove: Groups.RemoveAll(g => g.Id == remove.CarGroup.Id); break;
-                case AddRecordCommand add: Records.Add(add.CarRecord); break;
-                case UpdateRecordCommand update: Records.RemoveAll(r => r.Id == update.CarRecord.Id); Records.Add(update.CarRecord); break;
-                case RemoveRecordCommand remove: Records.RemoveAll(r => r.Id == remove.CarRecord.Id); break;
+                config.ChannelsBindings[channel] = new ChannelBindings { ServerId = server.Id };
+            }
+            config.GeneralPluginsSettings[CarUtils.AnalystVitId] = config.GeneralPluginsSettings[CarUtils.AnalystAutoMarshalId] = Serialized(General);
+            _server.StoreConfig(config);
+            _server.Start();
+
+            var channels = new Channels();
+            foreach (Guid channel in new[] { Entry, Exit })
+            {
+                var clientChannel = new RealTimeCameraChannel(channel, null) { ServerUrls = new ServerUrls(_server.Url) };
+                clientChannel.CommandProcessor = new ServerCommandProcessor(clientChannel);
+                channels.Running[channel] = clientChannel;
+            }
+            _serverToolSet = new PluginClientToolSet(null, null, null, channels, null);
+            AuthInfo.SetCurrent(SystemAccount);
+            return _server;
+        }
+
+        private static byte[] Serialized(object settings)
+        {
+            using (var stream = new MemoryStream())
+            {
+                SettingsSerializer.SerializeWithBerFormattingLegacy(stream, settings);
+                return stream.ToArray();
+            }
+        }
+
+        private class Channels : IRtChannelsProvider
+        {
+            public readonly Dictionary<Guid, RealTimeCameraChannel> Running = new Dictionary<Guid, RealTimeCameraChannel>();
+
+            public RealTimeCameraChannel GetRealTimeCameraChannel(Guid channelId)
+            {
+                RealTimeCameraChannel channel;
+                return Running.TryGetValue(channelId, out channel) ? channel : null;
             }
 
-            return new CarCommandResult();
+            public IEnumerable<RealTimeCameraChannel> GetAllRealTimeCameraChannels()
+            {
+                return Running.Values;
+            }
         }
 
         private class Context : ICarContext, ICarDatabasePresenter
@@ -180,5 +264,16 @@ namespace PlateRecognition.Client.Tests
             channel.Setup(c => c.AttachedAnalysts).Returns(analysts.ToList());
             return channel.Object;
         }
+    }
+}
+
+namespace PlateRecognition.Client.Tests
+{
+    /// <summary>The licence parameters the tests' server runs behind the licence check with.</summary>
+    public class TestLicence : IService, ILicenseParametersReader
+    {
+        public LicParams LicenseParameters { get; } = new LicParams();
+
+        public LicenseInformation LicenseInformation { get; } = new LicenseInformation { LicenseId = "test licence" };
     }
 }

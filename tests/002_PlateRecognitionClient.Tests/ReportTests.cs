@@ -18,10 +18,15 @@ using Xunit;
 
 namespace PlateRecognition.Client.Tests
 {
-    public class ReportTests
+    public class ReportTests : IDisposable
     {
         private static readonly DateTime T0 = new DateTime(2026, 3, 2, 8, 0, 0, DateTimeKind.Utc);
         private readonly PlateSystem _system = new PlateSystem();
+
+        public void Dispose()
+        {
+            _system.Dispose();
+        }
 
         /// <summary>
         /// The report's filters as its settings build them (CarReportSettingsVm.GetQueryOptions), then

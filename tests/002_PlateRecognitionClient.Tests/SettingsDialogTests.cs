@@ -22,7 +22,7 @@ using WindowPluginSettings = Localization.Strings.AutoVPRSPlugin.WindowPluginSet
 
 namespace PlateRecognition.Client.Tests
 {
-    public class SettingsDialogTests
+    public class SettingsDialogTests : IDisposable
     {
         private readonly PlateSystem _system = new PlateSystem();
         private readonly Mock<ISettingsHost> _host = new Mock<ISettingsHost>();
@@ -32,6 +32,11 @@ namespace PlateRecognition.Client.Tests
             var channelInfo = new Mock<IChannelSettings>();
             channelInfo.Setup(c => c.HostSettings).Returns(_system.Root);
             _host.Setup(h => h.GetChannelSettingsInfo()).Returns(channelInfo.Object);
+        }
+
+        public void Dispose()
+        {
+            _system.Dispose();
         }
 
         /// <summary>
@@ -56,7 +61,7 @@ namespace PlateRecognition.Client.Tests
         }
 
         [Fact]
-        public async Task TheSecondEnginesDialogShowsTheModuleAndImportsAnEngineFileIntoTheChannelsSettings()
+        public async Task TheSecondEnginesDialogShowsTheModuleAndImportsAnEngineFileIntoTheChannelsSettingsAndTheServerKeepsIt()
         {
             var core = new ServerCoreSettings(new CommonCoreParameters("5.1", true, ModuleState.Ready), null, new[] { "<Kernel />" });
             _host.Setup(h => h.GetAdditionalInfoFromServer(null)).Returns(core);
@@ -81,23 +86,24 @@ namespace PlateRecognition.Client.Tests
             Assert.True(imported);
             Assert.Equal(7, channel.MinDecisionFrames);
             Assert.Equal(new[] { "s1" }, channel.CheckedCountries["RU"]);
-            Assert.Equal(File.ReadAllLines(file), _system.Commands.OfType<ImportSettingsCommand>().Single().FileContent.FileLines);
+            Assert.Equal(File.ReadAllLines(file), File.ReadAllLines(Path.Combine(_system.DataFolder, "AutoVPRS", "AutoMarshalSettings.xml")));
         }
 
+        /// <summary>The server's analyst checks the database server entered (PlateSystem.DatabaseServerPassword) with a right and a wrong password.</summary>
         [Fact]
         public async Task TheDatabaseConnectionIsCheckedByTheServerWithTheValuesEntered()
         {
             _host.Setup(h => h.GetAdditionalInfoFromServer(It.IsAny<CheckRemoteDbConnCommand>()))
-                .Returns((object command) => ((CheckRemoteDbConnCommand)command).GeneralSettings.IpAddress == "db.local");
+                .Returns((object command) => _system.AskServer(CarUtils.AnalystVitId, command));
             var database = new DataBaseSettingsVm(_system.Entry, _system.ToolSet, _system.General, ChannelSettings.GetDefaultSettings(), _host.Object);
 
-            database.IpAddress = "db.local";
+            database.Password = PlateSystem.DatabaseServerPassword;
             await database.CheckDbConnectionAsync();
-            string reachable = database.CheckDbResult;
-            database.IpAddress = "other.local";
+            string signedIn = database.CheckDbResult;
+            database.Password = "wrong";
             await database.CheckDbConnectionAsync();
 
-            Assert.Equal(WindowPluginSettings.DbConnectionSuccess, reachable);
+            Assert.Equal(WindowPluginSettings.DbConnectionSuccess, signedIn);
             Assert.Equal(WindowPluginSettings.DbConnectionFailed, database.CheckDbResult);
         }
 

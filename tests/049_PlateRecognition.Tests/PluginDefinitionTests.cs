@@ -9,7 +9,7 @@ namespace PlateRecognition.Tests
     public class PluginDefinitionTests
     {
         [Fact]
-        public void TheHostLoadsThePluginWhichRegistersThePlateEventsAndSetsItsLoggers()
+        public void TheHostLoadsThePluginWhichRegistersThePlateEventsAndBothEnginesAnalystsAndSetsItsLoggers()
         {
             var host = new PluginHost(new McLogManager(null), new NewtonsoftJsonConverter());
 
@@ -18,6 +18,7 @@ namespace PlateRecognition.Tests
             Assert.Contains(host.Plugins, p => p.Name == "PlateRecognition.Common");
             Assert.Equal(new[] { typeof(PlateRecognizedEvent), typeof(CmdUpBarrierEvent), typeof(CmdDownBarrierEvent), typeof(ParkingZoneCountChangedEvent),
                 typeof(ParkingZoneStatusUpdatedEvent), typeof(ParkingZoneCapacityEvent), typeof(ZoneCountUpdatedVisualizationEvent) }, host.ExternalEvents);
+            Assert.Equal(new[] { typeof(VitAnalyst), typeof(AutoMarshalAnalyst) }, host.Analysts);
             Assert.NotNull(PlateRecognitionCommon.Logger);
             Assert.NotNull(PlateRecognitionCommon.AppInfo.CommonApplicationConfigPath);
             Assert.Equal("In", LocalizationManager.LocManager.Translate("AutoVPRSPlugin.Enums.In"));

@@ -12,6 +12,7 @@ using Xunit;
 
 namespace PlateRecognition.Tests
 {
+    [Collection("Data folder")]
     public class ServerArchiveTests
     {
         private static readonly Guid Gate = Guid.NewGuid();

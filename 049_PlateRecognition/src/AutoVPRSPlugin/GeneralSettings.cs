@@ -25,7 +25,7 @@ namespace AutoVPRSPlugin
 			_parkingZones = generalSettings.ParkingZones;
 		}
 
-		protected GeneralSettings()
+		public GeneralSettings()
 		{
 		}
 

@@ -60,6 +60,9 @@ namespace PlateRecognition
 			host.RegisterExternalEvent(typeof(ParkingZoneStatusUpdatedEvent));
 			host.RegisterExternalEvent(typeof(ParkingZoneCapacityEvent));
 			host.RegisterExternalEvent(typeof(ZoneCountUpdatedVisualizationEvent));
+
+			host.RegisterAnalyst(typeof(VitAnalyst));
+			host.RegisterAnalyst(typeof(AutoMarshalAnalyst));
 		}
 	}
 }

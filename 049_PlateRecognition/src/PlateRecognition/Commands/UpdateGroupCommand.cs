@@ -13,9 +13,9 @@ namespace PlateRecognition.Commands
 	{
 		public readonly CarGroup Group;
 
-		public UpdateGroupCommand(CarGroup carGroup)
+		public UpdateGroupCommand(CarGroup group)
 		{
-			Group = carGroup;
+			Group = group;
 		}
 	}
 }
