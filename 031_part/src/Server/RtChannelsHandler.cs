@@ -16,7 +16,9 @@ using Gardalor.Services;
 /// analysts read the server's event archive. Each running channel is given out as a real-time camera
 /// channel, whose commands (events a client generates) go to the server's event listeners and whose
 /// plug-in commands go to the channel's analysts (or its video-analytics server); no camera
-/// stream runs here. The archive writer is one of the listeners: it keeps the events their type saves.
+/// stream runs here: its live frames are those the web socket API's senders push, which
+/// LiveFrameAnalysis decodes for the channel's stream statistics and its analysts.
+/// The archive writer is one of the listeners: it keeps the events their type saves.
 /// A channel whose bindings name a video-analytics server is analysed there instead: its camera
 /// analyser (ICameraAnalyserProvider) links it to that server, whose events it hands on to the same
 /// listeners. Stop stops them.
@@ -35,6 +37,7 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
     private readonly CoreEventsDistributor _coreEventsDistributor;
     private readonly IServiceLocator _services;
     private readonly List<ICameraAnalyser> _remoteAnalysers = new List<ICameraAnalyser>();
+    private readonly List<LiveFrameAnalysis> _liveFrames = new List<LiveFrameAnalysis>();
 
     public RtChannelsHandler(ICommonConfigReader commonConfigReader, IChannelsConfigReader channelsConfigReader,
         ReservingService reservingService, IPluginsConfigReader pluginsConfigReader, ServerStartSettings settings, ServerPlugins plugins,
@@ -126,6 +129,11 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
             }
         }
         _eventProcessors.Clear();
+        foreach (LiveFrameAnalysis liveFrames in _liveFrames)
+        {
+            liveFrames.Dispose();
+        }
+        _liveFrames.Clear();
         foreach (ChannelAnalyser analyser in _analysers.Values)
         {
             analyser.Dispose();
@@ -163,6 +171,9 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
             _analysers[channel.Id] = channelAnalyser;
             commandProcessor.ProcessPluginCommand = channelAnalyser.ProcessCommand;
         }
+        ChannelAnalyser localAnalyser;
+        _analysers.TryGetValue(channel.Id, out localAnalyser);
+        _liveFrames.Add(new LiveFrameAnalysis(_rtChannels[channel.Id], localAnalyser));
         foreach (Guid processorId in channel.AttachedEventProcessors)
         {
             Type processorType = PluginManager.GetInstance().FindPluginType(processorId);
