@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -21,7 +20,6 @@ using Gardalor.IpDevices.Registration;
 using Gardalor.MobilePush;
 using Gardalor.Network.WebSockets.Dto;
 using Gardalor.RealTimeFrameProviding;
-using Gardalor.RealTimeFrameProviding.Statistics;
 using Gardalor.VideoAnalyticsServer;
 using Newtonsoft.Json;
 using Stubs;
@@ -118,9 +116,8 @@ namespace Gardalor010.Tests
             using (var server = new ServerOf010())
             using (WebSocketConnection connection = Connect(server.Url, ServerOf010.Admin))
             {
-                var statistics = new StreamStatistics(ChannelStreamTypes.Main);
-                statistics.SetStreamSize(new StreamSizeStatistic(new Size(1280, 720)));
-                GlobalSettings.GetServerRealTimeCameraChannel(ServerOf010.ChannelId).GetStreamsStatistics().Set(statistics);
+                // A live frame of the camera (JPEG, 64 x 48) sent over the web socket API, as a server sends its channels' frames.
+                LiveAnalysisTests.Send(connection, RtspServerTests.Jpegs(1)[0], DateTime.UtcNow);
                 Guid unknown = Guid.NewGuid();
 
                 var command = new GetStreamsStatisticsCommand
@@ -136,7 +133,8 @@ namespace Gardalor010.Tests
                 var cameras = JsonConvert.DeserializeObject<StreamsStatisticsResult>(json).CamerasStatistics;
                 CameraStatisticsDto gate = cameras.Single(camera => camera.CameraId == ServerOf010.ChannelId);
                 Assert.Equal(StreamsStatisticsStatus.Ready, gate.Status);
-                Assert.Equal(1280, gate.StreamsStatistics.Single().Resolution.Width);
+                Assert.Equal(64, gate.StreamsStatistics.Single().Resolution.Width);
+                Assert.Equal(48, gate.StreamsStatistics.Single().Resolution.Height);
                 Assert.Equal(StreamTypes.MainStream, gate.StreamsStatistics.Single().StreamType);
                 Assert.Equal(StreamsStatisticsStatus.Waiting, cameras.Single(camera => camera.CameraId == unknown).Status);
                 Assert.Contains("\"Status\":\"Ready\"", json);
