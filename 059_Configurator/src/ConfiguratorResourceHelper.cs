@@ -40,6 +40,11 @@ namespace Configurator
 
             // Cancel buttons invert the main button scheme: white fill with blue text and border.
             Application.Current.Resources["ButtonCancelOverBackground"] = StyleDictionary.MainGrayBackgroundBrush;
+
+            // The scenario action editor's schedule button and the plate zone editor's close icon (an empty one) take these keys.
+            Application.Current.Resources["BlueButtonImageStyle"] = StyleDictionary.BlueButtonImageStyle;
+
+            Application.Current.Resources["Close19Px"] = new PathGeometry();
         }
     }
 }

@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Resources;
 using Gardalor;
 using Gardalor.Archiving;
 using Gardalor.Config;
 using Gardalor.Config.ConfigProviding;
 using Gardalor.GUI;
 using Gardalor.RealTimeFrameProviding;
+using Mono.Cecil;
+using Mono.Cecil.Cil;
 using Xunit;
 
 public class ClientStartTests
@@ -63,6 +66,28 @@ public class ClientStartTests
         Assert.Same(probe.Services[typeof(IRtChannelsController)], probe.Services[typeof(IRtChannelsProvider)]);
         Assert.True(probe.Ran);
         Assert.True(probe.Released);
+    }
+
+    /// <summary>
+    /// Main's InitializeComponent loads the application's markup by its URI, as WPF's LoadComponent does: the compiled
+    /// markup (.baml) of that path among the assembly's resources. ClientApplication can't be loaded under Mono (its
+    /// base, WPF's Application, is missing there): its method is read from the built assembly.
+    /// </summary>
+    [Fact]
+    public void TheApplicationMarkupIsFoundWhereInitializeComponentLoadsIt()
+    {
+        System.Reflection.Assembly client = typeof(ClientServiceModule).Assembly;
+        string uri;
+        using (ModuleDefinition module = ModuleDefinition.ReadModule(client.Location))
+        {
+            uri = module.GetType("ClientApplication").Methods.Single(m => m.Name == "InitializeComponent").Body.Instructions
+                .Where(i => i.OpCode == OpCodes.Ldstr).Select(i => (string)i.Operand).Single(s => s.Contains(";component/"));
+        }
+
+        string[] parts = uri.TrimStart('/').Split(new[] { ";component/" }, StringSplitOptions.None);
+        Assert.Equal(client.GetName().Name, parts[0]);
+        string key = System.IO.Path.ChangeExtension(parts[1], ".baml").ToLowerInvariant();
+        Assert.NotNull(new ResourceManager(parts[0] + ".g", client).GetStream(key));
     }
 
     [Fact]
