@@ -125,7 +125,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         }
     }
 
-    public byte[] GetRawConfigData()
+    public byte[] GetConfigBytes()
     {
         if (!IsActive)
             throw new ConfigStorageInactiveException(
@@ -192,7 +192,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         return _serverCredentialConfigStorage.ReadStorageStatus();
     }
 
-    public byte[] GetServerData(Guid imageId)
+    public byte[] GetServerConfigBytes(Guid imageId)
     {
         GetConfig();
 
@@ -234,7 +234,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         return ServerAttachmentStatus.NotAttached;
     }
 
-    public DateTimeLabel GetDateTimeLabel()
+    public DateTimeLabel GetLastUpdateTimeLabel()
     {
         return new DateTimeLabel(DateTime.UtcNow);
     }

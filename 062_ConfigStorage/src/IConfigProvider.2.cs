@@ -8,6 +8,7 @@ using Gardalor.ClientServer.RemoteClientControl;
 using Gardalor.Config;
 using Gardalor.ConfigProviding;
 using Gardalor.ClientServer.Videowall;
+using Gardalor.Musical;
 using Gardalor.Server;
 
 using ConfigStorage.Common;

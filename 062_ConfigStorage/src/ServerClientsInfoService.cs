@@ -52,7 +52,7 @@ class ServerClientsInfoService
                 }
                 catch (Exception ex)
                 {
-                    Log.Error(ex, "Ошибка при отправке данных о клиенте на ЕХК");
+                    LoggerProxy.Error(ex, "Ошибка при отправке данных о клиенте на ЕХК");
                 }
 
                 await Task.Delay(_timeOutMs, token).ConfigureAwait(false);
@@ -93,7 +93,7 @@ class ServerClientsInfoService
                         }
                         catch (Exception ex)
                         {
-                            Log.Error(ex,
+                            LoggerProxy.Error(ex,
                                 $"error get clients info (ExecuteForCurrentServer) {processor.ClientIp}");
                         }
 
@@ -112,7 +112,7 @@ class ServerClientsInfoService
                     }
                     catch (Exception ex)
                     {
-                        Log.Error(ex, $"error while processing client; ip = {clientInfo.IpAddress}, " +
+                        LoggerProxy.Error(ex, $"error while processing client; ip = {clientInfo.IpAddress}, " +
                             $"monitorId = {clientInfo.MonitorId}, userName = {clientInfo.UserName}");
                     }
                 }
@@ -124,12 +124,12 @@ class ServerClientsInfoService
                 }
                 catch (ConfigStorageException ex)
                 {
-                    Log.Error(ex, "Ошибка при отправке данных о клиенте на ЕХК");
+                    LoggerProxy.Error(ex, "Ошибка при отправке данных о клиенте на ЕХК");
                 }
             }
             catch (Exception ex)
             {
-                Log.Error(ex, "ServerClientsInfoService. Error while collect and send info about all clients");
+                LoggerProxy.Error(ex, "ServerClientsInfoService. Error while collect and send info about all clients");
             }
         }, TaskCreationOptions.LongRunning);
         task.Start();

@@ -1,6 +1,7 @@
 using Gardalor.CameraAnalytics;
 using Gardalor;
 using Gardalor.CameraAnalytics.Settings;
+using LogManager;
 using System;
 using System.Linq;
 

@@ -1,5 +1,6 @@
 using Gardalor.RealTimeFrameProviding;
 using GUISDK.GuiEngine;
+using Brirarel;
 
 namespace Configurator.TabCameras.TabConnection
 {

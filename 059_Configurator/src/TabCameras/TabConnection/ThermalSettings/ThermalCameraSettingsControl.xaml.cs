@@ -6,9 +6,11 @@ using System.Windows.Input;
 using Gardalor;
 using Gardalor.CameraAnalytics;
 using Gardalor.CameraAnalytics.Settings;
+using Gardalor.CameraAnalytics.Temperature;
 using Gardalor.Config;
 using Gardalor.GUI;
 using Gardalor.RealTimeFrameProviding;
+using Gardalor.XF;
 using GUISDK.GuiEngine;
 using Localization;
 

@@ -41,7 +41,7 @@ namespace ConfigStorage.RequestProcessors.Reader
 
 			// The full archive is returned without filtering by user, so the configure-rights
 			// check above is the only gate.
-			return ConfigStorageReader.GetRawConfigData();
+			return ConfigStorageReader.GetConfigBytes();
 		}
 	}
 }

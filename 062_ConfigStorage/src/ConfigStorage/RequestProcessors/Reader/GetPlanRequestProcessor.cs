@@ -28,7 +28,7 @@ namespace ConfigStorage.RequestProcessors.Reader
             }
 
             // The plan comes back as raw bytes, unparsed.
-            return ConfigStorageReader.GetServerData(request.PlanId);
+            return ConfigStorageReader.GetServerConfigBytes(request.PlanId);
         }
     }
 }

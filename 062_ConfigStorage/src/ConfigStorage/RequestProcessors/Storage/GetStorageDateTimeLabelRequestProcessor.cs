@@ -61,7 +61,7 @@ namespace ConfigStorage.RequestProcessors.Storage
                     throw new ConfigStorageAuthException(string.Format("{0}: Incorrect authorization on the repository.", this));
                 }
 
-                _dateTimeLabel = _configStorageReader.GetDateTimeLabel();
+                _dateTimeLabel = _configStorageReader.GetLastUpdateTimeLabel();
             }
             catch (Exception e)
             {
