@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Gardalor.GUI;
+using Configurator.TabPlans;
 
 namespace Configurator.Plans
 {
@@ -95,14 +96,14 @@ namespace Configurator.Plans
         private void ButtonOk_Click(object sender, RoutedEventArgs routedEventArgs)
         {            
             // The plan is cleared and recreated only when clearPlan is true; otherwise OK just
-            // marks the plan for saving.
+            // saves the plan.
             if (_clearPlan)
             {
                 _plansEditor.ClearPlan_New(_curentPlanCurentPlanId);
                 _plansImageEditor.CreateNew(PlanWidth, PlanHeight);
             }
                         
-            _plansImageEditor.NeedToSavePlan = true;
+            _plansEditor.SavePlan();
             Close();
         }
 

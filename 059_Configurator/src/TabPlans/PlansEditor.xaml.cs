@@ -225,6 +225,7 @@ namespace Configurator.TabPlans
 
             _curPlanIdInTreeNew = newPlan.Id;
             LoadPlan(_commonConfig.Plans.Count - 1);
+            new Plans.PlansSizeWindow(PlansImageEditor, this, newPlan.Id).ShowDialog();
         }
 
         /// <summary>
