@@ -3,6 +3,7 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.ConfigProviding;
 using Gardalor.GUI;
+using Gardalor.ServerSide;
 using Gardalor.Tour;
 using TimeZoneConverter;
 

@@ -5,10 +5,15 @@ using Gardalor;
 using Gardalor.Config;
 using Gardalor.ConfigProviding;
 using Gardalor.GUI;
+using Gardalor.GUI.InputControllers;
+using Gardalor.InputControllers;
 using Gardalor.IpDevices;
+using Gardalor.IpDevices.PTZ;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Services;
 using GUISDK.Helpers;
+using Configurator.Sdk;
+using Configurator.Services;
 using TimeZoneConverter;
 using IImageCreator = Gardalor.Services.IImageCreator;
 
