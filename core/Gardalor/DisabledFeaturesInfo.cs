@@ -94,6 +94,12 @@ public class DisabledFeaturesInfo : IDisabledFeaturesInfo
     /// <summary>The licence leaves out the configure right of its own: the role chosen for a group gives it.</summary>
     public bool IsConfigRightDisabled { get; set; }
 
+    /// <summary>
+    /// The basic edition, whose licence leaves out the configure right: the rights editors hide the configure
+    /// column and let the administrators' groups be edited too.
+    /// </summary>
+    public bool IsEssential() => IsConfigRightDisabled;
+
     public bool IsMessengerDisabled { get; set; }
 
     public bool IsPlansDisabled { get; set; }

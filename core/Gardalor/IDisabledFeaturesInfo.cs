@@ -22,4 +22,6 @@ public interface IDisabledFeaturesInfo : IDisabledCameraFeaturesReadonlyInfo
     bool IsArchiveEpisodeAccessLevelDisabled { get; }
 
     bool IsAdAuthenticationAvailable();
+
+    bool IsEssential();
 }

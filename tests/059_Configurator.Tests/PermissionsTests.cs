@@ -21,6 +21,7 @@ using GUISDK;
 using GUISDK.GuiEngine;
 using GUISDK.Helpers;
 using Xunit;
+using PermissionsEditorStrings = Localization.Strings.Configurator.PermissionsEditor;
 
 [Collection("UserSession")]
 public class PermissionsTests : IDisposable
@@ -56,7 +57,7 @@ public class PermissionsTests : IDisposable
     {
         var botServiceClient = new BotServiceProvider(new Uri(botServiceUrl));
         var botUsersStorage = new BotUsersStorage(botServiceClient, new ConfigReader(_config));
-        var factory = new PermissionsViewModelsFactory(_config, _services, _services, _features, _answers.Service, botServiceClient, botUsersStorage, _services);
+        var factory = Factory(botServiceClient, botUsersStorage);
         var emailValidator = new EmailValidator();
         var errorResponseHandler = new ErrorResponseHandler(_answers.Service);
         _monitoring = new BotServiceMonitoringVm(botServiceClient, _answers.Service, _config, emailValidator,
@@ -66,6 +67,11 @@ public class PermissionsTests : IDisposable
         Assert.True(loaded);
         editor.UserAndGroupsTreeBuilder = new UsersAndGroupsTreeBuilder(root, _config, _features);
         return editor;
+    }
+
+    private PermissionsViewModelsFactory Factory(BotServiceProvider botServiceClient, BotUsersStorage botUsersStorage)
+    {
+        return new PermissionsViewModelsFactory(_config, _services, _services, _features, _answers.Service, botServiceClient, botUsersStorage, _services);
     }
 
     private static UsersAndGroupsTreeViewModel Node(TreeViewModel root, string name)
@@ -103,14 +109,12 @@ public class PermissionsTests : IDisposable
     }
 
     [Fact]
-    public void AGroupIsAddedThroughItsEditorAndACopyTakesTheChannelRightsOfItsSource()
+    public void AGroupIsAddedThroughItsWizardWithTheRightsOfANewGroup()
     {
-        Guid camera = Guid.NewGuid();
-        _config.ChannelsBindings[camera] = new ChannelBindings { RealTimeForbiddenGroups = { _operators.Id } };
         var root = new TreeViewModel(string.Empty);
         var editor = OpenUsersTab(root);
 
-        _services.OnShow = dialog => { };
+        _services.OnShow = dialog => Assert.True(((GroupsEditorVm)dialog).ProcessCancel());
         editor.AddGroupCommand.Execute(null);
         Assert.Equal(2, _config.UserGroups.Count);
 
@@ -121,12 +125,37 @@ public class PermissionsTests : IDisposable
             groupEditor.GeneralSettingStage.GroupName = "night shift";
             Assert.True(groupEditor.ProcessOkAsync().Result);
         };
+        editor.AddGroupCommand.Execute(null);
+
+        UserGroup added = _config.UserGroups.Single(group => group.Name == "night shift");
+        Assert.True(added.CanAccessReports);
+        Assert.True(added.IsOperator);
+        Assert.Contains("night shift", root.Children.Select(node => node.Name));
+    }
+
+    [Fact]
+    public void ACopyOfAGroupTakesTheChannelRightsOfItsSource()
+    {
+        Guid camera = Guid.NewGuid();
+        _config.ChannelsConfig.RootSecObject.channels.Add(new SecChannel { Id = camera, Name = "gate" });
+        _config.ChannelsBindings[camera] = new ChannelBindings { RealTimeForbiddenGroups = { _operators.Id } };
+        // The basic edition: no configure pages (their channel tree draws WPF icons, which Mono lacks).
+        _features.IsConfigRightDisabled = true;
+        var root = new TreeViewModel(string.Empty);
+        OpenUsersTab(root);
+
+        _services.OnShow = dialog =>
+        {
+            var groupEditor = (GroupsEditorVm)dialog;
+            groupEditor.GeneralSettingStage.GroupName = "night shift";
+            Assert.True(groupEditor.ProcessOkAsync().Result);
+        };
         Run(Node(root, "operators"), ContextMenuAction.Copy);
 
         UserGroup copy = _config.UserGroups.Single(group => group.Name == "night shift");
         Assert.NotEqual(_operators.Id, copy.Id);
         Assert.Contains(copy.Id, _config.ChannelsBindings[camera].RealTimeForbiddenGroups);
-        Assert.Contains("night shift", root.Children.Select(node => node.Name));
+        Assert.DoesNotContain(copy.Id, _config.ChannelsBindings[camera].ArchiveForbiddenGroups);
     }
 
     [Fact]
@@ -141,15 +170,53 @@ public class PermissionsTests : IDisposable
 
         _services.OnShow = dialog =>
         {
-            var perGroup = (SystemPermissionsEditorVm)dialog;
-            Assert.False(perGroup.GroupsList.Single(item => item.TextDescription == "admins").AllowedToChangePermissions);
-            perGroup.GroupsList[0].IsChecked = true;
-            Assert.True(perGroup.ProcessOkAsync().Result);
+            var allGroups = ((SystemPermissionsEditorVm)dialog).GroupsList.Single();
+            Assert.False(allGroups.Items.Single(item => item.Name == "admins").AllowedToChangePermissions);
+            allGroups.IsChecked = true;
+            Assert.True(((SystemPermissionsEditorVm)dialog).ProcessOkAsync().Result);
         };
         Run(reports, ContextMenuAction.EditPermission);
 
         Assert.True(_operators.CanAccessReports);
         Assert.False(_admins.CanAccessReports);
+    }
+
+    [Fact]
+    public void ANewPasswordGoesToTheUserEditorOnlyWhenBothEntriesMatch()
+    {
+        // As UserPermissionsEditorVm.ChangePassword opens it (the user editor itself holds a WPF control).
+        var password = new ChangeUserPasswordVm(new PasswordValidator(), PermissionsEditorStrings.AddPassword);
+        var handedOn = new List<string>();
+        password.NewPasswordNoHash += handedOn.Add;
+        password.UserPasswordNoHash = "secret";
+        password.UserPasswordConfirmNoHash = "secrets";
+        password.ChangePasswordCommand.Execute(null);
+        Assert.Empty(handedOn);
+        Assert.False(password.IsOkPressed);
+
+        password.UserPasswordConfirmNoHash = "secret";
+        password.ChangePasswordCommand.Execute(null);
+
+        Assert.Equal(new[] { "secret" }, handedOn);
+        Assert.True(password.IsOkPressed);
+        Assert.Equal(new[] { PermissionsEditorStrings.PasswordAreNotEquals }, _answers.Messages);
+    }
+
+    [Fact]
+    public void AGroupsRightsToAChannelAreWrittenAsTheyChangeButAdministratorsKeepTheirs()
+    {
+        Guid camera = Guid.NewGuid();
+        var factory = Factory(new BotServiceProvider(new Uri("http://127.0.0.1:1/")), null);
+        var rights = factory.CreateGroupsPermissionsToOneChannelEditorVm(true, null, new PermissionsToOneChannelSettings(camera, _config));
+        var allGroups = rights.GroupsTreeVm.Single();
+        Assert.False(allGroups.Items.Single(group => group.Name == "admins").AllowedToChangePermissions);
+
+        allGroups.IsArchiveTimeChecked = false;
+        allGroups.Items.Single(group => group.Name == "operators").IsRealTimeChecked = false;
+
+        Assert.Equal(new[] { _operators.Id }, _config.ChannelsBindings[camera].ArchiveForbiddenGroups);
+        Assert.Equal(new[] { _operators.Id }, _config.ChannelsBindings[camera].RealTimeForbiddenGroups);
+        Assert.Null(allGroups.IsRealTimeChecked);
     }
 
     [Fact]

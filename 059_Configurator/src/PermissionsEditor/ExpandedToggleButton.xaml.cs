@@ -1,4 +1,4 @@
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
     /// <summary>
     /// Логика взаимодействия для ExpandedToggleButton.xaml

@@ -4,9 +4,9 @@ using System.Windows.Input;
 using Gardalor.GUI;
 using GUISDK.Helpers;
 
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
-    public class ExpandedToggleButtonVm : BaseViewModel
+    internal class ExpandedToggleButtonVm : BaseViewModel
     {
         private readonly IExpandedTreeBuilder _getTreeItems;
         

@@ -1,6 +1,6 @@
 using Gardalor.GUI;
 
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
 	/// <summary>
 	/// Opens modeless rights editors. Only the last window shown is kept, and CloseWindow throws if
@@ -38,7 +38,7 @@ namespace Configurator.PermissionsEditor
 
 
 
-		public void ShowWindow(ObjectsAndChannelsEditorVm dataContext)
+		public void ShowWindow(GroupsPermissionsToOneChannelEditorVm dataContext)
 		{
 			var view = new ObjectsAndChannelsEditor { DataContext = dataContext };
 

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
     public partial class ObjectsAndChannelsEditor : UserControl
     {

@@ -3,20 +3,20 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using GUISDK.Helpers;
 
-using Configurator.PermissionsEditor.ObjectAndCamerasTree;
+using Configurator.TabPermissions.ObjectAndCamerasTree;
 
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
 	/// <summary>
 	/// One node of the per-camera permission tree: the "all groups" root or a user group. Each of
 	/// the three permission flags is tri-state, and null on the root means its children disagree.
 	/// </summary>
-	public class ObjectsAndChannelsEditorTreeVm : BaseViewModel
+	public class UserGroupItemVm : BaseViewModel
 	{
 		bool _disableSetIsChecked;
-		readonly ObjectsAndChannelsEditorTreeVm _parent;
+		readonly UserGroupItemVm _parent;
 
-		public ObservableCollection<ObjectsAndChannelsEditorTreeVm> Items
+		public ObservableCollection<UserGroupItemVm> Items
 		{
 			get => NotifyPropertyGet(() => Items);
 			private set => NotifyPropertySet(() => Items, value);
@@ -116,9 +116,9 @@ namespace Configurator.PermissionsEditor
         /// The protected constructor leaves the node with no parent, so changes on it never reach
         /// any node above.
         /// </summary>
-        protected ObjectsAndChannelsEditorTreeVm(string name, Guid id, bool isObject, bool isCurrent, bool allowedToChangePermissions)
+        protected UserGroupItemVm(string name, Guid id, bool isObject, bool isCurrent, bool allowedToChangePermissions)
 		{
-			Items = new ObservableCollection<ObjectsAndChannelsEditorTreeVm>();
+			Items = new ObservableCollection<UserGroupItemVm>();
 			Name = name;
 			Id = id;
 			IsObject = isObject;
@@ -126,7 +126,7 @@ namespace Configurator.PermissionsEditor
             AllowedToChangePermissions = allowedToChangePermissions;
 		}
 
-        public ObjectsAndChannelsEditorTreeVm(string name, Guid id, ObjectsAndChannelsEditorTreeVm parent, bool isObject, bool isCurrent, bool allowedToChangePermissions = true) 
+        public UserGroupItemVm(string name, Guid id, UserGroupItemVm parent, bool isObject, bool isCurrent, bool allowedToChangePermissions = true) 
             : this(name, id, isObject, isCurrent, allowedToChangePermissions)
         {
             _parent = parent;

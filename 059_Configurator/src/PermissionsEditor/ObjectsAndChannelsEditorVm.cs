@@ -2,25 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows;
-using Gardalor.Base.Client;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.GUI.Config;
+using Configurator.TabCameras;
 using GUISDK.Helpers;
 
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
 	/// <summary>
-	/// Editor for one camera's realtime, archive and configure rights across all user groups.
-	/// Nothing is written to the config until Apply.
+	/// Editor for the cameras' realtime, archive and configure rights across all user groups.
+	/// Nothing is written to the config until Apply, unless every change is to be applied at once.
 	/// </summary>
-	public class ObjectsAndChannelsEditorVm : BaseViewModel
+	internal class GroupsPermissionsToOneChannelEditorVm : BaseViewModel
 	{
 		public event Action OnCloseEditor;
 
-		readonly CommonConfig _config;
-		readonly Guid _cameraId;
+		readonly IPermissionsToOneChannelSettings _permissionsToOneChannelSettings;
 		readonly DisabledFeaturesInfo _disabledFeaturesInfo;
 
 		/// <summary>
@@ -36,7 +33,7 @@ namespace Configurator.PermissionsEditor
 				OnCloseEditor?.Invoke();
 			});
 		
-		public ObservableCollection<ObjectsAndChannelsEditorTreeVm> GroupsTreeVm { get; }
+		public ObservableCollection<UserGroupItemVm> GroupsTreeVm { get; }
 
 		public string Header
 		{
@@ -44,23 +41,31 @@ namespace Configurator.PermissionsEditor
 			set => NotifyPropertySet(() => Header, value);
 		}
 
-		public ObjectsAndChannelsEditorVm(CommonConfig config, Guid cameraId, Guid selectedGroupId, DisabledFeaturesInfo disabledFeaturesInfo)
+		public bool ShowHeader { get; set; } = true;
+
+		public GroupsPermissionsToOneChannelEditorVm(Guid selectedGroupId, DisabledFeaturesInfo disabledFeaturesInfo, IPermissionsToOneChannelSettings permissionsToOneChannelSettings,
+			bool applyChangesImmidiate, string title, BasicCameraSettingsVm basicCameraSettingsVm)
 		{
-			_config = config;
-			_cameraId = cameraId;
+			_permissionsToOneChannelSettings = permissionsToOneChannelSettings;
             _disabledFeaturesInfo = disabledFeaturesInfo;
-            GroupsTreeVm = new ObservableCollection<ObjectsAndChannelsEditorTreeVm>();
-            BuildTree(config, cameraId, selectedGroupId);
+			Header = title;
+            GroupsTreeVm = new ObservableCollection<UserGroupItemVm>();
+            BuildTree(selectedGroupId);
+			if (!applyChangesImmidiate)
+				return;
+			// Subscribed after building, so only the user's changes are written.
+			foreach (UserGroupItemVm item in GroupsTreeVm[0].Items)
+				item.PropertyChanged += (sender, args) => _permissionsToOneChannelSettings.SaveChanges(item);
 		}
 
 		/// <summary>
 		/// The root "all groups" node is always the first and only top item, and every group sits
 		/// directly under it, sorted by name.
 		/// </summary>
-		void BuildTree(CommonConfig config, Guid cameraId, Guid selectedGroupId)
+		void BuildTree(Guid selectedGroupId)
 		{
 			GroupsTreeVm.Clear();
-			var topItem = new ObjectsAndChannelsEditorTreeVm(
+			var topItem = new UserGroupItemVm(
                 Localization.Strings.Configurator.PermissionsEditor.AllGroups,
                 Guid.Empty,
 				null,
@@ -72,17 +77,17 @@ namespace Configurator.PermissionsEditor
 				IsConfigureVisible = !_disabledFeaturesInfo.IsEssential()
 			};
 			GroupsTreeVm.Add(topItem);
-			foreach (UserGroup group in config.UserGroups.OrderBy(g => g.Name).ToList())
+			foreach (UserGroup group in _permissionsToOneChannelSettings.GetSortedUserGroups())
 			{
-				bool isRt = config.IsGrantedRtForGroup(group, cameraId);
-				bool isQuiet = config.IsGrantedArchiveForGroup(group, cameraId);
-				bool isConfigure = config.IsGrantedConfigureForGroup(group, cameraId);
+				bool? isRt = _permissionsToOneChannelSettings.IsGrantedRtForGroup(group);
+				bool? isQuiet = _permissionsToOneChannelSettings.IsGrantedArchiveForGroup(group);
+				bool? isConfigure = _permissionsToOneChannelSettings.IsGrantedConfigureForGroup(group);
 				bool isCurrent = group.Id == selectedGroupId;
                 // Administrator groups are locked, except in the basic edition where every group
                 // can be edited.
                 bool allowedToChangePermissions = _disabledFeaturesInfo.IsEssential() || !group.IsAdmin;
 
-				var item = new ObjectsAndChannelsEditorTreeVm(group.Name, group.Id, topItem, false, isCurrent, allowedToChangePermissions)
+				var item = new UserGroupItemVm(group.Name, group.Id, topItem, false, isCurrent, allowedToChangePermissions)
 				{
 					IsConfigureEnabled = group.IsJuniorAdmin,
 					IsConfigureVisible = !_disabledFeaturesInfo.IsEssential()
@@ -96,84 +101,13 @@ namespace Configurator.PermissionsEditor
 			}
 		}
 
-		List<Guid> GetCheckedRealTimeGroupIds()
-		{
-			var topVsOw = GroupsTreeVm.FirstOrDefault();
-			if (topVsOw == null)
-				return new List<Guid>();
-			// A null (mixed) value counts as not granted. Only explicit true is collected.
-			return
-				topVsOw.Items.Where(
-						treeItemGroupsAndUserse => treeItemGroupsAndUserse.IsRealTimeChecked != null &&	(bool) treeItemGroupsAndUserse.IsRealTimeChecked)
-					.Select(treeItemGroupsAndUserse => treeItemGroupsAndUserse.Id)
-					.ToList();
-		}
-
-		List<Guid> GetCheckedArchiveGroupIds()
-		{
-			var topVsOw = GroupsTreeVm.FirstOrDefault();
-			if (topVsOw == null)
-				return new List<Guid>();
-			return
-				topVsOw.Items.Where(
-						treeItemGroupsAndUser => treeItemGroupsAndUser.IsArchiveTimeChecked != null &&
-						                         (bool)treeItemGroupsAndUser.IsArchiveTimeChecked)
-					.Select(
-						treeItemGroupsAndUser => treeItemGroupsAndUser.Id)
-					.ToList();
-		}
-
-		List<Guid> GetCheckedConfigureGroupIds()
-		{
-			var topVsOw = GroupsTreeVm.FirstOrDefault();
-			if (topVsOw == null)
-				return new List<Guid>();
-			return
-				topVsOw.Items.Where(
-						treeItemGroupsAndUser => treeItemGroupsAndUser.IsConfigureChecked != null &&
-						                         (bool)treeItemGroupsAndUser.IsConfigureChecked)
-					.Select(
-						treeItemGroupsAndUser => treeItemGroupsAndUser.Id)
-					.ToList();
-		}
-
         /// <summary>
-        /// Every group in the config is written, checked or not, so a cleared box withdraws the
-        /// right. Groups missing from the tree are therefore forbidden.
+        /// Every group is written, checked or not, so a cleared box withdraws the right; a mixed
+        /// (null) value is left as it is.
         /// </summary>
-        void ApplyChanges()
+        public void ApplyChanges()
 		{
-			var rtCheckedGroupIds = GetCheckedRealTimeGroupIds();
-			var archiveCheckedGroupIds = GetCheckedArchiveGroupIds();
-			var configureCheckedGroupIds = GetCheckedConfigureGroupIds();
-
-            foreach (UserGroup group in _config.UserGroups)
-			{
-				if (rtCheckedGroupIds.Contains(group.Id))
-					_config.AllowRTchannel(_cameraId, group);
-				else
-					_config.ForbidRTchannel(_cameraId, group);
-
-			    // A group that had IsOnePermission loses that flag once its realtime and archive
-			    // choices differ.
-			    if (group.IsOnePermission)
-			    {
-			        bool rtPermExists = rtCheckedGroupIds.Contains(group.Id);
-			        bool archivePermExists = archiveCheckedGroupIds.Contains(group.Id);
-			        if (rtPermExists != archivePermExists)
-			            group.IsOnePermission = false;
-			    }
-
-			    if (archiveCheckedGroupIds.Contains(group.Id))
-					_config.AllowArchiveChannel(_cameraId, group);
-				else
-					_config.ForbidArchiveChannel(_cameraId, group);
-
-				if (configureCheckedGroupIds.Contains(group.Id))
-					_config.AllowChannelToConfigure(_cameraId, group);
-				else
-					_config.ForbidChannelToConfigure(_cameraId, group);
-			}
+			_permissionsToOneChannelSettings.SaveChanges(GroupsTreeVm.First().Items.ToList());
 		}
 	}
 }

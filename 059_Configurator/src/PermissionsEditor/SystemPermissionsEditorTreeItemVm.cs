@@ -5,7 +5,7 @@ using System.Windows;
 using Gardalor.GUI;
 using GUISDK.Helpers;
 
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
     /// <summary>
     /// A node in the three-state system permissions tree. Checking a node pushes the value down to

@@ -3,21 +3,20 @@ using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Windows.Input;
 using System.Linq;
-using Gardalor.Base.Client;
+using System.Threading.Tasks;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Gardalor.GUI.Config;
+using GUISDK.GuiEngine;
 using GUISDK.Helpers;
 
-using Configurator.PermissionsEditor.ObjectAndCamerasTree;
-
-namespace Configurator.PermissionsEditor
+namespace Configurator.TabPermissions
 {
 	/// <summary>
 	/// Editor for one system-wide right across all user groups, laid out as an "all groups" root
-	/// with one child per group.
+	/// with one child per group. OK applies as ApplyChangesCommand does.
 	/// </summary>
-	public class SystemPermissionsEditorVm : BaseViewModel
+	[View(typeof(SystemPermissionsEditor))]
+	internal class SystemPermissionsEditorVm : ViewModelWithOkCancelOptions
 	{
 		public string Header
 		{
@@ -40,9 +39,10 @@ namespace Configurator.PermissionsEditor
 
 		readonly CommonConfig _config;
 		readonly SystemTree.SystemRight _systemRightId;
-		readonly DisabledFeaturesInfo _disabledFeaturesInfo;
+		readonly IDisabledFeaturesInfo _disabledFeaturesInfo;
 
-		public SystemPermissionsEditorVm(CommonConfig config, SystemTree.SystemRight systemRightId, Guid selectedGroupId, DisabledFeaturesInfo disabledFeaturesInfo)
+		public SystemPermissionsEditorVm(CommonConfig config, SystemTree.SystemRight systemRightId, Guid selectedGroupId, IDisabledFeaturesInfo disabledFeaturesInfo, string title)
+			: base(title)
 		{
 			_config = config;
 			_systemRightId = systemRightId;
@@ -111,6 +111,12 @@ namespace Configurator.PermissionsEditor
 		{
 			ApplyChanges();
 			OnCloseEditor?.Invoke();
+		}
+
+		protected override Task<bool> TryProcessOkAsync()
+		{
+			ApplyChanges();
+			return Task.FromResult(true);
 		}
 	}
 }

@@ -51,11 +51,12 @@ namespace Configurator.TabPermissions
           
             // Unlike the system tree builder, the plans builder is recreated on every data context
             // change, bound to that view model's config.
-            var permissionsTreeBuilder = new PlansTreeBuilder(PlansTree, config, true);
+            var permissionsTreeBuilder = new PlansTreeBuilder(_viewModel, config, true);
 
             _viewModel.ReadonlyPlansPermissionTreeVm = new ReadonlyPlansPermissionTreeVm(config);
             var plansViewModel = _viewModel.ReadonlyPlansPermissionTreeVm;
             plansViewModel.PlansTreeBuilder = permissionsTreeBuilder;
+            PlansTree.DataContext = plansViewModel;
           
             plansViewModel.ReBuildTree(_viewModel.Id);
 

@@ -33,7 +33,7 @@ namespace Configurator.TabPermissions
 	/// rows and the read-only permission stages in step with the config, and opens the user and
 	/// group editor windows.
 	/// </summary>
-	internal class PermissionsEditorVm : ConfigEditorVm, IDisposable
+	internal class PermissionsEditorVm : ConfigEditorVm, IDisposable, GUISDK.Helpers.ISelectedItemProvider
 	{
 		#region Fields
 

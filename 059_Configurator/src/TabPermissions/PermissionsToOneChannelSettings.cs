@@ -22,11 +22,11 @@ namespace Configurator.TabPermissions
             return _config.UserGroups.OrderBy(group => group.Name).ToList();
         }
 
-        public bool? IsGrantedRtForGroup(UserGroup group) => !Bindings().IsRealTimeForbidden(group);
+        public bool? IsGrantedRtForGroup(UserGroup group) => _config.IsGrantedRtForGroup(group, _channelId);
 
-        public bool? IsGrantedArchiveForGroup(UserGroup group) => !Bindings().IsArchiveForbidden(group);
+        public bool? IsGrantedArchiveForGroup(UserGroup group) => _config.IsGrantedArchiveForGroup(group, _channelId);
 
-        public bool? IsGrantedConfigureForGroup(UserGroup group) => !Bindings().IsConfigureForbidden(group);
+        public bool? IsGrantedConfigureForGroup(UserGroup group) => _config.IsGrantedConfigureForGroup(group, _channelId);
 
         public void SaveChanges(List<UserGroupItemVm> groups)
         {
@@ -36,39 +36,41 @@ namespace Configurator.TabPermissions
             }
         }
 
-        /// <summary>A right left undecided (null) stays as it is.</summary>
+        /// <summary>
+        /// A right left undecided (null) stays as it is. A group that had IsOnePermission loses that flag once
+        /// its realtime and archive choices differ.
+        /// </summary>
         public void SaveChanges(UserGroupItemVm item)
         {
-            var bindings = Bindings();
-            Save(bindings.RealTimeForbiddenGroups, item.Group.Id, item.IsRtGranted);
-            Save(bindings.ArchiveForbiddenGroups, item.Group.Id, item.IsArchiveGranted);
-            Save(bindings.ConfigureForbiddenGroups, item.Group.Id, item.IsConfigureGranted);
+            UserGroup group = _config.GetGroupById(item.Id);
+            if (item.IsRealTimeChecked.HasValue)
+            {
+                if (item.IsRealTimeChecked.Value)
+                    _config.AllowRTchannel(_channelId, group);
+                else
+                    _config.ForbidRTchannel(_channelId, group);
+            }
+            if (item.IsArchiveTimeChecked.HasValue)
+            {
+                if (item.IsArchiveTimeChecked.Value)
+                    _config.AllowArchiveChannel(_channelId, group);
+                else
+                    _config.ForbidArchiveChannel(_channelId, group);
+            }
+            if (item.IsConfigureChecked.HasValue)
+            {
+                if (item.IsConfigureChecked.Value)
+                    _config.AllowChannelToConfigure(_channelId, group);
+                else
+                    _config.ForbidChannelToConfigure(_channelId, group);
+            }
+            if (group.IsOnePermission && item.IsRealTimeChecked != item.IsArchiveTimeChecked)
+                group.IsOnePermission = false;
         }
 
         public int GetCountOfChannels()
         {
             return 1;
-        }
-
-        private ChannelBindings Bindings()
-        {
-            if (!_config.ChannelsBindings.TryGetValue(_channelId, out var bindings))
-            {
-                bindings = new ChannelBindings();
-                _config.ChannelsBindings.Add(_channelId, bindings);
-            }
-
-            return bindings;
-        }
-
-        private static void Save(List<Guid> forbiddenGroups, Guid groupId, bool? isGranted)
-        {
-            if (!isGranted.HasValue)
-                return;
-
-            forbiddenGroups.Remove(groupId);
-            if (!isGranted.Value)
-                forbiddenGroups.Add(groupId);
         }
     }
 }

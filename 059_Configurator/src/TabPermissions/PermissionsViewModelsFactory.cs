@@ -60,7 +60,7 @@ namespace Configurator.TabPermissions
 
         public ReadOnlyCamerasTreeVm CreateReadOnlyCamerasTreeVm()
         {
-            return new ReadOnlyCamerasTreeVm(_config);
+            return new ReadOnlyCamerasTreeVm(_config, _disabledFeaturesInfo);
         }
 
         public ReadOnlySystemPermissionsTreeVm CreateReadOnlySystemPermissionsTreeVm()

@@ -1,6 +1,7 @@
+using System.Windows;
 using System.Windows.Controls;
 
-namespace Configurator.PermissionsEditor.Masters
+namespace Configurator.TabPermissions.Masters
 {
     public partial class ChangeUserPassword : UserControl
     {
@@ -10,6 +11,16 @@ namespace Configurator.PermissionsEditor.Masters
         public ChangeUserPassword()
         {
             InitializeComponent();
+        }
+
+        /// <summary>A PasswordBox can't be bound, so its text is handed to the view model here.</summary>
+        private void OnPasswordChanged(object sender, RoutedEventArgs e)
+        {
+            if (DataContext is ChangeUserPasswordVm viewModel)
+            {
+                viewModel.UserPasswordNoHash = PasswordBox.Password;
+                viewModel.UserPasswordConfirmNoHash = ConfirmationBox.Password;
+            }
         }
     }
 }

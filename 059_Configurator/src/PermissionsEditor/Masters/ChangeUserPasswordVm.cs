@@ -1,20 +1,27 @@
 using System;
+using System.Threading.Tasks;
+using Gardalor;
 using Gardalor.GUI;
+using Configurator.Utils.Validators;
+using GUISDK;
+using GUISDK.GuiEngine;
 using GUISDK.Helpers;
 using PermissionsEditorStrings = Localization.Strings.Configurator.PermissionsEditor;
 
-namespace Configurator.PermissionsEditor.Masters
+namespace Configurator.TabPermissions.Masters
 {
     /// <summary>
     /// Takes a password and its confirmation as plain text. On a match it hands the text to
-    /// OnSuccessChanged, and the caller stores it.
+    /// NewPasswordNoHash, and the caller stores it.
     /// </summary>
-    public class ChangeUserPasswordVm : BaseViewModel
+    [View(typeof(ChangeUserPassword))]
+    internal class ChangeUserPasswordVm : ViewModelWithOkCancelOptions
     {
-        private readonly IMessageBoxServiceProvider _provider;
+        [InjectableField] private readonly IUserInteractiveService _provider;
+        private readonly IPasswordValidator _passwordValidator;
 
         public event Action OnClosed;
-        public event Action<string> OnSuccessChanged;
+        public event Action<string> NewPasswordNoHash;
 
         public string UserPasswordNoHash
         {
@@ -31,8 +38,8 @@ namespace Configurator.PermissionsEditor.Masters
         public RelayCommand ChangePasswordCommand
         {
             // A new command is returned on every read. It has no CanExecute, so checking happens
-            // when the command runs.
-            get { return new RelayCommand(ChangePassword); }
+            // when the command runs; the window closes once it went through.
+            get { return new RelayCommand(OnOk); }
         }
 
         public RelayCommand CancelChangePasswordCommand
@@ -46,32 +53,33 @@ namespace Configurator.PermissionsEditor.Masters
             }
         }
 
-        public ChangeUserPasswordVm(IMessageBoxServiceProvider provider)
+        public ChangeUserPasswordVm(IPasswordValidator passwordValidator, string title) : base(title)
         {
-            _provider = provider;
+            _passwordValidator = passwordValidator;
         }
 
-        private void ChangePassword(object o)
+        protected override Task<bool> TryProcessOkAsync()
         {
             if (!CheckPasswordsCorrectness())
             {
                 // On a mismatch only a message is shown. The dialog stays open and nothing is
                 // raised.
                 _provider.ShowInfo(PermissionsEditorStrings.PasswordAreNotEquals);
-                return;
+                return Task.FromResult(false);
             }
 
-            OnSuccessChanged?.Invoke(UserPasswordConfirmNoHash);
+            NewPasswordNoHash?.Invoke(UserPasswordConfirmNoHash);
+            return Task.FromResult(true);
         }
 
         private bool CheckPasswordsCorrectness()
         {
             // Null is treated as an empty string, so both fields empty count as a match and an
-            // empty password gets through. The comparison is ordinal and case-sensitive.
+            // empty password gets through. The comparison is case-sensitive.
             string newPassword = UserPasswordNoHash ?? string.Empty;
             string confirmPassword = UserPasswordConfirmNoHash ?? string.Empty;
 
-            return string.Equals(newPassword, confirmPassword, StringComparison.Ordinal);
+            return _passwordValidator.CheckPasswordsCorrectness(newPassword, confirmPassword);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using Gardalor.GUI;
 
-namespace Configurator.PermissionsEditor.Masters
+namespace Configurator.TabPermissions.Masters
 {
     public partial class GroupPropertiesView : UserControl
     {

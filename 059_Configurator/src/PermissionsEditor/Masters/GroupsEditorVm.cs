@@ -1,25 +1,29 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Gardalor.Config;
+using Gardalor.Extensions;
 using Gardalor.GUI;
-using Configurator.PermissionsEditor.Analitics;
-using Configurator.PermissionsEditor.ObjectAndCamerasTree;
-using Configurator.PermissionsEditor.Plans;
-using Configurator.PermissionsEditor.SecMaps;
-using Configurator.PermissionsEditor.Servers;
-using Configurator.PermissionsEditor.SystemTree;
+using Configurator.TabPermissions.Analytics;
+using Configurator.TabPermissions.ObjectAndCamerasTree;
+using Configurator.TabPermissions.Plans;
+using Configurator.TabPermissions.SecMaps;
+using Configurator.TabPermissions.Servers;
+using Configurator.TabPermissions.SystemTree;
+using GUISDK.GuiEngine;
 using GUISDK.Helpers;
 using PermissionsEditorStrings = Localization.Strings.Configurator.PermissionsEditor;
 
-namespace Configurator.PermissionsEditor.Masters
+namespace Configurator.TabPermissions.Masters
 {
     /// <summary>
     /// Wizard that edits a UserGroup in place. Stages write into the group as the user moves
-    /// between them. CancelAdding undoes the changes unless a save has already happened.
+    /// between them. CancelAdding (Cancel) undoes the changes unless a save has already happened.
     /// </summary>
-    public class GroupsEditorVm : BaseViewModel, ISelectedItemProvider
+    [View(typeof(GroupsEditorView))]
+    internal class GroupsEditorVm : ViewModelWithOkCancelOptions, ISelectedItemProvider
     {
         #region Fields
 
@@ -36,7 +40,9 @@ namespace Configurator.PermissionsEditor.Masters
 
         #region Events
 
-        public event Action OnSuccessAdding;
+        public event Action Finished;
+        public event Action<Guid> GroupAdded;
+        public event Action<Guid> GroupEdited;
         public event Action OnCloseEditor;
 
         #endregion
@@ -94,7 +100,8 @@ namespace Configurator.PermissionsEditor.Masters
         #endregion
 
         public GroupsEditorVm(CommonConfig config, DisabledFeaturesInfo disabledFeaturesInfo, UserGroup userGroup,
-            bool saveRights, Guid byGroup, string selectedStage)
+            bool saveRights, Guid byGroup, string title, string selectedStage, AnalyticsStageVm analyticsStageVm)
+            : base(title)
         {
             // The snapshot is taken before any change, so CancelAdding can restore the rights of
             // an existing group.
@@ -126,7 +133,7 @@ namespace Configurator.PermissionsEditor.Masters
 
             // The general stage is in the page list only when roles are hidden. Otherwise it is
             // shown apart from the pages, and Save writes it separately.
-            if (_disabledFeaturesInfo.OnlySuperAdmin())
+            if (_disabledFeaturesInfo.IsConfigRightDisabled)
                 PageViewModels.Add(GeneralSettingStage);
 
             EditableSystemPermissionsTreeVm systemPermissions = new EditableSystemPermissionsTreeVm(_group, disabledFeaturesInfo);
@@ -138,43 +145,41 @@ namespace Configurator.PermissionsEditor.Masters
                 PageViewModels.Add(channelsPermissions);
             channelsPermissions.ReBuildTree();
 
-            GridTypesTreeVm gridsTreeVm = new GridTypesTreeVm(new GridTypesTreeBuilder(this, config, false), PermissionsEditorStrings.AllGrids);
-            PageViewModels.Add(gridsTreeVm);
-            gridsTreeVm.ReBuildTree();
-
-            SecMapTreeVm secMapTreeVm = new SecMapTreeVm(new SecMapsTreeBuilder(this, config, false), PermissionsEditorStrings.AllSecmapsHeader);
-            if (config.SecMapsCount > 0)
-                PageViewModels.Add(secMapTreeVm);
-            secMapTreeVm.ReBuildTree();
-
-            if (!disabledFeaturesInfo.AnalyticLicenseDisabled())
+            SecMapsStageVm secMapTreeVm = new SecMapsStageVm(false, config);
+            if (config.SecMaps.Count > 0)
             {
-                AnaliticsTreeVm analiticsTreeVm = new AnaliticsTreeVm(new AnaliticTreeBuilder(this, _config, false), PermissionsEditorStrings.AnaliticsStageName);
-                analiticsTreeVm.ReBuildTree();
-                PageViewModels.Add(analiticsTreeVm);
+                PageViewModels.Add(secMapTreeVm);
+                secMapTreeVm.FillSecMapsList(_group);
             }
 
-            if (!disabledFeaturesInfo.PlanLicenseDisabled())
+            if (!disabledFeaturesInfo.AnalyticsManagementWindowDisabled)
+            {
+                analyticsStageVm.FillModulesList(_group);
+                PageViewModels.Add(analyticsStageVm);
+            }
+
+            if (!disabledFeaturesInfo.CameraPlansDisabled)
             {
                 PlansTreeVm plansTreeVm = new PlansTreeVm(new PlansTreeBuilder(this, _config, false), PermissionsEditorStrings.PlansStageName);
-                plansTreeVm.ReBuildTree();
+                // The tree is built only when the page is shown.
                 if (config.PlansExist())
                 {
+                    plansTreeVm.ReBuildTree();
                     PageViewModels.Add(plansTreeVm);
                 }
             }
 
-            if (!disabledFeaturesInfo.OnlySuperAdmin())
+            if (!disabledFeaturesInfo.IsConfigRightDisabled)
             {
-                ServersStageVm serversStageVm = new ServersStageVm(new ServersTreeBuilder(this, _config, false), PermissionsEditorStrings.ServersStageName);
-                serversStageVm.Reinitialize();
+                ServersStageVm serversStageVm = new ServersStageVm(false, _config);
+                serversStageVm.FillServersList(_group);
                 ConfigureStages.Add(serversStageVm);
 
                 SimpleTreeVm configChannelTreeVm = new SimpleTreeVm(new ChannelsTreeBuilder(this, config, false), PermissionsEditorStrings.ObjectsAndCamerasHeader);
                 ChannelsConfigureStage channelsConfigureStage = new ChannelsConfigureStage(_group, configChannelTreeVm, PermissionsEditorStrings.ObjectsAndCamerasHeader);
-                channelsConfigureStage.Reinitialize();
                 if (config.ChannelsConfig.SecChannelsCount > 0)
                 {
+                    channelsConfigureStage.Reinitialize();
                     ConfigureStages.Add(channelsConfigureStage);
                 }
             }
@@ -201,6 +206,23 @@ namespace Configurator.PermissionsEditor.Masters
         private bool CanSave(object o)
         {
             return GeneralSettingStage.ErrorState == ErrorState.None;
+        }
+
+        protected override bool CanProcessOk(object parameter)
+        {
+            return CanSave(parameter);
+        }
+
+        protected override Task<bool> TryProcessOkAsync()
+        {
+            SaveGroupAndCloseEditor();
+            return Task.FromResult(true);
+        }
+
+        protected override bool TryProcessCancel()
+        {
+            CancelAdding();
+            return true;
         }
 
         private void OnCategoryChanged(object sender, UserGroup group)
@@ -251,7 +273,7 @@ namespace Configurator.PermissionsEditor.Masters
                 if (!saveRights)
                 {
                     _group.GrantDefaultPermissions();
-                    if (!_disabledFeaturesInfo.OnlySuperAdmin())
+                    if (!_disabledFeaturesInfo.IsConfigRightDisabled)
                     {
                         // When roles exist, a new group starts without full config access until a
                         // role is applied.
@@ -267,7 +289,7 @@ namespace Configurator.PermissionsEditor.Masters
 
         /// <summary>
         /// Copies realtime, archive and configure rights for every channel, and the map rights, as
-        /// explicit allow or forbid. Grid types are only added, never removed.
+        /// explicit allow or forbid.
         /// </summary>
         private void FillRightsFromGroup(Guid byUser)
         {
@@ -297,12 +319,6 @@ namespace Configurator.PermissionsEditor.Masters
                     _config.AllowSecMap(_group.Id, secMap);
                 else
                     _config.ForbidSecMap(_group.Id, secMap);
-            }
-
-            foreach (GridTypes grid in currentEditGroup.GridTypesAllowed)
-            {
-                // Duplicates are possible if the new group already holds some of these grid types.
-                _config.GetGroupById(_group.Id).GridTypesAllowed.Add(grid);
             }
         }
 
@@ -348,7 +364,7 @@ namespace Configurator.PermissionsEditor.Masters
         {
             // When roles exist the general stage is not in PageViewModels, so it has to be saved
             // here on its own.
-            if (!_disabledFeaturesInfo.OnlySuperAdmin())
+            if (!_disabledFeaturesInfo.IsConfigRightDisabled)
                 GeneralSettingStage.SaveChanges();
 
             foreach (IStage configureStage in PageViewModels)
@@ -365,7 +381,11 @@ namespace Configurator.PermissionsEditor.Masters
             // leaves the saved group alone.
             _successOperation = true;
 
-            OnSuccessAdding?.Invoke();
+            if (_isAddingMode)
+                GroupAdded?.Invoke(_group.Id);
+            else
+                GroupEdited?.Invoke(_group.Id);
+            Finished?.Invoke();
             OnCloseEditor?.Invoke();
         }
     }

@@ -3,9 +3,10 @@ using System.Windows.Controls;
 using GUISDK.Controls;
 using GUISDK.Styles;
 using Gardalor.GUI;
+using Configurator.SettingsValidator;
 using PermissionsEditorStrings = Localization.Strings.Configurator.PermissionsEditor;
 
-namespace Configurator.PermissionsEditor.Masters
+namespace Configurator.TabPermissions.Masters
 {
     public partial class UserPermissionsEditorView: UserControl
     {
@@ -20,7 +21,7 @@ namespace Configurator.PermissionsEditor.Masters
         private void ChangePassword(object sender, RoutedEventArgs e)
         {
             ChangeUserPassword changeUserPassword = new ChangeUserPassword();
-            ChangeUserPasswordVm vm = new ChangeUserPasswordVm(new MessageBoxServiceProvider(changeUserPassword));
+            ChangeUserPasswordVm vm = new ChangeUserPasswordVm(new PasswordValidator(), PermissionsEditorStrings.ChangePasswordAction);
 
             changeUserPassword.DataContext = vm;
             McStyledWindow wnd = new McStyledWindow
@@ -30,7 +31,7 @@ namespace Configurator.PermissionsEditor.Masters
                 ResizeMode = ResizeMode.NoResize,
                 WindowStartupLocation = WindowStartupLocation.CenterScreen,
                 Content = changeUserPassword,
-                Title = PermissionsEditorStrings.ChangePassword.ChangePassHeader,
+                Title = PermissionsEditorStrings.ChangePasswordAction,
                 Owner = GUIcommon.FindActiveWindow()
             };
             
@@ -41,7 +42,7 @@ namespace Configurator.PermissionsEditor.Masters
 
             // The password is copied only if this view's DataContext is a UserPermissionsEditorVm.
             // The window closes either way.
-            vm.OnSuccessChanged += s =>
+            vm.NewPasswordNoHash += s =>
             {
                 UserPermissionsEditorVm parent = DataContext as UserPermissionsEditorVm;
                 

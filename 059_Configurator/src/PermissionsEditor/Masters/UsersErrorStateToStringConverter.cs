@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 using PermissionsEditorStrings = Localization.Strings.Configurator.PermissionsEditor;
 
-namespace Configurator.PermissionsEditor.Masters
+namespace Configurator.TabPermissions.Masters
 {
     /// <summary>
     /// Turns a group name ErrorState into its message. None, null and any unlisted value give an

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// Логика взаимодействия для ChannelConfigureStageView.xaml

@@ -1,4 +1,4 @@
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// Задает тип разрешения для устройства

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Gardalor.Config;
 using Gardalor.GUI;
-using Configurator.PermissionsEditor.SystemTree;
+using Configurator.TabPermissions.SystemTree;
 using Localization.Strings;
 
 // ReSharper disable once CheckNamespace
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// Wizard stage for the group's camera-configuration right: a combobox of five mutually

@@ -7,7 +7,7 @@ using GUISDK.Helpers;
 using GUISDK.Themes;
 using Localization.Strings;
 
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// Builds the tree of sites and cameras whose configuration the selected group may change, and

@@ -4,7 +4,7 @@ using Gardalor.GUI;
 using GUISDK.Themes;
 
 // ReSharper disable once CheckNamespace
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// Tree item that carries the camera Id; headers use Guid.Empty. Both constructors apply the

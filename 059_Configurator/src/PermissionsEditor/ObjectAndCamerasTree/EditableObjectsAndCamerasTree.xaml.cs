@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// Interaction logic for EditableObjectsAndCamerasTree.xaml

@@ -9,18 +9,18 @@ using Gardalor.GUI;
 using GUISDK.Helpers;
 using Localization.Strings;
 
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// Stage for live and archive viewing rights per camera, shown as an expandable tree with an
     /// option to tie both rights together.
     /// </summary>
-    public class EditableObjectsAndCamerasTreeVm:BaseViewModel, IStage, IExpandedTreeBuilder
+    internal class EditableObjectsAndCamerasTreeVm:BaseViewModel, IStage, IExpandedTreeBuilder
     {
         public string Name { get; }
         readonly UserGroup _currentGroup;
         readonly CommonConfig _config;
-        readonly StatusInfo _disabledFeaturesInfo;
+        readonly DisabledFeaturesInfo _disabledFeaturesInfo;
         public ICommand ExpandAllCommand { get; set; }
                
         public ExpandedToggleButtonVm ExpandedToggleButtonVm
@@ -68,7 +68,7 @@ namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
         }
 
 
-        public EditableObjectsAndCamerasTreeVm(UserGroup currentGroup, CommonConfig config, StatusInfo disabledFeaturesInfo)
+        public EditableObjectsAndCamerasTreeVm(UserGroup currentGroup, CommonConfig config, DisabledFeaturesInfo disabledFeaturesInfo)
         {
             _currentGroup = currentGroup;
             _config = config;
@@ -147,7 +147,7 @@ namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
 
         bool IsConfigureRightVisible()
         {
-            return !_disabledFeaturesInfo.IsConfigurationDisabled();
+            return !_disabledFeaturesInfo.IsConfigRightDisabled;
         }
 
         /// <summary>

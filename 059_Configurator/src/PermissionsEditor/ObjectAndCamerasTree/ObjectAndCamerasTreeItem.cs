@@ -6,7 +6,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.ObjectAndCamerasTree
 {
     /// <summary>
     /// One site or camera row holding three tri-state rights. Null means the children hold mixed

@@ -1,16 +1,16 @@
 using System.Windows.Controls;
 
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.Cameras
 {
     /// <summary>
     /// Interaction logic for ReadOnlyObjectsAndCamerasTree.xaml
     /// </summary>
-    public partial class ReadOnlyObjectsAndCamerasTree : UserControl
+    public partial class ReadOnlyCamerasTree : UserControl
     {
         /// <summary>
         /// View only; the data comes from the bound view model.
         /// </summary>
-        public ReadOnlyObjectsAndCamerasTree()
+        public ReadOnlyCamerasTree()
         {
             InitializeComponent();
         }

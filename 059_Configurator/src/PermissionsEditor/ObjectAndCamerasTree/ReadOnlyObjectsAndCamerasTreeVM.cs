@@ -1,20 +1,21 @@
 using Gardalor.Config;
 using Gardalor.GUI;
 using GUISDK.Helpers;
-using Strings = Localization.Strings.Configurator.PermissionsEditor;
+using PermissionsEditorStrings = Localization.Strings.Configurator.PermissionsEditor;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
+using Configurator.TabPermissions.ObjectAndCamerasTree;
 
-namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
+namespace Configurator.TabPermissions.Cameras
 {
     /// <summary>
     /// Read-only view of the sites and cameras tree for one user group; rights are changed only
     /// through the editor window opened from a node, after which the tree is rebuilt.
     /// </summary>
-    public class ReadOnlyObjectsAndCamerasTreeVm : BaseViewModel, IExpandedTreeBuilder
+    internal class ReadOnlyCamerasTreeVm : BaseViewModel, IExpandedTreeBuilder
     {
         #region --Public events--
 
@@ -62,7 +63,7 @@ namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
 
         #region --Constructor--
 
-        public ReadOnlyObjectsAndCamerasTreeVm(CommonConfig config, DisabledFeaturesInfo disabledFeaturesInfo)
+        public ReadOnlyCamerasTreeVm(CommonConfig config, DisabledFeaturesInfo disabledFeaturesInfo)
         {
             _config = config;
             _disabledFeaturesInfo = disabledFeaturesInfo;
@@ -217,7 +218,7 @@ namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
             // Objects take only the configure right; their realtime and archive boxes come from
             // the roll-up of their channels.
             treeItem.IsConfigureChecked = _config.IsGrantedConfigureForGroup(_currentGroup, childSobj.Id);
-            treeItem.IsConfigureRightVisible = !_disabledFeaturesInfo.DisableUserGroupsChannelConfigureRight();
+            treeItem.IsConfigureRightVisible = !_disabledFeaturesInfo.IsConfigRightDisabled;
 
             treeItem.UpdateCheckBoxes(_currentGroup.IsOnePermission);
 
@@ -273,7 +274,7 @@ namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
                 treeItem.IsRealTimeChecked = _config.IsGrantedRtForGroup(_currentGroup, treeItem.Id);
                 treeItem.IsArchiveTimeChecked = _config.IsGrantedArchiveForGroup(_currentGroup, treeItem.Id);
                 treeItem.IsConfigureChecked = _config.IsGrantedConfigureForGroup(_currentGroup, treeItem.Id);
-                treeItem.IsConfigureRightVisible = !_disabledFeaturesInfo.DisableUserGroupsChannelConfigureRight();
+                treeItem.IsConfigureRightVisible = !_disabledFeaturesInfo.IsConfigRightDisabled;
                 treeItem.UpdateCheckBoxes(_currentGroup.IsOnePermission);
             }
         }
@@ -286,9 +287,10 @@ namespace Configurator.PermissionsEditor.ObjectAndCamerasTree
         {
             var systemPermissionsEditorCreator = new McStyledWindowCreator();
             var pti = (ObjectAndCamerasTreeItem)o;
-            var systemPermissionsEditorVm = new ObjectsAndChannelsEditorVm(_config, pti.Id, _currentGroup.Id, _disabledFeaturesInfo)
+            var systemPermissionsEditorVm = new GroupsPermissionsToOneChannelEditorVm(_currentGroup.Id, _disabledFeaturesInfo,
+                new PermissionsToOneChannelSettings(pti.Id, _config), false, string.Empty, null)
             {
-                Header = string.Format(Strings.HEaderRigths, pti.Name)
+                Header = string.Format(PermissionsEditorStrings.HEaderRigths, pti.Name)
             };
             systemPermissionsEditorVm.OnCloseEditor += () =>
             {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Configurator.PermissionsEditor.Plans
+namespace Configurator.TabPermissions.Plans
 {
     /// <summary>
     /// Builds the floor plan tree for the selected group and saves the allowed plans.
@@ -48,7 +48,7 @@ namespace Configurator.PermissionsEditor.Plans
                 var item = qt.Dequeue();
                 foreach (var childId in plan.Children)
                 {
-                    var curPlan = _config.GetPlanById(childId);
+                    var curPlan = PlansCommonProcessor.GetPlanById(childId, _config.Plans);
                     qp.Enqueue(curPlan);
                     // A plan counts as allowed unless the group forbids it explicitly.
                     var status = !_config.GetGroupById(currentGroupId).ForbiddenPlans.Contains(childId);

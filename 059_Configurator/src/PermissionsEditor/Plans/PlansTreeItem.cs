@@ -2,7 +2,7 @@ using Gardalor.Config;
 using Gardalor.GUI;
 using System.Windows.Media;
 
-namespace Configurator.PermissionsEditor.Plans
+namespace Configurator.TabPermissions.Plans
 {
     /// <summary>
     /// Tree node that carries the plan it shows.

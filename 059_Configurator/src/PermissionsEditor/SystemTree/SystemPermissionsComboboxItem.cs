@@ -1,13 +1,13 @@
 using GUISDK.Helpers;
 
-namespace Configurator.PermissionsEditor.SystemTree
+namespace Configurator.TabPermissions.SystemTree
 {
 	/// <summary>
 	/// One single-choice option under an editable tree item.
 	/// </summary>
-	public class SystemPermissionsComboboxItem : BaseViewModel
+	internal class SystemPermissionsComboboxItem : BaseViewModel
 	{
-		private readonly EditableSystemPermissionsTreeItem _parent;
+		private readonly EditableSystemPermissionsTreeViewModel _parent;
 
 		public bool? IsChecked
 		{
@@ -19,11 +19,11 @@ namespace Configurator.PermissionsEditor.SystemTree
 			{
 				if (!(IsChecked == value))
 				{
-					// Checking an option makes it the parent's SelectedItem. Unchecking leaves the
+					// Checking an option makes it the parent's SelectedPermissionOption. Unchecking leaves the
 					// parent's selection unchanged.
 					if (value == true && _parent != null)
 					{
-						_parent.SelectedItem = this;
+						_parent.SelectedPermissionOption = this;
 					}
 					NotifyPropertySet(() => IsChecked, value);
 				}
@@ -44,7 +44,7 @@ namespace Configurator.PermissionsEditor.SystemTree
 
 		public SystemRight SystemRight { get; }
 
-		public SystemPermissionsComboboxItem(string name, SystemRight systemRight, EditableSystemPermissionsTreeItem parent)
+		public SystemPermissionsComboboxItem(string name, SystemRight systemRight, EditableSystemPermissionsTreeViewModel parent)
 		{
 			Name = name;
 			SystemRight = systemRight;

@@ -81,7 +81,7 @@ namespace Configurator.TabPermissions.SystemTree
             {
                 if (child.IsCombobox)
                 {
-                    var option = new SystemPermissionsComboboxItem(child);
+                    var option = new SystemPermissionsComboboxItem(child.Name, child, node);
                     node.PermissionOptions.Add(option);
                     if (child.GetRightValue(group))
                     {

@@ -111,6 +111,57 @@ namespace Gardalor.Config
             }
         }
 
+        /// <summary>Forbids the group to configure the channel.</summary>
+        public void ForbidChannelToConfigure(Guid channelId, UserGroup group)
+        {
+            Forbid(GetOrAddBindings(channelId).ConfigureForbiddenGroups, group);
+        }
+
+        /// <summary>Forbids the group to watch the channel live.</summary>
+        public void ForbidRTchannel(Guid channelId, UserGroup group)
+        {
+            Forbid(GetOrAddBindings(channelId).RealTimeForbiddenGroups, group);
+        }
+
+        /// <summary>Forbids the group to watch the channel's archive.</summary>
+        public void ForbidArchiveChannel(Guid channelId, UserGroup group)
+        {
+            Forbid(GetOrAddBindings(channelId).ArchiveForbiddenGroups, group);
+        }
+
+        public bool IsGrantedRtForGroup(UserGroup group, Guid channelId)
+        {
+            return !ChannelsBindings.TryGetValue(channelId, out ChannelBindings bindings) || !bindings.IsRealTimeForbidden(group);
+        }
+
+        public bool IsGrantedArchiveForGroup(UserGroup group, Guid channelId)
+        {
+            return !ChannelsBindings.TryGetValue(channelId, out ChannelBindings bindings) || !bindings.IsArchiveForbidden(group);
+        }
+
+        public bool IsGrantedConfigureForGroup(UserGroup group, Guid channelId)
+        {
+            return !ChannelsBindings.TryGetValue(channelId, out ChannelBindings bindings) || !bindings.IsConfigureForbidden(group);
+        }
+
+        private ChannelBindings GetOrAddBindings(Guid channelId)
+        {
+            if (!ChannelsBindings.TryGetValue(channelId, out ChannelBindings bindings))
+            {
+                bindings = new ChannelBindings();
+                ChannelsBindings.Add(channelId, bindings);
+            }
+            return bindings;
+        }
+
+        private static void Forbid(List<Guid> forbiddenGroups, UserGroup group)
+        {
+            if (!forbiddenGroups.Contains(group.Id))
+            {
+                forbiddenGroups.Add(group.Id);
+            }
+        }
+
         /// <summary>Lets the group use the server.</summary>
         public void AllowServer(Guid groupId, Guid serverId)
         {
@@ -606,6 +657,12 @@ namespace Gardalor.Config
         public bool IsBotServiceIntegrationActive()
         {
             return !BotServiceSettings.IsBotServiceIntegrationDisabled && BotServiceSettings.SystemToken != Guid.Empty;
+        }
+
+        /// <summary>True when the system has a plan besides the root entry (Plans[0]).</summary>
+        public bool PlansExist()
+        {
+            return Plans.Count > 1;
         }
 
         public UserGroup GetGroupById(Guid groupId)

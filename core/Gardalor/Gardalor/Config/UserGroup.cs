@@ -46,6 +46,9 @@ namespace Gardalor.Config
 
         public bool CanChangePassword { get; set; }
 
+        /// <summary>One right for a channel's live video and its archive: the rights editors tie the two together.</summary>
+        public bool IsOnePermission { get; set; }
+
         public bool CanConfigureVideowall { get; set; }
 
         public bool CanBrowsingVideowall { get; set; }
@@ -142,6 +145,50 @@ namespace Gardalor.Config
             ForbiddenPlans.Clear();
             ForbiddenServers.Clear();
             ForbiddenAnaliticModules.Clear();
+        }
+
+        /// <summary>
+        /// The rights of a new group: every right of the client (Can...) and access to the whole config, but
+        /// neither administration nor configuration.
+        /// </summary>
+        public void GrantDefaultPermissions()
+        {
+            foreach (var property in GetType().GetProperties())
+            {
+                if (property.PropertyType == typeof(bool) && property.CanWrite && property.Name.StartsWith("Can"))
+                {
+                    property.SetValue(this, true);
+                }
+            }
+            CanConfigure = CanConfigureChannels = CanConfigureServers = CanModifyCameras = CanAddCameras = CanRemoveChannels = false;
+            IsAdmin = IsJuniorAdmin = false;
+            FullConfigAccess = true;
+        }
+
+        /// <summary>Takes every right and list of the other group; the id, name and comment stay.</summary>
+        public void CopyRigthsFromGroup(UserGroup source)
+        {
+            UserGroup copy = source.CloneExtendedInfo();
+            foreach (var property in GetType().GetProperties())
+            {
+                if (property.CanWrite && property.Name != nameof(Id) && property.Name != nameof(Name) && property.Name != nameof(Comment))
+                {
+                    property.SetValue(this, property.GetValue(copy));
+                }
+            }
+        }
+
+        public void AllowPlan(Guid planId)
+        {
+            ForbiddenPlans.Remove(planId);
+        }
+
+        public void ForbidPlan(Guid planId)
+        {
+            if (!ForbiddenPlans.Contains(planId))
+            {
+                ForbiddenPlans.Add(planId);
+            }
         }
 
         public UserGroup CloneExtendedInfo()
