@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Gardalor;
 using Gardalor.ClientServer;
 using Gardalor.Config;
@@ -6,19 +7,20 @@ using Gardalor.Rest;
 using Gardalor.Rest.User;
 
 /// <summary>
-/// The server's REST API (/api/...): the resource that the path names (through the REST resolvers)
-/// answers the request's method as JSON, for the user who asks; a failure is answered with its status
-/// and an error body.
+/// The server's REST API (/api/...): the resource that the path names (through the REST resolvers, every
+/// IRestResourcesResolver service of the server's parts) answers the request's method as JSON, for the user
+/// who asks and with the request's query line; a failure is answered with its status and an error body.
 /// </summary>
 [RawRequestProcessorRegInfo(RequestName = "api", NeedAuth = true, RequestProcessorType = typeof(ClientApiRequestProcessor))]
 internal class ClientApiRequestProcessor : ClientApiHandler
 {
     private readonly ResourceResolverProvider _resolverProvider;
 
-    public ClientApiRequestProcessor(IRestResourcesResolver resourcesResolver)
+    public ClientApiRequestProcessor(IServiceLocator services)
         : base(LoggerFactory.GetLogger("ClientApi"))
     {
-        _resolverProvider = new ResourceResolverProvider(resourcesResolver);
+        _resolverProvider = new ResourceResolverProvider(((ServiceContainer)services).MappedImplementationTypes
+            .Where(typeof(IRestResourcesResolver).IsAssignableFrom).Select(type => (IRestResourcesResolver)services.GetService(type)).ToArray());
     }
 
     public override void ProcessRequest()
@@ -28,6 +30,7 @@ internal class ClientApiRequestProcessor : ClientApiHandler
         {
             RestResource resource = FindResource(_resolverProvider, Request.AbsolutePath);
             resource.UserInfo = CreateUserInfo(User);
+            resource.QueryParameters = new QueryStringParameters(RawQueryLine());
             result = HandleRestMethod(resource);
         }
         catch (Exception ex)
@@ -35,6 +38,18 @@ internal class ClientApiRequestProcessor : ClientApiHandler
             result = HandleException(ex);
         }
         WriteResponse(result);
+    }
+
+    /// <summary>The query line's parameters as they came (QueryStringParameters decodes the values).</summary>
+    private System.Collections.Generic.Dictionary<string, string> RawQueryLine()
+    {
+        var parameters = new System.Collections.Generic.Dictionary<string, string>();
+        foreach (string parameter in Request.GetQuery().TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            int equals = parameter.IndexOf('=');
+            parameters[equals < 0 ? parameter : parameter.Substring(0, equals)] = equals < 0 ? string.Empty : parameter.Substring(equals + 1);
+        }
+        return parameters;
     }
 
     /// <summary>The user's name and rights; the system account (no user of the config) may configure.</summary>

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using FaceRecognition.Common;
 
 namespace FaceRecognition.Commands
 {
 	[Serializable]
 	[GardalorSerializable]
+	[JsonObject(MemberSerialization.Fields)]
 	public class BuildVisitorReportCommandResult : FaceCommandResult
 	{
 		private readonly List<int> _visitorsCounts;

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using Gardalor.RealTimeFrameProviding;
 
 namespace FaceRecognition.Commands
 {
 	[Serializable]
 	[GardalorSerializable]
+	[JsonObject(MemberSerialization.Fields)]
 	public sealed class FindFaceCommandResult : FaceCommandResult
 	{
 		private readonly IReadOnlyList<IArchiveEvent> _faces;

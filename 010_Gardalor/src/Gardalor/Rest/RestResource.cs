@@ -5,11 +5,14 @@ namespace Gardalor.Rest
 {
     /// <summary>
     /// A resource of the server's REST API (/api/...): GET answers its description; a method the
-    /// resource doesn't offer is answered as not found. UserInfo is the user who asks.
+    /// resource doesn't offer is answered as not found. UserInfo is the user who asks, QueryParameters
+    /// the parameters of the request's query line.
     /// </summary>
     public abstract class RestResource
     {
         public UserInfo UserInfo { get; set; }
+
+        public IRestQueryLineParameters QueryParameters { get; set; }
 
         public virtual object GetDescription()
         {
