@@ -1,19 +1,24 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using ExternalSystemDataSync.Common;
+using ExternalSystemDataSync.Rest.JsonObjects;
 using ExternalSystemDataSync.Settings;
 using ExternalSystemDataSync.SyncStatus;
+using FaceRecognition.Server.Rest;
 using Gardalor;
 using Gardalor.Config;
 using Gardalor.ClientServer;
 using Gardalor.ExternalSystemSync;
 using Newtonsoft.Json;
+using Server.Tests;
 using Xunit;
 
 /// <summary>An outside system's persons and groups, in memory.</summary>
@@ -23,11 +28,9 @@ internal class OutsideSystem : IExternalFaceProvider, IExternalFaceProviderFacto
     public readonly List<ExternalGroupDescriptionWithColor> Groups = new List<ExternalGroupDescriptionWithColor>();
     public readonly List<ExternalPersonDescriptionWithPhoto> Persons = new List<ExternalPersonDescriptionWithPhoto>();
     public Exception ConnectionFailure;
-    public string SettingsSeen;
 
     public Task<IExternalFaceProvider> CreateConnectionAsync(string settingsJsonString, Guid synchronizationId)
     {
-        SettingsSeen = settingsJsonString;
         if (ConnectionFailure != null) throw ConnectionFailure;
         return Task.FromResult<IExternalFaceProvider>(this);
     }
@@ -39,136 +42,129 @@ internal class OutsideSystem : IExternalFaceProvider, IExternalFaceProviderFacto
     public Task<IEnumerable<ExternalGroupDescription>> GetGroupsAsync(int offset, int portionSize) => Task.FromResult(Groups.Skip(offset).Take(portionSize).Cast<ExternalGroupDescription>());
     public Task<ExternalGroupDescriptionWithColor> FindGroupByIdAsync(string externalId) => Task.FromResult(Groups.FirstOrDefault(g => g.ExternalId == externalId));
     public void Dispose() { }
-
-    public static ExternalPersonDescriptionWithPhoto Person(string id, string surname, params string[] groups) =>
-        new ExternalPersonDescriptionWithPhoto(id, "Name", surname, "", null, SystemId, groups.ToList(), new List<string> { Convert.ToBase64String(new byte[] { 1, 2, 3 }) });
 }
 
-public class FaceSyncTests : IDisposable
+/// <summary>The licence parameters the tests run the server behind the licence check with.</summary>
+public class TestLicence : IService, ILicenseParametersReader
+{
+    public LicParams LicenseParameters { get; } = new LicParams();
+
+    public LicenseInformation LicenseInformation { get; } = new LicenseInformation();
+}
+
+public class FaceSyncTests
 {
     private static readonly Guid SyncId = Guid.NewGuid();
-    private readonly int _port = FreePort();
-    private readonly FaceModuleServer _module;
-    private readonly OutsideSystem _outside = new OutsideSystem();
 
-    public FaceSyncTests()
+    /// <summary>
+    /// The server as its Main starts it, with the face synchronization (041), the face database and its REST API, the user
+    /// admin/pw (the face module account) and, when given, the synchronization of a folder of persons (the folder face
+    /// source in its Plugins folder) every second.
+    /// </summary>
+    private static TestServer StartServer(string personsFolder = null)
     {
-        _module = new FaceModuleServer($"http://127.0.0.1:{_port}/", "api", "pw", null);
-        _module.Start();
-        _outside.Groups.Add(new ExternalGroupDescriptionWithColor("g1", "Staff", false, OutsideSystem.SystemId, "FF00AA00"));
-        _outside.Persons.Add(OutsideSystem.Person("p1", "O'Neil", "g1"));
-        _outside.Persons.Add(OutsideSystem.Person("p2", "Brown"));
-        _outside.Persons.Add(new ExternalPersonDescriptionWithPhoto("p3", "No", "Photo", "", null, OutsideSystem.SystemId, null, null));
-    }
-
-    public void Dispose() => _module.Dispose();
-
-    private static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
-
-    /// <summary>The server's synchronization service, started as the server starts it, with the given server settings.</summary>
-    private ExternalFaceSyncService StartServerSync(int apiPort, out SyncStatusReporter status)
-    {
-        var synchronization = new SynchronizationSettings(SyncId, true, 1, 60000, new ModuleSettings("api", "pw", ModuleName.Light),
-            JsonConvert.SerializeObject(new FileSystemFaceSyncSettings("persons")), FileSystemFaceSyncSettings.SystemId, null);
-        GlobalSettings.ServerSettings = new ServerSettings
+        var server = new TestServer(new[] { typeof(ExternalFaceSyncService).Assembly, typeof(FacesRestResourcesResolver).Assembly, typeof(ClientApiHandler).Assembly, typeof(FaceSyncTests).Assembly });
+        var config = new CommonConfig { SuperUser = "system", SuperPass = "secret" };
+        config.Users.Add(new User { Name = "admin", PassHash = MD5Helper.MD5HashWithCheckEmpty("pw"), Group = new UserGroup { Id = Guid.NewGuid() } });
+        server.StoreConfig(config);
+        FaceDatabaseSetup.WriteFirebirdAccount(server.DataFolder);
+        GlobalSettings.ServerSettings = null;
+        if (personsFolder != null)
         {
-            IsExternalSystemDataSynchronizationEnabled = true,
-            ExternalSystemDataSynchronizationSettingsJsonString = SynchronizationSettings.SerializeSettings(new List<SynchronizationSettings> { synchronization })
-        };
-        var pluginHost = new PluginHost(new McLogManager(null), null);
-        pluginHost.RegisterExternalFaceProviderFactory(FileSystemFaceSyncSettings.SystemId, _outside);
-        var startSettings = new ServerStartSettings { Address = "127.0.0.1", Port = apiPort, PluginsFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) };
-        status = new SyncStatusReporter();
-        var service = new ExternalFaceSyncService(new ServerPlugins(pluginHost, startSettings), pluginHost, new VideoServerProvider(null), startSettings, status);
-        service.Start();
-        return service;
+            var synchronization = new SynchronizationSettings(SyncId, true, 10, 1000, new ModuleSettings("admin", "pw", ModuleName.Light),
+                JsonConvert.SerializeObject(new FileSystemFaceSyncSettings(personsFolder)), FileSystemFaceSyncSettings.SystemId, null);
+            var settings = new ServerSettings
+            {
+                IsExternalSystemDataSynchronizationEnabled = true,
+                ExternalSystemDataSynchronizationSettingsJsonString = SynchronizationSettings.SerializeSettings(new List<SynchronizationSettings> { synchronization })
+            };
+            File.WriteAllText(Path.Combine(server.DataFolder, "ServerSettings.json"), JsonConvert.SerializeObject(settings));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FolderFaceSource.dll"), Path.Combine(server.Settings.PluginsFolder, "FolderFaceSource.dll"));
+        }
+        return server.Start();
     }
 
-    private static void WaitFor(Func<bool> condition)
+    private static T Get<T>(TestServer server, string pathAndQuery)
     {
-        for (int i = 0; i < 200 && !condition(); i++) Thread.Sleep(50);
+        using (var client = new HttpClient())
+        {
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes("admin:pw")));
+            return JsonConvert.DeserializeObject<T>(client.GetStringAsync(server.Url + pathAndQuery).Result);
+        }
+    }
+
+    private static void WaitFor(Func<bool> condition, string what)
+    {
+        if (!SpinWait.SpinUntil(condition, 30000))
+        {
+            throw new TimeoutException("Waited in vain for " + what);
+        }
+    }
+
+    private static void WritePersons(string folder, object groups, object persons)
+    {
+        File.WriteAllText(Path.Combine(folder, "persons.json"), JsonConvert.SerializeObject(new { groups, persons }));
     }
 
     [Fact]
-    public void TheServerCopiesTheOutsidePersonsWithPhotosAndTheirGroupsIntoTheFaceModule()
+    public void TheServersSynchronizationFillsItsFaceDatabaseAndARemovalAndARenameFollowOnTheNextRun()
     {
-        ExternalFaceSyncService service = StartServerSync(_port, out SyncStatusReporter status);
-        try
+        string folder = Path.Combine(Path.GetTempPath(), "persons-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllBytes(Path.Combine(folder, "oneil.jpg"), FaceDatabaseSetup.Photo(Color.White, Color.SaddleBrown, 30, 40));
+        File.WriteAllBytes(Path.Combine(folder, "brown.jpg"), FaceDatabaseSetup.Photo(Color.Navy, Color.Yellow, 50, 10));
+        var oneil = new { id = "p1", firstName = "Name", secondName = "O'Neil", groups = new[] { "g1" }, photos = new[] { "oneil.jpg" } };
+        WritePersons(folder, new[] { new { id = "g1", name = "Staff", color = "FF00AA00", intercept = false } },
+            new object[] { oneil, new { id = "p2", firstName = "Name", secondName = "Brown", photos = new[] { "brown.jpg" } }, new { id = "p3", firstName = "No", secondName = "Photo" } });
+
+        using (TestServer server = StartServer(folder))
         {
-            WaitFor(() => status.GetSyncStatus(SyncId).Status == SynchronizationStatus.SuccessfullyCompleted);
+            WaitFor(() => Get<FacesPortion>(server, "/api/faces?module=light").TotalCount == 2, "the persons with photos");
+            GroupSummaryDescription group = Get<FacesGroupsPortion>(server, "/api/faces-groups?module=light").Groups.Single();
+            Assert.Equal(("g1", "Staff", OutsideSystem.SystemId), (group.ExternalId, group.Name, group.ExternalSystemId));
+            Guid oneilId = Get<FacesPortion>(server, "/api/faces?module=light").Faces.Single(face => face.ExternalId == "p1").Id;
+            var detailed = Get<DetailedFaceDescription>(server, "/api/faces/" + oneilId + "?module=light");
+            Assert.Equal(new[] { group.Id }, detailed.Groups);
+            Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(Path.Combine(folder, "oneil.jpg"))), detailed.Photos.Single());
 
-            var group = _module.Groups["light"].Single();
-            Assert.Equal(("g1", "Staff", "FF00AA00", OutsideSystem.SystemId), (group.ExternalId, group.Name, group.Color, group.ExternalSystemId));
-            var faces = _module.Faces["light"].OrderBy(f => f.ExternalId).ToList();
-            Assert.Equal(new[] { "p1", "p2" }, faces.Select(f => f.ExternalId));
-            Assert.Equal(new[] { group.Id }, faces[0].Groups);
-            Assert.Equal("AQID", faces[0].Photos.Single());
-            Assert.Equal("{\"Path\":\"persons\"}", _outside.SettingsSeen);
-            // Group and two persons taken; the person without a photo skipped.
-            Assert.Equal(3, status.GetSyncStatus(SyncId).SuccessCount);
-            Assert.Equal(1, status.GetSyncStatus(SyncId).FailedCount);
+            WritePersons(folder, new object[0], new[] { new { oneil.id, oneil.firstName, secondName = "Smith", groups = new string[0], oneil.photos } });
+            WaitFor(() => Get<FacesPortion>(server, "/api/faces?module=light").Faces.Select(face => face.SecondName).SequenceEqual(new[] { "Smith" }), "the removal and the rename");
+            Assert.Empty(Get<FacesGroupsPortion>(server, "/api/faces-groups?module=light").Groups);
+            Assert.Equal(oneilId, Get<FacesPortion>(server, "/api/faces?module=light").Faces.Single().Id);
         }
-        finally
-        {
-            service.Stop();
-        }
-    }
-
-    [Fact]
-    public async Task PersonsAndGroupsGoneFromTheOutsideSystemLeaveTheFaceModuleAndChangesAreWritten()
-    {
-        var status = new SyncStatusReporter();
-        var loader = new SettingsLoader($"http://127.0.0.1:{_port}", new ModuleSettings("api", "pw", ModuleName.Light), FileSystemFaceSyncSettings.SystemId);
-        using (var synchronizer = new ExternalFaceSynchronizer(new McLogManager(null), loader, _outside, status, 10, SyncId, "{}"))
-        {
-            await synchronizer.SynchronizeAsync(CancellationToken.None);
-            _outside.Persons.RemoveAll(p => p.ExternalId == "p2");
-            _outside.Groups.Clear();
-            _outside.Persons[0] = OutsideSystem.Person("p1", "Smith");
-
-            await synchronizer.SynchronizeAsync(CancellationToken.None);
-        }
-
-        Assert.Empty(_module.Groups["light"]);
-        var face = _module.Faces["light"].Single();
-        Assert.Equal(("p1", "Smith"), (face.ExternalId, face.SecondName));
-        Assert.Empty(face.Groups);
-        Assert.Equal(SynchronizationStatus.SuccessfullyCompleted, status.GetSyncStatus(SyncId).Status);
     }
 
     [Fact]
     public async Task AnUnreachableFaceModuleOrOutsideSystemIsReportedAndTriedAgain()
     {
+        var outside = new OutsideSystem();
+        outside.Persons.Add(new ExternalPersonDescriptionWithPhoto("p1", "Name", "Brown", "", null, OutsideSystem.SystemId, null,
+            new List<string> { Convert.ToBase64String(FaceDatabaseSetup.Photo(Color.White, Color.SaddleBrown, 30, 40)) }));
         var status = new SyncStatusReporter();
-        var closedModule = new SettingsLoader($"http://127.0.0.1:{FreePort()}/", new ModuleSettings("api", "pw", ModuleName.Light), FileSystemFaceSyncSettings.SystemId);
-        var wrongAccount = new SettingsLoader($"http://127.0.0.1:{_port}/", new ModuleSettings("api", "wrong", ModuleName.Light), FileSystemFaceSyncSettings.SystemId);
+        using (TestServer server = StartServer())
+        {
+            var closedModule = new SettingsLoader($"http://127.0.0.1:{TestServer.FreePort()}/", new ModuleSettings("admin", "pw", ModuleName.Light), FileSystemFaceSyncSettings.SystemId);
+            var wrongAccount = new SettingsLoader(server.Url, new ModuleSettings("admin", "wrong", ModuleName.Light), FileSystemFaceSyncSettings.SystemId);
+            var module = new SettingsLoader(server.Url, new ModuleSettings("admin", "pw", ModuleName.Light), FileSystemFaceSyncSettings.SystemId);
 
-        var module = new SettingsLoader($"http://127.0.0.1:{_port}/", new ModuleSettings("api", "pw", ModuleName.Light), FileSystemFaceSyncSettings.SystemId);
-
-        Assert.Equal(SynchronizationStatus.ErrorConnectingToModule, await FirstFailure(closedModule, status));
-        Assert.Equal(SynchronizationStatus.ErrorConnectingToModule, await FirstFailure(wrongAccount, status));
-        _outside.ConnectionFailure = new ExternalSystemConnectionException("down");
-        Assert.Equal(SynchronizationStatus.ErrorConnectingToExternalSystem, await FirstFailure(module, status));
-        _outside.ConnectionFailure = new InvalidOperationException("broken");
-        Assert.Equal(SynchronizationStatus.CompletedWithErrors, await FirstFailure(module, status));
-        Assert.False(_module.Faces.ContainsKey("light"));
+            Assert.Equal(SynchronizationStatus.ErrorConnectingToModule, await FirstFailure(closedModule, outside, status));
+            Assert.Equal(SynchronizationStatus.ErrorConnectingToModule, await FirstFailure(wrongAccount, outside, status));
+            outside.ConnectionFailure = new ExternalSystemConnectionException("down");
+            Assert.Equal(SynchronizationStatus.ErrorConnectingToExternalSystem, await FirstFailure(module, outside, status));
+            outside.ConnectionFailure = new InvalidOperationException("broken");
+            Assert.Equal(SynchronizationStatus.CompletedWithErrors, await FirstFailure(module, outside, status));
+            Assert.Equal(0, Get<FacesPortion>(server, "/api/faces?module=light").TotalCount);
+        }
     }
 
     /// <summary>The status after the first attempt of a run; the run is stopped while it waits to try again.</summary>
-    private async Task<SynchronizationStatus> FirstFailure(SettingsLoader loader, SyncStatusReporter status)
+    private static async Task<SynchronizationStatus> FirstFailure(SettingsLoader loader, OutsideSystem outside, SyncStatusReporter status)
     {
         using (var stop = new CancellationTokenSource())
-        using (var synchronizer = new ExternalFaceSynchronizer(new McLogManager(null), loader, _outside, status, 10, SyncId, "{}"))
+        using (var synchronizer = new ExternalFaceSynchronizer(new McLogManager(null), loader, outside, status, 10, SyncId, "{}"))
         {
             Task run = synchronizer.SynchronizeAsync(stop.Token);
-            WaitFor(() => run.IsCompleted || (status.GetSyncStatus(SyncId).Status != SynchronizationStatus.Unknown && status.GetSyncStatus(SyncId).Status != SynchronizationStatus.InProgress));
+            SpinWait.SpinUntil(() => run.IsCompleted || (status.GetSyncStatus(SyncId).Status != SynchronizationStatus.Unknown && status.GetSyncStatus(SyncId).Status != SynchronizationStatus.InProgress), 10000);
             stop.Cancel();
             try { await run; } catch (OperationCanceledException) { }
             return status.GetSyncStatus(SyncId).Status;

@@ -52,12 +52,11 @@ namespace MessengerBotIntegration.Tests
             using (var assistant = new SmartAssistantStub())
             using (var gateway = StartGateway(folder))
             {
-                FaceModuleServer module = null;
-                using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: config => module = SmartAssistantTests.StartFaceModule(config), gatewayUrl: gateway.Url))
-                using (module)
+                using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: SmartAssistantTests.AddFaceChannel, gatewayUrl: gateway.Url))
                 {
+                    SmartAssistantTests.FillFaceDatabase(server);
                     SmartAssistantTests.Connect(server, assistant);
-                    assistant.SendRequest("notifywhen/facecome", JObject.FromObject(new { PersonId = SmartAssistantTests.Anna, Module = "main", UserId }), "admin", "pw");
+                    assistant.SendRequest("notifywhen/facecome", JObject.FromObject(new { PersonId = SmartAssistantTests.Anna, Module = "light", UserId }), "admin", "pw");
                     ServerOf051.WaitFor(() =>
                     {
                         RaiseFace(server, SmartAssistantTests.Anna);
@@ -95,19 +94,18 @@ namespace MessengerBotIntegration.Tests
             using (var assistant = new SmartAssistantStub())
             {
                 var guards = new UserGroup { Id = Guid.NewGuid(), Name = "Guards" };
-                FaceModuleServer module = null;
                 using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: config =>
                 {
-                    module = SmartAssistantTests.StartFaceModule(config);
+                    SmartAssistantTests.AddFaceChannel(config);
                     config.UserGroups.Add(guards);
                     config.Users.Add(new User { Name = "guard", PassHash = Gardalor.MD5Helper.MD5HashWithCheckEmpty("g"), Group = guards });
                     config.ChannelsBindings[ServerOf051.ChannelId].ArchiveForbiddenGroups.Add(guards.Id);
                 }))
-                using (module)
                 {
+                    SmartAssistantTests.FillFaceDatabase(server);
                     SmartAssistantTests.Connect(server, assistant);
-                    assistant.SendRequest("notifywhen/facecome", JObject.FromObject(new { PersonId = SmartAssistantTests.Anna, Module = "main", UserId }), "guard", "g");
-                    assistant.SendRequest("notifywhen/facecome", JObject.FromObject(new { PersonId = Guid.NewGuid(), Module = "main", UserId }), "admin", "pw");
+                    assistant.SendRequest("notifywhen/facecome", JObject.FromObject(new { PersonId = SmartAssistantTests.Anna, Module = "light", UserId }), "guard", "g");
+                    assistant.SendRequest("notifywhen/facecome", JObject.FromObject(new { PersonId = Guid.NewGuid(), Module = "light", UserId }), "admin", "pw");
                     Thread.Sleep(3000);
                     RaiseFace(server, SmartAssistantTests.Anna);
                     Thread.Sleep(3000);

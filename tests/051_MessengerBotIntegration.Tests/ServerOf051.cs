@@ -10,7 +10,7 @@ using Server.Tests;
 namespace MessengerBotIntegration.Tests
 {
     /// <summary>
-    /// The server as its Main starts it, with 010, 003's archive and 051, one channel ("Gate") bound to it,
+    /// The server as its Main starts it, with 010, 003's archive, 051 and the face database, one channel ("Gate") bound to it,
     /// the user admin/pw, and the bot service at botUrl (the data folder's BotUrl file) signed in with
     /// the company account owner@example.com when given.
     /// </summary>
@@ -30,7 +30,8 @@ namespace MessengerBotIntegration.Tests
             config.UserGroups.Add(Admins);
             config.Users.Add(new User { Id = Guid.NewGuid(), Name = "admin", PassHash = MD5Helper.MD5HashWithCheckEmpty("pw"), Group = Admins });
             config.ChannelsConfig.RootSecObject.channels.Add(new SecChannel { Id = ChannelId, Name = "Gate" });
-            _server = new TestServer(new[] { typeof(MobilePushSender2).Assembly, typeof(ServerArchive).Assembly, typeof(MessengerBotClient).Assembly, typeof(ServerOf051).Assembly });
+            _server = new TestServer(new[] { typeof(MobilePushSender2).Assembly, typeof(ServerArchive).Assembly, typeof(MessengerBotClient).Assembly,
+                typeof(FaceRecognition.Server.Rest.FacesRestResourcesResolver).Assembly, typeof(ServerOf051).Assembly });
             var server = new SecServer { Id = GlobalSettings.GetServerId(), Name = "This server", Ip = _server.Settings.Address, Port = _server.Settings.Port };
             config.Servers.Add(server);
             config.ChannelsBindings[ChannelId] = new ChannelBindings { ServerId = server.Id };
@@ -69,6 +70,11 @@ namespace MessengerBotIntegration.Tests
         public string Url
         {
             get { return _server.Url; }
+        }
+
+        public string DataFolder
+        {
+            get { return _server.DataFolder; }
         }
 
         public Guid ServerId

@@ -20,21 +20,33 @@ namespace MessengerBotIntegration.Tests
         public static readonly Guid FaceChannelId = new Guid("22222222-2222-3333-4444-555555555555");
         public static readonly Guid Anna = new Guid("99999999-0000-0000-0000-000000000001");
 
-        /// <summary>A face module at a server of the config that runs a face channel ("Entrance"), holding Anna Berg in module "main".</summary>
-        internal static FaceModuleServer StartFaceModule(CommonConfig config)
+        /// <summary>A channel ("Entrance") of this server with the light face analyst: the server's own face database (module "light") is the system's.</summary>
+        internal static void AddFaceChannel(CommonConfig config)
         {
-            int port = TestServer.FreePort();
-            var module = new FaceModuleServer("http://127.0.0.1:" + port + "/", "admin", "pw", null);
-            module.Faces["main"] = new List<DetailedFaceDescription> { new DetailedFaceDescription { Id = Anna, FirstName = "Anna", SecondName = "Berg" } };
-            module.Groups["main"] = new List<DetailedGroupDescription> { new DetailedGroupDescription { Id = Guid.NewGuid(), Name = "Staff" } };
-            module.Start();
-            var faceServer = new SecServer { Id = Guid.NewGuid(), Name = "Face module", Ip = "127.0.0.1", Port = port };
-            config.Servers.Add(faceServer);
             var channel = new SecChannel { Id = FaceChannelId, Name = "Entrance" };
             channel.AttachedAnalysts.Add(new Guid("74C3C7B3-21CC-440D-9AE4-8A041EADC240"));
             config.ChannelsConfig.RootSecObject.channels.Add(channel);
-            config.ChannelsBindings[FaceChannelId] = new ChannelBindings { ServerId = faceServer.Id };
-            return module;
+            config.ChannelsBindings[FaceChannelId] = new ChannelBindings { ServerId = config.Servers.Single(server => server.Name == "This server").Id };
+        }
+
+        /// <summary>Puts Anna Berg (with her photo) and the group Staff into the server's face database through its face module API.</summary>
+        internal static void FillFaceDatabase(ServerOf051 server)
+        {
+            FaceDatabaseSetup.WriteFirebirdAccount(server.DataFolder);
+            var staff = new DetailedGroupDescription { Id = Guid.NewGuid(), Name = "Staff" };
+            Assert.Equal(HttpStatusCode.OK, Post(server, "/api/faces-groups?module=light", staff));
+            var anna = new DetailedFaceDescription { Id = Anna, FirstName = "Anna", SecondName = "Berg", Groups = { staff.Id },
+                Photos = { Convert.ToBase64String(FaceDatabaseSetup.Photo(System.Drawing.Color.White, System.Drawing.Color.SaddleBrown, 30, 40)) } };
+            Assert.Equal(HttpStatusCode.OK, Post(server, "/api/faces?module=light", anna));
+        }
+
+        private static HttpStatusCode Post(ServerOf051 server, string pathAndQuery, object body)
+        {
+            using (var client = new HttpClient())
+            {
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes("admin:pw")));
+                return client.PostAsync(server.Url + pathAndQuery, new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(body))).Result.StatusCode;
+            }
         }
 
         /// <summary>Asks the server to connect to the assistant (connecttosmartassistant) and waits until it sent its config anew.</summary>
@@ -70,34 +82,33 @@ namespace MessengerBotIntegration.Tests
         }
 
         [Fact]
-        public void TheAssistantsRequestsOnPersonsAndGroupsReachTheFaceModuleOfTheSystem()
+        public void TheAssistantsRequestsOnPersonsAndGroupsReachTheServersFaceDatabase()
         {
             using (var assistant = new SmartAssistantStub())
+            using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: AddFaceChannel))
             {
-                FaceModuleServer module = null;
-                using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: config => module = StartFaceModule(config)))
-                using (module)
+                FillFaceDatabase(server);
+                Connect(server, assistant);
+                lock (assistant.Calls)
                 {
-                    Connect(server, assistant);
-                    lock (assistant.Calls)
-                    {
-                        JArray configs = assistant.Calls.First(call => call.Item1 == "UpdateConfigs").Item2;
-                        Assert.Equal("74c3c7b3-21cc-440d-9ae4-8a041eadc240", (string)configs[1]["PluginsConfigurationsCollection"][0]["Id"]);
-                        Assert.Equal("getarchivefragments", (string)assistant.Calls.First(call => call.Item1 == "UpdateServerCapabilities").Item2[1][0]);
-                    }
-
-                    JObject faces = Ask(assistant, "getfaces", new { Portion = 10, Module = "main" });
-                    Assert.Equal(200, (int)faces["Code"]);
-                    Assert.Equal("Anna", (string)faces["Payload"]["faces"][0]["first_name"]);
-                    Assert.Equal("Berg", (string)Ask(assistant, "getface", new { PersonId = Anna, Module = "main" })["Payload"]["second_name"]);
-                    Assert.Equal("Staff", (string)Ask(assistant, "getgroups", new { Portion = 10, Module = "main" })["Payload"]["groups"][0]["group_name"]);
-
-                    var bob = new DetailedFaceDescription { Id = Guid.NewGuid(), FirstName = "Bob" };
-                    Assert.Equal(AddPersonCommandResult.Ok, Ask(assistant, "addface", new { Module = "main", PersonRecord = bob })["Payload"].ToObject<AddPersonCommandResult>());
-                    Assert.Equal(2, module.Faces["main"].Count);
-                    Assert.Equal(200, (int)Ask(assistant, "deleteface", new { PersonId = bob.Id, Module = "main" })["Code"]);
-                    Assert.Single(module.Faces["main"]);
+                    JArray configs = assistant.Calls.First(call => call.Item1 == "UpdateConfigs").Item2;
+                    Assert.Equal("74c3c7b3-21cc-440d-9ae4-8a041eadc240", (string)configs[1]["PluginsConfigurationsCollection"][0]["Id"]);
+                    Assert.Equal("getarchivefragments", (string)assistant.Calls.First(call => call.Item1 == "UpdateServerCapabilities").Item2[1][0]);
                 }
+
+                JObject faces = Ask(assistant, "getfaces", new { Portion = 10, Module = "light" });
+                Assert.Equal(200, (int)faces["Code"]);
+                Assert.Equal("Anna", (string)faces["Payload"]["faces"][0]["first_name"]);
+                Assert.Equal("Berg", (string)Ask(assistant, "getface", new { PersonId = Anna, Module = "light" })["Payload"]["second_name"]);
+                Assert.Equal("Staff", (string)Ask(assistant, "getgroups", new { Portion = 10, Module = "light" })["Payload"]["groups"][0]["group_name"]);
+                var byName = new { Portion = 10, Module = "light", FirstName = "Ana", LastName = "", Patronymic = "", MinMatchRatio = 0.7 };
+                Assert.Equal(Anna, (Guid)Ask(assistant, "getfacesbyname", byName)["Payload"]["faces"].Single()["id"]);
+
+                var bob = new DetailedFaceDescription { Id = Guid.NewGuid(), FirstName = "Bob" };
+                Assert.Equal(AddPersonCommandResult.Ok, Ask(assistant, "addface", new { Module = "light", PersonRecord = bob })["Payload"].ToObject<AddPersonCommandResult>());
+                Assert.Equal(2, (int)Ask(assistant, "getfaces", new { Portion = 10, Module = "light" })["Payload"]["total_count"]);
+                Assert.Equal(200, (int)Ask(assistant, "deleteface", new { PersonId = bob.Id, Module = "light" })["Code"]);
+                Assert.Equal(1, (int)Ask(assistant, "getfaces", new { Portion = 10, Module = "light" })["Payload"]["total_count"]);
             }
         }
 
@@ -105,24 +116,24 @@ namespace MessengerBotIntegration.Tests
         public void BadParametersUnknownPersonsAndRefusedAdditionsAreAnsweredWithTheirStatus()
         {
             using (var assistant = new SmartAssistantStub())
+            using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: AddFaceChannel))
             {
-                FaceModuleServer module = null;
-                using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: config => module = StartFaceModule(config)))
-                using (module)
-                {
-                    Connect(server, assistant);
-                    JObject invalid = Ask(assistant, "getface", new { Module = "main" });
-                    Assert.Equal(400, (int)invalid["Code"]);
-                    Assert.Contains("GetPersonRequestParameters", (string)invalid["ErrorMessage"]);
+                FillFaceDatabase(server);
+                Connect(server, assistant);
+                JObject invalid = Ask(assistant, "getface", new { Module = "light" });
+                Assert.Equal(400, (int)invalid["Code"]);
+                Assert.Contains("GetPersonRequestParameters", (string)invalid["ErrorMessage"]);
 
-                    JObject unknown = Ask(assistant, "getface", new { PersonId = Guid.NewGuid(), Module = "main" });
-                    Assert.Equal(404, (int)unknown["Code"]);
-                    Assert.Equal(JTokenType.Null, unknown["Payload"].Type);
+                JObject unknown = Ask(assistant, "getface", new { PersonId = Guid.NewGuid(), Module = "light" });
+                Assert.Equal(404, (int)unknown["Code"]);
+                Assert.Equal(JTokenType.Null, unknown["Payload"].Type);
 
-                    JObject twice = Ask(assistant, "addface", new { Module = "main", PersonRecord = new DetailedFaceDescription { Id = Anna } });
-                    Assert.Equal(409, (int)twice["Code"]);
-                    Assert.Equal(AddPersonCommandResult.UnknowError, twice["Payload"].ToObject<AddPersonCommandResult>());
-                }
+                JObject twice = Ask(assistant, "addface", new { Module = "light", PersonRecord = new DetailedFaceDescription { Id = Anna } });
+                Assert.Equal(400, (int)twice["Code"]);
+                Assert.Equal(AddPersonCommandResult.UnknowError, twice["Payload"].ToObject<AddPersonCommandResult>());
+
+                var faceless = new DetailedFaceDescription { FirstName = "Eve", Photos = { Convert.ToBase64String(new byte[] { 1, 2, 3 }) } };
+                Assert.Equal(AddPersonCommandResult.FaceNoFound, Ask(assistant, "addface", new { Module = "light", PersonRecord = faceless })["Payload"].ToObject<AddPersonCommandResult>());
             }
         }
 
