@@ -11,6 +11,6 @@ internal static class EditionInfo
 
     public static bool CreatingDataBasesAndDirectoryStructureForNewArchive()
     {
-        return LicenseReader?.LicenseParameters == null;
+        return !LicenseCheckHelper.IsLicenseInForce(LicenseReader);
     }
 }

@@ -31,7 +31,7 @@ public class VideoServerProvider
         _commonConfigReader = commonConfigReader;
     }
 
-    /// <summary>The licence parameters in force on the server (those of its licence); null without a licence.</summary>
+    /// <summary>The licence parameters in force on the server (those of its licence); empty without a licence.</summary>
     public LicParams GetTotalLicParams()
     {
         return _licenseParametersReader?.LicenseParameters;

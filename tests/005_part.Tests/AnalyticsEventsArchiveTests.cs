@@ -22,7 +22,7 @@ namespace Tampering.Tests
         [Fact]
         public void TheServerLoadsTheAnalyticsPluginsAndKeepsTheirAlertsButNotTheirOverlayEventsInTheEventArchive()
         {
-            var server = new TestServer(new System.Reflection.Assembly[0]);
+            var server = new TestServer(new[] { typeof(TestLicence).Assembly });
             foreach (string file in new[] { "005_part.dll", "026_SmokeFireDetectorLogic.dll", "034_part.dll", "075_part.dll", "076_Common.dll", "028_Common.dll", "048_CommonTools.dll", "GUISDK.dll" })
             {
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(server.Settings.PluginsFolder, file));

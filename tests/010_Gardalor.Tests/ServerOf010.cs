@@ -118,7 +118,7 @@ namespace Gardalor010.Tests
     /// <summary>The licence parameters a test runs behind the licence check with.</summary>
     public class TestLicence : IService, ILicenseParametersReader
     {
-        public LicParams LicenseParameters { get; } = new LicParams();
+        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
 
         public LicenseInformation LicenseInformation { get; } = new LicenseInformation { LicenseId = "test licence" };
     }

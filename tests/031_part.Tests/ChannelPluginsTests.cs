@@ -27,7 +27,7 @@ namespace Server.Tests
             // The sensor stand-in on a loopback address of its own, so it does not meet the plug-in's own tests.
             using (var sensor = new SensorStandIn(IPAddress.Parse("127.0.0.2"), 12345, "", 2800))
             {
-                var server = new TestServer(new System.Reflection.Assembly[0]);
+                var server = new TestServer(new[] { typeof(TestLicence).Assembly });
                 CopyPlugins(server, "007_PeopleCounting3DServerPersee.dll", "071_Common.dll", "019_Server.dll", "GUISDK.dll");
                 var secServer = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = server.Settings.Port };
                 var counted = new SecChannel { Id = Guid.NewGuid(), Name = "Entrance", IpAndPort = "127.0.0.2", AttachedAnalysts = { PeopleCounterAnalystId } };
@@ -95,7 +95,7 @@ namespace Server.Tests
         /// <summary>A server with the 3D people counter's plug-ins, running the channel.</summary>
         private static TestServer CountingServer(SecChannel channel)
         {
-            var server = new TestServer(new System.Reflection.Assembly[0]);
+            var server = new TestServer(new[] { typeof(TestLicence).Assembly });
             CopyPlugins(server, "007_PeopleCounting3DServerPersee.dll", "071_Common.dll", "019_Server.dll", "GUISDK.dll");
             var secServer = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = server.Settings.Port };
             var config = new CommonConfig { Servers = { secServer } };
@@ -119,7 +119,7 @@ namespace Server.Tests
                     ["id"] = "e1", ["time_label"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["device_id"] = "d1", ["device_name"] = "Turnstile 1",
                     ["event_name_id"] = "17", ["event_name"] = "Passage", ["fio"] = "Ivan Petrov", ["identifier"] = "0012345"
                 });
-                var server = new TestServer(new System.Reflection.Assembly[0]);
+                var server = new TestServer(new[] { typeof(TestLicence).Assembly });
                 // The processor's plug-in in its two parts and the outside systems' common plug-in it is built on.
                 CopyPlugins(server, "068_EventReceiving.dll", "038_DorraTro.dll", "072_Common.dll");
                 var secServer = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = server.Settings.Port };

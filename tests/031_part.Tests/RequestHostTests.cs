@@ -22,6 +22,7 @@ namespace Server.Tests
             return config;
         }
 
+        /// <summary>The licence key stand-in, mapped after this assembly's test licence, is the server's licence reader: no key.</summary>
         private static TestServer StartServer()
         {
             return new TestServer(new[] { typeof(RequestHostTests).Assembly, typeof(LicenseKeyReader).Assembly }, ConfigWithAdmin()).Start();
@@ -71,7 +72,10 @@ namespace Server.Tests
                 var client = new ClientRequestData(null, "127.0.0.1", "127.0.0.1:80");
 
                 Assert.Throws<ServerLicenseException>(() => host.ProcessNativeRequest(request, client, answer => { }));
+                // Parameters that name no edition (as without a key) are no licence either.
                 licence.LicenseParameters = new LicParams();
+                Assert.Throws<ServerLicenseException>(() => host.ProcessNativeRequest(request, client, answer => { }));
+                licence.LicenseParameters = new LicParams { SystemEdition = SystemEditions.Professional };
                 int executed = LicensedCommandProcessor.Executed;
                 host.ProcessNativeRequest(request, client, answer => { });
                 Assert.Equal(executed + 1, LicensedCommandProcessor.Executed);

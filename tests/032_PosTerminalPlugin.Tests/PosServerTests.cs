@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using Gardalor;
 using Gardalor.Archiving;
@@ -37,7 +36,7 @@ namespace PosTerminal.Tests
                 }
                 ServerStartSettings.Current = settings;
                 AppDataPaths.DataFolder = data;
-                ServerAssemblies.Current = new Assembly[0];
+                ServerAssemblies.Current = new[] { typeof(Server.Tests.TestLicence).Assembly };
 
                 var channelSettings = new PosTerminalChannelSettings { Port = printer.Port, CodePage = 866 };
                 channelSettings.ReceiptAmountSubstrings.Add("ИТОГ");

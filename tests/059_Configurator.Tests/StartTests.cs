@@ -292,7 +292,7 @@ public class StartTests : IDisposable
 /// <summary>The licence parameters the configurator's start test runs the server behind the licence check with.</summary>
 public class StartTestsLicence : IService, ILicenseParametersReader
 {
-    public LicParams LicenseParameters { get; } = new LicParams();
+    public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
 
     public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation();
 }

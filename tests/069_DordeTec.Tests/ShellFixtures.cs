@@ -20,7 +20,7 @@ namespace DordeTec.Tests
     /// <summary>The test's own licence reader: a licence is in force.</summary>
     public class TestLicence : IService, ILicenseParametersReader
     {
-        public LicParams LicenseParameters { get; } = new LicParams();
+        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
 
         public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation { LicenseId = "test licence" };
     }

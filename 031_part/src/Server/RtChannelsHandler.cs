@@ -20,6 +20,7 @@ using Gardalor.Services;
 /// A channel whose bindings name a video-analytics server is analysed there instead: its camera
 /// analyser (ICameraAnalyserProvider) links it to that server, whose events it hands on to the same
 /// listeners. Stop stops them.
+/// While the server has no licence in force, it runs no channel.
 /// </summary>
 public class RtChannelsHandler : IRtChannelsController, IService, IStartable
 {
@@ -70,6 +71,11 @@ public class RtChannelsHandler : IRtChannelsController, IService, IStartable
     {
         Gardalor.ClientServer.GlobalSettings.RtChannelsProvider = this;
         _plugins.Start();
+        if (!LicenseCheckHelper.IsLicenseInForce(_services.GetService<ILicenseParametersReader>()))
+        {
+            _logger.LogInfo("The server has no licence in force: no channel runs");
+            return;
+        }
         CommonConfig config;
         try
         {

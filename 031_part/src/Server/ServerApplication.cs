@@ -41,6 +41,8 @@ public class ServerApplication : IApplication
     /// <summary>The terminator is the application host, which holds the request processors the modules registered.</summary>
     public void Run(IAppTerminator appTerminator)
     {
+        // The server's state tells whether its licence is in force.
+        GlobalSettings.LicenseParametersReader = _services.GetService<Gardalor.Config.ILicenseParametersReader>();
         // The config storage's services start first, so the server's config is in place before any other service reads it.
         Assembly configStorage = typeof(SingleServerConfigStore).Assembly;
         foreach (Type serviceType in _services.MappedImplementationTypes.Where(type => typeof(IService).IsAssignableFrom(type))

@@ -11,8 +11,8 @@ namespace Gardalor.ClientServer
 {
     /// <summary>
     /// The server's state that its parts share: the settings in force, the running channels, the
-    /// current multicast session and whether the server is blocked (kept as a file in the data folder,
-    /// so it outlasts a restart).
+    /// current multicast session, whether a licence is in force and whether the server is blocked (kept
+    /// as a file in the data folder, so it outlasts a restart).
     /// </summary>
     public static class GlobalSettings
     {
@@ -58,8 +58,15 @@ namespace Gardalor.ClientServer
             }
         }
 
+        /// <summary>The server's licence reader; the server sets it when it starts (none: no licence).</summary>
+        public static ILicenseParametersReader LicenseParametersReader { get; set; }
+
         public static ServerStates GetCurrentServerState()
         {
+            if (!LicenseCheckHelper.IsLicenseInForce(LicenseParametersReader))
+            {
+                return ServerStates.NoLicense;
+            }
             return File.Exists(AppDataPaths.ServerBlockedFile()) ? ServerStates.Blocked : ServerStates.ReadyOk;
         }
 
@@ -120,7 +127,15 @@ namespace Gardalor.ClientServer
 
         public static string GetCurrentServerStateDesc()
         {
-            return GetCurrentServerState() == ServerStates.Blocked ? "The server is blocked" : "The server works";
+            switch (GetCurrentServerState())
+            {
+                case ServerStates.NoLicense:
+                    return "The server has no licence";
+                case ServerStates.Blocked:
+                    return "The server is blocked";
+                default:
+                    return "The server works";
+            }
         }
 
         /// <summary>What is wrong with the config for this server; null when nothing is.</summary>

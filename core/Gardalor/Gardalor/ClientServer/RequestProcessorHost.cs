@@ -16,7 +16,7 @@ namespace Gardalor.ClientServer
     /// [RawRequestProcessorRegInfo] processor of that RequestName or the XmlQueryProcessor of that query.
     /// A processor is created for each request. Before it runs, the host refuses a request that needs
     /// authentication but names no user (nor the system account), one that needs the configuration
-    /// while there is none, and one that needs a licence while no licence parameters are in force.
+    /// while there is none, and one that needs a licence while no licence is in force.
     /// </summary>
     public class RequestProcessorHost
     {
@@ -283,8 +283,7 @@ namespace Gardalor.ClientServer
 
         private void CheckLicense()
         {
-            var licenseReader = TryGetService<ILicenseParametersReader>();
-            if (licenseReader == null || licenseReader.LicenseParameters == null)
+            if (!LicenseCheckHelper.IsLicenseInForce(TryGetService<ILicenseParametersReader>()))
             {
                 throw new ServerLicenseException("The server has no licence for this request");
             }

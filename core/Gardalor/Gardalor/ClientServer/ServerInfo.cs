@@ -67,7 +67,7 @@ namespace Gardalor.ClientServer
         /// <summary>False while the server's licence is not in force (no licence, or it ran out).</summary>
         public bool IsNvrLicenseValidExtendedCheck()
         {
-            return LicenseParameters != null && ServerState != ServerStates.LicenceExpired;
+            return LicenseParameters != null && ServerState != ServerStates.LicenceExpired && ServerState != ServerStates.NoLicense;
         }
 
         /// <summary>What the user is told about a licence that is not in force.</summary>

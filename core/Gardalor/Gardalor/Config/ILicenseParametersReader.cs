@@ -1,7 +1,7 @@
 namespace Gardalor.Config
 {
     /// <summary>
-    /// Gives the parameters of the server's licence; null while no licence is in force.
+    /// Gives the parameters of the server's licence; without a licence they hold nothing (LicenseCheckHelper.IsLicenseInForce).
     /// </summary>
     public interface ILicenseParametersReader
     {

@@ -106,6 +106,15 @@ namespace Gardalor.Config
         }
 
         /// <summary>
+        /// A licence is in force while the server's licence parameters name the edition it is for: without a
+        /// key they hold nothing (no edition, no features, no channels).
+        /// </summary>
+        public static bool IsLicenseInForce(ILicenseParametersReader reader)
+        {
+            return reader != null && DetermineSystemEdition(reader.LicenseParameters) != SystemEditions.Undefined;
+        }
+
+        /// <summary>
         /// What the enabled channels bound to the server use of a licence: MaxCameras is their
         /// count, each function's count the number of them that use it.
         /// </summary>
