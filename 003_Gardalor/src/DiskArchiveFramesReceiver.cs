@@ -6,7 +6,8 @@ using Gardalor.Util;
 
 /// <summary>
 /// Plays a channel's archive from the disk archive (ArchiveDriveSource) forward from the receiver's
-/// start time, one frame at a time (sound only when asked for), then tells the end.
+/// start time, one frame at a time (sound only when asked for; only up to the first video frame when one video frame is
+/// asked for), then tells the end.
 /// </summary>
 public class DiskArchiveFramesReceiver : ArchiveFramesReceiverBase
 {
@@ -33,6 +34,10 @@ public class DiskArchiveFramesReceiver : ArchiveFramesReceiverBase
                     new FrameLink(receiverParams.ChannelId, frame.TimeStamp, null), null))
                 {
                     FrameQueue.NotifyDownloadFramesEnd(frames);
+                }
+                if (receiverParams.OneVideoFrameOnly && frame.IsVideoFrame())
+                {
+                    break;
                 }
             }
             FrameQueue.NotifyDownloadFramesEnd(new FrameWithRequestId(receiverParams.SessionId, FrameTypes.Video, null, null, true));

@@ -11,14 +11,15 @@ using Gardalor.RealTimeFrameProviding;
 using Gardalor.Util;
 
 /// <summary>
-/// Downloads frames of one archive episode over a connection and hands them to the frame queue in
-/// batches. Each failed or timed-out connection is reopened until cancellation or enough frames.
+/// Downloads frames of one archive episode (or, with no episode, of the channel's archive on the server) over a
+/// connection and hands them to the frame queue in batches. Each failed or timed-out connection is reopened until
+/// cancellation or enough frames.
 /// </summary>
 internal class ArchiveFramesReceiver : ArchiveFramesReceiverBase
 {
     private readonly AuthInfo _authInfo;
     private readonly ServerUrls _urls;
-    private readonly long _episodeId;
+    private readonly long? _episodeId;
     private readonly List<RawFrameWrapper> _rawVideoFrames = new List<RawFrameWrapper>();
     private readonly List<RawFrameWrapper> _rawSoundFrames = new List<RawFrameWrapper>();
     private int _lastReceiveTimeTick = Environment.TickCount;
@@ -30,7 +31,7 @@ internal class ArchiveFramesReceiver : ArchiveFramesReceiverBase
         int maxBufferedVideoFrames,
         AuthInfo authInfo,
         ServerUrls urls,
-        long episodeId) : base(receiverParams, framesDistributor, maxBufferedVideoFrames)
+        long? episodeId) : base(receiverParams, framesDistributor, maxBufferedVideoFrames)
     {
         _authInfo = authInfo;
         _urls = urls;
@@ -58,7 +59,7 @@ internal class ArchiveFramesReceiver : ArchiveFramesReceiverBase
             // loop reconnects.
             while (threadArgs.IsNotCanceled && !IsFramesEnough)
             {
-                EpisodeFramesRequest request = GetEpisodeFramesRequest(initReceiverParams, isInitialConnection);
+                Request request = GetEpisodeFramesRequest(initReceiverParams, isInitialConnection);
                 // Only the first request uses the caller's search type. Reconnects search from the
                 // last frame in the playing direction.
                 isInitialConnection = false;
@@ -187,7 +188,7 @@ internal class ArchiveFramesReceiver : ArchiveFramesReceiverBase
         throw new EndOfArchiveException("End Of Archive");
     }
 
-    private EpisodeFramesRequest GetEpisodeFramesRequest(ArchiveFramesReceiverParams a, bool init)
+    private Request GetEpisodeFramesRequest(ArchiveFramesReceiverParams a, bool init)
     {
         FrameLink vLinkLocal = a.VideoLink;
         // Sound follows the video position. A null sound link keeps sound off in the request.
@@ -197,7 +198,11 @@ internal class ArchiveFramesReceiver : ArchiveFramesReceiverBase
         var sectingParamsLocal = new ArchiveFramesReceiverParams(a.GroupId, a.ChannelId, vLinkLocal, sLinkLocal, a.SessionId,
             a.IsForward, a.Speed, a.CanSkipFrames, a.ForceOnlyI, a.ForceOnlyIfromDb, a.OneVideoFrameOnly, searchType, a.DisableOldArchive);
 
-        return new EpisodeFramesRequest(_urls, sectingParamsLocal, _lastConnectionFrameNum, _episodeId, _authInfo);
+        if (_episodeId == null)
+        {
+            return new ArchiveFramesRequest(_urls, sectingParamsLocal, _lastConnectionFrameNum, _authInfo);
+        }
+        return new EpisodeFramesRequest(_urls, sectingParamsLocal, _lastConnectionFrameNum, _episodeId.Value, _authInfo);
     }
 
     private void AfterSuccessfulInitialization()
