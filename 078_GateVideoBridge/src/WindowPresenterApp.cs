@@ -41,10 +41,9 @@ namespace Gate.VideoBridge
         public static int Main(string[] args)
         {
             var application = new Application { ShutdownMode = ShutdownMode.OnExplicitShutdown };
-            Kostyl.ChannelsConfigReader = new ChannelsConfigReader(new BridgeConfigReader());
-            Kostyl.MultiServerConfigReader = new MultiServerConfigReader();
-            var service = new WindowPresenterService(new RtChannelsProvider(), null, Kostyl.ChannelsConfigReader, Kostyl.MultiServerConfigReader,
-                new ArchiveIntervalsProvider());
+            ArchiveFramesReceiverFactory archiveFramesReceiverFactory = CreateConfigReaders();
+            var service = new WindowPresenterService(new RtChannelsProvider(), archiveFramesReceiverFactory, Kostyl.ChannelsConfigReader,
+                Kostyl.MultiServerConfigReader, new ArchiveIntervalsProvider());
             LoadConfig();
 
             ServiceHost host;
@@ -68,6 +67,17 @@ namespace Gate.VideoBridge
             Kostyl.TrayIcon.Dispose();
             host.Close();
             return 0;
+        }
+
+        /// <summary>
+        /// Sets the readers of the configuration the bridge read last, which its windows take, and makes the
+        /// frames receiver factory its archive windows play through (the client's: from the channel's server).
+        /// </summary>
+        public static ArchiveFramesReceiverFactory CreateConfigReaders()
+        {
+            Kostyl.ChannelsConfigReader = new ChannelsConfigReader(new BridgeConfigReader());
+            Kostyl.MultiServerConfigReader = new MultiServerConfigReader();
+            return new ArchiveFramesReceiverFactoryImpl(Kostyl.ChannelsConfigReader);
         }
 
         /// <summary>

@@ -38,6 +38,8 @@ public class ClientStartTests
                 Services[type] = serviceLocator.GetService(type);
             }
             Services[typeof(IArchiveEventsReader)] = serviceLocator.GetService<IMultiServerEventsProvider>().GetArchiveEventsReader();
+            // The archive frames receivers the archive events reader plays through.
+            Services[typeof(ArchiveFramesReceiverFactory)] = serviceLocator.GetService<ArchiveFramesReceiverFactory>();
         }
 
         public void Run(IAppTerminator appTerminator)
@@ -64,6 +66,7 @@ public class ClientStartTests
         Assert.IsType<CommonConfigService>(probe.Services[typeof(ICommonConfigController)]);
         Assert.Same(probe.Services[typeof(ICommonConfigController)], probe.Services[typeof(ICommonConfigReader)]);
         Assert.Same(probe.Services[typeof(IRtChannelsController)], probe.Services[typeof(IRtChannelsProvider)]);
+        Assert.IsType<ArchiveFramesReceiverFactoryImpl>(probe.Services[typeof(ArchiveFramesReceiverFactory)]);
         Assert.True(probe.Ran);
         Assert.True(probe.Released);
     }

@@ -3,7 +3,7 @@ using Gardalor.Archiving;
 
 /// <summary>
 /// The client's archive services: where channels' archives are, their intervals (loaded, cached and
-/// merged), the servers' features and the event archive readers.
+/// merged), the servers' features, the event archive readers and the archive frames receivers.
 /// </summary>
 internal class ArchiveModule : ServiceModule
 {
@@ -15,7 +15,6 @@ internal class ArchiveModule : ServiceModule
         services.Bind<FrameDecoderKey, ServerInfoCollector>();
         services.Bind<IArchiveEventsReaderFactory, ArchiveEventsReaderProvider>();
         services.Bind<IMultiServerEventsProvider, MultiServerEventsProvider>();
-        // The client plays no archive through a receiver factory of its own: the event readers get none.
-        services.BindInstance<ArchiveFramesReceiverFactory>(null);
+        services.Bind<ArchiveFramesReceiverFactory, ArchiveFramesReceiverFactoryImpl>();
     }
 }
