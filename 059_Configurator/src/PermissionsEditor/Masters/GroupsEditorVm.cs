@@ -161,7 +161,7 @@ namespace Configurator.TabPermissions.Masters
             if (!disabledFeaturesInfo.CameraPlansDisabled)
             {
                 PlansTreeVm plansTreeVm = new PlansTreeVm(new PlansTreeBuilder(this, _config, false), PermissionsEditorStrings.PlansStageName);
-                // The tree is built only when the page is shown.
+                // The tree is built only when its page is added.
                 if (config.PlansExist())
                 {
                     plansTreeVm.ReBuildTree();

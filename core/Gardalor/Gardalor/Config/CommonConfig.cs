@@ -131,17 +131,17 @@ namespace Gardalor.Config
 
         public bool IsGrantedRtForGroup(UserGroup group, Guid channelId)
         {
-            return !ChannelsBindings.TryGetValue(channelId, out ChannelBindings bindings) || !bindings.IsRealTimeForbidden(group);
+            return !TryGetBindings(channelId).IsRealTimeForbidden(group);
         }
 
         public bool IsGrantedArchiveForGroup(UserGroup group, Guid channelId)
         {
-            return !ChannelsBindings.TryGetValue(channelId, out ChannelBindings bindings) || !bindings.IsArchiveForbidden(group);
+            return !TryGetBindings(channelId).IsArchiveForbidden(group);
         }
 
         public bool IsGrantedConfigureForGroup(UserGroup group, Guid channelId)
         {
-            return !ChannelsBindings.TryGetValue(channelId, out ChannelBindings bindings) || !bindings.IsConfigureForbidden(group);
+            return !TryGetBindings(channelId).IsConfigureForbidden(group);
         }
 
         private ChannelBindings GetOrAddBindings(Guid channelId)
@@ -373,13 +373,7 @@ namespace Gardalor.Config
         /// <summary>Puts the channel at the index (its cell) of the map.</summary>
         public void BindChannelToMap(Guid channelId, SecMap secMap, int index)
         {
-            ChannelBindings bindings;
-            if (!ChannelsBindings.TryGetValue(channelId, out bindings))
-            {
-                bindings = new ChannelBindings();
-                ChannelsBindings[channelId] = bindings;
-            }
-            bindings.SecMapIndexes[secMap.Id] = index;
+            GetOrAddBindings(channelId).SecMapIndexes[secMap.Id] = index;
         }
 
         public void UnbindChannelFromMap(Guid channelId, SecMap secMap)

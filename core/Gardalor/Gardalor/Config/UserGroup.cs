@@ -153,16 +153,9 @@ namespace Gardalor.Config
         /// </summary>
         public void GrantDefaultPermissions()
         {
-            foreach (var property in GetType().GetProperties())
-            {
-                if (property.PropertyType == typeof(bool) && property.CanWrite && property.Name.StartsWith("Can"))
-                {
-                    property.SetValue(this, true);
-                }
-            }
+            GrantRootPermissions();
             CanConfigure = CanConfigureChannels = CanConfigureServers = CanModifyCameras = CanAddCameras = CanRemoveChannels = false;
-            IsAdmin = IsJuniorAdmin = false;
-            FullConfigAccess = true;
+            IsAdmin = false;
         }
 
         /// <summary>Takes every right and list of the other group; the id, name and comment stay.</summary>
