@@ -64,7 +64,7 @@ namespace Configurator.TabPermissions
                 else
                     _config.ForbidChannelToConfigure(_channelId, group);
             }
-            if (group.IsOnePermission && item.IsRealTimeChecked != item.IsArchiveTimeChecked)
+            if (group.IsOnePermission && (item.IsRealTimeChecked == true) != (item.IsArchiveTimeChecked == true))
                 group.IsOnePermission = false;
         }
 
