@@ -115,14 +115,6 @@ namespace Gardalor010.Tests
         }
     }
 
-    /// <summary>The licence parameters a test runs behind the licence check with.</summary>
-    public class TestLicence : IService, ILicenseParametersReader
-    {
-        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-        public LicenseInformation LicenseInformation { get; } = new LicenseInformation { LicenseId = "test licence" };
-    }
-
     /// <summary>Keeps the program's ends a test asks for instead of ending the test run.</summary>
     public class TestTerminator : IService, IApplicationTerminator
     {

@@ -8,6 +8,6 @@ namespace Server.Tests
     {
         public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
 
-        public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation();
+        public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation { LicenseId = "test licence" };
     }
 }

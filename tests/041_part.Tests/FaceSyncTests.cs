@@ -44,14 +44,6 @@ internal class OutsideSystem : IExternalFaceProvider, IExternalFaceProviderFacto
     public void Dispose() { }
 }
 
-/// <summary>The licence parameters the tests run the server behind the licence check with.</summary>
-public class TestLicence : IService, ILicenseParametersReader
-{
-    public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-    public LicenseInformation LicenseInformation { get; } = new LicenseInformation();
-}
-
 public class FaceSyncTests
 {
     private static readonly Guid SyncId = Guid.NewGuid();

@@ -108,11 +108,4 @@ namespace MessengerBotIntegration.Tests
         }
     }
 
-    /// <summary>The licence parameters the tests run the server behind the licence check with.</summary>
-    public class TestLicence : IService, ILicenseParametersReader
-    {
-        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-        public LicenseInformation LicenseInformation { get; } = new LicenseInformation();
-    }
 }

@@ -289,14 +289,6 @@ public class StartTests : IDisposable
     }
 }
 
-/// <summary>The licence parameters the configurator's start test runs the server behind the licence check with.</summary>
-public class StartTestsLicence : IService, ILicenseParametersReader
-{
-    public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-    public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation();
-}
-
 /// <summary>Keeps the restart the server asks for after it is unblocked, instead of ending the test run.</summary>
 public class StartTestsTerminator : IService, IApplicationTerminator
 {

@@ -17,14 +17,6 @@ namespace DordeTec.Tests
         }
     }
 
-    /// <summary>The test's own licence reader: a licence is in force.</summary>
-    public class TestLicence : IService, ILicenseParametersReader
-    {
-        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-        public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation { LicenseId = "test licence" };
-    }
-
     /// <summary>
     /// A Client.exe beside the tests that writes the arguments it was started with to client-args.txt, one a
     /// line: what the shell's launches hand the client.

@@ -25,13 +25,6 @@ using Xunit;
 
 namespace FaceRecognition.Client.Tests
 {
-    /// <summary>The licence parameters the tests run the server behind the licence check with.</summary>
-    public class TestLicence : IService, ILicenseParametersReader
-    {
-        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-        public LicenseInformation LicenseInformation { get; } = new LicenseInformation();
-    }
 
     /// <summary>
     /// The server as its Main starts it, with the face database and its REST API and this assembly's licence reader, the

@@ -128,11 +128,4 @@ namespace InteractiveSearch.Tests
         }
     }
 
-    /// <summary>The licence parameters the tests run behind the licence check with.</summary>
-    public class TestLicence : IService, ILicenseParametersReader
-    {
-        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-        public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation();
-    }
 }
