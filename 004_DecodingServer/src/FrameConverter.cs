@@ -116,6 +116,29 @@ public static class FrameConverter
         return result;
     }
 
+    /// <summary>
+    /// A JPEG picture decoded by the decoder into BGR rows of stride bytes: its planes copied to full size
+    /// (CopyPlanes), then turned into BGR (ConvertToBgr). Null when it does not decode.
+    /// </summary>
+    public static byte[] DecodeJpegToBgr(IppJpegDecoder decoder, byte[] data, out int width, out int height, out int stride)
+    {
+        byte[] image = null, planes = null;
+        Ipp_JPEG_SAMPLING sampling = Ipp_JPEG_SAMPLING.JS_OTHER;
+        int channels = 0, alignedWidth = 0, alignedHeight = 0, imageStride = 0;
+        width = height = 0;
+        stride = 0;
+        if (!decoder.DecodeFrameFull(new ReferencedBytes(data, data.Length, null), ref image, ref planes, ref sampling, ref channels,
+                ref alignedWidth, ref alignedHeight, ref width, ref height, ref imageStride))
+        {
+            return null;
+        }
+        var full = new byte[alignedWidth * alignedHeight * 3];
+        CopyPlanes(planes, sampling, channels, alignedWidth, alignedHeight, full);
+        stride = IntegerMath.GetStride(alignedWidth, 24);
+        var bgr = new byte[stride * alignedHeight];
+        return ConvertToBgr(full, Ipp_JPEG_SAMPLING.JS_444, 3, alignedWidth, alignedHeight, bgr) == 0 ? bgr : null;
+    }
+
     public unsafe static void CopyPlanes(byte[] source, Ipp_JPEG_SAMPLING sampling, int channels, int width, int height, byte[] destination)
     {
         int ySize = width * height;

@@ -102,7 +102,7 @@ public class IppJpegDecoder : VideoDecoder
                                     ImageScaler.Resize(image, this.scaledBuffer, 0, width, height, 3, IntegerMath.GetStride(width, 24), alignedWidth, alignedHeight, scaledStride, Gardalor.IppScaleQuality.IQ_BILINEAR);
                                     channels = 3;
                                     sampling = Gardalor.Ipp_JPEG_SAMPLING.JS_444;
-                                    PlaneConverter.ConvertBgrToPlanar(this.scaledBuffer, alignedWidth, alignedHeight, ref planes);
+                                    PlaneConverter.ConvertBgrToPlanar(this.scaledBuffer, alignedWidth, alignedHeight, scaledStride, ref planes);
                                 }
                                 result = true;
                             }

@@ -164,26 +164,9 @@ public class ChannelAnalyser : IDisposable
     /// </summary>
     private static ImageData ToYuv(ImageData frame)
     {
-        int size = frame.Width * frame.Height;
-        var planes = new byte[size * 3];
-        for (int y = 0; y < frame.Height; y++)
-        {
-            for (int x = 0; x < frame.Width; x++)
-            {
-                int pixel = y * frame.Stride + x * 3;
-                double b = frame.Data[pixel], g = frame.Data[pixel + 1], r = frame.Data[pixel + 2];
-                int i = y * frame.Width + x;
-                planes[i] = ToByte(0.299 * r + 0.587 * g + 0.114 * b);
-                planes[size + i] = ToByte(128 - 0.168736 * r - 0.331264 * g + 0.5 * b);
-                planes[2 * size + i] = ToByte(128 + 0.5 * r - 0.418688 * g - 0.081312 * b);
-            }
-        }
+        byte[] planes = null;
+        PlaneConverter.ConvertBgrToPlanar(frame.Data, frame.Width, frame.Height, frame.Stride, ref planes);
         return new ImageData(frame.Width, frame.Height, planes, frame.Timestamp, 24, frame.Width);
-    }
-
-    private static byte ToByte(double value)
-    {
-        return value < 0 ? (byte)0 : value > 255 ? (byte)255 : (byte)(value + 0.5);
     }
 
     /// <summary>The answer of the channel's analyst of the command's plug-in; null when none runs.</summary>

@@ -65,20 +65,10 @@ namespace Gardalor.Gui.Exporting
 
         private void AddJpeg(IppJpegDecoder decoder, byte[] data)
         {
-            byte[] image = null, planes = null;
-            Ipp_JPEG_SAMPLING sampling = Ipp_JPEG_SAMPLING.JS_OTHER;
-            int channels = 0, alignedWidth = 0, alignedHeight = 0, width = 0, height = 0, stride = 0;
-            if (!decoder.DecodeFrameFull(new ReferencedBytes(data, data.Length, null), ref image, ref planes, ref sampling, ref channels,
-                    ref alignedWidth, ref alignedHeight, ref width, ref height, ref stride))
+            byte[] bgr = FrameConverter.DecodeJpegToBgr(decoder, data, out int width, out int height, out int stride);
+            if (bgr != null)
             {
-                return;
-            }
-            var full = new byte[alignedWidth * alignedHeight * 3];
-            FrameConverter.CopyPlanes(planes, sampling, channels, alignedWidth, alignedHeight, full);
-            var bgr = new byte[IntegerMath.GetStride(alignedWidth, 24) * alignedHeight];
-            if (FrameConverter.ConvertToBgr(full, Ipp_JPEG_SAMPLING.JS_444, 3, alignedWidth, alignedHeight, bgr) == 0)
-            {
-                Add(bgr, width, height, IntegerMath.GetStride(alignedWidth, 24));
+                Add(bgr, width, height, stride);
             }
         }
 

@@ -96,20 +96,8 @@ internal sealed class LiveFrameAnalysis : IDisposable
     {
         if (data.Length > 1 && data[0] == 0xFF && data[1] == 0xD8)
         {
-            byte[] image = null, planes = null;
-            Ipp_JPEG_SAMPLING sampling = Ipp_JPEG_SAMPLING.JS_OTHER;
-            int channels = 0, alignedWidth = 0, alignedHeight = 0, width = 0, height = 0, stride = 0;
-            if (!_jpegDecoder.DecodeFrameFull(new ReferencedBytes(data, data.Length, null), ref image, ref planes, ref sampling, ref channels,
-                    ref alignedWidth, ref alignedHeight, ref width, ref height, ref stride))
-            {
-                return null;
-            }
-            var full = new byte[alignedWidth * alignedHeight * 3];
-            FrameConverter.CopyPlanes(planes, sampling, channels, alignedWidth, alignedHeight, full);
-            var bgr = new byte[IntegerMath.GetStride(alignedWidth, 24) * alignedHeight];
-            return FrameConverter.ConvertToBgr(full, Ipp_JPEG_SAMPLING.JS_444, 3, alignedWidth, alignedHeight, bgr) == 0
-                ? Packed(bgr, IntegerMath.GetStride(alignedWidth, 24), width, height, timeStamp)
-                : null;
+            byte[] bgr = FrameConverter.DecodeJpegToBgr(_jpegDecoder, data, out int width, out int height, out int stride);
+            return bgr == null ? null : Packed(bgr, stride, width, height, timeStamp);
         }
 
         if (_h264Decoder == null)

@@ -41,7 +41,7 @@ namespace Gardalor.DecodingSystem
             if (Parameters.PixelFormat == McPixelFormats.YUV444 && channels == 3)
             {
                 byte[] planes = null;
-                PlaneConverter.ConvertBgrToPlanar(scaled, width, height, ref planes);
+                PlaneConverter.ConvertBgrToPlanar(scaled, width, height, stride, ref planes);
                 scaled = planes;
             }
             Marshal.Copy(scaled, 0, target.Ptr, Math.Min(scaled.Length, target.Length));

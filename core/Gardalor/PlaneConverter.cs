@@ -1,15 +1,14 @@
 /// <summary>Interleaved BGR pictures into Y, Cb and Cr planes (JPEG's full-range YCbCr).</summary>
-internal static class PlaneConverter
+public static class PlaneConverter
 {
-    /// <summary>width x height BGR pixels (rows of 4-byte aligned stride) into three planes of width x height.</summary>
-    public static void ConvertBgrToPlanar(byte[] bgr, int width, int height, ref byte[] planes)
+    /// <summary>width x height BGR pixels (rows of stride bytes) into three planes of width x height.</summary>
+    public static void ConvertBgrToPlanar(byte[] bgr, int width, int height, int stride, ref byte[] planes)
     {
         int size = width * height;
         if (planes == null || planes.Length < size * 3)
         {
             planes = new byte[size * 3];
         }
-        int stride = IntegerMath.GetStride(width, 24);
         for (int y = 0; y < height; y++)
         {
             for (int x = 0; x < width; x++)
