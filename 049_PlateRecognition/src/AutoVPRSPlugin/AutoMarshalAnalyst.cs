@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Dalledor.Imaging;
+using Dalledor.Video;
 using Gardalor;
 using Gardalor.Analysis;
 using PlateRecognition.Common;
@@ -23,7 +24,6 @@ namespace AutoVPRSPlugin
     {
         private readonly AnalystFrameSource _frames = new AnalystFrameSource();
         private VideoCore _core;
-        private bool _isRecognizing;
 
         protected override string EngineName => "AutoMarshal";
 
@@ -38,7 +38,6 @@ namespace AutoVPRSPlugin
             try
             {
                 _core.Start();
-                _isRecognizing = true;
             }
             catch (UnauthorizedAccessException e)
             {
@@ -46,27 +45,21 @@ namespace AutoVPRSPlugin
             }
         }
 
-        /// <summary>The frame goes to the engine as grey levels (ITU-R 601 luma of a 24 or 32-bit frame).</summary>
+        /// <summary>The frame (BGR, 24 bits a pixel) goes to the engine's channel, which reads it as grey levels.</summary>
         public override void ProcessFrame(ImageData image, MotionMap motionMap, BackgroundImage background)
         {
-            if (!_isRecognizing)
+            if (_frames.State != VideoSourceState.Running)
             {
                 return;
             }
 
-            int bytes = image.BitPerPixel / 8;
-            var grey = new byte[image.Width * image.Height];
+            var color = new ColorMatrix();
+            color.Resize(image.Width, image.Height);
             for (int y = 0; y < image.Height; y++)
             {
-                for (int x = 0; x < image.Width; x++)
-                {
-                    int i = y * image.Stride + x * bytes;
-                    grey[y * image.Width + x] = bytes < 3
-                        ? image.Data[i]
-                        : (byte)((image.Data[i] * 114 + image.Data[i + 1] * 587 + image.Data[i + 2] * 299) / 1000);
-                }
+                Buffer.BlockCopy(image.Data, y * image.Stride, color.Data, y * image.Width * 3, image.Width * 3);
             }
-            _frames.Push(new Matrix(image.Width, image.Height, grey), image.Timestamp);
+            _frames.Push(color, image.Timestamp);
         }
 
         public override void Dispose()
