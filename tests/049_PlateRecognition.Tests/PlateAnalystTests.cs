@@ -59,6 +59,19 @@ namespace PlateRecognition.Tests
         }
 
         [Fact]
+        public void AReadPlateIsStillAnEventWhenTheChannelsDatabaseCantBeRead()
+        {
+            using (AutoMarshalAnalyst analyst = Start(AutoMarshalChannelSettings.GetDefaultSettings()))
+            {
+                Directory.CreateDirectory(Path.Combine(AppDataPaths.DataFolder, "AutoVPRS"));
+                File.WriteAllText(Path.Combine(AppDataPaths.DataFolder, "AutoVPRS", "AutoMarshal.cars"), "not a car database");
+                analyst.OnNumberRecognized(null, Decision(new Plate("A123BC", "ru.1", new[] { new Point(40, 60), new Point(120, 80) }, 0.9)));
+            }
+
+            Assert.Equal("A123BC", ((PlateRecognizedEvent)_events.Single().Item1).PlateText);
+        }
+
+        [Fact]
         public void AVehicleWhosePlateWasNotReadGivesAnEventOnlyWhenTheChannelAsksForUnrecognizedDecisions()
         {
             AutoMarshalChannelSettings settings = AutoMarshalChannelSettings.GetDefaultSettings();

@@ -109,11 +109,20 @@ namespace AutoVPRSPlugin
 
         /// <summary>
         /// Raises the event of a plate read (saved in the archive) with the owner, the car and the
-        /// groups of the database's car of that plate, if there is one.
+        /// groups of the database's car of that plate, if there is one (without them, logged, when the
+        /// database can't be read).
         /// </summary>
         protected void RaisePlateRecognized(PlateRecognizedEvent plateEvent)
         {
-            CarRecord car = plateEvent.IsUnrecognizedPlateEvent ? null : _database.GetRecords().FirstOrDefault(record => record.Like(plateEvent.PlateText));
+            CarRecord car = null;
+            try
+            {
+                car = plateEvent.IsUnrecognizedPlateEvent ? null : _database.GetRecords().FirstOrDefault(record => record.Like(plateEvent.PlateText));
+            }
+            catch (Exception e)
+            {
+                PlateRecognitionCommon.Logger.LogException(e, "The car of plate " + plateEvent.PlateText + " could not be looked up on channel " + _channelId);
+            }
             if (car != null)
             {
                 plateEvent.FirstName = car.CarOwnerFirstName;
