@@ -80,6 +80,17 @@ namespace PlateRecognition.Client.Tests
             Assert.Equal("Employees", _system.Groups.Single().Name);
         }
 
+        /// <summary>The server's car database file can't be written: a directory stands where it goes.</summary>
+        [Fact]
+        public async Task AFailedEditThrowsAndLeavesTheCacheAsItWas()
+        {
+            await _cache.InitializeAsync(_provider);
+            Directory.CreateDirectory(Path.Combine(_system.DataFolder, "AutoVPRS", "Vit.cars"));
+
+            await Assert.ThrowsAsync<CarCommandProcessingException>(() => _cache.AddRecordAsync(new CarRecord { LicensePlateNumber = "B1" }));
+            Assert.Empty(await _cache.GetRecordsAsync());
+        }
+
         [Fact]
         public async Task ACommandFailsWhenTheDedicatedDatabaseServerCantBeReached()
         {
