@@ -266,14 +266,3 @@ namespace PlateRecognition.Client.Tests
         }
     }
 }
-
-namespace PlateRecognition.Client.Tests
-{
-    /// <summary>The licence parameters the tests' server runs behind the licence check with.</summary>
-    public class TestLicence : IService, ILicenseParametersReader
-    {
-        public LicParams LicenseParameters { get; } = new LicParams { SystemEdition = SystemEditions.Professional };
-
-        public LicenseInformation LicenseInformation { get; } = new LicenseInformation { LicenseId = "test licence" };
-    }
-}
