@@ -165,15 +165,23 @@ namespace FaceRecognition.Server
         /// <summary>The index of each pattern of each person of the module, in the patterns' order (null: no face found on it).</summary>
         public Dictionary<Guid, List<FaceCompressedIndex>> GetIndices()
         {
-            var indices = GetPersons().ToDictionary(person => person.Id, person => new List<FaceCompressedIndex>());
+            var indices = new Dictionary<Guid, List<FaceCompressedIndex>>();
             using (FbConnection connection = Open())
             using (FbDataReader reader = Command(connection, null,
-                       "SELECT p.PERSON_ID, p.FACE_INDEX, p.INDEX_VERSION FROM FACE_PATTERNS p JOIN FACE_PERSONS f ON f.ID = p.PERSON_ID " +
-                       "WHERE f.MODULE = @p0 ORDER BY p.PERSON_ID, p.PHOTO_NUMBER", _module).ExecuteReader())
+                       "SELECT f.ID, p.PERSON_ID, p.FACE_INDEX, p.INDEX_VERSION FROM FACE_PERSONS f LEFT JOIN FACE_PATTERNS p ON p.PERSON_ID = f.ID " +
+                       "WHERE f.MODULE = @p0 ORDER BY f.ID, p.PHOTO_NUMBER", _module).ExecuteReader())
             {
                 while (reader.Read())
                 {
-                    indices[Guid.Parse(reader.GetString(0))].Add(reader.IsDBNull(1) ? null : new FaceCompressedIndex((byte[])reader[1], (byte)reader.GetInt16(2)));
+                    Guid id = Guid.Parse(reader.GetString(0));
+                    if (!indices.TryGetValue(id, out List<FaceCompressedIndex> personIndices))
+                    {
+                        indices.Add(id, personIndices = new List<FaceCompressedIndex>());
+                    }
+                    if (!reader.IsDBNull(1))
+                    {
+                        personIndices.Add(reader.IsDBNull(2) ? null : new FaceCompressedIndex((byte[])reader[2], (byte)reader.GetInt16(3)));
+                    }
                 }
             }
             return indices;
@@ -282,7 +290,7 @@ namespace FaceRecognition.Server
 
                 Dictionary<Guid, FaceDatabasePerson> byId = persons.ToDictionary(person => person.Id);
                 using (FbDataReader reader = Command(connection, null, "SELECT g.PERSON_ID, g.GROUP_ID FROM FACE_PERSON_GROUPS g " +
-                                                                       "JOIN FACE_PERSONS p ON p.ID = g.PERSON_ID WHERE p.MODULE = @p0", _module).ExecuteReader())
+                                                                       "JOIN FACE_PERSONS p ON p.ID = g.PERSON_ID WHERE " + condition, values).ExecuteReader())
                 {
                     while (reader.Read())
                     {
