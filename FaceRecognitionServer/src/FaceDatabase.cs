@@ -206,7 +206,7 @@ namespace FaceRecognition.Server
             }
         }
 
-        /// <summary>Writes the person (its creation time stays); patterns null keeps its patterns. False when the module has no person of that id.</summary>
+        /// <summary>Writes the person (its creation time stays). False when the module has no person of that id.</summary>
         public bool UpdatePerson(FaceDatabasePerson person, FacePatterns patterns)
         {
             using (FbConnection connection = Open())
@@ -220,10 +220,7 @@ namespace FaceRecognition.Server
                     return false;
                 }
                 Command(connection, transaction, "DELETE FROM FACE_PERSON_GROUPS WHERE PERSON_ID = @p0", person.Id.ToString()).ExecuteNonQuery();
-                if (patterns != null)
-                {
-                    Command(connection, transaction, "DELETE FROM FACE_PATTERNS WHERE PERSON_ID = @p0", person.Id.ToString()).ExecuteNonQuery();
-                }
+                Command(connection, transaction, "DELETE FROM FACE_PATTERNS WHERE PERSON_ID = @p0", person.Id.ToString()).ExecuteNonQuery();
                 WriteGroupsAndPatterns(connection, transaction, person, patterns);
                 transaction.Commit();
                 return true;
@@ -253,7 +250,7 @@ namespace FaceRecognition.Server
             {
                 Command(connection, transaction, "INSERT INTO FACE_PERSON_GROUPS (PERSON_ID, GROUP_ID) VALUES (@p0, @p1)", person.Id.ToString(), groupId.ToString()).ExecuteNonQuery();
             }
-            for (int position = 0; position < (patterns?.Array.Count ?? 0); position++)
+            for (int position = 0; position < patterns.Array.Count; position++)
             {
                 FacePattern pattern = patterns.Array[position];
                 Command(connection, transaction, "INSERT INTO FACE_PATTERNS (PERSON_ID, PHOTO_NUMBER, PHOTO, FACE_LEFT, FACE_TOP, FACE_WIDTH, FACE_HEIGHT, FACE_INDEX, INDEX_VERSION) " +
