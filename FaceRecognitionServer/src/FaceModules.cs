@@ -13,15 +13,11 @@ namespace FaceRecognition.Server
     /// </summary>
     internal static class FaceModules
     {
-        public static readonly Guid LightAnalystId = new Guid("74C3C7B3-21CC-440D-9AE4-8A041EADC240");
-        public static readonly Guid CompleteAnalystId = new Guid("F5F3730A-715B-402D-A660-EAAE2832A613");
-        public static readonly Guid VisitorStatisticsAnalystId = new Guid("BB3B38A2-22D4-41B1-A577-32F2CF109F2B");
-
         private static readonly Dictionary<string, Guid> Analysts = new Dictionary<string, Guid>
         {
-            { "light", LightAnalystId },
-            { "complete", CompleteAnalystId },
-            { "basic", VisitorStatisticsAnalystId }
+            { "light", typeof(LightFaceAnalyst).GUID },
+            { "complete", typeof(CompleteFaceAnalyst).GUID },
+            { "basic", typeof(VisitorStatisticsAnalyst).GUID }
         };
 
         public static bool TryGetAnalystId(string module, out Guid analystId)
