@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 using Gardalor;
-using Gardalor.Config;
 using Gardalor.Rest;
 
 namespace FaceRecognition.Server.Rest
@@ -17,9 +16,9 @@ namespace FaceRecognition.Server.Rest
 
         private readonly IPluginsConfigReader _config;
 
-        public FacesRestResourcesResolver(ICommonConfigReader commonConfigReader)
+        public FacesRestResourcesResolver(IPluginsConfigReader config)
         {
-            _config = new PluginsConfigReader(commonConfigReader);
+            _config = config;
         }
 
         public bool TryResolveResourceByResourcePath(string restResourcePath, out RestResource restResource)
