@@ -165,15 +165,23 @@ namespace FaceRecognition.Server
         /// <summary>The index of each pattern of each person of the module, in the patterns' order (null: no face found on it).</summary>
         public Dictionary<Guid, List<FaceCompressedIndex>> GetIndices()
         {
-            var indices = GetPersons().ToDictionary(person => person.Id, person => new List<FaceCompressedIndex>());
+            var indices = new Dictionary<Guid, List<FaceCompressedIndex>>();
             using (FbConnection connection = Open())
             using (FbDataReader reader = Command(connection, null,
-                       "SELECT p.PERSON_ID, p.FACE_INDEX, p.INDEX_VERSION FROM FACE_PATTERNS p JOIN FACE_PERSONS f ON f.ID = p.PERSON_ID " +
-                       "WHERE f.MODULE = @p0 ORDER BY p.PERSON_ID, p.PHOTO_NUMBER", _module).ExecuteReader())
+                       "SELECT f.ID, p.PERSON_ID, p.FACE_INDEX, p.INDEX_VERSION FROM FACE_PERSONS f LEFT JOIN FACE_PATTERNS p ON p.PERSON_ID = f.ID " +
+                       "WHERE f.MODULE = @p0 ORDER BY f.ID, p.PHOTO_NUMBER", _module).ExecuteReader())
             {
                 while (reader.Read())
                 {
-                    indices[Guid.Parse(reader.GetString(0))].Add(reader.IsDBNull(1) ? null : new FaceCompressedIndex((byte[])reader[1], (byte)reader.GetInt16(2)));
+                    Guid id = Guid.Parse(reader.GetString(0));
+                    if (!indices.TryGetValue(id, out List<FaceCompressedIndex> personIndices))
+                    {
+                        indices.Add(id, personIndices = new List<FaceCompressedIndex>());
+                    }
+                    if (!reader.IsDBNull(1))
+                    {
+                        personIndices.Add(reader.IsDBNull(2) ? null : new FaceCompressedIndex((byte[])reader[2], (byte)reader.GetInt16(3)));
+                    }
                 }
             }
             return indices;
@@ -198,7 +206,7 @@ namespace FaceRecognition.Server
             }
         }
 
-        /// <summary>Writes the person (its creation time stays); patterns null keeps its patterns. False when the module has no person of that id.</summary>
+        /// <summary>Writes the person (its creation time stays). False when the module has no person of that id.</summary>
         public bool UpdatePerson(FaceDatabasePerson person, FacePatterns patterns)
         {
             using (FbConnection connection = Open())
@@ -212,10 +220,7 @@ namespace FaceRecognition.Server
                     return false;
                 }
                 Command(connection, transaction, "DELETE FROM FACE_PERSON_GROUPS WHERE PERSON_ID = @p0", person.Id.ToString()).ExecuteNonQuery();
-                if (patterns != null)
-                {
-                    Command(connection, transaction, "DELETE FROM FACE_PATTERNS WHERE PERSON_ID = @p0", person.Id.ToString()).ExecuteNonQuery();
-                }
+                Command(connection, transaction, "DELETE FROM FACE_PATTERNS WHERE PERSON_ID = @p0", person.Id.ToString()).ExecuteNonQuery();
                 WriteGroupsAndPatterns(connection, transaction, person, patterns);
                 transaction.Commit();
                 return true;
@@ -245,7 +250,7 @@ namespace FaceRecognition.Server
             {
                 Command(connection, transaction, "INSERT INTO FACE_PERSON_GROUPS (PERSON_ID, GROUP_ID) VALUES (@p0, @p1)", person.Id.ToString(), groupId.ToString()).ExecuteNonQuery();
             }
-            for (int position = 0; position < (patterns?.Array.Count ?? 0); position++)
+            for (int position = 0; position < patterns.Array.Count; position++)
             {
                 FacePattern pattern = patterns.Array[position];
                 Command(connection, transaction, "INSERT INTO FACE_PATTERNS (PERSON_ID, PHOTO_NUMBER, PHOTO, FACE_LEFT, FACE_TOP, FACE_WIDTH, FACE_HEIGHT, FACE_INDEX, INDEX_VERSION) " +
@@ -282,7 +287,7 @@ namespace FaceRecognition.Server
 
                 Dictionary<Guid, FaceDatabasePerson> byId = persons.ToDictionary(person => person.Id);
                 using (FbDataReader reader = Command(connection, null, "SELECT g.PERSON_ID, g.GROUP_ID FROM FACE_PERSON_GROUPS g " +
-                                                                       "JOIN FACE_PERSONS p ON p.ID = g.PERSON_ID WHERE p.MODULE = @p0", _module).ExecuteReader())
+                                                                       "JOIN FACE_PERSONS p ON p.ID = g.PERSON_ID WHERE " + condition, values).ExecuteReader())
                 {
                     while (reader.Read())
                     {
