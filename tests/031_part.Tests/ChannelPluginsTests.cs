@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using DorraTro.Settings.ChannelSettings;
 using DorraTro.Settings.GeneralSettings;
 using Newtonsoft.Json;
@@ -38,6 +39,9 @@ namespace Server.Tests
                 config.ChannelsBindings[counted.Id] = new ChannelBindings { ServerId = secServer.Id };
                 config.ChannelsBindings[elsewhere.Id] = new ChannelBindings { ServerId = Guid.NewGuid() };
                 server.StoreConfig(config);
+                // The analyst sends the sensor its line once it has logged in (its events of that may come before the test listens).
+                var lineSent = new ManualResetEventSlim();
+                sensor.Log += line => { if (line.StartsWith("received s#")) lineSent.Set(); };
 
                 RtChannelsHandler channels;
                 using (server.Start())
@@ -49,7 +53,7 @@ namespace Server.Tests
                     Assert.Single(channels.Analysers[counted.Id].Analysts);
 
                     // Once the analyst has logged in to the sensor, the sensor reports 2 in and 1 out.
-                    Assert.NotNull(WaitFor(events, rawEvent => rawEvent.GetType().Name == "LineCoordinatesChangedEvent"));
+                    Assert.True(lineSent.Wait(TimeSpan.FromSeconds(15)));
                     sensor.Cross(2, 1);
                     // The analyst reports its counters (CountersUpdatedEvent of 071_Common, loaded from the plug-ins folder).
                     Tuple<Guid, RawEvent> counters = WaitFor(events, rawEvent => rawEvent.GetType().Name == "CountersUpdatedEvent" && ((dynamic)rawEvent).InCount == 2L);
