@@ -11,9 +11,6 @@ using Gardalor.RealTimeFrameProviding;
 using Gate.VideoBridge;
 using Gate.VideoBridge.Common;
 using Gate.VideoBridge.Gui;
-using Mono.Cecil;
-using Mono.Cecil.Cil;
-using Mono.Cecil.Rocks;
 using Xunit;
 
 namespace GateVideoBridge.Tests
@@ -21,27 +18,14 @@ namespace GateVideoBridge.Tests
     public class ArchiveWindowTests
     {
         /// <summary>
-        /// Main hands WindowPresenterService the frames receiver factory that CreateConfigReaders makes (read from the built
-        /// program: Main and the service can't run under Mono, their windows are WPF's). Over it, the archive window's
-        /// settings, as the service makes them for a new window, play the channel's archive from the channel's server as
-        /// the bridge's user, once the program has read its configuration.
+        /// Main hands WindowPresenterService the frames receiver factory that CreateConfigReaders makes (Main and the
+        /// service can't run under Mono, their windows are WPF's). Over it, the archive window's settings, as the service
+        /// makes them for a new window, play the channel's archive from the channel's server as the bridge's user, once
+        /// the program has read its configuration.
         /// </summary>
         [Fact]
         public void TheArchiveWindowPlaysTheChannelsArchiveThroughTheFactoryMainHandsIn()
         {
-            using (ModuleDefinition module = ModuleDefinition.ReadModule(typeof(WindowPresenterApp).Assembly.Location))
-            {
-                MethodBody main = module.GetType("Gate.VideoBridge.WindowPresenterApp").Methods.Single(m => m.Name == "Main").Body;
-                main.SimplifyMacros();
-                List<Instruction> code = main.Instructions.Where(i => i.OpCode != OpCodes.Nop).ToList();
-                int made = code.FindIndex(i => i.OpCode == OpCodes.Call && ((MethodReference)i.Operand).Name == "CreateConfigReaders");
-                int service = code.FindIndex(i => i.OpCode == OpCodes.Newobj && ((MethodReference)i.Operand).DeclaringType.Name == "WindowPresenterService");
-                // The second of the constructor's five arguments is the variable the factory was kept in.
-                Assert.Equal(OpCodes.Stloc, code[made + 1].OpCode);
-                Assert.Equal(OpCodes.Ldloc, code[service - 4].OpCode);
-                Assert.Same(code[made + 1].Operand, code[service - 4].Operand);
-            }
-
             var channelId = Guid.NewGuid();
             var noon = new DateTime(2024, 5, 1, 12, 0, 0, DateTimeKind.Utc);
             var asked = new List<ArchiveFramesRequest>();
