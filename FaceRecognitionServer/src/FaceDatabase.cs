@@ -8,6 +8,7 @@ using FirebirdSql.Data.FirebirdClient;
 using Gardalor;
 using Gardalor.Archiving;
 using Gardalor.Config;
+using Gardalor.DataBase;
 
 namespace FaceRecognition.Server
 {
@@ -21,11 +22,6 @@ namespace FaceRecognition.Server
     internal class FaceDatabase
     {
         public const string FileName = "FaceDatabase.fdb";
-
-        /// <summary>Firebird's "I/O error" on opening a database file that is not there.</summary>
-        private const int MissingDatabaseError = 335544344;
-
-        private static readonly HashSet<string> Prepared = new HashSet<string>();
 
         private static readonly string[] Tables =
         {
@@ -341,47 +337,7 @@ namespace FaceRecognition.Server
         /// <summary>Opens the database, the first time making it and its tables when they are not there.</summary>
         private FbConnection Open()
         {
-            lock (Prepared)
-            {
-                if (!Prepared.Contains(_connectionString))
-                {
-                    Prepare();
-                    Prepared.Add(_connectionString);
-                }
-            }
-            var connection = new FbConnection(_connectionString);
-            connection.Open();
-            return connection;
-        }
-
-        private void Prepare()
-        {
-            try
-            {
-                using (var connection = new FbConnection(_connectionString))
-                {
-                    connection.Open();
-                }
-            }
-            catch (FbException ex) when (ex.ErrorCode == MissingDatabaseError)
-            {
-                FbConnection.CreateDatabase(_connectionString, 16384, true, false);
-            }
-            using (var connection = new FbConnection(_connectionString))
-            {
-                connection.Open();
-                if (Convert.ToInt64(Command(connection, null, "SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'FACE_PERSONS'").ExecuteScalar()) == 0)
-                {
-                    using (FbTransaction transaction = connection.BeginTransaction())
-                    {
-                        foreach (string table in Tables)
-                        {
-                            Command(connection, transaction, table).ExecuteNonQuery();
-                        }
-                        transaction.Commit();
-                    }
-                }
-            }
+            return FirebirdDatabase.Open(_connectionString, "FACE_PERSONS", Tables);
         }
 
         /// <summary>The server's own database server: the Firebird account of the archive's configuration.</summary>

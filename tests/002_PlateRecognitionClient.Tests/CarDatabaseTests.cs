@@ -53,7 +53,6 @@ namespace PlateRecognition.Client.Tests
             Assert.Equal((car.Id, "A 123 BC", "Smith", "Lada", "red"), (kept.Id, kept.LicensePlateNumber, kept.CarOwnerSecondName, kept.CarModel, kept.CarColor));
             Assert.Equal((staff.Id, "Employees", true), (keptGroup.Id, keptGroup.Name, keptGroup.Intercept));
             Assert.Equal("Employees", kept.Groups.Single().Name);
-            Assert.True(File.Exists(Path.Combine(_system.DataFolder, "AutoVPRS", "Vit.cars")));
 
             await _provider.RemoveGroupAsync(staff);
             Assert.Empty((await _provider.GetRecordsAsync()).Single().Groups);
@@ -80,15 +79,28 @@ namespace PlateRecognition.Client.Tests
             Assert.Equal("Employees", _system.Groups.Single().Name);
         }
 
-        /// <summary>The server's car database file can't be written: a directory stands where it goes.</summary>
+        /// <summary>The server's car database refuses the car: its plate is longer than the plate column.</summary>
         [Fact]
         public async Task AFailedEditThrowsAndLeavesTheCacheAsItWas()
         {
             await _cache.InitializeAsync(_provider);
-            Directory.CreateDirectory(Path.Combine(_system.DataFolder, "AutoVPRS", "Vit.cars"));
 
-            await Assert.ThrowsAsync<CarCommandProcessingException>(() => _cache.AddRecordAsync(new CarRecord { LicensePlateNumber = "B1" }));
+            await Assert.ThrowsAsync<CarCommandProcessingException>(() => _cache.AddRecordAsync(new CarRecord { LicensePlateNumber = new string('B', 65) }));
             Assert.Empty(await _cache.GetRecordsAsync());
+        }
+
+        /// <summary>Without a dedicated database server the cars are in the data folder's Firebird database.</summary>
+        [Fact]
+        public void CarsKeptWithoutADedicatedServerOutlastTheServersRestart()
+        {
+            CarGroup staff = _system.AddGroup("Staff");
+            CarRecord car = _system.AddCar("A123BC", "Smith", staff);
+
+            _system.RestartServer();
+
+            CarRecord kept = _system.Records.Single();
+            Assert.Equal((car.Id, "A123BC", "Staff"), (kept.Id, kept.LicensePlateNumber, kept.Groups.Single().Name));
+            Assert.True(File.Exists(Path.Combine(_system.DataFolder, "AutoVPRS", "Vit.fdb")));
         }
 
         [Fact]

@@ -23,7 +23,8 @@ namespace PlateRecognition.Client.Tests
     /// What the client's plate screens see of a system: one server with an entry camera (both engines'
     /// analysts) and an exit camera (the second engine's), an archive in memory and the user's rights.
     /// The server is the program's own, started (on first use) with the plate plug-in in its plug-ins
-    /// folder, this system's general settings and the entry camera's settings, and the test licence:
+    /// folder, this system's general settings and the entry camera's settings, its data folder's Firebird
+    /// account (where the car databases are kept without a dedicated server), and the test licence:
     /// the car commands go through it to the channels' analysts. Each instance is a system of its own,
     /// so the client's shared database caches don't mix.
     /// </summary>
@@ -39,6 +40,7 @@ namespace PlateRecognition.Client.Tests
         public readonly GeneralSettings General = GeneralSettings.GetDefaultSettings();
         public readonly ChannelSettings EntrySettings = ChannelSettings.GetDefaultSettings();
         private TestServer _server;
+        private string _dataFolder;
         private PluginClientToolSet _serverToolSet;
 
         public PlateSystem()
@@ -102,6 +104,15 @@ namespace PlateRecognition.Client.Tests
 
         /// <summary>The server's data folder (the server starts).</summary>
         public string DataFolder => StartedServer().DataFolder;
+
+        /// <summary>Stops the server and starts it again on its data folder.</summary>
+        public void RestartServer()
+        {
+            _dataFolder = DataFolder;
+            Dispose();
+            _server = null;
+            StartedServer();
+        }
 
         /// <summary>The entry camera's database on the server, as the first engine's analyst gives it.</summary>
         public List<CarGroup> Groups => Ask<GetGroupsCommandResult>(new GetGroupsCommand()).Groups.ToList();
@@ -172,8 +183,9 @@ namespace PlateRecognition.Client.Tests
                 return _server;
             }
 
-            _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(PlateSystem).Assembly });
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "049_PlateRecognition.dll"), Path.Combine(_server.Settings.PluginsFolder, "049_PlateRecognition.dll"));
+            _server = new TestServer(new[] { typeof(MulticastServer).Assembly, typeof(PlateSystem).Assembly }, dataFolder: _dataFolder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "049_PlateRecognition.dll"), Path.Combine(_server.Settings.PluginsFolder, "049_PlateRecognition.dll"), true);
+            FaceDatabaseSetup.WriteFirebirdAccount(_server.DataFolder);
             var server = new SecServer { Id = Guid.NewGuid(), Ip = "127.0.0.1", Port = _server.Settings.Port };
             var config = new CommonConfig { SuperUser = "system", SuperPass = "secret", Servers = { server } };
             var entry = new SecChannel { Id = Entry, Name = "Entry", AttachedAnalysts = { CarUtils.AnalystVitId, CarUtils.AnalystAutoMarshalId } };

@@ -17,13 +17,13 @@ namespace Server.Tests
 {
     /// <summary>
     /// The server as its Main starts it (InstallationModule in the application host), on a free port of
-    /// 127.0.0.1 with its own data and plug-ins folders, with the given parts.
+    /// 127.0.0.1 with its own data and plug-ins folders (or those of a server that ran before), with the given parts.
     /// </summary>
     internal sealed class TestServer : IDisposable
     {
-        public TestServer(IReadOnlyList<Assembly> parts, CommonConfig config = null)
+        public TestServer(IReadOnlyList<Assembly> parts, CommonConfig config = null, string dataFolder = null)
         {
-            DataFolder = Path.Combine(Path.GetTempPath(), "server-test-" + Guid.NewGuid().ToString("N"));
+            DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "server-test-" + Guid.NewGuid().ToString("N"));
             Settings = new ServerStartSettings
             {
                 Address = "127.0.0.1",

@@ -31,6 +31,7 @@ namespace PlateRecognition.Tests
         public PlateAnalystTests()
         {
             AppDataPaths.DataFolder = Path.Combine(Path.GetTempPath(), "plates-" + Guid.NewGuid().ToString("N"));
+            FaceDatabaseSetup.WriteFirebirdAccount(AppDataPaths.DataFolder);
             PlateRecognitionCommon.Logger = new McLogManager(null);
         }
 
@@ -64,7 +65,7 @@ namespace PlateRecognition.Tests
             using (AutoMarshalAnalyst analyst = Start(AutoMarshalChannelSettings.GetDefaultSettings()))
             {
                 Directory.CreateDirectory(Path.Combine(AppDataPaths.DataFolder, "AutoVPRS"));
-                File.WriteAllText(Path.Combine(AppDataPaths.DataFolder, "AutoVPRS", "AutoMarshal.cars"), "not a car database");
+                File.WriteAllText(Path.Combine(AppDataPaths.DataFolder, "AutoVPRS", "AutoMarshal.fdb"), "not a car database");
                 analyst.OnNumberRecognized(null, Decision(new Plate("A123BC", "ru.1", new[] { new Point(40, 60), new Point(120, 80) }, 0.9)));
             }
 

@@ -3,15 +3,17 @@ using System.IO;
 using FirebirdSql.Data.FirebirdClient;
 using FirebirdSql.Data.Services;
 using Gardalor;
+using Gardalor.Archiving;
 using PlateRecognition.Common;
 
 namespace AutoVPRSPlugin.Core.Db
 {
     /// <summary>
-    /// A plate analyst's car database: its groups and its cars, each car with its groups. Without a
-    /// dedicated server each server keeps its own in its data folder; with one (the general settings'
-    /// IsDedicated) the whole system keeps it on that database server. Adding and changing both store
-    /// the group or car under its id.
+    /// A plate analyst's car database: its groups and its cars, each car with its groups, in Firebird as
+    /// the face database. Without a dedicated server each server keeps its own in its data folder, on its
+    /// own Firebird (the account of ArchiveConfig.xml); with one (the general settings' IsDedicated) the
+    /// whole system keeps it on that database server. Adding and changing both store the group or car
+    /// under its id.
     /// </summary>
     internal abstract class CarDatabase
     {
@@ -21,9 +23,15 @@ namespace AutoVPRSPlugin.Core.Db
         /// <summary>The database of that name: a file of the data folder, or a database of the dedicated server.</summary>
         public static CarDatabase Open(GeneralSettings settings, string name)
         {
-            return settings.IsDedicated
-                ? (CarDatabase)new FirebirdCarDatabase(ConnectionString(settings, name + ".fdb"))
-                : new FileCarDatabase(Path.Combine(Folder, name + ".cars"));
+            if (settings.IsDedicated)
+            {
+                return new FirebirdCarDatabase(ConnectionString(settings, name + ".fdb"));
+            }
+            Directory.CreateDirectory(Folder);
+            ArchiveFirebirdConfig server = ArchiveConfig.Deserialize(AppDataPaths.ArchiveConfigFileForTheSystemAndNetwork(), null)?.FirebirdConfig
+                                           ?? new ArchiveFirebirdConfig();
+            var account = new GeneralSettings { IpAddress = server.Ip, Port = server.Port, User = server.User, Password = server.Password };
+            return new FirebirdCarDatabase(ConnectionString(account, Path.Combine(Folder, name + ".fdb")));
         }
 
         /// <summary>Whether the database server of the settings can be reached and signed in to.</summary>

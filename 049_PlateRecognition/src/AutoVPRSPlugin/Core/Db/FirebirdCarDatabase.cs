@@ -2,19 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
+using Gardalor.DataBase;
 using PlateRecognition.Common;
 
 namespace AutoVPRSPlugin.Core.Db
 {
     /// <summary>
-    /// The system's car database on its dedicated database server (Firebird): the tables CAR_GROUPS,
-    /// CARS and CAR_GROUP_LINKS (a car's groups), made with the database when it is first used.
+    /// A car database in Firebird (the data folder's or the dedicated database server's): the tables
+    /// CAR_GROUPS, CARS and CAR_GROUP_LINKS (a car's groups), made with the database when it is first used.
     /// </summary>
     internal sealed class FirebirdCarDatabase : CarDatabase
     {
-        /// <summary>isc_io_error: the database file is not there.</summary>
-        private const int DatabaseFileMissing = 335544344;
-
         private const string GroupColumns = "ID, NAME, COLOR, INTERCEPT, OPEN_BARRIER, EXTERNAL_ID, EXTERNAL_SYS_ID, MODIFICATION_TIME";
 
         private const string RecordColumns = "ID, PLATE, MODEL, COLOR, FIRST_NAME, SECOND_NAME, THIRD_NAME, ADDITIONAL_INFO, EXTERNAL_OWNER_ID, EXTERNAL_SYS_ID, EXTERNAL_ID, MODIFICATION_TIME";
@@ -133,24 +131,7 @@ namespace AutoVPRSPlugin.Core.Db
         /// <summary>An open connection to the database, which is made with its tables when it is missing.</summary>
         private FbConnection Open()
         {
-            var connection = new FbConnection(_connectionString);
-            try
-            {
-                connection.Open();
-            }
-            catch (FbException e) when (e.ErrorCode == DatabaseFileMissing)
-            {
-                FbConnection.CreateDatabase(_connectionString);
-                connection.Open();
-                foreach (string table in Tables)
-                {
-                    using (var command = new FbCommand(table, connection))
-                    {
-                        command.ExecuteNonQuery();
-                    }
-                }
-            }
-            return connection;
+            return FirebirdDatabase.Open(_connectionString, "CARS", Tables);
         }
 
         private void Run(Action<FbConnection, FbTransaction> change)
