@@ -60,11 +60,14 @@ namespace PlateRecognition.Client.Tests
             Assert.Equal(("db.local", true), (general.IpAddress, general.IsDedicated));
         }
 
+        /// <summary>
+        /// The dialog asks the server's analyst for the module (the engine's licence refuses here, so it shows
+        /// the engine's version as an error); after the import the server's answer holds the file it keeps.
+        /// </summary>
         [Fact]
         public async Task TheSecondEnginesDialogShowsTheModuleAndImportsAnEngineFileIntoTheChannelsSettingsAndTheServerKeepsIt()
         {
-            var core = new ServerCoreSettings(new CommonCoreParameters("5.1", true, ModuleState.Ready), null, new[] { "<Kernel />" });
-            _host.Setup(h => h.GetAdditionalInfoFromServer(null)).Returns(core);
+            _host.Setup(h => h.GetAdditionalInfoFromServer(null)).Returns(() => _system.AskServer(CarUtils.AnalystAutoMarshalId, null));
             var dialog = new AutoMarshalSettingsVm(_host.Object, _system.Entry, _system.ToolSet, AutoMarshalGeneralSettings.GetDefaultSettings(),
                 AutoMarshalChannelSettings.GetDefaultSettings());
             bool imported = false;
@@ -79,14 +82,15 @@ namespace PlateRecognition.Client.Tests
                 .GetField("_additionalSettingsVm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog.RecognitionSettingsVm);
             Assert.True(additional.ImportSettings(file));
             AutoMarshalChannelSettings channel = dialog.GetChannelSettings();
+            var server = (ServerCoreSettings)_host.Object.GetAdditionalInfoFromServer(null);
 
-            Assert.False(dialog.IsErrorOccured);
-            Assert.Contains("5.1", dialog.PluginVersion);
-            Assert.Contains(Localization.Strings.AutoVPRSPlugin.AutomarshalPluginSettings.FastMode, dialog.PluginMode);
+            Assert.True(dialog.IsErrorOccured);
+            Assert.StartsWith("Recar2 ", dialog.PluginVersion);
             Assert.True(imported);
             Assert.Equal(7, channel.MinDecisionFrames);
             Assert.Equal(new[] { "s1" }, channel.CheckedCountries["RU"]);
-            Assert.Equal(File.ReadAllLines(file), File.ReadAllLines(Path.Combine(_system.DataFolder, "AutoVPRS", "AutoMarshalSettings.xml")));
+            Assert.Equal(ModuleState.LicenseFileOrUsbKeyNotFound, server.CoreParameters.ModuleState);
+            Assert.Equal(File.ReadAllLines(file), server.SettingsFileLines);
         }
 
         /// <summary>The server's analyst checks the database server entered (PlateSystem.DatabaseServerPassword) with a right and a wrong password.</summary>

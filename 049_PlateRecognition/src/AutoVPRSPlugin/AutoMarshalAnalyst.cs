@@ -68,6 +68,41 @@ namespace AutoVPRSPlugin
             _frames.Dispose();
         }
 
+        /// <summary>
+        /// The settings dialog's module info (asked of an analyst that was never initialised): the engine's
+        /// state, found by starting an engine without channels (its licence refused: no licence file or key),
+        /// its version, its mode (the analysts run its slow-speed channels, not the road mode) and the
+        /// engine's settings file that the server keeps. No channel defaults: the dialog reads none.
+        /// </summary>
+        public override object GetAdditionalInfo()
+        {
+            var parameters = new CommonCoreParameters("Recar2 " + typeof(VideoCore).Assembly.GetName().Version, false, EngineState());
+            return new ServerCoreSettings(parameters, null, KeptSettingsFileLines());
+        }
+
+        private static ModuleState EngineState()
+        {
+            try
+            {
+                using (var core = new VideoCore(new VideoCoreInitializationParameters { VideoProcessChannelCount = 0, VideoOnlyViewChannelCount = 0, LookupVideoSources = false }))
+                {
+                    core.Initialize();
+                    core.Start();
+                    core.Stop();
+                }
+                return ModuleState.Ready;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return ModuleState.LicenseFileOrUsbKeyNotFound;
+            }
+            catch (Exception e)
+            {
+                PlateRecognitionCommon.Logger.LogException(e, "The plate engine could not be started");
+                return ModuleState.Error;
+            }
+        }
+
         protected override ChannelSettings DefaultChannelSettings()
         {
             return AutoMarshalChannelSettings.GetDefaultSettings();

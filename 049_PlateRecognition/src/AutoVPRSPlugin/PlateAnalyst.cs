@@ -13,8 +13,8 @@ namespace AutoVPRSPlugin
     /// The server side of a plate recognition engine's analyst on a channel. It answers the client's
     /// car database commands from the car database that its general settings and the channel's
     /// database id name (the engine's own database: "Vit" or "AutoMarshal", then "_" and the id), keeps
-    /// the engine's settings file that the client imports, checks a database server for the settings
-    /// dialog, and raises a PlateRecognizedEvent with the car and the groups of each plate read.
+    /// the engine's settings file that the client imports, gives the settings dialog the engine's state with
+    /// that file and checks a database server for it, and raises a PlateRecognizedEvent with the car and the groups of each plate read.
     /// </summary>
     public abstract class PlateAnalyst : VideoAnalyst
     {
@@ -100,6 +100,12 @@ namespace AutoVPRSPlugin
         {
             var check = args?.FirstOrDefault() as CheckRemoteDbConnCommand;
             return check == null ? null : (object)CarDatabase.CheckConnection(check.GeneralSettings);
+        }
+
+        /// <summary>The engine's settings file as the client last imported it (null before any import).</summary>
+        protected string[] KeptSettingsFileLines()
+        {
+            return File.Exists(SettingsFilePath) ? File.ReadAllLines(SettingsFilePath) : null;
         }
 
         protected virtual ChannelSettings DefaultChannelSettings()

@@ -1,6 +1,8 @@
 using System.Runtime.InteropServices;
 using Gardalor;
 using Gardalor.Analysis;
+using PlateRecognition.Common;
+using PlateRecognition.Settings.Vit.Settings;
 
 namespace AutoVPRSPlugin
 {
@@ -15,5 +17,15 @@ namespace AutoVPRSPlugin
     public class VitAnalyst : PlateAnalyst
     {
         protected override string EngineName => "Vit";
+
+        /// <summary>
+        /// The settings dialog's module info: whether the engine is installed, no key loaded (nothing here
+        /// loads one), and the engine's settings file that the server keeps.
+        /// </summary>
+        public override object GetAdditionalInfo()
+        {
+            return new SettingsTranslationOutput(new SettingsWithAllowedCountries { SettingsFileLines = KeptSettingsFileLines() }, false,
+                EngineLibraryPaths.CheckEngineLibraryExists());
+        }
     }
 }

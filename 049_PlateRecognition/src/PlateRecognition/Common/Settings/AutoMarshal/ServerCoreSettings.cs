@@ -43,10 +43,10 @@ namespace PlateRecognition.Common.Settings.AutoMarshal
     /// <summary>
     /// AvailableCountries always starts as an empty dictionary.
     /// </summary>
-    public CommonCoreParameters( string modulInfo , bool? isRoadMode ,
+    public CommonCoreParameters( string moduleInfo , bool? isRoadMode ,
       ModuleState moduleState)
     {
-      _moduleInfo = modulInfo;
+      _moduleInfo = moduleInfo;
       _isRoadMode = isRoadMode;
       _moduleState = moduleState;
       AvailableCountries =
