@@ -86,7 +86,13 @@ namespace Gardalor.Archiving
                 {
                     continue;
                 }
-                foreach (string line in File.ReadLines(file).Where(l => l.Trim().Length > 0))
+                // Read beside the writer (which appends the events of the day as they come): only its whole lines.
+                string text;
+                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    text = reader.ReadToEnd();
+                }
+                foreach (string line in text.Substring(0, text.LastIndexOf('\n') + 1).Split('\n').Where(l => l.Trim().Length > 0))
                 {
                     ArchiveEvent archiveEvent = JsonConvert.DeserializeObject<ArchiveEvent>(line, JsonSettings);
                     DateTime time = archiveEvent.RawEvent.EventTime.ToUniversalTime();
