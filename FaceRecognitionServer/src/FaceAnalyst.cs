@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using FaceRecognition.Commands;
 using FaceRecognition.Common;
 using FaceRecognition.Events;
@@ -19,7 +20,8 @@ namespace FaceRecognition.Server
     /// the face the engine finds on a photo; the persons whose indices are like the ones asked) and on the
     /// face events of the server's event archive (a face's events on its channel, the visitors report of the
     /// asked channels), each with its command's result, which tells a failure (IsCommandFail, the message).
-    /// It also checks that a dedicated database server answers (CheckRemoteDbConnCommand).
+    /// It also checks that a dedicated database server answers (CheckRemoteDbConnCommand), and raises a face
+    /// event for each face the engine finds on the channel's frames.
     /// </summary>
     public abstract class FaceAnalyst : VideoAnalyst
     {
@@ -27,11 +29,46 @@ namespace FaceRecognition.Server
 
         private Guid _channelId;
         private IPluginAnalystToolSet _toolSet;
+        private IFaceRecognitionChannelSettings _settings;
+        private TimeSpan _timeBetweenDetections;
+        private FaceData _lastFace;
+        private DateTime _lastFaceTime;
 
         public override void Initialize(Guid channelId, IPluginAnalystToolSet analystToolSet, PluginEnvironment pluginEnv)
         {
             _channelId = channelId;
             _toolSet = analystToolSet;
+            _settings = pluginEnv?.pluginSettings.channelSpecificSettings as IFaceRecognitionChannelSettings ?? CompleteFaceChannelSettings.GetDefaultSettings();
+            _timeBetweenDetections = LightFaceChannelSettings.TimeBetweenDetectionsValue((_settings as LightFaceChannelSettings)?.TimeBetweenDetections
+                                                                                         ?? (_settings as CompleteFaceChannelSettings)?.TimeBetweenDetections ?? FaceTimePreset.FiveSeconds);
+        }
+
+        /// <summary>
+        /// The face the engine finds on the frame, matched against the module's database, is raised as a face
+        /// event (saved) with its box and index: the person with the pattern most like it, when that is at least
+        /// the channel's UnknownFaceThreshold percent alike, with their groups; else an unidentified face. A face
+        /// like the last one raised, within the channel's time between detections, is not raised again.
+        /// </summary>
+        public override void ProcessFrame(ImageData image, MotionMap motionMap, BackgroundImage background)
+        {
+            FaceData face = FaceEngine.FindFace(image.Data, image.Width, image.Height, image.Stride);
+            if (face == null || (_lastFace != null && image.Timestamp - _lastFaceTime < _timeBetweenDetections
+                                 && Similarity(face.Index, _lastFace.Index) >= _settings.UnknownFaceThreshold))
+            {
+                return;
+            }
+            _lastFace = face;
+            _lastFaceTime = image.Timestamp;
+
+            FaceDatabase database = FaceModules.OpenDatabase(_toolSet.ConfigReader, GetType().GUID);
+            var best = database.GetIndices().SelectMany(pair => pair.Value.Where(index => index != null)
+                    .Select(index => new { PersonId = pair.Key, Similarity = Similarity(face.Index, index.Bytes) }))
+                .OrderByDescending(match => match.Similarity).FirstOrDefault();
+            FaceDatabasePerson person = best != null && best.Similarity >= _settings.UnknownFaceThreshold ? database.FindPerson(best.PersonId) : null;
+            string groups = person == null ? null : string.Join(", ", database.GetGroups().Where(group => person.GroupIds.Contains(group.Id)).Select(group => group.Name));
+            GenerateEvent(new FaceDetectedNotifyEvent(image.Timestamp, person?.Id ?? Guid.Empty, person?.ExternalId, person != null, person?.LastName, person?.FirstName,
+                person?.Patronymic, groups, person?.AdditionalInfo, new Rect(face.FaceLeft, face.FaceTop, face.FaceWidth, face.FaceHeight), face.Index,
+                person == null ? 0 : best.Similarity / 100, 0, FaceGender.Unknown, null, FaceEmotion.Unknown, 0, Guid.Empty, false, false), true);
         }
 
         public override object ProcessCommand(object command)

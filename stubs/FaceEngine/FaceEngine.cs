@@ -1,13 +1,15 @@
-// Stands in for the face recognition neural engine (not in the parts), which finds the face on a photo,
-// gives its index (the face's feature vector) and tells how alike two indices are. Here the photo is
-// decoded (System.Drawing) into a 32x32 grey picture; the face is the box of the cells that stand out
+// Stands in for the face recognition neural engine (not in the parts), which finds the face on a photo
+// or a video frame, gives its index (the face's feature vector) and tells how alike two indices are. Here
+// the photo is decoded (System.Drawing), or the frame's pixels taken, into a 32x32 grey picture; the face is the box of the cells that stand out
 // from the picture's border (none: no face, as on a blank or undecodable photo); its index is the box
 // resampled to 16x16, less its mean, scaled into signed bytes; two indices are as alike as the cosine of
 // their vectors (below zero: not at all).
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using FaceRecognition.Common;
 
 namespace FaceRecognition.Server.Engine
@@ -24,7 +26,26 @@ namespace FaceRecognition.Server.Engine
         /// <summary>The face on the photo (an image file) with its place relative to the photo's size; null when there is none.</summary>
         public static FaceData FindFace(byte[] photo)
         {
-            int[,] grey = ReadGrey(photo);
+            return FindFace(ReadGrey(photo));
+        }
+
+        /// <summary>The face on a video frame (BGR rows of stride bytes) with its place relative to the frame's size; null when there is none.</summary>
+        public static FaceData FindFace(byte[] bgr, int width, int height, int stride)
+        {
+            using (var frame = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+            {
+                BitmapData pixels = frame.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                for (int y = 0; y < height; y++)
+                {
+                    Marshal.Copy(bgr, y * stride, pixels.Scan0 + y * pixels.Stride, width * 3);
+                }
+                frame.UnlockBits(pixels);
+                return FindFace(ReadGrey(frame));
+            }
+        }
+
+        private static FaceData FindFace(int[,] grey)
+        {
             if (grey == null)
             {
                 return null;
@@ -92,29 +113,36 @@ namespace FaceRecognition.Server.Engine
             {
                 using (var stream = new MemoryStream(photo))
                 using (var image = Image.FromStream(stream))
-                using (var small = new Bitmap(PictureSize, PictureSize))
                 {
-                    using (Graphics graphics = Graphics.FromImage(small))
-                    {
-                        graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
-                        graphics.DrawImage(image, 0, 0, PictureSize, PictureSize);
-                    }
-
-                    var grey = new int[PictureSize, PictureSize];
-                    for (int y = 0; y < PictureSize; y++)
-                    {
-                        for (int x = 0; x < PictureSize; x++)
-                        {
-                            Color color = small.GetPixel(x, y);
-                            grey[y, x] = (color.R * 299 + color.G * 587 + color.B * 114) / 1000;
-                        }
-                    }
-                    return grey;
+                    return ReadGrey(image);
                 }
             }
             catch (ArgumentException)
             {
                 return null;
+            }
+        }
+
+        private static int[,] ReadGrey(Image image)
+        {
+            using (var small = new Bitmap(PictureSize, PictureSize))
+            {
+                using (Graphics graphics = Graphics.FromImage(small))
+                {
+                    graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
+                    graphics.DrawImage(image, 0, 0, PictureSize, PictureSize);
+                }
+
+                var grey = new int[PictureSize, PictureSize];
+                for (int y = 0; y < PictureSize; y++)
+                {
+                    for (int x = 0; x < PictureSize; x++)
+                    {
+                        Color color = small.GetPixel(x, y);
+                        grey[y, x] = (color.R * 299 + color.G * 587 + color.B * 114) / 1000;
+                    }
+                }
+                return grey;
             }
         }
 

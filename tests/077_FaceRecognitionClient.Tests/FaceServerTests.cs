@@ -17,6 +17,7 @@ using FaceRecognition.Server.Engine;
 using FaceRecognition.Server.Rest;
 using Gardalor;
 using Gardalor.ClientServer;
+using Gardalor.ClientServer.WebSockets;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using Newtonsoft.Json;
@@ -70,6 +71,17 @@ namespace FaceRecognition.Client.Tests
         {
             _server.Host.ServiceLocator.GetService<CoreEventsDistributor>().DistributeCoreEvent(
                 CoreEvent.CreateChannelEvent(ChannelId, face, InitiatorFactory.GetInitiator(SystemInitiatorTypes.Server), EventCategories.Simple));
+        }
+
+        /// <summary>Sends the JPEG picture as a frame of the channel over the web socket API, as a server sends its channels' frames.</summary>
+        public void SendFrame(byte[] jpeg, DateTime time)
+        {
+            using (var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls(_server.Url), AuthInfo.CreateFromStrings("admin", "pw")), new ServersUrlAvailabilityMonitor()))
+            {
+                connection.StartAsync().Wait();
+                connection.SendBytesAsync(FrameMessageCodec.Serialize(new RawFrameWrapper(Gardalor.Archiving.FrameTypes.Video, time, jpeg), ChannelId)).Wait();
+                connection.StopAsync().Wait();
+            }
         }
 
         public T GetApi<T>(string pathAndQuery)
@@ -181,6 +193,37 @@ namespace FaceRecognition.Client.Tests
                     new FindFaceCommand(annasIndex, 1, byFace.LastIntervalStartUtc, byFace.LastIntervalEndUtc, true, channels, 80))[FaceServer.ChannelId];
                 Assert.Equal(new[] { start.AddMinutes(10) }, rest.Faces.Select(found => found.RawEvent.EventTime));
                 Assert.False(rest.AreEventsLeft);
+            }
+        }
+
+        [Fact]
+        public async Task FacesOnTheChannelsFramesRaiseFaceEventsOfThePersonOfTheDatabaseOrOfAnUnknownFace()
+        {
+            using (var server = new FaceServer(ClientFaceUtils.LightAnalystId))
+            {
+                var provider = new FaceDatabaseRemoteProvider(ClientFaceUtils.LightAnalystId, server.ToolSet, Guid.Empty);
+                var staff = new FaceGroup(Guid.NewGuid(), "", "Staff", unchecked((int)0xFF00AA00), false, "");
+                await provider.AddGroupsAsync(new List<FaceGroup> { staff });
+                FaceData face = FaceEngine.FindFace(Anna);
+                var record = new FaceRecord { Id = Guid.NewGuid(), LastName = "Berg", FirstName = "Anna", Groups = { staff } };
+                await provider.AddRecordAsync(record, new FacePatterns { Array = { new FacePattern { Photo = new ImageCompressed24Bit { Data = Anna } } } }, new List<byte[]> { face.Index });
+
+                DateTime start = DateTime.UtcNow.AddMinutes(-1);
+                server.SendFrame(AnnaAgain, start);
+                server.SendFrame(Bob, start.AddSeconds(1));
+
+                // The channel's face events in the archive, oldest first, as the face search reads them (any face: threshold 0).
+                var channels = new List<Guid> { FaceServer.ChannelId };
+                Func<FaceDetectedNotifyEvent[]> events = () => ((FindFaceCommandResult)server.ToolSet.SendChannelsCommand(ClientFaceUtils.LightAnalystId, channels,
+                    new FindFaceCommand(null, 0, start, start.AddMinutes(1), false, channels, 0))[FaceServer.ChannelId]).Faces.Select(found => (FaceDetectedNotifyEvent)found.RawEvent).ToArray();
+                Assert.True(SpinWait.SpinUntil(() => events().Length == 2, 20000), "two face events in the archive");
+
+                FaceDetectedNotifyEvent[] raised = events();
+                Assert.Equal((true, record.Id, "Berg", "Anna", "Staff"), (raised[0].IsIdentified, raised[0].FaceId, raised[0].LastName, raised[0].FirstName, raised[0].Groups));
+                FaceData seen = FaceEngine.FindFace(AnnaAgain);
+                Assert.Equal((seen.FaceLeft, seen.FaceTop, seen.FaceWidth), (raised[0].FaceLeft, raised[0].FaceTop, raised[0].FaceWidth));
+                Assert.InRange(FaceEngine.GetSimilarity(raised[0].BinaryIndex, face.Index), 0.8, 1);
+                Assert.Equal((false, Guid.Empty, ""), (raised[1].IsIdentified, raised[1].FaceId, raised[1].FirstName));
             }
         }
 
