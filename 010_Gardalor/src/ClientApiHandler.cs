@@ -100,6 +100,13 @@ public abstract class ClientApiHandler : HttpHandlerBase
         LogDebugRequestSafety("Finish (" + this.Request.AbsolutePath + " | " + this.Request.Method + ")");
     }
 
+    /// <summary>The host's refusal (wrong credentials, no licence) is answered as the API's other errors are: its status with RestErrorDescription.</summary>
+    protected override void WriteRefusal(HttpStatusCode statusCode, string message)
+    {
+        this.Response.ContentType = "application/json";
+        WriteResponse(statusCode, JsonConvert.SerializeObject(new RestErrorDescription(message)), false);
+    }
+
     protected RestErrorDescription CreateErrorResponse(HttpStatusCode statusCode, string errLogMessage,
         Exception ex, bool isException = true)
     {

@@ -102,6 +102,19 @@ public abstract class HttpHandlerBase
 
     public abstract void ProcessRequest();
 
+    /// <summary>Answers a request the host refused before handling it (its credentials or the licence).</summary>
+    public void Refuse(RawRequestContext context, HttpStatusCode statusCode, string message)
+    {
+        _context = context;
+        WriteRefusal(statusCode, message);
+    }
+
+    /// <summary>Writes the refusal: the status with the message as text.</summary>
+    protected virtual void WriteRefusal(HttpStatusCode statusCode, string message)
+    {
+        WriteResponse(statusCode, message, false);
+    }
+
     /// <summary>Refreshes what the processor caches of the configuration before a request.</summary>
     protected virtual void RefreshCachedConfig()
     {

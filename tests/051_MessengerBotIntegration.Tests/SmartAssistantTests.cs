@@ -113,13 +113,16 @@ namespace MessengerBotIntegration.Tests
         }
 
         [Fact]
-        public void BadParametersUnknownPersonsAndRefusedAdditionsAreAnsweredWithTheirStatus()
+        public void AWrongPasswordBadParametersUnknownPersonsAndRefusedAdditionsAreAnsweredWithTheirStatus()
         {
             using (var assistant = new SmartAssistantStub())
             using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: AddFaceChannel))
             {
                 FillFaceDatabase(server);
                 Connect(server, assistant);
+                JObject refused = Ask(assistant, "getfaces", new { Portion = 10, Module = "light" }, "admin", "wrong");
+                Assert.Equal((401, "Incorrect login or password"), ((int)refused["Code"], (string)refused["ErrorMessage"]));
+
                 JObject invalid = Ask(assistant, "getface", new { Module = "light" });
                 Assert.Equal(400, (int)invalid["Code"]);
                 Assert.Contains("GetPersonRequestParameters", (string)invalid["ErrorMessage"]);

@@ -16,7 +16,8 @@ namespace Gardalor.ClientServer
     /// [RawRequestProcessorRegInfo] processor of that RequestName or the XmlQueryProcessor of that query.
     /// A processor is created for each request. Before it runs, the host refuses a request that needs
     /// authentication but names no user (nor the system account), one that needs the configuration
-    /// while there is none, and one that needs a licence while no licence is in force.
+    /// while there is none, and one that needs a licence while no licence is in force (a raw processor
+    /// answers its refusal in its own way).
     /// </summary>
     public class RequestProcessorHost
     {
@@ -196,10 +197,20 @@ namespace Gardalor.ClientServer
         private void ProcessRawRequest(RawRequestContext context, RawRequestProcessorRegInfoAttribute rawInfo)
         {
             AuthInfo authInfo = ReadCredentials(context.Request);
-            User user = CheckAuthentication(authInfo, rawInfo.NeedAuth);
-            if (rawInfo.NeedLicense)
+            User user;
+            try
             {
-                CheckLicense();
+                user = CheckAuthentication(authInfo, rawInfo.NeedAuth);
+                if (rawInfo.NeedLicense)
+                {
+                    CheckLicense();
+                }
+            }
+            catch (Exception ex) when (ex is ServerNotAuthentificatedException || ex is ServerLicenseException)
+            {
+                Log(ex, "Request " + context.Request.GetRequestInfo());
+                ((HttpHandlerBase)_services.CreateInstance(rawInfo.RequestProcessorType)).Refuse(context, StatusOf(ex), ex.Message);
+                return;
             }
             var processor = (HttpHandlerBase)_services.CreateInstance(rawInfo.RequestProcessorType);
             processor.Handle(context, authInfo, user);
