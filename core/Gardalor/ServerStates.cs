@@ -5,7 +5,6 @@ public enum ServerStates
 {
     Undefined,
     ReadyOk,
-    None = Undefined,
     Lost,
     Ready,
     Loaded,
@@ -31,6 +30,7 @@ public enum ServerStates
     ErrorStarting,
     /// <summary>The server works (ReadyOk under the name its services check it by).</summary>
     Active = ReadyOk,
+    None = Undefined,
     Unknown = Undefined,
     IncorrectServerConfiguration = IncorrectConfig,
     LicenseError = NoLicense,

@@ -67,6 +67,15 @@ public class ServersTests
     }
 
     [Fact]
+    public void AServerThatDoesNotAnswerShowsNoneOfTheRowsOfAWorkingServer()
+    {
+        // What the selected server's panel shows for a server that sent no info.
+        var lost = new ConnectedServerInfoVm(new ServerInfo { ServerState = ServerStates.Lost });
+
+        Assert.DoesNotContain(lost.ServerInfoItems, item => item.OptionName == Localization.Strings.BrirarelStatusInfo.MainWindow.ConfigurationName);
+    }
+
+    [Fact]
     public async Task ServerRowShowsIssuesItsSelfDiagnosticsStillTreat()
     {
         var issues = new List<Gardalor.SelfDiagnostics.SelfDiagnosticsIssue>
