@@ -78,6 +78,8 @@ namespace ConfigStorage.Tests
         {
             using (var server = new ServerOf062())
             {
+                // The program loads every assembly beside it, GUISDK with its screens among them (which Mono can't load).
+                ServerAssemblies.Load(AppDomain.CurrentDomain.BaseDirectory);
                 HttpResponseMessage unknown = server.Http(HttpMethod.Get, "/command?type=nosuchcommand");
                 Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
                 Assert.Equal("UnknownCommand", (string)JObject.Parse(unknown.Content.ReadAsStringAsync().Result)["Status"]);

@@ -47,11 +47,24 @@ internal class CommandProcessorLocator
             {
                 types = ex.Types.Where(type => type != null).ToArray();
             }
-            foreach (Type type in types.Where(type => typeof(ExternalCommandProcessor).IsAssignableFrom(type) && !type.IsAbstract
+            foreach (Type type in types.Where(type => IsCommand(type) && !type.IsAbstract
                                                       && type.GetConstructor(Type.EmptyTypes) != null))
             {
                 yield return type;
             }
+        }
+    }
+
+    /// <summary>A class that can't be loaded here (GUISDK's screens under Mono, without WPF) is no command.</summary>
+    private static bool IsCommand(Type type)
+    {
+        try
+        {
+            return typeof(ExternalCommandProcessor).IsAssignableFrom(type);
+        }
+        catch (TypeLoadException)
+        {
+            return false;
         }
     }
 }
