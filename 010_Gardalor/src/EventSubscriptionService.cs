@@ -11,8 +11,8 @@ using Gardalor.RealTimeFrameProviding;
 /// <summary>
 /// One connection's event subscriptions: each subscription (its command's RequestId) takes the
 /// events of one camera, or all events when its camera id is empty, and each event goes to the
-/// connection as a ProcessCoreEvent message in the subscription's format. A connection that can't
-/// be sent to any more ends the subscriptions.
+/// connection as a ProcessCoreEvent message in the subscription's format, one at a time in the order
+/// the events came. A connection that can't be sent to any more ends the subscriptions.
 /// </summary>
 internal class EventSubscriptionService : IEventSubscriptionService
 {
@@ -23,6 +23,7 @@ internal class EventSubscriptionService : IEventSubscriptionService
     private readonly IMcLogger _logger = LoggerFactory.GetLogger("WsEvents");
     private IConnectionController _controller;
     private bool _attached;
+    private Task _sending = Task.CompletedTask;
 
     public EventSubscriptionService(CoreEventsDistributor eventsDistributor, IResponseBuilder responseBuilder, ICommandResponseFactory responseFactory)
     {
@@ -87,7 +88,10 @@ internal class EventSubscriptionService : IEventSubscriptionService
             CommandResponse response;
             if (_responseBuilder.TryConstructResponse(subscription.Key, CommandType.ProcessCoreEvent, coreEvent, subscription.Value.EventFormat, out response))
             {
-                Task.Run(() => SendAsync(response));
+                lock (_subscriptions)
+                {
+                    _sending = _sending.ContinueWith(_ => SendAsync(response)).Unwrap();
+                }
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using Gardalor;
+using Gardalor.Archiving;
 using Gardalor.ClientServer.WebSockets;
 using Gardalor.Config;
 using Gardalor.Network.WebSockets.Dto;
@@ -8,12 +9,12 @@ using Gardalor.RealTimeFrameProviding;
 using Newtonsoft.Json;
 
 /// <summary>
-/// Puts an event into a web socket message: Raw sends the raw event as JSON with its type name,
-/// Json the HTTP API's event JSON (CoreEventSerializer). An event that can't be put so is not sent.
+/// Puts an event into a web socket message: Raw sends the raw event as JSON with its type name and its
+/// saved fields, as the event archive writes it (EventsArchiveReader.JsonSettings), Json the HTTP API's
+/// event JSON (CoreEventSerializer). An event that can't be put so is not sent.
 /// </summary>
 internal class ResponseBuilder : IResponseBuilder
 {
-    private static readonly JsonSerializerSettings RawSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Objects };
     private readonly IChannelsConfigReader _channelsConfigReader;
     private readonly IMcLogger _logger = LoggerFactory.GetLogger("WsEvents");
 
@@ -30,7 +31,7 @@ internal class ResponseBuilder : IResponseBuilder
         {
             payload = eventFormat == EventFormat.Json
                 ? CoreEventSerializer.GetSerializedEvent(coreEvent, null, _channelsConfigReader)
-                : JsonConvert.SerializeObject(coreEvent.RawEvent, RawSettings);
+                : JsonConvert.SerializeObject(coreEvent.RawEvent, typeof(object), EventsArchiveReader.JsonSettings);
         }
         catch (Exception ex)
         {

@@ -10,6 +10,8 @@ using Gardalor.Config;
 using Gardalor.Network.WebSockets.Dto;
 using Gardalor.RealTimeFrameProviding;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using PaxtonPlugin.EventReceiving.LiveEvent;
 using Xunit;
 
 namespace Gardalor010.Tests
@@ -48,6 +50,44 @@ namespace Gardalor010.Tests
                 Assert.Equal(MessageCode.Ok, connection.SendCommandAsync(unsubscribe).Result.MessageCode);
                 distributor.DistributeCoreEvent(CoreEvent.CreateChannelEvent(ServerOf010.ChannelId, new RawEvent { Comment = "later" }, InitiatorFactory.GetInitiator(SystemInitiatorTypes.Core), EventCategories.Alert));
                 Assert.False(messages.TryTake(out message, 500));
+            }
+        }
+
+        [Fact]
+        public void ARawSubscriberGetsTheEventsWithTheirSavedFieldsInTheOrderTheyCame()
+        {
+            using (var server = StartServer())
+            using (WebSocketConnection connection = Connect(ServerOf010.Admin))
+            {
+                var messages = new BlockingCollection<CommandResponse>();
+                connection.MessageReceived += messages.Add;
+                var subscribe = new SubscribeEventsCommand
+                {
+                    RequestId = Guid.NewGuid(),
+                    CommandType = CommandType.SubscribeEventsCommand,
+                    SubscribeEventsParams = new SubscribeEventsParams { CameraId = Guid.Empty, EventFormat = EventFormat.Raw }
+                };
+                Assert.Equal(MessageCode.Ok, connection.SendCommandAsync(subscribe).Result.MessageCode);
+
+                // Paxton's live event keeps its data in private fields.
+                var paxton = (RawEvent)Activator.CreateInstance(typeof(LiveEventModel).Assembly.GetType("PaxtonPlugin.PaxtonEvent"), new LiveEventModel { UserId = 11, UserName = "Anna Berg" });
+                var distributor = server.Get<CoreEventsDistributor>();
+                distributor.DistributeCoreEvent(CoreEvent.CreateChannelEvent(ServerOf010.ChannelId, paxton, InitiatorFactory.GetInitiator(SystemInitiatorTypes.Core), EventCategories.Alert));
+                for (int i = 0; i < 20; i++)
+                {
+                    distributor.DistributeCoreEvent(CoreEvent.CreateChannelEvent(ServerOf010.ChannelId, new RawEvent { Comment = i.ToString() }, InitiatorFactory.GetInitiator(SystemInitiatorTypes.Core), EventCategories.Alert));
+                }
+
+                Func<JObject> next = () =>
+                {
+                    CommandResponse message;
+                    Assert.True(messages.TryTake(out message, 10000));
+                    return JObject.Parse(Encoding.UTF8.GetString(message.Data));
+                };
+                JObject received = next();
+                Assert.Equal("Anna Berg", (string)received["UserName"]);
+                Assert.Equal(11, (int)received["UserId"]);
+                Assert.Equal(Enumerable.Range(0, 20).Select(i => i.ToString()), Enumerable.Range(0, 20).Select(i => (string)next()["Comment"]).ToList());
             }
         }
 
