@@ -75,14 +75,15 @@ internal partial class ServerChannelProvider : IChannelAccessService
 
 	/// <summary>
 	/// Unknown channels and channels of other servers are always forbidden, whatever the user's
-	/// rights are.
+	/// rights are; so is live video of a channel the server doesn't run (none without a licence).
 	/// </summary>
 	public bool IsChannelForbidden(User user, Guid channelId, bool isArchiveMode)
 	{
 		var channelConfig = _channelsConfigReader.FindChannelConfig(channelId);
 
 		if (channelConfig == null	||
-			channelConfig.Bindings.ServerId != _currentServerId)
+			channelConfig.Bindings.ServerId != _currentServerId ||
+			!isArchiveMode && !Gardalor.ClientServer.GlobalSettings.IsChannelAvailable(channelId))
 		{
 			return true;
 		}

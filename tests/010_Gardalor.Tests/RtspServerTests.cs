@@ -26,11 +26,12 @@ namespace Gardalor010.Tests
         private static readonly byte[] KeyFrame = { 0, 0, 0, 1, 0x67, 1, 2, 3, 0, 0, 0, 1, 0x65, 4, 5, 6 };
         private static readonly byte[] OtherFrame = { 0, 0, 0, 1, 0x41, 7, 8, 9 };
 
-        /// <summary>The server with the RTSP server on a free port, the channel's main stream in the format (H.264 unless told), and the frames recorded a tenth of a second apart from noon.</summary>
-        internal static ServerOf010 Start(int rtspPort, IList<byte[]> recordedFrames, VideoStreamFormats format = VideoStreamFormats.H264, bool isMjpegEnabled = false)
+        /// <summary>The server (behind the test's licence unless told) with the RTSP server on a free port, the channel's main stream in the format (H.264 unless told), and the frames recorded a tenth of a second apart from noon.</summary>
+        internal static ServerOf010 Start(int rtspPort, IList<byte[]> recordedFrames, VideoStreamFormats format = VideoStreamFormats.H264, bool isMjpegEnabled = false, bool licensed = true)
         {
             var server = new ServerOf010(
                 config => config.ChannelsConfig.SecChannels.Single().StreamsSettings[StreamTypes.MainStream].Parameters.StreamFormat = format,
+                licensed,
                 prepareDataFolder: dataFolder =>
                 {
                     ArchiveDrives.AddDriveToServerSettings(dataFolder);
@@ -205,6 +206,18 @@ namespace Gardalor010.Tests
                 Assert.StartsWith("RTSP/1.0 200 OK", setup);
                 Assert.StartsWith("RTSP/1.0 400 Bad Request", client.Send("PLAY", url, "Session: " + Header(setup, "Session") + "1"));
                 Assert.StartsWith("RTSP/1.0 400 Bad Request", client.Send("PLAY", url, "Session: " + Header(setup, "Session"), 2));
+            }
+        }
+
+        [Fact]
+        public void WithoutALicenceLiveVideoOfTheConfigsChannelIsRefusedAsForAnUnknownChannel()
+        {
+            int port = NativeRequestsTests.FreePort();
+            using (Start(port, new List<byte[]>(), licensed: false))
+            using (var client = new RtspTestClient(port))
+            {
+                string url = "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId + "&login=admin&password=pw";
+                Assert.StartsWith("RTSP/1.0 403 Forbidden", client.Send("DESCRIBE", url));
             }
         }
 
