@@ -27,6 +27,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
     private readonly IBlockPolicy _singleServerConnectedClientsInfoStorage;
     private readonly ServersUrlAvailabilityMonitor _serversUrlAvailabilityMonitor;
     private readonly IUserConfigHashService _synchronizedSingleUserConfigHashProvider;
+    private readonly ILicenseParametersReader _licenseParametersReader;
 
     private TimeSyncScheduler _timeSyncScheduler;
     private ServerConnectionTracker _serverConnectionTracker;
@@ -49,7 +50,8 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         CoreEventsDistributor coreEventsDistributor, IServerReserving serverReserving,
         IBlockPolicy singleServerConnectedClientsInfoStorage,
         ServersUrlAvailabilityMonitor serversUrlAvailabilityMonitor,
-        IUserConfigHashService synchronizedSingleUserConfigHashProvider)
+        IUserConfigHashService synchronizedSingleUserConfigHashProvider,
+        ILicenseParametersReader licenseParametersReader)
     {
         _platformServicesProvider = platformServicesProvider;
         _serverProvidingService = serverProvidingService;
@@ -64,6 +66,16 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         _singleServerConnectedClientsInfoStorage = singleServerConnectedClientsInfoStorage;
         _serversUrlAvailabilityMonitor = serversUrlAvailabilityMonitor;
         _synchronizedSingleUserConfigHashProvider = synchronizedSingleUserConfigHashProvider;
+        _licenseParametersReader = licenseParametersReader;
+    }
+
+    /// <summary>
+    /// The licence in force, as the storage's config holds it for this server (the config's checks count
+    /// against it); without a licence, empty parameters, never null (which those checks would skip).
+    /// </summary>
+    private LicParams LicenceInForce
+    {
+        get { return _licenseParametersReader.LicenseParameters ?? new LicParams(); }
     }
 
     public IServerConfigProvider CreateServerConfigProvider(IServerPorts serverPorts)
@@ -324,6 +336,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
 
             serverConnection.SaveServerSettings(serverId, _serverSettings);
             serverConnection.SendServerPlatformInformation(serverId, _platformInfoProvider.PlatformInformation);
+            _serverConfigProvider.SaveLicenseParams(LicenceInForce);
             return true;
         }
         catch (ConfigStorageException ex)
@@ -359,6 +372,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         var configWriter = _myStorageService.ConfigWriter;
         configWriter.SaveServerSettings(serverId, _serverSettings);
         configWriter.SaveServerPlatformInformation(serverId, _platformInfoProvider.PlatformInformation);
+        _serverConfigProvider.SaveLicenseParams(LicenceInForce);
         // The time zone is written only after the settings and the platform data are saved, and
         // only when the zone is still empty.
         if (!IsServerTimeZoneInitialized(serverId))
@@ -373,6 +387,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         // After a refresh, the config is initialized again with the current ports before clients
         // are notified.
         _serverConfigInitializer.TryCreatStorageOnCurrentServerIfNeed(_serverSettings);
+        _serverConfigProvider.SaveLicenseParams(LicenceInForce);
         _clientNotifier.NotifyClients();
     }
 

@@ -45,18 +45,45 @@ namespace ConfigStorage.Tests
                 Assert.Equal(HttpStatusCode.BadRequest, server.Http(HttpMethod.Post, "/configure/users", body: "[{\"Login\":\"x\",\"GroupId\":\"" + Guid.NewGuid() + "\"}]").StatusCode);
                 Assert.Equal(HttpStatusCode.BadRequest, server.Http(HttpMethod.Post, "/configure/channels", body: "[{\"Name\":\"Cam\",\"ServerBindingsSettings\":{},\"ConnectionSettings\":{\"ModelId\":\"" + Guid.NewGuid() + "\"}}]").StatusCode);
                 Assert.DoesNotContain(server.StoredConfig().Users, user => user.Name == "x");
+            }
 
-                TestLicence.Parameters = new LicParams { SystemEdition = SystemEditions.Professional, IsRestConfigurationDisabled = true };
-                try
+            // A server started behind a licence without REST configuration stores that licence, which the check reads.
+            LicParams licence = TestLicence.Parameters;
+            TestLicence.Parameters = new LicParams { SystemEdition = SystemEditions.Professional, IsRestConfigurationDisabled = true };
+            try
+            {
+                using (var server = new ServerOf062())
                 {
-                    Guid serverId = server.StoredConfig().Servers.Single().Id;
-                    server.Send(new Gardalor.ClientServer.SaveServerLicenseToStorageRequest(null, ServerOf062.Admin, serverId, TestLicence.Parameters));
                     Assert.Equal(HttpStatusCode.Forbidden, server.Http(HttpMethod.Get, "/configure/servers").StatusCode);
                 }
-                finally
+            }
+            finally
+            {
+                TestLicence.Parameters = licence;
+            }
+        }
+
+        [Fact]
+        public void AConfigSavePastTheCameraCountOfTheLicenceTheServerStoredIsRefused()
+        {
+            // The channel Gate and as many more as the licence counts cameras, all on this server.
+            using (var server = new ServerOf062(config =>
+            {
+                for (int i = 0; i < TestLicence.Parameters.MaxCameras; i++)
                 {
-                    TestLicence.Parameters = new LicParams { SystemEdition = SystemEditions.Professional };
+                    var channel = new SecChannel { Id = Guid.NewGuid(), Name = "Cam" + i };
+                    config.ChannelsConfig.RootSecObject.channels.Add(channel);
+                    config.ChannelsBindings[channel.Id] = new ChannelBindings { ServerId = config.Servers.Single().Id };
                 }
+            }))
+            {
+                Guid groupId = server.StoredConfig().UserGroups.Single(group => group.Name == "Operators").Id;
+
+                HttpResponseMessage refused = server.Http(HttpMethod.Post, "/configure/users", body: "[{\"Login\":\"guard\",\"GroupId\":\"" + groupId + "\",\"NewPassword\":\"g1\"}]");
+
+                Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+                Assert.Contains("Channels count limit", refused.Content.ReadAsStringAsync().Result);
+                Assert.DoesNotContain(server.StoredConfig().Users, user => user.Name == "guard");
             }
         }
 

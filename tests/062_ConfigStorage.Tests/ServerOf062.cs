@@ -37,14 +37,14 @@ namespace ConfigStorage.Tests
             config.Users.Add(new User { Id = Guid.NewGuid(), Name = "admin", PassHash = MD5Helper.MD5HashWithCheckEmpty("pw"), Group = administrators });
             config.Users.Add(new User { Id = Guid.NewGuid(), Name = "operator", PassHash = MD5Helper.MD5HashWithCheckEmpty("op"), Group = operators });
             _server = new TestServer(new[] { typeof(ServerOf062).Assembly, typeof(ServerArchive).Assembly });
-            var server = new SecServer { Id = Guid.NewGuid(), Name = "This server", Ip = _server.Settings.Address, Port = _server.Settings.Port, LicParams = new LicParams { MaxCameras = 16 } };
+            var server = new SecServer { Id = Guid.NewGuid(), Name = "This server", Ip = _server.Settings.Address, Port = _server.Settings.Port };
             config.Servers.Add(server);
             config.ChannelsConfig.RootSecObject.channels.Add(new SecChannel { Id = ChannelId, Name = "Gate" });
             config.ChannelsBindings[ChannelId] = new ChannelBindings { ServerId = server.Id };
             configure?.Invoke(config);
             _server.StoreConfig(config);
             _server.Start();
-            // The server reports its time zone to the storage as it starts (the last change it makes there).
+            // The server reports its licence, then its time zone to the storage as it starts (the last change it makes there).
             Guid ownId = Get<Gardalor.Config.ISingleServerConfigReader>().TryGetServerId();
             var watch = Stopwatch.StartNew();
             while (StoredConfig().GetServer(ownId)?.TimeZoneId == null && watch.Elapsed < TimeSpan.FromSeconds(10))
@@ -122,10 +122,10 @@ namespace ConfigStorage.Tests
         }
     }
 
-    /// <summary>The licence parameters the tests run the server behind the licence check with.</summary>
+    /// <summary>The licence parameters the tests run the server behind the licence check with: 4 cameras.</summary>
     public class TestLicence : IService, ILicenseParametersReader
     {
-        public static LicParams Parameters = new LicParams { SystemEdition = SystemEditions.Professional };
+        public static LicParams Parameters = new LicParams { SystemEdition = SystemEditions.Professional, MaxCameras = 4 };
 
         public Gardalor.ClientServer.LicenseInformation LicenseInformation { get; } = new Gardalor.ClientServer.LicenseInformation();
 
