@@ -6,7 +6,6 @@ using FaceRecognition.Common;
 using FaceRecognition.Settings;
 using FirebirdSql.Data.FirebirdClient;
 using Gardalor;
-using Gardalor.Archiving;
 using Gardalor.Config;
 using Gardalor.DataBase;
 
@@ -47,7 +46,7 @@ namespace FaceRecognition.Server
         public FaceDatabase(string module, GeneralSettings settings)
         {
             _module = module;
-            var config = new FirebirdConfig(Path.Combine(AppDataPaths.DataFolder, FileName), settings ?? new GeneralSettings(), ServerDatabase());
+            var config = new FirebirdConfig(Path.Combine(AppDataPaths.DataFolder, FileName), settings ?? new GeneralSettings(), FirebirdDatabase.ServerAccount());
             _connectionString = new FbConnectionStringBuilder
             {
                 DataSource = config.Host,
@@ -338,14 +337,6 @@ namespace FaceRecognition.Server
         private FbConnection Open()
         {
             return FirebirdDatabase.Open(_connectionString, "FACE_PERSONS", Tables);
-        }
-
-        /// <summary>The server's own database server: the Firebird account of the archive's configuration.</summary>
-        private static DatabaseConfig ServerDatabase()
-        {
-            ArchiveFirebirdConfig firebird = ArchiveConfig.Deserialize(AppDataPaths.ArchiveConfigFileForTheSystemAndNetwork(), null)?.FirebirdConfig
-                                             ?? new ArchiveFirebirdConfig();
-            return new DatabaseConfig { Ip = firebird.Ip, Port = firebird.Port, User = firebird.User, Password = firebird.Password };
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using FirebirdSql.Data.FirebirdClient;
+using Gardalor.Archiving;
+using Gardalor.Config;
 
 namespace Gardalor.DataBase
 {
@@ -15,6 +17,14 @@ namespace Gardalor.DataBase
         private const int MissingDatabaseError = 335544344;
 
         private static readonly HashSet<string> Prepared = new HashSet<string>();
+
+        /// <summary>The server's own database server: the Firebird account of the archive's configuration.</summary>
+        public static DatabaseConfig ServerAccount()
+        {
+            ArchiveFirebirdConfig firebird = ArchiveConfig.Deserialize(AppDataPaths.ArchiveConfigFileForTheSystemAndNetwork(), null)?.FirebirdConfig
+                                             ?? new ArchiveFirebirdConfig();
+            return new DatabaseConfig { Ip = firebird.Ip, Port = firebird.Port, User = firebird.User, Password = firebird.Password };
+        }
 
         /// <summary>An open connection to the database, made with its tables (the CREATE TABLE statements) when missing.</summary>
         public static FbConnection Open(string connectionString, string mainTable, IEnumerable<string> tables)

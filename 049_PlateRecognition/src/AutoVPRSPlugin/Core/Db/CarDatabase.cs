@@ -3,7 +3,7 @@ using System.IO;
 using FirebirdSql.Data.FirebirdClient;
 using FirebirdSql.Data.Services;
 using Gardalor;
-using Gardalor.Archiving;
+using Gardalor.DataBase;
 using PlateRecognition.Common;
 
 namespace AutoVPRSPlugin.Core.Db
@@ -28,8 +28,7 @@ namespace AutoVPRSPlugin.Core.Db
                 return new FirebirdCarDatabase(ConnectionString(settings, name + ".fdb"));
             }
             Directory.CreateDirectory(Folder);
-            ArchiveFirebirdConfig server = ArchiveConfig.Deserialize(AppDataPaths.ArchiveConfigFileForTheSystemAndNetwork(), null)?.FirebirdConfig
-                                           ?? new ArchiveFirebirdConfig();
+            var server = FirebirdDatabase.ServerAccount();
             var account = new GeneralSettings { IpAddress = server.Ip, Port = server.Port, User = server.User, Password = server.Password };
             return new FirebirdCarDatabase(ConnectionString(account, Path.Combine(Folder, name + ".fdb")));
         }
