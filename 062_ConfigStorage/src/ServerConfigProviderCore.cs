@@ -69,15 +69,6 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         _licenseParametersReader = licenseParametersReader;
     }
 
-    /// <summary>
-    /// The licence in force, as the storage's config holds it for this server (the config's checks count
-    /// against it); without a licence, empty parameters, never null (which those checks would skip).
-    /// </summary>
-    private LicParams LicenceInForce
-    {
-        get { return _licenseParametersReader.LicenseParameters ?? new LicParams(); }
-    }
-
     public IServerConfigProvider CreateServerConfigProvider(IServerPorts serverPorts)
     {
         // This only logs whether the storage files exist. It does not depend on any component and
@@ -336,7 +327,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
 
             serverConnection.SaveServerSettings(serverId, _serverSettings);
             serverConnection.SendServerPlatformInformation(serverId, _platformInfoProvider.PlatformInformation);
-            _serverConfigProvider.SaveLicenseParams(LicenceInForce);
+            _serverConfigProvider.SaveLicenseParams(_licenseParametersReader.LicenseParameters);
             return true;
         }
         catch (ConfigStorageException ex)
@@ -372,7 +363,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         var configWriter = _myStorageService.ConfigWriter;
         configWriter.SaveServerSettings(serverId, _serverSettings);
         configWriter.SaveServerPlatformInformation(serverId, _platformInfoProvider.PlatformInformation);
-        _serverConfigProvider.SaveLicenseParams(LicenceInForce);
+        _serverConfigProvider.SaveLicenseParams(_licenseParametersReader.LicenseParameters);
         // The time zone is written only after the settings and the platform data are saved, and
         // only when the zone is still empty.
         if (!IsServerTimeZoneInitialized(serverId))
@@ -387,7 +378,7 @@ internal class ServerConfigProviderCore : IService, IServerConfigHolder
         // After a refresh, the config is initialized again with the current ports before clients
         // are notified.
         _serverConfigInitializer.TryCreatStorageOnCurrentServerIfNeed(_serverSettings);
-        _serverConfigProvider.SaveLicenseParams(LicenceInForce);
+        _serverConfigProvider.SaveLicenseParams(_licenseParametersReader.LicenseParameters);
         _clientNotifier.NotifyClients();
     }
 
