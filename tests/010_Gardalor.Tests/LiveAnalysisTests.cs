@@ -114,7 +114,7 @@ namespace Gardalor010.Tests
         }
 
         /// <summary>A connection of the admin, subscribed to the channel's events (as JSON of the events with their type).</summary>
-        private static WebSocketConnection Subscribed(ServerOf010 server, out BlockingCollection<JObject> events)
+        internal static WebSocketConnection Subscribed(ServerOf010 server, out BlockingCollection<JObject> events)
         {
             var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls(server.Url), ServerOf010.Admin), new ServersUrlAvailabilityMonitor());
             connection.StartAsync().Wait();

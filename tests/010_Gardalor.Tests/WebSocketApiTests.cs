@@ -57,18 +57,8 @@ namespace Gardalor010.Tests
         public void ARawSubscriberGetsTheEventsWithTheirSavedFieldsInTheOrderTheyCame()
         {
             using (var server = StartServer())
-            using (WebSocketConnection connection = Connect(ServerOf010.Admin))
+            using (WebSocketConnection connection = LiveAnalysisTests.Subscribed(server, out BlockingCollection<JObject> events))
             {
-                var messages = new BlockingCollection<CommandResponse>();
-                connection.MessageReceived += messages.Add;
-                var subscribe = new SubscribeEventsCommand
-                {
-                    RequestId = Guid.NewGuid(),
-                    CommandType = CommandType.SubscribeEventsCommand,
-                    SubscribeEventsParams = new SubscribeEventsParams { CameraId = Guid.Empty, EventFormat = EventFormat.Raw }
-                };
-                Assert.Equal(MessageCode.Ok, connection.SendCommandAsync(subscribe).Result.MessageCode);
-
                 // Paxton's live event keeps its data in private fields.
                 var paxton = (RawEvent)Activator.CreateInstance(typeof(LiveEventModel).Assembly.GetType("PaxtonPlugin.PaxtonEvent"), new LiveEventModel { UserId = 11, UserName = "Anna Berg" });
                 var distributor = server.Get<CoreEventsDistributor>();
@@ -80,13 +70,13 @@ namespace Gardalor010.Tests
 
                 Func<JObject> next = () =>
                 {
-                    CommandResponse message;
-                    Assert.True(messages.TryTake(out message, 10000));
-                    return JObject.Parse(Encoding.UTF8.GetString(message.Data));
+                    JObject received;
+                    Assert.True(events.TryTake(out received, 10000));
+                    return received;
                 };
-                JObject received = next();
-                Assert.Equal("Anna Berg", (string)received["UserName"]);
-                Assert.Equal(11, (int)received["UserId"]);
+                JObject first = next();
+                Assert.Equal("Anna Berg", (string)first["UserName"]);
+                Assert.Equal(11, (int)first["UserId"]);
                 Assert.Equal(Enumerable.Range(0, 20).Select(i => i.ToString()), Enumerable.Range(0, 20).Select(i => (string)next()["Comment"]).ToList());
             }
         }
