@@ -38,7 +38,7 @@ namespace FaceRecognition.Server
         {
             _channelId = channelId;
             _toolSet = analystToolSet;
-            _settings = pluginEnv?.pluginSettings.channelSpecificSettings as IFaceRecognitionChannelSettings ?? CompleteFaceChannelSettings.GetDefaultSettings();
+            _settings = pluginEnv.pluginSettings.channelSpecificSettings as IFaceRecognitionChannelSettings ?? CompleteFaceChannelSettings.GetDefaultSettings();
             _timeBetweenDetections = LightFaceChannelSettings.TimeBetweenDetectionsValue((_settings as LightFaceChannelSettings)?.TimeBetweenDetections
                                                                                          ?? (_settings as CompleteFaceChannelSettings)?.TimeBetweenDetections ?? FaceTimePreset.FiveSeconds);
         }
