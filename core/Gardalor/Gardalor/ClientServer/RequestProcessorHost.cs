@@ -197,6 +197,7 @@ namespace Gardalor.ClientServer
         private void ProcessRawRequest(RawRequestContext context, RawRequestProcessorRegInfoAttribute rawInfo)
         {
             AuthInfo authInfo = ReadCredentials(context.Request);
+            var processor = (HttpHandlerBase)_services.CreateInstance(rawInfo.RequestProcessorType);
             User user;
             try
             {
@@ -209,10 +210,9 @@ namespace Gardalor.ClientServer
             catch (Exception ex) when (ex is ServerNotAuthentificatedException || ex is ServerLicenseException)
             {
                 Log(ex, "Request " + context.Request.GetRequestInfo());
-                ((HttpHandlerBase)_services.CreateInstance(rawInfo.RequestProcessorType)).Refuse(context, StatusOf(ex), ex.Message);
+                processor.Refuse(context, StatusOf(ex), ex.Message);
                 return;
             }
-            var processor = (HttpHandlerBase)_services.CreateInstance(rawInfo.RequestProcessorType);
             processor.Handle(context, authInfo, user);
         }
 
