@@ -53,18 +53,17 @@ namespace MessengerBotIntegration.Tests
             }
             _server.Start();
             // The storage takes this server's config as it starts; the bot service account and the test's
-            // config are then saved to it as the configurator saves them.
-            if (botUrl != null || configure != null)
+            // config are then saved to it as the configurator saves them, and the server runs with it before the
+            // test goes on (the server's change of config renews its assistant session, which loses the answers
+            // of requests under way).
+            StoreConfig(stored =>
             {
-                StoreConfig(stored =>
+                if (botUrl != null)
                 {
-                    if (botUrl != null)
-                    {
-                        stored.BotServiceSettings = new BotServiceSettings(Account, SystemToken, new ProxySettings());
-                    }
-                    configure?.Invoke(stored);
-                });
-            }
+                    stored.BotServiceSettings = new BotServiceSettings(Account, SystemToken, new ProxySettings());
+                }
+                configure?.Invoke(stored);
+            });
         }
 
         public string Url

@@ -96,8 +96,9 @@ namespace Gardalor.Network.WebSockets
                 {
                     await _socket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, string.Empty, CancellationToken.None);
                 }
-                catch (WebSocketException)
+                catch (Exception exception) when (exception is WebSocketException || exception is OperationCanceledException)
                 {
+                    // A receive that starts after the cancellation aborts the socket, and the close then ends as cancelled.
                 }
             }
         }
