@@ -49,11 +49,15 @@ namespace MessengerBotIntegration.Tests
             }
         }
 
-        /// <summary>Asks the server to connect to the assistant (connecttosmartassistant) and waits until it sent its config anew.</summary>
-        internal static void Connect(ServerOf051 server, SmartAssistantStub assistant)
+        /// <summary>
+        /// Makes the change (if any), asks the server to connect to the assistant (connecttosmartassistant) and waits until it
+        /// sent its config anew (a change of config renews the session itself, and its push may come before the request).
+        /// </summary>
+        internal static void Connect(ServerOf051 server, SmartAssistantStub assistant, Action change = null)
         {
             int seen;
             lock (assistant.Calls) seen = assistant.Calls.Count;
+            change?.Invoke();
             using (var client = new HttpClient())
             {
                 var request = new HttpRequestMessage(HttpMethod.Get, server.Url + "/connecttosmartassistant");
@@ -180,7 +184,7 @@ namespace MessengerBotIntegration.Tests
                     Assert.Equal(500, (int)none["Code"]);
                     Assert.Contains("queue length control", (string)none["ErrorMessage"]);
 
-                    server.StoreConfig(config =>
+                    Connect(server, assistant, () => server.StoreConfig(config =>
                     {
                         var queueServer = new SecServer { Id = Guid.NewGuid(), Name = "Queues", Ip = "127.0.0.1", Port = queues.Port };
                         config.Servers.Add(queueServer);
@@ -188,8 +192,7 @@ namespace MessengerBotIntegration.Tests
                         channel.AttachedAnalysts.Add(new Guid("35FC4843-AE5F-4954-8C38-B899224ED576"));
                         config.ChannelsConfig.RootSecObject.channels.Add(channel);
                         config.ChannelsBindings[channel.Id] = new ChannelBindings { ServerId = queueServer.Id };
-                    });
-                    Connect(server, assistant);
+                    }));
                     ServerOf051.WaitFor(() => Ask(assistant, "getqueues", new { })["Code"].Value<int>() == 200, "the queue server's answer");
                 }
             }
