@@ -75,11 +75,13 @@ namespace RusGuardIntegration.Tests
         {
             _stub.AddEvent(Event(LogMsgType.Alarm, Anna, Sales, "Before the start"));
             var raised = new ConcurrentQueue<RawEvent>();
+            int calls = _stub.Calls.Count;
             EventProcessor processor = Processor(raised, new RusGuardChannelSettings
             {
                 MsgTypeFilterSettings = new MsgTypeFilterSettings { AllowAllEvents = false, AllowedLogMsgTypes = { (int)LogMsgType.Alarm } }
             });
-            await Task.Delay(1000);
+            // The streamer polls only once it has its baseline; events added before that would become it.
+            Assert.True(await WaitUntil(() => _stub.Calls.IndexOf("GetEvents", calls) >= 0));
 
             _stub.AddEvent(Event(LogMsgType.Information, Boris, Office, "Passage granted"));
             _stub.AddEvent(Event(LogMsgType.Alarm, Anna, Sales, "Door forced"));
@@ -100,9 +102,11 @@ namespace RusGuardIntegration.Tests
             var first = new ConcurrentQueue<RawEvent>();
             var second = new ConcurrentQueue<RawEvent>();
             int sessions = _stub.SessionCount;
+            int calls = _stub.Calls.Count;
             EventProcessor one = Processor(first, new RusGuardChannelSettings());
             EventProcessor two = Processor(second, new RusGuardChannelSettings());
-            await Task.Delay(1000);
+            // The streamer polls only once it has its baseline; an event added before that would become it.
+            Assert.True(await WaitUntil(() => _stub.Calls.IndexOf("GetEvents", calls) >= 0));
             _stub.AddEvent(Event(LogMsgType.Warning, Boris, Office, "Door left open"));
             Assert.True(await WaitUntil(() => first.Count == 1 && second.Count == 1));
             one.Stop();

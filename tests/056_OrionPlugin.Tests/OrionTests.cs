@@ -77,10 +77,14 @@ namespace OrionIntegration.Tests
         {
             var raised = new ConcurrentQueue<RawEvent>();
             EventProcessor processor = Start(Settings("new password"), new OrionChannelSettings(), raised);
+            Func<int> logins = () => _stub.Requests.Count(name => name == "GetLoginToken");
+            // The poller starts after the first refused sign-in (slow under load) and looks back only
+            // 5 s: the event follows the poller's own refusal, and one more refusal is awaited with it.
+            Assert.True(await WaitUntil(() => logins() >= 2));
+            int refused = logins();
             AddEvent(1, 5, 10, null, "\"Description\":\"Before sign-in\"");
-            await Task.Delay(1500);
+            Assert.True(await WaitUntil(() => logins() > refused));
             Assert.Empty(raised);
-            Assert.True(_stub.Requests.Count(name => name == "GetLoginToken") >= 2);
 
             _stub.AddUser("operator", "new password");
             Assert.True(await WaitUntil(() => raised.Count == 1), "raised " + raised.Count);
@@ -167,7 +171,7 @@ namespace OrionIntegration.Tests
 
         private static async Task<bool> WaitUntil(Func<bool> condition)
         {
-            for (int i = 0; i < 200 && !condition(); i++)
+            for (int i = 0; i < 600 && !condition(); i++)
             {
                 await Task.Delay(50);
             }
