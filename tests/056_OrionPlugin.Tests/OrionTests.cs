@@ -48,7 +48,8 @@ namespace OrionIntegration.Tests
         {
             var raised = new ConcurrentQueue<RawEvent>();
             EventProcessor processor = Start(Settings("secret"), new OrionChannelSettings { DeviceItemIds = { 10, 11 } }, raised);
-            await Task.Delay(1000);
+            // The poller counts its first window once it runs (after a sign-in that is slow under load); later events fall in its next windows.
+            Assert.True(await WaitUntil(() => _stub.Requests.Contains("GetEventsCount")));
             AddEvent(1, 5, 10, "{\"Id\":101,\"LastName\":\"Berg\",\"FirstName\":\"Anna\",\"TabNum\":\"T-7\"}", "\"PassMode\":1,\"CardNo\":\"0044\"");
             AddEvent(2, 5, 10, "{\"Id\":101,\"LastName\":\"Berg\",\"FirstName\":\"Anna\",\"TabNum\":\"T-7\"}", "\"PassMode\":1,\"IsNoRights\":true");
             AddEvent(3, 6, 11, null, "\"Description\":\"Window open\"");
