@@ -52,11 +52,13 @@ namespace Gardalor003.Tests
             XmlConfigFile.Write(config, ServerArchive.ArchiveConfigPath);
             string database = BackupPathBuilder.GenerateDatabaseFilePath(Path.Combine(server.DataFolder, "ArchiveDrive"), config.ArchiveId, ".fdb");
             MakeDatabase(config, database);
+            var file = new DatabaseFile(database);
             ArchiveDriveSource archive;
             using (server.Start())
             {
                 archive = server.Host.ServiceLocator.GetService<ServerArchive>().Archive;
-                for (int i = 0; i < 300 && !File.Exists(database + ".BKP0"); i++)
+                // nbackup writes straight to .BKP0 and drops the database's .delta only once that copy is complete.
+                for (int i = 0; i < 300 && (!file.BackupZeroExists || file.DeltaFileExists); i++)
                 {
                     Thread.Sleep(100);
                 }
@@ -65,7 +67,6 @@ namespace Gardalor003.Tests
 
             var backup = new GbakDatabaseBackup(archive, config, new ArchiveDriveService());
             File.WriteAllBytes(database, new byte[8192]);
-            var file = new DatabaseFile(database);
             Assert.True(backup.IsBackupValid(file));
             new FileRestorer(file, backup).RecoverFile(120000);
 

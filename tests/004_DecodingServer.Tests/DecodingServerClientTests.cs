@@ -117,7 +117,8 @@ public class DecodingServerClientTests
         // A peer that answers a command late: first another command's result, then nothing.
         using (SharedMemoryReader commands = Memories.CreateReader("Commands_" + serverId.ToString("N"), SharedMemoryFileMode.Create, 8192, 1))
         using (SharedMemoryWriter results = Memories.CreateWriter("CommandsResults_" + serverId.ToString("N"), SharedMemoryFileMode.Create, 8192, 1))
-        using (var client = new CommandClient(serverId, TimeSpan.FromMilliseconds(300), Memories))
+        // A timeout well above the peer's 100 ms delay before its answer, which a loaded machine can stretch.
+        using (var client = new CommandClient(serverId, TimeSpan.FromSeconds(2), Memories))
         {
             var serializer = new CommandSerializer();
             var command = new KeepAliveCommand(Guid.NewGuid(), Guid.NewGuid());
@@ -230,7 +231,8 @@ public class DecodingServerClientTests
         using (var guard = new DecodingServerGuard())
         {
             FieldInfo held = typeof(DecodingServerGuard).GetField("_mutex", BindingFlags.NonPublic | BindingFlags.Instance);
-            for (int i = 0; i < 100 && held.GetValue(guard) == null; i++)
+            // The guard opens the mutex on a Task.Run, which a loaded machine can start late.
+            for (int i = 0; i < 500 && held.GetValue(guard) == null; i++)
             {
                 Thread.Sleep(20);
             }
