@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Threading;
 using Gardalor;
 using Gardalor.ArchiveEpisodes;
 using Gardalor.Archiving;
@@ -39,8 +38,9 @@ namespace Gardalor010.Tests
             }))
             {
                 DebugParams.Instance.DebugServicesParams.ArchiveEpisodesAgentPort = agent.Port;
-                // The server's first config sync may hand it its config anew, which opens the archive service's connection anew.
-                Thread.Sleep(2000);
+                // The server's first config sync hands it its config anew, which opens the archive service's connection anew
+                // (the download under way would lose it): the request waits until the server runs with its stored config.
+                server.ChangeStoredConfig(config => { });
                 var receiverParams = new ArchiveFramesReceiverParams(Guid.Empty, ServerOf010.ChannelId, null, null, Guid.NewGuid(),
                     true, 1, false, false, false, false, SearchTypes.GeForward, false);
 

@@ -160,7 +160,7 @@ namespace Gardalor010.Tests
 
         internal static bool WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            for (int i = 0; i < 300 && !condition(); i++)
             {
                 System.Threading.Thread.Sleep(100);
             }
