@@ -79,9 +79,20 @@ namespace Server.Tests
             var reader = Host.ServiceLocator.GetService<ICommonConfigReader>();
             CommonConfig running = reader.GetCommonConfig();
             AuthInfo system = AuthInfo.CreateFromStrings(running.SuperUser, running.SuperPass);
-            CommonConfig config = (CommonConfig)Ask(new GetConfigForConfigureRequest(null, system));
-            change(config);
-            Ask(new SaveConfigRequest(null, system, config));
+            for (int attempt = 1; ; attempt++)
+            {
+                CommonConfig config = (CommonConfig)Ask(new GetConfigForConfigureRequest(null, system));
+                change(config);
+                try
+                {
+                    Ask(new SaveConfigRequest(null, system, config));
+                    break;
+                }
+                catch (Gardalor.ConfigProviding.ConfigStorageConfigurationSaveException) when (attempt < 5)
+                {
+                    // The storage changed the config since it was read (a starting server saves its own details): read it again.
+                }
+            }
             Guid saved = ((CommonConfig)Ask(new GetConfigForConfigureRequest(null, system))).RevId;
             var watch = Stopwatch.StartNew();
             while (reader.GetCommonConfig().RevId != saved && watch.Elapsed < TimeSpan.FromSeconds(20))
