@@ -118,11 +118,6 @@ namespace Server.Tests
             using (var accessControl = new DorraTroServerStub())
             {
                 accessControl.AddUser("operator", "secret");
-                accessControl.AddEvent(new JObject
-                {
-                    ["id"] = "e1", ["time_label"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["device_id"] = "d1", ["device_name"] = "Turnstile 1",
-                    ["event_name_id"] = "17", ["event_name"] = "Passage", ["fio"] = "Ivan Petrov", ["identifier"] = "0012345"
-                });
                 var server = new TestServer(new[] { typeof(TestLicence).Assembly });
                 // The processor's plug-in in its two parts and the outside systems' common plug-in it is built on.
                 CopyPlugins(server, "068_EventReceiving.dll", "038_DorraTro.dll", "072_Common.dll");
@@ -144,6 +139,12 @@ namespace Server.Tests
                 {
                     channels = (RtChannelsHandler)server.Host.ServiceLocator.Resolve<IRtChannelsProvider>();
                     BlockingCollection<Tuple<Guid, RawEvent>> events = Received(channels);
+                    // Added only now: an event raised before the test listens is lost, and the processor looks back only 5 s.
+                    accessControl.AddEvent(new JObject
+                    {
+                        ["id"] = "e1", ["time_label"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["device_id"] = "d1", ["device_name"] = "Turnstile 1",
+                        ["event_name_id"] = "17", ["event_name"] = "Passage", ["fio"] = "Ivan Petrov", ["identifier"] = "0012345"
+                    });
 
                     Tuple<Guid, RawEvent> passage = WaitFor(events, rawEvent => rawEvent.GetType().Name == "DorraTroRawEvent");
                     Assert.NotNull(passage);

@@ -52,18 +52,21 @@ namespace DorraTroEventReceiving.Tests
         [Fact]
         public async Task ServerProcessorRaisesTheEventsOfTheSelectedDevicesFromAllPages()
         {
-            for (int i = 0; i < 12; i++)
-            {
-                _stub.AddEvent(Event("e" + i, "d1", "Turnstile 1", "17"));
-            }
-
-            _stub.AddEvent(Event("x", "d2", "Door 2", "5100"));
             var channel = DorraTroChannelSettings();
             channel.EventReceivingSettings.IsObjectFilteringEnabled = true;
             channel.EventReceivingSettings.MonitoringObjects[ExternalSystemObjectTypes.Devices].Add(new MonitoringObject { Key = "d1", Name = "Turnstile 1" });
             var raised = new ConcurrentQueue<RawEvent>();
 
             EventProcessor processor = StartProcessor(Settings("secret"), channel, raised);
+            // Added after the first poll (sign-in, then the log): the pooled client polls from its creation, before
+            // the processor listens to it, and looks back only 5 s.
+            await WaitUntil(() => _stub.Requests.Count >= 2);
+            for (int i = 0; i < 12; i++)
+            {
+                _stub.AddEvent(Event("e" + i, "d1", "Turnstile 1", "17"));
+            }
+
+            _stub.AddEvent(Event("x", "d2", "Door 2", "5100"));
             await WaitUntil(() => raised.Count >= 12);
             processor.Stop();
 

@@ -39,13 +39,6 @@ namespace ZkBioSecurityIntegration.Tests
         [Fact]
         public async Task ServerProcessorRaisesTheNewTransactionsOfTheMonitoredObjectsInUtc()
         {
-            string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            for (int i = 0; i < 11; i++)
-            {
-                _stub.AddEvent(Transaction("t" + i, time, "Gate A", "Front door"));
-            }
-
-            _stub.AddEvent(Transaction("other", time, "Lobby", "Side door"));
             var channel = new ZkBioSecurityChannelSettings();
             channel.EventReceivingSettings.IsObjectFilteringEnabled = true;
             channel.EventReceivingSettings.DeviceMonitoringList.Add(new ZkBioSecurityMonitoringObject { Id = "d1", Name = "Gate A" });
@@ -55,6 +48,14 @@ namespace ZkBioSecurityIntegration.Tests
             var processor = (EventProcessor)Activator.CreateInstance(_host.EventProcessors.Single(), true);
             processor.EventSink = (rawEvent, immediately) => raised.Enqueue(rawEvent);
             processor.Start(new PluginSettings { generalSettings = JsonConvert.SerializeObject(Settings("token-1")), channelSpecificSettings = JsonConvert.SerializeObject(channel) });
+            // Added after the first poll (check, then the log): the pooled client polls from its creation, before the
+            // processor listens to it, and looks back only 5 s. Built first, so that no poll sees only some of them
+            // (the rest, of the same second, would then be skipped).
+            await WaitUntil(() => _stub.Requests.Count >= 2);
+            string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            List<JObject> transactions = Enumerable.Range(0, 11).Select(i => Transaction("t" + i, time, "Gate A", "Front door")).ToList();
+            transactions.Add(Transaction("other", time, "Lobby", "Side door"));
+            transactions.ForEach(_stub.AddEvent);
             await WaitUntil(() => raised.Count >= 11);
             await Task.Delay(300);
             processor.Stop();
