@@ -49,8 +49,8 @@ namespace ZkBioSecurityIntegration.Tests
             processor.EventSink = (rawEvent, immediately) => raised.Enqueue(rawEvent);
             processor.Start(new PluginSettings { generalSettings = JsonConvert.SerializeObject(Settings("token-1")), channelSpecificSettings = JsonConvert.SerializeObject(channel) });
             // Added after the first poll (check, then the log): the pooled client polls from its creation, before the
-            // processor listens to it, and looks back only 5 s. Built first, so that no poll sees only some of them
-            // (the rest, of the same second, would then be skipped).
+            // processor listens to it, and looks back only 5 s. Built first, so that they are added close together: a
+            // poll that saw only some of them would skip the rest, of the same second.
             await WaitUntil(() => _stub.Requests.Count >= 2);
             string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             List<JObject> transactions = Enumerable.Range(0, 11).Select(i => Transaction("t" + i, time, "Gate A", "Front door")).ToList();
