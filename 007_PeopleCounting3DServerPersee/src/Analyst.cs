@@ -74,6 +74,7 @@ namespace PeopleCounting3D.Server.Persee
             _dataProcessor.PingDataReceived += OnDataProcessorPingDataReceived;
             _dataProcessor.DepthMapReceived += OnDataProcessorDepthMapRecieved;
             _dataProcessor.HeightRecieved += OnHeightRecieved;
+            _dataProcessor.Start();
         }
 
         private void OnHeightRecieved(short i)

@@ -61,6 +61,10 @@ namespace PeopleCounting3D.Server.Persee
             _devicePassword = devicePassword;
 
             _mainTaskCancellationTokenSource = new CancellationTokenSource();
+        }
+
+        public void Start()
+        {
             Task.Factory.StartNew(() => ProcessDeviceConnection(_mainTaskCancellationTokenSource.Token), _mainTaskCancellationTokenSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default);
         }
 
