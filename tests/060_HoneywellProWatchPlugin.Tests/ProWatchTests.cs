@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Gardalor;
 using Gardalor.RealTimeFrameProviding;
@@ -38,6 +39,7 @@ namespace HoneywellProWatchPlugin.Tests
             Assert.True(await WaitUntil(() => _hub.ConnectionCount == 1));
             await Task.Delay(500);
             Assert.Equal(1, _hub.ConnectionCount);
+            Assert.True(await WaitUntil(() => Listens(one) && Listens(two)));
 
             _hub.Broadcast("EventHub", "eventReceived", JObject.Parse("{\"EventDesc\":\"Valid badge\",\"EventCode\":12,\"HardwareType\":2,\"HardwareID\":\"D-7\","
                 + "\"LogicalDevice\":{\"Description\":\"Main door\",\"Location\":\"Lobby\"},\"Badge\":{\"LastName\":\"Smith\",\"FirstName\":\"Anna\"},\"Card\":{\"CardNumber\":\"4411\",\"CardStatus\":1}}"));
@@ -64,7 +66,7 @@ namespace HoneywellProWatchPlugin.Tests
 
             EventProcessor right = Start(Settings("secret"), raised);
             Assert.True(await WaitUntil(() => _hub.ConnectionCount == 1));
-            await Task.Delay(500);
+            Assert.True(await WaitUntil(() => Listens(right)));
             _hub.Broadcast("EventHub", "eventReceived", JObject.Parse("{\"EventDesc\":\"Valid badge\"}"));
             Assert.True(await WaitUntil(() => raised.Count == 1), "raised " + raised.Count + " connections " + _hub.ConnectionCount);
             right.Stop();
@@ -77,6 +79,12 @@ namespace HoneywellProWatchPlugin.Tests
             processor.EventSink = (rawEvent, immediately) => raised.Enqueue(rawEvent);
             processor.Start(new PluginSettings { generalSettings = JsonConvert.SerializeObject(settings) });
             return processor;
+        }
+
+        /// <summary>Whether the processor has subscribed to its shared client, which it does only once the client has connected.</summary>
+        private static bool Listens(EventProcessor processor)
+        {
+            return processor.GetType().GetField("_facade", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(processor) != null;
         }
 
         private ProWatchGeneralSettings Settings(string password)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Gardalor;
 using Gardalor.RealTimeFrameProviding;
@@ -39,7 +40,8 @@ namespace PaxtonIntegration.Tests
             processor.EventSink = (rawEvent, immediately) => raised.Enqueue(rawEvent);
             processor.Start(new PluginSettings { generalSettings = Settings("secret"), channelSpecificSettings = new PaxtonChannelSettings { DoorIdList = { 1 } } });
             Assert.True(await WaitUntil(() => _stub.ConnectionCount == 1));
-            await Task.Delay(500);
+            // The processor listens only once its shared connection has subscribed (it sets its filter last).
+            Assert.True(await WaitUntil(() => processor.GetType().GetField("FilterExtension", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(processor) != null));
 
             _stub.SendLiveEvent(JObject.Parse("{\"EventType\":20,\"EventSubType\":1,\"UserId\":11,\"UserName\":\"Anna Berg\",\"DoorId\":1,\"AreaName\":\"Hall\"}"));
             _stub.SendLiveEvent(JObject.Parse("{\"EventType\":20,\"UserId\":12,\"UserName\":\"Boris Lind\",\"DoorId\":7}"));
