@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using ExternalSystemDataSync.Common;
@@ -50,6 +51,10 @@ namespace OrionIntegration.Tests
             EventProcessor processor = Start(Settings("secret"), new OrionChannelSettings { DeviceItemIds = { 10, 11 } }, raised);
             // The poller counts its first window once it runs (after a sign-in that is slow under load); later events fall in its next windows.
             Assert.True(await WaitUntil(() => _stub.Requests.Contains("GetEventsCount")));
+            // The processor adds its handler to the poller only after starting it; an event polled before is lost.
+            FieldInfo poller = processor.GetType().GetField("_poller", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True(await WaitUntil(() => poller.GetValue(processor) is object started
+                && started.GetType().GetField("EventReceived", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(started) != null));
             AddEvent(1, 5, 10, "{\"Id\":101,\"LastName\":\"Berg\",\"FirstName\":\"Anna\",\"TabNum\":\"T-7\"}", "\"PassMode\":1,\"CardNo\":\"0044\"");
             AddEvent(2, 5, 10, "{\"Id\":101,\"LastName\":\"Berg\",\"FirstName\":\"Anna\",\"TabNum\":\"T-7\"}", "\"PassMode\":1,\"IsNoRights\":true");
             AddEvent(3, 6, 11, null, "\"Description\":\"Window open\"");
