@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Stubs.DorraTro;
 using Gardalor.Analysis.TrackerNS;
+using Gardalor.Archiving;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using PerseeSensor;
@@ -75,8 +76,11 @@ namespace Server.Tests
                 using (first.Start())
                 {
                     BlockingCollection<Tuple<Guid, RawEvent>> events = Received((RtChannelsHandler)first.Host.ServiceLocator.Resolve<IRtChannelsProvider>());
-                    // Once the analyst has read the (empty) archive it saves its totals; then 2 people go in.
-                    Assert.NotNull(WaitFor(events, rawEvent => rawEvent is PeopleCountingEvent));
+                    // Once the analyst has read the (empty) archive it saves its totals (looked for in the archive: the analyst
+                    // raises that event once, 3 s after its start, maybe before the test listens); then 2 people go in.
+                    var archive = new EventsArchiveReader(Path.Combine(first.DataFolder, "EventsArchive"));
+                    Assert.True(SpinWait.SpinUntil(() => archive.FindSpecialEvents(new SpecialEventsSearchParams(null, typeof(PeopleCountingEvent).GUID,
+                        null, null, null, true, 0, 0)).Events.Length > 0, 20000));
                     sensor.Cross(2, 0);
                     Assert.NotNull(WaitFor(events, rawEvent => (rawEvent as PeopleCountingEvent)?.InCount == 2));
                 }
