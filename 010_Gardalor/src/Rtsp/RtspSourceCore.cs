@@ -47,7 +47,6 @@ internal class RtspSourceCore : IDisposable
         var source = new RealTimeFrameSource(archiveFramesReceiverFabric, channel.Id, null);
         _archiveReader = new RawFrameReader(source, startTime, DateTime.MaxValue, _cancel.Token);
         _archiveThread = new Thread(PlayArchive) { IsBackground = true, Name = "RTSP archive " + channel.Id };
-        _archiveThread.Start();
     }
 
     public event Action Closed;
@@ -92,6 +91,8 @@ internal class RtspSourceCore : IDisposable
         {
             _receivers.Add(receiver);
         }
+        // The archive plays from its first frame once its receiver is there to take it.
+        Interlocked.Exchange(ref _archiveThread, null)?.Start();
     }
 
     internal void Detach(ArchiveFrameReceiver receiver)
