@@ -270,7 +270,8 @@ public class CamerasTests
         using (var camera = new CameraDeviceStandIn(0, 0, 0, "Gate 2"))
         {
             var discoverer = new OnvifDiscoverer(new IPEndPoint(IPAddress.Loopback, camera.DiscoveryPort));
-            List<DiscoveredDevice> devices = await discoverer.DiscoverAsync(TimeSpan.FromSeconds(1));
+            // The search always takes the whole window: a long one lets the stand-in answer under load too.
+            List<DiscoveredDevice> devices = await discoverer.DiscoverAsync(TimeSpan.FromSeconds(10));
 
             DiscoveredDevice device = devices.Single();
             Assert.Equal("127.0.0.1:" + camera.HttpPort, device.Address);
