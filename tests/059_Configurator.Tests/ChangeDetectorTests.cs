@@ -46,6 +46,8 @@ public class ChangeDetectorTests
             detector.ConfigStageChanged += (stage, isChanged) => stages.Add(stage + " " + isChanged);
             detector.ConfigChangedRemotely += () => changedElsewhere++;
             detector.StartDetectorAsync(received).Wait();
+            // Stops its 3 s timer, which would check too, at moments of its own: the test checks by hand.
+            detector.Dispose();
 
             detector.Check();
             Assert.Empty(added);
@@ -61,7 +63,6 @@ public class ChangeDetectorTests
             detector.StopCheckingForActualConfig();
             int askedBefore = storageAsked;
             detector.Check();
-            detector.Dispose();
 
             Assert.Equal(added, removed);
             Assert.Equal(new[] { ConfigStages.Servers + " True", ConfigStages.Servers + " False" }, stages);
