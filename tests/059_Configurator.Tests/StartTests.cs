@@ -254,10 +254,10 @@ public class StartTests : IDisposable
         Assert.True(closed);
     }
 
-    /// <summary>The editor builds a tab on the thread pool.</summary>
+    /// <summary>The editor builds a tab on the thread pool (under load the automation tab takes seconds).</summary>
     private static async Task<ConfigEditorVm> OpenedEditor(CommonConfigEditorVm editor)
     {
-        for (int i = 0; i < 100 && editor.CurrentEditorVm == null; i++)
+        for (int i = 0; i < 600 && editor.CurrentEditorVm == null; i++)
             await Task.Delay(50);
         return editor.CurrentEditorVm;
     }
