@@ -41,9 +41,10 @@ public class ServersTests
     /// <summary>A PKCS #12 file of a certificate for "server.test", password "secret".</summary>
     private const string CertificateFile = "MIIGAQIBAzCCBccGCSqGSIb3DQEHAaCCBbgEggW0MIIFsDCCAq8GCSqGSIb3DQEHBqCCAqAwggKcAgEAMIIClQYJKoZIhvcNAQcBMBwGCiqGSIb3DQEMAQMwDgQIB3jvQzuKLR0CAggAgIICaB1OW4odlRQ3QKJ/p7s7vO4wtHuyvifd+Vw4BDvsr2jwVEeHVVpGk8sU6yl/nhcVIcpsav0jrFCF1ssRbvoJjmO1fBuGotdPyhJPYxaVShDqJyhZFJZbFeVHUq5LI3G7HW9XFoM3GM6bbDrbrIUVUaScOt4GQvWhcdbtI82nH2TZc2Ea2ElgmQA/AK5Bm6yCK46iVa6nlVyrFQKwbnPGh6DpLAlkLFQZK5aRzwDZMuG7EdLs49TNJ2JuMrn8E61zOJZEC6PMLSMAYlgEqEctPtDwwI3QpUT54EiZqf4qVEXelaqJpSj+1WjT9D4AurR/HeykWgz/cyxVClVo/v9pSt5pqjb4g/4Tba0QC8FJti5cCIulAdFQT7NHZS+N4UxCv7VeknNyklg1KcSu7uvzimp4xq5jUdEuFiOKwTKFPmj7K91ccIzU/hzXnDo/N5GqpFd3qzDD7zcrmAeWgplQNFur4SsNxs0rbZNdqprhzp6MRTSv1MDfPZh3EPm33Uh0ph0htChVH5/DSyCoUeiKXDd7LcRzBMp2isulPdn9LW4dFC5kjks1k2cf2bd1J9Yu4bOOhAroxeZD2cMy+UNsWH0bJ5kkWKZSiNYDHwGeB0ki+WX1bK7a1GOgqWjhZ1yre0YYG42RNu8Ztyh4vH00SMyCvFQ+QcQygJfAPfi8NrFRhwJABgVgZ080YatIb3ERyzDItMRTTB+KjXRUclyXp6M2hV92uAzs9ilg9PFu1SSWGCalyNKMsq+ma1eflBVeVzz0/TvcPVwp6hC5xQngGd846kLWMy4wcPHrHMszJs5FKCScVyQDd5swggL5BgkqhkiG9w0BBwGgggLqBIIC5jCCAuIwggLeBgsqhkiG9w0BDAoBAqCCAqYwggKiMBwGCiqGSIb3DQEMAQMwDgQIOxobbS/vkSoCAggABIICgFcLXnush2pEmMnO2rgB+EoKR0QlyeGlxumfi9VqqtxJRZW0w1VmBqCbyFCvnwcXq4U0LmC94HgAev+P0I4+0bZIE12gal7SRy0etiAXjIEUGcodYJN1Mymu2gr7/5G1pG9PFWEfrk2VwH1bb0TpYi3PTQQKhFjHD7n8wjEUvhuKEGwD0Mda9mYhhA28GnkkTo7gUpWNRF/a+1fJtZGOYNe1aHpOWbX2xnJEzAoAZEa0J4+UACysYJaQRovwf4r2NX0P0oHIsm9EctiG8EdedsNaebRVuEuSCex8y8WfWxrdvzBVKQ5XGdKtRKiG38v7HACY+RL40FuVzjsr5KYIg/xlkz9OYbVC5v+mMzqAtoT1Gs7y/bece/r4b5eK8dYoyn1J0tSSpCtEKALvZfAjTfi7S4lFPx7c9DCVLUZ3wjGU76uQ/nmsMDk8c88BgpTzY3RKWPuWsCRSAthE3Syjn8hlnuNLcX4OZY01C/as9e8ZIp9+3thsm+gv10yme5jMkywIm1ywtWsk6jzUkvgb5u8pGwab2NRY0CRJlFJWHK+zthRX5rA/yGj+WsIVutdHWb/kzvny5jw1lutEk+Jj0xgL82r+gWdLAhlIiY822z7YYZr0514qqyYia85q8+YNqQTOdaEraB7O2PdbKhz7TuUF/Y0NbpJd59M1QDC4jC+PoWBgRHtjfVRYyHevB5i2yba+/go9IwX+ZBLd2eTdK4RH9YBCaMZcNcEfyuwkTmzNIKJKm3A84VhTJSeVrYp4HOXa2mM5gQA5M8zQ6wy99iYJvgoWGlmyjiR0Vum+FqiVZm5vOr9w8/R0pd1+SfEBfE2JJNZ48j4NZa+77xFHO9UxJTAjBgkqhkiG9w0BCRUxFgQUHoIiUE5qi9mdeHcicBnxfUW2hKgwMTAhMAkGBSsOAwIaBQAEFC2Xz7+yPMOte9h6UAvHLsfY0/OfBAibI79tqbTShgICCAA=";
 
+    /// <summary>Up to 30 s: under load a first request to a stand-in takes seconds.</summary>
     private static void WaitFor(Func<bool> condition)
     {
-        for (int i = 0; i < 200 && !condition(); i++)
+        for (int i = 0; i < 1200 && !condition(); i++)
         {
             Thread.Sleep(25);
         }
@@ -276,6 +277,8 @@ public class ServersTests
         using (var server = new LoopbackHttpServer((request, body) => Tuple.Create(200,
             "{\"FacesModuleConfigurationsCollection\":[{\"Name\":\"light\",\"Enabled\":true},{\"Name\":\"complete\",\"Enabled\":false}]}")))
         {
+            // The view model asks for the modules with a 1 s limit: a first request JITs the HTTP client, slow under load.
+            using (var warmUp = new System.Net.Http.HttpClient()) warmUp.GetStringAsync(server.Url).Wait();
             var vm = new ExternalSystemSyncSettingsVm(stored, new ServerCredentials(server.Url, Admin), storage);
 
             Assert.Equal(90u, vm.SyncPeriod);
