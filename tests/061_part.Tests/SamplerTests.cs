@@ -15,8 +15,16 @@ namespace PlatformServices.Tests
             {
                 var watch = Stopwatch.StartNew();
                 double sink = 0;
-                while (watch.ElapsedMilliseconds < 400)
-                    sink += Math.Sqrt(watch.ElapsedTicks);
+                // Spins on every core: on a loaded machine one spinning thread can get less than the
+                // quarter of a core asked below.
+                System.Threading.Tasks.Parallel.For(0, Environment.ProcessorCount, i =>
+                {
+                    double own = 0;
+                    while (watch.ElapsedMilliseconds < 400)
+                        own += Math.Sqrt(watch.ElapsedTicks);
+                    lock (watch)
+                        sink += own;
+                });
                 ProcessUsageSnapshot busy = sampler.Sample();
                 Assert.True(busy.CpuPercent > 100.0 / Environment.ProcessorCount / 4, "cpu " + busy.CpuPercent + " " + sink);
                 Assert.InRange(busy.CpuPercent, 0.0, 100.0);
