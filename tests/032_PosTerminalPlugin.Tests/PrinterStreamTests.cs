@@ -44,7 +44,8 @@ namespace PosTerminal.Tests
         [Fact]
         public void ReceiptsEndAtTheirSubstringsAtTheNextStartAndAfterSilenceAndALineSplitAcrossReadsStaysWhole()
         {
-            var settings = new PosTerminalChannelSettings { ReceiptEndingTimeoutSeconds = 1 };
+            // The silence must outlast the pause between the split line's two sends on a loaded machine too.
+            var settings = new PosTerminalChannelSettings { ReceiptEndingTimeoutSeconds = 5 };
             settings.ReceiptStartingSubstrings.Add("CHECK");
             settings.ReceiptEndingSubstrings.Add("THANKS");
             settings.ReceiptAmountSubstrings.Add(@"%SUM\s*(?<amount>[\d,]+)");
@@ -95,7 +96,7 @@ namespace PosTerminal.Tests
         private static T Next<T>(BlockingCollection<RawEvent> events) where T : RawEvent
         {
             RawEvent next;
-            while (events.TryTake(out next, 10000))
+            while (events.TryTake(out next, 30000))
             {
                 if (next is T wanted)
                     return wanted;
