@@ -127,8 +127,10 @@ namespace Recar2.Tests
                     Thread.Sleep(50);
                 Assert.True(source.Restarts > 0);
 
-                // Stopped channels are not reconnected.
+                // Stopped channels are not reconnected. An attempt that found the channel working just
+                // before may still restart it, so the count is taken once it is done.
                 context.IsWorking = false;
+                Thread.Sleep(600);
                 var restarts = source.Restarts;
                 Thread.Sleep(600);
                 Assert.Equal(restarts, source.Restarts);
