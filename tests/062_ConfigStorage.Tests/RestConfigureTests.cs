@@ -34,6 +34,22 @@ namespace ConfigStorage.Tests
         }
 
         [Fact]
+        public void AChannelAddedThroughConfigureIsStoredBoundToItsServer()
+        {
+            using (var server = new ServerOf062())
+            {
+                Guid serverId = server.StoredConfig().Servers.Single().Id;
+
+                HttpResponseMessage created = server.Http(HttpMethod.Post, "/configure/channels", body: "[{\"Name\":\"Yard\",\"ServerBindingsSettings\":{\"OwnerServerId\":\"" + serverId + "\"}}]");
+
+                Assert.Equal(HttpStatusCode.OK, created.StatusCode);
+                Guid id = JObject.Parse(created.Content.ReadAsStringAsync().Result)["Ids"].Single().ToObject<Guid>();
+                Assert.Equal("Yard", server.StoredConfig().ChannelsConfig.GetChannel(id).Name);
+                Assert.Equal(serverId, server.StoredConfig().ChannelsBindings[id].ServerId);
+            }
+        }
+
+        [Fact]
         public void ConfigureRefusesWrongCredentialsNonAdministratorsBadRequestsAndEditionsWithoutIt()
         {
             using (var server = new ServerOf062())

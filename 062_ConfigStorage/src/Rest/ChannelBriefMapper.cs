@@ -69,6 +69,7 @@ internal class ChannelBriefMapper
             }
             channel = new SecChannel { Id = restChannel.Id };
             config.ChannelsConfig.AddChannel(config.ChannelsConfig.RootSecObject, channel);
+            config.NotifyChannelsConfigChanged();
         }
         if (restChannel.Name != null)
         {
