@@ -26,11 +26,15 @@ namespace Gardalor010.Tests
         private static readonly byte[] KeyFrame = { 0, 0, 0, 1, 0x67, 1, 2, 3, 0, 0, 0, 1, 0x65, 4, 5, 6 };
         private static readonly byte[] OtherFrame = { 0, 0, 0, 1, 0x41, 7, 8, 9 };
 
-        /// <summary>The server (behind the test's licence unless told) with the RTSP server on a free port, the channel's main stream in the format (H.264 unless told), and the frames recorded a tenth of a second apart from noon.</summary>
-        internal static ServerOf010 Start(int rtspPort, IList<byte[]> recordedFrames, VideoStreamFormats format = VideoStreamFormats.H264, bool isMjpegEnabled = false, bool licensed = true)
+        /// <summary>The server (behind the test's licence unless told) with the RTSP server on a free port, the channel's main stream in the format (H.264 unless told), the config changed as told, and the frames recorded a tenth of a second apart from noon.</summary>
+        internal static ServerOf010 Start(int rtspPort, IList<byte[]> recordedFrames, VideoStreamFormats format = VideoStreamFormats.H264, bool isMjpegEnabled = false, bool licensed = true, Action<CommonConfig> configure = null)
         {
             var server = new ServerOf010(
-                config => config.ChannelsConfig.SecChannels.Single().StreamsSettings[StreamTypes.MainStream].Parameters.StreamFormat = format,
+                config =>
+                {
+                    config.ChannelsConfig.SecChannels.Single().StreamsSettings[StreamTypes.MainStream].Parameters.StreamFormat = format;
+                    configure?.Invoke(config);
+                },
                 licensed,
                 prepareDataFolder: dataFolder =>
                 {
@@ -163,16 +167,18 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
-        public void TheArchiveIsPlayedFromTheStartTimeAndTheConnectionEndsWithIt()
+        public void TheArchiveIsPlayedFromTheStartTimeToAUserWithoutAPasswordAndTheConnectionEndsWithIt()
         {
             int port = NativeRequestsTests.FreePort();
             var frames = Enumerable.Range(0, 10).Select(i => i % 5 == 0 ? KeyFrame : OtherFrame).ToList();
-            using (Start(port, frames))
+            // A new server's "root" has no password (PassHash "").
+            using (Start(port, frames, configure: config => config.Users.Add(new User { Name = "root" })))
             using (var client = new RtspTestClient(port))
             {
                 string url = "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId + "&mode=archive&starttime=01.05.2024%2012:00:00.300&speed=2";
                 Assert.StartsWith("RTSP/1.0 401 Unauthorized", client.Send("DESCRIBE", url));
-                string describe = client.Send("DESCRIBE", url, "Authorization: Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("admin:pw")));
+                Assert.StartsWith("RTSP/1.0 401 Unauthorized", client.Send("DESCRIBE", url, "Authorization: Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("root:pw"))));
+                string describe = client.Send("DESCRIBE", url, "Authorization: Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("root:")));
                 Assert.Contains("a=range:clock=20240501T120000Z-", describe);
                 string setup = client.Send("SETUP", url + "/track1", "Transport: RTP/AVP/TCP;unicast;interleaved=0-1");
                 client.Send("PLAY", url, "Session: " + Header(setup, "Session"));

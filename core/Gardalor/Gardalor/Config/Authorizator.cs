@@ -35,10 +35,11 @@ namespace Gardalor.Config
             {
                 return null;
             }
-            // The password comes as typed (HTTP sign-in) or as its MD5 hash (the form the users keep), as the programs and the RTSP server send it.
+            // The password comes as typed (HTTP sign-in) or as its MD5 hash (the form the users keep), as the programs and the RTSP server send it;
+            // an empty password is kept as "" but may come as the MD5 hash of "" (RTSP Basic sign-in).
             return _commonConfigReader.GetCommonConfig().Users.FirstOrDefault(user =>
                 user.Name == authInfo.UserName && (user.PassHash == MD5Helper.MD5HashWithCheckEmpty(authInfo.Password)
-                                                   || !string.IsNullOrEmpty(authInfo.Password) && user.PassHash == authInfo.Password));
+                                                   || !string.IsNullOrEmpty(authInfo.Password) && (user.PassHash == string.Empty ? MD5Helper.MD5Hash(string.Empty) : user.PassHash) == authInfo.Password));
         }
 
         /// <summary>Whether the user may watch the channel live: it is in the config and its bindings don't forbid it to the user's group.</summary>
