@@ -45,6 +45,12 @@ public class OnvifServerService : IService, IStartable
     /// <summary>The address the services answer at, while they run.</summary>
     public string BaseAddress { get; private set; }
 
+    /// <summary>The channels the services offer, while they run (OnvifAuthorizator lets the ONVIF account watch them).</summary>
+    internal OnvifChannelProvider ChannelProvider { get; private set; }
+
+    /// <summary>The ONVIF account's password as the stream URIs carry it (the MD5 of OnvifServerSettings.PlainPassword), while the services run.</summary>
+    internal string PasswordHash { get; private set; }
+
     public void Start()
     {
         ServerSettings settings = _videoServerProvider.GetServerSettings();
@@ -77,6 +83,8 @@ public class OnvifServerService : IService, IStartable
             return;
         }
         BaseAddress = baseAddress;
+        PasswordHash = MD5Helper.MD5HashWithCheckEmpty(settings.OnvifServerSettings.PlainPassword);
+        ChannelProvider = channelProvider;
         ServerLog.LogInfo("The ONVIF server answers at " + baseAddress + "/onvif/");
     }
 
@@ -95,6 +103,7 @@ public class OnvifServerService : IService, IStartable
         }
         _hosts.Clear();
         BaseAddress = null;
+        ChannelProvider = null;
     }
 
     private void Open(object service, Type contract, string address)

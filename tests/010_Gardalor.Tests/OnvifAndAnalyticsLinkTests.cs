@@ -3,11 +3,14 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using Gardalor;
+using Gardalor.Archiving;
 using Gardalor.ClientServer;
+using Gardalor.ClientServer.WebSockets;
 using Gardalor.Config;
 using Gardalor.RealTimeFrameProviding;
 using Newtonsoft.Json;
@@ -24,7 +27,7 @@ namespace Gardalor010.Tests
         /// The server's channel ("Gate") with an H264 main and alternative stream and an MJPEG one, which
         /// the RTSP server doesn't distribute; the server settings run the ONVIF and RTSP servers.
         /// </summary>
-        private static ServerOf010 OnvifServer(bool onvifEnabled = true, bool rtspEnabled = true)
+        private static ServerOf010 OnvifServer(bool onvifEnabled = true, bool rtspEnabled = true, int rtspPort = 8554)
         {
             OnvifServerService.Port = TestServer.FreePort();
             return new ServerOf010(config =>
@@ -35,7 +38,7 @@ namespace Gardalor010.Tests
                 gate.StreamsSettings[StreamTypes.SecondAlternativeStream] = Stream(StreamTypes.SecondAlternativeStream, VideoStreamFormats.MJPEG, 320, 240);
             }, prepareDataFolder: folder => File.WriteAllText(Path.Combine(folder, "ServerSettings.json"), JsonConvert.SerializeObject(new ServerSettings
             {
-                RtspServerSettings = new RtspServerSettings { IsEnabled = rtspEnabled, Port = 8554 },
+                RtspServerSettings = new RtspServerSettings { IsEnabled = rtspEnabled, Port = rtspPort },
                 OnvifServerSettings = new OnvifServerSettings(onvifEnabled, "onvif-pw")
             })));
         }
@@ -113,10 +116,65 @@ namespace Gardalor010.Tests
             {
                 Assert.Throws<InvalidOperationException>(() => GetStreamUri(ServerOf010.ChannelId + "_main"));
             }
-            using (OnvifServer(onvifEnabled: false))
+            int port = NativeRequestsTests.FreePort();
+            using (OnvifServer(onvifEnabled: false, rtspPort: port))
+            using (var rtsp = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 })
             {
                 Assert.ThrowsAny<Exception>(() => Soap("media", "http://www.onvif.org/ver10/media/wsdl/GetProfiles", "<GetProfiles xmlns=\"http://www.onvif.org/ver10/media/wsdl\"/>"));
+                // Nor does the RTSP server take the ONVIF account.
+                Assert.StartsWith("RTSP/1.0 401", Rtsp(rtsp.GetStream(), 1, "DESCRIBE", "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId
+                    + "&login=onvif&password=" + MD5Helper.MD5HashWithCheckEmpty("onvif-pw") + "&streamtype=main"));
             }
+        }
+
+        [Fact]
+        public void TheStreamUriPlaysTheChannelLiveWithTheOnvifPasswordOnly()
+        {
+            int port = NativeRequestsTests.FreePort();
+            using (ServerOf010 server = OnvifServer(rtspPort: port))
+            using (var rtsp = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 })
+            {
+                string uri = GetStreamUri(ServerOf010.ChannelId + "_main").Element(Schema + "Uri").Value;
+                Stream stream = rtsp.GetStream();
+                Assert.StartsWith("RTSP/1.0 401", Rtsp(stream, 1, "DESCRIBE", uri.Replace("password=", "password=0")));
+                Assert.StartsWith("RTSP/1.0 200", Rtsp(stream, 2, "DESCRIBE", uri));
+                string setup = Rtsp(stream, 3, "SETUP", uri + "/track1", "Transport: RTP/AVP/TCP;unicast;interleaved=0-1");
+                Assert.StartsWith("RTSP/1.0 200", setup);
+                Assert.StartsWith("RTSP/1.0 200", Rtsp(stream, 4, "PLAY", uri, setup.Split('\n').First(line => line.StartsWith("Session:"))));
+
+                // A key frame sent over the web socket API, as a server sends live frames to its video-analytics server, comes as RTP.
+                using (var sender = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls(server.Url), ServerOf010.Admin), new ServersUrlAvailabilityMonitor()))
+                {
+                    sender.StartAsync().Wait();
+                    sender.SendBytesAsync(FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, DateTime.UtcNow, new byte[] { 0, 0, 0, 1, 0x65, 4, 5, 6 }), ServerOf010.ChannelId)).Wait();
+                }
+                Assert.Equal('$', stream.ReadByte());
+                Assert.Equal(0, stream.ReadByte());
+            }
+        }
+
+        /// <summary>Sends the RTSP request on the connection and answers the response, its head and body.</summary>
+        private static string Rtsp(Stream stream, int cseq, string method, string url, string header = null)
+        {
+            byte[] request = Encoding.ASCII.GetBytes(method + " " + url + " RTSP/1.0\r\nCSeq: " + cseq + "\r\n" + (header == null ? string.Empty : header + "\r\n") + "\r\n");
+            stream.Write(request, 0, request.Length);
+            Func<char> next = () =>
+            {
+                int value = stream.ReadByte();
+                Assert.True(value >= 0, "The server closed the connection");
+                return (char)value;
+            };
+            var answer = new StringBuilder();
+            while (!answer.ToString().EndsWith("\r\n\r\n"))
+            {
+                answer.Append(next());
+            }
+            string length = answer.ToString().Split('\n').FirstOrDefault(line => line.StartsWith("Content-Length:"));
+            for (int i = length == null ? 0 : int.Parse(length.Substring(15).Trim()); i > 0; i--)
+            {
+                answer.Append(next());
+            }
+            return answer.ToString();
         }
 
         [Fact]

@@ -7,7 +7,7 @@ using Gardalor.ConfigProviding;
 /// <summary>
 /// Starts the server's RTSP server (RtspSessionHost) when the server settings enable it
 /// (RtspServerSettings: port, whether MJPEG is sent too), for the channels bound to this server, and
-/// stops it with the server.
+/// stops it with the server. Its clients sign in as the config's users or as the ONVIF account (OnvifAuthorizator).
 /// </summary>
 public class RtspServerService : IService, IStartable
 {
@@ -24,11 +24,12 @@ public class RtspServerService : IService, IStartable
 
     public RtspServerService(ArchiveFramesReceiverFactory archiveFramesReceiverFactory, FrameDecodingService frameDecodingService,
         IAuthorizator authorizator, IChannelsConfigReader channelsConfigReader, IServersConfigReader serversConfigReader,
-        IServerSettingsCache serverSettingsCache, ILicenseParametersReader licenseParametersReader, ISingleServerConfigReader singleServerConfigReader)
+        IServerSettingsCache serverSettingsCache, ILicenseParametersReader licenseParametersReader, ISingleServerConfigReader singleServerConfigReader,
+        OnvifServerService onvifServerService)
     {
         _archiveFramesReceiverFactory = archiveFramesReceiverFactory;
         _frameDecodingService = frameDecodingService;
-        _authorizator = authorizator;
+        _authorizator = new OnvifAuthorizator(authorizator, onvifServerService);
         _channelsConfigReader = channelsConfigReader;
         _serversConfigReader = serversConfigReader;
         _serverSettingsCache = serverSettingsCache;
