@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
@@ -118,11 +117,11 @@ namespace Gardalor010.Tests
             }
             int port = NativeRequestsTests.FreePort();
             using (OnvifServer(onvifEnabled: false, rtspPort: port))
-            using (var rtsp = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 })
+            using (var rtsp = new RtspServerTests.RtspTestClient(port))
             {
                 Assert.ThrowsAny<Exception>(() => Soap("media", "http://www.onvif.org/ver10/media/wsdl/GetProfiles", "<GetProfiles xmlns=\"http://www.onvif.org/ver10/media/wsdl\"/>"));
                 // Nor does the RTSP server take the ONVIF account.
-                Assert.StartsWith("RTSP/1.0 401", Rtsp(rtsp.GetStream(), 1, "DESCRIBE", "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId
+                Assert.StartsWith("RTSP/1.0 401", rtsp.Send("DESCRIBE", "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId
                     + "&login=onvif&password=" + MD5Helper.MD5HashWithCheckEmpty("onvif-pw") + "&streamtype=main"));
             }
         }
@@ -132,15 +131,14 @@ namespace Gardalor010.Tests
         {
             int port = NativeRequestsTests.FreePort();
             using (ServerOf010 server = OnvifServer(rtspPort: port))
-            using (var rtsp = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 10000 })
+            using (var rtsp = new RtspServerTests.RtspTestClient(port))
             {
                 string uri = GetStreamUri(ServerOf010.ChannelId + "_main").Element(Schema + "Uri").Value;
-                Stream stream = rtsp.GetStream();
-                Assert.StartsWith("RTSP/1.0 401", Rtsp(stream, 1, "DESCRIBE", uri.Replace("password=", "password=0")));
-                Assert.StartsWith("RTSP/1.0 200", Rtsp(stream, 2, "DESCRIBE", uri));
-                string setup = Rtsp(stream, 3, "SETUP", uri + "/track1", "Transport: RTP/AVP/TCP;unicast;interleaved=0-1");
+                Assert.StartsWith("RTSP/1.0 401", rtsp.Send("DESCRIBE", uri.Replace("password=", "password=0")));
+                Assert.StartsWith("RTSP/1.0 200", rtsp.Send("DESCRIBE", uri));
+                string setup = rtsp.Send("SETUP", uri + "/track1", "Transport: RTP/AVP/TCP;unicast;interleaved=0-1");
                 Assert.StartsWith("RTSP/1.0 200", setup);
-                Assert.StartsWith("RTSP/1.0 200", Rtsp(stream, 4, "PLAY", uri, setup.Split('\n').First(line => line.StartsWith("Session:"))));
+                Assert.StartsWith("RTSP/1.0 200", rtsp.Send("PLAY", uri, "Session: " + RtspServerTests.Header(setup, "Session")));
 
                 // A key frame sent over the web socket API, as a server sends live frames to its video-analytics server, comes as RTP.
                 using (var sender = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls(server.Url), ServerOf010.Admin), new ServersUrlAvailabilityMonitor()))
@@ -148,33 +146,8 @@ namespace Gardalor010.Tests
                     sender.StartAsync().Wait();
                     sender.SendBytesAsync(FrameMessageCodec.Serialize(new RawFrameWrapper(FrameTypes.Video, DateTime.UtcNow, new byte[] { 0, 0, 0, 1, 0x65, 4, 5, 6 }), ServerOf010.ChannelId)).Wait();
                 }
-                Assert.Equal('$', stream.ReadByte());
-                Assert.Equal(0, stream.ReadByte());
+                Assert.Equal(new byte[] { 0x65, 4, 5, 6 }, rtsp.ReadPacket(0).Skip(12).ToArray());
             }
-        }
-
-        /// <summary>Sends the RTSP request on the connection and answers the response, its head and body.</summary>
-        private static string Rtsp(Stream stream, int cseq, string method, string url, string header = null)
-        {
-            byte[] request = Encoding.ASCII.GetBytes(method + " " + url + " RTSP/1.0\r\nCSeq: " + cseq + "\r\n" + (header == null ? string.Empty : header + "\r\n") + "\r\n");
-            stream.Write(request, 0, request.Length);
-            Func<char> next = () =>
-            {
-                int value = stream.ReadByte();
-                Assert.True(value >= 0, "The server closed the connection");
-                return (char)value;
-            };
-            var answer = new StringBuilder();
-            while (!answer.ToString().EndsWith("\r\n\r\n"))
-            {
-                answer.Append(next());
-            }
-            string length = answer.ToString().Split('\n').FirstOrDefault(line => line.StartsWith("Content-Length:"));
-            for (int i = length == null ? 0 : int.Parse(length.Substring(15).Trim()); i > 0; i--)
-            {
-                answer.Append(next());
-            }
-            return answer.ToString();
         }
 
         [Fact]

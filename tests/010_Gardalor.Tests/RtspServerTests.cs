@@ -227,7 +227,7 @@ namespace Gardalor010.Tests
             }
         }
 
-        private static string Header(string response, string name)
+        internal static string Header(string response, string name)
         {
             return response.Split('\n').First(line => line.StartsWith(name + ":")).Substring(name.Length + 1).Trim();
         }
@@ -261,7 +261,7 @@ namespace Gardalor010.Tests
         }
 
         /// <summary>An RTSP client over one TCP connection: requests with consecutive CSeq, and the interleaved packets that come after PLAY.</summary>
-        private sealed class RtspTestClient : IDisposable
+        internal sealed class RtspTestClient : IDisposable
         {
             private readonly TcpClient _client;
             private readonly Stream _stream;
