@@ -183,7 +183,7 @@ namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
             if (points.Count != 4)
                 return Rect.Empty;
 
-            return new Rect(points[0], new Size(points[2].X - points[0].X, points[2].Y - points[0].Y));
+            return new Rect(points[0], points[2]);
         }
 
         /// <summary>
