@@ -75,7 +75,7 @@ namespace PlateRecognition.Client.Configurator.Common
 
 			// Pixels are assumed to be 24-bit BGR, matching the bitmap format, with stride bytes
 			// per row.
-			_wBmp.WritePixels(new Int32Rect(0, 0, width, height), pixels, stride, 0);
+			_wBmp.WritePixels(new Int32Rect(0, 0, width, height), pixels, stride, offset);
 		}
 
 		#region ( Работа с другими зонами )
