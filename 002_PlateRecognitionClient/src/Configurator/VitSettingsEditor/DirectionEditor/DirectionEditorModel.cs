@@ -19,7 +19,7 @@ namespace PlateRecognition.Client.Configurator.VitSettingsEditor.DirectionEditor
             
             // Pixels are written as Bgr24 at three bytes per pixel, so a 640-wide row needs a
             // stride of at least 1920.
-            _wBmp.WritePixels(new Int32Rect(0, 0, width, height), pixels, stride, 0);
+            _wBmp.WritePixels(new Int32Rect(0, 0, width, height), pixels, stride, offset);
             return _wBmp;
         }
     }
