@@ -23,8 +23,10 @@ namespace PlateRecognition.Client.Configurator.VitSettingsEditor.DirectionEditor
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // The direction of the button that writes back becomes the bound value.
-            return (VodiMotiondir)parameter;
+            // The direction of the checked button becomes the bound value.
+            if (value is bool && (bool)value)
+                return (VodiMotiondir)parameter;
+            return Binding.DoNothing;
         }
     }
 }
