@@ -189,6 +189,20 @@ namespace PlateRecognition.Client.Tests
             Assert.Equal("Staff", _system.Groups.Single().Name);
         }
 
+        [Fact]
+        public async Task AGroupRowWithoutSoundAndLogColumnsImportsAndACarNamingItInOtherCaseGetsIt()
+        {
+            await _cache.InitializeAsync(_provider);
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { ";;;;;;;;;;;Guests;1", "A1;;Smith;John;;;;;;Lada;red;guests;;;" });
+            var importer = new CarDatabaseImporter(_cache);
+            SetFile(importer, file);
+
+            Assert.True(await importer.ImportAsync());
+
+            Assert.Equal("Guests", _system.Records.Single().Groups.Single().Name);
+        }
+
         private static void SetFile(object importerOrExporter, string file)
         {
             importerOrExporter.GetType().GetField("_fullPathFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(importerOrExporter, file);

@@ -140,9 +140,9 @@ namespace PlateRecognition.Client.ImportExport {
                     string carModel = carProperties[9];
                     string carColor = carProperties[10];
                     string carGroupText = carProperties[11];
-                    string carGroupDefaultVolitionString = carProperties[12];
-                    string carGroupEnableSoundString = carProperties.Length > 13 ? carProperties[13] : string.Empty;
-                    string carGroupLogEventsString = carProperties.Length > 14 ? carProperties[14] : string.Empty;
+                    string carGroupDefaultVolitionString = carProperties.Length > 12 ? carProperties[12] : string.Empty;
+                    string carGroupEnableSoundString = carProperties.Length > 13 ? carProperties[13] : "0";
+                    string carGroupLogEventsString = carProperties.Length > 14 ? carProperties[14] : "0";
 
                     // Group row: column 12 is the default volition, and columns 13 and 14 are
                     // integers where 0 means off and any other value means on.
@@ -168,7 +168,7 @@ namespace PlateRecognition.Client.ImportExport {
                             .ToList();
                         newGroups.AddRange(groupsToAdd);
                         allCarCatalogGroups.AddRange(groupsToAdd);
-                        List<CarGroup> groups = allCarCatalogGroups.Where(carCatalogGroup => carGroupNames.Contains(carCatalogGroup.Name)).ToList();
+                        List<CarGroup> groups = allCarCatalogGroups.Where(carCatalogGroup => carGroupNames.Any(grName => !string.IsNullOrEmpty(grName) && carCatalogGroup.Like(grName))).ToList();
 
                         // E.g. address "Main St", department "", appointment "Driver", phone "123"
                         // gives "Main St, Driver, 123". With an empty address the leading ", " is
