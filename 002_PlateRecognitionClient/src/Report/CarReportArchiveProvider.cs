@@ -131,6 +131,7 @@ namespace PlateRecognition.Client.Report
             // Extreme time reached by any truncated batch; it starts at the far end so untruncated
             // batches do not restrict the result.
             DateTime extrTime = sortByDesc ? DateTime.MinValue : DateTime.MaxValue;
+            bool hasMoreItems = false;
 
             try
             {
@@ -158,7 +159,7 @@ namespace PlateRecognition.Client.Report
                             null));
 
                     // Reused for each option; after the loop it holds only the last option's
-                    // events, which decides the end-of-items status.
+                    // events.
                     eventsList.Clear();
                     if (findResult?.Events != null)
                     {
@@ -199,6 +200,7 @@ namespace PlateRecognition.Client.Report
                     // gaps.
                     if (eventsList.Count == count)
                     {
+                        hasMoreItems = true;
                         if (sortByDesc)
                         {
                             if (partList.Last().DateTime > extrTime)
@@ -255,8 +257,8 @@ namespace PlateRecognition.Client.Report
 
             NewItemsFromArchive?.Invoke(resList);
 
-            // Fewer events than requested in the last query means the archive end is reached.
-            if (eventsList.Count < count)
+            // Fewer events than requested in every query means the archive end is reached.
+            if (!hasMoreItems)
             {
                 EndOfItems?.Invoke(StatusOfArchiveRequest.EndItems);
             }
