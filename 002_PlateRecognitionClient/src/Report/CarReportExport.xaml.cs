@@ -32,7 +32,7 @@ namespace PlateRecognition.Client.Report {
         }
 
         public static readonly DependencyProperty IsExportStartedProperty =
-            DependencyProperty.Register("IsExportStarted", typeof(bool), typeof(CarReportExport), new PropertyMetadata(null));
+            DependencyProperty.Register("IsExportStarted", typeof(bool), typeof(CarReportExport), new PropertyMetadata(false));
 
         public bool IsExportStarted {
             get { return (bool)GetValue(IsExportStartedProperty); }
@@ -66,13 +66,15 @@ namespace PlateRecognition.Client.Report {
                 if(IsExportStarted) {
                     return;
                 }
+                IsExportStarted = true;
                 // Filters are captured before the save dialog, so the export uses the settings as
                 // they were on the click.
                 var filters = await GetSearchOptions();
                 var isFileDialogResult = _reportExport.ShowFileSaveDialogSynchronously();
-                // A cancelled save dialog leaves IsExportStarted false, and the user can start
+                // A cancelled save dialog resets IsExportStarted, and the user can start
                 // again.
                 if(!isFileDialogResult) {
+                    IsExportStarted = false;
                     return;
                 }
                 IsExportStarted = true;
