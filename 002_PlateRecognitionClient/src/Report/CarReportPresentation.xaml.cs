@@ -18,10 +18,10 @@ namespace PlateRecognition.Client.Report
         public static readonly System.Windows.DependencyProperty IsLicenseErrorProperty = System.Windows.DependencyProperty.Register("IsLicenseError", typeof(bool), typeof(CarReportPresentation), new System.Windows.PropertyMetadata(false));
         public static readonly System.Windows.DependencyProperty SelectedCarIsIdetifiedProperty = System.Windows.DependencyProperty.Register("SelectedCarIsIdetified", typeof(bool?), typeof(CarReportPresentation), new System.Windows.PropertyMetadata(null));
         /// <summary>
-        /// The default is null for a bool property, which WPF rejects when the type is registered;
+        /// The default is false for this bool property;
         /// changing this registration affects the control's type initializer.
         /// </summary>
-        public static readonly System.Windows.DependencyProperty SelectedCarIsRecognizedProperty = System.Windows.DependencyProperty.Register("SelectedCarIsRecognized", typeof(bool), typeof(CarReportPresentation), new System.Windows.PropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty SelectedCarIsRecognizedProperty = System.Windows.DependencyProperty.Register("SelectedCarIsRecognized", typeof(bool), typeof(CarReportPresentation), new System.Windows.PropertyMetadata(false));
         public static readonly System.Windows.DependencyProperty SelectedItemNotNullProperty = System.Windows.DependencyProperty.Register("SelectedItemNotNull", typeof(bool), typeof(CarReportPresentation), new System.Windows.PropertyMetadata(false));
         public static readonly System.Windows.DependencyProperty StartExportCommandProperty = System.Windows.DependencyProperty.Register("StartExportCommand", typeof(ICommand), typeof(CarReportPresentation), new System.Windows.PropertyMetadata(null));
         public static readonly System.Windows.DependencyProperty EditCarDatabaseCommandProperty = System.Windows.DependencyProperty.Register("EditCarDatabaseCommand", typeof(ICommand), typeof(CarReportPresentation), new System.Windows.PropertyMetadata(null));
@@ -136,11 +136,13 @@ namespace PlateRecognition.Client.Report
         }
 
         /// <summary>
-        /// Requires _selectedItem to be non-null; ShowPreviewCommand can call it with no selection.
+        /// Does nothing when _selectedItem is null; ShowPreviewCommand can call it with no selection.
         /// </summary>
         private void ShowPreviewFullScreen()
         {
             var recordVm = this._selectedItem;
+            if (recordVm == null)
+                return;
             _archiveVideoViewer.Visibility = System.Windows.Visibility.Visible;
             _archiveVideoViewer.SwitchToChannel(recordVm.ChannelId, recordVm.DateTime);
             _archiveVideoViewer.VisualizeEventAfterFrameCame(PluginDefinition.PlateEventId, recordVm.DateTime);
