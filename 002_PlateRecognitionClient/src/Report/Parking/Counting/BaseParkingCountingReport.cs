@@ -107,8 +107,9 @@ namespace PlateRecognition.Client.Report.Parking.Counting
             // runs.
             _reportSettingsVm.IsReportCreated = false; 
             // The lambda is async, so the Task started here completes at the first await inside
-            // ApplyFilter, not when the report is done; errors are only logged inside the lambda.
-            _applyFilter = new Task(async () =>
+            // ApplyFilter, not when the report is done; the inner task is waited on below, and
+            // errors are logged inside the lambda and passed on to the caller.
+            _applyFilter = new Task<Task>(async () =>
             {
                 try
                 {
@@ -118,9 +119,11 @@ namespace PlateRecognition.Client.Report.Parking.Counting
                 catch (Exception e)
                 {
                     PlateRecognitionCommon.Logger?.LogException(e, "732F085E-5B37-4273-9C01-CBA946AF9B06, An error occurred while generating ParkingCountingReport");
+                    throw;
                 }
             }, TaskCreationOptions.LongRunning);
             _applyFilter.Start();
+            ((Task<Task>)_applyFilter).Unwrap().GetAwaiter().GetResult();
         }
 
         private void CreateSettingsReport()
