@@ -307,8 +307,11 @@ public abstract class ArchiveFileBase
             finally
             {
                 // The stream is put back at the append point so later record writes are
-                // unaffected. This runs even when opening failed.
-                writeStream.Position = Header.FilePosition;
+                // unaffected, whenever a usable stream remains.
+                if (writeStream != null && writeStream.CanSeek)
+                {
+                    writeStream.Position = Header.FilePosition;
+                }
             }
         }
     }

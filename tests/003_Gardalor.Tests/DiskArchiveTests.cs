@@ -105,6 +105,16 @@ namespace Gardalor003.Tests
         }
 
         [Fact]
+        public void WritePrefixReturnsFalseWhenTheFileCannotBeOpened()
+        {
+            string blocker = Path.GetTempFileName();
+            Guid id = Guid.NewGuid();
+            var file = new FileArchive(id, id.ToString("N"), blocker, 1 << 20, false) { Header = new ArchiveFileHeader(id, Guid.NewGuid()) { FilePosition = 1 << 20 } };
+
+            Assert.False(file.WritePrefix());
+        }
+
+        [Fact]
         public void ADriveWhoseIdAnotherDriveAlreadyHasIsADuplicateAndADriveWithoutItsFileIsReported()
         {
             string folder = Path.Combine(Path.GetTempPath(), "archive-drives-" + Guid.NewGuid().ToString("N"));
