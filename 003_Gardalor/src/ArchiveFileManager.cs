@@ -143,10 +143,9 @@ public class ArchiveFileManager
             {
                 if (a_fileHeader == null)
                 {
-                    // The existing file fails only when its header verifies, Validate returns
-                    // false and the lock also fails. The file is closed afterwards in every case.
-                    if ((oArchiveFindFileData.VerifyFileHeader()) && (!oArchiveFindFileData.Validate()) &&
-                            (!oArchiveFindFileData.TryLock(true)))
+                    // The existing file fails when its header does not verify or Validate returns
+                    // false. The file is closed afterwards in every case.
+                    if ((!oArchiveFindFileData.VerifyFileHeader()) || (!oArchiveFindFileData.Validate()))
                     {
                         writeResult = false;
                     }
