@@ -10,8 +10,8 @@ internal static class ArchiveFileNames
     internal const string CopyHeaderFileName = "copy." + HeaderFileName;
     internal const string DatabaseFileName = "db3";
     /// <summary>
-    /// The value is "db3 - journal", with spaces around the dash.
+    /// The value is "db3-journal", with no spaces around the dash.
     /// </summary>
-    internal const string JournalFileName = DatabaseFileName + " - journal";
+    internal const string JournalFileName = DatabaseFileName + "-journal";
     internal const string ReplicationFolderName = "replication";
 }
