@@ -773,8 +773,11 @@ public class ArchiveHelper
 			// successfully.
 			if (outNewLogicDriveConfig is not null)
 			{
-				FileHelper.DeleteFile(logicDriveIdFileName);
 				outNewLogicDriveConfig.Serialize();
+				if (FileHelper.FileExists2(logicConfName))
+				{
+					FileHelper.DeleteFile(logicDriveIdFileName);
+				}
 			}
 		}
 	}
