@@ -67,8 +67,8 @@ internal class BackupManager
     _stopWorking = false;
     try
     {
-      // A second Start while the thread is alive does nothing. A finished thread cannot be
-      // restarted, and Resume throws for it; that is caught and rethrown as DatabaseException.
+      // A second Start while the thread is alive does nothing. A finished thread is replaced
+      // by a new one.
       if (_workThread == null)
       {
         _workThread = new Thread(WorkProcedure) { Name = "DbBackup", IsBackground = true };
@@ -77,7 +77,8 @@ internal class BackupManager
       else
       if (!_workThread.IsAlive)
       {
-        _workThread.Resume();
+        _workThread = new Thread(WorkProcedure) { Name = "DbBackup", IsBackground = true };
+        _workThread.Start();
       }
 
     }
@@ -186,10 +187,13 @@ internal class BackupManager
     }
     catch (NBackupException e)
     {
-      // Only WinApi errors are reported; every other nbackup error is silently dropped and that
+      // Only WinApi errors raise an event; every other nbackup error is logged and that
       // file is retried on the next cycle.
       if (e.ErrorType != Gardalor.Archiving.DatabaseBackup.BackupErrorType.WinApiError)
+      {
+        _logger.LogException(e, "Failed to perform backup on file: " + sql);
         return;
+      }
       _logger.LogException(e, "There was an error related to WinApi in the nbackup program. See TECH-5560. Stopping backup manager.");
       OnWinApiFailed();
     }

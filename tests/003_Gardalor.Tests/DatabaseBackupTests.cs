@@ -77,5 +77,20 @@ namespace Gardalor003.Tests
             }
             Assert.False(File.Exists(database + ".RST"));
         }
+
+        [Fact]
+        public void TheBackupManagerStartsAgainAfterItsWorkerStopped()
+        {
+            ArchiveConfig config = Config();
+            var archive = new ArchiveDriveSource(config);
+            var manager = new BackupManager(new GbakDatabaseBackup(archive, config, new ArchiveDriveService()), archive);
+            manager.Start();
+            manager.RequestStop();
+            Thread.Sleep(6000);
+
+            manager.Start();
+
+            Assert.True(manager.StopAndJoin(10000));
+        }
     }
 }
