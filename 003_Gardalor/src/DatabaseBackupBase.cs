@@ -154,8 +154,8 @@ internal abstract class DatabaseBackupBase : IDatabaseBackupService
             }
         }
 
-        // Opens the work file through the server, so this can throw for delta or server errors.
-        bool isWorkFileWorking = CanBackup(dbFile);
+        // Opens the work file through the server when it exists, so this can throw for delta or server errors.
+        bool isWorkFileWorking = workFileExists && CanBackup(dbFile);
         if (workFileExists && isWorkFileWorking)
         {
             return false;

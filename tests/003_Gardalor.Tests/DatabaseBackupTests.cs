@@ -92,5 +92,18 @@ namespace Gardalor003.Tests
 
             Assert.True(manager.StopAndJoin(10000));
         }
+
+        [Fact]
+        public void ADatabaseWhoseWorkFileIsGoneButWhoseBackupIsThereNeedsARestore()
+        {
+            ArchiveConfig config = Config();
+            string database = Path.Combine(Path.GetTempPath(), "db-" + Guid.NewGuid().ToString("N"), "archive.fdb");
+            Directory.CreateDirectory(Path.GetDirectoryName(database));
+            File.WriteAllBytes(database + ".BKP0", new byte[8192]);
+
+            var backup = new GbakDatabaseBackup(new ArchiveDriveSource(config), config, new ArchiveDriveService());
+
+            Assert.True(backup.IsBackupValid(new DatabaseFile(database)));
+        }
     }
 }
