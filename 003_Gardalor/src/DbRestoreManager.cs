@@ -31,6 +31,7 @@ class DbRestoreManager
     // The budget is split evenly: 60000 ms across 4 files gives 15000 ms each. Unused time is not
     // carried over to the next file.
     var iterationTimeout = (timeout / dbFileExtensions.Count);
+    var allRestored = true;
 
     foreach (var filename in dbFileExtensions)
     {
@@ -56,11 +57,12 @@ class DbRestoreManager
       catch (Exception ex)
       {
         _logger.LogException(ex, "An error occurred when recovering files with extension " + filename);
+        allRestored = false;
       }
     }
 
     _logger.LogInfo("Restoring database files completed");
-    return true;
+    return allRestored;
   }
 
   private bool RestartFbService()
