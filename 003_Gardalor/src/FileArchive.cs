@@ -84,9 +84,16 @@ public class FileArchive: ArchiveFileBase
 						{
 							byte[] trimmed = new byte[data.Length - 100];
 							Array.Copy (data, 100, trimmed, 0, trimmed.Length);
-							using (MemoryStream trimmedStream = new MemoryStream (trimmed))
+							try
 							{
-								header = Serializer.Deserialize<Gardalor.Archiving.ArchiveFileHeader> (trimmedStream);
+								using (MemoryStream trimmedStream = new MemoryStream (trimmed))
+								{
+									header = Serializer.Deserialize<Gardalor.Archiving.ArchiveFileHeader> (trimmedStream);
+								}
+							}
+							catch (Exception)
+							{
+								header = null;
 							}
 						}
 					}
@@ -215,7 +222,7 @@ public class FileArchive: ArchiveFileBase
                     }
                     if (writeStream != null)
                     {
-                        writeStream.Position = writeStream.Length - 1L;
+                        writeStream.Position = writeStream.Length;
                         Header.FilePosition = writeStream.Position;
                     }
                     return true;

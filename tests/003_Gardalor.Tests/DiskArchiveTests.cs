@@ -115,6 +115,21 @@ namespace Gardalor003.Tests
         }
 
         [Fact]
+        public void CanWriteKeepsTheAppendPointAtTheEndOfTheStoredData()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "archive-file-" + Guid.NewGuid().ToString("N"));
+            Guid id = Guid.NewGuid();
+            var file = new FileArchive(id, id.ToString("N"), folder, 1 << 20, false) { Header = new ArchiveFileHeader(id, Guid.NewGuid()) { FilePosition = 1 << 20 } };
+            Assert.True(file.WritePrefix());
+
+            Assert.True(file.CanWrite());
+
+            Assert.Equal(1 << 20, file.Header.FilePosition);
+            file.TryCloseStreams(true);
+            file.TryCloseFile(true);
+        }
+
+        [Fact]
         public void ADriveWhoseIdAnotherDriveAlreadyHasIsADuplicateAndADriveWithoutItsFileIsReported()
         {
             string folder = Path.Combine(Path.GetTempPath(), "archive-drives-" + Guid.NewGuid().ToString("N"));
