@@ -31,7 +31,7 @@ namespace Gardalor.NewArchive
         /// Journal that goes with the database file; backups and restores must treat both files
         /// together.
         /// </summary>
-        internal const string JournalFileName = "db3 - journal";
+        internal const string JournalFileName = "db3-journal";
 
         /// <summary>
         /// Folder holding replicated data.
