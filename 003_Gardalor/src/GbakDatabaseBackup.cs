@@ -31,9 +31,9 @@ internal class GbakDatabaseBackup : DatabaseBackupBase
 
         try
         {
-            // Compares a backup count with a constant named in gigabytes; over the limit, the
+            // Compares the work file size with the limit in gigabytes; over the limit, the
             // backup is written to a temp file and moved rather than copied.
-            if (dbFile.CountBackups() > MaxFilesizeToCopyGbytes)
+            if (new FileInfo(dbFile.WorkFile).Length > MaxFilesizeToCopyGbytes * 1024L * 1024L * 1024L)
             {
                 BackupFileWithMove(dbFile, timeoutMs);
             }
@@ -314,17 +314,19 @@ internal class GbakDatabaseBackup : DatabaseBackupBase
                 CreateNoWindow = true
             };
             process.Start();
+            var stdOut = process.StandardOutput.ReadToEndAsync();
+            var stdErr = process.StandardError.ReadToEndAsync();
 
             WaitFoProcess(process, timeoutMs);
 
             if (process.ExitCode != 0)
             {
-                // Output is read only after exit, so a tool that fills its redirected output pipe
-                // can block before exiting.
+                // Output is read while the process runs, so the redirected pipes are drained
+                // before exit.
                 throw new NBackupException(
                     $"Process exited with error. ExitCode:{process.ExitCode}",
-                    process.StandardOutput.ReadToEnd(),
-                    process.StandardError.ReadToEnd());
+                    stdOut.Result,
+                    stdErr.Result);
             }
         }
     }
