@@ -90,7 +90,7 @@ public class IppJpegDecoder : VideoDecoder
                             else
                             {
                                 image = pixels;
-                                if (image != null && flag[0] == 0)
+                                if (image != null && flag[0] == 0 && channels == 3)
                                 {
                                     DecoderLogs.GetLogger("ErrorDecoder").LogDebug("Old flag.JPEG 6.1 is not correctly projected");
                                     int scaledStride = IntegerMath.GetStride(alignedWidth, 24);
