@@ -19,6 +19,9 @@ namespace PeopleCounting3D.Server.Persee
 
         private readonly byte[] _readBuffer;
         private readonly byte[] _keepAliveBuffer;
+        private readonly char[] _readCharBuffer = new char[Encoding.UTF8.GetMaxCharCount(SocketBufferSize)];
+        private readonly Decoder _readDecoder = Encoding.UTF8.GetDecoder();
+        private readonly StringBuilder _pendingIncomingData = new StringBuilder();
 
         private readonly OutputDataConverter _outputDataConverter;
         private readonly InputDataParser _inputDataReader;
@@ -102,7 +105,14 @@ namespace PeopleCounting3D.Server.Persee
                     var outgoingMessagesTask = SendAllOutgoingMessages(cancellationToken);
 
                     int readCount = _stream.Read(_readBuffer, 0, _readBuffer.Length);
-                    string str = Encoding.UTF8.GetString(_readBuffer, 0, readCount);
+                    int charCount = _readDecoder.GetChars(_readBuffer, 0, readCount, _readCharBuffer, 0);
+                    _pendingIncomingData.Append(_readCharBuffer, 0, charCount);
+                    string received = _pendingIncomingData.ToString();
+                    // Messages start with '!': the last one is whole once the next begins, or when it ends
+                    // in '#' and nothing more is waiting.
+                    int lastDelimiterIndex = received.EndsWith("#") && !_stream.DataAvailable ? received.Length - 1 : received.LastIndexOf('!');
+                    string str = received.Substring(0, lastDelimiterIndex + 1);
+                    _pendingIncomingData.Remove(0, lastDelimiterIndex + 1);
                     ParseAllIncomingMessages(str);
 
                     await outgoingMessagesTask;
@@ -131,9 +141,17 @@ namespace PeopleCounting3D.Server.Persee
 
         private async Task SendAllOutgoingMessages(CancellationToken cancellationToken)
         {
-            while (_outgoingMessagesQueue.Count > 0)
+            while (true)
             {
-                string message = _outgoingMessagesQueue.Dequeue();
+                string message;
+                lock (_outgoingMessagesQueue)
+                {
+                    if (_outgoingMessagesQueue.Count == 0)
+                    {
+                        break;
+                    }
+                    message = _outgoingMessagesQueue.Dequeue();
+                }
                 byte[] messageBytes = Encoding.UTF8.GetBytes(message);
                 await _stream.WriteAsync(messageBytes, 0, messageBytes.Length, cancellationToken);
             }
@@ -215,7 +233,7 @@ namespace PeopleCounting3D.Server.Persee
             {
                 PeopleCounting3DCommon.Logger?.LogInfo($"PC3D: logged in with {_deviceIp}");
                 var messageString = _outputDataConverter.GetSettingsMessageString(_settings);
-                _outgoingMessagesQueue.Enqueue(messageString);
+                lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(messageString);
             }
             else
             {
@@ -261,6 +279,8 @@ namespace PeopleCounting3D.Server.Persee
                 _client = new TcpClient { ReceiveTimeout = ConnectionTimeoutMs };
                 _client.Connect(_deviceIp, ConnectionPort);
                 _stream = _client.GetStream();
+                _pendingIncomingData.Clear();
+                _readDecoder.Reset();
 
                 EnqueueAuthorizationMessage();
 
@@ -300,13 +320,13 @@ namespace PeopleCounting3D.Server.Persee
         private void EnqueueEnableVisualsCommand()
         {
             string message = _outputDataConverter.GetEnableVisualsMessageString(_visualsEnabled);
-            _outgoingMessagesQueue.Enqueue(message);
+            lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(message);
         }
 
         private void EnqueueAuthorizationMessage()
         {
             string message = _outputDataConverter.GetHandshakeMessageString(_devicePassword);
-            _outgoingMessagesQueue.Enqueue(message);
+            lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(message);
         }
 
         private void EnqueueSendDepthMapMessage(bool enable)
@@ -314,10 +334,10 @@ namespace PeopleCounting3D.Server.Persee
             if (enable)
             {
                 string heightMessage = _outputDataConverter.GetRequestHeightString();
-                _outgoingMessagesQueue.Enqueue(heightMessage);
+                lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(heightMessage);
             }
             string message = _outputDataConverter.GetSendDepthMapMessageString(enable);
-            _outgoingMessagesQueue.Enqueue(message);
+            lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(message);
         }
 
         private void RaiseConnectionEstablishedEvent()

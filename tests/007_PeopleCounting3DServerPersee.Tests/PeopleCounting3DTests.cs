@@ -5,7 +5,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Gardalor;
@@ -120,6 +122,41 @@ namespace PeopleCounting3D.Tests
                         sensor.Kill();
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void ACountersMessageSplitOverTwoReadsIsStillCounted()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 12345);
+            listener.Start();
+            try
+            {
+                Type type = Assembly.Load("007_PeopleCounting3DServerPersee").GetType("PeopleCounting3D.Server.Persee.DeviceDataProcessor");
+                var counts = new BlockingCollection<CountingResult>();
+                using (var processor = (IDisposable)Activator.CreateInstance(type, "127.0.0.1", ChannelSpecificSettings.GetDefaultSettings(), ""))
+                {
+                    type.GetEvent("CountersUpdated").AddEventHandler(processor, new Action<CountingResult>(counts.Add));
+                    type.GetMethod("Start").Invoke(processor, null);
+                    using (TcpClient device = listener.AcceptTcpClient())
+                    {
+                        NetworkStream stream = device.GetStream();
+                        stream.Read(new byte[1024], 0, 1024);
+                        foreach (string part in new[] { "!a#+#", "!c#1", "2#5#" })
+                        {
+                            byte[] bytes = Encoding.UTF8.GetBytes(part);
+                            stream.Write(bytes, 0, bytes.Length);
+                            Thread.Sleep(300);
+                        }
+
+                        Assert.True(counts.TryTake(out CountingResult result, 5000));
+                        Assert.Equal(new CountingResult(12, 5), result);
+                    }
+                }
+            }
+            finally
+            {
+                listener.Stop();
             }
         }
 
