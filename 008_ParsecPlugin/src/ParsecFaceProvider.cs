@@ -91,8 +91,8 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
         IEnumerable<ExternalPersonDescription> result;
         try
         {
-            // offset and portionSize are never applied, so every call returns the whole filtered
-            // list, not one portion.
+            // offset and portionSize are applied to the filtered list, so each call returns one
+            // portion.
             List<BaseObject> list = (await _connection.IntegrationService.GetOrgUnitsHierarhyWithPersonsAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX)).Body.GetOrgUnitsHierarhyWithPersonsResult.ToList().FindAll((BaseObject x) => x is Person);
             List<Person> persons = new List<Person>();
             foreach (Person person in list.ConvertAll((BaseObject x) => x as Person))
@@ -106,7 +106,7 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
             // An empty result is returned as an empty list, never null.
             if (persons.Any())
             {
-                result = persons.ConvertAll(ToPersonDescription);
+                result = persons.Skip(offset).Take(portionSize).ToList().ConvertAll(ToPersonDescription);
             }
             else
             {
@@ -179,9 +179,9 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
     {
         try
         {
-            // offset and portionSize are ignored here too, and every org unit is returned on each
-            // call.
-            return (await _connection.IntegrationService.GetOrgUnitsHierarhyAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX)).Body.GetOrgUnitsHierarhyResult.ToList().ConvertAll(ToGroupDescription);
+            // offset and portionSize are applied here too, so each call returns one portion of the
+            // org units.
+            return (await _connection.IntegrationService.GetOrgUnitsHierarhyAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX)).Body.GetOrgUnitsHierarhyResult.Skip(offset).Take(portionSize).ToList().ConvertAll(ToGroupDescription);
         }
         catch (Exception ex)
         {
