@@ -85,9 +85,6 @@ internal class AnalyticsCameraChannelUpdate : ConfigOperation
     //Метод выполняет конвертирование AnalyticsCameraInfo в SecChannel
     private SecChannel ConvertToSecChannel(AnalyticsCameraInfo cameraInfo)
     {
-        // StreamSettings is read here before the null check below, so a camera without stream
-        // settings throws at this line.
-        StreamTypes streamType = cameraInfo.StreamSettings.StreamType;
         SecChannel convertedCamera = new SecChannel()
         {
             DevTypeId = Guid.Parse(CAMERA_DEV_TYPE_GUID),
@@ -96,7 +93,6 @@ internal class AnalyticsCameraChannelUpdate : ConfigOperation
             Login = AuthInfo.GetDefault().UserName,
             Name = "VideoAnalyticsServerCamera",
             AnalyzeTemp = cameraInfo.AnalyzeTemp,
-            AnalyseStreamType = streamType,
 
             UseAnalysts = true,
             ArchiveEnabled = false,
@@ -108,6 +104,8 @@ internal class AnalyticsCameraChannelUpdate : ConfigOperation
         //Установка видеопотока для детектора и анализа
         if (cameraInfo.StreamSettings != null)
         {
+            StreamTypes streamType = cameraInfo.StreamSettings.StreamType;
+            convertedCamera.AnalyseStreamType = streamType;
             CameraStreamSettings streamSettings = new CameraStreamSettings(streamType)
             {
                 IsEnabled = true,

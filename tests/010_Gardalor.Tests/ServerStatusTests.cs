@@ -176,6 +176,16 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void AnAnalyticsServerCameraWithoutStreamSettingsIsStillTakenIntoTheConfig()
+        {
+            var config = new CommonConfig();
+            config.UserGroups.Add(new UserGroup());
+            var camera = new AnalyticsCameraInfo { CameraId = Guid.NewGuid(), AnalyzeTemp = 5, AttachedAnalystsForEditing = new List<Guid>() };
+            new AnalyticsCameraChannelUpdate(camera, Guid.NewGuid()).ApplyOperationOnConfig(config);
+            Assert.Equal(5, config.ChannelsConfig.SecChannels.Single(channel => channel.Id == camera.CameraId).AnalyzeTemp);
+        }
+
+        [Fact]
         public void TheStorageServerCountsAUsersClientsOnEveryServerAgainstTheGroupsLimit()
         {
             using (var server = new ServerOf010(config =>
