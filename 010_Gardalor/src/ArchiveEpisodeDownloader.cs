@@ -110,6 +110,8 @@ public class ArchiveEpisodeDownloader : IArchiveDownloadTracker
 			if (dequeuedItem is EndOfArchiveFrame)
 			{
 				_completionSource.TrySetResult(ArchiveEpisodeDownloadStatus.EndOfFragment);
+				_archiveAgentClient.MessageReceived -= OnArchiveEpisodeDownloadServerMessageReceived;
+				_archiveAgentClient.FrameReceived -= OnFrameReceived;
 			}
 
 			return DownloadStatus;
@@ -177,6 +179,8 @@ public class ArchiveEpisodeDownloader : IArchiveDownloadTracker
 		else
 		{
 			_completionSource.TrySetResult(archiveEpisodeDownloadResponseParams.ArchiveEpisodeDownloadStatus);
+			_archiveAgentClient.MessageReceived -= OnArchiveEpisodeDownloadServerMessageReceived;
+			_archiveAgentClient.FrameReceived -= OnFrameReceived;
 
 			if (!_cancellationTokenSource.IsCancellationRequested)
 			{
@@ -204,6 +208,12 @@ public class ArchiveEpisodeDownloader : IArchiveDownloadTracker
 				exception,
 				"Error sending a command about the start of the episode load through the archive agent" +
 				$"(download ID = {_downloadId}, episode ID = {_archiveEpisodeId}");
+			_completionSource.TrySetResult(ArchiveEpisodeDownloadStatus.UnknownError);
+
+			if (!_cancellationTokenSource.IsCancellationRequested)
+			{
+				_cancellationTokenSource.Cancel();
+			}
 		}
 	}
 

@@ -53,6 +53,19 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void AnEpisodeDownloadWhoseStartCannotBeSentEndsWithAnError()
+        {
+            using (var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls("http://127.0.0.1:1"), ServerOf010.Admin), new ServersUrlAvailabilityMonitor()))
+            {
+                var downloader = new ArchiveEpisodeDownloader(connection, 42, null, 0);
+                downloader.StartAsync(System.Threading.CancellationToken.None).Wait();
+                var status = downloader.GetDownloadStatusAsync();
+                Assert.True(status.Wait(5000));
+                Assert.Equal(ArchiveEpisodeDownloadStatus.UnknownError, status.Result);
+            }
+        }
+
+        [Fact]
         public void InstallUpdateUnpacksThePackageStartsTheUpdaterAndEndsTheServer()
         {
             string marker = "update-marker-" + Guid.NewGuid().ToString("N") + ".txt";
