@@ -124,6 +124,10 @@ public class ArchiveEpisodeUploader : IDisposable
             _logger.LogException(e, "Error while maintaining an episode.");
             _uploadCompletion.TrySetResult(ArchiveEpisodeUploadStatus.Error);
         }
+        finally
+        {
+            _resendTimer.Stop();
+        }
     }
 
     private async Task SendUploadCommandAsync(ArchiveEpisodeUploadMessageCode messageCode)
