@@ -176,9 +176,9 @@ class ClientConnectionRegistry : IService, IClientConnectionRegistry
         var ipAddress = AddressFormatter.FormatAddress(clientData.ClientIpAddress, clientData.ClientPort);
         var clientType = clientData.Type;
 
-        // Every entry is rebuilt with the new address and type; DisplayName is not carried over to
+        // Every entry is rebuilt with the new address and type; DisplayName is carried over to
         // the rebuilt entries.
-        var connectionsWithUpdatedClientData = connections.Select(c => new RemoteConnectionInfo(ipAddress, clientId, c.UserName, clientType)).ToList();
+        var connectionsWithUpdatedClientData = connections.Select(c => new RemoteConnectionInfo(ipAddress, clientId, c.UserName, clientType) { DisplayName = c.DisplayName }).ToList();
 
         _connectionsBeforeCloudRecconecting[clientId] = connectionsWithUpdatedClientData;
     }
