@@ -124,8 +124,11 @@ internal class ClientSessionsStorage : IRemoteClientControl
     {
         lock (_lockObject)
         {
-            // Only adds; entries for this server absent from clients are kept. Reentering the lock
+            // Replaces the entries for this server with clients. Reentering the lock
             // from the same thread is allowed by Monitor.
+            foreach (var serverConnections in _userNameToClientToServersMap.Values)
+                serverConnections.Remove(serverId);
+
             foreach (var client in clients)
                 TryAddClientConnection(client.UserName, client.ClientId, serverId);
         }
