@@ -157,10 +157,16 @@ internal class ConfigSyncService : IService, IVideoAnalyticsCameraService
         if (!result)
             return false;
 
-        // Waits with no upper bound until OnConfigChange sets Configured; the callers' 20-second
-        // timeout does not end this loop, so a lost confirmation stalls every later batch.
+        // Waits at most ApplyTimeout until OnConfigChange sets Configured; an unconfirmed change
+        // fails the batch so later batches still run.
+        var waitStart = DateTime.UtcNow;
         while (!Configured)
         {
+            if ((DateTime.UtcNow - waitStart).TotalMilliseconds > ApplyTimeout)
+            {
+                _logger.LogError("The config change was not confirmed in time");
+                return false;
+            }
             await Task.Delay(WaitingForApplyDelay);
         }
         return true;
