@@ -47,6 +47,18 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void ApplyServerSettingsPutsSettingsWithoutACertificateInForce()
+        {
+            using (var server = new ServerOf010())
+            {
+                ServerSettings settings = SettingsWithDrive(2000, 1000);
+                settings.SslCertificate = null;
+                server.Send(new ApplyServerSettingsRequest(null, settings, ServerOf010.Admin));
+                Assert.Equal(2000, server.Get<VideoServerProvider>().GetServerSettings().archiveDrivesList.Single().MaxArchiveSize);
+            }
+        }
+
+        [Fact]
         public void UnblockServerLiftsTheBlockAndRestartsTheServerOnlyWithALicence()
         {
             using (var server = new ServerOf010(licensed: false, prepareDataFolder: folder => File.WriteAllText(Path.Combine(folder, "ServerBlocked"), "")))

@@ -204,7 +204,8 @@ namespace Gardalor.ClientServer
             SslCertificate updatedSslCertificate = UpdateSslCertificateIfNeed(_appliedSettings.SslCertificate);
             DistributeSslCertificateChangedEventIfNeed(updatedSslCertificate);
             _appliedSettings.SslCertificate = updatedSslCertificate;
-            DismountRemovedNetworkDrives(_currentSettings.networkDrives, _appliedSettings.networkDrives);
+            if (_currentSettings != null)
+                DismountRemovedNetworkDrives(_currentSettings.networkDrives, _appliedSettings.networkDrives);
 
             _videoServerProvider.SetNewServerSettings(_appliedSettings);
         }
@@ -240,7 +241,8 @@ namespace Gardalor.ClientServer
 
         private void DistributeSslCertificateChangedEventIfNeed(SslCertificate updatedSslCertificate)
         {
-            if (_currentSettings.SslCertificate.Info.Name == updatedSslCertificate.Info.Name)
+            if (updatedSslCertificate == null ||
+                _currentSettings?.SslCertificate?.Info.Name == updatedSslCertificate.Info.Name)
                 return;
 
             var evt = new SslCertificateChangedEvent(Environment.MachineName, updatedSslCertificate.Info.Name);
