@@ -55,6 +55,8 @@ namespace Gardalor.ClientServer
             catch (Exception ex)
             {
                 LoggerFactory.LogException(ex, "CheckLogicDriveRequestProcesor WorkFunc");
+                _queue.Enqueue(new CheckLogicDriveRequest.CheckLogicDriveAnswer(_request.checkLogicDriveRequestType, CheckLogicDriveRequest.CheckLogicDriveAnswerResult.SettingsNotFound));
+                _finished = true;
             }
         }
 
