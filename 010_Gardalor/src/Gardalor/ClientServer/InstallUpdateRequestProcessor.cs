@@ -80,7 +80,7 @@ namespace Gardalor.ClientServer
                 _updaterArchive = UpdaterArchive;
                 _updaterApp = UpdaterApp;
 
-                if (WriteUpdateFile(request) == false) return;
+                if (WriteUpdateFile(request) == false) { StartWatchdogTask(); return; }
 
                 if (request.IsLastPacket == false)
                 {
@@ -91,6 +91,7 @@ namespace Gardalor.ClientServer
                     this._logger.LogInfo("Save the archive with the update to the disk: " + this._updaterArchive);
                     this.ExtractZip();
                     if (this.CheckExistance()) this.LaunchUpdate();
+                    if (!this._isSuccess) StartWatchdogTask();
                 }
             }
             catch (Exception exception)
