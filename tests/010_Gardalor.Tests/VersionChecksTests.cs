@@ -41,5 +41,14 @@ namespace Gardalor010.Tests
                 Assert.Contains("success=\"0\" msg=\"Not specified by the Client_Version field\"", server.Get("/checkclientversion").Content.ReadAsStringAsync().Result);
             }
         }
+
+        [Fact]
+        public void AClientOlderThanTheServerIsNotAllowed()
+        {
+            using (var server = new ServerOf010())
+            {
+                Assert.Contains("<field name=\"is_allowed\">0</field>", server.Get("/checkclientversion?client_version=0.9&client_type=Client").Content.ReadAsStringAsync().Result);
+            }
+        }
     }
 }

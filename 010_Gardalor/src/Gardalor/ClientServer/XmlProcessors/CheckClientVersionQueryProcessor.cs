@@ -53,9 +53,9 @@ namespace Gardalor.ClientServer.XmlProcessors
 
             try
             {
-                isAllowed = (string.Compare(About.GetInformation().AssemblyFileVersion, ClientTypeString,
-                    StringComparison.InvariantCultureIgnoreCase) != 0) ||
-                            ! VersionProvider.IsValidClient(ClientVersionString);
+                isAllowed = (string.Compare(About.GetInformation().AssemblyFileVersion, ClientVersionString,
+                    StringComparison.InvariantCultureIgnoreCase) == 0) ||
+                            VersionProvider.IsValidClient(ClientVersionString);
 
                 msg += (isAllowed ? "Allowed" : "FORBIDDEN");
                 ExceptionLogger.LogInfo(this, msg);
