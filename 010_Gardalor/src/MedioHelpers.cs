@@ -12,7 +12,7 @@ internal class EmptyActionOperationSelector : IDispatchOperationSelector
             using (var bodyCopy = message.CreateBufferedCopy(int.MaxValue))
             {
                 XmlDictionaryReader reader = bodyCopy.CreateMessage().GetReaderAtBodyContents();
-                if (string.IsNullOrEmpty(reader.NamespaceURI) || string.IsNullOrEmpty(reader.LocalName)) return string.Empty;
+                if (string.IsNullOrEmpty(reader.NamespaceURI) || string.IsNullOrEmpty(reader.LocalName)) { message = bodyCopy.CreateMessage(); return string.Empty; }
                 var requestNamespaceAction = reader.NamespaceURI + "/" + reader.LocalName;
                 message = bodyCopy.CreateMessage();
                 message.Headers.Action = requestNamespaceAction;
