@@ -68,15 +68,20 @@ public class MobilePushSender2 : IService, IMobilePushSender
     {
       return;
     }
-    foreach (var message in forAllMessages)
+    var previousNames = forAllMessages.Select(message => message.InitiatorName).ToList();
+    foreach (var message in deviceMessages)
     {
-      // Every message in the shared list gets this device's user name, so after the loop the
-      // messages carry the last dispatched device's name.
+      // Messages for this device carry its user name while they are sent; the previous names are
+      // put back afterwards.
       message.InitiatorName = deviceInfo.UserName;
     }
     var handler = new PushTransport();
     string identity = identityProvider.GetIdentity();
     handler.SendPushMessagesForDevice(deviceInfo, deviceMessages, serverRegistry.GetLocalServerId().ToString(), identity);
+    for (var i = 0; i < forAllMessages.Count; i++)
+    {
+      forAllMessages[i].InitiatorName = previousNames[i];
+    }
   }
 
   private void SendMessagesToOtherServers(IEnumerable<MobilePushRunnableMessage> sendingMessages)
