@@ -76,11 +76,12 @@ namespace Privebex.Gardalor.Server
                 return true;
             }
 
-            // Equality compares the WebSocket URL objects by reference, not by value. Each
-            // instance builds its own ServerUrls in the constructor, so two separately created
-            // instances only match when they are the same object. Headers and HTTP URLs take no
+            // Equality compares the WebSocket addresses by value, so two separately created
+            // instances with the same addresses and credentials match. Headers and HTTP URLs take no
             // part in the comparison.
-            return ReferenceEquals(WebSocketServerUrls, other.WebSocketServerUrls) && Login == other.Login && Password == other.Password;
+            return WebSocketServerUrls.LocalUrl == other.WebSocketServerUrls.LocalUrl
+                && WebSocketServerUrls.ExternalUrl == other.WebSocketServerUrls.ExternalUrl
+                && Login == other.Login && Password == other.Password;
         }
 
         private ServerUrls GetWebSocketUrl(ServerUrls httpServerUrls)
