@@ -31,8 +31,8 @@ internal class RtspSource: IDisposable
 
 	    _rtspServerConfigsProvider = rtspServerConfigsProvider;
 		_sourceConnectionId = sourceConnectionGuid;
-		// Archive mode is taken from IsForward, not from IsArchiveMode.
-		_isArchiveMode = rtspQueryParams.IsForward;
+		// Archive mode is taken from IsArchiveMode.
+		_isArchiveMode = rtspQueryParams.IsArchiveMode;
 
 		_archiveChannelState = new RtspSourceCore(rtspQueryParams, rtspServerConfigsProvider, bytesMemoryManager, archiveFramesReceiverFabric, frameDecodingService, resolutionDecreaseStep,
 			serialToStart, episodeToStart);
