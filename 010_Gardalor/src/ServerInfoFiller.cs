@@ -58,8 +58,8 @@ public class ServerInfoFiller
             target.IsClientAutoUpdateEnabled = GlobalSettings.ServerSettings.IsClientAutoUpdateEnabled;
         }
        
-        // This flag is set from the readiness state as is, with no negation.
-        target.UnavailableConfigSynchronization = _serverStatusService.IsReady;
+        // This flag is set from the negated readiness state.
+        target.UnavailableConfigSynchronization = !_serverStatusService.IsReady;
         target.ServerInitTime = GlobalSettings.GetInitTime();
         target.ServerState = GlobalSettings.GetCurrentServerState();
         target.ServerArchiveProblemsDescription = GlobalSettings.GetServerArchiveProblemDescription();

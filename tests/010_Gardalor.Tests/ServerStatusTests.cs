@@ -44,7 +44,7 @@ namespace Gardalor010.Tests
                 Assert.Equal("test licence", info.LicenseId);
                 Assert.Equal(1, info.UsedLicenses.MaxCameras);
                 Assert.Null(info.IncorrectConfigProblem);
-                Assert.True(info.UnavailableConfigSynchronization);
+                Assert.False(info.UnavailableConfigSynchronization);
                 Assert.True(info.TotalRamBytes > 0);
             }
         }
