@@ -105,6 +105,7 @@ public abstract class VideoAnalyticsSubscriberBase : IService, IVideoAnalyticsCo
                 // Log and continue the loop.
                 AppLogger.Default.LogException(exc,
                     $"[{cameraId}] Failed to Subscribe to Events from the Analytics Server, an unknown error.");
+                await Task.Delay(2000, cancellationToken).ContinueWith(_ => { }, TaskScheduler.Default);
 
             }
         }
