@@ -49,6 +49,7 @@ public class WebSocketConnection : IDisposable
 			return;
 		}
 		_disposed = true;
+		_shouldBeConnected = false;
 		if (_socket != null)
 		{
 			ReleaseSocket();
@@ -237,7 +238,7 @@ public class WebSocketConnection : IDisposable
 	private TaskCompletionSource<CommandResponse> RegisterPendingRequest(Guid c)
 	{
 		TaskCompletionSource<CommandResponse> tcs = new TaskCompletionSource<CommandResponse>();
-		_pendingRequests.TryAdd(c, tcs);
+		_pendingRequests[c] = tcs;
 		return tcs;
 	}
 
@@ -334,11 +335,16 @@ public class WebSocketConnection : IDisposable
 		{
 			await CloseSocketAsync();
 		}
+		if (_socket != null)
+		{
+			ReleaseSocket();
+		}
 		_socket = new SocketClient(url, _settings.Login, _settings.Password, _settings.ExtraParameters, 0u);
 		_socket._21tFk9AbdU3NhKHpgm7Mkc8fbLt(OnSocketMessage);
 		_socket._mqdRMiyBmxLSEItRVb683kMbuQY(OnSocketClosed);
 		await _socket._bxJyCPRPjnKVV3SBOsFpJ8B01Df();
 		SetConnected(true);
+		_reconnectDelay = 5000;
 		_keepAliveTimer.Elapsed += OnKeepAliveTimerElapsed;
 		_keepAliveTimer.Start();
 		_logger.LogInfo("Successfully connected on a web socket to " + url);
@@ -353,7 +359,7 @@ public class WebSocketConnection : IDisposable
 			{
 				// The delay doubles before each wait, so with the initial 5000 the first retry
 				// waits 10000, then 20000, 40000, 80000, and from then on it stays at 120000. The
-				// delay is never reset here, so a later disconnect continues from the last value.
+				// delay is reset after a successful connect, so a later disconnect starts again.
 				_reconnectDelay = Math.Min(_reconnectDelay * 2, 120000);
 				if (_reconnectDelay >= 120000)
 				{
