@@ -57,6 +57,8 @@ internal class LineCrossRule : AlertZoneRule
 			return events;
 
 		var trajectoryNode = trajectory.Nodes[nodeIndex];
+		if (trajectoryNode.Time <= lastEventTime2)
+			return events;
 		// Every crossing raises an event, but it is marked for saving only when more than the
 		// cooldown has passed since the previous one.
 		var needToSave = trajectoryNode.Time - lastEventTime2 > eventCooldown;

@@ -45,6 +45,17 @@ namespace Tracking.Tests
         }
 
         [Fact]
+        public void ACrossingIsNotReportedAgainWhileTheObjectWalksOn()
+        {
+            var walker = Walk(0.3, 0.4, 0.55, 0.65);
+            var rule = new LineCrossRule(Line(AlertZoneDirection.Both), false);
+
+            Assert.Single(rule.Process(walker));
+            walker.AddNode(new TrajectoryNode(new Rect(0.7, 0.45, 0.1, 0.1), Start.AddSeconds(4), null, false), false);
+            Assert.Empty(rule.Process(walker));
+        }
+
+        [Fact]
         public void ZoneRuleRaisesWhileInsideAndMarksOnlyOneEventPerCooldownForSaving()
         {
             var rule = ProcessorFactory.CreateRules(new TrackingChannelSettings(new List<TrackingAlertZone> { Area(AlertZoneType.MovingInZone) },
