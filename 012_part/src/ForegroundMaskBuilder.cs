@@ -88,6 +88,8 @@ class ForegroundMaskBuilder
             offset += bufOrigWidth;
         }
 
+        image.UnlockBits(data);
+
         return image;
     }
 
