@@ -41,12 +41,12 @@ internal class ZoneMotionTracker
 
 
     /// <summary>
-    /// Returns the count from the oldest frame still held. It throws if nothing has been recorded
+    /// Returns the count from the newest frame held. It throws if nothing has been recorded
     /// yet.
     /// </summary>
     public int GetMotionCount(TimeSpan period)
     {
-        return _motionInfo[0].Zones.Count;
+        return _motionInfo[_motionInfo.Count - 1].Zones.Count;
     }
 
     private DetectZoneDef _zoneModel;
