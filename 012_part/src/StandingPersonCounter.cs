@@ -172,6 +172,7 @@ public class StandingPersonCounter : ZoneCounterBase
             _lastProcessed.RemoveAt(0);
 
         _lastProcessed.Add(image);
+        _bkgCalcLastFrmTT = image.Timestamp;
 
         if (_lastProcessed.Count < 8)
             return;
@@ -182,7 +183,7 @@ public class StandingPersonCounter : ZoneCounterBase
             return;
 
         // A background is stored only when none of the 7 pairs changed. The timestamp moves
-        // forward only then, so sampling keeps the 5-second pace until a still period is found.
+        // forward at every sample, so sampling keeps its pace until a still period is found.
         if (result < 0.01)
         {
             _bkg = new ImageData(image);
