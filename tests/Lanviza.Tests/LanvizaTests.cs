@@ -121,6 +121,13 @@ namespace Lanviza.Tests
         }
 
         [Fact]
+        public void AFileNameWithAnUnderscoreBeforeItsTimeStampStillGivesIt()
+        {
+            Assert.Equal(new DateTime(2023, 3, 1, 0, 13, 20, 123, DateTimeKind.Utc),
+                FileNameDateParser.ParseFileDate("/DATA/gate_events_2023-03-01_00_13_20_123.json"));
+        }
+
+        [Fact]
         public void FileNamesGiveTheirUtcTimeStampAndTheFilterMatchesDeviceNamesIgnoringCase()
         {
             Assert.Equal(new DateTime(2023, 3, 1, 0, 13, 20, 123, DateTimeKind.Utc),
