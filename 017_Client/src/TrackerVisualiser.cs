@@ -413,7 +413,7 @@ class TrackerVisualiser : PluginVisualiser
 
         foreach (Guid alertZoneId in alertHashSet)
         {
-            DrawZone(dc, _alerts.SingleOrDefault(a => a.ZoneId == alertZoneId), true);
+            DrawZone(dc, _alerts?.SingleOrDefault(a => a.ZoneId == alertZoneId), true);
         }
         // The loop runs backwards so that RemoveAt does not shift items that have not been visited
         // yet. Expired alerts are dropped here, during drawing.
