@@ -275,9 +275,14 @@ namespace Recar2.Core
 
 		public void Dispose()
 		{
-			// Repeated calls are ignored. The recognition queue is disposed in Deinit, not here.
+			// Repeated calls are ignored. A running thread is stopped and awaited before its wait
+			// handles and the recognition queue are disposed.
 			if(IsDisposed) return;
 
+			Stop();
+			_thread?.Join();
+
+			_recognizedEventArgsQueue.Dispose();
 			_stopCancellationSource?.Dispose();
 			_ewhActivate.Dispose();
 			_ewhGotFrame.Dispose();
@@ -308,10 +313,8 @@ namespace Recar2.Core
 		{
 			VideoChannel.ChannelNameChanged -= VideoChannelOnChannelNameChanged;
 
-			// The event queue is disposed before the thread is stopped, so decisions raised during
-			// shutdown are not delivered.
-			_recognizedEventArgsQueue.Dispose();
-
+			// The event queue is kept so the unit can be initialized and started again; it is
+			// disposed in Dispose.
 			Stop();
 			_frameBuffer.Clear();
 			IsInitialized = false;

@@ -57,6 +57,30 @@ namespace Recar2.Tests
         }
 
         [Fact]
+        public void A_process_unit_initialized_again_still_raises_its_decisions()
+        {
+            var video = MakeVideo();
+            var parameters = new VideoCoreInitializationParameters { VideoProcessChannelCount = 1, VideoOnlyViewChannelCount = 0, ProtectionService = new TestLicence() };
+            using (var core = new VideoCore(parameters))
+            {
+                core.Initialize();
+                var unit = ((VideoChannel)core.Channels[0]).ProcessUnit;
+                unit.Deinit();
+                unit.Initialize();
+                core.Channels[0].VideoSource = core.VideoManager.CreateVideoSource("File", video);
+                var numbers = new ConcurrentQueue<NumberRecognizedEventArgs>();
+                core.NumberRecognized += (s, e) => numbers.Enqueue(e);
+                core.Start();
+                var until = DateTime.Now.AddSeconds(20);
+                while (numbers.IsEmpty && DateTime.Now < until)
+                    Thread.Sleep(100);
+                core.Stop();
+
+                Assert.Single(numbers);
+            }
+        }
+
+        [Fact]
         public void Video_core_does_not_start_without_a_licence()
         {
             using (var core = new VideoCore(new VideoCoreInitializationParameters { VideoProcessChannelCount = 1, LookupVideoSources = false }))
