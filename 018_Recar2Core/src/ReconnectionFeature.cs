@@ -195,14 +195,23 @@ namespace Recar2.Core
             break;
           }
 
-          // RetryCount 0 means unlimited. That loop ends only when the source is gone or disposed,
-          // or the channel stops working.
+          // RetryCount 0 means unlimited. That loop ends only when a frame arrives after a restart,
+          // the source is gone or disposed, or the channel stops working.
           string attemptText = parameters.RetryCount == 0 ? "unlimited" : parameters.RetryCount.ToString();
           Log.Debug($"Video channel {VideoChannelContext.VideoChannelId}: attempting reconnect, attempt {++attempt} of {attemptText}");
 
-          // With RetryCount 3 there are three restarts and two ReconnectionTimeout waits, because
-          // no wait follows the last one.
-          Restart();
+          // With RetryCount 3 there are at most three restarts and two ReconnectionTimeout waits,
+          // because no wait follows the last one.
+          try
+          {
+            Restart();
+          }
+          catch (Exception ex)
+          {
+            Log.Warn($"Video channel {VideoChannelContext.VideoChannelId}: reconnect attempt failed: {ex.Message}");
+            break;
+          }
+          DateTime restartTime = DateTime.Now;
           if (CheckIfCancellationRequested() ||
               (parameters.RetryCount > 0 && attempt >= parameters.RetryCount))
           {
@@ -211,7 +220,7 @@ namespace Recar2.Core
 
           await Task.Delay(parameters.ReconnectionTimeout).ConfigureAwait(false);
 
-          if (CheckIfCancellationRequested())
+          if (CheckIfCancellationRequested() || _lastUpdateMatrixTimestamp > restartTime)
           {
             break;
           }

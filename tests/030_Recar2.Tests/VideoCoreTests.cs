@@ -160,5 +160,32 @@ namespace Recar2.Tests
                 Assert.Equal(restarts, source.Restarts);
             }
         }
+
+        [Fact]
+        public void Unlimited_reconnection_ends_once_frames_come_again()
+        {
+            var source = new Source();
+            var context = new Context { VideoSource = source, IsWorking = true };
+            using (var feature = new ReconnectionFeature(context))
+            {
+                feature.Load(new XmlObjectStorage(System.Xml.Linq.XElement.Parse(
+                    "<F><UpdateMatrixTimeout Value='00:00:01'/><ReconnectionTimeout Value='00:00:00.5'/><RetryCount Value='0'/></F>")));
+                context.Started();
+                feature.OnMatrixUpdated(new VideoFrameEventArgs(DateTime.Now, null));
+                var until = DateTime.Now.AddSeconds(10);
+                while (source.Restarts == 0 && DateTime.Now < until)
+                    Thread.Sleep(10);
+                Assert.True(source.Restarts > 0);
+
+                until = DateTime.Now.AddSeconds(3);
+                while (DateTime.Now < until)
+                {
+                    feature.OnMatrixUpdated(new VideoFrameEventArgs(DateTime.Now, null));
+                    Thread.Sleep(20);
+                }
+                context.IsWorking = false;
+                Assert.Equal(1, source.Restarts);
+            }
+        }
     }
 }
