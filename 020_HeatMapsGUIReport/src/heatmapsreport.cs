@@ -160,8 +160,12 @@ namespace HeatMaps.GUI.Report
         {
             var step = TimeSpan.FromMinutes(60);
             var timeFormat = string.Empty;
-            // Earlier slice generators are dropped from the list without being disposed here;
-            // Dispose disposes only the ones still in the list.
+            // Earlier slice generators are disposed before they are dropped from the list.
+            foreach (Tuple<HeatMapsPicturesGeneratorBase, string> heatMapsPicturesGenerator in _dynamicPicturesGenerators)
+            {
+                heatMapsPicturesGenerator?.Item1?.Dispose();
+            }
+
             _dynamicPicturesGenerators.Clear();
             var stepBetween = setting.Detection.End - setting.Detection.Start;
             DateTime startDate;
