@@ -18,7 +18,8 @@ namespace PeopleCounting3D.Client.GUI
 		private const double ArrowHeadToBodyAngle = 22.5*Math.PI/180;
 
 		/// <summary>
-		/// Handle being dragged; set when the pointer enters a handle and cleared on mouse up.
+		/// Handle being dragged; set when the pointer enters a handle and cleared on mouse up or
+		/// when the pointer moves off it with the button released.
 		/// </summary>
 		private Ellipse _activeEllipse;
 
@@ -159,7 +160,13 @@ namespace PeopleCounting3D.Client.GUI
 		{
 			// A drag only moves a handle while the left button is held and a handle has been
 			// entered.
-			if ((e.LeftButton != MouseButtonState.Pressed) || _activeEllipse == null)
+			if (e.LeftButton != MouseButtonState.Pressed)
+			{
+				if (_activeEllipse != null && !_activeEllipse.IsMouseOver)
+					_activeEllipse = null;
+				return;
+			}
+			if (_activeEllipse == null)
 				return;
 			Point pos = e.GetPosition(RenderCanvas);
 
