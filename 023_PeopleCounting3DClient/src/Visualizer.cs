@@ -126,7 +126,7 @@ namespace PeopleCounting3D.Client
 			}
 
 			_visualizerControl.Visibility = Visibility.Visible;
-			_visualizerControl.Height = panel.ActualHeight - 30;
+			_visualizerControl.Height = Math.Max(0, panel.ActualHeight - 30);
 			_visualizerControl.Width = panel.ActualWidth;
 			_lastDmImage = null;
 		}
