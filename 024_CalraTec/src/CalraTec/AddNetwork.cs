@@ -5,6 +5,7 @@ namespace CalraTec
     using System.ComponentModel;
     using System.Diagnostics;
     using System.ServiceModel;
+    [MessageContract(WrapperName = "AddNetworkResponse", WrapperNamespace = "http://www.rusguardsecurity.ru", IsWrapped = true)]
     public class AddNetworkResponse
     {
         [MessageBodyMember(Namespace = "http://www.rusguardsecurity.ru", Order = 0)]
