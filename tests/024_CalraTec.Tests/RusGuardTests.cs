@@ -143,6 +143,14 @@ namespace RusGuardIntegration.Tests
         }
 
         [Fact]
+        public void AnEmployeeWithoutAGroupPassesTheFilterThatAllowsHim()
+        {
+            var message = Event(LogMsgType.Warning, Anna, null, "Door left open");
+
+            Assert.True(new EmployeeFilter(new EmployeeFilterSettings { AllowAll = false, AllowedEmployees = { Guid.Parse(Anna) } }).VerifyMessage(message));
+        }
+
+        [Fact]
         public async Task FaceProviderGivesThePersonsPagedWithTheirGroupsAndPhotos()
         {
             Assert.Equal("RusGuard", _host.ExternalSystems[MiteNoDefenition.FaceSyncId]);

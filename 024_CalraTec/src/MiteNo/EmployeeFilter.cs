@@ -16,10 +16,10 @@ namespace MiteNo
 			if (_filterSettings.AllowAll)
 				return true;
 
-			// Group membership is checked before the employee; either match passes. Guid.Parse
-			// throws on a null or malformed id.
-			Guid empGroupId = Guid.Parse(message.EmployeeGroupId);
-			if (_filterSettings.AllowedGroups.Contains(empGroupId))
+			// Group membership is checked before the employee; either match passes. A missing
+			// or malformed group id skips the group check; Guid.Parse throws on a null or malformed employee id.
+			Guid empGroupId;
+			if (Guid.TryParse(message.EmployeeGroupId, out empGroupId) && _filterSettings.AllowedGroups.Contains(empGroupId))
 				return true;
 
 			Guid employeeId = Guid.Parse(message.EmployeeID);
