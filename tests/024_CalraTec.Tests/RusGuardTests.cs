@@ -150,6 +150,35 @@ namespace RusGuardIntegration.Tests
             Assert.True(new EmployeeFilter(new EmployeeFilterSettings { AllowAll = false, AllowedEmployees = { Guid.Parse(Anna) } }).VerifyMessage(message));
         }
 
+        [Serializable]
+        private class MsgTypeFilterSettingsBeforeAllowAll
+        {
+            private List<int> _allowedLogMsgTypes = new List<int>();
+            private List<int> _allowedMsgSubTypes = new List<int>();
+        }
+
+        private class ToMsgTypeFilterSettings : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                return typeof(MsgTypeFilterSettings);
+            }
+        }
+
+        [Fact]
+        public void EventTypeSettingsStoredBeforeTheAllowAllFlagAllowAllEvents()
+        {
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var stream = new System.IO.MemoryStream())
+            {
+                formatter.Serialize(stream, new MsgTypeFilterSettingsBeforeAllowAll());
+                stream.Position = 0;
+                formatter.Binder = new ToMsgTypeFilterSettings();
+
+                Assert.True(((MsgTypeFilterSettings)formatter.Deserialize(stream)).AllowAllEvents);
+            }
+        }
+
         [Fact]
         public async Task FaceProviderGivesThePersonsPagedWithTheirGroupsAndPhotos()
         {

@@ -46,6 +46,13 @@ namespace MiteNo
             set => _allowedMsgSubTypes = value;
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            // Stored data that predates this field keeps this value; newer data overwrites it.
+            _allowAllEvents = true;
+        }
+
         [OnDeserialized]
         private void OnDeserialized(StreamingContext context)
         {
