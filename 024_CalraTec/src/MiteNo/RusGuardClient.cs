@@ -175,7 +175,10 @@ namespace MiteNo
 		/// </summary>
 		public void Dispose()
 		{
-			this.Close();
+			if (this.State == CommunicationState.Faulted)
+				this.Abort();
+			else
+				this.Close();
 		}
 	}
 }
