@@ -273,7 +273,7 @@ namespace QueueCounter.Common
 		internal void OnDeserializedMethod(StreamingContext context)
 		{
 			//fix of broken ROI of people
-			if (HumanRect == Rect.Empty)
+			if (HumanRect == Rect.Empty || HumanRect == new Rect())
 				HumanRect = new Rect(0.45, 0.45, 0.1, 0.1);
 
 			//version upgrade
