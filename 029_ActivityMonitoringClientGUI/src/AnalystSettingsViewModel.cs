@@ -266,9 +266,11 @@ namespace ActivityMonitoring.Client.GUI
     /// </param>
     public void AddNewZone(ZoneBase newZoneBase)
     {
-      // The new zone takes its idle time from the selected zone, so SelectedIndex must be valid at
-      // this point; it is copied so the two zones never share one value.
-      var time = _analystSettings.MonitoringZones[SelectedIndex].InactiveTime;
+      // The new zone takes its idle time from the selected zone, or the default when no valid zone
+      // is selected; it is copied so the two zones never share one value.
+      var time = SelectedIndex >= 0 && SelectedIndex < _analystSettings.MonitoringZones.Count
+        ? _analystSettings.MonitoringZones[SelectedIndex].InactiveTime
+        : TimeSpan.FromSeconds(DefaultInactiveTimeSeconds);
       var name = GetUniqueName();
       var newZone = new MonitoringZone
       {

@@ -79,6 +79,16 @@ namespace ActivityMonitoring.Tests
         }
 
         [Fact]
+        public void AZoneDrawnWithNoZoneSelectedTakesTheDefaultIdleTime()
+        {
+            var viewModel = new AnalystSettingsViewModel(ActivityMonitoringSettings.DefaultSettings(), Shop) { SelectedIndex = -1 };
+
+            viewModel.ZoneEditorVm.Zones.Add(new ZoneBase());
+
+            Assert.Equal(TimeSpan.FromSeconds(10), viewModel.UpdateSettings().MonitoringZones[1].InactiveTime);
+        }
+
+        [Fact]
         public void SettingsWithoutADrawnZoneAreNotSaved()
         {
             var settings = ActivityMonitoringSettings.DefaultSettings();
