@@ -61,10 +61,9 @@ namespace Recar2
         public IReadOnlyCollection<PlateNumber> ProcessImage(IImageMatrix matrix, int channelNum = 0,
             CancellationToken cancellationToken = default)
         {
-            // The check and the following AddOrUpdate are two separate steps, so two threads
-            // entering together can both pass the check; the flag only rejects calls that arrive
-            // while another is already inside.
-            Verify.Argument.IsFalse(_isBusyProcessImageChannel.ContainsKey(channelNum), nameof(channelNum),
+            // The check claims the channel with a single TryAdd, so of two threads entering
+            // together only one proceeds; the other is rejected as busy.
+            Verify.Argument.IsFalse(!_isBusyProcessImageChannel.TryAdd(channelNum, false), nameof(channelNum),
                 "Канал занят обработкой изображения.");
             // The stored bool is never read; only the presence of the key marks the channel as
             // busy.
@@ -107,7 +106,7 @@ namespace Recar2
         {
             // Same busy, pause and limit sequence as ProcessImage; both methods share the busy
             // flag, so they cannot run at once on one channel.
-            Verify.Argument.IsFalse(_isBusyProcessImageChannel.ContainsKey(channelNum), nameof(channelNum),
+            Verify.Argument.IsFalse(!_isBusyProcessImageChannel.TryAdd(channelNum, false), nameof(channelNum),
               "Канал занят обработкой изображения.");
             _isBusyProcessImageChannel.AddOrUpdate(channelNum, _ => false, (i, b) => b);
 
