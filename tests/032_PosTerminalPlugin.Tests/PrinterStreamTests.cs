@@ -42,6 +42,22 @@ namespace PosTerminal.Tests
         }
 
         [Fact]
+        public void ACutFollowedByAnotherCommandInTheSameReadEndsTheReceipt()
+        {
+            var settings = new PosTerminalChannelSettings { CodePage = 65001, ReceiptEndingTimeoutSeconds = 60 };
+            using (var printer = new PrinterStandIn(0, 65001))
+            using (var monitor = Monitor(printer, settings, out BlockingCollection<RawEvent> events))
+            {
+                var stream = new MemoryStream();
+                Write(stream, Encoding.UTF8.GetBytes("Total 5\n"));
+                Write(stream, new byte[] { 0x1D, 0x56, 0, 0x1B, 0x40 });                    // GS V 0: cut, then ESC @
+                printer.Send(stream.ToArray());
+
+                Assert.Equal("Total 5", Next<PosTerminalFinishedReceiptEvent>(events).ReceiptText);
+            }
+        }
+
+        [Fact]
         public void ReceiptsEndAtTheirSubstringsAtTheNextStartAndAfterSilenceAndALineSplitAcrossReadsStaysWhole()
         {
             // The silence must outlast the pause between the split line's two sends on a loaded machine too.

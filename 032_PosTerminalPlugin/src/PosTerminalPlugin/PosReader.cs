@@ -108,7 +108,7 @@ namespace PosTerminalPlugin
 
 					_reader.BeginLog($"Got an ESC/POS command {command:X4}:");
 
-					receiptEnd = StreamPredicates.IsReceiptEnd(command);
+					receiptEnd = receiptEnd || StreamPredicates.IsReceiptEnd(command);
 
 					// Process the command(s)
 					bool completed;
