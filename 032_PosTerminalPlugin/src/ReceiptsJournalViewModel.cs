@@ -154,10 +154,14 @@ internal class ReceiptsJournalViewModel : BaseViewModel, IDisposable
 
     private void ExportArchiveChunk()
     {
-        // Uses the current selection without a null check, so the menu item must only be reachable
-        // while a receipt is selected.
-        var localDateTime = SelectedFinishedReceipt.DateTimeLocal.ToUniversalTime();
-        var cameraId = SelectedFinishedReceipt.ReceiptId;
+        // Uses the current selection, and does nothing while no receipt is selected.
+        var selectedReceipt = SelectedFinishedReceipt;
+        if (selectedReceipt == null)
+        {
+            return;
+        }
+        var localDateTime = selectedReceipt.DateTimeLocal.ToUniversalTime();
+        var cameraId = selectedReceipt.ReceiptId;
 
         _pluginClientToolSet.InteractionController.ExportArchive(localDateTime, cameraId);
     }
