@@ -77,8 +77,20 @@ namespace Recar2.Algorithms
                 byte* end = matrixPtr + matrix.Data.Length;
                 byte* current = matrixPtr;
                 bool* maskCurrent = maskPtr;
-                // The first pixel seeds both values whether or not it is masked, so an unmasked
-                // first pixel can still end up as the min or max.
+                // The first masked pixel seeds both values; with no masked pixels both are 0.
+                while (current != end && !*maskCurrent)
+                {
+                    current++;
+                    maskCurrent++;
+                }
+
+                if (current == end)
+                {
+                    min = 0;
+                    max = 0;
+                    return;
+                }
+
                 max = min = *current;
                 current++;
                 maskCurrent++;
