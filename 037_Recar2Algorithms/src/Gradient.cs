@@ -134,7 +134,7 @@ namespace Recar2.Algorithms
                 byte* sourceNextLine = sourceCurrentLine + width;
                 byte* sourceNextNextLine = sourceNextLine + width;
 
-                bool* maskcur = mask1;
+                bool* maskcur = mask1 + width;
                 int dstIndex = width;
 
                 byte* sourceEnd = sourceCurrentLine + (width * (height - 2));

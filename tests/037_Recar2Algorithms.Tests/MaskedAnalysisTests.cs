@@ -15,5 +15,17 @@ namespace Recar2.Algorithms.Tests
             Assert.Equal(10, min);
             Assert.Equal(20, max);
         }
+
+        [Fact]
+        public void Masked_horizontal_gradient_is_computed_at_the_masked_centre()
+        {
+            var matrix = new Matrix(3, 3, new byte[] { 0, 0, 90, 0, 0, 90, 0, 0, 90 });
+            var mask = new BinaryMatrix(3, 3, new[] { false, false, false, false, true, false, false, false, false });
+            var gradient = new short[9];
+
+            Gradient.Horizontal(matrix, mask, gradient);
+
+            Assert.Equal(new short[] { 0, 0, 0, 0, 360, 0, 0, 0, 0 }, gradient);
+        }
     }
 }
