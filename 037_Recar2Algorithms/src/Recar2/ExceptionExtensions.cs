@@ -60,6 +60,7 @@ namespace Recar2
                             yield return exception1;
                         }
                     }
+                    exception = null;
                 }
                 else
                 {
