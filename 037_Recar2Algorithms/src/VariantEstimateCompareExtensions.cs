@@ -30,9 +30,11 @@ namespace Recar2.Algorithms
         {
             Argument.IsNotNull(variant, "variant");
             Argument.IsNotNull(anotherVariant, "anotherVariant");
-            // A variant with more recognized symbols wins outright; the estimate comparison can
-            // also make the variant with fewer symbols win, so the check is not symmetric.
-            return variant.Symbols.Count(s => s.IsRecognized) > anotherVariant.Symbols.Count(s => s.IsRecognized) || variant.Estimate.IsBetterThan(anotherVariant.Estimate);
+            // A variant with more recognized symbols wins outright; the estimate comparison only
+            // decides between variants with the same number of recognized symbols.
+            var recognized = variant.Symbols.Count(s => s.IsRecognized);
+            var anotherRecognized = anotherVariant.Symbols.Count(s => s.IsRecognized);
+            return recognized > anotherRecognized || (recognized == anotherRecognized && variant.Estimate.IsBetterThan(anotherVariant.Estimate));
         }
 
     }

@@ -58,5 +58,18 @@ namespace Recar2.Algorithms.Tests
             estimate.MakeReadOnly();
             Assert.Throws<InvalidOperationException>(() => estimate.MatchingSymbolsCount = 1);
         }
+
+        [Fact]
+        public void A_variant_with_more_recognized_symbols_is_better_whatever_the_estimate()
+        {
+            var stencil = new PlateStencil.PlateStencil("ru", "A999AA99");
+            var symbols = "A123BC77".Select((c, i) => new Symbol(c, new Rectangle(10 + i * 10, 5, 8, 12), 0.9)).ToArray();
+            var full = new SRVariant(stencil, 0, new Rectangle(0, 0, 100, 30), symbols, new VariantEstimate(0.5, 1));
+            var partialSymbols = symbols.Take(7).Concat(new[] { Symbol.CreateUnrecognized(new Rectangle(80, 5, 8, 12)) }).ToArray();
+            var partial = new SRVariant(stencil, 0, new Rectangle(0, 0, 100, 30), partialSymbols, new VariantEstimate(0.9, 1));
+
+            Assert.True(full.IsBetterThan(partial));
+            Assert.False(partial.IsBetterThan(full));
+        }
     }
 }
