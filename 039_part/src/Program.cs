@@ -277,7 +277,7 @@ public class ClientApplication : System.Windows.Application
 
     void OnApplicationSessionEnding(object sender, SessionEndingCancelEventArgs e)
     {
-        e.Cancel = true;
+        e.Cancel = e.ReasonSessionEnding != ReasonSessionEnding.Shutdown;
 
         //отказываем в закрытии при logoff
         if (e.ReasonSessionEnding == ReasonSessionEnding.Shutdown)
