@@ -26,6 +26,13 @@ namespace FaceRecognition.Tests
         }
 
         [Fact]
+        public void TheFaceDatabaseFixedEventReportsNoError()
+        {
+            Assert.True(new FdbLoadErrorEvent().ErrorOccurred);
+            Assert.False(new FdbLoadErrorFixedEvent().ErrorOccurred);
+        }
+
+        [Fact]
         public void AFaceEventNamesThePersonAndHandsOnWhereTheFaceIs()
         {
             var faceId = Guid.NewGuid();

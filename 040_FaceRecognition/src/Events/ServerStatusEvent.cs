@@ -117,9 +117,9 @@ namespace FaceRecognition.Events
     public class FdbLoadErrorFixedEvent : ServerStatusEvent
     {
         /// <summary>
-        /// This one also passes true to the base constructor, so ErrorOccurred is true for it.
+        /// This one passes false to the base constructor, so ErrorOccurred is false for it.
         /// </summary>
-        public FdbLoadErrorFixedEvent() : base(true)
+        public FdbLoadErrorFixedEvent() : base(false)
         {
         }
     }
