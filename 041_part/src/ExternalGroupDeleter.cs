@@ -16,6 +16,7 @@ internal class ExternalGroupDeleter
 
   private readonly Gardalor.IMcLogger _logger;
   private readonly int _pageSize;
+  private int _deletedCount;
   public event Action GroupDeleted;
   public event Action GroupDeletionSkipped;
 
@@ -40,8 +41,9 @@ internal class ExternalGroupDeleter
       {
         break;
       }
+      int deletedBefore = _deletedCount;
       await DeleteGroupBatchAsync(groups, faceProvider, repository, cancellationToken);
-      offset += groups.Count;
+      offset += groups.Count - (_deletedCount - deletedBefore);
     }
   }
 
@@ -85,6 +87,7 @@ internal class ExternalGroupDeleter
 
   private void OnGroupDeleted()
   {
+    _deletedCount++;
     // Raising with no subscribers would throw.
     if (GroupDeleted != null)
       GroupDeleted();
