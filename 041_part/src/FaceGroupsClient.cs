@@ -110,7 +110,7 @@ class FaceGroupsClient
             // Unlike the external-id lookup, this filter is not limited to this source system, so
             // a group of the same name from another source counts as a match and can make the
             // lookup fail as ambiguous.
-            var filter = $"group_name='{name}'";
+            var filter = $"group_name='{name?.Replace("'", "''")}'";
 
             var shortGroupDesription = await GetGroupByFilterAsync(filter, name);
 
