@@ -174,6 +174,11 @@ internal class PersonFaceSynchronizer
         }
 
         var externalGroup = await faceProvider.FindGroupByIdAsync(externalGroupId);
+        if (externalGroup == null)
+        {
+            return null;
+        }
+
         // A group missing by external ID falls back to a lookup by the external group's name; a
         // null from that lookup means the group is left out of the person's list.
         return await repository.GetGroupByNameAsync(externalGroup.Name);
