@@ -13,6 +13,8 @@ internal class PersonSyncJob
 
 	private readonly Int32 _chunkSize;
 
+	private Int32 _deletedInChunk;
+
 	public event Action PersonDeleted;
 
 	public event Action PersonSkipped;
@@ -34,6 +36,7 @@ internal class PersonSyncJob
 
 			var chunk = (await source.Iterate(i, _chunkSize).ConfigureAwait(false)).ToList();
 
+			_deletedInChunk = 0;
 			await DeletePersonsAsync(chunk, faceProvider, source, cancellationToken).ConfigureAwait(false);
 
 			// An empty chunk ends the run even before totalCount is reached, so the loop cannot
@@ -43,7 +46,7 @@ internal class PersonSyncJob
 				break;
 			}
 
-			i += chunk.Count;
+			i += chunk.Count - _deletedInChunk;
 		}
 	}
 
@@ -95,6 +98,7 @@ internal class PersonSyncJob
 
 	private void OnPersonDeleted()
 	{
+		_deletedInChunk++;
 		PersonDeleted?.Invoke();
 	}
 
