@@ -106,9 +106,10 @@ public class CommonConfigManager: IService, ICommonConfigReader, ICommonConfigCo
             ErrorLogger.GetLogger("ChannelsToServersBindingsChangedProcess").LogInfo("Channel configurations do not match - customer reboot");
 
             _configApplyIsBusy = false;
-            // After the restart request the new config is still stored and ConfigChanged still
-            // fires, and the busy flag is cleared again.
+            // After the restart request the method stops here; the busy flag stays set until
+            // ResetChangedConfigState.
             OnConfigChangedCritical();
+            return;
         }
 
         _currentCommonConfig = configNew;

@@ -84,6 +84,25 @@ public class CommonConfigManagerTests
     }
 
     [Fact]
+    public void AChangeThatAsksForARestartIsNotAppliedAsWell()
+    {
+        using (var server = LoopbackHttpServer.ForRequests(r => new object[] { Config(Guid.NewGuid()) }))
+        {
+            var manager = Manager(server);
+            int changes = 0, restarts = 0;
+            manager.ConfigChanged += () => changes++;
+            manager.ConfigRestartRequested += () => restarts++;
+            manager.SetCommonConfig(Config(Guid.NewGuid()));
+            var second = Config(Guid.NewGuid());
+            manager.SetCommonConfig(second);
+
+            Assert.Equal(1, restarts);
+            Assert.Equal(0, changes);
+            Assert.Same(second, manager.GetCommonConfig());
+        }
+    }
+
+    [Fact]
     public void WithoutAConfigReadingThrows()
     {
         Assert.Throws<CommonConfigNotFoundException>(() => new CommonConfigManager(new NoCloud(), new ServiceFactory()).GetCommonConfig());
