@@ -9,13 +9,14 @@ using Gardalor.Archiving;
 internal static class IntervalMerger
 {
     /// <summary>
-    /// Union removes duplicates by the interval type's equality. The result is not sorted, so
-    /// merging depends on the order of the input.
+    /// Union removes duplicates by the interval type's equality. The result is sorted by start
+    /// before merging.
     /// </summary>
     public static List<ArchiveDateTimeInterval> MergeIntervals(
         List<ArchiveDateTimeInterval> intervalsFirstList, List<ArchiveDateTimeInterval> intervalsSecondList)
     {
-        var combinedIntervals = intervalsFirstList.Union(intervalsSecondList).ToList();
+        var combinedIntervals = intervalsFirstList.Union(intervalsSecondList)
+            .OrderBy(interval => interval.StartArchiveDateTime).ToList();
         return CombineAdjacentIntervals(combinedIntervals);
     }
 

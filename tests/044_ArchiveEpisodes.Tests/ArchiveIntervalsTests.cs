@@ -92,6 +92,19 @@ public class ArchiveIntervalsTests
     }
 
     [Fact]
+    public void MergedListsWithInterleavingIntervalsJoinInOrder()
+    {
+        var first = new ArchiveDateTimeInterval(new DateTime(2024, 3, 1), new DateTime(2024, 3, 2), Channel);
+        var later = new ArchiveDateTimeInterval(new DateTime(2024, 3, 10), new DateTime(2024, 3, 11), Channel);
+        var overlapping = new ArchiveDateTimeInterval(new DateTime(2024, 3, 1, 12, 0, 0), new DateTime(2024, 3, 3), Channel);
+
+        var merged = IntervalMerger.MergeIntervals(new List<ArchiveDateTimeInterval> { first, later }, new List<ArchiveDateTimeInterval> { overlapping });
+
+        Assert.Equal(new[] { new DateTime(2024, 3, 1), new DateTime(2024, 3, 10) }, merged.Select(i => i.StartArchiveDateTime));
+        Assert.Equal(new[] { new DateTime(2024, 3, 3), new DateTime(2024, 3, 11) }, merged.Select(i => i.EndArchiveDateTime));
+    }
+
+    [Fact]
     public void IntervalsComeFromTheArchiveServerSorted()
     {
         var later = new ArchiveDateTimeInterval(new DateTime(2024, 3, 2), new DateTime(2024, 3, 3), Channel);
