@@ -9,14 +9,14 @@ using Gardalor.Util;
 
 /// <summary>
 /// Routes each command to the servers that own its channels. Senders are static and keyed by server
-/// id, so all processor instances share them.
+/// id and credentials, so all processor instances with the same credentials share them.
 /// </summary>
 public class RoutingCommandProcessor : CommandProcessor
 {
     private readonly AuthInfo _authInfo;
     private readonly ConfigProviding.IServerForChannelResolver _serverForChannelResolver;
-    private static readonly Dictionary<Guid, ClientCommandsSender> _commandSenders =
-        new Dictionary<Guid, ClientCommandsSender>();
+    private static readonly Dictionary<Tuple<Guid, AuthInfo>, ClientCommandsSender> _commandSendersByAuth =
+        new Dictionary<Tuple<Guid, AuthInfo>, ClientCommandsSender>();
     private static readonly object _commandSendersLock = new object();
 
     public RoutingCommandProcessor(AuthInfo authInfo, ConfigProviding.IServerForChannelResolver serverForChannelResolver)
@@ -71,16 +71,26 @@ public class RoutingCommandProcessor : CommandProcessor
                     channelCommand.ChannelIds.Clear();
                     channelCommand.ChannelIds.Add(channelId);
                     executingCommands.Add(server.Id, channelCommand);
-
-                    if (command is SwitchManualRecCommand)
-                    {
-                        var reservingServer = _serverForChannelResolver.FindReservingServerByChannel(channelId);
-                        if (reservingServer != null)
-                            executingCommands.Add(reservingServer.Id, command);
-                    }
                 }
                 else
                     channelCommand.ChannelIds.Add(channelId);
+
+                if (command is SwitchManualRecCommand)
+                {
+                    var reservingServer = _serverForChannelResolver.FindReservingServerByChannel(channelId);
+                    if (reservingServer != null)
+                    {
+                        ChannelCommand reservingCommand;
+                        if (!executingCommands.TryGetValue(reservingServer.Id, out reservingCommand))
+                        {
+                            reservingCommand = CommandCloner.Clone<ChannelCommand>(command);
+                            reservingCommand.ChannelIds.Clear();
+                            executingCommands.Add(reservingServer.Id, reservingCommand);
+                        }
+                        if (!reservingCommand.ChannelIds.Contains(channelId))
+                            reservingCommand.ChannelIds.Add(channelId);
+                    }
+                }
             }
         }
         ExecuterCommandForAllServers(executingCommands, executeAsync);
@@ -103,12 +113,13 @@ public class RoutingCommandProcessor : CommandProcessor
             ClientCommandsSender commandScheduler;
             lock (_commandSendersLock)
             {
-                // The first URLs and credentials seen for a server stick to its sender. Later
-                // protocol or auth changes do not reach an existing sender.
-                if (!_commandSenders.TryGetValue(server.Id, out commandScheduler))
+                // The first URLs seen for a server and credentials stick to its sender. Later
+                // protocol changes do not reach an existing sender.
+                var senderKey = Tuple.Create(server.Id, _authInfo);
+                if (!_commandSendersByAuth.TryGetValue(senderKey, out commandScheduler))
                 {
                     commandScheduler = new ClientCommandsSender(serverUrls, _authInfo);
-                    _commandSenders.Add(server.Id, commandScheduler);
+                    _commandSendersByAuth.Add(senderKey, commandScheduler);
                 }
             }
             if (executeAsync)

@@ -125,6 +125,40 @@ public class CommandsAndEventsTests
     }
 
     [Fact]
+    public void AManualRecordingSwitchGoesToTheReservingServerOfEachChannelEvenWhenThatServerOwnsAnother()
+    {
+        var received = new List<Tuple<int, ChannelCommandRequest>>();
+        Func<int, LoopbackHttpServer> start = n => LoopbackHttpServer.ForRequests(r =>
+        {
+            lock (received)
+            {
+                received.Add(Tuple.Create(n, (ChannelCommandRequest)r));
+            }
+            return new object[] { true };
+        });
+        using (var first = start(1))
+        using (var second = start(2))
+        using (var reserve = start(3))
+        {
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid(), c = Guid.NewGuid();
+            var resolver = new Resolver();
+            SecServer firstServer = Server(first), secondServer = Server(second);
+            resolver.Owners[a] = firstServer;
+            resolver.Owners[b] = firstServer;
+            resolver.Owners[c] = secondServer;
+            resolver.Reserves[a] = secondServer;
+            resolver.Reserves[b] = Server(reserve);
+
+            new RoutingCommandProcessor(AuthInfo.CreateFromStrings("operator", "pw"), resolver)
+                .ExecCommand(new SwitchManualRecCommand(new[] { c, a, b }, true), false);
+
+            Assert.Equal(new[] { a, b }, received.Single(r => r.Item1 == 1).Item2.Command.ChannelIds);
+            Assert.Equal(new[] { c, a }, received.Single(r => r.Item1 == 2).Item2.Command.ChannelIds);
+            Assert.Equal(new[] { b }, received.Single(r => r.Item1 == 3).Item2.Command.ChannelIds);
+        }
+    }
+
+    [Fact]
     public void SystemEventsGoToEveryServerAndChannelEventsToTheirChannel()
     {
         var raised = new List<CoreEvent>();
