@@ -32,7 +32,7 @@ namespace ExternalSystems.GuiCommon
             TGeneralSettings generalSettings = ObjectConversionHelper.ConvertObjectToType<TGeneralSettings>(settings.generalSettings);
             TChannelSettings channelSpecificSettings = ObjectConversionHelper.ConvertObjectToType<TChannelSettings>(settings.channelSpecificSettings);
 
-            var generalSettingsVm = CreateGeneralSettingsVm(generalSettings);
+            var generalSettingsVm = CreateGeneralSettingsVm(GuiCommonPlugin.JsonConverter.DeserializeObj<TGeneralSettings>(GuiCommonPlugin.JsonConverter.SerializeObj(generalSettings)));
             var channelSettingsVm = CreateChannelSettingsVm(channelSpecificSettings);
             var settingsVm = new SettingsViewModel<TGeneralSettings, TChannelSettings>(generalSettingsVm, channelSettingsVm);
 
