@@ -68,7 +68,14 @@ public class TestConnectionViewModel : BaseViewModel
     {
         _wasCanceled = true;
         // Null before the first test runs, so the null check keeps cancel safe then.
-        _cancellationTokenSource?.Cancel();
+        try
+        {
+            _cancellationTokenSource?.Cancel();
+        }
+        catch (ObjectDisposedException)
+        {
+            // The last test has already finished and released its source; nothing to cancel.
+        }
     }
 
     private async Task<ConnectionTestStatus> TestConnectionStatus()
