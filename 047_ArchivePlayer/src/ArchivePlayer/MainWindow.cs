@@ -149,6 +149,10 @@ namespace ArchivePlayer
 			ArcViewer.ClearViewer();
 			_startTime = null;
 			_finishTime = null;
+			if (_archive != null)
+			{
+				_archive.Stop(2000);
+			}
 			_archive = null;
 			_hasOldArchive = false;
 		}
