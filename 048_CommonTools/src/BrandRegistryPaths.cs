@@ -105,7 +105,7 @@ public static class BrandRegistryPaths
     }
 
     /// <summary>
-    /// Services paths are built from the Software root, not the System root.
+    /// Services paths are built from the System root, not the Software root.
     /// </summary>
     public static string GetServicesKeyPath(string brandAppName, CommonTools.RegistryKey.RegistryKeyLocation location = CommonTools.RegistryKey.RegistryKeyLocation.Default)
     {
@@ -117,7 +117,7 @@ public static class BrandRegistryPaths
         {
             throw new InvalidOperationException("BrandName");
         }
-        return RegistryKeyExtensions.ToRegistryPath(location, CommonTools.RegistryKey.RegistryKeyLocationMode.Software) + "\\CurrentControlSet\\Services\\Macroscop" + brandAppName;
+        return RegistryKeyExtensions.ToRegistryPath(location, CommonTools.RegistryKey.RegistryKeyLocationMode.System) + "\\CurrentControlSet\\Services\\Macroscop" + brandAppName;
     }
 
     /// <summary>
