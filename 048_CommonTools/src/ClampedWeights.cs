@@ -69,11 +69,8 @@ public struct ClampedWeights : IEquatable<ClampedWeights>
     {
         unchecked
         {
-            int hashCode = Alpha.GetHashCode();
-            hashCode = (hashCode * 397) ^ Beta.GetHashCode();
-            hashCode = (hashCode * 397) ^ Gamma.GetHashCode();
-            hashCode = (hashCode * 397) ^ Delta.GetHashCode();
-            return hashCode;
+            // Equals compares within Tolerance, so only a constant hash stays consistent with it.
+            return 0;
         }
     }
 
