@@ -40,10 +40,10 @@ public static class FileNameUtils
     }
 
     /// <summary>
-    /// Returns true only for a non-empty path that contains at least one forbidden character.
+    /// Returns true only for a non-empty path that contains no forbidden character.
     /// </summary>
     public static bool IsValidFileName(string path)
     {
-        return !string.IsNullOrEmpty(path) && path.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0;
+        return !string.IsNullOrEmpty(path) && path.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
     }
 }
