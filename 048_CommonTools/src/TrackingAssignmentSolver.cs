@@ -427,9 +427,9 @@ public static class TrackingAssignmentSolver
 
             TimeSpan maxTime = TimeSpan.Zero;
             TimeSpan minTime = maxTime;
-            // The scan starts at times[1], so the gap between the first two frames never sets min
-            // or max. Zero and negative gaps are skipped.
-            for (int i = 1; i < n - 1; ++i)
+            // The scan covers every gap, including the one between the first two frames. Zero and
+            // negative gaps are skipped.
+            for (int i = 0; i < n - 1; ++i)
             {
                 if (times[i] > TimeSpan.Zero)
                 {

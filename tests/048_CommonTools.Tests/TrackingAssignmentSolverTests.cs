@@ -47,6 +47,19 @@ namespace CommonTools.Tests
         }
 
         [Fact]
+        public void SplitByTimeGapsCountsTheFirstGap()
+        {
+            var start = new DateTime(2026, 1, 1);
+            var objs = new List<string> { "a", "b", "c" };
+            var times = new List<DateTime> { start, start.AddMilliseconds(40), start.AddMilliseconds(200) };
+
+            var groups = TrackingAssignmentSolver.SplitByTimeGaps(objs, times, 0.5);
+
+            Assert.Equal(new[] { "a", "b" }, groups[0]);
+            Assert.Equal(new[] { "c" }, groups[1]);
+        }
+
+        [Fact]
         public void TrackGroupsAcrossFramesOpensANewPackForASuddenJump()
         {
             var start = new DateTime(2026, 1, 1);
