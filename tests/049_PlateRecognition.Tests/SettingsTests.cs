@@ -49,6 +49,7 @@ namespace PlateRecognition.Tests
 
             PluginSettings changed = converter.ToPluginSettings("{\"ChannelSettings\":{\"DbId\":\"yard_2\"}}", current);
             Assert.Equal("yard_2", ((ChannelSettings)changed.channelSpecificSettings).DbId);
+            Assert.Equal(40, ((ChannelSettings)changed.channelSpecificSettings).ImageThreshold);
             Assert.Equal("gate_1", ((ChannelSettings)current.channelSpecificSettings).DbId);
             Assert.Equal("gate_1", ((ChannelSettings)converter.ToPluginSettings("{}", current).channelSpecificSettings).DbId);
             Assert.Throws<RestParsingException>(() => converter.ToPluginSettings("{\"ChannelSettings\":{\"DbId\":\"no spaces\"}}", current));

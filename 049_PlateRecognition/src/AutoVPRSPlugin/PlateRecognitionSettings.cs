@@ -389,7 +389,7 @@ namespace AutoVPRSPlugin
 		/// <summary>
 		/// Copy constructor. The zone, country and feature lists are copied into new lists when
 		/// present; a null list in the source leaves the copy's list null. MissedRequiredSettings,
-		/// ImageThreshold, AnalyseMethod-independent DynamicComparableTimeMax and the obsolete
+		/// AnalyseMethod-independent DynamicComparableTimeMax and the obsolete
 		/// fields are not copied.
 		/// </summary>
 		public ChannelSettings(ChannelSettings channelSettings)
@@ -455,6 +455,7 @@ namespace AutoVPRSPlugin
 			UseExtraAngleAnalysis = channelSettings.UseExtraAngleAnalysis;
 			UseExtraRangesAnalysis = channelSettings.UseExtraRangesAnalysis;
 			DbId = channelSettings.DbId;
+			ImageThreshold = channelSettings.ImageThreshold;
 
 			ShouldBelarusPlateBeTranslatedFromCyrillic = channelSettings.ShouldBelarusPlateBeTranslatedFromCyrillic;
 		}
