@@ -59,6 +59,7 @@ namespace AutoVPRSPlugin
           ChannelSettings.MissedRequiredSettings);
     }
 
+    [field: NonSerialized]
     public event PropertyChangedEventHandler PropertyChanged;
     protected virtual void OnPropertyChanged(string propertyName = null)
     {
