@@ -368,9 +368,14 @@ namespace PlateRecognition.Common.Settings.AutoMarshal
         this.AvailableFeatures = new List< int >( channelSettings.AvailableFeatures );
       this.UseConfCountrySettings = channelSettings.UseConfCountrySettings;
 
-      // The same dictionary instance is shared with the source, so a change through one is seen by
-      // both.
-      this.CheckedCountries = channelSettings.CheckedCountries;
+      // Copied into a new dictionary with new lists, so a change through one is not seen by the
+      // other.
+      if ( channelSettings.CheckedCountries != null )
+      {
+        this.CheckedCountries = new Dictionary< string , List< string > >( channelSettings.CheckedCountries.Comparer );
+        foreach ( var pair in channelSettings.CheckedCountries )
+          this.CheckedCountries[ pair.Key ] = pair.Value != null ? new List< string >( pair.Value ) : null;
+      }
 
       this.DbId = channelSettings.DbId;
       this.UseNnDetector = channelSettings.UseNnDetector;
