@@ -81,7 +81,7 @@ namespace PlateRecognition.Export
                         {
                             // Floating values are stored as numbers so the spreadsheet can compute
                             // with them; everything else except dates becomes text.
-                            sheet.Cells[rowCounter, colCounter].Value = (double) val;
+                            sheet.Cells[rowCounter, colCounter].Value = Convert.ToDouble(val);
                         }
                         else
                         {
