@@ -44,6 +44,25 @@ namespace PlateRecognition.Tests
         }
 
         [Fact]
+        public void EventsOfSeveralQueryOptionSetsAreReadOnceEach()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            Pass("X777XX", Directions.In, 2, 5);
+            Pass("A123BC", Directions.Out, 1, 10);
+            List<Gardalor.Archiving.RawQueryOptions> options = new[] { "A123BC", "X777XX" }.Select(plate =>
+            {
+                var option = new Gardalor.Archiving.RawQueryOptions();
+                option.AddComparison(1, Gardalor.Archiving.ArchiveDbDataComparisonTypes.Equal, plate);
+                return option;
+            }).ToList();
+
+            List<IArchiveEvent> events = DbEventFinder.GetAllEventsInTimePeriod(_archive, SelectedItemsStrict<Guid>.CreateStrictSelective(new[] { Gate }),
+                typeof(ParkingZoneStatusUpdatedEvent).GUID, options, T0, T0.AddDays(1));
+
+            Assert.Equal(3, events.Count);
+        }
+
+        [Fact]
         public void TheTrafficReportPairsEntriesWithExitsAndExportsThemAsCsvAndXlsx()
         {
             Pass("A123BC", Directions.In, 1, 0);

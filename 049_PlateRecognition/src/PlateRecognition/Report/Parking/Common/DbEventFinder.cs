@@ -16,13 +16,14 @@ namespace PlateRecognition.Report.Parking.Common
         private const int CarIdsPartSize = 20;
 
         /// <summary>
-        /// Pages forward: each round queries every option set from beginTimeUtc, then resumes 1 ms
-        /// after the last collected event. Stops on the first empty round.
+        /// Pages forward: each round queries every option set from its own begin time, then resumes
+        /// that option set 1 ms after its latest collected event. Stops on the first empty round.
         /// </summary>
         public static List<IArchiveEvent> GetAllEventsInTimePeriod(IArchiveEventsReader reader,
             SelectedItemsStrict<Guid> channels, Guid eventId, List<RawQueryOptions> queryOptionsList, DateTime beginTimeUtc, DateTime endTimeUtc)
         {
             var res = new List<IArchiveEvent>();
+            var beginTimes = queryOptionsList.Select(o => beginTimeUtc).ToList();
 
             var more = true;
             while (more)
@@ -30,16 +31,18 @@ namespace PlateRecognition.Report.Parking.Common
                 // Capacity matches 1000 results per option set per round.
                 var chunkResult = new List<IArchiveEvent>(1000 * queryOptionsList.Count);
 
-                foreach (var options in queryOptionsList)
+                for (var i = 0; i < queryOptionsList.Count; i++)
                 {
+                    var options = queryOptionsList[i];
                     var result = reader.FindSpecialEvents(new SpecialEventsSearchParams(channels, eventId,
                         SelectedItems<EventCategories>.CreateAll(),
-                        beginTimeUtc,
+                        beginTimes[i],
                         endTimeUtc, true, 0, 1000, null, options, true, null));
 
-                    if (result?.Events != null)
+                    if (result?.Events != null && result.Events.Any())
                     {
                         chunkResult.AddRange(result.Events);
+                        beginTimes[i] = result.Events.Max(e => e.RawEvent.EventTime) + TimeSpan.FromMilliseconds(1);
                     }
                 }
 
@@ -47,9 +50,8 @@ namespace PlateRecognition.Report.Parking.Common
                 if (more)
                 {
                     res.AddRange(chunkResult);
-                    // Uses the last event added, in the last option set's order, not necessarily
-                    // the latest time. Events sharing that exact time within 1 ms are skipped.
-                    beginTimeUtc = res.Last().RawEvent.EventTime + TimeSpan.FromMilliseconds(1);
+                    // Each option set resumes after its own latest event time.
+                    // Events sharing that exact time within 1 ms are skipped.
                 }
             }
 
