@@ -124,9 +124,7 @@ namespace PlateRecognition.Tests
 
             ParkingCountingReportData data = generator.ConvertRawEventsToParkingData(ReadAll(), ChartStep.Hour);
 
-            ParkingCountingGeneralRecord hour = data.GeneralRecords.Single();
-            Assert.Equal(T0, hour.TimeFrom);
-            Assert.Equal((1, 1), (hour.InCount, hour.OutCount));
+            Assert.Equal(new[] { (T0, 1, 1), (T0.AddHours(1), 1, 0) }, data.GeneralRecords.Select(r => (r.TimeFrom, r.InCount, r.OutCount)));
             Assert.Equal(4, data.DetailedRecords.Count);
             Assert.Equal("Staff", data.DetailedRecords[0].Groups.Single().Name);
             Assert.Equal(new[] { 2, 2 }, data.CompactRecords.Select(r => r.CarCount));
@@ -141,6 +139,17 @@ namespace PlateRecognition.Tests
                 Assert.Equal("1", package.Workbook.Worksheets[1].Cells[2, 4].Value);
                 Assert.Equal("X777XX", package.Workbook.Worksheets[2].Cells[3, 4].Value);
             }
+        }
+
+        [Fact]
+        public void AnEventOnTheLastCellBoundaryStillGetsItsCompactRecord()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            Pass("X777XX", Directions.In, 2, 60);
+            var data = new CountingReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars())
+                .ConvertRawEventsToParkingData(ReadAll(), ChartStep.Hour);
+
+            Assert.Equal(new[] { 1, 2 }, data.CompactRecords.Select(r => r.CarCount));
         }
 
         [Fact]

@@ -157,12 +157,19 @@ namespace PlateRecognition.Report.Parking.Counting
                 List<ParkingZoneStatusUpdatedEvent> events = kvp.Value;
                 int inCount = 0;
                 int outCount = 0;
-                // Only pairs inside one cell are compared, so a count change across a cell
-                // boundary is never counted. A cell with one event yields 0 in and 0 out. An
+                // Each event is compared with the zone's event before it, taken from the previous
+                // cell for a cell's first event, so a change counts in the later event's cell. An
                 // unchanged or falling count counts as an exit.
-                for (int i = 0; i < events.Count - 1; i++)
+                for (int i = 0; i < events.Count; i++)
                 {
-                    if (events[i].CurrentCount < events[i + 1].CurrentCount)
+                    ParkingZoneStatusUpdatedEvent previous = i > 0
+                        ? events[i - 1]
+                        : (recordsGroupedByTime.ContainsKey(kvp.Key - 1) ? recordsGroupedByTime[kvp.Key - 1].Last() : null);
+                    if (previous == null)
+                    {
+                        continue;
+                    }
+                    if (previous.CurrentCount < events[i].CurrentCount)
                     {
                         inCount++;
                     }
@@ -182,8 +189,7 @@ namespace PlateRecognition.Report.Parking.Counting
 
         /// <summary>
         /// Events are expected to be in time order: cells are only split where two neighbours
-        /// differ. The last event of the zone is never added to any cell, so a zone with one event
-        /// yields no cells.
+        /// differ. Every event of the zone, the last included, is added to a cell.
         /// </summary>
         static void AggregateByCell(
             List<ParkingZoneStatusUpdatedEvent> entriesForZone,
@@ -195,7 +201,7 @@ namespace PlateRecognition.Report.Parking.Counting
             recordsGroupedByTime = new Dictionary<int, List<ParkingZoneStatusUpdatedEvent>>();
             beginTimeForCellId = new Dictionary<int, DateTime>();
             int cellId = 0;
-            for (int i = 0; i < entriesForZone.Count - 1; i++)
+            for (int i = 0; i < entriesForZone.Count; i++)
             {
                 // A cell's start time is taken from the first event added to it, rounded down by
                 // getCellStartTime.
@@ -207,7 +213,7 @@ namespace PlateRecognition.Report.Parking.Counting
                     recordsGroupedByTime.Add(cellId, new List<ParkingZoneStatusUpdatedEvent>());
                 }
                 recordsGroupedByTime[cellId].Add(entriesForZone[i]);
-                if (!isSameCell(entriesForZone[i].EventTime, entriesForZone[i + 1].EventTime))
+                if (i + 1 < entriesForZone.Count && !isSameCell(entriesForZone[i].EventTime, entriesForZone[i + 1].EventTime))
                 {
                     cellId++;
                 }
@@ -289,8 +295,8 @@ namespace PlateRecognition.Report.Parking.Counting
                 int value = ev.CurrentCount;
                 allZoneIds.Add(zoneId);
                 // When an event passes the current boundary it jumps straight to the first cell
-                // whose boundary lies after it, so empty cells between are never created. An event
-                // exactly at the final boundary finds no such cell and gets index -1.
+                // whose boundary lies after it, so empty cells between are never created. Such a
+                // cell always exists, since the boundaries extend past the last event.
                 if (timeStamp >= cells[currentCellNum])
                 {
                     currentCellNum = cells.FindIndex((cellTime) => cellTime > timeStamp);
@@ -405,7 +411,7 @@ namespace PlateRecognition.Report.Parking.Counting
                         throw new ArgumentOutOfRangeException("chartStep", chartStep, "unknown chart step in CountingReport data generator");
                 }
                 cells.Add(timeStartUtc);
-            } while (timeStartUtc < maxDateUtc);
+            } while (timeStartUtc <= maxDateUtc);
             cells.Add(maxDateUtc);
             return cells;
         }
