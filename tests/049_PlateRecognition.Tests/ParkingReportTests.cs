@@ -114,6 +114,19 @@ namespace PlateRecognition.Tests
         }
 
         [Fact]
+        public void AStayOfADayIsExportedAsTwentyFourHours()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            Pass("A123BC", Directions.Out, 0, 24 * 60);
+            var generator = new TrafficReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars());
+            ParkingTrafficReportData data = generator.ConvertRawEventsToParkingData(ReadAll(), T0.AddDays(1), TimeSpan.Zero, TimeSpan.Zero, new List<int>(), false);
+
+            string csv = new ParkingTrafficReportExporter().GenerateCsvReport(data.CompleteRecords);
+
+            Assert.Equal("24:00:00", csv.Split(new[] { Environment.NewLine }, StringSplitOptions.None)[1].Split(';')[5]);
+        }
+
+        [Fact]
         public void TheCountingReportCountsEntriesAndExitsPerIntervalAndExportsBothSheets()
         {
             Pass("A123BC", Directions.In, 1, 0);

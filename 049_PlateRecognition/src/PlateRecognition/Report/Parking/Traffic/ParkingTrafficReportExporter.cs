@@ -14,10 +14,15 @@ namespace PlateRecognition.Report.Parking.Traffic
     public class ParkingTrafficReportExporter
     {
         /// <summary>
-        /// Hours only, so durations of a day or more wrap; 25 hours prints as 01:00:00.
+        /// Hours of the day only; durations are written through FormatTimeSpan, which keeps days as hours.
         /// </summary>
         private const string TimeSpanFormat = @"hh\:mm\:ss";
         private const string CsvSeparator = ";";
+
+        private static string FormatTimeSpan(TimeSpan value)
+        {
+            return ((int)value.TotalHours).ToString("00") + value.ToString(@"\:mm\:ss");
+        }
 
         /// <summary>
         /// Column order must match AddXlsItem and the CSV row built in GenerateCsvReport.
@@ -105,11 +110,11 @@ namespace PlateRecognition.Report.Parking.Traffic
                     lpr.EntryTimeIsReal ? lpr.EntryTimeUtc.ToLocalTime().ToShortTimeString() : FaceRecognitionPlugin.Reports.Empty,
                     lpr.ExitTimeIsReal ? lpr.ExitTimeUtc.ToLocalTime().ToShortDateString() : FaceRecognitionPlugin.Reports.Empty,
                     lpr.ExitTimeIsReal ? lpr.ExitTimeUtc.ToLocalTime().ToShortTimeString() : FaceRecognitionPlugin.Reports.Empty,
-                    lpr.IsTotalTimeSpentInZoneReal ? lpr.TotalTimeSpentInZone.ToString(TimeSpanFormat) : FaceRecognitionPlugin.Reports.Empty,
+                    lpr.IsTotalTimeSpentInZoneReal ? FormatTimeSpan(lpr.TotalTimeSpentInZone) : FaceRecognitionPlugin.Reports.Empty,
                     lpr.ZoneSettings.ZoneName,
                     groupsString,
-                    TimeSpan.FromMinutes(lpr.ZoneSettings.MaxAllowedTimeMinutes).ToString(TimeSpanFormat),
-                    lpr.IsTotalTimeSpentInZoneReal ? lpr.TimeExceededValue.ToString(TimeSpanFormat) : FaceRecognitionPlugin.Reports.Empty
+                    FormatTimeSpan(TimeSpan.FromMinutes(lpr.ZoneSettings.MaxAllowedTimeMinutes)),
+                    lpr.IsTotalTimeSpentInZoneReal ? FormatTimeSpan(lpr.TimeExceededValue) : FaceRecognitionPlugin.Reports.Empty
                 };
                 var line = string.Join(CsvSeparator, items);
                 res.AppendLine(line);
@@ -135,7 +140,7 @@ namespace PlateRecognition.Report.Parking.Traffic
             var groupsString =
                 string.Join(Environment.NewLine,
                     item.Groups.Select(g => g.Name));
-            var allowableTime = TimeSpan.FromMinutes(item.ZoneSettings.MaxAllowedTimeMinutes).ToString(TimeSpanFormat);
+            var allowableTime = FormatTimeSpan(TimeSpan.FromMinutes(item.ZoneSettings.MaxAllowedTimeMinutes));
 
             var column = 1;
             sheet.Cells[rowIndex, column++].Value = item.PlateText;
@@ -143,11 +148,11 @@ namespace PlateRecognition.Report.Parking.Traffic
             sheet.Cells[rowIndex, column++].Value = item.EntryTimeIsReal ? item.EntryTimeUtc.ToLocalTime().ToShortTimeString() : FaceRecognitionPlugin.Reports.Empty;
             sheet.Cells[rowIndex, column++].Value = item.ExitTimeIsReal ? item.ExitTimeUtc.ToLocalTime().ToShortDateString() : FaceRecognitionPlugin.Reports.Empty;
             sheet.Cells[rowIndex, column++].Value = item.ExitTimeIsReal ? item.ExitTimeUtc.ToLocalTime().ToShortTimeString() : FaceRecognitionPlugin.Reports.Empty;
-            sheet.Cells[rowIndex, column++].Value = item.IsTotalTimeSpentInZoneReal ? item.TotalTimeSpentInZone.ToString(TimeSpanFormat) : FaceRecognitionPlugin.Reports.Empty;
+            sheet.Cells[rowIndex, column++].Value = item.IsTotalTimeSpentInZoneReal ? FormatTimeSpan(item.TotalTimeSpentInZone) : FaceRecognitionPlugin.Reports.Empty;
             sheet.Cells[rowIndex, column++].Value = item.ZoneSettings.ZoneName;
             sheet.Cells[rowIndex, column++].Value = groupsString;
             sheet.Cells[rowIndex, column++].Value = allowableTime;
-            sheet.Cells[rowIndex, column].Value = item.IsTotalTimeSpentInZoneReal ? item.TimeExceededValue.ToString(TimeSpanFormat) : FaceRecognitionPlugin.Reports.Empty;
+            sheet.Cells[rowIndex, column].Value = item.IsTotalTimeSpentInZoneReal ? FormatTimeSpan(item.TimeExceededValue) : FaceRecognitionPlugin.Reports.Empty;
 
             // Only the last column, the exceeded value, is coloured; zero-length stays are never
             // highlighted.
