@@ -30,6 +30,12 @@ namespace PlateRecognition.Tests
             _archive.Add(Gate, new ParkingZoneStatusUpdatedEvent(plate, _zone.ZoneId, direction, TimeSpan.Zero, false, count, true, time), time);
         }
 
+        private void PassInRemovedZone()
+        {
+            var time = T0.AddMinutes(5);
+            _archive.Add(Gate, new ParkingZoneStatusUpdatedEvent("X777XX", Guid.NewGuid(), Directions.In, TimeSpan.Zero, false, 1, true, time), time);
+        }
+
         private List<IArchiveEvent> ReadAll()
         {
             return DbEventFinder.GetAllEventsInTimePeriod(_archive, SelectedItemsStrict<Guid>.CreateStrictSelective(new[] { Gate }),
@@ -111,6 +117,18 @@ namespace PlateRecognition.Tests
             Assert.Equal(new[] { "X777XX" }, plates(new List<int> { 1 }, TimeSpan.Zero, false));
             Assert.Equal(new[] { "B1" }, plates(new List<int>(), TimeSpan.FromMinutes(30), false));
             Assert.Equal(new[] { "B1" }, plates(new List<int>(), TimeSpan.Zero, true));
+        }
+
+        [Fact]
+        public void TheTrafficReportSkipsEventsOfARemovedZone()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            PassInRemovedZone();
+            var generator = new TrafficReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars());
+
+            ParkingTrafficReportData data = generator.ConvertRawEventsToParkingData(ReadAll(), T0.AddMinutes(10), TimeSpan.Zero, TimeSpan.Zero, new List<int>(), false);
+
+            Assert.Equal(new[] { "A123BC" }, data.CompleteRecords.Select(r => r.PlateText));
         }
 
         [Fact]

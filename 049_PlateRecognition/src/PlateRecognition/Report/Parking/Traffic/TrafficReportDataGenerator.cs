@@ -57,8 +57,9 @@ namespace PlateRecognition.Report.Parking.Traffic
                 if (e.RawEvent is ParkingZoneStatusUpdatedEvent raw)
                 {
                     var plateText = raw.PlateText;
-                    // Throws KeyNotFoundException if the zone id is not in the configured zones.
-                    var zon = _parkingZones[raw.ZoneId];
+                    // Events from a zone that is not in the configured zones are skipped.
+                    if (!_parkingZones.TryGetValue(raw.ZoneId, out var zon))
+                        continue;
 
                     var groupsFound = GetCarGroups(plateText);
 
@@ -71,10 +72,11 @@ namespace PlateRecognition.Report.Parking.Traffic
                             var prevEvent = (ParkingZoneStatusUpdatedEvent) eventsIn[plateText].RawEvent;
                             // A second entry closes the earlier one as zero length, entry side
                             // real only.
+                            var prevZone = _parkingZones[prevEvent.ZoneId];
                             var record = new ParkingTrafficRecord(plateText, prevEvent.EventTime, prevEvent.EventTime,
-                                true, false, groupsFound, zon, e.ChannelId);
+                                true, false, groupsFound, prevZone, eventsIn[plateText].ChannelId);
                             if (TimeSpentInZoneIsAppropriate(record.TotalTimeSpentInZone, minTime, maxTime, ovedueOnly,
-                                zon)
+                                prevZone)
                                 && (showRealOnly || needAll))
                                 res.Add(record);
 
