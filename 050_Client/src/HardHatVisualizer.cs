@@ -280,5 +280,6 @@ class HardHatVisualizer : PluginVisualiser
     private void _statusReductorOnElapsed(object sender, ElapsedEventArgs elapsedEventArgs)
     {
         _statusReductorOnElapsed();
+        _drawingVisual.Dispatcher.BeginInvoke(new Action(Refresh));
     }
 }
