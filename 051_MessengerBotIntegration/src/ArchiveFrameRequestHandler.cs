@@ -24,9 +24,9 @@ internal class ArchiveFrameRequestHandler : RequestFrameProcessorBase {
     protected override async Task<TimedFrame> CaptureFrameAsync(
         MessengerRequestParameters request) {
         try {
-            // Subtracting the local base offset turns the requested local time into UTC; daylight
-            // saving is not applied, so e.g. 12:00 at base offset +3 becomes 09:00.
-            DateTime frameTime = request.FrameTime - TimeZoneInfo.Local.BaseUtcOffset;
+            // Subtracting the local offset in effect at the requested time turns it into UTC,
+            // daylight saving included, so e.g. 12:00 at offset +3 becomes 09:00.
+            DateTime frameTime = request.FrameTime - TimeZoneInfo.Local.GetUtcOffset(request.FrameTime);
             FrameSource frame = null;
             DateTime date = default(DateTime);
             // The decode runs on a long-running task so a slow archive lookup does not block the

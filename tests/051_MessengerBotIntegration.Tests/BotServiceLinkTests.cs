@@ -42,7 +42,7 @@ namespace MessengerBotIntegration.Tests
                     Assert.True(archive.Record(ServerOf051.ChannelId, "Gate", new RawFrameWrapper(FrameTypes.Video, Nine.AddSeconds(second), ArchiveDrives.MakeJpegFrames(1)[0])));
                 }
 
-                Guid archiveRequest = bot.SendRequest("getarchiveframe", ServerOf051.ChannelId, Nine.AddSeconds(2) + TimeZoneInfo.Local.BaseUtcOffset);
+                Guid archiveRequest = bot.SendRequest("getarchiveframe", ServerOf051.ChannelId, Nine.AddSeconds(2) + TimeZoneInfo.Local.GetUtcOffset(Nine));
                 JToken frame = WaitForCall(bot, "PostFrame", call => (Guid)call["RequestId"] == archiveRequest);
                 Assert.Equal(ServerOf051.SystemToken, (Guid)frame["SystemToken"]);
                 Assert.Equal(Nine.AddSeconds(2), ((DateTime)frame["FrameTime"]).ToUniversalTime() - TimeZoneInfo.Local.BaseUtcOffset);
