@@ -66,7 +66,7 @@ public class BotUserService : IService, IBotUserManager
 
         var response = await _botServiceClient.RemoveUserAsync(principal.CompanyAccount, principal.SystemToken, botUser.Token);
         if (response.Result == ResultStatus.Success)
-            _botUsers.Remove(botUser);
+            _botUsers?.Remove(botUser);
         return response;
     }
 

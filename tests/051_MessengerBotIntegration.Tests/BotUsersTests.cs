@@ -40,6 +40,9 @@ namespace MessengerBotIntegration.Tests
                 Assert.Equal(ResultStatus.Ok, users.DeleteUserAsync(users.GetBotUserAsync("anna@example.com").Result.Data).Result.Result);
                 Assert.Empty(users.GetCachedBotUsers());
                 Assert.Equal(ResultStatus.ResourceNotFound, client.RemoveUserAsync(ServerOf051.Account, ServerOf051.SystemToken, anna.Token).Result.Result);
+
+                users.ResetUserCache();
+                Assert.Equal(ResultStatus.Ok, users.DeleteUserAsync(lost).Result.Result);
             }
         }
 
