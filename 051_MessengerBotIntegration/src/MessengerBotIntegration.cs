@@ -20,8 +20,8 @@ internal class ServiceUrlProvider2 : IService
 			if (string.IsNullOrEmpty(botUrl))
 			{
 				// The bot URL is read from a file named BotUrl in the cluster config directory.
-				// The whole file text is used as is, so any trailing newline in the file stays in
-				// the URL.
+				// The file text is used with leading and trailing whitespace, such as a trailing
+				// newline, removed.
 				botUrl = GetServiceUrlFromFile(BOT_URL,
 					DEFAULT_BOT_URL, LoggerFactory.GetLogger("MessengerBotService"));
 			}
@@ -58,7 +58,7 @@ internal class ServiceUrlProvider2 : IService
 		if (!File.Exists(filePath)) return defaultUrl;
 		try
 		{
-			return File.ReadAllText(filePath);
+			return File.ReadAllText(filePath).Trim();
 		}
 		catch (Exception ex)
 		{
