@@ -166,6 +166,7 @@ namespace MessengerBotIntegration.Tests
                     Assert.Equal((int)ServerStates.Offline, (int)offline["ServerInfo"]["ServerState"]);
 
                     Assert.Empty(Ask(assistant, "getsysteminfo", new { }, "guard", "g")["Payload"]);
+                    Assert.Empty(Ask(assistant, "getsysteminfo", new { }, "guard", "wrong")["Payload"]);
                 }
             }
         }

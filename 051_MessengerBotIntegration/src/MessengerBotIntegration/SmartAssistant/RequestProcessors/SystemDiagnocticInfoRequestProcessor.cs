@@ -89,7 +89,7 @@ namespace MessengerBotIntegration.SmartAssistant.RequestProcessors
             // Users whose group cannot configure get an empty list, which yields an OK reply with
             // no servers rather than an error.
             var user = _authorizator.TryGetAuthenticatedUser(AuthInfo);
-            if (!user.Group.CanConfigure)
+            if (user == null || !user.Group.CanConfigure)
             {
                 return Enumerable.Empty<SecServer>();
             }
