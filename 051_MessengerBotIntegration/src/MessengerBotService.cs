@@ -116,7 +116,8 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
         // subscribers hear about the initial connection too.
         _hubConnection.StateChanged += change =>
         {
-            if (change.NewState == ConnectionState.Connected)
+            if ((change.NewState == ConnectionState.Connected && change.OldState != ConnectionState.Reconnecting)
+                || change.OldState == ConnectionState.Connected)
             {
                 HandleIsConnectedValueChanged();
             }
