@@ -54,7 +54,7 @@ internal class PersonSearchProvider
 		var eventCategories = SelectedItems<EventCategories>.CreateAll();
 		// The search end is clamped to the current UTC time, so a future end time never reaches
 		// the archive query.
-		var requestTime = toTime > DateTime.UtcNow ? DateTime.UtcNow : toTime.ToUniversalTime();
+		var requestTime = toTime.ToUniversalTime() > DateTime.UtcNow ? DateTime.UtcNow : toTime.ToUniversalTime();
 		var rawQueryOptions = new RawQueryOptions();
 		// Only events whose type id equals the requested source id are returned, which narrows the
 		// search to one person.
@@ -64,7 +64,7 @@ internal class PersonSearchProvider
 		// The archive is queried in ascending order unless reverseOrder is set, and at most
 		// maxResultsCount events are fetched from offset zero.
 		var searchParams = new SpecialEventsSearchParams(channelIds, faceAnalystId, eventCategories,
-			startTime, requestTime, !reverseOrder, 0, maxResultsCount, null, rawQueryOptions);
+			startTime.ToUniversalTime(), requestTime, !reverseOrder, 0, maxResultsCount, null, rawQueryOptions);
 
 		var findSpecialEventsResult = await TaskLauncher.RunLongRunningTaskAsync(() =>
 			_archiveDataProvider.FindSpecialEvents(config, searchParams));
