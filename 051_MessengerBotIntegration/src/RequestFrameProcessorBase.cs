@@ -101,7 +101,7 @@ internal abstract class RequestFrameProcessorBase : IMessengerRequestHandler
 			SystemToken = systemToken,
 			RequestId = requestId,
 			// дата из API возвращается в UTC, прибавляем локальное смещение, чтобы отдать боту время сервера.
-			FrameTime = frameWithDate.Timestamp + TimeZoneInfo.Local.BaseUtcOffset
+			FrameTime = frameWithDate.Timestamp + TimeZoneInfo.Local.GetUtcOffset(frameWithDate.Timestamp)
 		};
 		using (MemoryStream ms = new MemoryStream())
 		{

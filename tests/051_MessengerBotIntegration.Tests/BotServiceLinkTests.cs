@@ -45,7 +45,7 @@ namespace MessengerBotIntegration.Tests
                 Guid archiveRequest = bot.SendRequest("getarchiveframe", ServerOf051.ChannelId, Nine.AddSeconds(2) + TimeZoneInfo.Local.GetUtcOffset(Nine));
                 JToken frame = WaitForCall(bot, "PostFrame", call => (Guid)call["RequestId"] == archiveRequest);
                 Assert.Equal(ServerOf051.SystemToken, (Guid)frame["SystemToken"]);
-                Assert.Equal(Nine.AddSeconds(2), ((DateTime)frame["FrameTime"]).ToUniversalTime() - TimeZoneInfo.Local.BaseUtcOffset);
+                Assert.Equal(Nine.AddSeconds(2), ((DateTime)frame["FrameTime"]).ToUniversalTime() - TimeZoneInfo.Local.GetUtcOffset(Nine));
                 using (var picture = new Bitmap(new MemoryStream(Convert.FromBase64String((string)frame["Frame"]))))
                 {
                     Assert.Equal(64, picture.Width);
@@ -53,7 +53,7 @@ namespace MessengerBotIntegration.Tests
 
                 Guid liveRequest = bot.SendRequest("GetRealTimeFrame", ServerOf051.ChannelId, DateTime.Now);
                 JToken live = WaitForCall(bot, "PostFrame", call => (Guid)call["RequestId"] == liveRequest);
-                Assert.Equal(Nine.AddSeconds(3), ((DateTime)live["FrameTime"]).ToUniversalTime() - TimeZoneInfo.Local.BaseUtcOffset);
+                Assert.Equal(Nine.AddSeconds(3), ((DateTime)live["FrameTime"]).ToUniversalTime() - TimeZoneInfo.Local.GetUtcOffset(Nine));
 
                 Guid infoRequest = bot.SendRequest("getserverinfo", Guid.Empty, DateTime.Now);
                 JToken info = WaitForCall(bot, "PostServerInfo", call => (Guid)call["RequestId"] == infoRequest);
