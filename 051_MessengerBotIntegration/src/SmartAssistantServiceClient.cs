@@ -76,6 +76,14 @@ internal class SmartAssistantServiceClient : IService, ISmartAssistantClient
             // The service identifies this server from these two query values on every connect.
             var queryString = new System.Collections.Generic.Dictionary<string, string> { { "ServerId", serverId.ToString() }, { "SystemToken", systemToken.ToString() }};
 
+            if (_connection != null)
+            {
+                _connection.Closed -= OnConnectionClosedAsync;
+                _connection.Reconnected -= OnConnectionRestoration;
+                _connection.StateChanged -= OnConnectionStateChanged;
+                _connection.Dispose();
+            }
+
             _connection = new HubConnection(url, queryString);
             _hubProxy = _connection.CreateHubProxy("SmartAssistantCommunicationHub");
             _hubProxy.On<SmartAssistantRequest>("ProcessRequest", OnMessengerServiceRequestAsync);
