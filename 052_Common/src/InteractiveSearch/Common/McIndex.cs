@@ -166,6 +166,7 @@ namespace InteractiveSearch.Common
                 // A class value of -1 in the requested types matches objects of any class.
                 if (types.Contains((PossibleClasses)(-1)) || types.Contains(GetObjectClass()))
                     return indParams.GetSimilarCountToAcceptForIndexator();
+                return 0;
             }
 
             // OR mode returns the full accept count on the first match and leaves avgDist at
