@@ -77,13 +77,15 @@ internal class OrionEventPoller : IDisposable
                 var receiveEvents = new List<TEvent>(totalCount);
                 // Counts once, then pages through the window ten events at a time using the number
                 // already collected as the offset. If the server returns fewer events than it
-                // counted, this loop keeps requesting.
+                // counted, this loop stops at the first empty page.
                 while (receiveEvents.Count < totalCount)
                 {
                     int rest = totalCount - receiveEvents.Count;
 
                     int take = Math.Min(rest, MAX_EVENT_COUNT_PER_REQUEST);
                     var events = _connection.GetEvents(lastDate, toDate, receiveEvents.Count, take);
+                    if (events == null || !events.Any())
+                        break;
 
                     receiveEvents.AddRange(events);
                 }
