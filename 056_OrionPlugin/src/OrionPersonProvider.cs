@@ -241,7 +241,7 @@ internal class OrionPersonProvider : IDisposable, IExternalFaceProvider
 			{
 				return new List<ExternalGroupDescription>();
 			}
-			List<TCompany> source = Enumerable.ToList(getCompaniesResponse.@return.OperationResult);
+			List<TCompany> source = Enumerable.ToList(Enumerable.Take(Enumerable.Skip(getCompaniesResponse.@return.OperationResult, offset), portionSize));
 			return source.ConvertAll(ConvertGroup);
 		}
 		catch (Exception ex)
