@@ -113,9 +113,12 @@ namespace Configurator
       {
         pStreamFormatParam.IsEnabled = false;
         cbStreamFormats.ItemsSource = null;
+        subParams.StreamType = selectedStream;
+        subParams.StreamFormat = Config.VideoStreamFormats.Undefined;
         return;
       }
 
+      pStreamFormatParam.IsEnabled = true;
       cbStreamFormats.ItemsSource = supportedFormats;
       subParams.StreamType = selectedStream;
 
