@@ -521,12 +521,12 @@ namespace Configurator
                         isIoSupports = true;
                     }
 
-                    if ((mediaStreamRegInfo.Capabilities.SupportedStreamTypes & ChannelStreamTypes.Sound) != 0)
+                    if ((mediaStreamRegInfo.Capabilities.SupportedStreamTypes & ChannelStreamTypes.CameraMD) != 0)
                     {
                         isMdInDataSupports = true;
                     }
 
-                    if ((mediaStreamRegInfo.Capabilities.SupportedStreamTypes & ChannelStreamTypes.ServerMD) != 0)
+                    if ((mediaStreamRegInfo.Capabilities.SupportedStreamTypes & ChannelStreamTypes.Sound) != 0)
                     {
                         isSoundOutSupports = true;
                     }
