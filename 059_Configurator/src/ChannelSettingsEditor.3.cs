@@ -202,12 +202,11 @@ namespace Configurator
             {
                 var dlg = new DialogWindow(this, EditorStrings.MotionDetectorCheckTitle, mdTest);
                 var dialogType = typeof (DialogWindow);
-                // Class handlers registered through EventManager apply to every DialogWindow and
-                // cannot be unregistered. Each run of the test adds another pair, and those keep
-                // forwarding keys to this mdTest's viewer.
-                EventManager.RegisterClassHandler(dialogType, Keyboard.PreviewKeyDownEvent,
+                // The key handlers are attached to this dialog instance only, so they forward
+                // keys to this mdTest's viewer just while this window is open.
+                dlg.AddHandler(Keyboard.PreviewKeyDownEvent,
                     new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyDown(s, a); }));
-                EventManager.RegisterClassHandler(dialogType, Keyboard.PreviewKeyUpEvent,
+                dlg.AddHandler(Keyboard.PreviewKeyUpEvent,
                     new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyUp(s, a); }));
                 dlg.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 dlg.IsCancelButtonVisible = false;
