@@ -456,9 +456,13 @@ namespace Configurator
             if (_chDef.DevTypeId == RGL.RGL_Cam_TYPEID)
             {
                 // The RTSP port is read from AddressPoint, with 554 as the default. A port of 8554
-                // gives info (8554, true), and no port gives (554, false). int.Parse throws on a
-                // non-numeric port.
-                var rtspPortNum = int.Parse(UrlHelper.GetAddrPointPart(_chDef.AddressPoint, AddrPointPart.Port, 554.ToString()));
+                // gives info (8554, true), and no port gives (554, false). A non-numeric port
+                // falls back to 554.
+                int rtspPortNum;
+                if (!int.TryParse(UrlHelper.GetAddrPointPart(_chDef.AddressPoint, AddrPointPart.Port, 554.ToString()), out rtspPortNum))
+                {
+                    rtspPortNum = 554;
+                }
                 var rtspPortDescriptor = new ExternalNetworkPortDescriptor(554, 554, "RtspPortName", "RtspPortComment", NetworkPortType.Tcp, ProtocolType.Tcp);
                 var rtspPortInfo = new ExternalNetworkPortInfo(rtspPortNum, rtspPortNum != 554);
                 var rtspPortDescription = new NetworkPortDescription(rtspPortDescriptor, rtspPortInfo);
@@ -468,7 +472,11 @@ namespace Configurator
             // The HTTP entry is added only on request and never for RGL cameras.
             if (addHttpPortDescription && _chDef.DevTypeId != RGL.RGL_Cam_TYPEID)
             {
-                var httpPortNum = int.Parse(UrlHelper.GetAddrPointPart(_chDef.AddressPoint, AddrPointPart.Port, 80.ToString()));
+                int httpPortNum;
+                if (!int.TryParse(UrlHelper.GetAddrPointPart(_chDef.AddressPoint, AddrPointPart.Port, 80.ToString()), out httpPortNum))
+                {
+                    httpPortNum = 80;
+                }
                 var httpPortDescriptor = new ExternalNetworkPortDescriptor(80, 80, "HttpPortName", "HttpPortComment", NetworkPortType.Tcp, ProtocolType.Tcp);
                 var httpPortInfo = new ExternalNetworkPortInfo(httpPortNum, httpPortNum != 80);
                 var httpPortDescription = new NetworkPortDescription(httpPortDescriptor, httpPortInfo);
