@@ -86,6 +86,7 @@ namespace Configurator.ConfigStorage
             _timerServerFinder.Interval = 100;
             _timerServerFinder.Elapsed += CheckIsCorrectServerUrl;
             _timerServerFinder.Start();
+            Closed += (s, e) => _timerServerFinder.Dispose();
             sw.Stop();
             ConfigProviderUtils.MergeActionLogger.LogInfo($"OPEN BindSystemWindow; time = {sw.ElapsedMilliseconds} ");
         }
@@ -125,6 +126,7 @@ namespace Configurator.ConfigStorage
                 successAuth = authenticationService.Authenticate(this, this, authParametrs, out attachedCredentials);
             });
             if (!successAuth) {
+                Invoking.InvokeIfRequired(ShowWindow);
                 throw new MeaninglessException();
             }
             return attachedCredentials.AuthInfo;
