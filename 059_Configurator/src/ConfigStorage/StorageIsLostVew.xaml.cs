@@ -144,8 +144,14 @@ namespace Configurator.ConfigStorage {
         }
 
         private async void GetAdapterAddress(IAuthInfo credentials) {
-            List<NetworkAdapterInfo> serverNeadapterList =
-                await ReceiveServerNetworkAdapters(credentials.ServerUrl, credentials.AuthInfo);
+            List<NetworkAdapterInfo> serverNeadapterList;
+            try {
+                serverNeadapterList =
+                    await ReceiveServerNetworkAdapters(credentials.ServerUrl, credentials.AuthInfo);
+            } catch (Exception e) {
+                UnhandleExceptionHandler.LogException(e, "Ошибка при получении списка адаптеров сервера");
+                return;
+            }
             var serverAdapters = serverNeadapterList;
             if (serverAdapters != null && serverAdapters.Count > 0) {
                 string candidateIp = string.Empty;
