@@ -134,7 +134,16 @@ namespace Configurator.ConfigStorage
 
         private async void GetAdapterAddress(ConfigStorageCredentials credentials)
         {
-            var networkAdapters = await ReceiveServerNetworkAdapters(credentials.ServerUrl, credentials.AuthInfo);
+            List<NetworkAdapterInfo> networkAdapters;
+            try
+            {
+                networkAdapters = await ReceiveServerNetworkAdapters(credentials.ServerUrl, credentials.AuthInfo);
+            }
+            catch (Exception ex)
+            {
+                Log.Exception(ex, "Ошибка при получении списка адаптеров сервера");
+                return;
+            }
             
             if (networkAdapters != null && networkAdapters.Count > 0)
             {
