@@ -252,13 +252,14 @@ namespace Configurator
                     productTypeServicesProvider, startedConnectionParams, applicationInfoProvider,
                     configuratorMain, userInteractiveService, authenticationService);
 
-            // Shows and restores the taskbar entry only when asked to show a hidden window. Every
-            // other call hides the window and closes its owned windows.
+            // When asked to show, shows the window if it is hidden and restores the taskbar entry.
+            // A request to hide hides the window and closes its owned windows.
             _mainWindowVm.IsActiveChanged += (isVisible) =>
             {
-                if (isVisible && !_mainWindow.IsVisible)
+                if (isVisible)
                 {
-                    _mainWindow.Show();
+                    if (!_mainWindow.IsVisible)
+                        _mainWindow.Show();
                     _mainWindow.ShowInTaskbar = true;
 
                     return;
