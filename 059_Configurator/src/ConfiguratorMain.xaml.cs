@@ -73,7 +73,14 @@ namespace Configurator
             Exception ex = null;
             try
             {
-                ex = ClientServerExchange.ExecSrvCmd(commandObj);
+                try
+                {
+                    ex = ClientServerExchange.ExecSrvCmd(commandObj);
+                }
+                catch (Exception exchangeErr)
+                {
+                    ex = exchangeErr;
+                }
 
                 if (ex != null)
                 {
@@ -114,8 +121,7 @@ namespace Configurator
             }
             catch (Exception ex1)
             {
-                // Any other error is shown as an unavailable server; in that case ex may still be
-                // null if the exchange call itself threw.
+                // Any other error is shown as an unavailable server.
                 ex1.IgnoreException("");
                 GUIcommon.ShowInfo(null, Localization.Strings.Common.MsgServerUnavailable);
             }
@@ -259,7 +265,10 @@ namespace Configurator
                 // The constructor loads the config first and then runs ConnectionStart without
                 // reconnect, so a failure closes the window instead of asking for a server again.
                 _commonConfig = TryConnectToServer(credentials);
-                ConnectionStart(credentials, false);
+                if (_commonConfig == null && !_successCheckAuthorize)
+                    Close();
+                else
+                    ConnectionStart(credentials, false);
             }
             else if (_commonConfig == null)
             {
@@ -469,6 +478,10 @@ namespace Configurator
             // Stale plan images are cleaned up only on the path where the user lacks rights; the
             // successful path returns before this line.
             RemovePlans(_commonConfig);
+            if (reconnectIfFail)
+                ShowConnectToServerView();
+            else
+                Close();
         }
 
         /// <summary>
@@ -577,9 +590,10 @@ namespace Configurator
                 });
                 
                 // After the unblock dialog the user is sent back to the sign-in view with the same
-                // server filled in, and null is returned even if the unblock succeeded, so the
-                // connection is made again from scratch.
-                ShowConnectToServerView(credentials);
+                // server filled in, unless started from the command line, and null is returned even
+                // if the unblock succeeded, so the connection is made again from scratch.
+                if (!IsRunFromStandalone)
+                    ShowConnectToServerView(credentials);
                 return null;
             }
 
@@ -600,7 +614,8 @@ namespace Configurator
                     }
                 });
                 
-                ShowConnectToServerView(credentials);
+                if (!IsRunFromStandalone)
+                    ShowConnectToServerView(credentials);
                 return null;
             }
 
@@ -658,7 +673,8 @@ namespace Configurator
                     }
                 });
                 
-                ShowConnectToServerView(credentials);
+                if (!IsRunFromStandalone)
+                    ShowConnectToServerView(credentials);
                 return null;
             }
 
