@@ -145,7 +145,16 @@ namespace Configurator.ConnectToServer
         private async void GetAdapterAddressAsync(ServerCredentials credentials)
         {
             var serverUrls = new ServerUrls(credentials.ServerUrl);
-            var adapters = await ReceiveServerNetworkAdaptersAsync(serverUrls, credentials.AuthInfo);
+            List<NetworkAdapterInfo> adapters;
+            try
+            {
+                adapters = await ReceiveServerNetworkAdaptersAsync(serverUrls, credentials.AuthInfo);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(ex, "Error when receiving a server adapter list");
+                return;
+            }
             if (adapters == null || adapters.Count <= 0)
             {
                 return;
