@@ -297,6 +297,7 @@ namespace Configurator.MainMenu
             // ServersConfigEditorVm.
             _stageWasForcedCreated = true;
             CurrentStage = ConfigStages.ServerSettings;
+            CompleteCurrentSettingsBeforeClose();
             CurrentEditorVm = _configStagesCreator.ChangeCurrentEditor(ConfigStages.ServerSettings, this);
             ((ServersConfigEditorVm) CurrentEditorVm).NotifyServerChanged(serverId);
             _stageWasForcedCreated = false;
