@@ -169,9 +169,10 @@ namespace Configurator
         private void ApplySettings(object o)
         {
             _monitoringInfo.MonitoringPass = Password;
-            // This stores the text as typed, replacing the normalised URL that the change callback
-            // wrote.
-            _monitoringInfo.MonitoringUrl = MonitoringAddress;
+            // When the address parses, this stores the text as typed, replacing the normalised URL
+            // that the change callback wrote; otherwise the last good URL is kept.
+            if (MonitoringAddressCorrect)
+                _monitoringInfo.MonitoringUrl = MonitoringAddress;
             _monitoringInfo.ServerForMonitoring.Clear();
             foreach (ServerForMonitoring sfm in _serversToMonitoring.Where(a => a.UsedForMonitoring).ToList())
             {
