@@ -110,8 +110,8 @@ namespace Configurator.PermissionsEditor
         }
 
         /// <summary>
-        /// Rebuilds GridTypesAllowed from scratch: only the top-level items passed in are read, and
-        /// only those that are GridTypesTreeItem with IsChecked true.
+        /// Rebuilds GridTypesAllowed from scratch: the items passed in and their children are read,
+        /// and only leaf items that are GridTypesTreeItem with IsChecked true are kept.
         /// </summary>
         public void SaveChanges(List<SimpleTreeItem> items)
         {
@@ -120,15 +120,28 @@ namespace Configurator.PermissionsEditor
             var group = _config.GetGroupById(currentGroupId);
             
             group.GridTypesAllowed.Clear();
+            var checkedGridTypes = new List<GridTypes>();
+            CollectCheckedGridTypes(items, checkedGridTypes);
+            foreach (var gridType in checkedGridTypes)
+                group.GridTypesAllowed.Add(gridType);
+        }
+
+        private static void CollectCheckedGridTypes(IEnumerable<SimpleTreeItem> items, List<GridTypes> result)
+        {
             foreach (SimpleTreeItem simpleTreeItem in items)
             {
-                // A null (indeterminate) check state counts as not allowed.
-                if (simpleTreeItem.IsChecked ?? false)
+                var treeItem = simpleTreeItem as GridTypesTreeItem;
+                if (treeItem == null)
+                    continue;
+                var children = treeItem.Items == null ? null : treeItem.Items.Cast<SimpleTreeItem>().ToList();
+                if (children != null && children.Count > 0)
                 {
-                    var treeItem = simpleTreeItem as GridTypesTreeItem;
-                    if (treeItem != null)
-                        group.GridTypesAllowed.Add(treeItem.GridType);
+                    CollectCheckedGridTypes(children, result);
+                    continue;
                 }
+                // A null (indeterminate) check state counts as not allowed.
+                if ((treeItem.IsChecked ?? false) && !result.Contains(treeItem.GridType))
+                    result.Add(treeItem.GridType);
             }
         }
 
