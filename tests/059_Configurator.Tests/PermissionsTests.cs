@@ -10,6 +10,8 @@ using Configurator.TabPermissions;
 using Configurator.TabPermissions.BotService;
 using Configurator.TabPermissions.BotService.ResponseHandlers;
 using Configurator.TabPermissions.Masters;
+using Configurator.TabPermissions.ObjectAndCamerasTree;
+using ConfigureChannelsTreeBuilder = Configurator.TabPermissions.ObjectAndCamerasTree.ChannelsTreeBuilder;
 using Configurator.TabPermissions.SystemTree;
 using Gardalor.Config;
 using Gardalor.GUI;
@@ -240,6 +242,26 @@ public class PermissionsTests : IDisposable
         Assert.True(_operators.MessengerCanSendMessages);
         Assert.True(_operators.MessengerCanReceiveMessages);
         Assert.False(_operators.CanTransmitSound);
+    }
+
+    [Fact]
+    public void ChannelFlagsThatNoPresetMatchesOpenInTheGroupEditorAndAreSavedUnchanged()
+    {
+        var fitters = new UserGroup { Id = Guid.NewGuid(), Name = "fitters", CanConfigureChannels = true, CanRemoveChannels = true };
+        _config.UserGroups.Add(fitters);
+        var stage = new ChannelsConfigureStage(fitters, new SimpleTreeVm(new ConfigureChannelsTreeBuilder(new SelectedGroup(fitters.Id), _config, false), "cameras"), "cameras");
+
+        stage.SaveChanges();
+
+        Assert.True(fitters.CanConfigureChannels);
+        Assert.True(fitters.CanRemoveChannels);
+    }
+
+    private class SelectedGroup : ISelectedItemProvider
+    {
+        public SelectedGroup(Guid id) => Id = id;
+
+        public Guid Id { get; }
     }
 
     [Fact]

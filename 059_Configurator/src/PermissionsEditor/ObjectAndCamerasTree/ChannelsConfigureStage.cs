@@ -62,7 +62,8 @@ namespace Configurator.TabPermissions.ObjectAndCamerasTree
             }
 
             //выбираем дефолтное значение
-            SelectedChannelsConfigureRight = ChannelsConfigureRights.First(right => right.IsChecked.HasValue && right.IsChecked.Value);
+            // Flags that no preset matches leave nothing selected, and they are saved unchanged.
+            SelectedChannelsConfigureRight = ChannelsConfigureRights.FirstOrDefault(right => right.IsChecked.HasValue && right.IsChecked.Value);
         }
 
         /// <summary>
@@ -73,7 +74,7 @@ namespace Configurator.TabPermissions.ObjectAndCamerasTree
         {
             // Flags must be written before the tree saves, because the tree builder reads
             // CanConfigureChannels to decide whether to forbid every channel.
-            SelectedChannelsConfigureRight.SystemRight.SaveRightAction(true, _userGroup);
+            SelectedChannelsConfigureRight?.SystemRight.SaveRightAction(true, _userGroup);
             ChannelsTree.SaveChanges();
         }
 
