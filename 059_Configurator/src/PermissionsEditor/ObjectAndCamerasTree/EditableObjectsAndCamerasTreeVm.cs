@@ -124,8 +124,9 @@ namespace Configurator.TabPermissions.ObjectAndCamerasTree
                 {
                     sobjsToTraverse.Enqueue(childSobj);
                     var headerItem = GetTreeItemById(childSobj.Id);
-                    // Header lookups have no null check, so a site added after the tree was built
-                    // throws here, while a missing camera is skipped.
+                    // A site added after the tree was built is skipped, like a missing camera.
+                    if (headerItem == null)
+                        continue;
                     headerItem.IsConfigureRightVisible = IsConfigureRightVisible();
                     headerItem.UpdateCheckBoxes(_currentGroup.IsOnePermission);
                 }
