@@ -262,10 +262,11 @@ namespace Configurator.TabPermissions.Cameras
             var grpChannelsTreeItems = new List<ObjectAndCamerasTreeItem>();
             GetTreeItemsById(grpChannels, grpChannelsTreeItems);
 
-            // Objects only get the single-permission mode here. Their check state is not reread
-            // and comes from the channel roll-up.
+            // Objects reread only the configure right here; their realtime and archive boxes
+            // come from the channel roll-up.
             foreach (var treeItem in grpObjectsTreeItems)
             {
+                treeItem.IsConfigureChecked = _config.IsGrantedConfigureForGroup(_currentGroup, treeItem.Id);
                 treeItem.UpdateCheckBoxes(_currentGroup.IsOnePermission);
             }
 
