@@ -293,10 +293,11 @@ namespace Configurator.PermissionsEditor
 
 		void AddUser(object sender)
 		{
+			if (SelectedItem == null) return;
+
 			var itemId = SelectedItem.Id;
 
-			// First throws if the selected user is no longer in config; a null SelectedItem also
-			// throws.
+			// First throws if the selected user is no longer in config.
 			var userGroup = SelectedItem.IsGroup ? _config.GetGroupById(itemId) :
 				_config.Users.First(u => u.Id == itemId).Group;
 
