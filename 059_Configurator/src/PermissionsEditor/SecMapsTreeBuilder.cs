@@ -41,8 +41,17 @@ namespace Configurator.PermissionsEditor
 
 			foreach (var item in items)
 			{
-				// Items that are not SecMapTreeItem, such as the header, pass a null map to
-				// UserGroupHasSecMap.
+				// The header has a null map; the maps nested under it are updated instead.
+				if (item is SecMapTreeItem headerItem && headerItem.SecMap == null)
+				{
+					foreach (var child in headerItem.Items)
+					{
+						if (child is SecMapTreeItem childItem)
+							childItem.IsChecked = _config.UserGroupHasSecMap(currentGroupId, childItem.SecMap);
+					}
+					continue;
+				}
+
 				var secMap = (item as SecMapTreeItem)?.SecMap;
 
 				var isSecMapAllowed = _config.UserGroupHasSecMap(currentGroupId, secMap);
