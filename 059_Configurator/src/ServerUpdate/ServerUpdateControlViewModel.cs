@@ -178,8 +178,8 @@ namespace Configurator.ServerUpdate
         private void _serverUpdateModel_UpdateStatusChanged(OverallUpdateStatus status)
         {
             // The model may raise this from another thread; the update is marshalled through the
-            // dispatcher of the calling thread.
-            Dispatcher.CurrentDispatcher.Invoke(() =>
+            // dispatcher of the thread that created this view model.
+            _updateStatusTimer.Dispatcher.Invoke(() =>
             {
                 CurrentUpdateStatus = status;
             });
@@ -392,8 +392,7 @@ namespace Configurator.ServerUpdate
         }
 
         /// <summary>
-        /// Only UpdateUnpackException is handled here; other exceptions escape into the async void
-        /// command handler.
+        /// UpdateUnpackException is reported to the user; other exceptions are logged.
         /// </summary>
         private async Task UploadUpdatePacket()
         {
@@ -410,6 +409,10 @@ namespace Configurator.ServerUpdate
             {
                 _logger.LogException(unpackException, "Failed to produce an apload of the update package to the server.");
                 _serverUpdateUserResponse.LoadUpdatePacketErrorOccured(unpackException.UnpackUpdatingError);
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException(ex, "Failed to produce an apload of the update package to the server.");
             }
         }
 
