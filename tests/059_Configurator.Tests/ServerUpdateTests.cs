@@ -126,6 +126,19 @@ public class ServerUpdateTests : IDisposable
     }
 
     [Fact]
+    public void AServerTakenOutOfTheListLeavesTheUpdateStatus()
+    {
+        var kept = new SecServer { Id = Guid.NewGuid(), Name = "kept", Ip = "127.0.0.1", Port = 1 };
+        var removed = new SecServer { Id = Guid.NewGuid(), Name = "removed", Ip = "127.0.0.1", Port = 1 };
+        using (var model = ServersUpdateModel.CreateAndRun(new List<SecServer> { kept, removed }, new ServerCredentials("http://127.0.0.1:1", AuthInfo.CreateFromStrings("root", "pass"))))
+        {
+            model.SetServers(new List<SecServer> { kept });
+
+            Assert.Equal(new[] { "kept" }, model.GetUpdateStatus().ServersUpdateInfo.Select(info => info.ServerName));
+        }
+    }
+
+    [Fact]
     public async Task APackageIsUploadedToTheServer()
     {
         var package = Path.Combine(_root, "package.zip");

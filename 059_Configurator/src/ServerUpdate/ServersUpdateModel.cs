@@ -128,6 +128,27 @@ namespace Configurator.ServerUpdate
 			}
 
 			_servers = servers;
+			lock (_lockObj)
+			{
+				var rebuiltDict = new Dictionary<Guid, ServerUpdateInfo>();
+				foreach (var server in _servers)
+				{
+					ServerUpdateInfo existingInfo;
+					if (_serversUpdateInfoDict != null && _serversUpdateInfoDict.TryGetValue(server.Id, out existingInfo))
+					{
+						rebuiltDict[server.Id] = existingInfo;
+					}
+					else
+					{
+						rebuiltDict[server.Id] = new ServerUpdateInfo{
+							ServerId = server.Id,
+							ServerName = server.Name,
+							ServerUpdateState = ServerUpdateStates.Unknown
+						};
+					}
+				}
+				_serversUpdateInfoDict = rebuiltDict;
+			}
 			_dataCollector = new DynamicDataAutoCollector<ServerUpdateInfo>(
 				new ServerUpdateInfoDynamicReceiver(_credentials, _servers)); // Âðåìÿ æèçíè êýøà äåôîëòîâîå
 			_dataCollector.DataUpdated += DataCollectorOnDataUpdated;
