@@ -20,8 +20,8 @@ namespace Configurator.SettingsValidator
 	internal class ChannelValidationStatusGetter : IValidationResultProvider
 	{
 		/// <summary>
-		/// Filled only through the status-changed events, and never cleared, so calling
-		/// GetValidationResult again on the same instance adds to the earlier results.
+		/// Filled through the status-changed events, and cleared at the start of each call to
+		/// GetValidationResult, so each call reports only its own results.
 		/// </summary>
 		private readonly List<ValidationResult> _validationResults = new List<ValidationResult>();
 
@@ -43,6 +43,7 @@ namespace Configurator.SettingsValidator
 		public ValidationResult GetValidationResult(Gardalor.Config.CommonConfig commonConfig, Guid channelId, IChannelServerProvider channelServerProvider)
 		{
 			_channelServerProvider = channelServerProvider;
+			_validationResults.Clear();
 			// Each call creates new validators and subscribes to them again; the earlier ones stay
 			// subscribed.
 			InitializeValidators(commonConfig, channelId);
