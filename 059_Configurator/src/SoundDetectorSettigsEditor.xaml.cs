@@ -99,7 +99,7 @@ namespace Configurator
         {
             try
             {
-                if (decodedFrameStatus == DecodedFrameStatus.Blocked)
+                if (decodedFrameStatus != DecodedFrameStatus.Blocked)
                 {
                     var soundData = frame as global::SoundFrame;
                     // The level is saved to a field and drawn later on the UI thread; only the
@@ -124,7 +124,8 @@ namespace Configurator
         }
         private void ShowLevel()
         {
-            RectLevel.Width = ValueToCoord(_level);
+            var coord = ValueToCoord(_level);
+            RectLevel.Width = coord > 0 ? coord : 0;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
