@@ -92,6 +92,12 @@ namespace Configurator.TabApplying
                 ConfigUpdated?.Invoke(_commonConfig);
                 return false;
             }
+            catch (Exception)
+            {
+                update.Close();
+                ConfigUpdated?.Invoke(_commonConfig);
+                throw;
+            }
 
             try
             {
