@@ -30,8 +30,8 @@ namespace Configurator.TabApplying {
 
         /// <summary>
         /// Rejects a second update while a copy is still being made, because two copy tasks would
-        /// race on CommonConfigInitialCopy. CommonConfig is replaced at once, before the copy is
-        /// done.
+        /// race on CommonConfigInitialCopy. The copy is taken at once; CommonConfig is replaced
+        /// before the hash strings of the copy are refreshed.
         /// </summary>
         public void UpdateCommonConfigAsync(CommonConfig config) {
             if (IsCopyMaking) {
@@ -40,19 +40,27 @@ namespace Configurator.TabApplying {
             }
 
             IsCopyMaking = true;
+            CommonConfig copy = null;
+            try {
+                copy = config.GetDeepCopy();
+            }
+            catch (Exception exception) {
+                ErrorHandler.HandleException(exception, "error while update full config copy");
+            }
             Task.Run(() => {
                          try {
-                             CommonConfigInitialCopy = config.GetDeepCopy();
+                             CommonConfigInitialCopy = copy;
                              // Hash strings are refreshed on the copy only, so the comparison sees
                              // the hashes as they were when the copy was taken.
                              CommonConfigInitialCopy.UpdateHashStringsOfAllChannels();
                          }
                          catch (Exception exception) {
                              ErrorHandler.HandleException(exception, "error while update full config copy");
+                             CommonConfigInitialCopy = null;
                          }
                          finally {
                              // Cleared even on failure, otherwise IsConfigChanged would poll
-                             // forever. After a failure the copy may be null or out of date.
+                             // forever. After a failure the copy is null.
                              IsCopyMaking = false;
                          }
                      }, _cancTokenSource.Token);
@@ -79,13 +87,13 @@ namespace Configurator.TabApplying {
                        await TaskLauncher.RunLongRunningTaskAsync(() =>
                                                                       !EqualityHelper.AreObjectsEqualViaReflection(CommonConfig, CommonConfigInitialCopy));
 
-                // Any exception makes the result false, so a failed comparison reports the config
-                // as unchanged.
+                // Any exception makes the result true, so a failed comparison reports the config
+                // as changed.
                 return areChannelBindingsChanged || arePluginSettingsChanged || isDifferentialOn;
             }
             catch (Exception exception) {
                 ErrorHandler.HandleException(exception, "error while determine config changed");
-                return false;
+                return true;
             }
         }
 
