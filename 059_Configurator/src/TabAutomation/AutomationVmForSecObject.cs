@@ -135,7 +135,7 @@ namespace Configurator.TabAutomation
             private set => NotifyPropertySet(() => ScheduledTasksAndScenariosAvailable, value);
         }
 
-        public SecObject SelectedSecObjectOrNull => CommonConfig.ChannelsConfig.GetSecObject((SelectedItem.Description).Id);
+        public SecObject SelectedSecObjectOrNull => SelectedItem == null ? null : CommonConfig.ChannelsConfig.GetSecObject((SelectedItem.Description).Id);
 
         private void FillSecObject()
         {
@@ -258,6 +258,8 @@ namespace Configurator.TabAutomation
 
         private void AddNewScenarioActionToAllCamerasInObject(object o)
         {
+            if (SelectedActionItem == null || SelectedScenarioItem == null)
+                return;
             var actionType = SelectedActionItem.ActionType;
             var scenarioAction = new ScenarioAction();
 
