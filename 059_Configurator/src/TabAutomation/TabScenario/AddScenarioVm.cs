@@ -85,7 +85,7 @@ namespace Configurator.TabAutomation.TabScenario
 				return false;
 			}
 			// Needs a scenario selected; its name must not be empty or blank.
-			if (string.IsNullOrWhiteSpace(SelectedScenario.Name))
+			if (SelectedScenario == null || string.IsNullOrWhiteSpace(SelectedScenario.Name))
 			{
 				return false;
 			}
