@@ -221,7 +221,7 @@ namespace Configurator.TabAutomation.TabScenario
             foreach (var channel in channels)
             {
                 var zones = _config.GetVideoAnalystZones(channel.Id, analystId);
-                var generalZone = _config.GetVideoAnalystGeneralZones(_secChannel.Id, analystId);
+                var generalZone = _config.GetVideoAnalystGeneralZones(channel.Id, analystId);
                 zones.AddRange(generalZone);
                 
                 isAnalystConfigured = zones.Any();
