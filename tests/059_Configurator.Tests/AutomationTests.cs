@@ -142,6 +142,16 @@ public class AutomationTests : IDisposable
     }
 
     [Fact]
+    public void ActionEditorStoresANewActionForAnEventWithoutHandlers()
+    {
+        var step = new ScenarioAction { Action = new EnableRecAction() };
+
+        var editor = new SystemScenarioActionEditorVm(_gate, MotionEvent, step, "record", _config, true, -1, null, Guid.Empty);
+        Assert.True(editor.ProcessOkAsync().Result);
+        Assert.IsType<EnableRecAction>(Assert.Single(_gate.EventHandlers[MotionEvent]).Action);
+    }
+
+    [Fact]
     public void ValidatorWarnsOfAnalystNotAttachedAndOfMotionDetectorOff()
     {
         var validator = new ScenarioActionValidator(_config, _gate);

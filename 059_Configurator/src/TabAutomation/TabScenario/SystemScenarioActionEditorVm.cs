@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Gardalor.Action_;
 using Gardalor.Config;
@@ -21,6 +22,7 @@ namespace Configurator.TabAutomation.TabScenario
 			// New actions go to the end of this event's handler list.
 			if (_isAddingMode)
 			{
+				EnsureHandlerList(SecChannel.EventHandlers, EventId);
 				SecChannel.EventHandlers[EventId].Add(ScenarioAction);
 			}
 			else
@@ -41,6 +43,15 @@ namespace Configurator.TabAutomation.TabScenario
 			}
 
 			return true;
+		}
+
+		private static void EnsureHandlerList<TKey, TList>(IDictionary<TKey, TList> handlers, TKey key)
+			where TList : new()
+		{
+			if (!handlers.ContainsKey(key))
+			{
+				handlers[key] = new TList();
+			}
 		}
 	}
 }
