@@ -252,6 +252,7 @@ namespace Configurator.TabAutomation.TabScenario {
                 Height = 36
                 };
                 valueSelectorPanel.Children.Add(defaultTextBox);
+                TextChangedEventHandler currentTextHandler = null;
 
                 attrBox.SelectionChanged += (s, a) => {
                     if (a.AddedItems == null || a.AddedItems.Count == 0) return;
@@ -261,9 +262,9 @@ namespace Configurator.TabAutomation.TabScenario {
                     var fd = eventDescription.FieldsDescription[fieldNum];
                     var type = fd.Type;
 
-                    // This fills only a missing value. A value left over from a previously
-                    // selected attribute is kept, even if its type differs from the new field.
-                    if (sCondition.Value == null)
+                    // This fills a missing value, and on a switch of attribute replaces the value
+                    // left over from the previously selected attribute with the new field's default.
+                    if (sCondition.Value == null || (a.RemovedItems != null && a.RemovedItems.Count > 0))
                         sCondition.Value = fd.DefaultValue;
 
                     var useEnum = eventDescription.FieldsDescription[fieldNum].EnumDescription != null;
@@ -374,6 +375,8 @@ namespace Configurator.TabAutomation.TabScenario {
                                 else
                                 {
                                     valueBox = valueSelectorPanel.Children[0] as TextBox;
+                                    if (currentTextHandler != null)
+                                        valueBox.TextChanged -= currentTextHandler;
                                 }
 
                                 if (type == ArchiveDbDataType.txt) {
@@ -387,7 +390,7 @@ namespace Configurator.TabAutomation.TabScenario {
                                         valueBox.Text = string.Empty;
                                     }
 
-                                    valueBox.TextChanged += (snd, args) => {
+                                    valueBox.TextChanged += currentTextHandler = (snd, args) => {
                                         sCondition.Value = valueBox.Text;
                                     };
                                 } else if (type == ArchiveDbDataType.wch) {
@@ -404,7 +407,7 @@ namespace Configurator.TabAutomation.TabScenario {
                                         valueBox.Text = string.Empty;
                                     }
 
-                                    valueBox.TextChanged += (snd, args) => {
+                                    valueBox.TextChanged += currentTextHandler = (snd, args) => {
                                         sCondition.Value = valueBox.Text;
                                     };
                                 } else if (type == ArchiveDbDataType.int_) {
@@ -418,7 +421,7 @@ namespace Configurator.TabAutomation.TabScenario {
                                         valueBox.Text = string.Empty;
                                     }
 
-                                    valueBox.TextChanged += (snd, args) => {
+                                    valueBox.TextChanged += currentTextHandler = (snd, args) => {
                                         int value;
                                         // Text that does not parse leaves the last valid value in
                                         // place, so the box can show text that differs from what
@@ -439,7 +442,7 @@ namespace Configurator.TabAutomation.TabScenario {
                                         valueBox.Text = string.Empty;
                                     }
 
-                                    valueBox.TextChanged += (snd, args) => {
+                                    valueBox.TextChanged += currentTextHandler = (snd, args) => {
                                         long value;
                                         if (long.TryParse(valueBox.Text, out value)) {
                                             sCondition.Value = value;
@@ -456,7 +459,7 @@ namespace Configurator.TabAutomation.TabScenario {
                                         valueBox.Text = string.Empty;
                                     }
 
-                                    valueBox.TextChanged += (snd, args) => {
+                                    valueBox.TextChanged += currentTextHandler = (snd, args) => {
                                         double value;
                                         if (double.TryParse(valueBox.Text, out value)) {
                                             sCondition.Value = value;
