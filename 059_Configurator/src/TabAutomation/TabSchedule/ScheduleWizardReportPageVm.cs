@@ -321,9 +321,12 @@ namespace Configurator.TabAutomation.TabSchedule
 
             var reportSettings = report.ReportSettings;
 
-            SelectedReportType = TypeOfReports.Contains(reportSettings.ScheduledReportType)
-                ? reportSettings.ScheduledReportType
-                : TypeOfReports.FirstOrDefault();
+            if (TypeOfReports != null)
+            {
+                SelectedReportType = TypeOfReports.Contains(reportSettings.ScheduledReportType)
+                    ? reportSettings.ScheduledReportType
+                    : TypeOfReports.FirstOrDefault();
+            }
 
             // Without stored intervals, the existing interval list stays as it is.
             if (reportSettings.Intervals == null)
@@ -569,11 +572,19 @@ namespace Configurator.TabAutomation.TabSchedule
             {
                 SelectedServerIndex = 0;
             }
+            else
+            {
+                SelectedServerIndex = -1;
+            }
         }
 
         private void EditServer(object o)
         {
-            // Requires a valid selection; there is no range check here.
+            // Does nothing without a valid selection.
+            if (SelectedServerIndex < 0 || Servers.Count <= SelectedServerIndex)
+            {
+                return;
+            }
             var serverForEdit = Servers[SelectedServerIndex];
             var editedServer = _smtpServerProvider.EditServer(serverForEdit);
             var selectedServerIndex = SelectedServerIndex;
