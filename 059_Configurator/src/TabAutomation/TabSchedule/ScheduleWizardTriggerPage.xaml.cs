@@ -267,8 +267,12 @@ namespace Configurator.TabAutomation.TabSchedule
             if (_scheduleWizardVm == null)
                 return;
 
-            // An empty week interval leaves CanGoNextPage as it was.
-            if (!string.IsNullOrEmpty(EveryweekNumBox.Text))
+            // An empty week interval disables Next.
+            if (string.IsNullOrEmpty(EveryweekNumBox.Text))
+            {
+                _scheduleWizardVm.CanGoNextPage = false;
+            }
+            else
             {
                 var isDaysSelected = false;
                 foreach (ToggleButton dayOfWeek in WeeksSelector.ItemsSource)
