@@ -423,10 +423,14 @@ namespace Configurator.TabCameras
 
             var cameraBuiltInAnalystDescriptions = _deviceInfoProvider.GetCameraBuiltInAnalystDescriptions(BasicCameraSettingsVm.DevTypeId);
 
-            // Null or empty descriptions leave IsAnyCameraBuiltInAnalysts unchanged.
+            // Null or empty descriptions set IsAnyCameraBuiltInAnalysts to false.
             if (cameraBuiltInAnalystDescriptions != null && cameraBuiltInAnalystDescriptions.Any())
             {
                 IsAnyCameraBuiltInAnalysts = true;
+            }
+            else
+            {
+                IsAnyCameraBuiltInAnalysts = false;
             }
 
             // The view model is created even when the device type has no built-in analytics.
@@ -476,12 +480,20 @@ namespace Configurator.TabCameras
                 MotionDetectionSettingsVm.ValidationResultChanged -= OnValidationResultChanged;
                 MotionDetectionSettingsVm.SettingsForAnalyzeChanged -= OnSettingsForAnalyzeChanged;
                 MotionDetectionSettingsVm.ConfigureCameraStreamsExecuted -= RaiseConfigureCameraStreamsExecuted;
+                if (ConnectionSettingsVm != null)
+                {
+                    ConnectionSettingsVm.SelectedVideoStreamFormatChanged -= MotionDetectionSettingsVm.NotifySelectedVideoStreamFormatChanged;
+                }
             }
 
             MotionDetectionSettingsVm = _camerasViewModelsFactory.CreateMotionDetectionSettingsVm(_channelSettings, BasicCameraSettingsVm, _deviceInfoProvider, _accessRightProvider);
             MotionDetectionSettingsVm.SettingsForAnalyzeChanged += OnSettingsForAnalyzeChanged;
             MotionDetectionSettingsVm.ValidationResultChanged += OnValidationResultChanged;
             MotionDetectionSettingsVm.ConfigureCameraStreamsExecuted += RaiseConfigureCameraStreamsExecuted;
+            if (ConnectionSettingsVm != null)
+            {
+                ConnectionSettingsVm.SelectedVideoStreamFormatChanged += MotionDetectionSettingsVm.NotifySelectedVideoStreamFormatChanged;
+            }
         }
 
         /// <summary>
