@@ -597,7 +597,7 @@ namespace Configurator.TabCameras
                     ObjectInfo.Visibility = Visibility.Collapsed;
 
                     // Edit rights are checked per camera each time it is selected.
-                    node.IsEditable = CanCurrentUserModifyChannelSettings(newSecChannel.Id);
+                    node.IsEditable = _channelsTreeBuilderWithEditingAndIcons.CanCurrentUserModifyChannelSettings(newSecChannel.Id);
                 }
                 else
                 {
@@ -769,9 +769,9 @@ namespace Configurator.TabCameras
                 {
                     Guid oldOwner = action.OwnerChannelId;
                     action.OwnerChannelId = newChannel.Id;
-                    // Only actions that already name channels have the old owner swapped for the
-                    // new id; empty lists stay empty.
-                    if(action.ChannelIdList.Count != 0)
+                    // Only actions that name the old owner have it swapped for the new id; other
+                    // lists stay as they are.
+                    if(action.ChannelIdList.Contains(oldOwner))
                     {
                         action.ChannelIdList.Remove(oldOwner);
                         action.ChannelIdList.Add(newChannel.Id);
@@ -926,8 +926,8 @@ namespace Configurator.TabCameras
                     {
                         // Runs off the UI thread. Each camera is cloned here, which also consumes
                         // generated names, and is added to the tree via the dispatcher. Address i
-                        // is firstAddress plus i, with .0 and .255 stepped over; a skip can make
-                        // two indexes give the same address.
+                        // is the i-th usable address from firstAddress, with .0 and .255 stepped
+                        // over.
                         for (int i = 0; i < camerasCount; i++)
                         {
                             SecChannel newSecChannel = CloneSecChannel(lastChannelNodeDescription, false);
@@ -963,22 +963,27 @@ namespace Configurator.TabCameras
             switch (indexType)
             {
                 case IpIndexType.Ipv4:
-                    var ip = GetNextIpv4Address(ipAddress, increment);
-                    var ipBytes = IPAddress.Parse(ip).GetAddressBytes().ToArray();
+                    var ip = ipAddress;
 
-                    // Host parts ending in .0 or .255 are skipped. An address ending in .255 moves
-                    // two more (x.y.z.255 becomes x.y.(z+1).1) and one ending in .0 moves one
-                    // (x.y.z.0 becomes x.y.z.1).
-                    if (ipBytes[3] != 255 && ipBytes[3] != 0)
+                    // Host parts ending in .0 or .255 are skipped and not counted, so each
+                    // increment moves to the next usable address (x.y.z.255 becomes x.y.(z+1).1,
+                    // x.y.z.0 becomes x.y.z.1).
+                    for (int step = 0; step <= increment; step++)
                     {
-                        return ip;
+                        if (step > 0)
+                        {
+                            ip = GetNextIpv4Address(ip, 1);
+                        }
+
+                        var ipBytes = IPAddress.Parse(ip).GetAddressBytes();
+                        while (ipBytes[3] == 255 || ipBytes[3] == 0)
+                        {
+                            ip = GetNextIpv4Address(ip, 1);
+                            ipBytes = IPAddress.Parse(ip).GetAddressBytes();
+                        }
                     }
 
-                    increment = ipBytes[3] == 255 ? 2 : 1;
-
-                    ipStr = GetNextIpv4Address(ip, increment);
-
-                    return ipStr;
+                    return ip;
                 case IpIndexType.Ipv6:
                     ipStr = GetNextIpv6Address(ipAddress, increment);
 
