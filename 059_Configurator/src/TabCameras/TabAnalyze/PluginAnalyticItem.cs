@@ -256,8 +256,9 @@ namespace Configurator.TabCameras.TabAnalyze
             if (IsVisitorsCounterPlugin())
             {
                 // GetPluginSettings returns an empty array rather than null for a missing key, so
-                // this check passes only when the key holds a null value.
-                if (_pluginSettings.GetPluginSettings(Guid.Parse("F5F3730A-715B-402D-A660-EAAE2832A613")) == null)
+                // both a null value and an empty array count as no entry.
+                var sharedSettings = _pluginSettings.GetPluginSettings(Guid.Parse("F5F3730A-715B-402D-A660-EAAE2832A613"));
+                if (sharedSettings == null || sharedSettings.Length == 0)
                 {
                     _pluginSettings.AddEmptyPluginSettings(Guid.Parse("F5F3730A-715B-402D-A660-EAAE2832A613"));
                 }
