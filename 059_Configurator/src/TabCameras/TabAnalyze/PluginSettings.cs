@@ -61,7 +61,7 @@ namespace Configurator.TabCameras.TabAnalyze
             bool flag2;
             var serverProvider = channelServerProvider.GetServerByChannelId(channelId, out flag2);
             var servers = channelServerProvider.GetServers();
-            var credentials = configuratorServerInfo.Credentials;
+            var credentials = configuratorServerInfo?.Credentials;
             // If the channel's server is unknown, serverProvider is null and no server matches.
             var cS = servers.FirstOrDefault(server =>
             {
@@ -102,7 +102,7 @@ namespace Configurator.TabCameras.TabAnalyze
             }
             var serverUrls =
                 cmnConfig.Servers.FirstOrDefault(server => server.Id == serverId).GetServerUrls(
-                    credentials.NetworkProtocol);
+                    credentials?.NetworkProtocol ?? NetworkProtocol.Http);
             HostChannelInfo channelInfo = new HostChannelInfo(generalSettings.SecChannel, cmnConfig.ChannelsConfig.RootSecObject);
             var host = new SettingsHost(serverId, remoteServerUrls, authInfo, pDef.AnalystType.GUID, channelInfo, cmnConfig, serverUrls);
             return host;
