@@ -124,9 +124,9 @@ namespace Configurator.TabCameras.TabArchive
 				}
 
 				double val;
-				// Dots are turned into commas before parsing with the current culture; if parsing
+				// Commas are turned into dots before parsing with the invariant culture; if parsing
 				// fails, val stays 0.
-				double.TryParse(Days.Text.Replace(".", ","), out val);
+				double.TryParse(Days.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 
 				if (val < 0)
 				{
@@ -150,7 +150,7 @@ namespace Configurator.TabCameras.TabArchive
 			if ((sender is FilteredTextBox) && !_initialized)
 			{
 				double val;
-				double.TryParse(Days.Text.Replace(".", ","), out val);
+				double.TryParse(Days.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 
 				Current = val;
 			}
