@@ -48,7 +48,8 @@ namespace Configurator.TabCameras.TabArchive
                 return;
 
             var recordingSchedule = vm.InitialWeekIntervals;
-            Initialize(recordingSchedule);
+            if (days.Count == 0)
+                Initialize(recordingSchedule);
             vm.ResultSheduleWeekIntervals = _resultSheduleWeekIntervals;
             vm.RecordingScheduleView = this;
         }
@@ -472,11 +473,11 @@ namespace Configurator.TabCameras.TabArchive
                 var mdWithRecord = (bool)values[0];
                 var planBasedRecordEnabled = (bool)values[1];
                 var performanceSliderEnabled = false;
-                if (values.Length > 2)
+                if (values.Length > 3)
                 {
                     performanceSliderEnabled = (bool)values[2];
                 }
-                var exportMode = (bool)values[3];
+                var exportMode = (bool)values[values.Length - 1];
                 return !exportMode && (!mdWithRecord || planBasedRecordEnabled || performanceSliderEnabled)
                     ? Visibility.Visible : Visibility.Collapsed;
             }
