@@ -133,6 +133,7 @@ namespace Configurator.TabCameras.TabConnection
             }
             else
             {
+                PStreamFormatParam.IsEnabled = true;
                 CbStreamFormats.ItemsSource = formatsToShow;
                 _subParams.StreamType = streamType;
 
