@@ -47,8 +47,8 @@ namespace Configurator.TabCameras.TabConnection
 			{
 				var dialog = new DialogWindow(this, ChannelSettingsEditor.PtzCheckTitle, mdTest);
 				var type = typeof(DialogWindow);
-				EventManager.RegisterClassHandler(type, Keyboard.PreviewKeyDownEvent, new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyDown(s, a); }));
-				EventManager.RegisterClassHandler(type, Keyboard.PreviewKeyUpEvent, new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyUp(s, a); }));
+				dialog.AddHandler(Keyboard.PreviewKeyDownEvent, new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyDown(s, a); }));
+				dialog.AddHandler(Keyboard.PreviewKeyUpEvent, new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyUp(s, a); }));
                 dialog.WindowStartupLocation = WindowStartupLocation.CenterScreen;
 				dialog.IsCancelButtonVisible = false;
 				dialog.ShowDialog();
