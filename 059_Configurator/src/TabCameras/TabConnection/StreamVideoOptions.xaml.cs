@@ -691,7 +691,8 @@ namespace Configurator.TabCameras.TabConnection
                 Resolution newResolution = ResolutionConverter.FromDisplayString(e.AddedItems[0] as string);
                 _cameraStreamsSettingsEditor.CameraStreamSettings[_streamType].Parameters.VideoResolution = newResolution;
 
-                if (_channelConnectionSettings.OnvifSettings != null)
+                if (_channelConnectionSettings.OnvifSettings != null &&
+                    cbResolution.SelectedIndex >= 0 && cbResolution.SelectedIndex < _onvifVideoSourceResolutions.Count)
                 {
                     // Indexes the ONVIF list by the combo index. This lines up only when both
                     // lists were filled together by AddOnvifResolutions; when ONVIF settings exist
@@ -710,20 +711,20 @@ namespace Configurator.TabCameras.TabConnection
                                                         y => y.Wdith == onvifResolution.Wdith && y.Height == onvifResolution.Height)).ToList();
                             // The stream type picks the n-th encoder configuration that supports
                             // the chosen size: Main takes the first match, Second the second, and
-                            // so on. Fewer matches than that position makes the indexer throw.
+                            // so on. Fewer matches than that position leaves no token stored.
                             switch (_streamType)
                             {
                                 case StreamTypes.Main:
                                     enumToken = enumResult[0].Key;
                                     break;
                                 case StreamTypes.Second:
-                                    enumToken = enumResult[1].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(1).Key;
                                     break;
                                 case StreamTypes.Third:
-                                    enumToken = enumResult[2].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(2).Key;
                                     break;
                                 case StreamTypes.Fourth:
-                                    enumToken = enumResult[3].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(3).Key;
                                     break;
                             }
                         }
@@ -741,13 +742,13 @@ namespace Configurator.TabCameras.TabConnection
                                     enumToken = enumResult[0].Key;
                                     break;
                                 case StreamTypes.Second:
-                                    enumToken = enumResult[1].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(1).Key;
                                     break;
                                 case StreamTypes.Third:
-                                    enumToken = enumResult[2].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(2).Key;
                                     break;
                                 case StreamTypes.Fourth:
-                                    enumToken = enumResult[3].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(3).Key;
                                     break;
                             }
                         }
@@ -765,13 +766,13 @@ namespace Configurator.TabCameras.TabConnection
                                     enumToken = enumResult[0].Key;
                                     break;
                                 case StreamTypes.Second:
-                                    enumToken = enumResult[1].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(1).Key;
                                     break;
                                 case StreamTypes.Third:
-                                    enumToken = enumResult[2].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(2).Key;
                                     break;
                                 case StreamTypes.Fourth:
-                                    enumToken = enumResult[3].Key;
+                                    enumToken = enumResult.ElementAtOrDefault(3).Key;
                                     break;
                             }
                         }
