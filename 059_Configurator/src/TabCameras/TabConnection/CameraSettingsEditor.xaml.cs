@@ -130,6 +130,8 @@ namespace Configurator.TabCameras.TabConnection
             {
                 PStreamFormatParam.IsEnabled = false;
                 CbStreamFormats.ItemsSource = null;
+                _subParams.StreamType = streamType;
+                _subParams.StreamFormat = VideoStreamFormats.Undefined;
             }
             else
             {
