@@ -85,9 +85,10 @@ namespace Configurator.Common
                 // on, otherwise 554. The port is marked as changed when it differs from that
                 // default, e.g. 8554 against 554.
                 var defaultPort = chDef.IsSecureConnectionEnabled ? 443 : RtspDefaultPort;
-			    // int.Parse throws here if the address holds a non-numeric port, unlike the HTTP
-			    // branch below.
-			    var rtspPort = int.Parse(UrlHelper.GetAddrPointPart(chDef.AddressPoint, AddrPointPart.giPortPart, defaultPort.ToString()));
+			    // A port that cannot be parsed drops the RTSP entry, as in the HTTP branch below.
+			    int rtspPort;
+			    if (!int.TryParse(UrlHelper.GetAddrPointPart(chDef.AddressPoint, AddrPointPart.giPortPart, defaultPort.ToString()), out rtspPort))
+			        return result;
                 var rtspPortName = chDef.IsSecureConnectionEnabled ? HttpsPortName : RtspPortName;
                 var rtspPortComment = chDef.IsSecureConnectionEnabled ? HttpsPortComment : RtspPortComment;
                 var rtpsPortDescription = new ExternalNetworkPortDescriptor(defaultPort, defaultPort, 
