@@ -217,13 +217,13 @@ namespace Configurator.TabServers.OneServerInfo
             }
 
             // Зачем не понятно - но нужно так. Иначе при введенном дробном числе исключение
-            var daytext = DaysTextBox.Text.Replace('.', ',');
-            var hourtext = HourTextBox.Text.Replace('.', ',');
+            var daytext = DaysTextBox.Text.Replace(',', '.');
+            var hourtext = HourTextBox.Text.Replace(',', '.');
 
             // Days are converted to hours before comparing. For example, 2 days gives 48, so a
             // duration of 50 hours shows the warning and 48 hours does not.
-            var d = Convert.ToDouble(daytext) * 24.0;
-            var h = Convert.ToDouble(hourtext);
+            var d = Convert.ToDouble(daytext, CultureInfo.InvariantCulture) * 24.0;
+            var h = Convert.ToDouble(hourtext, CultureInfo.InvariantCulture);
 
             // Equality counts as fitting, so the warning is hidden when the duration exactly fills
             // the stored days.
