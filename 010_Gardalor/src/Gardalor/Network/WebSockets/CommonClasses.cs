@@ -92,10 +92,10 @@ public class WebSocketServerUrls: _JAG49LL6vH9LYi1VRugaXw62sML, IEquatable<WebSo
             {
                 return true;
             }
-            // Equality compares the web-socket URLs by reference, so two objects built from
-            // separate ServerUrls instances differ even with the same addresses. Extra parameters
+            // Equality compares the web-socket URLs by value, so two objects built from
+            // separate ServerUrls instances match with the same addresses. Extra parameters
             // take no part in equality.
-            return ReferenceEquals(_localServerUrls, other._localServerUrls) && Login == other.Login &&
+            return Equals(_localServerUrls, other._localServerUrls) && Login == other.Login &&
                    Password == other.Password;
         }
 
