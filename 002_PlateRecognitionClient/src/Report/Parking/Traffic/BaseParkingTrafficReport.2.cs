@@ -95,10 +95,10 @@ namespace PlateRecognition.Client.Report.Parking.Traffic
 	    protected override void BuildReportInBackgroundThread(ParkingTrafficReportFilterParams workTimeReportFilterParams, IReportBuildingContext reportBuildingContext)
 	    {
 		    _reportSettingsVm.IsReportCreated = false;
-		    // An async lambda passed to new Task makes the task finish at the first await, so
-		    // _applyFilter never tracks the real end of the build; failures reach only the catch
-		    // below and are logged, never rethrown.
-		    _applyFilter = new Task(async () =>
+		    // An async lambda passed to new Task makes the task finish at the first await, so the
+		    // inner task is waited on below; failures are logged in the catch below and passed on
+		    // to the caller.
+		    _applyFilter = new Task<Task>(async () =>
 		    {
 			    try
 			    {
@@ -108,10 +108,12 @@ namespace PlateRecognition.Client.Report.Parking.Traffic
 			    {
 				    var logger = PlateRecognitionCommon.Logger;
 				    logger?.LogException(ex, "F77848B4-B6C7-4CA2-86D4-8206B6CF11C3, An error occurred while generating ParkingTrafficReport");
+				    throw;
 			    }
 		    }, TaskCreationOptions.LongRunning);
 
 			_applyFilter.Start();
+			((Task<Task>)_applyFilter).Unwrap().GetAwaiter().GetResult();
 	    }
 
 	    private void CreateSettingsReport()
