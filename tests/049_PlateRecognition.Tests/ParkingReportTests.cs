@@ -173,6 +173,17 @@ namespace PlateRecognition.Tests
         }
 
         [Fact]
+        public void TheCountingReportSkipsEventsOfARemovedZone()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            PassInRemovedZone();
+            var data = new CountingReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars())
+                .ConvertRawEventsToParkingData(ReadAll(), ChartStep.Hour);
+
+            Assert.Equal(new[] { "A123BC" }, data.DetailedRecords.Select(r => r.PlateText));
+        }
+
+        [Fact]
         public void AnEventOnTheLastCellBoundaryStillGetsItsCompactRecord()
         {
             Pass("A123BC", Directions.In, 1, 0);

@@ -11,8 +11,8 @@ namespace PlateRecognition.Report.Parking.Counting
 {
     /// <summary>
     /// Builds the three report views from one list of parking-zone events. Every event's raw event
-    /// must be a ParkingZoneStatusUpdatedEvent whose ZoneId is a key of the zone map, or the casts
-    /// and lookups throw.
+    /// must be a ParkingZoneStatusUpdatedEvent, or the casts throw; events of a zone that is not a
+    /// key of the zone map are skipped.
     /// </summary>
     public class CountingReportDataGenerator
     {
@@ -31,6 +31,7 @@ namespace PlateRecognition.Report.Parking.Counting
         /// </summary>
         public ParkingCountingReportData ConvertRawEventsToParkingData(IReadOnlyList<IArchiveEvent> eventsList, ChartStep chartStep)
         {
+            eventsList = eventsList.Where(e => !(e.RawEvent is ParkingZoneStatusUpdatedEvent raw) || _parkingZones.ContainsKey(raw.ZoneId)).ToList();
             IReadOnlyList<ParkingCountingGeneralRecord> generalRecords = CreateGeneralRecords(eventsList, chartStep);
             IReadOnlyList<ParkingCountingDetailedRecord> detailedRecords = CreateDetailedRecords(eventsList);
             IReadOnlyList<ParkingCountingCompactRecord> compactRecords = CreateCompactRecords(eventsList, chartStep);
