@@ -21,7 +21,7 @@ internal class BotService : HttpModule, IService
                 return botUrl;
 
             // The option name doubles as the file name under the server configuration path; the
-            // file's whole text becomes the URL, so a trailing newline stays in it.
+            // file's text, with leading and trailing whitespace removed, becomes the URL.
             botUrl = GetServiceUrl(BotUrlOptionName, DefaultBotUrl, Logger.GetLogger("MessengerBotService"));
 
             return botUrl;
@@ -58,7 +58,7 @@ internal class BotService : HttpModule, IService
 
         try
         {
-            return System.IO.File.ReadAllText(System.IO.Path.Combine(ClientLib.ServiceModel.ServerConfigurationPath, fileName));
+            return System.IO.File.ReadAllText(System.IO.Path.Combine(ClientLib.ServiceModel.ServerConfigurationPath, fileName)).Trim();
         }
         catch (Exception exception)
         {
