@@ -193,12 +193,12 @@ internal class OrionFaceProvider : IDisposable, IExternalFaceProvider
   {
     try
     {
-      // The service call takes no paging arguments, so every call reads all companies and offset
-      // and portionSize are ignored; each call returns the full list.
+      // The service call takes no paging arguments, so every call reads all companies and the
+      // page from offset is cut from them here.
       GetCompaniesResponse response = await this._orionClient.GetCompaniesAsync(false, false, this._loginToken);
       if (!response.@return.Success)
         throw new ExternalSystemException("An error occured while try to get companies from Orion Pro" + string.Format("{0}:", response.@return.ServiceError) + response.@return.ServiceError.Description + ":" + response.@return.ServiceError.InnerExceptionMessage);
-      return !response.@return.OperationResult.Any<TCompany>() ? new List<ExternalGroupDescription>() : response.@return.OperationResult.ToList<TCompany>().ConvertAll<ExternalGroupDescription>(new Converter<TCompany, ExternalGroupDescription>(this.ConvertGroup));
+      return !response.@return.OperationResult.Any<TCompany>() ? new List<ExternalGroupDescription>() : response.@return.OperationResult.Skip<TCompany>(offset).Take<TCompany>(portionSize).ToList<TCompany>().ConvertAll<ExternalGroupDescription>(new Converter<TCompany, ExternalGroupDescription>(this.ConvertGroup));
     }
     catch (Exception ex)
     {
