@@ -77,5 +77,33 @@ namespace Gardalor003.Tests
             }
             Assert.False(File.Exists(database + ".RST"));
         }
+
+        [Fact]
+        public void TheBackupManagerStartsAgainAfterItsWorkerStopped()
+        {
+            ArchiveConfig config = Config();
+            var archive = new ArchiveDriveSource(config);
+            var manager = new BackupManager(new GbakDatabaseBackup(archive, config, new ArchiveDriveService()), archive);
+            manager.Start();
+            manager.RequestStop();
+            Thread.Sleep(6000);
+
+            manager.Start();
+
+            Assert.True(manager.StopAndJoin(10000));
+        }
+
+        [Fact]
+        public void ADatabaseWhoseWorkFileIsGoneButWhoseBackupIsThereNeedsARestore()
+        {
+            ArchiveConfig config = Config();
+            string database = Path.Combine(Path.GetTempPath(), "db-" + Guid.NewGuid().ToString("N"), "archive.fdb");
+            Directory.CreateDirectory(Path.GetDirectoryName(database));
+            File.WriteAllBytes(database + ".BKP0", new byte[8192]);
+
+            var backup = new GbakDatabaseBackup(new ArchiveDriveSource(config), config, new ArchiveDriveService());
+
+            Assert.True(backup.IsBackupValid(new DatabaseFile(database)));
+        }
     }
 }

@@ -44,7 +44,7 @@ namespace Gardalor010.Tests
                 Assert.Equal("test licence", info.LicenseId);
                 Assert.Equal(1, info.UsedLicenses.MaxCameras);
                 Assert.Null(info.IncorrectConfigProblem);
-                Assert.True(info.UnavailableConfigSynchronization);
+                Assert.False(info.UnavailableConfigSynchronization);
                 Assert.True(info.TotalRamBytes > 0);
             }
         }
@@ -173,6 +173,16 @@ namespace Gardalor010.Tests
                 Assert.Equal("VideoAnalyticsServerCamera", taken.Name);
                 Assert.Equal(5, taken.AnalyzeTemp);
             }
+        }
+
+        [Fact]
+        public void AnAnalyticsServerCameraWithoutStreamSettingsIsStillTakenIntoTheConfig()
+        {
+            var config = new CommonConfig();
+            config.UserGroups.Add(new UserGroup());
+            var camera = new AnalyticsCameraInfo { CameraId = Guid.NewGuid(), AnalyzeTemp = 5, AttachedAnalystsForEditing = new List<Guid>() };
+            new AnalyticsCameraChannelUpdate(camera, Guid.NewGuid()).ApplyOperationOnConfig(config);
+            Assert.Equal(5, config.ChannelsConfig.SecChannels.Single(channel => channel.Id == camera.CameraId).AnalyzeTemp);
         }
 
         [Fact]

@@ -57,6 +57,30 @@ namespace Recar2.Tests
         }
 
         [Fact]
+        public void A_process_unit_initialized_again_still_raises_its_decisions()
+        {
+            var video = MakeVideo();
+            var parameters = new VideoCoreInitializationParameters { VideoProcessChannelCount = 1, VideoOnlyViewChannelCount = 0, ProtectionService = new TestLicence() };
+            using (var core = new VideoCore(parameters))
+            {
+                core.Initialize();
+                var unit = ((VideoChannel)core.Channels[0]).ProcessUnit;
+                unit.Deinit();
+                unit.Initialize();
+                core.Channels[0].VideoSource = core.VideoManager.CreateVideoSource("File", video);
+                var numbers = new ConcurrentQueue<NumberRecognizedEventArgs>();
+                core.NumberRecognized += (s, e) => numbers.Enqueue(e);
+                core.Start();
+                var until = DateTime.Now.AddSeconds(20);
+                while (numbers.IsEmpty && DateTime.Now < until)
+                    Thread.Sleep(100);
+                core.Stop();
+
+                Assert.Single(numbers);
+            }
+        }
+
+        [Fact]
         public void Video_core_does_not_start_without_a_licence()
         {
             using (var core = new VideoCore(new VideoCoreInitializationParameters { VideoProcessChannelCount = 1, LookupVideoSources = false }))
@@ -134,6 +158,33 @@ namespace Recar2.Tests
                 var restarts = source.Restarts;
                 Thread.Sleep(600);
                 Assert.Equal(restarts, source.Restarts);
+            }
+        }
+
+        [Fact]
+        public void Unlimited_reconnection_ends_once_frames_come_again()
+        {
+            var source = new Source();
+            var context = new Context { VideoSource = source, IsWorking = true };
+            using (var feature = new ReconnectionFeature(context))
+            {
+                feature.Load(new XmlObjectStorage(System.Xml.Linq.XElement.Parse(
+                    "<F><UpdateMatrixTimeout Value='00:00:01'/><ReconnectionTimeout Value='00:00:00.5'/><RetryCount Value='0'/></F>")));
+                context.Started();
+                feature.OnMatrixUpdated(new VideoFrameEventArgs(DateTime.Now, null));
+                var until = DateTime.Now.AddSeconds(10);
+                while (source.Restarts == 0 && DateTime.Now < until)
+                    Thread.Sleep(10);
+                Assert.True(source.Restarts > 0);
+
+                until = DateTime.Now.AddSeconds(3);
+                while (DateTime.Now < until)
+                {
+                    feature.OnMatrixUpdated(new VideoFrameEventArgs(DateTime.Now, null));
+                    Thread.Sleep(20);
+                }
+                context.IsWorking = false;
+                Assert.Equal(1, source.Restarts);
             }
         }
     }

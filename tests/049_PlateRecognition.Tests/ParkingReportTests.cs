@@ -30,6 +30,12 @@ namespace PlateRecognition.Tests
             _archive.Add(Gate, new ParkingZoneStatusUpdatedEvent(plate, _zone.ZoneId, direction, TimeSpan.Zero, false, count, true, time), time);
         }
 
+        private void PassInRemovedZone()
+        {
+            var time = T0.AddMinutes(5);
+            _archive.Add(Gate, new ParkingZoneStatusUpdatedEvent("X777XX", Guid.NewGuid(), Directions.In, TimeSpan.Zero, false, 1, true, time), time);
+        }
+
         private List<IArchiveEvent> ReadAll()
         {
             return DbEventFinder.GetAllEventsInTimePeriod(_archive, SelectedItemsStrict<Guid>.CreateStrictSelective(new[] { Gate }),
@@ -41,6 +47,25 @@ namespace PlateRecognition.Tests
         {
             var staff = new CarGroup(Guid.NewGuid(), "Staff", 0);
             return new Dictionary<string, CarRecord> { { "A123BC", new CarRecord { LicensePlateNumber = "A123BC", Groups = { staff } } } };
+        }
+
+        [Fact]
+        public void EventsOfSeveralQueryOptionSetsAreReadOnceEach()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            Pass("X777XX", Directions.In, 2, 5);
+            Pass("A123BC", Directions.Out, 1, 10);
+            List<Gardalor.Archiving.RawQueryOptions> options = new[] { "A123BC", "X777XX" }.Select(plate =>
+            {
+                var option = new Gardalor.Archiving.RawQueryOptions();
+                option.AddComparison(1, Gardalor.Archiving.ArchiveDbDataComparisonTypes.Equal, plate);
+                return option;
+            }).ToList();
+
+            List<IArchiveEvent> events = DbEventFinder.GetAllEventsInTimePeriod(_archive, SelectedItemsStrict<Guid>.CreateStrictSelective(new[] { Gate }),
+                typeof(ParkingZoneStatusUpdatedEvent).GUID, options, T0, T0.AddDays(1));
+
+            Assert.Equal(3, events.Count);
         }
 
         [Fact]
@@ -95,6 +120,31 @@ namespace PlateRecognition.Tests
         }
 
         [Fact]
+        public void TheTrafficReportSkipsEventsOfARemovedZone()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            PassInRemovedZone();
+            var generator = new TrafficReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars());
+
+            ParkingTrafficReportData data = generator.ConvertRawEventsToParkingData(ReadAll(), T0.AddMinutes(10), TimeSpan.Zero, TimeSpan.Zero, new List<int>(), false);
+
+            Assert.Equal(new[] { "A123BC" }, data.CompleteRecords.Select(r => r.PlateText));
+        }
+
+        [Fact]
+        public void AStayOfADayIsExportedAsTwentyFourHours()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            Pass("A123BC", Directions.Out, 0, 24 * 60);
+            var generator = new TrafficReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars());
+            ParkingTrafficReportData data = generator.ConvertRawEventsToParkingData(ReadAll(), T0.AddDays(1), TimeSpan.Zero, TimeSpan.Zero, new List<int>(), false);
+
+            string csv = new ParkingTrafficReportExporter().GenerateCsvReport(data.CompleteRecords);
+
+            Assert.Equal("24:00:00", csv.Split(new[] { Environment.NewLine }, StringSplitOptions.None)[1].Split(';')[5]);
+        }
+
+        [Fact]
         public void TheCountingReportCountsEntriesAndExitsPerIntervalAndExportsBothSheets()
         {
             Pass("A123BC", Directions.In, 1, 0);
@@ -105,9 +155,7 @@ namespace PlateRecognition.Tests
 
             ParkingCountingReportData data = generator.ConvertRawEventsToParkingData(ReadAll(), ChartStep.Hour);
 
-            ParkingCountingGeneralRecord hour = data.GeneralRecords.Single();
-            Assert.Equal(T0, hour.TimeFrom);
-            Assert.Equal((1, 1), (hour.InCount, hour.OutCount));
+            Assert.Equal(new[] { (T0, 1, 1), (T0.AddHours(1), 1, 0) }, data.GeneralRecords.Select(r => (r.TimeFrom, r.InCount, r.OutCount)));
             Assert.Equal(4, data.DetailedRecords.Count);
             Assert.Equal("Staff", data.DetailedRecords[0].Groups.Single().Name);
             Assert.Equal(new[] { 2, 2 }, data.CompactRecords.Select(r => r.CarCount));
@@ -122,6 +170,28 @@ namespace PlateRecognition.Tests
                 Assert.Equal("1", package.Workbook.Worksheets[1].Cells[2, 4].Value);
                 Assert.Equal("X777XX", package.Workbook.Worksheets[2].Cells[3, 4].Value);
             }
+        }
+
+        [Fact]
+        public void TheCountingReportSkipsEventsOfARemovedZone()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            PassInRemovedZone();
+            var data = new CountingReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars())
+                .ConvertRawEventsToParkingData(ReadAll(), ChartStep.Hour);
+
+            Assert.Equal(new[] { "A123BC" }, data.DetailedRecords.Select(r => r.PlateText));
+        }
+
+        [Fact]
+        public void AnEventOnTheLastCellBoundaryStillGetsItsCompactRecord()
+        {
+            Pass("A123BC", Directions.In, 1, 0);
+            Pass("X777XX", Directions.In, 2, 60);
+            var data = new CountingReportDataGenerator(new Dictionary<Guid, ParkingZoneSettings> { { _zone.ZoneId, _zone } }, Cars())
+                .ConvertRawEventsToParkingData(ReadAll(), ChartStep.Hour);
+
+            Assert.Equal(new[] { 1, 2 }, data.CompactRecords.Select(r => r.CarCount));
         }
 
         [Fact]

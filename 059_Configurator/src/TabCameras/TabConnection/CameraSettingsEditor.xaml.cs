@@ -130,9 +130,12 @@ namespace Configurator.TabCameras.TabConnection
             {
                 PStreamFormatParam.IsEnabled = false;
                 CbStreamFormats.ItemsSource = null;
+                _subParams.StreamType = streamType;
+                _subParams.StreamFormat = VideoStreamFormats.Undefined;
             }
             else
             {
+                PStreamFormatParam.IsEnabled = true;
                 CbStreamFormats.ItemsSource = formatsToShow;
                 _subParams.StreamType = streamType;
 
