@@ -62,12 +62,10 @@ namespace Recar2
             CancellationToken cancellationToken = default)
         {
             // The check claims the channel with a single TryAdd, so of two threads entering
-            // together only one proceeds; the other is rejected as busy.
+            // together only one proceeds; the other is rejected as busy. The stored bool is never
+            // read; only the presence of the key marks the channel as busy.
             Verify.Argument.IsFalse(!_isBusyProcessImageChannel.TryAdd(channelNum, false), nameof(channelNum),
                 "Канал занят обработкой изображения.");
-            // The stored bool is never read; only the presence of the key marks the channel as
-            // busy.
-            _isBusyProcessImageChannel.AddOrUpdate(channelNum, _ => false, (i, b) => b);
 
             try
             {
@@ -108,7 +106,6 @@ namespace Recar2
             // flag, so they cannot run at once on one channel.
             Verify.Argument.IsFalse(!_isBusyProcessImageChannel.TryAdd(channelNum, false), nameof(channelNum),
               "Канал занят обработкой изображения.");
-            _isBusyProcessImageChannel.AddOrUpdate(channelNum, _ => false, (i, b) => b);
 
             try
             {

@@ -201,7 +201,6 @@ namespace Configurator
             try
             {
                 var dlg = new DialogWindow(this, EditorStrings.MotionDetectorCheckTitle, mdTest);
-                var dialogType = typeof (DialogWindow);
                 // The key handlers are attached to this dialog instance only, so they forward
                 // keys to this mdTest's viewer just while this window is open.
                 dlg.AddHandler(Keyboard.PreviewKeyDownEvent,

@@ -22,7 +22,8 @@ namespace Configurator.TabAutomation.TabScenario
 			// New actions go to the end of this event's handler list.
 			if (_isAddingMode)
 			{
-				EnsureHandlerList(SecChannel.EventHandlers, EventId);
+				if (!SecChannel.EventHandlers.ContainsKey(EventId))
+					SecChannel.EventHandlers[EventId] = new List<ScenarioAction>();
 				SecChannel.EventHandlers[EventId].Add(ScenarioAction);
 			}
 			else
@@ -43,15 +44,6 @@ namespace Configurator.TabAutomation.TabScenario
 			}
 
 			return true;
-		}
-
-		private static void EnsureHandlerList<TKey, TList>(IDictionary<TKey, TList> handlers, TKey key)
-			where TList : new()
-		{
-			if (!handlers.ContainsKey(key))
-			{
-				handlers[key] = new TList();
-			}
 		}
 	}
 }

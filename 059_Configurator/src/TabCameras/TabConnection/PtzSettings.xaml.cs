@@ -46,7 +46,6 @@ namespace Configurator.TabCameras.TabConnection
 			try
 			{
 				var dialog = new DialogWindow(this, ChannelSettingsEditor.PtzCheckTitle, mdTest);
-				var type = typeof(DialogWindow);
 				dialog.AddHandler(Keyboard.PreviewKeyDownEvent, new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyDown(s, a); }));
 				dialog.AddHandler(Keyboard.PreviewKeyUpEvent, new KeyEventHandler((s, a) => { mdTest.RtViewer.OnKeyUp(s, a); }));
                 dialog.WindowStartupLocation = WindowStartupLocation.CenterScreen;

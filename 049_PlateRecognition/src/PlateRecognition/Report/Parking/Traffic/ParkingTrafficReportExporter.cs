@@ -13,12 +13,11 @@ namespace PlateRecognition.Report.Parking.Traffic
 {
     public class ParkingTrafficReportExporter
     {
-        /// <summary>
-        /// Hours of the day only; durations are written through FormatTimeSpan, which keeps days as hours.
-        /// </summary>
-        private const string TimeSpanFormat = @"hh\:mm\:ss";
         private const string CsvSeparator = ";";
 
+        /// <summary>
+        /// Hours, minutes and seconds; a duration of a day or more keeps its days as hours.
+        /// </summary>
         private static string FormatTimeSpan(TimeSpan value)
         {
             return ((int)value.TotalHours).ToString("00") + value.ToString(@"\:mm\:ss");
