@@ -15,6 +15,7 @@ using Configurator.MainMenu;
 using Configurator.TabCameras;
 using Configurator.TabCameras.CommonConfigLogic;
 using Configurator.TabCameras.NetworkPortsSetup.Model;
+using Configurator.TabCameras.TabMotionDetection;
 using Configurator.TabCameras.TabConnection.RtspUrl;
 using Configurator.TabCamerasForSecObject.CommonConfigLogic;
 using Gardalor;
@@ -180,6 +181,18 @@ public class CamerasTests
         Assert.Equal(ChannelArchiveModes.OnMotion, camera.ArchiveMode);
         Assert.Equal("Door", camera.Zones.Single().Name);
         Assert.Contains(analyst, camera.AttachedAnalysts);
+    }
+
+    [Fact]
+    public void ZoneEditorTakesClearBeforeAZoneIsChosen()
+    {
+        var settings = new ChannelSettings(Camera("Gate", "10.0.0.1"), new CommonConfig());
+        ((ChannelMotionDetectionSettings)settings.ChannelMotionDetectionSettings).AddZone(new MDZoneDef { Name = "Door" });
+        var editor = new MdZoneEditorVm(settings.ChannelMotionDetectionSettings, null, null, "Zones");
+
+        editor.NotifyZoneChanged();
+
+        Assert.Equal("Door", editor.ZoneList.Single().Zone.Name);
     }
 
     [Fact]

@@ -107,8 +107,9 @@ namespace Configurator.TabCameras.TabMotionDetection
 
         public void NotifyZoneChanged()
         {
-            // CurrentZone must be set before this is called; with no current zone this throws on
-            // CurrentZone.Id.
+            // With no current zone there is nothing to write back, so this returns without
+            // changes.
+            if (CurrentZone == null) return;
             var foundZoneDefInList = ZoneList.FirstOrDefault(def => def.Zone.ZoneId == CurrentZone.Id)?.Zone;
             if (foundZoneDefInList != null)
                 foundZoneDefInList.Map = CurrentZone.Map;
