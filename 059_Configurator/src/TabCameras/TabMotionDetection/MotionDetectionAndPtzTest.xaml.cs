@@ -120,6 +120,10 @@ namespace Configurator.TabCameras.TabMotionDetection
         ChannelAnalyser.SubscribeOnFrameRequest(frameConsumer, _analyser.DataPacket);
         _analyser.SetCpuFramesIoc(frameDecodingService.CreateCpuSyncDistributor(rtCh, chDef.AnalyseStreamType.ToVideoChannelStreamType(), frameConsumer));
         // The analytic stream is started before Run so the analyser has frames once it begins.
+        if (rtCh.CameraService == null)
+        {
+          rtCh.CameraService = _sdk.ConstructCameraService(chDef);
+        }
         rtCh.CameraService.StartStream(ChannelStreamTypes.ChannelForAnalytic);
         _analyser.Run();
       }
