@@ -252,10 +252,11 @@ namespace Configurator.TabCameras.TestConnection
                     InitPreview(streamType);
                 }
 
-                // This check is inside the stream loop, so sound is tried for each stream in
+                // This check is inside the stream loop, so sound is tried for each active stream in
                 // order; StartSoundPreview keeps only the first stream whose format supports
                 // sound.
-                if (channelConnectionSettings.GetCurCameraSettings().IsSoundActive == true)
+                if (channelConnectionSettings.GetCurCameraSettings().IsSoundActive == true
+                    && _channelConnectionTestingVm.BasicCameraSettingsVm.IsStreamActive(streamType) == true)
                 {
                     StartSoundPreview(channelConnectionSettings, streamType);
                 }
