@@ -146,6 +146,21 @@ public class CamerasTests
     }
 
     [Fact]
+    public void GroupStreamSwitchInMixedStateLeavesEachCameraItsOwn()
+    {
+        SecChannel gate = Camera("Gate", "10.0.0.1");
+        SecChannel door = Camera("Door", "10.0.0.2");
+        gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled = true;
+        door.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled = false;
+        var group = new MultiChannelBasicSettings(new List<SecChannel> { gate, door }, new Moq.Mock<IOneChannelConnectionFeatures>().Object, null);
+
+        group.SetIsStreamActive(StreamTypes.AlternativeStream, null);
+
+        Assert.True(gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
+        Assert.False(door.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
+    }
+
+    [Fact]
     public async Task BulkCreationTakesOnlyAValidFirstAddressAndCount()
     {
         var dialog = new BatchCamerasCreatorVm("10.0.0.5", IpIndexType.Ipv4, "80");

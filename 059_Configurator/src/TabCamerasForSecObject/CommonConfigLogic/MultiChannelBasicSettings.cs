@@ -64,9 +64,10 @@ namespace Configurator.TabCamerasForSecObject.CommonConfigLogic
 
         public void SetIsStreamActive(StreamTypes streamType, bool? isStreamActive)
         {
-            // Unlike IsDoorphone, null is not skipped: GetValueOrDefault turns it into false, so
-            // every channel's stream is switched off.
+            // As with IsDoorphone, null is stored but not applied, so channels keep their own
+            // stream states.
             _streamActiveMap[streamType] = isStreamActive;
+            if (!isStreamActive.HasValue) return;
             foreach (var secChannel in SecChannels)
             {
                 var streamSupported =_channelConnectionFeatures.IsStreamSupported(secChannel, streamType);
