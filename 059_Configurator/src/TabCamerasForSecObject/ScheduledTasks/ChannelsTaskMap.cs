@@ -49,6 +49,7 @@ namespace Configurator.TabCamerasForSecObject.ScheduledTasks
             var index = _scheduledTasks.IndexOf(copyOldTask);
             _scheduledTasks[index] = copyNewTask;
 
+            _scheduledTaskMaps.Remove(oldScheduledTask.Id);
             _scheduledTaskMaps[newScheduledTask.Id] = copyNewTask;
         }
     }
