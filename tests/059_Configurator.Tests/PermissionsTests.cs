@@ -314,6 +314,25 @@ public class PermissionsTests : IDisposable
         Assert.Equal(Localization.Strings.Configurator.BotService.ResponseError.ConnectionError, _answers.Messages.Last());
     }
 
+    [Fact]
+    public void AConfirmationCodeThatIsNoNumberIsToldToTheUserWhenTheBotServicePasswordChanges()
+    {
+        OpenUsersTab(new TreeViewModel(string.Empty));
+        _services.OnShow = dialog =>
+        {
+            var signIn = (BotServiceAuthorizingVm)dialog;
+            signIn.Login = "boss@example.com";
+            signIn.Password = signIn.PasswordConfirmation = "secret";
+            signIn.IsPasswordUpdating = true;
+            signIn.ConfirmationCodeVm.ConfirmationCode = string.Empty;
+            signIn.AuthorizeCommand.Execute(null);
+        };
+
+        _monitoring.AuthorizeCommand.Execute(null);
+
+        Assert.Equal(new[] { Localization.Strings.Configurator.BotService.ConfirmationCodeIsNotANumber }, _answers.Messages);
+    }
+
     private class ConfigReader : ICommonConfigReader
     {
         private readonly CommonConfig _config;

@@ -215,7 +215,12 @@ namespace Configurator.TabPermissions.BotService
 
 			_waitDialog.StartLongOperation(Localization.Strings.Configurator.BotService.ChangePassword);
 
-			var confirmationCode = int.Parse(ConfirmationCodeVm.ConfirmationCode);
+			if (!int.TryParse(ConfirmationCodeVm.ConfirmationCode, out var confirmationCode))
+			{
+				_waitDialog.Close();
+				_userInteractiveService.ShowInfo(Localization.Strings.Configurator.BotService.ConfirmationCodeIsNotANumber);
+				return false;
+			}
 
 			var result = await _botServiceClient.UpdatePasswordAsync(credentials, confirmationCode);
 
