@@ -211,7 +211,6 @@ namespace Configurator.TabPermissions.Masters
                     foreach (var user in _selectDomainUserViewModel.GetSelectedObjects())
                     {
                         AddNewUser(user);
-                        UserAdded?.Invoke(user.Id);
                     }
                 }
                 else
@@ -262,7 +261,9 @@ namespace Configurator.TabPermissions.Masters
             catch (Exception exc)
             {
                 CommonConfig.CommonConfigLogger.LogDebugException(exc, "Error when creating a user");
+                return;
             }
+            UserAdded?.Invoke(user.Id);
         }
 
         protected override bool CanProcessOk(object o)
