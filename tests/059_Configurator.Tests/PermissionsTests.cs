@@ -111,6 +111,17 @@ public class PermissionsTests : IDisposable
     }
 
     [Fact]
+    public void ASelectionChangeWithNoItemLeavesNoInfoRows()
+    {
+        var editor = OpenUsersTab(new TreeViewModel(string.Empty));
+
+        editor.ChangeSelectedUserOrGroup(null);
+
+        Assert.Null(editor.SelectedItem);
+        Assert.Empty(editor.UserInfo);
+    }
+
+    [Fact]
     public void AGroupIsAddedThroughItsWizardWithTheRightsOfANewGroup()
     {
         var root = new TreeViewModel(string.Empty);

@@ -235,6 +235,9 @@ namespace Configurator.TabPermissions
 		{
 			UserInfo.Clear();
 
+			if( SelectedItem == null )
+				return;
+
 			var userInfoNameItem = new UserInfoItemVm(PermissionsEditor.UserName, SelectedItem.Name);
 			UserInfo.Add(userInfoNameItem);
 
