@@ -195,6 +195,23 @@ public class PermissionsTests : IDisposable
     }
 
     [Fact]
+    public void AnUnknownGroupLeavesTheRightsTreeAndItsGroupAsTheyWere()
+    {
+        var tree = new Tree();
+        var rights = new ReadOnlySystemPermissionsTreeVm(_features, _config, _services) { PermissionsTreeBuilder = new PermissionsTreeBuilder(tree, false) };
+        rights.InitializeReadonlyTree(_operators.Id);
+        rights.InitializeReadonlyTree(Guid.NewGuid());
+        var reports = new PermissionsTreeBuilder(tree, false).GetAllNodes<ReadOnlySystemPermissionsTreeViewModel>()
+            .Single(node => ((SystemRight)node.ModelContent).Name == Localization.Strings.Configurator.PermissionsEditor.ReportAccess);
+
+        var shown = new List<ViewModelWithOkCancelOptions>();
+        _services.OnShow = shown.Add;
+        Run(reports, ContextMenuAction.EditPermission);
+
+        Assert.Single(shown);
+    }
+
+    [Fact]
     public void ANewPasswordGoesToTheUserEditorOnlyWhenBothEntriesMatch()
     {
         // As UserPermissionsEditorVm.ChangePassword opens it (the user editor itself holds a WPF control).

@@ -47,10 +47,11 @@ namespace Configurator.TabPermissions.SystemTree
 
         public void InitializeReadonlyTree(Guid currentGroupId)
         {
-            _currentGroup = _config.GetGroupById(currentGroupId);
+            var group = _config.GetGroupById(currentGroupId);
             // An unknown group id leaves the tree as it was.
-            if (_currentGroup == null)
+            if (group == null)
                 return;
+            _currentGroup = group;
 
             var allSystemRights = SystemTreeBuilder.CreateSystemTree(
                 _disabledFeaturesInfo, _currentGroup);
