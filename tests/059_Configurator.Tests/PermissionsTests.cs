@@ -212,6 +212,14 @@ public class PermissionsTests : IDisposable
     }
 
     [Fact]
+    public void ThePlansRightIsOfferedWhenTheLicenceLeavesPlansIn()
+    {
+        var rights = SystemTreeBuilder.CreateSystemTree(_features, _operators).SelectMany(header => header.Children).Select(right => right.Name);
+
+        Assert.Contains(PermissionsEditorStrings.PlanAccess, rights);
+    }
+
+    [Fact]
     public void ANewPasswordGoesToTheUserEditorOnlyWhenBothEntriesMatch()
     {
         // As UserPermissionsEditorVm.ChangePassword opens it (the user editor itself holds a WPF control).

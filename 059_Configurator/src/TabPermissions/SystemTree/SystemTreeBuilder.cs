@@ -186,8 +186,8 @@ namespace Configurator.TabPermissions.SystemTree
             var interSearchRight = SystemRight.CreateRight(PermissionsEditor.SearchAccess, "InterSearchRight");
             clientFeaturesRight.Children.Add(interSearchRight);
 
-            // The plans right is added only when IsPlansDisabled is true.
-            if (disabledFeaturesInfo.IsPlansDisabled)
+            // The plans right is added only when IsPlansDisabled is false.
+            if (!disabledFeaturesInfo.IsPlansDisabled)
             {
                 var plansRight = SystemRight.CreateRight(PermissionsEditor.PlanAccess, "PlansRight");
                 clientFeaturesRight.Children.Add(plansRight);
