@@ -58,6 +58,12 @@ namespace Configurator.TabPlans
             {
                 Initialize();
             }
+            else if (_initialized)
+            {
+                _viewModel.NeedSavePlan += PlansEditor.SavePlan;
+                _viewModel.ConfigApplying -= PlansEditor.NotifyConfigApplying;
+                _viewModel.ConfigApplying += PlansEditor.NotifyConfigApplying;
+            }
         }
 
         private void Initialize()
