@@ -628,7 +628,7 @@ namespace Configurator.TabPlans
                     currentPlan.CameraSetNewCoords(abscissa, ordinata, cameraId);
                     DrawingCanvas.Children.Remove((UIElement)_currentUnderlinedObject);
                     LoadMode = true;
-                    DrawCamera(abscissa, ordinata, currentPlan.GetCameraById(cameraId).channel_id, cameraId, true);
+                    DrawCamera(abscissa, ordinata, currentPlan.GetCameraById(cameraId).channel_id, cameraId, true, true);
                     LoadMode = false;
                 }
             }
@@ -1777,6 +1777,11 @@ namespace Configurator.TabPlans
         private void Camera_Popup_Build(object sender)
         {
             ChannelPopup pop = (ChannelPopup)sender;
+            var oldViewer = _borderInPopup.Child as RtViewer;
+            if (oldViewer != null)
+            {
+                oldViewer.Dispose();
+            }
             _borderInPopup.Child = GetViewer(pop.ChannelId);
         }
 
@@ -1849,6 +1854,7 @@ namespace Configurator.TabPlans
             if (control != null)
             {
                 control.Dispose();
+                _borderInPopup.Child = null;
             }
         }
 
