@@ -121,6 +121,44 @@ public class ProfilesAndGisTests : IDisposable
     }
 
     [Fact]
+    public void DeletedLayoutShownTwiceInATourLeavesNoMapOfItBehind()
+    {
+        var selector = OpenProfilesTab(new Answers { MayDelete = true });
+        var tour = (GridsSequenceVm)selector.Items[2].ItemContentVm;
+        // The second add repeats lobby, as every layout is already shown.
+        tour.AddCommand.Execute(null);
+        tour.AddCommand.Execute(null);
+        selector.SelectedItem = selector.Items[0];
+
+        selector.Items[0].ProfileItemContextMenuVm.ContextMenuItems.Single(item => item.Action == ContextMenuAction.Delete).Execute(null);
+        Assert.Equal(new[] { _yard }, _tour.Maps);
+    }
+
+    [Fact]
+    public void MoveDownAfterTheSelectedStepLostItsLayoutChangesNothing()
+    {
+        _tour.Maps.Add(_lobby);
+        var selector = OpenProfilesTab(new Answers { MayDelete = true });
+        var tour = (GridsSequenceVm)selector.Items[2].ItemContentVm;
+        selector.SelectedItem = selector.Items[1];
+        selector.Items[1].ProfileItemContextMenuVm.ContextMenuItems.Single(item => item.Action == ContextMenuAction.Delete).Execute(null);
+
+        Run(tour.GridsSequence[0], ContextMenuAction.MoveDown);
+        Assert.Equal(new[] { _lobby }, _tour.Maps);
+    }
+
+    [Fact]
+    public void RemovingTheLaterOfTwoEqualStepsKeepsTheOtherMapsInPlace()
+    {
+        _tour.Maps.AddRange(new[] { _lobby, _yard });
+        var tour = (GridsSequenceVm)OpenProfilesTab().Items[2].ItemContentVm;
+        tour.SelectedItem = tour.GridsSequence[2];
+
+        Run(tour.SelectedItem, ContextMenuAction.Remove);
+        Assert.Equal(new[] { _yard, _lobby }, _tour.Maps);
+    }
+
+    [Fact]
     public void ProfileRightsDialogGivesTheLayoutToCheckedGroupsOnly()
     {
         var admins = new UserGroup { Id = Guid.NewGuid(), Name = "admins", IsAdmin = true };

@@ -53,7 +53,7 @@ namespace Configurator.TabProfiles.GridsAutoSwitching
                 ((INotifyCollectionChanged)_availableProfileGrids).CollectionChanged += OnAvailableProfileGridsChanged;
             }
 
-            IsAvailableProfileGridsEmpty = _availableProfileGrids.Count == 0;
+            IsAvailableProfileGridsEmpty = _availableProfileGrids == null || _availableProfileGrids.Count == 0;
         }
         
         public SecMapsSwitcher SecMapsSwitcher { get; }
@@ -94,9 +94,8 @@ namespace Configurator.TabProfiles.GridsAutoSwitching
             foreach (var gridInSequenceVm in GridsSequence.Where(oneGridInSequenceVm => oneGridInSequenceVm.SelectedGridItem == gridProfileVm).ToList())
             {
                 GridsSequence.Remove(gridInSequenceVm);
+                RemoveMap(gridProfileVm.SecMap);
             }
-
-            RemoveMap(gridProfileVm.SecMap);
         }
 
         protected override void NotifyNameChanged(string newName)
@@ -165,8 +164,8 @@ namespace Configurator.TabProfiles.GridsAutoSwitching
         {
             var itemIndex = GridsSequence.IndexOf(selectedItem);
 
-            // The last item has nothing below it to swap with.
-            if (itemIndex >= GridsSequence.Count - 1)
+            // The last item has nothing below it to swap with, and an item that is not found (-1) is ignored.
+            if (itemIndex < 0 || itemIndex >= GridsSequence.Count - 1)
             {
                 return;
             }
@@ -207,6 +206,7 @@ namespace Configurator.TabProfiles.GridsAutoSwitching
             // Unsubscribing first means the removed item can no longer drive this sequence.
             selectedItem.ItemCommandExecuted -= OnItemCommandExecuted;
             selectedItem.ItemSecMapChanged -= OnItemSecMapChanged;
+            var itemIndex = GridsSequence.IndexOf(selectedItem);
             // The next item, or else the previous one, is picked while the item is still in the
             // list. Selection becomes null if it was the only item.
             SelectedItem = GridsSequence.NextOrDefault(selectedItem) ?? GridsSequence.PreviousOrDefault(selectedItem);
@@ -214,12 +214,12 @@ namespace Configurator.TabProfiles.GridsAutoSwitching
 
             var profile = selectedItem.SelectedGridItem;
             // An item without a chosen profile contributed no map to remove.
-            if (profile == null)
+            if (profile == null || itemIndex < 0)
             {
                 return;
             }
 
-            RemoveMap(profile.SecMap);
+            SecMapsSwitcher.Maps.RemoveAt(itemIndex);
         }
 
         private void OnItemSecMapChanged(OneGridInSequenceVm sender, GridProfileVm gridProfileVm)
