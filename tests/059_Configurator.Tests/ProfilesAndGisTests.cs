@@ -159,6 +159,17 @@ public class ProfilesAndGisTests : IDisposable
     }
 
     [Fact]
+    public void CancelledRightsDialogLeavesNoNewLayoutInTheConfig()
+    {
+        _config.UserGroups[0].IsAdmin = true;
+        var selector = new ProfileGridToursEditorVm(new ProfilesProvider(_config), () => { }, null,
+            new Moq.Mock<GUISDK.GuiEngine.IWindowPresenter>().Object, new DisabledFeaturesInfo()).ProfileItemSelectorVm;
+
+        selector.CreateProfileGridCommand.Execute(null);
+        Assert.Equal(new[] { _lobby, _yard }, _config.SecMaps);
+    }
+
+    [Fact]
     public void ProfileRightsDialogGivesTheLayoutToCheckedGroupsOnly()
     {
         var admins = new UserGroup { Id = Guid.NewGuid(), Name = "admins", IsAdmin = true };

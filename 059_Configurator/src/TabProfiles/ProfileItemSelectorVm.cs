@@ -220,8 +220,8 @@ namespace Configurator.TabProfiles
             // name already in use: with "X 1" and "X 3" left, the new one is "X 3".
             var name = MapsConfigEditor.NewProfileDefaultName + string.Format(" {0}",
                            Items.Count(t => t.ItemContentVm is GridProfileVm) + 1);
-            // The layout is added to the config before the permission dialog, so it stays there
-            // even when the dialog is cancelled and no list entry is shown.
+            // The layout is added to the config before the permission dialog and is taken out
+            // again when the dialog is cancelled.
             var newSecMap = _profilesProvider.CreateNewSecMap(name, gridType);
 
             var gridProfileVm = new ProfileItemVm(new GridProfileVm(newSecMap, _profilesProvider))
@@ -234,6 +234,7 @@ namespace Configurator.TabProfiles
 
             if (!TrySetPermissionByProfile(newSecMap))
             {
+                _profilesProvider.RemoveSecMap(newSecMap);
                 return;
             }
 
