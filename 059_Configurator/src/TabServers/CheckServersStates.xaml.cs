@@ -21,6 +21,7 @@ namespace Configurator.TabServers
 		private readonly	  ObservableCollection<CheckDataSource> _checkSrcList = new ObservableCollection<CheckDataSource>();
 		private readonly BackgroundWorker _worker = new BackgroundWorker();
 		private CommonConfig _commonConfig;
+		private bool _restartPending;
 
 		#endregion Private fields
 
@@ -39,6 +40,7 @@ namespace Configurator.TabServers
 
 		private void OnUnloaded(object sender, RoutedEventArgs routedEventArgs)
 		{
+			_restartPending = false;
 			// Only sets the cancellation flag. The worker stops before starting the next server,
 			// not during a request already in progress.
 			_worker.CancelAsync();
@@ -59,6 +61,7 @@ namespace Configurator.TabServers
 		private void StartChecking(CommonConfig config)
 		{
 			_commonConfig = config;
+			_checkSrcList.Clear();
 			
 			foreach (var item in config.Servers)
 			{
@@ -76,17 +79,29 @@ namespace Configurator.TabServers
 			LvServers.ItemsSource = _checkSrcList;
 			_worker.WorkerReportsProgress = true;
 			_worker.WorkerSupportsCancellation = true;
-			// Handlers are attached on every load. A second Loaded event would attach them again
-			// and call RunWorkerAsync while the worker may still be busy.
+			// Handlers are detached before being attached, so a second Loaded event does not attach
+			// them twice. If the worker is still busy, the run starts again when it completes.
+			_worker.DoWork -= worker_DoWork;
+			_worker.ProgressChanged -= worker_ProgressChanged;
+			_worker.RunWorkerCompleted -= worker_RunWorkerCompleted;
 			_worker.DoWork += worker_DoWork;
 			_worker.ProgressChanged += worker_ProgressChanged;
 			_worker.RunWorkerCompleted += worker_RunWorkerCompleted;
+			if (_worker.IsBusy)
+			{
+				_restartPending = true;
+				return;
+			}
 			_worker.RunWorkerAsync();
 		}
 
 		void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			
+			if (_restartPending)
+			{
+				_restartPending = false;
+				_worker.RunWorkerAsync();
+			}
 		}
 
 		void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
