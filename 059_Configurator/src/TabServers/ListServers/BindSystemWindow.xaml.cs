@@ -98,6 +98,8 @@ namespace Configurator.TabServers.ListServers
         /// </summary>
         private void OnClosed(object sender, EventArgs eventArgs)
         {
+            _timerServerFinder.Stop();
+            _timerServerFinder.Dispose();
             Owner.Effect = null;
             Owner.IsEnabled = true;
         }
