@@ -27,6 +27,7 @@ namespace Configurator.TabServers.ListServers
         private Guid _storageId;
         private TimedServersConnectionsInfo _timedServersConnectionsInfo;
         private List<ServerInfo> _wrongVersionedServers = new List<ServerInfo>();
+        private readonly object _wrongVersionedServersLock = new object();
         private readonly IServerConnector _serverConnector;
         private readonly IAdvancedConfigProvider _configProvider;
         private readonly CommonConfig _config;
@@ -108,8 +109,8 @@ namespace Configurator.TabServers.ListServers
         }
 
         /// <summary>
-        /// Runs concurrently for each server and writes to the shared _wrongVersionedServers list
-        /// from several tasks.
+        /// Runs concurrently for each server; the shared _wrongVersionedServers list is changed
+        /// and read only under its lock.
         /// </summary>
         private void UpdateServerStateAsync(object serverItemVm)
         {
@@ -141,12 +142,14 @@ namespace Configurator.TabServers.ListServers
             }
 
             var issues = SelfDiagnosticsHelper.GetIssuesAsync(serverUrl, _configuratorServerInfo.Credentials.AuthInfo).Result;
-            // Must run before the storage status below, which reads the updated mismatch list.
-            ServersOperationHelper.UpdateWrongVersionServersList(serverInfo, secServer, _wrongVersionedServers);
-
             var fullState = new FullServerState(issues);
             fullState.UpdateServerOnOffStatus(serverInfo);
-            fullState.UpdateServerStorageStatus(_storageId, _timedServersConnectionsInfo, _wrongVersionedServers, secServer.Id);
+            lock (_wrongVersionedServersLock)
+            {
+                // Must run before the storage status below, which reads the updated mismatch list.
+                ServersOperationHelper.UpdateWrongVersionServersList(serverInfo, secServer, _wrongVersionedServers);
+                fullState.UpdateServerStorageStatus(_storageId, _timedServersConnectionsInfo, _wrongVersionedServers, secServer.Id);
+            }
             FullServerStateChanged?.Invoke(secServer.Id, fullState);
             ServerUpdatingStatusChanged?.Invoke(secServer.Id, false);
         }
