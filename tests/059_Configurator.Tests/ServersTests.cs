@@ -335,4 +335,23 @@ public class ServersTests
         vm.RemoveCategoryCommand.Execute(null);
         Assert.Empty(config.ArchiveMarkCategories);
     }
+
+    [Fact]
+    public void DetachingAServerFirstSavesACameraBindingAddedSinceLoad()
+    {
+        var config = new CommonConfig();
+        var server = new SecServer { Id = Guid.NewGuid() };
+        var serverInfo = new ConfiguratorServerInfo(server.Id, new ServerCredentials("http://10.0.0.1:8080", Admin),
+            new ConfigChannelBindings(new Dictionary<Guid, ChannelBindings>()), new List<Guid>());
+        config.ChannelsBindings[Guid.NewGuid()] = new ChannelBindings { ServerId = server.Id };
+        var storage = new Mock<IAdvancedConfigProvider>();
+        storage.Setup(p => p.GetSingleServerCommonConfigInfo()).Returns(new CommonConfigInfo(Guid.NewGuid(), DateTime.Now));
+        var detached = Mock.Of<IAdvancedConfigProvider>(p => p.GetSingleServerCommonConfigInfo() == new CommonConfigInfo(Guid.NewGuid(), DateTime.Now));
+        var user = UserAnswers.Create();
+        user.Answer = true;
+
+        Configurator.TabServers.ListServers.ServersOperationHelper.CheckChannelsBindingsAndSaveConfigIfNeed(server, storage.Object, config, serverInfo, detached, user.Service);
+
+        storage.Verify(p => p.SaveConfig(config));
+    }
 }

@@ -287,8 +287,8 @@ namespace Configurator.TabServers.ListServers
         }
 
         /// <summary>
-        /// Reports a change only when a channel present in both sets moved to another server;
-        /// channels only in one set are ignored.
+        /// Reports a change when a channel present in both sets moved to another server,
+        /// or when a channel is present in only one set.
         /// </summary>
         private static bool IsChannelBindingsDifferent(ConfigChannelBindings oldConfig, ConfigChannelBindings newConfig)
         {
@@ -300,6 +300,11 @@ namespace Configurator.TabServers.ListServers
 
                 // FirstOrDefault on key-value pairs returns a pair with a null Value when no key
                 // matches, which marks a missing channel.
+                if (newBind.Value == null)
+                {
+                    isDifferent = true;
+                }
+
                 if (newBind.Value != null)
                 {
                     if (oldBind.Value.ServerId != newBind.Value.ServerId)
@@ -312,6 +317,11 @@ namespace Configurator.TabServers.ListServers
             foreach (var newBind in newConfig.Bindings)
             {
                 var oldBind = oldConfig.Bindings.FirstOrDefault(v => v.Key == newBind.Key);
+
+                if (oldBind.Value == null)
+                {
+                    isDifferent = true;
+                }
 
                 if (oldBind.Value != null)
                 {
