@@ -265,6 +265,20 @@ public class ServersTests
     }
 
     [Fact]
+    public void CloudCredentialsCanBeTypedWhenTheCloudCannotBeReachedAtOpen()
+    {
+        var config = new CommonConfig();
+        config.CloudSettings.IsConnected = true;
+        var cloud = new Mock<ICloudServiceClient>();
+        cloud.Setup(c => c.GetSystemInformationAsync(It.IsAny<CloudAccountCredentials>())).ThrowsAsync(new System.Net.Http.HttpRequestException());
+
+        var vm = new Configurator.TabServers.MultiServerInfo.CloudConnectorVm(config, Mock.Of<ICloudUrlHolder>(u => u.CloudServerUrl == "https://cloud.test"), cloud.Object);
+
+        WaitFor(() => vm.CredentialsAvailableForEditing);
+        Assert.Equal(ConnectionStatus.NotConnected, vm.Status);
+    }
+
+    [Fact]
     public void ExternalSystemSyncSettingsComeBackWithTheServersModule()
     {
         var systemId = Guid.NewGuid();

@@ -213,6 +213,7 @@ namespace Configurator.TabServers.MultiServerInfo
 			{
 				Status = ConnectionStatus.NotConnected;
 				StatusText = ConvertConnectionStatusToText(Status);
+				UpdateCredentialsAvailabilityForEditing();
 				Logger.Exception(exception, "1EF2D1B0-E463-4197-B3B4-BAD5BC5ADD2B, Error while getting connection status");
 			}
 
