@@ -97,6 +97,34 @@ public class ServersTests
     }
 
     [Fact]
+    public void AddressEditorOfAServerThatSentNoInfoIsNotBuiltFromThePreviousServersInfo()
+    {
+        using (var server = LoopbackHttpServer.ForRequests(request => new object[] { new ServerInfo { ServerState = ServerStates.Ready, BrirarelEdition = BrirarelEditions.ServerFree } }))
+        {
+            var config = new CommonConfig();
+            var free = new SecServer { Id = Guid.NewGuid(), Name = "Free", Ip = "127.0.0.1", Port = server.Port, PlatformInformation = new PlatformInformation() };
+            var silent = new SecServer { Id = Guid.NewGuid(), Name = "Silent", Ip = "127.0.0.1", Port = 1, PlatformInformation = new PlatformInformation() };
+            config.Servers.AddRange(new[] { free, silent });
+            var factory = new Mock<IServersViewModelsFactory>();
+            factory.Setup(f => f.CreateLicParamsVm(It.IsAny<LicParams>(), It.IsAny<ServerInfo>(), It.IsAny<SecServer>(), It.IsAny<List<Guid>>()))
+                .Returns(() => new LicParamsVm(null, null, null, null, null, null, null, null, null));
+            factory.Setup(f => f.CreateServerAddressAndPortEditorVm(It.IsAny<Configurator.TabServers.ListServers.ServerItemVm>(), It.IsAny<ServerInfo>()))
+                .Returns((Configurator.TabServers.ListServers.ServerItemVm item, ServerInfo info) => new ServerAddressAndPortEditorVm(item, null, null, null, null, null, null, null, info));
+            var vm = new SelectedServerInfoVm(config, Mock.Of<IChannelServerProvider>(), Mock.Of<IUserInteractiveService>(), factory.Object, true);
+
+            WaitFor(() =>
+            {
+                vm.ChangeSelectedServer(new Configurator.TabServers.ListServers.ServerItemVm(free, false));
+                return !vm.ServerAddressAndPortEditorVm.CanChangeServerPort;
+            });
+            vm.ChangeSelectedServer(new Configurator.TabServers.ListServers.ServerItemVm(silent, false));
+
+            Assert.True(vm.ServerAddressAndPortEditorVm.CanChangeServerPort);
+            vm.Dispose();
+        }
+    }
+
+    [Fact]
     public void CamerasAreSpreadOverTheServersOnlyWithinTheirLicences()
     {
         var config = new CommonConfig();

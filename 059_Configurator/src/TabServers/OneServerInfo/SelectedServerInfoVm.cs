@@ -59,9 +59,9 @@ namespace Configurator.TabServers.OneServerInfo
 			serversConfigsDataCollectors.CollectData();
 			// Starts with an empty item so SelectedServer is never null before the first real
 			// selection; this also triggers a first table fill.
+			CamerasList = new ObservableCollection<TableCamerasItemVm>();
 			SetSelectedServer(new ServerItemVm());
 
-			CamerasList = new ObservableCollection<TableCamerasItemVm>();
 			DetachCommand = new RelayCommand(DetachExecuted);
 			LinkCommand = new RelayCommand(LinkExecuted);
 			CanConfigureCameras = canConfigureCameras;
@@ -497,6 +497,7 @@ namespace Configurator.TabServers.OneServerInfo
 				{
 					ServerState = ServerStates.Lost
 				};
+				_oldServerInfo = serverInfo;
 				ReCreateServerInfoViewModel(SelectedServer, serverInfo, forceChange);
 				return;
 			}
