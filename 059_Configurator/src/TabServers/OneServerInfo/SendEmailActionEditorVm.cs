@@ -211,10 +211,15 @@ namespace Configurator.TabServers.OneServerInfo
         }
 
         /// <summary>
-        /// Indexes Servers with SelectedIndex without a range check, so it needs a valid selection.
+        /// Does nothing without a valid selection.
         /// </summary>
         private void EditSmtpServer(object obj)
         {
+            if (SelectedIndex < 0 || SelectedIndex >= Servers.Count)
+            {
+                return;
+            }
+
             var vm = new SmtpServerSettingsWindowViewModel(Servers[SelectedIndex]);
             var settingsWindow = new SmtpServerSettingsWindow(vm) { DataContext = vm, };
             var dialogResult = settingsWindow.ShowDialog();
