@@ -76,7 +76,7 @@ namespace Configurator.TabServers.OneServerInfo {
             _externalPortValidator = new PortValidator();
             _externalSslPortValidator = new PortValidator();
             // When the server has no network info the fields keep their defaults and
-            // _originalServerNetworkInfo stays null, which Apply and Cancel then dereference.
+            // _originalServerNetworkInfo stays null; Apply then always saves and Cancel only leaves edit mode.
             if (_server?.ServerNetworkInfo != null) {
                 _originalServerNetworkInfo = _server.ServerNetworkInfo;
                 // These setters run before SubscribeValidators, so the validators receive the
@@ -290,7 +290,13 @@ namespace Configurator.TabServers.OneServerInfo {
                 return;
             }
 
-            List<NetworkAdapterInfo> addressesOfNetworkAdapters = await GetNetworkAdaptersAsync();
+            List<NetworkAdapterInfo> addressesOfNetworkAdapters;
+            try {
+                addressesOfNetworkAdapters = await GetNetworkAdaptersAsync();
+            } catch (Exception exc) {
+                Log.LogException(exc, Strings.ConfigStorage.Errors.ErrorWhileReceivingNetoworkAdapters);
+                addressesOfNetworkAdapters = null;
+            }
             // A null list from a failed lookup is passed on as is; FillNetworkAdaptersAddresses
             // returns early on null or empty.
             List<string> sortedAddressesOfNetworkAdapters = NetworkAdapterAddressProcessor.GetSortedAddresses(addressesOfNetworkAdapters);
@@ -346,7 +352,7 @@ namespace Configurator.TabServers.OneServerInfo {
 
             // Unchanged values skip saving and the configurator restart entirely; this relies on
             // ServerNetworkInfo.Equals comparing by value.
-            if (_originalServerNetworkInfo.Equals(_newServerNetworkInfo)) {
+            if (_originalServerNetworkInfo != null && _originalServerNetworkInfo.Equals(_newServerNetworkInfo)) {
                 IsEditMode = false;
                 return;
             }
@@ -362,6 +368,11 @@ namespace Configurator.TabServers.OneServerInfo {
         /// clear.
         /// </summary>
         private void CancelEditingExecute(object o) {
+            if (_originalServerNetworkInfo == null) {
+                IsEditMode = false;
+                return;
+            }
+
             Address = _originalServerNetworkInfo.Ip;
             Port = _originalServerNetworkInfo.Port;
             SslPort = _originalServerNetworkInfo.SslPort;
