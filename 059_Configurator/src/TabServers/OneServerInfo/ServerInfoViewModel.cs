@@ -415,6 +415,10 @@ namespace Configurator.TabServers.OneServerInfo
         private async Task<bool> CheckServerExistInConfig()
         {
             var currentServer = this.ServerItemVm.SecServer;
+            if (currentServer == null)
+            {
+                return false;
+            }
             _waitDialog.ShowAndRun(1, Strings.Configurator.ServersTab.CheckServerState);
             var currentState = await ServersOperationHelper.GetActualServerStateAsync(currentServer.Id, _configProvider, this.Config);
             _waitDialog.Close();
