@@ -562,6 +562,7 @@ namespace Configurator.TabServers
 
         private void bApplyConfig_Click(object sender, RoutedEventArgs e)
         {
+            if (_serverSettings == null) return;
             // Nothing is sent to the server when the archive logical-drive check fails.
             var validatingResult = _archiveLocationSettingsVm.TryCheckLogicDrives();
             if (!validatingResult)
@@ -1017,6 +1018,7 @@ namespace Configurator.TabServers
 
         private void UpdateServerArchiveSelectBtn_Click(object sender, RoutedEventArgs e)
         {
+            if (_serverSettings == null) return;
             var saveFileDialog = new OpenFileDialog();
 
             // Dispatcher-server and NVR editions use one update file extension; all other editions
@@ -1881,7 +1883,7 @@ namespace Configurator.TabServers
                 else
                 {
                     // The MAC is matched with an exact, case-sensitive comparison.
-                    var selectedAdapter = _adaptersList.FirstOrDefault(x => x.MacAddress.Equals(selectedMacAddress));
+                    var selectedAdapter = _adaptersList.FirstOrDefault(x => string.Equals(x.MacAddress, selectedMacAddress));
                     if (selectedAdapter != null)
                     {
                         comboBox.SelectedIndex = _adaptersList.IndexOf(selectedAdapter);
