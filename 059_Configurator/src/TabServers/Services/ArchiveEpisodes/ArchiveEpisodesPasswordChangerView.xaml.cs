@@ -44,10 +44,10 @@ namespace Configurator.TabServers.Services.ArchiveEpisodes
         private readonly string _serviceUrl;
         private BasicAuthorizationCredentials _serviceCredentials;
         /// <summary>
-        /// An empty string matches because of the *, so an empty new password passes the format
+        /// The + requires at least one character, so an empty new password fails the format
         /// check. The hyphen at the end is a literal character, not a range.
         /// </summary>
-        private readonly Regex _regex = new Regex(@"^[a-zA-Z0-9а-яА-Я!@#$%&()_-]*$");
+        private readonly Regex _regex = new Regex(@"^[a-zA-Z0-9а-яА-Я!@#$%&()_-]+$");
         private const string PasswordPattern = @"^[a-zA-Z0-9а-яА-Я!@#$%&()_-]*$";
         private const string ChangePasswordRoute = "api/v1/change-password";
 
