@@ -142,7 +142,9 @@ namespace Configurator.TabVideoAnalytics
         private void OnAnalytictReportsChanged()
         {
             var scheduledTasks = _analyticScheduledTasksProvider.GetTasks();
+            AnalyticInfoVm.ToCameraGoing -= RaiseToCameraGoing;
             AnalyticInfoVm = new AnalyticInfoVm(_channels, _analyticId, scheduledTasks, _camerasInAnalyticsViewModelsFactory, _deviceInfoProvider, AreReportsEnabled, _isAnalyticAvailable);
+            AnalyticInfoVm.ToCameraGoing += RaiseToCameraGoing;
         }
 
         private void RaiseToCameraGoing(Guid channelId)
