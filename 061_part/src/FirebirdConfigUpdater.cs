@@ -221,7 +221,9 @@ static class FirebirdConfigUpdater
     private static void StopBbService(int timeOutMs)
     {
         if (_serviceController.Status !=
-        ServiceControllerStatus.StopPending)
+        ServiceControllerStatus.StopPending
+            && _serviceController.Status !=
+        ServiceControllerStatus.Stopped)
             _serviceController.Stop();
 
         _serviceController.WaitForStatus(
