@@ -194,6 +194,14 @@ internal class NetworkAdapterQuery : INetworkAdapterQuery
 		throw new NetworkAdapterNotFoundException();
 	}
 
+	private static void CheckReturnValue(ManagementBaseObject result, string methodName)
+	{
+		// 0 means success and 1 means success with a reboot required.
+		uint returnValue = result == null ? 0 : Convert.ToUInt32(result["ReturnValue"]);
+		if (returnValue != 0 && returnValue != 1)
+			throw new InvalidOperationException(methodName + " returned " + returnValue);
+	}
+
 	public void SetAdapterParameters(string serviceName, string macAddress, bool useDhcp, string[] ipAddresses, string[] subnetMasks, string[] gateways, string[] dnsServers)
 	{
 		try
@@ -207,8 +215,8 @@ internal class NetworkAdapterQuery : INetworkAdapterQuery
 				var dnsParameters = adapter.GetMethodParameters(SetDnsServerSearchOrderMethod);
 				dnsParameters[DnsServerSearchOrderProperty] = null;
 
-				adapter.InvokeMethod(EnableDhcpMethod, null, null);
-				adapter.InvokeMethod(SetDnsServerSearchOrderMethod, dnsParameters, null);
+				CheckReturnValue(adapter.InvokeMethod(EnableDhcpMethod, null, null), EnableDhcpMethod);
+				CheckReturnValue(adapter.InvokeMethod(SetDnsServerSearchOrderMethod, dnsParameters, null), SetDnsServerSearchOrderMethod);
 			}
 			else
 			{
@@ -217,17 +225,17 @@ internal class NetworkAdapterQuery : INetworkAdapterQuery
 				var parameters = adapter.GetMethodParameters(EnableStaticMethod);
 				parameters[IpAddressProperty] = ipAddresses;
 				parameters[SubnetMaskParameter] = subnetMasks;
-				adapter.InvokeMethod(EnableStaticMethod, parameters, null);
+				CheckReturnValue(adapter.InvokeMethod(EnableStaticMethod, parameters, null), EnableStaticMethod);
 
 				parameters = adapter.GetMethodParameters(SetGatewaysMethod);
 				parameters[DefaultIpGatewayProperty] = gateways;
 				// A single metric is passed whatever the number of gateways supplied.
 				parameters[GatewayCostMetricParameter] = new int[] { 1 };
-				adapter.InvokeMethod(SetGatewaysMethod, parameters, null);
+				CheckReturnValue(adapter.InvokeMethod(SetGatewaysMethod, parameters, null), SetGatewaysMethod);
 
 				parameters = adapter.GetMethodParameters(SetDnsServerSearchOrderMethod);
 				parameters[DnsServerSearchOrderProperty] = dnsServers;
-				adapter.InvokeMethod(SetDnsServerSearchOrderMethod, parameters, null);
+				CheckReturnValue(adapter.InvokeMethod(SetDnsServerSearchOrderMethod, parameters, null), SetDnsServerSearchOrderMethod);
 			}
 		}
 		catch (NetworkAdaptersServiceException)
