@@ -385,7 +385,7 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
         return requiredChannelBindings.IsArchiveForbidden(user.Group);
     }
     /// <summary>
-    /// This builds one JSON object by concatenation. The values are inserted without escaping.
+    /// This builds one JSON object by concatenation. The string values are escaped for JSON.
     /// Every entry except the first gets a separating comma first.
     /// </summary>
     private static string FormatResult(AutoVPRSExportResult result, bool isFirst)
@@ -393,14 +393,21 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
         string text = isFirst ? string.Empty : ",\r\n\r\n";
         text += "{\r\n" +
             "\t\"TimeUtc\" : \"" + result.TimeUtc.ToString(DateFormats.TIMESTAMP_FORMAT) + "\",\r\n" +
-            "\t\"Numberplate\" : \"" + result.PlateText + "\",\r\n" +
-            "\t\"LastName\" : \"" + result.LastName + "\",\r\n" +
-            "\t\"FirstName\" : \"" + result.FirstName + "\",\r\n" +
-            "\t\"PatronymicName\" : \"" + result.Patronymic + "\",\r\n" +
-            "\t\"Group\" : \"" + result.Groups + "\",\r\n" +
-            "\t\"Direction\" : \"" + result.Direction + "\"\r\n" +
+            "\t\"Numberplate\" : \"" + EscapeJson(result.PlateText) + "\",\r\n" +
+            "\t\"LastName\" : \"" + EscapeJson(result.LastName) + "\",\r\n" +
+            "\t\"FirstName\" : \"" + EscapeJson(result.FirstName) + "\",\r\n" +
+            "\t\"PatronymicName\" : \"" + EscapeJson(result.Patronymic) + "\",\r\n" +
+            "\t\"Group\" : \"" + EscapeJson(result.Groups) + "\",\r\n" +
+            "\t\"Direction\" : \"" + EscapeJson(result.Direction) + "\"\r\n" +
         "}";
         return text;
+    }
+
+    private static string EscapeJson(string value)
+    {
+        // The format writes its own quotes around the value, so those JsonConvert adds are cut off.
+        var quoted = Newtonsoft.Json.JsonConvert.ToString(value ?? string.Empty);
+        return quoted.Substring(1, quoted.Length - 2);
     }
 
     private bool IsOnOtherServer(Guid serverId)
