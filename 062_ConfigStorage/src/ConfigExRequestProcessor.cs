@@ -48,8 +48,11 @@ internal class ConfigExRequestProcessor : RawRequestProcessorBase
         }
         catch (Exception ex)
         {
-            // Errors are only logged here; no error status is written to the response.
+            // Errors are logged here and, unless the answer has started, reported to the caller as
+            // an internal server error.
             LoggerFactory.WriteRhExceptionTrace(ex, "EXC: Error when receiving HTTP configuration");
+            if (!Response.IsStarted)
+                Response.StatusCode = 500;
         }
     }
     
