@@ -17,6 +17,8 @@ internal class ConfigMerger
 
     private readonly CommonConfig _usersConfig;
 
+    private List<SecChannel> _channelsAllowedBeforeMerge;
+
     public ConfigMerger(User applyingConfigUser, CommonConfig fullConfig,
         CommonConfig usersConfig)
     {
@@ -64,6 +66,7 @@ internal class ConfigMerger
         resultConfig.ArchiveServiceSettings = _usersConfig.ArchiveServiceSettings;
         // Must run before the map steps. It changes _fullConfig, which those steps read as
         // oldConfig.
+        _channelsAllowedBeforeMerge = _fullConfig.GetAllowedToConfigureChannelsForUser(_applyingConfigUser);
         MergeChannelsConfig(_fullConfig, _usersConfig, resultConfig);
         MergeSecMapsAndSwitchers(_fullConfig, _usersConfig, resultConfig);
         MergeArchiveMarkCategories(_usersConfig, resultConfig);
@@ -81,7 +84,7 @@ internal class ConfigMerger
         }
         List<BaseObject> resultGisObjects = new List<BaseObject>();
         resultGisObjects.AddRange(juniorAdminConfig.GisConfig.GisPlan.Objects);
-        List<SecChannel> channelsWhichEditingAllowedForUser =
+        List<SecChannel> channelsWhichEditingAllowedForUser = _channelsAllowedBeforeMerge ??
             systemConfig.GetAllowedToConfigureChannelsForUser(_applyingConfigUser);
         // Adds only the system objects that the user's plan lacks. Camera and IO objects are added
         // back only for channels the user may not edit. If the user may edit them and dropped

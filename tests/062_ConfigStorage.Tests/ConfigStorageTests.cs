@@ -113,5 +113,33 @@ namespace ConfigStorage.Tests
                 Assert.Equal("Vault", stored.ChannelsConfig.GetChannel(hidden).Name);
             }
         }
+
+        [Fact]
+        public void AChannelAJuniorAdministratorDeletesWithItsCameraOnThePlanLeavesNoCameraThere()
+        {
+            Guid yard = Guid.NewGuid();
+            var juniors = new UserGroup { Id = Guid.NewGuid(), Name = "Juniors", IsJuniorAdmin = true, CanConfigure = true, CanConfigureChannels = true, CanAccessGis = true };
+            using (var server = new ServerOf062(config =>
+            {
+                config.UserGroups.Add(juniors);
+                config.Users.Add(new User { Id = Guid.NewGuid(), Name = "junior", PassHash = MD5Helper.MD5HashWithCheckEmpty("jr"), Group = juniors });
+                config.ChannelsConfig.RootSecObject.channels.Add(new SecChannel { Id = yard, Name = "Yard" });
+                config.ChannelsBindings[yard] = new ChannelBindings { ServerId = config.Servers[0].Id };
+                config.GisConfig.GisPlan.Objects.Add(new Gardalor.Gis.CameraObject { Id = Guid.NewGuid(), ChannelId = yard });
+            }))
+            {
+                var junior = AuthInfo.CreateFromStrings("junior", MD5Helper.MD5HashWithCheckEmpty("jr"));
+                var juniorsConfig = (CommonConfig)server.Send(new GetConfigForConfigureRequest(null, junior)).Single();
+                juniorsConfig.ChannelsConfig.RemoveSecChannel(yard);
+                juniorsConfig.ChannelsBindings.Remove(yard);
+                juniorsConfig.GisConfig.GisPlan.Objects.Clear();
+
+                server.Send(new SaveConfigRequest(null, junior, juniorsConfig));
+
+                CommonConfig stored = server.StoredConfig();
+                Assert.Null(stored.ChannelsConfig.GetChannel(yard));
+                Assert.Empty(stored.GisConfig.GisPlan.Objects);
+            }
+        }
     }
 }
