@@ -271,6 +271,7 @@ internal class ConfigRepository : IConfigProvider, IConfigWriter
         {
             LoggerFactory.LogExceptionInfo(ex, "Error when working with configuration");
             CheckCurrentStatusStorageAndConfig();
+            throw;
         }
     }
 
