@@ -40,8 +40,8 @@ namespace ConfigStorage.RequestProcessors.RemoteClients
 		}
 
 		/// <summary>
-		/// On failure the error is only logged and nothing is queued, so the stream ends with no
-		/// data.
+		/// On failure the error is logged and rethrown, so the caller receives it instead of an
+		/// empty stream.
 		/// </summary>
 		protected override void _Initialize(RedirectClientSideProcessorRequest request)
 		{
@@ -55,6 +55,7 @@ namespace ConfigStorage.RequestProcessors.RemoteClients
 			catch (System.Exception ex)
 			{
 				LoggerFactory.LogEx(ex, "dsfgjhfjggjh");
+				throw;
 			}
 		}
 
