@@ -135,6 +135,11 @@ internal class RestDirectoryHelper : IRestSmartSecObjectDataProvider
 
             var restSecObj = config.ChannelsConfig.GetSecObject(a.Id);
 
+            if (restSecObj == null)
+            {
+                throw new RestParsingException("value of ChildObjects is not found in config");
+            }
+
             if (restSecObj.Id == config.ChannelsConfig.RootSecObject.Id)
             {
                 throw new RestParsingException("value of ChildObjects is incorrect, because impossible to modify root object");
