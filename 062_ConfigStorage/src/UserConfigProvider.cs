@@ -103,9 +103,9 @@ internal class UserConfigProvider : IUserConfigProvider, IDisposable
 
         if (_commonConfigCuttedCopy == null)
         {
-            Gardalor.Config.CommonConfig commonConfig = _serverThread.GetConfig();
-            _commonConfigCuttedCopy = commonConfig.GetDeepCopy();
-            RemoveServerSideSettings(_commonConfigCuttedCopy);
+            Gardalor.Config.CommonConfig commonConfig = _serverThread.GetConfig().GetDeepCopy();
+            RemoveServerSideSettings(commonConfig);
+            _commonConfigCuttedCopy = commonConfig;
         }
 
         //здесь я беру копию - так как при обработке клиента для его индивидуализации могут изменяться настройки, а кэш разделяемый
@@ -122,8 +122,8 @@ internal class UserConfigProvider : IUserConfigProvider, IDisposable
 
     public void OnNewCommonConfig(Gardalor.Config.CommonConfig configCopy)
     {
+        RemoveServerSideSettings(configCopy);
         _commonConfigCuttedCopy = configCopy;
-        RemoveServerSideSettings(_commonConfigCuttedCopy);
     }
 
     public void Dispose()
