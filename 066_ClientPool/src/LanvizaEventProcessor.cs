@@ -62,6 +62,7 @@ internal class LanvizaEventProcessor : Gardalor.RealTimeFrameProviding.EventProc
     {
         if (!_isStarted)
             return;
+        _isStarted = false;
         // Cancels a resource request that is still in progress.
         _cancellationTokenSource?.Cancel();
         CommonTools.Tools.SharedResource.SharedResourceHolder<EventReceiver, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.RemoveConsumer();

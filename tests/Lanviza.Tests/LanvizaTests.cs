@@ -84,6 +84,23 @@ namespace Lanviza.Tests
         }
 
         [Fact]
+        public void AProcessorStoppedTwiceLeavesTheSharedPollerToTheOthers()
+        {
+            var first = new ConcurrentQueue<RawEvent>();
+            var second = new ConcurrentQueue<RawEvent>();
+            EventProcessor a = StartProcessor(General(PureFtpServer.Password), new string[0], first);
+            EventProcessor b = StartProcessor(General(PureFtpServer.Password), new string[0], second);
+            _ftp.PutEventFile(DateTime.UtcNow, Event(5, "Gate 3", 2, "Reset"));
+            Assert.True(SpinWait.SpinUntil(() => first.Count == 1 && second.Count == 1, 20000));
+
+            a.Stop();
+            a.Stop();
+            _ftp.PutEventFile(DateTime.UtcNow.AddSeconds(1), Event(6, "Gate 3", 2, "Reset"));
+            Assert.True(SpinWait.SpinUntil(() => second.Count == 2, 20000));
+            b.Stop();
+        }
+
+        [Fact]
         public async Task ConnectionTestTellsSuccessWrongPasswordAndNoServerApart()
         {
             Assert.Equal(ConnectionTestStatus.TestSuccessful, await TestConnection(General(PureFtpServer.Password)));
