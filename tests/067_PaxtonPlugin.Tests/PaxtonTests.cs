@@ -71,6 +71,15 @@ namespace PaxtonIntegration.Tests
         }
 
         [Fact]
+        public async Task OpenDoorActionOpensTheDoorOfExactlyItsNameBeforeALongerOne()
+        {
+            _stub.Lists["doors"] = JObject.Parse("{\"Items\":[{\"Id\":2,\"Name\":\"Front door 2\"},{\"Id\":1,\"Name\":\"Front door\"}],\"Groups\":[]}");
+            Action("Front door", "secret").Run(null);
+            Assert.True(await WaitUntil(() => _stub.OpenedDoors.Count == 1));
+            Assert.Equal(1, _stub.OpenedDoors[0]);
+        }
+
+        [Fact]
         public async Task SettingsDialogLoadsTheObjectsAndReadsTheCheckedOnesBack()
         {
             var settingsVm = new SettingsVm(Settings("secret"), new PaxtonChannelSettings { UserIdList = { 12 } });

@@ -124,7 +124,9 @@ namespace PaxtonPlugin.Settings.ExternalActionSettings
 
 		private DoorSdk FindDoorIdByName(Doors doors, string doorName)
 		{
-			var doorSdk = doors.Items.Find(d => d.Name.Contains(_paxtonOpenDoorSettings.DoorName));
+			var doorSdk = doors.Items.Find(d => d.Name == doorName)
+				?? doors.Groups.Select(g => g.Items.Find(d => d.Name == doorName)).FirstOrDefault(d => d != null)
+				?? doors.Items.Find(d => d.Name.Contains(doorName));
 
 			if (doorSdk != null)
 				return doorSdk;
