@@ -205,10 +205,9 @@ public partial class StandaloneWindow : DxHostWindow, IDisposable, IAuthRequeste
 
 	public void ForceClose()
 	{
-		// With the flag cleared, Closing cancels the close and hides the window (unless NVR mode
-		// or the user's rights stop it), so this does not end the process unless demo mode is
-		// confirmed.
-		this._isClosingAllowed = false;
+		// With the flag set, Closing lets the close go ahead instead of hiding the window; in
+		// demo mode the confirmation dialog still decides.
+		this._isClosingAllowed = true;
 		base.Close();
 	}
 
