@@ -17,7 +17,7 @@ public class ServerInfoView : IInfo
 
   public string GetStateDescription()
   {
-    return _serverInfo.ServerState == ServerStates.Undefined
+    return _serverInfo == null || _serverInfo.ServerState == ServerStates.Undefined
       ? string.Empty
       : _serverInfo.ServerState.GetLocalizedDescription();
   }
@@ -29,7 +29,7 @@ public class ServerInfoView : IInfo
 
   public string GetStateText()
   {
-    return _serverInfo.ServerState == ServerStates.Undefined
+    return _serverInfo == null || _serverInfo.ServerState == ServerStates.Undefined
       ? string.Empty
       : _serverInfo.ServerState.GetLocalizedDescription();
   }

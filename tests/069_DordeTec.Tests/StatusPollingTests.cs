@@ -97,6 +97,14 @@ namespace DordeTec.Tests
         }
 
         [Fact]
+        public void AViewWithoutASnapshotHasNoStateText()
+        {
+            var none = new ServerInfoView(null);
+            Assert.Equal(string.Empty, none.StatusMessage);
+            Assert.Equal(string.Empty, none.GetStatusDescription());
+        }
+
+        [Fact]
         public void AfterTheShellClosesTheServerIsNoLongerAsked()
         {
             int asked = 0;
