@@ -23,12 +23,19 @@ internal class AnalysisTypeBinder : SerializationBinder
 {
     public override Type BindToType(string assemblyName, string typeName)
     {
-        if (typeName.Contains("AlertType"))
+        if (IsTypeNamed(typeName, "AlertType"))
             return typeof(AlertType);
 
-        if (typeName.Contains("Direction"))
+        if (IsTypeNamed(typeName, "Direction"))
             return typeof(Direction);
 
         return null;
+    }
+
+    private static bool IsTypeNamed(string typeName, string name)
+    {
+        return typeName == name
+            || typeName.EndsWith("." + name, StringComparison.Ordinal)
+            || typeName.EndsWith("+" + name, StringComparison.Ordinal);
     }
 }

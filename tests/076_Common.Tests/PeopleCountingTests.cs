@@ -157,5 +157,20 @@ namespace PeopleCounting.Tests
             Assert.Equal(AlertType.LongTimeZoneMoving, read[0]);
             Assert.Equal(Direction.DirectionSecond, read[1]);
         }
+
+        [Fact]
+        public void AnalystSettingsHoldingAListOfAlertTypesAreReadAsAList()
+        {
+            byte[] stored;
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, new List<AlertType> { AlertType.LongTimeZoneMoving });
+                stored = stream.ToArray();
+            }
+
+            var read = (List<AlertType>)new LegacyAnalystSettingsAttribute().Deserialize(stored);
+
+            Assert.Equal(AlertType.LongTimeZoneMoving, Assert.Single(read));
+        }
     }
 }
