@@ -28,7 +28,7 @@ internal class ScheduledReportFormatter
         StringBuilder reportText = new StringBuilder(StringBufferMaxLength * records.Count);
 
         List<RawChannelInfo> rawChannelsInfo = archiveEventsReader.GetChannels();
-        var channelName = rawChannelsInfo.Find(t => t.Id==channelId).Name;
+        var channelName = rawChannelsInfo.Find(t => t.Id==channelId)?.Name ?? channelId.ToString();
 
         BuildReportHeader(records, settings, reportText, channelName);
         GenerateReportTable(records, reportText);

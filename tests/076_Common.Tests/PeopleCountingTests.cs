@@ -108,6 +108,22 @@ namespace PeopleCounting.Tests
         }
 
         [Fact]
+        public void TheScheduledReportOfAChannelNoLongerInTheArchiveIsStillMade()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "pc-archive-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var start = new DateTime(2026, 4, 6, 9, 0, 0, DateTimeKind.Utc);
+            var settings = Mock.Of<IScheduledReportSettings>(s => s.Period == new ReportPeriod(start, TimeSpan.FromHours(1)) && s.ChannelIds == new List<Guid> { ChannelId });
+            var hours = new List<ChannelSummary> { new ChannelSummary { StartTimeUtc = start, EndTimeUtc = start.AddHours(1), InCount = 3, OutCount = 1 } };
+
+            string html = new ScheduledReportFormatter().GetReportPresentation(settings, new List<ScheduledReportDate> { new ScheduledReportDate(ChannelId, hours) },
+                new EventsArchiveReader(folder)).Single();
+
+            Assert.Contains("<b>" + ChannelId + "</b>", html);
+            Assert.Contains("In Total: <b>3</b>", html);
+        }
+
+        [Fact]
         public void ThePluginConvertsCounterUpdatesForTheApiAndRefusesOtherEvents()
         {
             var host = new PluginHost(new McLogManager(null), new NewtonsoftJsonConverter());
