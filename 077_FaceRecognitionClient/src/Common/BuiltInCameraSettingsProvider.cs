@@ -29,8 +29,8 @@ namespace FaceRecognition.Client.Common
         {
           return cameraBuiltInAnalystSettingsHolder;
         }
-        // If deserialization yields null, the next line throws. The catch then returns the empty
-        // holder built above.
+        // If deserialization yields null, the next line throws. The catch then returns an empty
+        // holder.
         cameraBuiltInAnalystSettingsHolder = JsonConverter.DeserializeObj<CameraBuiltInAnalystSettingsHolder>(secChannel.CameraBuiltInAnalystSettingsJson);
         if (cameraBuiltInAnalystSettingsHolder.CameraBuiltInAnalystsSettings == null)
         {
@@ -41,7 +41,10 @@ namespace FaceRecognition.Client.Common
       catch (Exception ex)
       {
         LogMgr.LogException(ex, "Camera built in analyst settings deserialization error.");
-        return cameraBuiltInAnalystSettingsHolder;
+        return cameraBuiltInAnalystSettingsHolder ?? new CameraBuiltInAnalystSettingsHolder
+        {
+          CameraBuiltInAnalystsSettings = Array.Empty<BaseCameraBuiltInAnalystSettings>()
+        };
       }
     }
 
