@@ -117,5 +117,31 @@ namespace FaceRecognition.Client.Tests
             Assert.Equal(new byte[] { 29, 14 }, new[] { face.Data[4 * face.Stride + 19 * 3], face.Data[4 * face.Stride + 19 * 3 + 1] });
             Assert.Null(late);
         }
+
+        /// <summary>A request cancelled while the four download slots are busy does not keep the older requests waiting.</summary>
+        [Fact]
+        public async Task ACancelledPhotoRequestLetsTheOlderOnesThrough()
+        {
+            var time = new DateTime(2024, 5, 6, 7, 8, 9, DateTimeKind.Utc);
+            var busy = new TaskCompletionSource<ArchiveFoundVideoFrame>();
+            var archive = new Mock<IArchiveEventsReader>();
+            archive.Setup(a => a.FindNearestVideoFrameAsync(_system.Light, time, ArchiveFrameSearchDirection.Forward)).Returns(busy.Task);
+            archive.Setup(a => a.FindNearestVideoFrameAsync(_system.Complete, time, ArchiveFrameSearchDirection.Forward))
+                .Returns(Task.FromResult(new ArchiveFoundVideoFrame(time, 4, 4, new byte[48], 12)));
+            var toolSet = Mock.Of<IPluginClientToolSet>(t => t.ArchiveEventsReader == archive.Object);
+            var rect = new NormalizedRect(0, 0, 1, 1);
+            var slots = Enumerable.Range(0, 4).Select(i => CroppedPhotoDownloader.Instance.FindCroppedPhotoAsync(toolSet, _system.Light, time, rect, CancellationToken.None)).ToList();
+            Task<ImageData> older = CroppedPhotoDownloader.Instance.FindCroppedPhotoAsync(toolSet, _system.Complete, time, rect, CancellationToken.None);
+            var cancel = new CancellationTokenSource();
+            Task<ImageData> cancelled = CroppedPhotoDownloader.Instance.FindCroppedPhotoAsync(toolSet, _system.Complete, time, rect, cancel.Token);
+
+            cancel.Cancel();
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => cancelled);
+            busy.SetResult(new ArchiveFoundVideoFrame(null, 0, 0, null, 0));
+            await Task.WhenAll(slots);
+
+            Assert.Same(older, await Task.WhenAny(older, Task.Delay(5000)));
+            Assert.Equal(4, (await older).Width);
+        }
     }
 }

@@ -46,7 +46,6 @@ namespace FaceRecognition.Client.Common
             var selfId = Guid.NewGuid();
             try
             {
-                _taskIdStack.Push(selfId);
                 // The frame search starts at once; only awaiting its result and cropping wait for
                 // a slot and for this id to be on top.
                 var newTask = pluginToolSet.ArchiveEventsReader.FindNearestVideoFrameAsync(srcId, time, ArchiveFrameSearchDirection.Forward);
@@ -54,6 +53,8 @@ namespace FaceRecognition.Client.Common
                 {
                     throw new ArgumentException($"Task with id {selfId} already exists");
                 }
+
+                _taskIdStack.Push(selfId);
 
                 var needRepeat = true;
                 while (!token.IsCancellationRequested)
@@ -67,7 +68,8 @@ namespace FaceRecognition.Client.Common
                         await _semaphoreSlim.WaitAsync(token);
                         acquired = true;
                         // Only the caller whose id is on top proceeds, so later requests overtake
-                        // older ones. Any other id popped here is pushed straight back.
+                        // older ones. Any other id popped here is pushed straight back unless its
+                        // request was cancelled.
                         if (_taskIdStack.TryPop(out var idOnTop))
                         {
                             if (idOnTop == selfId)
@@ -102,7 +104,11 @@ namespace FaceRecognition.Client.Common
                             }
                             else
                             {
-                                _taskIdStack.Push(idOnTop);
+                                if (_tasks.ContainsKey(idOnTop))
+                                {
+                                    _taskIdStack.Push(idOnTop);
+                                }
+
                                 stage = 1;
                             }
                         }
@@ -150,7 +156,7 @@ namespace FaceRecognition.Client.Common
             catch (OperationCanceledException)
             {
                 // On cancel the pending task is removed, but the id can still sit on the stack.
-                // Another caller who pops it just pushes it back.
+                // Another caller who pops it drops it.
                 _tasks.TryRemove(selfId, out _);
                 throw;
             }
