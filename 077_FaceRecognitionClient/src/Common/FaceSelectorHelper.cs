@@ -140,7 +140,7 @@ namespace FaceRecognition.Client.Common
 
             // The side is three times the landmark spread, then clamped so the square around the
             // centre stays inside the image; e.g. spread 20 gives 60.
-            var size = Math.Max(width, height) * LandmarkRectEnlargeFactor; // desired face size
+            var size = Math.Max(width, height) * LandmarkRectEnlargeFactor / 2; // desired half face size
             var maxSizeX = Math.Min(x, ScaledImageSize.Width - x); // possible max
             var maxSizeY = Math.Min(y, ScaledImageSize.Height - y); // possible max
             size = Math.Min(maxSizeX, size);
