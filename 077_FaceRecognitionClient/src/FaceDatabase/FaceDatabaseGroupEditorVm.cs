@@ -46,9 +46,10 @@ namespace FaceRecognition.Client.FaceDatabase
             get { return NotifyPropertyGet(() => SelectedFaceGroup); }
             set
             {
-                // The save is queued before the new value is stored, so it runs later against
-                // whatever SelectedFaceGroup is by then, not necessarily the group being left.
-                Invoking.BeginInvokeIfRequired(async () => await SaveGroupAsync());
+                // The save is started before the new value is stored, so it captures the group
+                // being left; only the wait for its completion is queued.
+                var pendingSave = SaveGroupAsync();
+                Invoking.BeginInvokeIfRequired(async () => await pendingSave);
                 NotifyPropertySet(() => SelectedFaceGroup, value);
 
                 ColorPickerVm.SelectedFaceGroup = SelectedFaceGroup;
