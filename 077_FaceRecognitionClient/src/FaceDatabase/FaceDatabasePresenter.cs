@@ -103,6 +103,14 @@ namespace FaceRecognition.Client.FaceDatabase
                         _mcStyledWindow.BackCommand.Execute(null);
                     }
 
+                    if (applyUnrecognitionFilter)
+                    {
+                        _faceDatabaseVm.FiltersVm.IsUnrecognizedFilterApplied = true;
+                        _faceDatabaseVm.SelectedRecord = null;
+                        _faceDatabaseVm.FaceDatabaseState = FaceDatabaseState.Search;
+                        _faceDatabaseVm.AreFiltersApplied = true;
+                    }
+
                     Load();
                     return;
                 }
