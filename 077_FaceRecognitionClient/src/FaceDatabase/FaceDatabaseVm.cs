@@ -720,6 +720,11 @@ namespace FaceRecognition.Client.FaceDatabase {
 
         // Old record view models are unsubscribed and disposed before the list is replaced.
         // Otherwise handlers on discarded records would keep calling into this view model.
+        if (SelectedRecord != null) {
+          SelectedRecord.RecordDeleting -= DeleteSelectedRecordAsync;
+          SelectedRecord.PhotoDuplicatesFinding -= FindPhotoDuplicatesAsync;
+          NotifyPropertySet(() => SelectedRecord, (FaceDatabaseRecordVm)null);
+        }
         await DisposeRecordsAsync();
         _allRecords = new ObservableCollection<FaceDatabaseRecordVm>();
         // Records points at the same empty collection while loading, so the view shows no stale
@@ -973,9 +978,8 @@ namespace FaceRecognition.Client.FaceDatabase {
         FaceRecord faceRecord = SelectedRecord.GetRecord();
 
         FaceDatabaseRecordVm recordToRemove = SelectedRecord;
-        // The index is taken in the visible list, which may be filtered and sorted, but after
-        // deletion it is used as an index into _allRecords.
-        selectedRecordIndex = Records.IndexOf(SelectedRecord);
+        // The index is taken in _allRecords, where it is used again after deletion.
+        selectedRecordIndex = Math.Max(0, _allRecords.IndexOf(recordToRemove));
 
         _allRecords.Remove(recordToRemove);
         _records.Remove(faceRecord.Id);
@@ -983,7 +987,7 @@ namespace FaceRecognition.Client.FaceDatabase {
         // Local lists are changed before the cache call. If the cache call throws, the record is
         // gone from the view but may remain stored.
         await _faceDatabaseCache.RemoveRecordsAsync(new List<Guid> { faceRecord.Id });
-        Records.RemoveAt(selectedRecordIndex);
+        Records.Remove(recordToRemove);
 
         RecordsCount = _allRecords.Count;
         FaceDatabaseModified?.Invoke();
