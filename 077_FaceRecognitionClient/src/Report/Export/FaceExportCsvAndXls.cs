@@ -263,6 +263,7 @@ namespace FaceRecognition.Client.Report.Export
 		        {
 		            sw.Dispose();
 		        }
+		        return false;
 		    }
 		    return true;
 		}
