@@ -342,9 +342,10 @@ namespace FaceRecognition.Client.Report
 
 			if (Confidence == 100 || Confidence == 0)
 			{
-				// Exactly 0 or 100 percent are shown as 99, so the list never displays a certain
-				// match or certain mismatch; e.g. Similarity 1.0 gives 100, shown as 99.
-				Confidence = 99;
+				// Exactly 100 percent is shown as 99 and exactly 0 as 1, so the list never displays a
+				// certain match or certain mismatch; e.g. Similarity 1.0 gives 100, shown as 99. An
+				// identified face keeps 99 for 0: events stored before Similarity existed read it as 0.
+				Confidence = Confidence == 100 || Event.IsIdentified ? 99 : 1;
 			}
 		}
 
