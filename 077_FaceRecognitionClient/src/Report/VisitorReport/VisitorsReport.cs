@@ -186,8 +186,8 @@ namespace FaceRecognition.Client.Report.VisitorReport
 
             // Выполняем построение графиков.
             _result = new BuildVisitorReportCommandResult();
-            // Every server starts with a null entry so the merge later sees each server that was
-            // asked, even one missing from the reply.
+            // Every server starts with a null entry, so one missing from the reply is still seen
+            // below.
             var serverResults = new Dictionary<Guid, BuildVisitorReportCommandResult>();
 
             foreach (var serverChannelId in serverChannels)
@@ -228,6 +228,14 @@ namespace FaceRecognition.Client.Report.VisitorReport
                     RaiseSuccesCompletedSync();
                     return;
                 }
+            }
+
+            // A server missing from the reply did not answer, which is a lost connection too.
+            if (serverResults.ContainsValue(null))
+            {
+                ShowInfo(_visitorReportPresentation.PresentationControl, Strings.GUI.AutoUpdate.ServerDisconnected);
+                RaiseSuccesCompletedSync();
+                return;
             }
 
             try
