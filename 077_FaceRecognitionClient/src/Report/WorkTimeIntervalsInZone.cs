@@ -42,10 +42,9 @@ namespace FaceRecognition.Client.Report
             {
                 TimeSpan interval = IntervalsLength;
 
-                // Only the Hours and Minutes components are shown, so whole days are dropped: 1
-                // day 2 h 5 min formats as 2 h 5 min.
-                if (interval.Hours > 0)
-                    return string.Format(FaceRecognitionPlugin.Reports.HourAndMinute, interval.Hours, interval.Minutes);
+                // Whole days are folded into the hours: 1 day 2 h 5 min formats as 26 h 5 min.
+                if ((int)interval.TotalHours > 0)
+                    return string.Format(FaceRecognitionPlugin.Reports.HourAndMinute, (int)interval.TotalHours, interval.Minutes);
 
                 return string.Format(FaceRecognitionPlugin.Reports.Minute, interval.Minutes);
             }
