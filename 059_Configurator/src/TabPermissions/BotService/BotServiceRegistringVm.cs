@@ -341,7 +341,12 @@ namespace Configurator.TabPermissions.BotService
         private async Task<bool> ValidateConfirmationCodeAsync(string confirmationCode)
         {
             _waitDialog.StartLongOperation(Strings.Configurator.BotService.CheckConfirmationCode);
-            int code = int.Parse(confirmationCode);
+            if (!int.TryParse(confirmationCode, out int code))
+            {
+                _waitDialog.Close();
+                _userInteractiveService.ShowInfo(Strings.Configurator.BotService.ConfirmationCodeIsNotANumber);
+                return false;
+            }
 
             var response = await _botServiceClient.ValidateConfirmationCodeAsync(Login, code);
 
