@@ -164,50 +164,57 @@ namespace Configurator.TabServers.OneServerInfo
 
             var shed = _replicationScheduleEditorVm.ReplicationSheduler;
 
+            // The text is written with the invariant culture; a partly typed value is not stored.
+            double duration;
+            if (!double.TryParse(MaxDurationInHoursD.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out duration))
+            {
+                return;
+            }
+
             if (DaysComboBox.SelectedIndex < 0)
             {
                 shed.StartTime = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD = duration;
             }
             else if (DaysComboBox.SelectedIndex == 0)
             {
                 shed.StartTime1 = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD1 = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD1 = duration;
             }
             else if (DaysComboBox.SelectedIndex == 1)
             {
                 shed.StartTime2 = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD2 = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD2 = duration;
             }
             else if (DaysComboBox.SelectedIndex == 2)
             {
                 shed.StartTime3 = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD3 = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD3 = duration;
             }
             else if (DaysComboBox.SelectedIndex == 3)
             {
                 shed.StartTime4 = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD4 = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD4 = duration;
             }
             else if (DaysComboBox.SelectedIndex == 4)
             {
                 shed.StartTime5 = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD5 = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD5 = duration;
             }
             else if (DaysComboBox.SelectedIndex == 5)
             {
                 shed.StartTime6 = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD6 = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD6 = duration;
             }
             else if (DaysComboBox.SelectedIndex == 6)
             {
                 shed.StartTime7 = Convert.ToDateTime(StartTime.Value);
-                shed.MaxDurationInHoursD7 = Convert.ToDouble(MaxDurationInHoursD.Text);
+                shed.MaxDurationInHoursD7 = duration;
             }
         }
 
         /// <summary>
-        /// The warning stays as it was until both boxes have text.
+        /// The warning stays as it was until both boxes hold a number.
         /// </summary>
         private void OnTextBoxTextChanged(object sender, TextChangedEventArgs e)
         {
@@ -222,8 +229,14 @@ namespace Configurator.TabServers.OneServerInfo
 
             // Days are converted to hours before comparing. For example, 2 days gives 48, so a
             // duration of 50 hours shows the warning and 48 hours does not.
-            var d = Convert.ToDouble(daytext, CultureInfo.InvariantCulture) * 24.0;
-            var h = Convert.ToDouble(hourtext, CultureInfo.InvariantCulture);
+            double d, h;
+            if (!double.TryParse(daytext, NumberStyles.Float, CultureInfo.InvariantCulture, out d)
+                || !double.TryParse(hourtext, NumberStyles.Float, CultureInfo.InvariantCulture, out h))
+            {
+                return;
+            }
+
+            d *= 24.0;
 
             // Equality counts as fitting, so the warning is hidden when the duration exactly fills
             // the stored days.
