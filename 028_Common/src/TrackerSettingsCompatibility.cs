@@ -25,15 +25,20 @@ public class TrackerSettingsCompatibility : AnalystSettingsCompatibilityAttribut
 internal class OldTypesBinder : SerializationBinder
 {
     /// <summary>
-    /// Matches type names by substring, so any name containing AlertType or Direction maps to the
-    /// old enums. Returning null leaves the default type resolution in place.
+    /// Maps a type named AlertType or Direction, in any namespace, to the old enums. Returning null
+    /// leaves the default type resolution in place.
     /// </summary>
     public override Type BindToType(string assemblyName, string typeName)
     {
-        if(typeName.Contains("AlertType")) return typeof(Gardalor.Analysis.TrackerNS.AlertType);
+        if(IsTypeNamed(typeName, "AlertType")) return typeof(Gardalor.Analysis.TrackerNS.AlertType);
 
-        if(typeName.Contains("Direction")) return typeof(Gardalor.Analysis.TrackerNS.Direction);
+        if(IsTypeNamed(typeName, "Direction")) return typeof(Gardalor.Analysis.TrackerNS.Direction);
 
         return null;
+    }
+
+    private static bool IsTypeNamed(string typeName, string name)
+    {
+        return typeName == name || typeName.EndsWith("." + name, StringComparison.Ordinal) || typeName.EndsWith("+" + name, StringComparison.Ordinal);
     }
 }
