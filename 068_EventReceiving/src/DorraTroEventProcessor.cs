@@ -82,6 +82,7 @@ internal class DorraTroEventProcessor : EventProcessor
         // Stop on an unconfigured processor must not decrement the pool's consumer count.
         if (!_isConfigured)
             return;
+        _isConfigured = false;
 
         _cancellationTokenSource?.Cancel();
 
