@@ -63,6 +63,7 @@ internal class ZkBioSecurityEventProcessor : EventProcessor
 	public override void Stop()
 	{
 		if (!_isInitialized) return;
+		_isInitialized = false;
 		
 		// Cancelling aborts a pending GetResourceAsync, which then lands in the
 		// OperationCanceledException branch.
