@@ -15,6 +15,7 @@ using Configurator.MainMenu;
 using Configurator.TabCameras;
 using Configurator.TabCameras.CommonConfigLogic;
 using Configurator.TabCameras.NetworkPortsSetup.Model;
+using Configurator.TabCameras.TabMotionDetection;
 using Configurator.TabCameras.TabConnection.RtspUrl;
 using Configurator.TabCamerasForSecObject.CommonConfigLogic;
 using Gardalor;
@@ -145,6 +146,21 @@ public class CamerasTests
     }
 
     [Fact]
+    public void GroupStreamSwitchInMixedStateLeavesEachCameraItsOwn()
+    {
+        SecChannel gate = Camera("Gate", "10.0.0.1");
+        SecChannel door = Camera("Door", "10.0.0.2");
+        gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled = true;
+        door.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled = false;
+        var group = new MultiChannelBasicSettings(new List<SecChannel> { gate, door }, new Moq.Mock<IOneChannelConnectionFeatures>().Object, null);
+
+        group.SetIsStreamActive(StreamTypes.AlternativeStream, null);
+
+        Assert.True(gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
+        Assert.False(door.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
+    }
+
+    [Fact]
     public async Task BulkCreationTakesOnlyAValidFirstAddressAndCount()
     {
         var dialog = new BatchCamerasCreatorVm("10.0.0.5", IpIndexType.Ipv4, "80");
@@ -180,6 +196,18 @@ public class CamerasTests
         Assert.Equal(ChannelArchiveModes.OnMotion, camera.ArchiveMode);
         Assert.Equal("Door", camera.Zones.Single().Name);
         Assert.Contains(analyst, camera.AttachedAnalysts);
+    }
+
+    [Fact]
+    public void ZoneEditorTakesClearBeforeAZoneIsChosen()
+    {
+        var settings = new ChannelSettings(Camera("Gate", "10.0.0.1"), new CommonConfig());
+        ((ChannelMotionDetectionSettings)settings.ChannelMotionDetectionSettings).AddZone(new MDZoneDef { Name = "Door" });
+        var editor = new MdZoneEditorVm(settings.ChannelMotionDetectionSettings, null, null, "Zones");
+
+        editor.NotifyZoneChanged();
+
+        Assert.Equal("Door", editor.ZoneList.Single().Zone.Name);
     }
 
     [Fact]

@@ -111,6 +111,17 @@ public class PermissionsTests : IDisposable
     }
 
     [Fact]
+    public void ASelectionChangeWithNoItemLeavesNoInfoRows()
+    {
+        var editor = OpenUsersTab(new TreeViewModel(string.Empty));
+
+        editor.ChangeSelectedUserOrGroup(null);
+
+        Assert.Null(editor.SelectedItem);
+        Assert.Empty(editor.UserInfo);
+    }
+
+    [Fact]
     public void AGroupIsAddedThroughItsWizardWithTheRightsOfANewGroup()
     {
         var root = new TreeViewModel(string.Empty);
@@ -181,6 +192,31 @@ public class PermissionsTests : IDisposable
 
         Assert.True(_operators.CanAccessReports);
         Assert.False(_admins.CanAccessReports);
+    }
+
+    [Fact]
+    public void AnUnknownGroupLeavesTheRightsTreeAndItsGroupAsTheyWere()
+    {
+        var tree = new Tree();
+        var rights = new ReadOnlySystemPermissionsTreeVm(_features, _config, _services) { PermissionsTreeBuilder = new PermissionsTreeBuilder(tree, false) };
+        rights.InitializeReadonlyTree(_operators.Id);
+        rights.InitializeReadonlyTree(Guid.NewGuid());
+        var reports = new PermissionsTreeBuilder(tree, false).GetAllNodes<ReadOnlySystemPermissionsTreeViewModel>()
+            .Single(node => ((SystemRight)node.ModelContent).Name == Localization.Strings.Configurator.PermissionsEditor.ReportAccess);
+
+        var shown = new List<ViewModelWithOkCancelOptions>();
+        _services.OnShow = shown.Add;
+        Run(reports, ContextMenuAction.EditPermission);
+
+        Assert.Single(shown);
+    }
+
+    [Fact]
+    public void ThePlansRightIsOfferedWhenTheLicenceLeavesPlansIn()
+    {
+        var rights = SystemTreeBuilder.CreateSystemTree(_features, _operators).SelectMany(header => header.Children).Select(right => right.Name);
+
+        Assert.Contains(PermissionsEditorStrings.PlanAccess, rights);
     }
 
     [Fact]
@@ -312,6 +348,25 @@ public class PermissionsTests : IDisposable
         Assert.Equal(ResultStatus.ConnectionError, unreachable.GetResultStatus());
         Assert.True(new ErrorResponseHandler(_answers.Service).HandleErrors(unreachable));
         Assert.Equal(Localization.Strings.Configurator.BotService.ResponseError.ConnectionError, _answers.Messages.Last());
+    }
+
+    [Fact]
+    public void AConfirmationCodeThatIsNoNumberIsToldToTheUserWhenTheBotServicePasswordChanges()
+    {
+        OpenUsersTab(new TreeViewModel(string.Empty));
+        _services.OnShow = dialog =>
+        {
+            var signIn = (BotServiceAuthorizingVm)dialog;
+            signIn.Login = "boss@example.com";
+            signIn.Password = signIn.PasswordConfirmation = "secret";
+            signIn.IsPasswordUpdating = true;
+            signIn.ConfirmationCodeVm.ConfirmationCode = string.Empty;
+            signIn.AuthorizeCommand.Execute(null);
+        };
+
+        _monitoring.AuthorizeCommand.Execute(null);
+
+        Assert.Equal(new[] { Localization.Strings.Configurator.BotService.ConfirmationCodeIsNotANumber }, _answers.Messages);
     }
 
     private class ConfigReader : ICommonConfigReader

@@ -97,6 +97,34 @@ public class ServersTests
     }
 
     [Fact]
+    public void AddressEditorOfAServerThatSentNoInfoIsNotBuiltFromThePreviousServersInfo()
+    {
+        using (var server = LoopbackHttpServer.ForRequests(request => new object[] { new ServerInfo { ServerState = ServerStates.Ready, BrirarelEdition = BrirarelEditions.ServerFree } }))
+        {
+            var config = new CommonConfig();
+            var free = new SecServer { Id = Guid.NewGuid(), Name = "Free", Ip = "127.0.0.1", Port = server.Port, PlatformInformation = new PlatformInformation() };
+            var silent = new SecServer { Id = Guid.NewGuid(), Name = "Silent", Ip = "127.0.0.1", Port = 1, PlatformInformation = new PlatformInformation() };
+            config.Servers.AddRange(new[] { free, silent });
+            var factory = new Mock<IServersViewModelsFactory>();
+            factory.Setup(f => f.CreateLicParamsVm(It.IsAny<LicParams>(), It.IsAny<ServerInfo>(), It.IsAny<SecServer>(), It.IsAny<List<Guid>>()))
+                .Returns(() => new LicParamsVm(null, null, null, null, null, null, null, null, null));
+            factory.Setup(f => f.CreateServerAddressAndPortEditorVm(It.IsAny<Configurator.TabServers.ListServers.ServerItemVm>(), It.IsAny<ServerInfo>()))
+                .Returns((Configurator.TabServers.ListServers.ServerItemVm item, ServerInfo info) => new ServerAddressAndPortEditorVm(item, null, null, null, null, null, null, null, info));
+            var vm = new SelectedServerInfoVm(config, Mock.Of<IChannelServerProvider>(), Mock.Of<IUserInteractiveService>(), factory.Object, true);
+
+            WaitFor(() =>
+            {
+                vm.ChangeSelectedServer(new Configurator.TabServers.ListServers.ServerItemVm(free, false));
+                return !vm.ServerAddressAndPortEditorVm.CanChangeServerPort;
+            });
+            vm.ChangeSelectedServer(new Configurator.TabServers.ListServers.ServerItemVm(silent, false));
+
+            Assert.True(vm.ServerAddressAndPortEditorVm.CanChangeServerPort);
+            vm.Dispose();
+        }
+    }
+
+    [Fact]
     public void CamerasAreSpreadOverTheServersOnlyWithinTheirLicences()
     {
         var config = new CommonConfig();
@@ -265,6 +293,20 @@ public class ServersTests
     }
 
     [Fact]
+    public void CloudCredentialsCanBeTypedWhenTheCloudCannotBeReachedAtOpen()
+    {
+        var config = new CommonConfig();
+        config.CloudSettings.IsConnected = true;
+        var cloud = new Mock<ICloudServiceClient>();
+        cloud.Setup(c => c.GetSystemInformationAsync(It.IsAny<CloudAccountCredentials>())).ThrowsAsync(new System.Net.Http.HttpRequestException());
+
+        var vm = new Configurator.TabServers.MultiServerInfo.CloudConnectorVm(config, Mock.Of<ICloudUrlHolder>(u => u.CloudServerUrl == "https://cloud.test"), cloud.Object);
+
+        WaitFor(() => vm.CredentialsAvailableForEditing);
+        Assert.Equal(ConnectionStatus.NotConnected, vm.Status);
+    }
+
+    [Fact]
     public void ExternalSystemSyncSettingsComeBackWithTheServersModule()
     {
         var systemId = Guid.NewGuid();
@@ -334,5 +376,24 @@ public class ServersTests
         vm.SelectedCategory = vm.Categories[0];
         vm.RemoveCategoryCommand.Execute(null);
         Assert.Empty(config.ArchiveMarkCategories);
+    }
+
+    [Fact]
+    public void DetachingAServerFirstSavesACameraBindingAddedSinceLoad()
+    {
+        var config = new CommonConfig();
+        var server = new SecServer { Id = Guid.NewGuid() };
+        var serverInfo = new ConfiguratorServerInfo(server.Id, new ServerCredentials("http://10.0.0.1:8080", Admin),
+            new ConfigChannelBindings(new Dictionary<Guid, ChannelBindings>()), new List<Guid>());
+        config.ChannelsBindings[Guid.NewGuid()] = new ChannelBindings { ServerId = server.Id };
+        var storage = new Mock<IAdvancedConfigProvider>();
+        storage.Setup(p => p.GetSingleServerCommonConfigInfo()).Returns(new CommonConfigInfo(Guid.NewGuid(), DateTime.Now));
+        var detached = Mock.Of<IAdvancedConfigProvider>(p => p.GetSingleServerCommonConfigInfo() == new CommonConfigInfo(Guid.NewGuid(), DateTime.Now));
+        var user = UserAnswers.Create();
+        user.Answer = true;
+
+        Configurator.TabServers.ListServers.ServersOperationHelper.CheckChannelsBindingsAndSaveConfigIfNeed(server, storage.Object, config, serverInfo, detached, user.Service);
+
+        storage.Verify(p => p.SaveConfig(config));
     }
 }
