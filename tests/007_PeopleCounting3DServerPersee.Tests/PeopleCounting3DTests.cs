@@ -120,6 +120,8 @@ namespace PeopleCounting3D.Tests
                     if (!sensor.HasExited)
                     {
                         sensor.Kill();
+                        // The next test listens on the sensor's port, which the process holds until it is gone.
+                        sensor.WaitForExit();
                     }
                 }
             }
