@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
@@ -15,7 +16,7 @@ namespace PeopleCounting3D.Server.Persee
         private const int SocketBufferSize = 64556;
         private const int ConnectionPort = 12345;
 
-        private readonly Queue<string> _outgoingMessagesQueue;
+        private readonly ConcurrentQueue<string> _outgoingMessagesQueue;
 
         private readonly byte[] _readBuffer;
         private readonly byte[] _keepAliveBuffer;
@@ -51,7 +52,7 @@ namespace PeopleCounting3D.Server.Persee
 
         public DeviceDataProcessor(string channelIp, ChannelSpecificSettings settings, string devicePassword)
         {
-            _outgoingMessagesQueue = new Queue<string>();
+            _outgoingMessagesQueue = new ConcurrentQueue<string>();
 
             _readBuffer = new byte[SocketBufferSize];
             _keepAliveBuffer = new byte[1];
@@ -141,17 +142,8 @@ namespace PeopleCounting3D.Server.Persee
 
         private async Task SendAllOutgoingMessages(CancellationToken cancellationToken)
         {
-            while (true)
+            while (_outgoingMessagesQueue.TryDequeue(out string message))
             {
-                string message;
-                lock (_outgoingMessagesQueue)
-                {
-                    if (_outgoingMessagesQueue.Count == 0)
-                    {
-                        break;
-                    }
-                    message = _outgoingMessagesQueue.Dequeue();
-                }
                 byte[] messageBytes = Encoding.UTF8.GetBytes(message);
                 await _stream.WriteAsync(messageBytes, 0, messageBytes.Length, cancellationToken);
             }
@@ -233,7 +225,7 @@ namespace PeopleCounting3D.Server.Persee
             {
                 PeopleCounting3DCommon.Logger?.LogInfo($"PC3D: logged in with {_deviceIp}");
                 var messageString = _outputDataConverter.GetSettingsMessageString(_settings);
-                lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(messageString);
+                _outgoingMessagesQueue.Enqueue(messageString);
             }
             else
             {
@@ -320,13 +312,13 @@ namespace PeopleCounting3D.Server.Persee
         private void EnqueueEnableVisualsCommand()
         {
             string message = _outputDataConverter.GetEnableVisualsMessageString(_visualsEnabled);
-            lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(message);
+            _outgoingMessagesQueue.Enqueue(message);
         }
 
         private void EnqueueAuthorizationMessage()
         {
             string message = _outputDataConverter.GetHandshakeMessageString(_devicePassword);
-            lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(message);
+            _outgoingMessagesQueue.Enqueue(message);
         }
 
         private void EnqueueSendDepthMapMessage(bool enable)
@@ -334,10 +326,10 @@ namespace PeopleCounting3D.Server.Persee
             if (enable)
             {
                 string heightMessage = _outputDataConverter.GetRequestHeightString();
-                lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(heightMessage);
+                _outgoingMessagesQueue.Enqueue(heightMessage);
             }
             string message = _outputDataConverter.GetSendDepthMapMessageString(enable);
-            lock (_outgoingMessagesQueue) _outgoingMessagesQueue.Enqueue(message);
+            _outgoingMessagesQueue.Enqueue(message);
         }
 
         private void RaiseConnectionEstablishedEvent()

@@ -106,8 +106,8 @@ public class CommonConfigManager: IService, ICommonConfigReader, ICommonConfigCo
             ErrorLogger.GetLogger("ChannelsToServersBindingsChangedProcess").LogInfo("Channel configurations do not match - customer reboot");
 
             _configApplyIsBusy = false;
-            // After the restart request the method stops here; the busy flag stays set until
-            // ResetChangedConfigState.
+            // After the restart request the method stops here: the new config is not stored and
+            // ConfigChanged does not fire.
             OnConfigChangedCritical();
             return;
         }

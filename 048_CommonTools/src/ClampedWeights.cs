@@ -67,11 +67,8 @@ public struct ClampedWeights : IEquatable<ClampedWeights>
     // override object.GetHashCode
     public override int GetHashCode()
     {
-        unchecked
-        {
-            // Equals compares within Tolerance, so only a constant hash stays consistent with it.
-            return 0;
-        }
+        // Equals compares within Tolerance, so only a constant hash stays consistent with it.
+        return 0;
     }
 
     public static bool operator ==(ClampedWeights a, ClampedWeights b)

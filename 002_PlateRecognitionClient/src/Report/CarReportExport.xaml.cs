@@ -77,7 +77,6 @@ namespace PlateRecognition.Client.Report {
                     IsExportStarted = false;
                     return;
                 }
-                IsExportStarted = true;
                 using(var msgDlg = new WaitDialog(null, Localization.Strings.AutoVPRSPlugin.Reports.ExportStarting,
                    host => {
                        // Blocks the wait dialog's worker until the export ends; an export failure

@@ -300,11 +300,6 @@ namespace Configurator.TabServers.ListServers
 
                 // FirstOrDefault on key-value pairs returns a pair with a null Value when no key
                 // matches, which marks a missing channel.
-                if (newBind.Value == null)
-                {
-                    isDifferent = true;
-                }
-
                 if (newBind.Value != null)
                 {
                     if (oldBind.Value.ServerId != newBind.Value.ServerId)
@@ -312,16 +307,15 @@ namespace Configurator.TabServers.ListServers
                         isDifferent = true;
                     }
                 }
+                else
+                {
+                    isDifferent = true;
+                }
             }
             // check on new channels
             foreach (var newBind in newConfig.Bindings)
             {
                 var oldBind = oldConfig.Bindings.FirstOrDefault(v => v.Key == newBind.Key);
-
-                if (oldBind.Value == null)
-                {
-                    isDifferent = true;
-                }
 
                 if (oldBind.Value != null)
                 {
@@ -329,6 +323,10 @@ namespace Configurator.TabServers.ListServers
                     {
                         isDifferent = true;
                     }
+                }
+                else
+                {
+                    isDifferent = true;
                 }
             }
 
