@@ -144,11 +144,11 @@ namespace Configurator.TabAutomation
             CameraTasksInfos.Clear();
             CameraScenarioInfos.Clear();
 
-            var obj = SelectedSecObjectOrNull;
-            if (obj == null)
+            var secObject = SelectedSecObjectOrNull;
+            if (secObject == null)
                 return;
 
-            var cams = obj.GetAllChannels();
+            var cams = secObject.GetAllChannels();
             IsSecObjectEmpty = cams.Count == 0;
             foreach (SecChannel cam in cams)
             {
@@ -179,11 +179,11 @@ namespace Configurator.TabAutomation
 
         private void ClearAllTasksInObjects(object o)
         {
-            var obj = SelectedSecObjectOrNull;
-            if (obj == null)
+            var secObject = SelectedSecObjectOrNull;
+            if (secObject == null)
                 return;
 
-            var cams = obj.GetAllChannels();
+            var cams = secObject.GetAllChannels();
             // All tasks are removed on every camera, including cameras listed as CannotSet.
             foreach (SecChannel cam in cams)
                 cam.SheduledTasksList.Clear();
@@ -194,11 +194,11 @@ namespace Configurator.TabAutomation
 
         private void AddNewTasksToAllCamerasInObject(object o)
         {
-            var obj = SelectedSecObjectOrNull;
-            if (obj == null)
+            var secObject = SelectedSecObjectOrNull;
+            if (secObject == null)
                 return;
 
-            var cams = obj.GetAllChannels();
+            var cams = secObject.GetAllChannels();
 
             var wizard = new ScheduleWizardProvider();
             // The handler is attached only while the wizard runs and removed as soon as it
@@ -232,11 +232,11 @@ namespace Configurator.TabAutomation
 
         private void ClearAllScenarioInObjects(object o)
         {
-            var obj = SelectedSecObjectOrNull;
-            if (obj == null)
+            var secObject = SelectedSecObjectOrNull;
+            if (secObject == null)
                 return;
 
-            var cams = obj.GetAllChannels();
+            var cams = secObject.GetAllChannels();
             // All scenario handlers are removed on every camera, including cameras listed as
             // CannotSet.
             foreach (SecChannel cam in cams)
@@ -320,8 +320,8 @@ namespace Configurator.TabAutomation
 
         private void AddScenarioActionsOnAllChannels()
         {
-            var obj = SelectedSecObjectOrNull;
-            if (obj == null)
+            var secObject = SelectedSecObjectOrNull;
+            if (secObject == null)
                 return;
 
             if (_lastFakeChannelForScenarios == null)
@@ -333,7 +333,7 @@ namespace Configurator.TabAutomation
             // chosen in the dialog. The Count check above keeps the default (null) pair from being
             // used.
             var scenario = _lastFakeChannelForScenarios.EventHandlers.FirstOrDefault();
-            var cams = obj.GetAllChannels();
+            var cams = secObject.GetAllChannels();
             foreach (SecChannel cam in cams)
             {
                 // Each camera gets its own clone. The clone's action gets dependencies injected

@@ -1239,8 +1239,8 @@ namespace Configurator.TabCameras
                 Filter = ChannelsConfigEditorStrings.ChannelsConfigDialogFilter + "|*.ChConf"
             };
 
-            var b = sd.ShowDialog();
-            if (b == true)
+            var dialogResult = sd.ShowDialog();
+            if (dialogResult == true)
             {
                 // Remembered across instances, since the field is static, as the start folder of
                 // the next dialog.
@@ -1282,8 +1282,8 @@ namespace Configurator.TabCameras
                 Filter = ChannelsConfigEditorStrings.ChannelsConfigDialogFilter + "|*.ChConf"
             };
 
-            var b = sd.ShowDialog();
-            if (b == true)
+            var dialogResult = sd.ShowDialog();
+            if (dialogResult == true)
             {
                 _initialPath = Path.GetDirectoryName(sd.FileName);
                 string fileName = sd.FileName;

@@ -333,10 +333,10 @@ namespace Configurator.TabPlans
                 PlansConfigProcessor.SavePlan(curPlan, PlansImageEditor.CurrentPlanImage, Convert.ToDouble(PlansImageEditor.PlanHeight), Convert.ToDouble(PlansImageEditor.PlanWidth), planName);
         }
 
-        public void LoadPlan(int num, bool reloadingSamePlan = false, bool undoOrRedo = false)
+        public void LoadPlan(int planIndex, bool reloadingSamePlan = false, bool undoOrRedo = false)
         {
-            _currentPlanNumber = num;
-            Plan curPlan = _commonConfig.Plans[num];
+            _currentPlanNumber = planIndex;
+            Plan curPlan = _commonConfig.Plans[planIndex];
             // The server entry matching the connected server is expected to exist; FirstOrDefault
             // returning null would throw here.
             ServerUrls serverUrls = _commonConfig.Servers.FirstOrDefault(srv => srv.Id == _connectedServerInfo.ServerId).GetServerUrls(_connectedServerInfo.Credentials.NetworkProtocol);
@@ -384,8 +384,8 @@ namespace Configurator.TabPlans
 
         public void ClearPlan_New(Guid id)
         {
-            int num = PlansCommonProcessor.GetPlansIndexById(id, _commonConfig.Plans);
-            Plan curPlan = _commonConfig.Plans[num];
+            int planIndex = PlansCommonProcessor.GetPlansIndexById(id, _commonConfig.Plans);
+            Plan curPlan = _commonConfig.Plans[planIndex];
             curPlan.cameras.Clear();
             curPlan.Relays.Clear();
             curPlan.Sensors.Clear();
@@ -413,11 +413,11 @@ namespace Configurator.TabPlans
         /// </summary>
         private void ClearBranch_New(Guid id)
         {
-            int num = PlansCommonProcessor.GetPlansIndexById(id, _commonConfig.Plans);
+            int planIndex = PlansCommonProcessor.GetPlansIndexById(id, _commonConfig.Plans);
 
-            if (num != -1)
+            if (planIndex != -1)
             {
-                foreach (Guid oid in _commonConfig.Plans[num].Children)
+                foreach (Guid oid in _commonConfig.Plans[planIndex].Children)
                 {
                     ClearBranch_New(oid);
                 }

@@ -58,8 +58,8 @@ namespace Configurator.TabCameras.TabAnalyze
         {
             Guid serverId;
             var channelId = channelAnalyticsSettings.ChannelGeneralSettings.Id;
-            bool flag2;
-            var serverProvider = channelServerProvider.GetServerByChannelId(channelId, out flag2);
+            bool canConfigureServer;
+            var serverProvider = channelServerProvider.GetServerByChannelId(channelId, out canConfigureServer);
             var servers = channelServerProvider.GetServers();
             var credentials = configuratorServerInfo?.Credentials;
             // If the channel's server is unknown, serverProvider is null and no server matches.
