@@ -258,8 +258,7 @@ namespace Configurator
 			var item = LbServers.SelectedItem as ListBoxItem;
 			if (item == null)
 				return null;
-			var server = (SecServer)item.Tag;
-			return server;
+			return (SecServer)item.Tag;
 		}
 
 		public void SetAddingEnabled(bool isEnabled)

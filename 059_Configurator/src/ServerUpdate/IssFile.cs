@@ -51,8 +51,7 @@ namespace Configurator.ServerUpdate
                 return string.Empty;
 
             // With no "=" IndexOf returns -1, so the whole line is returned.
-            string versionNumber = appVersionLine.Substring(appVersionLine.IndexOf("=", StringComparison.Ordinal) + 1);
-            return versionNumber;
+            return appVersionLine.Substring(appVersionLine.IndexOf("=", StringComparison.Ordinal) + 1);
         }
 
         /// <summary>

@@ -473,8 +473,7 @@ namespace Configurator.TabServers
 			_windowPresenter.ShowContentDialog(resolver, title, ResizeMode.NoResize, SizeToContent.Height, 0, 0,
 				WindowState.Normal, 800, 0, false);
 
-			ArchiveDriveConflictUserDecision archiveDriveConflictUserDecision = archiveDriveConflictResolverVm.UserArchiveDriveConflictUserDecision;
-			return archiveDriveConflictUserDecision;
+			return archiveDriveConflictResolverVm.UserArchiveDriveConflictUserDecision;
 		}
 
 		private void OnArchiveModeSelecting(ItemSelectingArgs args)

@@ -102,8 +102,7 @@ namespace Configurator.TabVideoAnalytics
         private static int GetCountCamerasWithAnalytics(IEnumerable<SecChannel> channels, Dictionary<Guid, string> analytics)
         {
             // A camera with several analytics enabled counts once.
-            int count = channels.Count(ch => analytics.Any(analytic => ch.IsAnalyticEnabled(analytic.Key)));
-            return count;
+            return channels.Count(ch => analytics.Any(analytic => ch.IsAnalyticEnabled(analytic.Key)));
         }
 
         private void FillAnalytics(Dictionary<string, int> allAnalytics)

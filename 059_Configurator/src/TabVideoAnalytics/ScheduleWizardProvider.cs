@@ -52,8 +52,7 @@ namespace Configurator.TabVideoAnalytics
             swvm.CurrentStageChanged -= wizard.NotifyCurrentStageChanged;
 
             // This is null unless the result is an AnalyticScheduledTask.
-            var analyticScheduledTask = swvm.Result as AnalyticScheduledTask;
-            return analyticScheduledTask;
+            return swvm.Result as AnalyticScheduledTask;
         }
 
         private readonly List<Stages> _stages =

@@ -104,8 +104,7 @@ namespace Configurator.TabCameras.TabAnalyze
                 cmnConfig.Servers.FirstOrDefault(server => server.Id == serverId).GetServerUrls(
                     credentials?.NetworkProtocol ?? NetworkProtocol.Http);
             HostChannelInfo channelInfo = new HostChannelInfo(generalSettings.SecChannel, cmnConfig.ChannelsConfig.RootSecObject);
-            var host = new SettingsHost(serverId, remoteServerUrls, authInfo, pDef.AnalystType.GUID, channelInfo, cmnConfig, serverUrls);
-            return host;
+            return new SettingsHost(serverId, remoteServerUrls, authInfo, pDef.AnalystType.GUID, channelInfo, cmnConfig, serverUrls);
         }
         
         #endregion

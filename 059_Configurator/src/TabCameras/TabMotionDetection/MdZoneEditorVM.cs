@@ -188,8 +188,7 @@ namespace Configurator.TabCameras.TabMotionDetection
         {
             // The number is the zone count plus one, so after deletions a new default name can
             // repeat an existing one.
-            var zoneName = string.Format(Strings.Configurator.ChannelSettingsEditor.ZoneDefaultName, ZoneList.Count + 1);
-            return zoneName;
+            return string.Format(Strings.Configurator.ChannelSettingsEditor.ZoneDefaultName, ZoneList.Count + 1);
         }
 
         private MDZoneDef CreateZone(string name)

@@ -26,8 +26,7 @@ namespace Configurator.TabServers.ExternalSystemSync
             {
                 return false;
             }
-            var result = ((ExternalSystemSyncSettingsVm)DataContext).IsSynchronizationEnabled;
-            return result;
+            return ((ExternalSystemSyncSettingsVm)DataContext).IsSynchronizationEnabled;
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace Configurator.TabServers.ExternalSystemSync
             {
                 return string.Empty;
             }
-            var currentExternalSystemDataSyncSettingsSerialized = dataContext.GetExternalSystemSyncSettings();
-            return currentExternalSystemDataSyncSettingsSerialized;
+            return dataContext.GetExternalSystemSyncSettings();
         }
 
         private void TextBlockMoreInfo_OnMouseUp(object sender, MouseButtonEventArgs e)

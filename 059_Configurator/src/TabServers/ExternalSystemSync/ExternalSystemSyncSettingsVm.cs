@@ -199,8 +199,7 @@ namespace Configurator.TabServers.ExternalSystemSync
                 IsSynchronizationEnabled, SyncPortion, intervalBetweenSynchronizationsMs, moduleSettings, settings, externalSystemVm.SystemId, null);
 
             var settingsList = new List<SynchronizationSettings>() { externalSystemSettings };
-            var jsonString = SynchronizationSettings.SerializeSettings(settingsList);
-            return jsonString;
+            return SynchronizationSettings.SerializeSettings(settingsList);
         }
 
         /// <summary>
