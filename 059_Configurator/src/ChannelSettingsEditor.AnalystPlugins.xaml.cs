@@ -331,11 +331,11 @@ namespace Configurator
 						Padding = new Thickness(10.0)
 					};
 					DialogWindow dialogWindow = new DialogWindow(this, ChannelSettingsEditorStrings.ClearSettingsButtonCaption, textBlock);
-					bool? flag = dialogWindow.ShowDialog();
+					bool? dialogResult = dialogWindow.ShowDialog();
 					// Settings are removed only when the dialog returns true; false or null keeps
 					// them.
-					bool valueOrDefault = flag.GetValueOrDefault(true);
-					if (valueOrDefault && null != flag)
+					bool valueOrDefault = dialogResult.GetValueOrDefault(true);
+					if (valueOrDefault && null != dialogResult)
 					{
 						this._chDef.AnalystsSettings.Remove(s1.PluginType.GUID);
 					}
@@ -417,7 +417,7 @@ namespace Configurator
 			// one if it is used, have each decoded at least one frame in preview.
 			if (isModified)
 			{
-				bool flag = true;
+				bool allStreamsTested = true;
 				if (!this._chState.IsTestedMain)
 				{
 					if (null != this._channelMainPreview && this._channelMainPreview.VideoFrameViewer.ViewerStatisticHolder.IsDecodedAnyFrame)
@@ -426,7 +426,7 @@ namespace Configurator
 					}
 					else
 					{
-						flag = false;
+						allStreamsTested = false;
 					}
 				}
 				if (this._chDef.UseAlternativeStream && !this._chState.IsTestedAlternative)
@@ -437,10 +437,10 @@ namespace Configurator
 					}
 					else
 					{
-						flag = false;
+						allStreamsTested = false;
 					}
 				}
-				if (flag)
+				if (allStreamsTested)
 				{
 					isModified = false;
 				}
@@ -466,7 +466,7 @@ namespace Configurator
 			{
 				// Read before any state changes below, so that the branch at the end sees whether
 				// the alt-resolution notice was still pending.
-				bool flag = this._chState != null && this._chState.IsAltResolutionBiggerThanMain && this._chState.IsAltResolutionBiggerThanMainCanShow && !this._chState.IsAltResolutionBiggerThanMainShowed;
+				bool altResolutionNoticePending = this._chState != null && this._chState.IsAltResolutionBiggerThanMain && this._chState.IsAltResolutionBiggerThanMainCanShow && !this._chState.IsAltResolutionBiggerThanMainShowed;
 				this._allowShowImportantTooltips = true;
 				if (null != this.MainStackPanel && !this.MainStackPanel.IsEnabled)
 				{
@@ -477,7 +477,7 @@ namespace Configurator
 				{
 					this.ConnectionSettingToolTip.Visibility = Visibility.Collapsed;
 				}
-				bool flag2 = true;
+				bool allStreamsTested = true;
 				if (this._chState != null && !this._chState.IsTestedMain)
 				{
 					if (null != this._channelMainPreview && this._channelMainPreview.VideoFrameViewer.ViewerStatisticHolder.IsDecodedAnyFrame)
@@ -486,7 +486,7 @@ namespace Configurator
 					}
 					else
 					{
-						flag2 = false;
+						allStreamsTested = false;
 					}
 				}
 				if (this._chState != null && this._chDef.UseAlternativeStream && !this._chState.IsTestedAlternative)
@@ -497,12 +497,12 @@ namespace Configurator
 					}
 					else
 					{
-						flag2 = false;
+						allStreamsTested = false;
 					}
 				}
 				// The warning state is reset when the alt-resolution notice was pending or every
 				// stream in use has decoded a frame. Otherwise it is only marked as shown.
-				if (flag || flag2)
+				if (altResolutionNoticePending || allStreamsTested)
 				{
 					if (this._chState != null)
 					{

@@ -163,8 +163,8 @@ namespace Configurator
                     int tickCount = Environment.TickCount;
                     // The subtraction still gives the right elapsed milliseconds when TickCount
                     // wraps past int.MaxValue, because int arithmetic is unchecked by default.
-                    int num = tickCount - (int)this._closeTooltipTimer.Tag;
-                    if (num > 30000)
+                    int elapsedMs = tickCount - (int)this._closeTooltipTimer.Tag;
+                    if (elapsedMs > 30000)
                     {
                         // After 30 seconds the tooltip is handled exactly as if its query button
                         // had been clicked.
@@ -174,7 +174,7 @@ namespace Configurator
                     {
                         // The label shows the whole seconds left. For example, 12500 ms elapsed
                         // gives (30000 - 12500) / 1000 = 17.
-                        this._connectionSettingTooltipBtn.Content = string.Format(isVisibleWarning ? Strings.Configurator.ChannelSettingsEditor.TooltipWarningWrongResolutionOk : Strings.Configurator.ChannelSettingsEditor.TooltipWarningTestBtn, (30000 - num) / 1000); 
+                        this._connectionSettingTooltipBtn.Content = string.Format(isVisibleWarning ? Strings.Configurator.ChannelSettingsEditor.TooltipWarningWrongResolutionOk : Strings.Configurator.ChannelSettingsEditor.TooltipWarningTestBtn, (30000 - elapsedMs) / 1000); 
                     }
                 }
                 catch (Exception ex)
