@@ -83,9 +83,9 @@ namespace Configurator.PermissionsEditor.SystemTree
 			set
 			{
 				// SelectedChanged fires only on a false-to-true transition.
-				bool flag = !IsSelected && value;
+				bool becomesSelected = !IsSelected && value;
 				NotifyPropertySet(() => IsSelected, value);
-				if (flag)
+				if (becomesSelected)
 				{
 					SelectedChanged?.Invoke();
 				}
@@ -252,20 +252,20 @@ namespace Configurator.PermissionsEditor.SystemTree
 		private bool? GetState()
 		{
 			bool? result = null;
-			int num = 0;
+			int visitedCount = 0;
 			Queue<EditableSystemPermissionsTreeItem> queue = new Queue<EditableSystemPermissionsTreeItem>();
-			foreach (EditableSystemPermissionsTreeItem item3 in Items)
+			foreach (EditableSystemPermissionsTreeItem child in Items)
 			{
-				queue.Enqueue(item3);
+				queue.Enqueue(child);
 			}
 			while (queue.Count > 0)
 			{
 				EditableSystemPermissionsTreeItem editableSystemPermissionsTreeItem = queue.Dequeue();
 				bool? isChecked = editableSystemPermissionsTreeItem.IsChecked;
-				if (num == 0)
+				if (visitedCount == 0)
 				{
 					result = isChecked;
-					num++;
+					visitedCount++;
 				}
 				else if (result != isChecked)
 				{

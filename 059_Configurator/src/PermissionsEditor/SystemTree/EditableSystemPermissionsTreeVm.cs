@@ -121,9 +121,9 @@ namespace Configurator.PermissionsEditor.SystemTree
 				{
 					editableSystemPermissionsTreeItem.SystemRight.SaveRightAction(false, _currentGroup);
 				}
-				foreach (EditableSystemPermissionsTreeItem item2 in editableSystemPermissionsTreeItem.Items)
+				foreach (EditableSystemPermissionsTreeItem child in editableSystemPermissionsTreeItem.Items)
 				{
-					queue.Enqueue(item2);
+					queue.Enqueue(child);
 				}
 			}
 		}

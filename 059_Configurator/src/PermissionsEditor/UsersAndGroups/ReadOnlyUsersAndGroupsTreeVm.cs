@@ -61,13 +61,13 @@ namespace Configurator.PermissionsEditor.UsersAndGroups
 						if (!(groups.Id != user.Group.Id))
 						{
 							// The blocked marker shows only when the blocking feature is enabled.
-							bool flag = user.IsBlocked && !_disabledFeaturesInfo.IsBlockedFeatureDisabled();
+							bool isBlocked = user.IsBlocked && !_disabledFeaturesInfo.IsBlockedFeatureDisabled();
 							string name = user.Name;
 							if (user.IsExternal && user is ActiveDirectoryUser activeDirectoryUser)
 							{
 								name = activeDirectoryUser.FullUserName;
 							}
-							ReadOnlyUsersAndGroupsTreeItem readOnlyUsersAndGroupsTreeItem3 = new ReadOnlyUsersAndGroupsTreeItem(name, user.Id, user.Comment, Edit, Copy, _disabledFeaturesInfo, !user.IsExternal, false, flag)
+							ReadOnlyUsersAndGroupsTreeItem readOnlyUsersAndGroupsTreeItem3 = new ReadOnlyUsersAndGroupsTreeItem(name, user.Id, user.Comment, Edit, Copy, _disabledFeaturesInfo, !user.IsExternal, false, isBlocked)
 							{
 								CreationDate = user.CreationDateUtcInCurrentCulture,
 								Group = user.Group
