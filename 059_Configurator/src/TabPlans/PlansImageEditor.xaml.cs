@@ -1514,13 +1514,13 @@ namespace Configurator.TabPlans
                                                     else if (a.ChangedButton == MouseButton.Right)
                                                     {
                                                         state = !state;
-                                                        var path1 = new Path
+                                                        var sensorIcon = new Path
                                                         {
                                                             Data = _sensorBrush.Data,                                                            
                                                             Fill = state ? StyleDictionary.BlueBrushForMouseOver : StyleDictionary.DarkGrayBrush,
                                                             Stretch = Stretch.Uniform
                                                         };
-                                                        ((Viewbox)((Grid)planElement.Content).Children[0]).Child = path1;
+                                                        ((Viewbox)((Grid)planElement.Content).Children[0]).Child = sensorIcon;
                                                     }
                                                 };
         }
@@ -1558,13 +1558,13 @@ namespace Configurator.TabPlans
                 else if (a.ChangedButton == MouseButton.Right)
                 {
                     state = !state;
-                    var path1 = new Path
+                    var relayIcon = new Path
                     {
                         Data = state ? _activeRelay : _relayBrush.Data,                        
                         Fill = state ? StyleDictionary.BlueBrushForMouseOver : StyleDictionary.DarkGrayBrush,
                         Stretch = Stretch.Uniform
                     };
-                    ((Viewbox)((Grid)planElement.Content).Children[0]).Child = path1;
+                    ((Viewbox)((Grid)planElement.Content).Children[0]).Child = relayIcon;
                 }
             };
         }
