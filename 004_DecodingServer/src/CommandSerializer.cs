@@ -47,27 +47,27 @@ internal partial class CommandSerializer
         {
             throw new ArgumentNullException("bytes");
         }
-        int num = bytes.Length;
+        int remainingSize = bytes.Length;
         try
         {
             fixed (byte* fixIPtr = bytes)
             {
                 IntPtr intPtr = (IntPtr)fixIPtr;
-                // The header deserializer moves intPtr and num past the header, so the body
+                // The header deserializer moves intPtr and remainingSize past the header, so the body
                 // deserializer reads starting from that point.
-                CommandHeader header = this._commandHeaderDeserializer.Deserialize(ref intPtr, ref num);
+                CommandHeader header = this._commandHeaderDeserializer.Deserialize(ref intPtr, ref remainingSize);
                 if (header.Type == CommandType.KeepAlive)
                 {
                     return new KeepAliveCommand(header.CommandId, header.ClientId);
                 }
                 if (header.Type == CommandType.Remove)
                 {
-                    RemoveCommandData removeData = this._removeCommandDeserializer.Deserialize(ref intPtr, ref num);
+                    RemoveCommandData removeData = this._removeCommandDeserializer.Deserialize(ref intPtr, ref remainingSize);
                     return new RemoveCommand(header.CommandId, header.ClientId, removeData.ChannelId, removeData.StreamId, removeData.Flags);
                 }
                 if (header.Type == CommandType.Insert)
                 {
-                    InsertCommandData insertData = this._insertCommandDeserializer.Deserialize(ref intPtr, ref num);
+                    InsertCommandData insertData = this._insertCommandDeserializer.Deserialize(ref intPtr, ref remainingSize);
                     return new InsertCommand(header.CommandId, header.ClientId, CreateChannelParameters(insertData));
                 }
                 throw new CommandSerializerException("Unknown team type");
@@ -118,20 +118,20 @@ internal partial class CommandSerializer
             fixed (byte* fixIPtr = bytes)
             {
                 IntPtr intPtr = (IntPtr)fixIPtr;
-                int num = bytes.Length;
-                CommandResultHeader header = this._resultHeaderDeserializer.Deserialize(ref intPtr, ref num);
+                int remainingSize = bytes.Length;
+                CommandResultHeader header = this._resultHeaderDeserializer.Deserialize(ref intPtr, ref remainingSize);
                 if (header.Type == CommandType.KeepAlive)
                 {
                     return new KeepAliveCommandResult(header.CommandId);
                 }
                 if (header.Type == CommandType.Insert)
                 {
-                    InsertCommandResultData insertData = this._insertResultDeserializer.Deserialize(ref intPtr, ref num);
+                    InsertCommandResultData insertData = this._insertResultDeserializer.Deserialize(ref intPtr, ref remainingSize);
                     return new InsertCommandResult(header.CommandId, insertData.ResultCode, insertData.ChannelHandle, insertData.BufferSize);
                 }
                 if (header.Type == CommandType.Remove)
                 {
-                    RemoveCommandResultData removeData = this._removeResultDeserializer.Deserialize(ref intPtr, ref num);
+                    RemoveCommandResultData removeData = this._removeResultDeserializer.Deserialize(ref intPtr, ref remainingSize);
                     return new RemoveCommandResult(header.CommandId, removeData.DecoderId);
                 }
             }

@@ -35,11 +35,11 @@ internal class DecodedFrameSerializer
             using (SharedMemoryStream stream = unsafeArray.Open())
             {
                 IntPtr intPtr = stream.Address;
-                int num = stream.Size;
-                DecodedVideoFrameHeader header = this._headerDeserializer.Deserialize(ref intPtr, ref num);
+                int remainingSize = stream.Size;
+                DecodedVideoFrameHeader header = this._headerDeserializer.Deserialize(ref intPtr, ref remainingSize);
                 // Example: with a stream size of 1000 and 960 bytes left after the header, the
                 // header took 40 bytes, so the frame block starts at offset 40.
-                int size = stream.Size - num;
+                int size = stream.Size - remainingSize;
                 using (SharedMemoryBlock frameBlock = unsafeArray.CreateSubBlock(size))
                 {
                     return this.CreateFrame(header, frameBlock);

@@ -75,13 +75,13 @@ public class IppJpegDecoder : VideoDecoder
                             {
                                 planes = new byte[planesSize];
                             }
-                            byte[] flag = new byte[1];
-                            fixed (byte* pixelsBase = pixels, planesBase = planes, flagPtr = flag)
+                            byte[] planesFilled = new byte[1];
+                            fixed (byte* pixelsBase = pixels, planesBase = planes, planesFilledPtr = planesFilled)
                             {
                                 byte* pixelsPtr = pixelsBase;
                                 byte* planesPtr = planesBase;
                                 int pixelsStride = stride;
-                                status = IppJpegNative.DecodeJpeg(source, data.Length, 1, &pixelsPtr, &jpegWidth, &jpegHeight, &pixelsStride, &planesPtr, flagPtr, &quality);
+                                status = IppJpegNative.DecodeJpeg(source, data.Length, 1, &pixelsPtr, &jpegWidth, &jpegHeight, &pixelsStride, &planesPtr, planesFilledPtr, &quality);
                             }
                             if (status != 0 && status != -666)
                             {
@@ -90,7 +90,7 @@ public class IppJpegDecoder : VideoDecoder
                             else
                             {
                                 image = pixels;
-                                if (image != null && flag[0] == 0 && channels == 3)
+                                if (image != null && planesFilled[0] == 0 && channels == 3)
                                 {
                                     DecoderLogs.GetLogger("ErrorDecoder").LogDebug("Old flag.JPEG 6.1 is not correctly projected");
                                     int scaledStride = IntegerMath.GetStride(alignedWidth, 24);
@@ -164,12 +164,12 @@ public class IppJpegDecoder : VideoDecoder
                         else
                         {
                             byte[] buffer = new byte[bufferSize];
-                            byte[] flag = new byte[1];
-                            fixed (byte* bufferBase = buffer, flagPtr = flag)
+                            byte[] planesFilled = new byte[1];
+                            fixed (byte* bufferBase = buffer, planesFilledPtr = planesFilled)
                             {
                                 byte* pixelsPtr = null;
                                 byte* bufferPtr = bufferBase;
-                                status = IppJpegNative.DecodeJpeg(source, data.Length, 2, &pixelsPtr, &jpegWidth, &jpegHeight, &stride, &bufferPtr, flagPtr, &quality);
+                                status = IppJpegNative.DecodeJpeg(source, data.Length, 2, &pixelsPtr, &jpegWidth, &jpegHeight, &stride, &bufferPtr, planesFilledPtr, &quality);
                             }
                             if (status != 0 && status != -666)
                             {
@@ -177,7 +177,7 @@ public class IppJpegDecoder : VideoDecoder
                             }
                             else
                             {
-                                if (flag[0] == 0)
+                                if (planesFilled[0] == 0)
                                 {
                                     DecoderLogs.GetLogger("ErrorDecoder").LogDebug("Old flag.JPEG 6.1 is not correctly projected");
                                 }

@@ -12,11 +12,11 @@ public static unsafe class IppJpegNative
 
     /// <summary>
     /// Mode 1 decodes into the pixels (rows of stride bytes) and the planes, mode 2 into the planes only;
-    /// flag[0] is set when the planes are filled. 0 on success (-666: decoded with warnings).
+    /// planesFilled[0] is set when the planes are filled. 0 on success (-666: decoded with warnings).
     /// </summary>
     [DllImport(LibraryName, EntryPoint = "ippJpegDecode", CallingConvention = CallingConvention.Cdecl)]
     public static extern int DecodeJpeg(byte* source, int length, int mode, byte** pixels, int* width, int* height, int* stride,
-        byte** planes, byte* flag, double* quality);
+        byte** planes, byte* planesFilled, double* quality);
 
     [DllImport(LibraryName, EntryPoint = "ippJpegYCbCr444ToBgr", CallingConvention = CallingConvention.Cdecl)]
     public static extern int YCbCr444ToBgr(byte[] source, int width, int height, byte[] destination);
