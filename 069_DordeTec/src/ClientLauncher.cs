@@ -19,17 +19,17 @@ public class ClientLauncher : IAuthRequester, IAuthResponder
     /// </summary>
     public bool Authenticate(int port)
     {
-        string text = ServerAddressFormatter.Format("127.0.0.1", port);
+        string serverAddress = ServerAddressFormatter.Format("127.0.0.1", port);
         ServerConnection connection;
-        IAuthenticationService num = AuthenticationServiceFactory.Create();
-        AuthenticationRequest credentials = new AuthenticationRequest(Strings.Configurator.ConfigStorage.ClientName, text);
-        if (!num.Authenticate(this, this, credentials, out connection))
+        IAuthenticationService authenticationService = AuthenticationServiceFactory.Create();
+        AuthenticationRequest credentials = new AuthenticationRequest(Strings.Configurator.ConfigStorage.ClientName, serverAddress);
+        if (!authenticationService.Authenticate(this, this, credentials, out connection))
         {
             // The service is disposed on both paths before returning.
-            num.Dispose();
+            authenticationService.Dispose();
             return false;
         }
-        num.Dispose();
+        authenticationService.Dispose();
         StartServerProcess(connection);
         return true;
     }

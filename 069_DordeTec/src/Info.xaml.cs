@@ -23,7 +23,7 @@ public partial class DemoReadMeView : UserControl
       if (System.IO.File.Exists(path))
       {
         using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
-          this.readMeBox.Selection.Load((Stream) fileStream, DataFormats.Rtf);
+          this.readMeBox.Selection.Load(fileStream, DataFormats.Rtf);
       }
       else
         ErrorReporter.LogWarning("File not exists:" + path);

@@ -46,18 +46,18 @@ public class NvrShellController :
     System.IO.File.WriteAllText(FilePaths.NvrModeMarkerFile, "");
     try
     {
-      string lower1 = WindowsShellHelper.GetWinlogonShell().ToLower();
-      string lower2 = ExplorerProcessName.ToLower();
+      string winlogonShell = WindowsShellHelper.GetWinlogonShell().ToLower();
+      string explorerName = ExplorerProcessName.ToLower();
       // The shell value is compared in lower case, so checks ignore case. A value containing
       // "explorer" counts as Alternate even if it names other programs too.
-      if (lower1.Contains(lower2))
+      if (winlogonShell.Contains(explorerName))
       {
         this.CurrentShell = UserShell.Alternate;
       }
       else
       {
-        string lower3 = ProcessNames.NvrShellProcess.ToLower();
-        if (lower1.Contains(lower3))
+        string nvrShellName = ProcessNames.NvrShellProcess.ToLower();
+        if (winlogonShell.Contains(nvrShellName))
         {
           this.CurrentShell = UserShell.Login;
         }
@@ -66,7 +66,7 @@ public class NvrShellController :
           // For any other shell value, CurrentShell is left unchanged and a later switch follows
           // whatever state it holds.
           ErrorReporter.LogWarning(string.Format(
-            "invalid winlogon shell {0} ", (object) lower1));
+            "invalid winlogon shell {0} ", winlogonShell));
         }
       }
     }
@@ -180,7 +180,7 @@ public class NvrShellController :
           throw new Exception("Не удалось установить значение Windows Shell");
         ErrorReporter.LogInfo(string.Format(
           "Значение Shell установлено:{0}",
-          (object) WindowsShellHelper.GetBrirarelShellValue()));
+          WindowsShellHelper.GetBrirarelShellValue()));
       }
       catch (Exception ex)
       {
@@ -192,7 +192,7 @@ public class NvrShellController :
         WindowsShellHelper.SetSecurityPolicies(true);
         ErrorReporter.LogInfo(string.Format(
           "Политики безопасности активированны:{0}",
-          (object) WindowsShellHelper.GetBrirarelShellValue()));
+          WindowsShellHelper.GetBrirarelShellValue()));
       }
       catch (Exception ex)
       {
@@ -204,7 +204,7 @@ public class NvrShellController :
         WindowsShellHelper.SetFirewallDisabled(true);
         ErrorReporter.LogInfo(string.Format(
           "Деактивирую Firewall, изменения вступять в силу после перезагрузки:{0}",
-          (object) WindowsShellHelper.GetBrirarelShellValue()));
+          WindowsShellHelper.GetBrirarelShellValue()));
       }
       catch (Exception ex)
       {
@@ -216,7 +216,7 @@ public class NvrShellController :
         WindowsShellHelper.AddToAutoRun();
         ErrorReporter.LogInfo(string.Format(
           "Ставлю Brirarel в AutoRun, изменения вступять в силу после перезагрузки:{0}",
-          (object) WindowsShellHelper.GetBrirarelShellValue()));
+          WindowsShellHelper.GetBrirarelShellValue()));
       }
       catch (Exception ex)
       {
@@ -235,7 +235,7 @@ public class NvrShellController :
           throw new Exception("Не удалось установить значение Windows Shell");
         ErrorReporter.LogInfo(string.Format(
           "Значение Shell установлено:{0}",
-          (object) WindowsShellHelper.GetExplorerShellValue()));
+          WindowsShellHelper.GetExplorerShellValue()));
       }
       catch (Exception ex)
       {
@@ -247,7 +247,7 @@ public class NvrShellController :
         WindowsShellHelper.SetSecurityPolicies(false);
         ErrorReporter.LogInfo(string.Format(
           "Политики безопасности деактивированы:{0}",
-          (object) WindowsShellHelper.GetExplorerShellValue()));
+          WindowsShellHelper.GetExplorerShellValue()));
       }
       catch (Exception ex)
       {
@@ -259,7 +259,7 @@ public class NvrShellController :
         WindowsShellHelper.SetFirewallDisabled(true);
         ErrorReporter.LogInfo(string.Format(
           "Деактивирую Firewall, изменения вступять в силу после перезагрузки:{0}",
-          (object) WindowsShellHelper.GetExplorerShellValue()));
+          WindowsShellHelper.GetExplorerShellValue()));
       }
       catch (Exception ex)
       {
@@ -271,7 +271,7 @@ public class NvrShellController :
         WindowsShellHelper.AddToAutoRun();
         ErrorReporter.LogInfo(string.Format(
           "Ставлю Brirarel в AutoRun, изменения вступять в силу после перезагрузки:{0}",
-          (object) WindowsShellHelper.GetExplorerShellValue()));
+          WindowsShellHelper.GetExplorerShellValue()));
       }
       catch (Exception ex)
       {

@@ -23,7 +23,7 @@ internal class CommandLineHandler : ICommandHandler
 {
 	public void ExcecuteCommand(CommandLine command)
 	{
-		string[] array = command.GetParams();
+		string[] parameters = command.GetParams();
 		if (command.GetFunctionName() == "-run_client")
 		{
 			string user = string.Empty;
@@ -31,39 +31,39 @@ internal class CommandLineHandler : ICommandHandler
 			string additionalCommandLineArgs = string.Empty;
 			// Parameters are positional: user, password, then extra arguments. Any that are
 			// missing stay empty, and any beyond the third are ignored.
-			if (array.Length != 0)
+			if (parameters.Length != 0)
 			{
-				user = this.ExtractQuotedValue(array[0]);
+				user = this.ExtractQuotedValue(parameters[0]);
 			}
-			if (array.Length > 1)
+			if (parameters.Length > 1)
 			{
-				pass = this.ExtractQuotedValue(array[1]);
+				pass = this.ExtractQuotedValue(parameters[1]);
 			}
-			if (array.Length > 2)
+			if (parameters.Length > 2)
 			{
-				additionalCommandLineArgs = this.ExtractQuotedValue(array[2]);
+				additionalCommandLineArgs = this.ExtractQuotedValue(parameters[2]);
 			}
 			this.RunClient(user, pass, additionalCommandLineArgs);
 			return;
 		}
 		if (command.GetFunctionName() == "-run_config")
 		{
-			string user2 = string.Empty;
-			string pass2 = string.Empty;
-			string additionalCommandLineArgs2 = string.Empty;
-			if (array.Length != 0)
+			string user = string.Empty;
+			string pass = string.Empty;
+			string additionalCommandLineArgs = string.Empty;
+			if (parameters.Length != 0)
 			{
-				user2 = this.ExtractQuotedValue(array[0]);
+				user = this.ExtractQuotedValue(parameters[0]);
 			}
-			if (array.Length > 1)
+			if (parameters.Length > 1)
 			{
-				pass2 = this.ExtractQuotedValue(array[1]);
+				pass = this.ExtractQuotedValue(parameters[1]);
 			}
-			if (array.Length > 2)
+			if (parameters.Length > 2)
 			{
-				additionalCommandLineArgs2 = this.ExtractQuotedValue(array[2]);
+				additionalCommandLineArgs = this.ExtractQuotedValue(parameters[2]);
 			}
-			this.RunConfigurator(user2, pass2, additionalCommandLineArgs2);
+			this.RunConfigurator(user, pass, additionalCommandLineArgs);
 			return;
 		}
 		// Only -run_client and -run_config are handled; any other function name throws.
@@ -412,18 +412,18 @@ public partial class ClientApplication : Application
 			ErrorReporter.GetLogger("Application").LogInfo("Exit App With Killing Guardian And Client");
 		}
 		ProcessFinder processFinder = PluginDispatcher.GetInstance().GetProcessFinder();
-		List<Process> list = Enumerable.ToList<Process>(processFinder.FindProcesses(new ProcessNameFilter(ProcessNames.Client)));
+		List<Process> processes = Enumerable.ToList<Process>(processFinder.FindProcesses(new ProcessNameFilter(ProcessNames.Client)));
 		if (res != 12)
 		{
-			list.AddRange(processFinder.FindProcesses(new ProcessNameFilter(ProcessNames.Guardian)));
+			processes.AddRange(processFinder.FindProcesses(new ProcessNameFilter(ProcessNames.Guardian)));
 		}
 		// All processes are killed first and only then awaited, so they shut down in parallel and
 		// the total wait is not one full timeout per process.
-		foreach (Process process in list)
+		foreach (Process process in processes)
 		{
 			process.Kill();
 		}
-		foreach (Process process in list)
+		foreach (Process process in processes)
 		{
 			if (!process.HasExited)
 			{

@@ -89,7 +89,7 @@ public class TrayIconManager : IDisposable, ILogSink
       this._showWindowMenuItem.Dispose();
       this._showWindowMenuItem = (MenuItem) null;
     }
-    GC.SuppressFinalize((object) this);
+    GC.SuppressFinalize(this);
     this._disposed = true;
   }
 
@@ -145,7 +145,7 @@ public class TrayIconManager : IDisposable, ILogSink
     EventHandler eventHandler = this.ShowRequested;
     if (eventHandler == null)
       return;
-    eventHandler((object) this, EventArgs.Empty);
+    eventHandler(this, EventArgs.Empty);
   }
 
   private void StopExitMenuItem_Click(object sender, EventArgs e)
@@ -153,6 +153,6 @@ public class TrayIconManager : IDisposable, ILogSink
     EventHandler eventHandler = this.StopExitRequested;
     if (eventHandler == null)
       return;
-    eventHandler((object) this, EventArgs.Empty);
+    eventHandler(this, EventArgs.Empty);
   }
 }
