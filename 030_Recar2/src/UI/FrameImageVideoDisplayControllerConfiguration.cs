@@ -51,20 +51,19 @@ namespace Recar2.UI
 		}
 
 		/// <summary>
-		/// These values must match the Default constants, because Save skips values equal to them
-		/// and Load falls back to them.
+		/// Starts from the Default constants, the values Save skips and Load falls back to.
 		/// </summary>
 		public FrameImageVideoDisplayControllerConfiguration()
 		{
-			ShowChannelName = true;
-			ShowFps = true;
-			ShowRecognizedNumber = true;
-			ShowVideoStream = true;
-			ShowImageContrast = false;
-			ShowRecognitionStage = false;
-			ShowMotionData = false;
+			ShowChannelName = Default.ShowChannelName;
+			ShowFps = Default.ShowFps;
+			ShowRecognizedNumber = Default.ShowRecognizedNumber;
+			ShowVideoStream = Default.ShowVideoStream;
+			ShowImageContrast = Default.ShowImageContrast;
+			ShowRecognitionStage = Default.ShowRecognitionStage;
+			ShowMotionData = Default.ShowMotionData;
 
-			VideoSourceWidgetsVisibility = OverlayVisibility.Request;
+			VideoSourceWidgetsVisibility = Default.VideoSourceWidgetsVisibility;
 		}
 
 		public void FetchFrom(FrameImageVideoDisplayController controller)
@@ -171,13 +170,13 @@ namespace Recar2.UI
 			// call.
 			if (ShowImageContrast)
 			{
-				var imageContrastBounds = reader.TryGetChildStorage("ImageContrastBounds");
+				var imageContrastBoundsReader = reader.TryGetChildStorage("ImageContrastBounds");
 
-				if (imageContrastBounds != null)
+				if (imageContrastBoundsReader != null)
 				{
-					ImageContrastBounds = new Rectangle(imageContrastBounds.ReadAttribute<int>("X"),
-						imageContrastBounds.ReadAttribute<int>("Y"), imageContrastBounds.ReadAttribute<int>("Width"),
-						imageContrastBounds.ReadAttribute<int>("Height"));
+					ImageContrastBounds = new Rectangle(imageContrastBoundsReader.ReadAttribute<int>("X"),
+						imageContrastBoundsReader.ReadAttribute<int>("Y"), imageContrastBoundsReader.ReadAttribute<int>("Width"),
+						imageContrastBoundsReader.ReadAttribute<int>("Height"));
 				}
 				else
 				{
