@@ -303,9 +303,9 @@ namespace FaceRecognition.Client.Common
             await _databaseRemoteProvider.RemoveGroupsAsync(groupIds);
 
             await _semaphore.WaitAsync();
-            groupIds.ForEach(group =>
+            groupIds.ForEach(groupId =>
             {
-                _cachedGroups.RemoveAll(faceGroup => faceGroup.Id == group);
+                _cachedGroups.RemoveAll(faceGroup => faceGroup.Id == groupId);
             });
             _semaphore.Release();
         }
@@ -326,10 +326,10 @@ namespace FaceRecognition.Client.Common
             _semaphore.Release();
         }
 
-        public async Task<HashSet<Guid>> FindSimilarRecordsAsync(IReadOnlyList<FaceCompressedIndex> index,
+        public async Task<HashSet<Guid>> FindSimilarRecordsAsync(IReadOnlyList<FaceCompressedIndex> indexes,
             int similarityPercent)
         {
-            return (await _databaseRemoteProvider.FindSimilarRecordsAsync(index, similarityPercent)).SimilarRecordsIds;
+            return (await _databaseRemoteProvider.FindSimilarRecordsAsync(indexes, similarityPercent)).SimilarRecordsIds;
         }
 
         private async Task StartAutoUpdatingAsync()

@@ -229,18 +229,18 @@ namespace FaceRecognition.Client.Configurator.Light
         /// </summary>
         public async Task<string> CheckDbConnectionAsync()
         {
-            string text;
+            string checkResult;
             var settings = (GeneralSettings)GetSettings().generalSettings;
             try
             {
-                text = await CheckDbConnectionAction(settings);
+                checkResult = await CheckDbConnectionAction(settings);
             }
             catch (Exception ex)
             {
                 LogManager.LogException(ex, "Failed to connect to the firebird server.");
-                text = string.Empty;
+                checkResult = string.Empty;
             }
-            return text;
+            return checkResult;
         }
 
         /// <summary>

@@ -444,16 +444,16 @@ namespace FaceRecognition.Client.Report.Export
         /// </summary>
         private double GetTextWidth(string text, Unit fontsize)
         {
-            double textWitdth;
+            double textWidth;
 
             using (var pdfDocument = new PdfDocument())
             {
                 var pdfPage = pdfDocument.AddPage();
                 var pdfGraphics = XGraphics.FromPdfPage(pdfPage);
                 var pdfFont = new XFont(_fontName, fontsize);
-                textWitdth = pdfGraphics.MeasureString(text, pdfFont).Width;
+                textWidth = pdfGraphics.MeasureString(text, pdfFont).Width;
             }
-            return textWitdth;
+            return textWidth;
         }
     }
 }
