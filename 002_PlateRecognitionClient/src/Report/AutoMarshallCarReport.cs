@@ -93,7 +93,7 @@ namespace PlateRecognition.Client.Report
         /// </summary>
         protected override CarReportSearchOptions CreateReportState()
         {
-            var selectedChannels = _carReportSettingsVm.GrubChannels();
+            var selectedChannels = _carReportSettingsVm.GetSelectedChannels();
 
             List<RawQueryOptions> queryOptions = null;
 

@@ -96,7 +96,7 @@ namespace PlateRecognition.Client.Report {
         }
 
         private async Task<CarReportSearchOptions> GetSearchOptions() {
-            var channelsFilter = _carReportSettingsVm.GrubChannels();
+            var channelsFilter = _carReportSettingsVm.GetSelectedChannels();
             var rawQueryOptions = await _carReportSettingsVm.GetQueryOptions();
             var archiveEventSearchOptions = new Gardalor.Archiving.UnifiedLogEventsSearchParams(
                 channelsFilter,

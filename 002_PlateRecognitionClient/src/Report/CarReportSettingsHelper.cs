@@ -73,12 +73,12 @@ namespace PlateRecognition.Client.Report
         /// </summary>
         public static void FillGroupOptions(List<string> groupFilterCarIds, List<Gardalor.Archiving.RawQueryOptions> queryOptionsList)
         {
-            List<int> columNums = new List<int>();
+            List<int> columnNumbers = new List<int>();
             List<Gardalor.Archiving.ArchiveDbDataComparisonTypes> comparisons = new List<Gardalor.Archiving.ArchiveDbDataComparisonTypes>();
 
             for (int j = 0; j < groupFilterCarIds.Count; j++)
             {
-                columNums.Add((int)ArchiveSqlHelpers.ArchiveDbColumns.VideoFaceModificationTypeArchiveGroupId);
+                columnNumbers.Add((int)ArchiveSqlHelpers.ArchiveDbColumns.VideoFaceModificationTypeArchiveGroupId);
                 comparisons.Add(Gardalor.Archiving.ArchiveDbDataComparisonTypes.Equal);
             }
 
@@ -86,15 +86,15 @@ namespace PlateRecognition.Client.Report
             // produced. The caller's list is modified in place.
             if (!groupFilterCarIds.Any())
             {
-                columNums.Add((int)ArchiveSqlHelpers.ArchiveDbColumns.VideoFaceModificationTypeArchiveGroupId);
+                columnNumbers.Add((int)ArchiveSqlHelpers.ArchiveDbColumns.VideoFaceModificationTypeArchiveGroupId);
                 comparisons.Add(Gardalor.Archiving.ArchiveDbDataComparisonTypes.Equal);
                 groupFilterCarIds.Add("-1");
             }
 
             // Ceiling division of the value count by the block size.
-            int N = (groupFilterCarIds.Count + CarIdsPartSize - 1) / CarIdsPartSize;
+            int partsCount = (groupFilterCarIds.Count + CarIdsPartSize - 1) / CarIdsPartSize;
 
-            for (int i = 0; i < N; i++)
+            for (int i = 0; i < partsCount; i++)
             {
                 var part = new Gardalor.Archiving.RawQueryOptions();
                 var colParts = new List<int>();
@@ -105,7 +105,7 @@ namespace PlateRecognition.Client.Report
                 {
                     if (j < groupFilterCarIds.Count)
                     {
-                        colParts.Add(columNums[j]);
+                        colParts.Add(columnNumbers[j]);
                         compParts.Add(comparisons[j]);
                         valParts.Add(groupFilterCarIds[j]);
                     }

@@ -225,7 +225,7 @@ namespace PlateRecognition.Client.Report
 			}
 		}
 
-		public SelectedItemsStrict<Guid> GrubChannels()
+		public SelectedItemsStrict<Guid> GetSelectedChannels()
 		{
 			return SelectedItemsStrict<Guid>.CreateStrictSelective(GetCheckedChannelsList());
 		}

@@ -109,7 +109,7 @@ namespace PlateRecognition.Client.Report
             // The channels are read from the settings view model before the background query
             // starts. The search parameters therefore reflect the tree as it is at this moment.
             var selectedChannels =
-                _carReportSettingsVm.GrubChannels();
+                _carReportSettingsVm.GetSelectedChannels();
 
             List<RawQueryOptions> rawQueryOptions = null;
             // The query options are fetched on a pool thread, and the caller blocks until they are

@@ -190,10 +190,10 @@ namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
         /// Takes only the first run of digits as seconds, for example "30s" gives 30 seconds;
         /// without digits it returns zero.
         /// </summary>
-        private static TimeSpan ParseTimeSpanSettingValue(string str)
+        private static TimeSpan ParseTimeSpanSettingValue(string value)
         {
             Regex digits = new Regex(@"\d+", RegexOptions.IgnoreCase);
-            var matches = digits.Matches(str);
+            var matches = digits.Matches(value);
             if (matches.Count > 0)
             {
                 return TimeSpan.FromSeconds(Convert.ToInt32(matches[0].Value));
@@ -238,16 +238,16 @@ namespace PlateRecognition.Client.Configurator.AutoMarshalSettingsEditor
             try
             {
                 var nodes = root.GetElementsByTagName("VideoChannel");
-                foreach (XmlNode node in nodes)
+                foreach (XmlNode channelNode in nodes)
                 {
-                    foreach (XmlNode node2 in node.ChildNodes)
+                    foreach (XmlNode childNode in channelNode.ChildNodes)
                     {
-                        if (node2.Name == "ChannelName")
+                        if (childNode.Name == "ChannelName")
                         {
-                            var innerId = node2.Attributes?.GetNamedItem("Value")?.Value;
+                            var innerId = childNode.Attributes?.GetNamedItem("Value")?.Value;
                             if (new Guid(innerId.Split('_')[1]) == channelId)
                             {
-                                return node;
+                                return channelNode;
                             }
                         }
                     }

@@ -87,16 +87,16 @@ namespace PlateRecognition.Client.Configurator.Common
 		{
 			// Borders are collected first because removing children while indexing into
 			// canvas.Children would skip elements.
-			var list = new List<Border>();
+			var borders = new List<Border>();
 			for (var i = 0; i < canvas.Children.Count; i++)
 			{
 				if (canvas.Children[i] is Border border)
 				{
-					list.Add(border);
+					borders.Add(border);
 				}
 			}
 
-			foreach (var border in list)
+			foreach (var border in borders)
 			{
 				canvas.Children.Remove(border);
 			}

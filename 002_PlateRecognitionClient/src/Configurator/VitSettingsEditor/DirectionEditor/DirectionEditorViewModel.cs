@@ -45,9 +45,9 @@ namespace PlateRecognition.Client.Configurator.VitSettingsEditor.DirectionEditor
         {
             if(!_paused)
             {
-                var temp = _model.OnNewFrameCame(width, height, offset, stride, pixels, bpp);
-                if (temp != null)
-                    BackgroundFrame = temp;
+                var frame = _model.OnNewFrameCame(width, height, offset, stride, pixels, bpp);
+                if (frame != null)
+                    BackgroundFrame = frame;
             }
             
         }
