@@ -8,8 +8,7 @@ namespace ManagedCodecsWrapper.FFmpegWrapper
         {
             // GetExecutingAssembly is the assembly holding this code, so the export name follows
             // the assembly name and changes if the assembly is renamed.
-            string exportName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
-            return exportName;
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
         }
 
         public CodecWrapperBuilder()

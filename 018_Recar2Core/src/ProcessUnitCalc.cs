@@ -204,8 +204,7 @@ namespace Recar2.Core {
                 return algorithm.MakeDecisions(frame);
             }
 
-            IReadOnlyCollection<Decision> decisions = Preallocated<Decision>.EmptyArray;
-            return decisions;
+            return Preallocated<Decision>.EmptyArray;
         }
 
         /// <summary>

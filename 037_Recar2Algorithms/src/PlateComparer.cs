@@ -253,8 +253,7 @@ namespace Recar2.Algorithms
                     return new CharSimilarityKey(char1, char2);
                 }, node =>
                 {
-                    var val = node.ReadAttribute<double>("Value");
-                    return val;
+                    return node.ReadAttribute<double>("Value");
                 });
             }
             else

@@ -156,8 +156,7 @@ class FaceGroupsClient
             throw new RecoverableSyncException("An error occured while get detailed group description for External ID=" + groupKey + "from face module API=" + _moduleName);
 
         var detailedGroupDescription = JsonConvert.DeserializeObject<DetailedGroupDescription>(jsonResultFullDescription);
-        var groupDescription = GroupMapper.Map(detailedGroupDescription);
-        return groupDescription;
+        return GroupMapper.Map(detailedGroupDescription);
     }
 
     public async Task AddGroupAsync(FaceGroup groupDescription)

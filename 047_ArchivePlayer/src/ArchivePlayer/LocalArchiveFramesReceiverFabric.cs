@@ -17,8 +17,7 @@ namespace ArchivePlayer
         public IArchiveFramesReceiver GetFramesReceiver(Gardalor.Archiving.ArchiveFramesReceiverParams receiverParams, IFramesDistributor framesDistributor, int maxBufferedVideoFrames, Gardalor.Config.User user = null, Gardalor.ClientServer.ServerUrls forceServerUrls = null)
         {
             // Each call wraps the reader in a new ArchiveChannelPlayer.
-            LocalArchFramesReceiver framesReceiver = new LocalArchFramesReceiver(receiverParams, framesDistributor, maxBufferedVideoFrames, new ArchiveChannelPlayer(MainWindow.GetArchiveReader()), MainWindow.GetArchiveType());
-            return framesReceiver;
+            return new LocalArchFramesReceiver(receiverParams, framesDistributor, maxBufferedVideoFrames, new ArchiveChannelPlayer(MainWindow.GetArchiveReader()), MainWindow.GetArchiveType());
         }
 
         public IArchiveFragmentsReceiver CreateFragmentsReceiver(Gardalor.AuthInfo authInfo)

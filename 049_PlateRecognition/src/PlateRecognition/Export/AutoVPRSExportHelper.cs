@@ -249,8 +249,7 @@ namespace PlateRecognition.Export
                 return ChannelSettings.GetDefaultSettings();
             // If the stored settings are of another type, this gives null, and the caller then
             // treats direction as off.
-            var channelSpecificSettings = configSettings.channelSpecificSettings as ChannelSettings;
-            return channelSpecificSettings;
+            return configSettings.channelSpecificSettings as ChannelSettings;
         }
     }
 }

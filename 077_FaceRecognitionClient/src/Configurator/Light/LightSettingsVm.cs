@@ -193,12 +193,11 @@ namespace FaceRecognition.Client.Configurator.Light
                 WorkTimeZones = WorkTimeTrackingZonesSettingsVm.GetWorkTimeZones()
             };
 
-            var settings = new PluginSettings
+            return new PluginSettings
             {
                 generalSettings = generalSettings,
                 channelSpecificSettings = settingForChannel
             };
-            return settings;
         }
 
         /// <summary>
