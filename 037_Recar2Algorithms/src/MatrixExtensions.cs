@@ -268,7 +268,7 @@ namespace Recar2.Algorithms
 
             for (int j = 0; j < matrix.Height; j++)
             {
-                bool flag = false;
+                bool isInside = false;
                 bool isContinue = false;
                 int centerPixelIndex = 0;
 
@@ -280,10 +280,10 @@ namespace Recar2.Algorithms
                         // edge does not toggle the state again.
                         if (!isContinue)
                         {
-                            flag = !flag;
+                            isInside = !isInside;
                             isContinue = true;
 
-                            if (flag)
+                            if (isInside)
                             {
                                 centerPixelIndex = currentOffset;
                             }
