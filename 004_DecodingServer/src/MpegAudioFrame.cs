@@ -48,7 +48,7 @@ internal class MpegAudioFrame : Gardalor.Sound.SoundFrame
 		// The cast assumes the decoder passed in by InitializeDecoding is an MPEGAudioDecoder. Any
 		// other type throws InvalidCastException. Decode writes the decoded data, sample rate, bit
 		// depth and channel count straight into the inherited fields.
-		if (!((Gardalor.Sound.MPEGAudioDecoder)(object)decoder).Decode(EncodedData, out DecodedData, out samplesRate, out bitsPerSample, out channels))
+		if (!((Gardalor.Sound.MPEGAudioDecoder)decoder).Decode(EncodedData, out DecodedData, out samplesRate, out bitsPerSample, out channels))
 		{
 			return DecodeStatus.Fail;
 		}

@@ -126,7 +126,7 @@ namespace ArchivePlayer
         /// <summary>The channel type the player lists an archive of the new format under (the types beyond Duplicate are Other).</summary>
         private static ArchiveChannelType ToChannelType(ArchiveTypes archiveType)
         {
-            return archiveType <= ArchiveTypes.Duplicate ? (ArchiveChannelType)(int)archiveType : ArchiveChannelType.Other;
+            return archiveType <= ArchiveTypes.Duplicate ? (ArchiveChannelType)archiveType : ArchiveChannelType.Other;
         }
 
         private IEnumerable<Recording> Of(Guid channelId, ArchiveTypes archiveType, MediaTypes mediaType)

@@ -69,7 +69,7 @@ namespace FaceRecognition.Client.Configurator.Complete
       ZoneEditorVm = new ZoneEditorVm(channelId, zoneBaseCollection, 1);
       // The stored threshold is rounded to the nearest integer for the int-bound editor. For
       // example, 72.5 becomes 72 under banker's rounding, and 72.6 becomes 73.
-      UnknownFaceThreshold = (int)Math.Round((double)completeChannelSettings.UnknownFaceThreshold);
+      UnknownFaceThreshold = (int)Math.Round(completeChannelSettings.UnknownFaceThreshold);
       MinTrajLengthForAnalysis = completeChannelSettings.MinTrajLenForAnalyse;
       DetectorSenstivity = completeChannelSettings.FaceDetectorSenstivity;
       TimeBetweenDetections = completeChannelSettings.TimeBetweenDetections;
