@@ -8,12 +8,12 @@ using Gardalor.GUI;
 /// <summary>Переименует заголовок процесса.</summary>
 internal class ProcessTitleSetter : IDisposable
 {
-    private string ___title;
-    private const int ___secondsToStartAfterTitleChange = 5;
-    private bool ___isDisposed = false;
+    private string _title;
+    private const int SecondsToStartAfterTitleChange = 5;
+    private bool _isDisposed = false;
 
-    private readonly Process ___process;
-    private readonly Timer ___timer;
+    private readonly Process _process;
+    private readonly Timer _timer;
 
     [DllImport("user32.dll", EntryPoint = "SetWindowText")]
     private static extern int SetWindowText(IntPtr hWnd, string text);
@@ -21,26 +21,26 @@ internal class ProcessTitleSetter : IDisposable
     /// <summary>Указанный заголовок.</summary>
     public string Title
     {
-        get { return ___title; }
-        set { ___title = value; }
+        get { return _title; }
+        set { _title = value; }
     }
 
     public ProcessTitleSetter(Process process, string title)
     {
-        ___process = process;
+        _process = process;
         Title = title;
         // The timer is created stopped and only starts ticking in StartTitleUpdates.
-        ___timer = new Timer(OnTimerTick);
+        _timer = new Timer(OnTimerTick);
     }
 
     public void StartTitleUpdates()
     {
-        if (___isDisposed)
+        if (_isDisposed)
             throw new ObjectDisposedException("ProcessTitleSetter", "Не удалось запустить процесс переименования заголовка процесса");
 
         // The title is reapplied every 5 seconds, starting 5 seconds after the start, so it
         // overrides any later title changes.
-        ___timer.Change(TimeSpan.FromSeconds(___secondsToStartAfterTitleChange), TimeSpan.FromSeconds(___secondsToStartAfterTitleChange));
+        _timer.Change(TimeSpan.FromSeconds(SecondsToStartAfterTitleChange), TimeSpan.FromSeconds(SecondsToStartAfterTitleChange));
     }
 
     /// <summary>
@@ -48,14 +48,14 @@ internal class ProcessTitleSetter : IDisposable
     /// </summary>
     public void Dispose()
     {
-        ___isDisposed = true;
+        _isDisposed = true;
         StopTimer();
-        ___timer.Dispose();
+        _timer.Dispose();
     }
 
     private void StopTimer()
     {
-        ___timer.Change(-1, -1);
+        _timer.Change(Timeout.Infinite, Timeout.Infinite);
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ internal class ProcessTitleSetter : IDisposable
     {
         try
         {
-            SetWindowText(___process.MainWindowHandle, Title);
+            SetWindowText(_process.MainWindowHandle, Title);
         }
         catch (Exception exc)
         {
