@@ -316,7 +316,7 @@ namespace Recar2
 				// Exposes the TimeSpan as whole milliseconds, for example 1.5 s becomes 1500. The
 				// cast truncates fractions of a millisecond, and limits, step and default are
 				// converted the same way so the range stays consistent.
-				var setting1 = new IntegerSetting(
+				var decisionKeepTimeoutMs = new IntegerSetting(
 					new GetAndSetSettingValueStorage<Int32>(
 					() => (Int32)DecisionKeepTimeout.Value.TotalMilliseconds,
 					val => DecisionKeepTimeout.Value = TimeSpan.FromMilliseconds(val)),
@@ -326,7 +326,7 @@ namespace Recar2
 					(Int32)DecisionKeepTimeout.Step.TotalMilliseconds,
 					(Int32)DecisionKeepTimeout.Default.TotalMilliseconds, true);
 
-				var setting2 = new IntegerSetting(
+				var decisionTimeoutMs = new IntegerSetting(
 					new GetAndSetSettingValueStorage<Int32>(
 					() => (Int32)DecisionTimeout.Value.TotalMilliseconds,
 					val =>
@@ -337,7 +337,7 @@ namespace Recar2
 					(Int32)DecisionTimeout.Step.TotalMilliseconds,
 					(Int32)DecisionTimeout.Default.TotalMilliseconds, true);
 
-				var setting3 = new IntegerSetting(
+				var motionTimeoutMs = new IntegerSetting(
 					new GetAndSetSettingValueStorage<Int32>(
 					() => (Int32)MotionTimeout.Value.TotalMilliseconds,
 					val =>
@@ -373,9 +373,9 @@ namespace Recar2
 
 				// The millisecond replacements take the places of the removed TimeSpan settings,
 				// under the same nodes.
-				_repository.RegisterParameter(strChannelNode, setting1);
-				_repository.RegisterParameter(String.Format("{0}.Decision", strChannelNode), setting2);
-				_repository.RegisterParameter(String.Format("{0}.Decision", strChannelNode), setting3);
+				_repository.RegisterParameter(strChannelNode, decisionKeepTimeoutMs);
+				_repository.RegisterParameter(String.Format("{0}.Decision", strChannelNode), decisionTimeoutMs);
+				_repository.RegisterParameter(String.Format("{0}.Decision", strChannelNode), motionTimeoutMs);
 
 				// Loads the current process unit configuration so the settings start from live
 				// values rather than from defaults.
