@@ -4,11 +4,11 @@ using System.Text;
 
 class EventDeserializer
 {
-    public LanvizaEventRecord Deserialize(byte[] i)
+    public LanvizaEventRecord Deserialize(byte[] packet)
     {
         // Each packet is decoded as UTF-8 JSON; a null result passes on to handlers as it is.
-        string j = System.Text.Encoding.UTF8.GetString(i);
-        LanvizaEventRecord k = Newtonsoft.Json.JsonConvert.DeserializeObject<LanvizaEventRecord>(j);
-        return k;
+        string json = System.Text.Encoding.UTF8.GetString(packet);
+        LanvizaEventRecord eventRecord = Newtonsoft.Json.JsonConvert.DeserializeObject<LanvizaEventRecord>(json);
+        return eventRecord;
     }
 }

@@ -3,16 +3,16 @@ using Gardalor;
 public class ObjectConverter
 {
     /// <summary>
-    /// Passes through a value that is already T0; an empty or non-string value gives a default T0
+    /// Passes through a value that is already T; an empty or non-string value gives a default T
     /// instead of null; any other string is parsed as JSON.
     /// </summary>
-    public static T0 CastOrDeserialize<T0>(object value) where T0 : class, new()
+    public static T CastOrDeserialize<T>(object value) where T : class, new()
     {
-        T0 typedValue = value as T0;
+        T typedValue = value as T;
         if (typedValue != null) return typedValue;
         string json = value as string;
-        if (string.IsNullOrEmpty(json)) return new T0();
-        T0 result = LanvizaPlugin.JsonConverter.DeserializeObj<T0>(json);
+        if (string.IsNullOrEmpty(json)) return new T();
+        T result = LanvizaPlugin.JsonConverter.DeserializeObj<T>(json);
         return result;
     }
 }

@@ -26,11 +26,11 @@ internal class EventSystemEventsProvider : IEventsProvider<AccessEventRecord>
             { "endDatetime", endDatetimeString ?? "" }
         };
 
-        var res = await _client.GetAllPagesAsync<AccessEventRecord>(pathAndQuery, pairs, cancellationToken);
+        var events = await _client.GetAllPagesAsync<AccessEventRecord>(pathAndQuery, pairs, cancellationToken);
         // Pages are joined in server order, so the result is sorted by OccurredAtUtc afterwards;
         // OrderBy is stable, keeping equal times in page order.
         var list = System.Linq.Enumerable.ToList(
-            System.Linq.Enumerable.OrderBy(res, j => j.OccurredAtUtc)
+            System.Linq.Enumerable.OrderBy(events, accessEvent => accessEvent.OccurredAtUtc)
         );
         return list;
     }

@@ -48,10 +48,10 @@ public class AccessControlClient
         return result;
     }
 
-    private async Task<List<AccessRecord>> QueryAsync<T0>(string apiQuery, CancellationToken cancellationToken) {
+    private async Task<List<AccessRecord>> QueryAsync<T>(string apiQuery, CancellationToken cancellationToken) {
         // An empty parameter set is passed, so every request is sent without extra filters.
         var parameters = new Dictionary<string, string>();
-        var items = await _deviceClient.GetAllPagesAsync<T0>(apiQuery, parameters, cancellationToken);
+        var items = await _deviceClient.GetAllPagesAsync<T>(apiQuery, parameters, cancellationToken);
         // Cast throws InvalidCastException if any returned item is not an AccessRecord, so each
         // type queried here must derive from AccessRecord.
         var records = items.Cast<AccessRecord>().ToList();

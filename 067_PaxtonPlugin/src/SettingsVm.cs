@@ -35,8 +35,8 @@ internal class SettingsVm : BaseViewModel
     /// <summary>
     /// The flag passed through is copied directly into the channel section's IsConnected.
     /// </summary>
-    private void GeneralSettingsVmOnSettingsThatLeadDisconnectChanged(bool obj)
+    private void GeneralSettingsVmOnSettingsThatLeadDisconnectChanged(bool isConnected)
     {
-        ChannelSettingsVm.IsConnected = obj;
+        ChannelSettingsVm.IsConnected = isConnected;
     }
 }

@@ -22,9 +22,9 @@ public static class DorraTroDateTimeHelper
         // AssumeLocal marks the parsed value as local, so ToUniversalTime shifts it by the local
         // offset. For example, "2000-01-01 12:00:00" at UTC+3 gives 09:00 UTC. Any other format
         // throws a FormatException.
-        var parsedTimeUtc = DateTime.ParseExact(str, DateTimeFormat,
+        var parsedLocalTime = DateTime.ParseExact(str, DateTimeFormat,
             System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal);
-        var t = parsedTimeUtc.ToUniversalTime();
+        var t = parsedLocalTime.ToUniversalTime();
         return t;
     }
 

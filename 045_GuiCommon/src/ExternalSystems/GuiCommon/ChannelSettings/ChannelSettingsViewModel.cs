@@ -245,7 +245,7 @@ internal class ObjectTreeBuilder
     private List<ObjectGroupViewModel> CreateGroupModels(List<IExternalObject> allGroups,
         FolderViewModel folderTreeModel)
     {
-        List<ObjectGroupViewModel> res = new List<ObjectGroupViewModel>();
+        List<ObjectGroupViewModel> groupModels = new List<ObjectGroupViewModel>();
         List<IExternalObject> bindingPoints = allGroups.ToList();
         var filtered = allGroups.Where(s => string.IsNullOrEmpty(s.ParentId));
         List<IExternalObject> lastLevelClassificationGroups = filtered.ToList();
@@ -259,11 +259,11 @@ internal class ObjectTreeBuilder
                     ObjectGroupViewModel treeModel = new ObjectGroupViewModel(classificationGroup);
                     // With duplicate group ids the first one built is used as parent; when none
                     // matches, the group goes straight under the kind folder.
-                    FolderViewModel paredModelWIthChildren = res.FirstOrDefault(g =>
+                    FolderViewModel parentModel = groupModels.FirstOrDefault(g =>
                         g.ObjectGroupDto.Id == classificationGroup.ParentId) ?? folderTreeModel;
-                    paredModelWIthChildren.Children.Add(treeModel);
+                    parentModel.Children.Add(treeModel);
                     bindingPoints.Remove(classificationGroup);
-                    res.Add(treeModel);
+                    groupModels.Add(treeModel);
                 }
 
                 Do();
@@ -275,7 +275,7 @@ internal class ObjectTreeBuilder
             lastLevelClassificationGroups = nextLevelClassificationGroups;
         }
 
-        return res;
+        return groupModels;
     }
 
     private void ClearModel()
