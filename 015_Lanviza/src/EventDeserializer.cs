@@ -8,7 +8,6 @@ class EventDeserializer
     {
         // Each packet is decoded as UTF-8 JSON; a null result passes on to handlers as it is.
         string json = System.Text.Encoding.UTF8.GetString(packet);
-        LanvizaEventRecord eventRecord = Newtonsoft.Json.JsonConvert.DeserializeObject<LanvizaEventRecord>(json);
-        return eventRecord;
+        return Newtonsoft.Json.JsonConvert.DeserializeObject<LanvizaEventRecord>(json);
     }
 }

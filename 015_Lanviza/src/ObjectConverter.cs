@@ -12,7 +12,6 @@ public class ObjectConverter
         if (typedValue != null) return typedValue;
         string json = value as string;
         if (string.IsNullOrEmpty(json)) return new T();
-        T result = LanvizaPlugin.JsonConverter.DeserializeObj<T>(json);
-        return result;
+        return LanvizaPlugin.JsonConverter.DeserializeObj<T>(json);
     }
 }

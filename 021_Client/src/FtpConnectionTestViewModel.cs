@@ -53,9 +53,7 @@ internal class FtpConnectionTestViewModel : BaseViewModel
 
     public LanvizaGeneralSettings GetSettings()
     {
-        var settings = ConnectionSettingsVm.ToSettings();
-
-        return settings;
+        return ConnectionSettingsVm.ToSettings();
     }
 
     #endregion

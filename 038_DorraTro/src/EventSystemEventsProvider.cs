@@ -29,9 +29,8 @@ internal class EventSystemEventsProvider : IEventsProvider<AccessEventRecord>
         var events = await _client.GetAllPagesAsync<AccessEventRecord>(pathAndQuery, pairs, cancellationToken);
         // Pages are joined in server order, so the result is sorted by OccurredAtUtc afterwards;
         // OrderBy is stable, keeping equal times in page order.
-        var list = System.Linq.Enumerable.ToList(
+        return System.Linq.Enumerable.ToList(
             System.Linq.Enumerable.OrderBy(events, accessEvent => accessEvent.OccurredAtUtc)
         );
-        return list;
     }
 }

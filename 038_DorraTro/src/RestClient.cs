@@ -42,8 +42,7 @@ public class RestClient : HttpTransport, IDisposable
         // and not "?"; a url without "?" yields an invalid query.
         var urlWithToken = $"{url}&token={_authToken}";
         var response = await SendGetHttpRequestAsync(urlWithToken, cancellationToken);
-        var responseMessage = await response.Content.ReadAsStringAsync();
-        return responseMessage;
+        return await response.Content.ReadAsStringAsync();
     }
 
     /// <summary> Sends the GET http request.</summary>

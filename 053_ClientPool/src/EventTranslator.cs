@@ -67,9 +67,7 @@ internal class EventTranslator
 	{
 		DateTime parse = DateTime.Parse(str);
 		DateTime local = DateTime.SpecifyKind(parse, DateTimeKind.Local);
-		DateTime utc = local.ToUniversalTime();
-
-		return utc;
+		return local.ToUniversalTime();
 	}
 
 	/// <summary>

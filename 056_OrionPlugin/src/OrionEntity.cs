@@ -226,8 +226,7 @@ internal class OrionServiceClient : IDisposable
         var zones = devicesItems.Where(x => x.ItemType == "LOOP").ToList();
         var exits = devicesItems.Where(x => x.ItemType == "RELAY").ToList();
 
-        var section2 = new SectionDevices(section, zones, readers, exits);
-        return section2;
+        return new SectionDevices(section, zones, readers, exits);
     }
 
     public void Dispose()

@@ -181,8 +181,7 @@ internal class OrionPersonProvider : IDisposable, IExternalFaceProvider
 			{
 				return null;
 			}
-			ExternalPersonDescriptionWithPhoto externalPersonDescriptionWithPhoto = PersonFaceConverter.ConvertToPersonFaceWithPhoto(operationResult, _synchronizationId, _additionalInfo);
-			return externalPersonDescriptionWithPhoto;
+			return PersonFaceConverter.ConvertToPersonFaceWithPhoto(operationResult, _synchronizationId, _additionalInfo);
 		}
 		catch (Exception ex)
 		{
@@ -275,8 +274,7 @@ internal class OrionPersonProvider : IDisposable, IExternalFaceProvider
 				return null;
 			}
 			TCompany operationResult = getCompanyByIdResponse.@return.OperationResult;
-			ExternalGroupDescriptionWithColor externalGroupDescriptionWithColor = PersonGroupConverter.ConvertToPersonGroupWithColor(operationResult, _synchronizationId);
-			return externalGroupDescriptionWithColor;
+			return PersonGroupConverter.ConvertToPersonGroupWithColor(operationResult, _synchronizationId);
 		}
 		catch (Exception ex)
 		{

@@ -41,8 +41,7 @@ internal class ConnectionTestViewModel : BaseViewModel
 
     public ZkBioSecurityGeneralSettings CurrentSettings()
     {
-        var model = ConnectionSettingsVm.ToGeneralSettings();
-        return model;
+        return ConnectionSettingsVm.ToGeneralSettings();
     }
 
     public ICommand TestConnectionCommand => _testConnectionCommand;

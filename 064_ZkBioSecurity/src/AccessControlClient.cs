@@ -32,20 +32,17 @@ public class AccessControlClient
 
     private async Task<List<AccessRecord>> GetDevicesAsync(CancellationToken cancellationToken) {
         var apiQuery = "/api/device/accList";
-        var result = await QueryAsync<DeviceInfo>(apiQuery, cancellationToken);
-        return result;
+        return await QueryAsync<DeviceInfo>(apiQuery, cancellationToken);
     }
 
     private async Task<List<AccessRecord>> GetDoorsAsync(CancellationToken cancellationToken) {
         var apiQuery = "/api/door/list";
-        var result = await QueryAsync<DeviceStatus>(apiQuery, cancellationToken);
-        return result;
+        return await QueryAsync<DeviceStatus>(apiQuery, cancellationToken);
     }
 
     private async Task<List<AccessRecord>> GetReadersAsync(CancellationToken cancellationToken) {
         var apiQuery = "/api/reader/accList";
-        var result = await QueryAsync<DoorReaderInfo>(apiQuery, cancellationToken);
-        return result;
+        return await QueryAsync<DoorReaderInfo>(apiQuery, cancellationToken);
     }
 
     private async Task<List<AccessRecord>> QueryAsync<T>(string apiQuery, CancellationToken cancellationToken) {
@@ -54,7 +51,6 @@ public class AccessControlClient
         var items = await _deviceClient.GetAllPagesAsync<T>(apiQuery, parameters, cancellationToken);
         // Cast throws InvalidCastException if any returned item is not an AccessRecord, so each
         // type queried here must derive from AccessRecord.
-        var records = items.Cast<AccessRecord>().ToList();
-        return records;
+        return items.Cast<AccessRecord>().ToList();
     }
 }

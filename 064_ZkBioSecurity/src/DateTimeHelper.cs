@@ -9,8 +9,7 @@ public static class DateTimeHelper {
     /// local time.
     /// </summary>
     public static DateTime ParseLocal(string value) {
-        var result = DateTime.ParseExact(value, DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal);
-        return result;
+        return DateTime.ParseExact(value, DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal);
     }
 
     /// <summary>
@@ -18,12 +17,10 @@ public static class DateTimeHelper {
     /// </summary>
     public static DateTime ParseToUtc(string value) {
         var local = ParseLocal(value);
-        var utc = local.ToUniversalTime();
-        return utc;
+        return local.ToUniversalTime();
     }
 
     public static string Format(DateTime value) {
-        var result = value.ToString(DateTimeFormat, CultureInfo.InvariantCulture);
-        return result;
+        return value.ToString(DateTimeFormat, CultureInfo.InvariantCulture);
     }
 }

@@ -10,7 +10,6 @@ public class ModelResolver
       string json = value as string;
       if (string.IsNullOrEmpty(json))
         return new T();
-      T result = ZkBioSecurityPlugin.JsonConverter.DeserializeObj<T>(json);
-      return result;
+      return ZkBioSecurityPlugin.JsonConverter.DeserializeObj<T>(json);
     }
 }

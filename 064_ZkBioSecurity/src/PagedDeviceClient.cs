@@ -56,8 +56,7 @@ class PagedDeviceClient {
 
         try {
             var parsed = JsonConvert.DeserializeObject<Response<T>>(response);
-            var result = parsed.Data;
-            return result;
+            return parsed.Data;
         }
         catch (JsonReaderException ex) { throw new ClientRequestException(response, ex); }
     }

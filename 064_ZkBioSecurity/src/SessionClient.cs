@@ -42,8 +42,7 @@ public class SessionClient : IDeviceCommandSender, IDisposable {
         // "/api/x?id=1" becomes "/api/x?id=1&access_token=...".
         string requestUrl = url + "&access_token=" + accessToken;
         HttpResponseMessage response = await SendGetAsync(requestUrl, cancellationToken);
-        string content = await response.Content.ReadAsStringAsync();
-        return content;
+        return await response.Content.ReadAsStringAsync();
     }
     /// <summary>
     /// Every request goes through here, so a transport failure or a non-success status surfaces as

@@ -17,7 +17,6 @@ public class ObjectConversionHelper
         }
 
         // Needs Initialize to have run first, since JsonConverter is only set there.
-        T result = ExternalSystemsCommonPlugin.JsonConverter.DeserializeObj<T>(objStr);
-        return result;
+        return ExternalSystemsCommonPlugin.JsonConverter.DeserializeObj<T>(objStr);
     }
 }

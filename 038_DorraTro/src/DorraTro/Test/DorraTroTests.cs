@@ -24,8 +24,7 @@ public static class DorraTroDateTimeHelper
         // throws a FormatException.
         var parsedLocalTime = DateTime.ParseExact(str, DateTimeFormat,
             System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal);
-        var t = parsedLocalTime.ToUniversalTime();
-        return t;
+        return parsedLocalTime.ToUniversalTime();
     }
 
     /// <summary>

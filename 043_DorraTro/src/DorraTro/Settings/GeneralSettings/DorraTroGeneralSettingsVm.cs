@@ -17,8 +17,7 @@ namespace DorraTro.Settings.GeneralSettings
         /// </summary>
         public override DorraTroGeneralSettings GetGeneralSettings()
         {
-            var generalSettings = ConnectionSettingsVm.ToGeneralSettings();
-            return generalSettings;
+            return ConnectionSettingsVm.ToGeneralSettings();
         }
 
         /// <summary>

@@ -158,9 +158,7 @@ namespace PaxtonPlugin.Settings.ExternalActionSettings
 				Content = formContent
 			};
 			var response = client.SendAsync(httpRequestMessage).Result;
-			var result = await response.Content.ReadAsStringAsync();
-
-			return result;
+			return await response.Content.ReadAsStringAsync();
 		}
 	}
 }

@@ -35,8 +35,7 @@ namespace ExternalSystems.Common.Events
         {
             // Duplicates are detected by Id only; an event re-sent with the same Id but a changed
             // time is still treated as already received.
-            bool isPresent = PreviousReceivedEvents.Any(previousEventDto => previousEventDto.Id == eventDto.Id);
-            return isPresent;
+            return PreviousReceivedEvents.Any(previousEventDto => previousEventDto.Id == eventDto.Id);
         }
 
         public void UpdatePreviousReceivedEvents(List<T> receivedEvents)
