@@ -61,11 +61,11 @@ public class DorraTroApiHandler
 			var current = queue.Dequeue();
 			// Node types are matched exactly and case-sensitively; a node of any other type is
 			// skipped but its children are still walked.
-			if (current.NodeType == "device")
-				devices.Add((IMonitorableObject)current);
+			if (current.NodeType == LocationNode.DeviceType)
+				devices.Add(current);
 
-			if (current.NodeType == "room")
-				roomsList.Add((IExternalObject)current);
+			if (current.NodeType == LocationNode.RoomType)
+				roomsList.Add(current);
 			// A leaf node may come with null Children, and skipping here avoids a
 			// NullReferenceException.
 			if (current.Children == null)

@@ -5,7 +5,7 @@ public class ModelResolver
       // An instance already of type T is returned as is; strings are parsed as JSON, and null,
       // empty or other types yield a new T.
       T model = value as T;
-      if ((object) model != null)
+      if (model != null)
         return model;
       string json = value as string;
       if (string.IsNullOrEmpty(json))

@@ -35,7 +35,7 @@ internal class ThrottledDelay
                 if (remaining >= MinDelayMilliseconds)
                 {
                     delay = System.TimeSpan.FromMilliseconds(
-                        (double)remaining);
+                        remaining);
                     await System.Threading.Tasks.Task.Delay(delay, cancellationToken);
                 }
             }

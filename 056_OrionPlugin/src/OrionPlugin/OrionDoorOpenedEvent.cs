@@ -56,7 +56,7 @@ namespace OrionPlugin
             // The pass mode is turned into localized text here and stored as a string. The saved
             // event keeps the wording of the language active when it was created, not the viewer's
             // language.
-            passMode = ((Enum)passModeLocal).GetLocalizedDescription();
+            passMode = passModeLocal.GetLocalizedDescription();
         }
 
         /// <summary>
