@@ -112,9 +112,9 @@ namespace PeopleCounting3D.Server.Persee
                     // Messages start with '!': the last one is whole once the next begins, or when it ends
                     // in '#' and nothing more is waiting.
                     int lastDelimiterIndex = received.EndsWith("#") && !_stream.DataAvailable ? received.Length - 1 : received.LastIndexOf('!');
-                    string str = received.Substring(0, lastDelimiterIndex + 1);
+                    string completeMessages = received.Substring(0, lastDelimiterIndex + 1);
                     _pendingIncomingData.Remove(0, lastDelimiterIndex + 1);
-                    ParseAllIncomingMessages(str);
+                    ParseAllIncomingMessages(completeMessages);
 
                     await outgoingMessagesTask;
                 }

@@ -36,15 +36,15 @@ namespace PeopleCounting3D.Server.Persee
                 int height = settings.Zone.MapHeight;
                 string mapWidth = width.ToString(CultureInfo.InvariantCulture);
                 string mapHeight = height.ToString(CultureInfo.InvariantCulture);
-                int[] array = new int[width * height];
+                int[] zoneMap = new int[width * height];
                 for (int i = 0; i < height; i++)
                 {
                     for (int j = 0; j < width; j++)
                     {
-                        array[i * width + j] = settings.Zone.Map[i, j];
+                        zoneMap[i * width + j] = settings.Zone.Map[i, j];
                     }
                 }
-                string zoneData = string.Join("", array.Select(x => x.ToString()));
+                string zoneData = string.Join("", zoneMap.Select(x => x.ToString()));
                 zoneString += $"{mapWidth};{mapHeight};{zoneData}";
             }
 

@@ -270,19 +270,19 @@ namespace HeatMaps.GUI.Report
 
             if (!emptyReport)
             {
-                var str = Strings.Plugins.HeatMaps.NoData + ": ";
+                var message = Strings.Plugins.HeatMaps.NoData + ": ";
                 for (var i = 0; i < unsuccessfulChannelsIds.Count; i++)
                 {
-                    str += GetChannelName(unsuccessfulChannelsIds[i]);
+                    message += GetChannelName(unsuccessfulChannelsIds[i]);
                     if (i < unsuccessfulChannelsIds.Count - 1)
                     {
-                        str += ", ";
+                        message += ", ";
                     }
                 }
 
                 // Some channels had data; the exception names only the failed cameras, joined with
                 // ", ".
-                throw new ReportBuildingException(str);
+                throw new ReportBuildingException(message);
             }
         }
 

@@ -54,13 +54,13 @@ namespace ActivityMonitoring.Client.GUI
 
       // The zone editor gets its own collection, so adding or removing editor zones reaches the
       // settings only through Zones_CollectionChanged.
-      var temp = new Collection<ZoneBase>();
+      var editorZones = new Collection<ZoneBase>();
       foreach (var zone in _analystSettings.MonitoringZones)
-        temp.Add(zone);
+        editorZones.Add(zone);
 
       // Subscription comes after construction, so the zones handed in here never trigger
       // AddNewZone.
-      ZoneEditorVm = new ZoneEditorVm(id, temp, 6);
+      ZoneEditorVm = new ZoneEditorVm(id, editorZones, 6);
       ZoneEditorVm.Zones.CollectionChanged += Zones_CollectionChanged;
     }
 

@@ -32,9 +32,9 @@ public static class BrandRegistryPaths
         {
             throw new InvalidOperationException("BrandName");
         }
-        string str = RegistryKeyExtensions.ToRegistryPath(location, CommonTools.RegistryKey.RegistryKeyLocationMode.Software);
-        string text = (!string.IsNullOrEmpty(brandAppName)) ? ("\\" + brandAppName) : string.Empty;
-        return str + "\\Macroscop" + text;
+        string rootPath = RegistryKeyExtensions.ToRegistryPath(location, CommonTools.RegistryKey.RegistryKeyLocationMode.Software);
+        string appSegment = (!string.IsNullOrEmpty(brandAppName)) ? ("\\" + brandAppName) : string.Empty;
+        return rootPath + "\\Macroscop" + appSegment;
     }
 
     /// <summary>
@@ -64,9 +64,9 @@ public static class BrandRegistryPaths
         {
             throw new InvalidOperationException("BrandName");
         }
-        string str = RegistryKeyExtensions.ToRegistryPath(location, CommonTools.RegistryKey.RegistryKeyLocationMode.System);
-        string text = (!string.IsNullOrEmpty(brandAppName)) ? ("\\" + brandAppName) : string.Empty;
-        return str + text;
+        string rootPath = RegistryKeyExtensions.ToRegistryPath(location, CommonTools.RegistryKey.RegistryKeyLocationMode.System);
+        string appSegment = (!string.IsNullOrEmpty(brandAppName)) ? ("\\" + brandAppName) : string.Empty;
+        return rootPath + appSegment;
     }
 
     /// <summary>
@@ -75,16 +75,16 @@ public static class BrandRegistryPaths
     /// </summary>
     public static string GetRunKeyPath(CommonTools.RegistryKey.RegistryKeyLocation rootLocation = CommonTools.RegistryKey.RegistryKeyLocation.Default, CommonTools.RegistryKey.RegistryWowVersion wow = CommonTools.RegistryKey.RegistryWowVersion.Default)
     {
-        string str = RegistryKeyExtensions.ToRegistryPath(rootLocation, CommonTools.RegistryKey.RegistryKeyLocationMode.Software);
-        string str2 = RegistryKeyExtensions.ToWowPrefix(wow);
-        return str + "\\" + str2 + RunRegPath;
+        string rootPath = RegistryKeyExtensions.ToRegistryPath(rootLocation, CommonTools.RegistryKey.RegistryKeyLocationMode.Software);
+        string wowPrefix = RegistryKeyExtensions.ToWowPrefix(wow);
+        return rootPath + "\\" + wowPrefix + RunRegPath;
     }
 
     public static string GetUninstallKeyPath(CommonTools.RegistryKey.RegistryKeyLocation rootLocation = CommonTools.RegistryKey.RegistryKeyLocation.Default, CommonTools.RegistryKey.RegistryWowVersion wow = CommonTools.RegistryKey.RegistryWowVersion.Default)
     {
-        string str = RegistryKeyExtensions.ToRegistryPath(rootLocation, CommonTools.RegistryKey.RegistryKeyLocationMode.Software);
-        string str2 = RegistryKeyExtensions.ToWowPrefix(wow);
-        return str + "\\" + str2 + UninstallRegPath;
+        string rootPath = RegistryKeyExtensions.ToRegistryPath(rootLocation, CommonTools.RegistryKey.RegistryKeyLocationMode.Software);
+        string wowPrefix = RegistryKeyExtensions.ToWowPrefix(wow);
+        return rootPath + "\\" + wowPrefix + UninstallRegPath;
     }
 
     /// <summary>

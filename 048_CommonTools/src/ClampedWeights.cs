@@ -25,12 +25,12 @@ public struct ClampedWeights : IEquatable<ClampedWeights>
     /// Each argument is clamped to [0; 1] first, then Gamma and Delta are cut so that Alpha + Gamma
     /// and Beta + Delta never exceed 1. For example, (0.7, 0, 0.5, 0) gives Gamma = 0.3.
     /// </summary>
-    public ClampedWeights(double a, double b, double g, double i)
+    public ClampedWeights(double alpha, double beta, double gamma, double delta)
     {
-        Alpha = MathComparableUtils<double>.Clamp(a, 0d, 1d);
-        Beta = MathComparableUtils<double>.Clamp(b, 0d, 1d);
-        Gamma = MathComparableUtils<double>.Clamp(g, 0d, 1d);
-        Delta = MathComparableUtils<double>.Clamp(i, 0d, 1d);
+        Alpha = MathComparableUtils<double>.Clamp(alpha, 0d, 1d);
+        Beta = MathComparableUtils<double>.Clamp(beta, 0d, 1d);
+        Gamma = MathComparableUtils<double>.Clamp(gamma, 0d, 1d);
+        Delta = MathComparableUtils<double>.Clamp(delta, 0d, 1d);
 
 
         // Gamma is reduced, never Alpha, so Alpha keeps the value it was given and Gamma takes
@@ -54,14 +54,14 @@ public struct ClampedWeights : IEquatable<ClampedWeights>
                Math.Abs(Gamma - other.Gamma) < Tolerance &&
                Math.Abs(Delta - other.Delta) < Tolerance;
     }
-    public override bool Equals(object a)
+    public override bool Equals(object obj)
     {
-        if (ReferenceEquals(a, null))
+        if (ReferenceEquals(obj, null))
         {
             return false;
         }
 
-        return a is ClampedWeights && Equals((ClampedWeights)a);
+        return obj is ClampedWeights && Equals((ClampedWeights)obj);
     }
 
     // override object.GetHashCode

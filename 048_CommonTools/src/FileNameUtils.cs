@@ -12,9 +12,9 @@ public static class FileNameUtils
     {
         foreach (char c in name)
         {
-            bool flag = char.IsLetter(c) || char.IsDigit(c);
-            bool flag2 = "_-. ".Contains(c.ToString());
-            if (!flag && !flag2)
+            bool isLetterOrDigit = char.IsLetter(c) || char.IsDigit(c);
+            bool isAllowedSymbol = "_-. ".Contains(c.ToString());
+            if (!isLetterOrDigit && !isAllowedSymbol)
             {
                 return true;
             }
@@ -28,15 +28,15 @@ public static class FileNameUtils
     public static string RemoveInvalidFileNameChars(string oldFileName)
     {
         char[] invalidFileNameChars = Path.GetInvalidFileNameChars();
-        string text = string.Empty;
+        string cleanName = string.Empty;
         for (int i = 0; i < oldFileName.Length; i++)
         {
             if (!invalidFileNameChars.Contains(oldFileName[i]))
             {
-                text += oldFileName[i];
+                cleanName += oldFileName[i];
             }
         }
-        return text;
+        return cleanName;
     }
 
     /// <summary>

@@ -466,8 +466,8 @@ public static class TrackingAssignmentSolver
                     // starts a new group.
                     double gap = (minTime - TimeSpan.FromTicks(1)).TotalMilliseconds / gapRatio; // To reduce inaccuracy a tick have to be deduced 
 
-                    var obj = new List<T>();
-                    obj.Add(objs[0]);
+                    var group = new List<T>();
+                    group.Add(objs[0]);
 
                     // i runs up to n so the last group is flushed; times[i - 1] is the gap just
                     // before objs[i].
@@ -476,19 +476,19 @@ public static class TrackingAssignmentSolver
                         // if objs[i] takes a frame of its own, add current group to data and start a new one
                         if (i == n || times[i - 1].TotalMilliseconds > gap)
                         {
-                            if (obj.Count > 0)
+                            if (group.Count > 0)
                             {
-                                data.Add(obj);
+                                data.Add(group);
                             }
                             if (i < n)
                             {
-                                obj = new List<T>();
-                                obj.Add(objs[i]);
+                                group = new List<T>();
+                                group.Add(objs[i]);
                             }
                         }
                         else
                         {
-                            obj.Add(objs[i]);
+                            group.Add(objs[i]);
                         }
                     }
                 }

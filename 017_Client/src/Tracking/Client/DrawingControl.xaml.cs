@@ -83,10 +83,10 @@ namespace Tracking.Client
 			_currentDrawingObject.ShapeChanged += OnShapeChanged;
 		}
 
-		private static void OnPointsChanged(DependencyObject a, DependencyPropertyChangedEventArgs x)
+		private static void OnPointsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			var drawingControl = a as DrawingControl;
-			var points = x.NewValue as List<Point>;
+			var drawingControl = d as DrawingControl;
+			var points = e.NewValue as List<Point>;
 			// A null or empty point list leaves the current figure on the canvas instead of
 			// clearing it.
 			var isAnyPoints = points != null && points.Any();

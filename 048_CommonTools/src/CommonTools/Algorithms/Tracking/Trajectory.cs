@@ -335,13 +335,13 @@ namespace CommonTools.Algorithms.Tracking
         /// <summary>
         /// Euclidean distance between node centers, in relative units.
         /// </summary>
-        private static double GetDistance(TrajectoryNode obj1, TrajectoryNode obj2)
+        private static double GetDistance(TrajectoryNode node1, TrajectoryNode node2)
         {
-            var x1 = obj1.ObjPoint.X;
-            var y1 = obj1.ObjPoint.Y;
+            var x1 = node1.ObjPoint.X;
+            var y1 = node1.ObjPoint.Y;
 
-            var x2 = obj2.ObjPoint.X;
-            var y2 = obj2.ObjPoint.Y;
+            var x2 = node2.ObjPoint.X;
+            var y2 = node2.ObjPoint.Y;
 
             return Math.Sqrt((x1 - x2) * (x1 - x2) + (y1 - y2) * (y1 - y2));
         }
