@@ -9,7 +9,7 @@ using Tracking.Server.Utils;
 
 internal class LineCrossRule : AlertZoneRule
 {
-	private readonly Point _p1, _p2;
+	private readonly Point _lineStart, _lineEnd;
 	private readonly RequestMode _mode;
 
 	public LineCrossRule(TrackingAlertZone settings, bool useAdvancedTracking) : base(settings, useAdvancedTracking)
@@ -17,8 +17,8 @@ internal class LineCrossRule : AlertZoneRule
 		if(Zone.Points.Count != 2)
 			throw new ArgumentException("settings.Points.Count != 2");
 
-		_p1 = Zone.Points[0];
-		_p2 = Zone.Points[1];
+		_lineStart = Zone.Points[0];
+		_lineEnd = Zone.Points[1];
 		if(Zone.Direction == AlertZoneDirection.Both)
 			_mode = RequestMode.LineCrossBoth;
 		else if(Zone.Direction == AlertZoneDirection.DirectionOne)
@@ -85,7 +85,7 @@ internal class LineCrossRule : AlertZoneRule
 		{
 			var currentObjPoint = trajectory.Nodes[i].ObjPoint;
 			var previousObjPoint = trajectory.Nodes[i - 2].ObjPoint;
-			result = GeometryHelper.DoLinesCrossWithDirection(previousObjPoint, currentObjPoint, _p1, _p2);
+			result = GeometryHelper.DoLinesCrossWithDirection(previousObjPoint, currentObjPoint, _lineStart, _lineEnd);
 			if (result == 0)
 				continue;
 

@@ -284,9 +284,9 @@ namespace Tracking.Client
 		private void UpdateObjectSizes(object param)
 		{
 			const int currentRecommendedWidth = 480;
-			const int currenRecommendedHeight = 640;
+			const int currentRecommendedHeight = 640;
 
-			var vm = new MinMaxSizeEditorVm(ChannelId, MinObjectSize, MaxObjectSize, true, currentRecommendedWidth, currenRecommendedHeight, minFitsToMinimalResolution: false);
+			var vm = new MinMaxSizeEditorVm(ChannelId, MinObjectSize, MaxObjectSize, true, currentRecommendedWidth, currentRecommendedHeight, minFitsToMinimalResolution: false);
 
 			_windowPresenter.ShowOkCancel(vm, _options);
 

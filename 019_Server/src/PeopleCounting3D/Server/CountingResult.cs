@@ -23,9 +23,9 @@ namespace PeopleCounting3D.Server
                 return false;
             }
 
-            var result = (CountingResult)obj;
+            var other = (CountingResult)obj;
 
-            return Equals(result);
+            return Equals(other);
         }
 
         /// <summary>
