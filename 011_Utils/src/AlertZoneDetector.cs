@@ -35,7 +35,6 @@ internal class AlertZoneDetector : ZoneEventRule
     }
     protected bool IsPointInZone(TrajectoryNode trajectoryNode)
     {
-        var contains = GeometryHelper._W8nDtCsk8BIxddjWySfOhyCHClt(trajectoryNode.ObjPoint, AlertZoneSettings.Points);
-        return contains;
+        return GeometryHelper._W8nDtCsk8BIxddjWySfOhyCHClt(trajectoryNode.ObjPoint, AlertZoneSettings.Points);
     }
 }

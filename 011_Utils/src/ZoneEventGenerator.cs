@@ -10,11 +10,11 @@ using Tracking.Common;
 
 internal class ZoneEventGenerator : AlertZoneRule
 {
-    public ZoneEventGenerator(TrackingAlertZone settings, bool flag) : base(settings, flag)
+    public ZoneEventGenerator(TrackingAlertZone settings, bool useAdvancedTracking) : base(settings, useAdvancedTracking)
     {
         // A polygon needs at least three vertices, so fewer points are rejected before any
         // trajectory is processed.
-        if (((AlertZone)settings).Points.Count < 3) throw new ArgumentException(@"settings.Points.Count < 3");
+        if (settings.Points.Count < 3) throw new ArgumentException(@"settings.Points.Count < 3");
     }
 
 
@@ -46,7 +46,6 @@ internal class ZoneEventGenerator : AlertZoneRule
     protected bool IsNodeInZone(TrajectoryNode node)
     {
         // Only the last node's object point is tested.
-        var inner = GeometryHelper.IsPointInPolygon(node.ObjPoint, Zone.Points);
-        return inner;
+        return GeometryHelper.IsPointInPolygon(node.ObjPoint, Zone.Points);
     }
 }

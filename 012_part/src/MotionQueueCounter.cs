@@ -102,7 +102,6 @@ public class MotionQueueCounter : ZoneCounterBase
         // fraction of the image and divided by one person's share. For 3000 pixels, half inside,
         // on a 100x100 map with a person share of 0.012: 1500 / 10000 / 0.012 = 12.5, truncated to
         // 12.
-        int result = (int)((motionObject.ObjectPixelsCount * knownMPower / mPower) / imageSize / humanSizeRelative);
-        return result;
+        return (int)((motionObject.ObjectPixelsCount * knownMPower / mPower) / imageSize / humanSizeRelative);
     }
 }

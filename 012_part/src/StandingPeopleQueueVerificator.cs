@@ -118,7 +118,6 @@ public class StandingPeopleQueueVerificator : ZoneCounterBase
     private int CheckStayPeople(DateTime timestamp, MotionMap motions, DetectZoneDef zoneProps, QueueCounterSettings queueSettings, ZoneMotionTracker state)
     {
         state.RecordMotion(timestamp, motions, _analysisPeriod);
-        var np = state.GetMotionCount(_analysisPeriod);
-        return np;
+        return state.GetMotionCount(_analysisPeriod);
     }
 }

@@ -240,8 +240,7 @@ public class StandingPeopleQueueVerificatorFromPerson : ZoneCounterBase
     /// </summary>
     private SitioStandverificator CreateZoneDataVerificatorForVerification(DetectZoneDef ignoreZone)
     {
-        SitioStandverificator zoneVerificator = new SitioStandverificator();
-        return zoneVerificator;
+        return new SitioStandverificator();
     }
 }
 

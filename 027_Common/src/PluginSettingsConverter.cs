@@ -27,8 +27,7 @@ public class PluginSettingsConverter
             DetectionZones = settings.DetectionZones,
         };
 
-        var json = _converter.SerializeObj(restSettings);
-        return json;
+        return _converter.SerializeObj(restSettings);
     }
 
     public PluginSettings DeserializeSettings(string json, PluginSettings baseSettings)

@@ -13,8 +13,7 @@ internal class ScheduledReportFormatter
     public List<string> GetReportPresentation(IScheduledReportSettings settings,
         List<ScheduledReportDate> scheduledReportDates, IArchiveEventsReader archiveEventsReader)
     {
-        var report = scheduledReportDates.Select(t => GenerateReportAsTxt(t.Summaries.Select(rec => ChannelSummary.ToReportRecord(rec)).ToList(), settings, t.ChannelId, archiveEventsReader)).ToList();
-        return report;
+        return scheduledReportDates.Select(t => GenerateReportAsTxt(t.Summaries.Select(rec => ChannelSummary.ToReportRecord(rec)).ToList(), settings, t.ChannelId, archiveEventsReader)).ToList();
     }
 
     public string GetDescription(IScheduledReportSettings settings)

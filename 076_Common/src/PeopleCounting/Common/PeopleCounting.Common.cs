@@ -530,8 +530,7 @@ public partial class PeopleCountingFileStore {
 
         // An out-of-range day or month from a misnamed file makes this constructor throw
         // ArgumentOutOfRangeException instead of returning null.
-        DateTime result = new DateTime(year, month, day, hour, minute, 0, DateTimeKind.Local);
-        return result;
+        return new DateTime(year, month, day, hour, minute, 0, DateTimeKind.Local);
     }
 
     private string GetCameraIdFromParts(string[] parts)

@@ -42,8 +42,7 @@ namespace Tracking.Common.Events
             {
                 using(var stream = new MemoryStream(serializedSettings))
                 {
-                    var result = SettingsSerializer.DeserializeWithBerFormattingAndLegacyCheck<TrackingAlertZone>(stream);
-                    return result;
+                    return SettingsSerializer.DeserializeWithBerFormattingAndLegacyCheck<TrackingAlertZone>(stream);
                 }
             }
             set
