@@ -29,7 +29,7 @@ public static class ApplicationMode
         get { return true; }
     }
 
-    /// <summary>The cloud deployment is not built: this is the on-premise program.</summary>
+    /// <summary>Always false: this is the on-premise program, not the cloud deployment.</summary>
     public static bool IsCloudVersion()
     {
         return false;

@@ -9,7 +9,7 @@ namespace Gardalor.GUI
     /// <summary>
     /// An archive video viewer of one channel. GoToChannel plays the channel's archive from a time
     /// through the receiver its settings give and stops at the first video frame (the frames are not
-    /// drawn: the renderer is not rebuilt); LastVideoComingFrameTime is that frame's time.
+    /// drawn: this viewer has no video renderer); LastVideoComingFrameTime is that frame's time.
     /// </summary>
     public class ArchiveViewer : ContentControl, IDisposable
     {

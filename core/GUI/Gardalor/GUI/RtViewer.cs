@@ -10,7 +10,7 @@ namespace Gardalor.GUI
     /// <summary>
     /// A live video viewer: shows the channel its settings name, with the options applied to it. With
     /// ShowPlugins it runs the plug-ins' overlays registered for the channel's analysts over the video
-    /// (the frames themselves are not drawn: the renderer is not rebuilt).
+    /// (the frames themselves are not drawn: this viewer has no video renderer).
     /// </summary>
     public class RtViewer : ContentControl, IDisposable
     {
