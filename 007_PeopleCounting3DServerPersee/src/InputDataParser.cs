@@ -153,11 +153,11 @@ namespace PeopleCounting3D.Server.Persee
             using (Stream st = new MemoryStream(toDecompress))
             {
                 MemoryStream outStream = new MemoryStream();
-                ZInputStream st2 = new ZInputStream(st);
+                ZInputStream zlibStream = new ZInputStream(st);
 
                 int length;
                 byte[] bytes = new byte[2000];
-                while ((length = st2.read(bytes, 0, 2000)) > 0)
+                while ((length = zlibStream.read(bytes, 0, 2000)) > 0)
                 {
                     outStream.Write(bytes, 0, length);
                 }

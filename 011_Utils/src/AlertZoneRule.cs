@@ -12,7 +12,7 @@ internal abstract class AlertZoneRule
 	/// <summary>
 	/// Time of the last emitted event; rules use it for ordering and the save cooldown.
 	/// </summary>
-	protected DateTime lastEventTime2 = DateTime.MinValue;
+	protected DateTime lastEventTime = DateTime.MinValue;
 
 	protected TimeSpan eventCooldown = TimeSpan.FromSeconds(5);
 
@@ -29,7 +29,7 @@ internal abstract class AlertZoneRule
 	{
 		_settings = settings;
 		_zoneId = _settings.ZoneId;
-		lastEventTime2 = DateTime.MinValue;
+		lastEventTime = DateTime.MinValue;
 		_detectionClasses = useAdvancedTracking
 			? DetectionLabelConverter.ConvertDetectionClassesToLabels(settings.DetectionClasses, settings.DetectionSubClasses )
 			: new HashSet<string>();

@@ -67,9 +67,9 @@ class DwellRule : ZoneEventGenerator
 		// cooldown are saved.
 		if (nodeInZone)
 		{
-			var needToSave = lastNode.Time - lastEventTime2 >= eventCooldown;
+			var needToSave = lastNode.Time - lastEventTime >= eventCooldown;
 			if (needToSave) 
-				lastEventTime2 = lastNode.Time;
+				lastEventTime = lastNode.Time;
 			var eventModel = GetEventInternal(lastNode, trajectory .Id, needToSave, detectionClasses,
 				detectionSubClass);
 			events.Add(eventModel);

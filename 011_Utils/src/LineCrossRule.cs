@@ -34,7 +34,7 @@ internal class LineCrossRule : AlertZoneRule
 		var lastNode = trajectory.Nodes.Last();
 		// Events are never raised for nodes at or before the last event time, so one crossing is
 		// not reported twice.
-		if (lastNode.Time <= lastEventTime2)
+		if (lastNode.Time <= lastEventTime)
 			return events;
 
 		var isGoodClass = TryGetDetectionClass(trajectory, out var detectionClasses, out var detectionSubClass);
@@ -57,16 +57,16 @@ internal class LineCrossRule : AlertZoneRule
 			return events;
 
 		var trajectoryNode = trajectory.Nodes[nodeIndex];
-		if (trajectoryNode.Time <= lastEventTime2)
+		if (trajectoryNode.Time <= lastEventTime)
 			return events;
 		// Every crossing raises an event, but it is marked for saving only when more than the
 		// cooldown has passed since the previous one.
-		var needToSave = trajectoryNode.Time - lastEventTime2 > eventCooldown;
+		var needToSave = trajectoryNode.Time - lastEventTime > eventCooldown;
 		var eventModel = GetEventInternal(trajectoryNode, trajectory.Id, needToSave, detectionClasses, 
 			detectionSubClass);
 		events.Add(eventModel);
 
-		lastEventTime2 = trajectoryNode.Time;
+		lastEventTime = trajectoryNode.Time;
 		return events;
 	}
 	

@@ -32,9 +32,9 @@ internal class ZoneEventGenerator : AlertZoneRule
 
         // Every in-zone frame yields an event, but only one at least eventCooldown after the last
         // key frame is flagged as key.
-        var isKeyFrame = lastTrajectoryNode.Time - lastEventTime2 >= eventCooldown;
+        var isKeyFrame = lastTrajectoryNode.Time - lastEventTime >= eventCooldown;
         // The cooldown restarts only on key frames, so non-key events never push it back.
-        if (isKeyFrame) lastEventTime2 = lastTrajectoryNode.Time;
+        if (isKeyFrame) lastEventTime = lastTrajectoryNode.Time;
 
         var rawEvent = GetEventInternal(lastTrajectoryNode, trajectory.Id, isKeyFrame, trajectoryClass, classConfidence);
         result.Add(rawEvent);

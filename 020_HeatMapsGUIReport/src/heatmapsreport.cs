@@ -113,12 +113,12 @@ namespace HeatMaps.GUI.Report
 
             // Only the dates are compared here; the time of day is checked on its own in the next
             // step.
-            var error1 = _heatMapsReportSettingsViewModel.StartPeriod.Date > _heatMapsReportSettingsViewModel.EndPeriod.Date;
+            var datesReversed = _heatMapsReportSettingsViewModel.StartPeriod.Date > _heatMapsReportSettingsViewModel.EndPeriod.Date;
             // Times are compared as minutes since midnight, e.g. 8:30 becomes 510, so the daily
             // start must not be later than the daily end, whatever the dates are.
-            var error2 = _heatMapsReportSettingsViewModel.TimeMinHours * 60 + _heatMapsReportSettingsViewModel.TimeMinMinutes >
+            var timesReversed = _heatMapsReportSettingsViewModel.TimeMinHours * 60 + _heatMapsReportSettingsViewModel.TimeMinMinutes >
                          _heatMapsReportSettingsViewModel.TimeMaxHours * 60 + _heatMapsReportSettingsViewModel.TimeMaxMinutes;
-            if (error1 || error2)
+            if (datesReversed || timesReversed)
             {
                 exception = new ReportBuildingException(LocalizationManager.Instance.Translate("GUI.Report.MessageWrongTime"));
                 return true;

@@ -30,7 +30,7 @@ public class MotionSnapshot
 	public byte[] ImageData;
 	public List<Rect> MotionRects;
 	
-	public MotionSnapshot(DateTime i, int j, int k, int t,
+	public MotionSnapshot(DateTime timestamp, int level, int mode, int channel,
 		byte[] imageData, MotionMap motionMap)
 	{
 		// The frame is copied so later reuse of the caller's buffer cannot change this snapshot; a
@@ -38,10 +38,10 @@ public class MotionSnapshot
 		byte[] copy = new byte[imageData.Length];
 		Buffer.BlockCopy(imageData, 0, copy, 0, imageData.Length);
 		
-		Timestamp = i;
-		Level = j;
-		Mode = k;
-		Channel = t;
+		Timestamp = timestamp;
+		Level = level;
+		Mode = mode;
+		Channel = channel;
 		ImageData = copy;
 		
 		// With no motion map, MotionRects stays null rather than empty.

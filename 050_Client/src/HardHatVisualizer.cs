@@ -93,10 +93,10 @@ class HardHatVisualizer : PluginVisualiser
         var hardHatDetectionGuid = Guid.Parse("AC4507D5-3F91-43B2-BD43-7832E7A984AD");
         var settings = PluginClientToolset.ConfigReader.GetFullPluginSettingsForChannel(hardHatDetectionGuid, channelId);
         // Zones stay null when the settings are not of this type, and drawing receives that null.
-        var settings2 = settings.channelSpecificSettings as ChannelSpecificSettings;
-        if (settings2 != null)
+        var channelSettings = settings.channelSpecificSettings as ChannelSpecificSettings;
+        if (channelSettings != null)
         {
-            _alertZones = settings2.AlertInfos.Select(info => info.AlertZone).ToList();
+            _alertZones = channelSettings.AlertInfos.Select(info => info.AlertZone).ToList();
         }
 
         SetupMenu();

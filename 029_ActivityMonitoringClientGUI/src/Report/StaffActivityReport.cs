@@ -213,12 +213,12 @@ namespace ActivityMonitoring.Client.GUI.Report
       _reportPresentationControl.LineChart.Series.Clear();
 
       foreach(var channelId in dataContexts.Keys)
-      foreach (var zondId in dataContexts[channelId].Keys)
+      foreach (var zoneId in dataContexts[channelId].Keys)
       {
-        var data = dataContexts[channelId][zondId];
+        var data = dataContexts[channelId][zoneId];
         // The series binds to Key and Value, so ToDictionary supplies KeyValuePair items: the time
         // on the X axis and the activity on the Y axis.
-        var lineSeries1 = new LineSeries
+        var lineSeries = new LineSeries
         {
           IndependentValuePath = "Key",
           DependentValuePath = "Value",
@@ -226,7 +226,7 @@ namespace ActivityMonitoring.Client.GUI.Report
           ItemsSource = data.ToDictionary()
         };
 
-        _reportPresentationControl.LineChart.Series.Add(lineSeries1);
+        _reportPresentationControl.LineChart.Series.Add(lineSeries);
       }
     }
     
@@ -252,14 +252,14 @@ namespace ActivityMonitoring.Client.GUI.Report
       }
       catch (ArgumentNullException)
       {
-        string value = LocalizationManager.Instance.Translate("GUI.Report.MessageNoData");
-        this.ShowInfo(_reportPresentationControl.ReportContent, value);
+        string message = LocalizationManager.Instance.Translate("GUI.Report.MessageNoData");
+        this.ShowInfo(_reportPresentationControl.ReportContent, message);
       }
-      catch (Exception exception1)
+      catch (Exception exception)
       {
-        string value = LocalizationManager.Instance.Translate("GUI.Report.MessageNoSaveFileDialog");
-        ExceptionHelper.Instance.LogException(exception1, "SaveFileDialog" + value);
-        this.ShowInfo(_reportPresentationControl.ReportContent, value);
+        string message = LocalizationManager.Instance.Translate("GUI.Report.MessageNoSaveFileDialog");
+        ExceptionHelper.Instance.LogException(exception, "SaveFileDialog" + message);
+        this.ShowInfo(_reportPresentationControl.ReportContent, message);
       }
     }
   }
