@@ -38,7 +38,7 @@ internal class ReceiptsJournalViewModel : BaseViewModel, IDisposable
         {
             Header = Strings.GUI.ExpertGrid.ExportAviItem
         };
-        ((MenuItem) exportAviAction).Click += (sender, args) => ExportArchiveChunk();
+        exportAviAction.Click += (sender, args) => ExportArchiveChunk();
         archiveViewer.ContextMenuActions = new List<MenuAction>
         {
             exportAviAction

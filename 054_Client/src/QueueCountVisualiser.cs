@@ -68,14 +68,14 @@ internal class QueueCountVisualiser : PluginVisualiser
 
     protected override void StartPluginVisualization()
     {
-        ((MenuItem)_menuAction).IsChecked = true;
+        _menuAction.IsChecked = true;
         MakeAnalystResult(null);
     }
 
 
     private void MakeAnalystResult(object sender)
     {
-        _visualizerParams.IsShowAnalystResult = ((MenuItem)_menuAction).IsChecked;
+        _visualizerParams.IsShowAnalystResult = _menuAction.IsChecked;
         // Turning the overlay off empties the visual at once; drawing starts again with the next
         // event.
         if (!_visualizerParams.IsShowAnalystResult)
