@@ -77,9 +77,9 @@ namespace PeopleCounting3D.Server.Persee
             _dataProcessor.Start();
         }
 
-        private void OnHeightRecieved(short i)
+        private void OnHeightRecieved(short height)
         {
-            DeviceHeight = i;
+            DeviceHeight = height;
         }
 
         private void DisposeDataProcessorIfNeeded()

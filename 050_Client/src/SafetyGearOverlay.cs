@@ -72,20 +72,20 @@ static class SafetyGearOverlay
 		}
 		else
 		{
-			var tempState = states[iDesiredState];
+			var storedState = states[iDesiredState];
 			// The merged entry is removed and re-added at the end, which changes the list order.
 			states.RemoveAt(iDesiredState);
 
 			// The merge takes the larger enum value of each result, so it relies on the violation
 			// values being numerically higher than the ones they should override.
-			var headResult = (HeadDetectionResultType)Math.Max((int)tempState.trajectoryState.HeadDetectionResult, (int)safetyGearAlertState.trajectoryState.HeadDetectionResult);
-			var safetyVestResult = (SafetyVestResultType)Math.Max((int)tempState.trajectoryState.SafetyVestResult, (int)safetyGearAlertState.trajectoryState.SafetyVestResult);
-			var clothesColorResult = (ClothesColorResultType)Math.Max((int)tempState.trajectoryState.ClothesColorResult, (int)safetyGearAlertState.trajectoryState.ClothesColorResult);
+			var headResult = (HeadDetectionResultType)Math.Max((int)storedState.trajectoryState.HeadDetectionResult, (int)safetyGearAlertState.trajectoryState.HeadDetectionResult);
+			var safetyVestResult = (SafetyVestResultType)Math.Max((int)storedState.trajectoryState.SafetyVestResult, (int)safetyGearAlertState.trajectoryState.SafetyVestResult);
+			var clothesColorResult = (ClothesColorResultType)Math.Max((int)storedState.trajectoryState.ClothesColorResult, (int)safetyGearAlertState.trajectoryState.ClothesColorResult);
 
 			// The merged box takes the new alert's rectangle and timestamp but keeps the stored
 			// channel id, so the zone it is drawn in does not change.
 			var combinedState = new SafetyGearTrajectoryState(headResult, safetyVestResult, clothesColorResult, alert.Rect, true, 1, true, false, false, 0, 0, 0);
-			var combinedAlertState = new TimedTrajectory(tempState.channelId, combinedState, safetyGearAlertState.timestamp);
+			var combinedAlertState = new TimedTrajectory(storedState.channelId, combinedState, safetyGearAlertState.timestamp);
 
 			states.Add(combinedAlertState);
 		}
@@ -120,16 +120,16 @@ static class SafetyGearOverlay
 			}
 			else
 			{
-				var tempState = states[iDesiredState];
+				var storedState = states[iDesiredState];
 				states.RemoveAt(iDesiredState);
 
-				var headResult = (HeadDetectionResultType)Math.Max((int)tempState.HeadDetectionResult, (int)box.HeadDetectionResult);
-				var safetyVestResult = (SafetyVestResultType)Math.Max((int)tempState.SafetyVestResult, (int)box.SafetyVestResult);
-				var clothesColorResult = (ClothesColorResultType)Math.Max((int)tempState.ClothesColorResult, (int)box.ClothesColorResult);
+				var headResult = (HeadDetectionResultType)Math.Max((int)storedState.HeadDetectionResult, (int)box.HeadDetectionResult);
+				var safetyVestResult = (SafetyVestResultType)Math.Max((int)storedState.SafetyVestResult, (int)box.SafetyVestResult);
+				var clothesColorResult = (ClothesColorResultType)Math.Max((int)storedState.ClothesColorResult, (int)box.ClothesColorResult);
 
 				// The rectangle is kept from the existing entry, while the alarm flags come from
 				// the tracked box.
-				var combinedState = new SafetyGearTrajectoryState(headResult, safetyVestResult, clothesColorResult, tempState.LastNodeRect, 
+				var combinedState = new SafetyGearTrajectoryState(headResult, safetyVestResult, clothesColorResult, storedState.LastNodeRect, 
 					box.Alarm, box.AlarmFrameCount, headResult == HeadDetectionResultType.NoHardhatDetected, safetyVestResult == SafetyVestResultType.NoSafetyVestDetected, clothesColorResult == ClothesColorResultType.NoWorkwearDetected, 0, 0, 0);
 
 				states.Add(combinedState);
@@ -154,21 +154,21 @@ static class SafetyGearOverlay
 
 	private static void DrawBox(DrawingContext drawingContext, Size drawingCanvasSize, SafetyGearTrajectoryState state, bool drawTargetSignature)
 	{
-		var brush0 = new SolidColorBrush(Colors.Red);
-		var brush1 = new SolidColorBrush(Colors.Chartreuse);
+		var alertBrush = new SolidColorBrush(Colors.Red);
+		var normalBrush = new SolidColorBrush(Colors.Chartreuse);
 
-		var pen0 = new Pen(brush0, 6);
-		var pen1 = new Pen(brush1, 6);
+		var alertPen = new Pen(alertBrush, 6);
+		var normalPen = new Pen(normalBrush, 6);
 
 		// A box stays red while AlarmFrameCount is positive, even after Alarm itself has cleared.
 		var alert = state.Alarm || state.AlarmFrameCount > 0;
-		var boxPen = alert ? pen0 : pen1;
-		var boxBrush = alert ? brush0 : brush1;
+		var boxPen = alert ? alertPen : normalPen;
+		var boxBrush = alert ? alertBrush : normalBrush;
 
 		// Converts the fractional rectangle to pixels, e.g. X 0.25 on a 800-wide canvas gives 200.
-		var size = new Rect(state.LastNodeRect.X * drawingCanvasSize.Width, state.LastNodeRect.Y * drawingCanvasSize.Height, 
+		var boxRect = new Rect(state.LastNodeRect.X * drawingCanvasSize.Width, state.LastNodeRect.Y * drawingCanvasSize.Height, 
 			state.LastNodeRect.Width * drawingCanvasSize.Width, state.LastNodeRect.Height * drawingCanvasSize.Height);
-		drawingContext.DrawRectangle(null, boxPen, size);
+		drawingContext.DrawRectangle(null, boxPen, boxRect);
 
 		// Если надо рисовать нарушения
 		if (drawTargetSignature == true)
@@ -209,19 +209,19 @@ static class SafetyGearOverlay
 
 	private static void DrawAlarmArea(DrawingContext drawingContext, Size drawingCanvasSize, AlertZone alertedZone, bool isAlert)
 	{
-		var brush0 = new SolidColorBrush(isAlert ? Colors.Red : Colors.Gray);
-		var pen0 = new Pen(brush0, 3);
+		var brush = new SolidColorBrush(isAlert ? Colors.Red : Colors.Gray);
+		var pen = new Pen(brush, 3);
 
 		// Starting from the last point closes the polygon back to the first. An empty point list
 		// throws here.
-		Point temp = PointToWindowCrd(alertedZone.Points[alertedZone.Points.Count - 1], drawingCanvasSize);
+		Point previous = PointToWindowCrd(alertedZone.Points[alertedZone.Points.Count - 1], drawingCanvasSize);
 
 		foreach (var linePoint in alertedZone.Points)
 		{
 			var dest = PointToWindowCrd(linePoint, drawingCanvasSize);
-			drawingContext.DrawLine(pen0, temp, dest);
+			drawingContext.DrawLine(pen, previous, dest);
 
-			temp = dest;
+			previous = dest;
 		}
 	}
 
@@ -230,12 +230,12 @@ static class SafetyGearOverlay
 		if (alertedZone?.Points == null || alertedZone.Points.Count <= 1)
 			return;
 
-		var brush0 = new SolidColorBrush(isAlert ? Colors.Red : Colors.Gray);
-		var pen0 = new Pen(brush0, 3);
+		var brush = new SolidColorBrush(isAlert ? Colors.Red : Colors.Gray);
+		var pen = new Pen(brush, 3);
 
 		var P1 = PointToWindowCrd(alertedZone.Points[0], drawingCanvasSize);
 		var P2 = PointToWindowCrd(alertedZone.Points[1], drawingCanvasSize);
-		drawingContext.DrawLine(pen0, P1, P2);
+		drawingContext.DrawLine(pen, P1, P2);
 
 		Point startPoint = default(Point), endPoint = default(Point), point1 = default(Point), point2 = default(Point), point3 = default(Point), point4 = default(Point);
 		// Each direction suppresses the opposite arrow, and any other direction value draws both
@@ -243,16 +243,16 @@ static class SafetyGearOverlay
 		if (alertedZone.Direction != AlertZoneDirection.DirectionOne)
 		{
 			DrawArrowHelper.GetArrowCrd(true, P1.X, P1.Y, P2.X, P2.Y, ref startPoint, ref endPoint, ref point1, ref point2, ref point3, ref point4);
-			drawingContext.DrawLine(pen0, startPoint, endPoint);
-			drawingContext.DrawLine(pen0, point1, point2);
-			drawingContext.DrawLine(pen0, point3, point4);
+			drawingContext.DrawLine(pen, startPoint, endPoint);
+			drawingContext.DrawLine(pen, point1, point2);
+			drawingContext.DrawLine(pen, point3, point4);
 		}
 		if (alertedZone.Direction != AlertZoneDirection.DirectionSecond)
 		{
 			DrawArrowHelper.GetArrowCrd(false, P1.X, P1.Y, P2.X, P2.Y, ref startPoint, ref endPoint, ref point1, ref point2, ref point3, ref point4);
-			drawingContext.DrawLine(pen0, startPoint, endPoint);
-			drawingContext.DrawLine(pen0, point1, point2);
-			drawingContext.DrawLine(pen0, point3, point4);
+			drawingContext.DrawLine(pen, startPoint, endPoint);
+			drawingContext.DrawLine(pen, point1, point2);
+			drawingContext.DrawLine(pen, point3, point4);
 		}
 	}
 
