@@ -9,7 +9,7 @@ using Tracking.Server.Utils;
 
 internal class LineCrossRule : AlertZoneRule
 {
-	private readonly Point _p1, _p2;
+	private readonly Point _lineStart, _lineEnd;
 	private readonly RequestMode _mode;
 
 	public LineCrossRule(TrackingAlertZone settings, bool useAdvancedTracking) : base(settings, useAdvancedTracking)
@@ -17,8 +17,8 @@ internal class LineCrossRule : AlertZoneRule
 		if(Zone.Points.Count != 2)
 			throw new ArgumentException("settings.Points.Count != 2");
 
-		_p1 = Zone.Points[0];
-		_p2 = Zone.Points[1];
+		_lineStart = Zone.Points[0];
+		_lineEnd = Zone.Points[1];
 		if(Zone.Direction == AlertZoneDirection.Both)
 			_mode = RequestMode.LineCrossBoth;
 		else if(Zone.Direction == AlertZoneDirection.DirectionOne)
@@ -34,7 +34,7 @@ internal class LineCrossRule : AlertZoneRule
 		var lastNode = trajectory.Nodes.Last();
 		// Events are never raised for nodes at or before the last event time, so one crossing is
 		// not reported twice.
-		if (lastNode.Time <= lastEventTime2)
+		if (lastNode.Time <= lastEventTime)
 			return events;
 
 		var isGoodClass = TryGetDetectionClass(trajectory, out var detectionClasses, out var detectionSubClass);
@@ -57,16 +57,16 @@ internal class LineCrossRule : AlertZoneRule
 			return events;
 
 		var trajectoryNode = trajectory.Nodes[nodeIndex];
-		if (trajectoryNode.Time <= lastEventTime2)
+		if (trajectoryNode.Time <= lastEventTime)
 			return events;
 		// Every crossing raises an event, but it is marked for saving only when more than the
 		// cooldown has passed since the previous one.
-		var needToSave = trajectoryNode.Time - lastEventTime2 > eventCooldown;
+		var needToSave = trajectoryNode.Time - lastEventTime > eventCooldown;
 		var eventModel = GetEventInternal(trajectoryNode, trajectory.Id, needToSave, detectionClasses, 
 			detectionSubClass);
 		events.Add(eventModel);
 
-		lastEventTime2 = trajectoryNode.Time;
+		lastEventTime = trajectoryNode.Time;
 		return events;
 	}
 	
@@ -85,7 +85,7 @@ internal class LineCrossRule : AlertZoneRule
 		{
 			var currentObjPoint = trajectory.Nodes[i].ObjPoint;
 			var previousObjPoint = trajectory.Nodes[i - 2].ObjPoint;
-			result = GeometryHelper.DoLinesCrossWithDirection(previousObjPoint, currentObjPoint, _p1, _p2);
+			result = GeometryHelper.DoLinesCrossWithDirection(previousObjPoint, currentObjPoint, _lineStart, _lineEnd);
 			if (result == 0)
 				continue;
 

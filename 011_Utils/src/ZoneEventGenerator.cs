@@ -10,11 +10,11 @@ using Tracking.Common;
 
 internal class ZoneEventGenerator : AlertZoneRule
 {
-    public ZoneEventGenerator(TrackingAlertZone settings, bool flag) : base(settings, flag)
+    public ZoneEventGenerator(TrackingAlertZone settings, bool useAdvancedTracking) : base(settings, useAdvancedTracking)
     {
         // A polygon needs at least three vertices, so fewer points are rejected before any
         // trajectory is processed.
-        if (((AlertZone)settings).Points.Count < 3) throw new ArgumentException(@"settings.Points.Count < 3");
+        if (settings.Points.Count < 3) throw new ArgumentException(@"settings.Points.Count < 3");
     }
 
 
@@ -32,9 +32,9 @@ internal class ZoneEventGenerator : AlertZoneRule
 
         // Every in-zone frame yields an event, but only one at least eventCooldown after the last
         // key frame is flagged as key.
-        var isKeyFrame = lastTrajectoryNode.Time - lastEventTime2 >= eventCooldown;
+        var isKeyFrame = lastTrajectoryNode.Time - lastEventTime >= eventCooldown;
         // The cooldown restarts only on key frames, so non-key events never push it back.
-        if (isKeyFrame) lastEventTime2 = lastTrajectoryNode.Time;
+        if (isKeyFrame) lastEventTime = lastTrajectoryNode.Time;
 
         var rawEvent = GetEventInternal(lastTrajectoryNode, trajectory.Id, isKeyFrame, trajectoryClass, classConfidence);
         result.Add(rawEvent);
@@ -46,7 +46,6 @@ internal class ZoneEventGenerator : AlertZoneRule
     protected bool IsNodeInZone(TrajectoryNode node)
     {
         // Only the last node's object point is tested.
-        var inner = GeometryHelper.IsPointInPolygon(node.ObjPoint, Zone.Points);
-        return inner;
+        return GeometryHelper.IsPointInPolygon(node.ObjPoint, Zone.Points);
     }
 }
