@@ -6,7 +6,7 @@ public interface IImageBuffer
     /// Stride is passed separately from width, so rows may be padded.
     /// </summary>
     void CopyRegion(byte[] data, int width, int height, int stride, IObjectCollection objects, System.Drawing.Rectangle region);
-    double GetPixelValue(int x, int y, _M5va6Y6XywopdJXMnuLFuXQ84nX obj);
-    bool MatchesPattern(byte[] pattern, _M5va6Y6XywopdJXMnuLFuXQ84nX obj);
-    void Reset(_M5va6Y6XywopdJXMnuLFuXQ84nX obj);
+    double GetPixelValue(int x, int y, ImageObject obj);
+    bool MatchesPattern(byte[] pattern, ImageObject obj);
+    void Reset(ImageObject obj);
 };

@@ -5,7 +5,7 @@ internal interface IIndexManager
 {
     IObjectIndexBuilder GetIndexBuilder(Guid channelID);
 
-    _kxvmZDIIdb1m9yvCnVVr1ZM6qYe GetIndexSearcher();
+    IndexSearcher GetIndexSearcher();
 
     void SaveStructures();
 

@@ -4,9 +4,9 @@ using Gardalor;
 using Gardalor.Analysis;
 public interface IObjectExtractor : IDisposable
 {
-    void Process(_ItztaTeVWTa4t5rF4uRDjAqRxJA item);
+    void Process(LearnedClustersItem item);
     /// <summary>
     /// The out image is produced alongside the returned object list.
     /// </summary>
-    List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0> ExtractObjects(ImageData image, MotionMap motionMap, out ImageData objectsImage);
+    List<ClassifiedObject> ExtractObjects(ImageData image, MotionMap motionMap, out ImageData objectsImage);
 }

@@ -5,7 +5,7 @@ using Gardalor.Analysis.SearchStructures;
 
 public interface IObjectIndexBuilder
 {
-    void PushObject(_MbHoi9SM9A8t8ejw0qi1CrGB2CO abstractIndex, Guid objectGuid, DateTime timeStamp, Guid channelId);
+    void PushObject(AbstractIndex abstractIndex, Guid objectGuid, DateTime timeStamp, Guid channelId);
 
     /// <summary>
     /// The values come back through ref; the bool reports whether an entry was available.

@@ -1,10 +1,10 @@
 public interface ISimilarityMeasure
 {
-    double CalculateDistance(_M5va6Y6XywopdJXMnuLFuXQ84nX obj, _o0eEEBh6ri1ePaa6v0OPrDXoVEh pattern);
+    double CalculateDistance(ImageObject obj, ObjectPattern pattern);
     /// <summary>
     /// The pattern is passed by ref together with the update flag.
     /// </summary>
-    bool IsSimilar(_ZgCrJNpoa0tEILRMZk3VLIZokef descriptor, _M5va6Y6XywopdJXMnuLFuXQ84nX obj, ref _o0eEEBh6ri1ePaa6v0OPrDXoVEh pattern, bool update);
+    bool IsSimilar(ObjectDescriptor descriptor, ImageObject obj, ref ObjectPattern pattern, bool update);
     /// <summary>
     /// All three bounds are returned together through out parameters.
     /// </summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 
 /// <summary>
-/// Структура используемая для получения из класса _MbHoi9SM9A8t8ejw0qi1CrGB2CO данных,
+/// Структура используемая для получения из класса AbstractIndex данных,
 /// которые он содержит
 /// </summary>
 internal struct IndexEntry

@@ -3,9 +3,9 @@ using System.Drawing;
 using Gardalor;
 using Gardalor.Analysis;
 
-public class ObjectClusterCollection : _MXyu4DY1FaHBncOESBCTtoa9TTD
+public class ObjectClusterCollection : ObjectClusterCollectionBase
 {
-    public void ProcessItem(_ItztaTeVWTa4t5rF4uRDjAqRxJA item, string name)
+    public void ProcessItem(LearnedClustersItem item, string name)
     {
         _yxhWhczdozFEtbxAIoyNIPEc0bbA(item, name);
     }
@@ -36,7 +36,7 @@ public class ObjectClusterCollection : _MXyu4DY1FaHBncOESBCTtoa9TTD
     /// The image returned through the out parameter is discarded, and false is always passed as the
     /// last argument.
     /// </summary>
-    public List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0> FindObjects(Gardalor.ImageData image, int width, int height, List<Rectangle> zones, int maxCount, _tMrMgIKxX9rUOab05OIdLmzOhLD factory)
+    public List<ClassifiedObject> FindObjects(Gardalor.ImageData image, int width, int height, List<Rectangle> zones, int maxCount, StorageFactory factory)
     {
         Gardalor.ImageData dummy;
         return _dpBAzSlbHtBZFPKMGIoN6ZN9m8BA(image, width, height, _MtPzD9keekh775qcpY8UUdCFRgQ, zones, maxCount, factory, out dummy, false);

@@ -12,7 +12,7 @@ public struct TrackedObjectInfo
     /// <summary>
     /// Мотионмап на котором был создан объект
     /// </summary>
-    public _vtuk8DtFyQShiRS5src932gUxFd Region;
+    public MotionMapRegion Region;
     /// <summary>
     /// Южная точка MinRect в кадре
     /// </summary>
@@ -20,9 +20,9 @@ public struct TrackedObjectInfo
     /// <summary>
     /// ChannelObject объекта
     /// </summary>
-    public _ZgCrJNpoa0tEILRMZk3VLIZokef Descriptor;
+    public ObjectDescriptor Descriptor;
     /// <summary>
     /// Объекты, с которыми объединялся
     /// </summary>
-    public List<_jMnDxYHo4GlgHWp7Mx6bX1uBNHk> Objects;
+    public List<ObjectAttributes> Objects;
 }

@@ -17,14 +17,14 @@ namespace Analysis.Tests
             Assert.False(collection.HasClusters);
             var people = new BoxClassifier(40, new Rectangle(10, 10, 5, 20), new Rectangle(200, 10, 5, 20));
             var cars = new BoxClassifier(25, new Rectangle(12, 40, 30, 15), new Rectangle(20, 60, 30, 15));
-            collection.ProcessItem(new _ItztaTeVWTa4t5rF4uRDjAqRxJA(new List<_SK5bWqtpIe1vSzLKR8Pz6I5MArP>
+            collection.ProcessItem(new LearnedClustersItem(new List<ObjectCluster>
             {
-                new _SK5bWqtpIe1vSzLKR8Pz6I5MArP(7, cars), new _SK5bWqtpIe1vSzLKR8Pz6I5MArP(3, people)
+                new ObjectCluster(7, cars), new ObjectCluster(3, people)
             }), "clusters");
             var image = new ImageData(320, 240, new byte[320 * 240 * 3], DateTime.Now, 24, 320 * 3);
             var storage = new Storage();
 
-            List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0> found = collection.FindObjects(image, 320, 240, new List<Rectangle> { new Rectangle(0, 0, 100, 100) }, 2, storage);
+            List<ClassifiedObject> found = collection.FindObjects(image, 320, 240, new List<Rectangle> { new Rectangle(0, 0, 100, 100) }, 2, storage);
 
             Assert.Equal(3, collection.FirstClusterLabel);
             Assert.Equal(40, collection.MinObjHeight);
@@ -65,17 +65,17 @@ namespace Analysis.Tests
 
             public void Prepare(IImageBuffer buffer) => PreparedWith = buffer;
 
-            public List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0> ClassifyObjects(IImageBuffer buffer, int width, int height) =>
-                _boxes.Select(box => new _o62a5Uhw3V2MCH6KjzD7xcaMEn0(box)).ToList();
+            public List<ClassifiedObject> ClassifyObjects(IImageBuffer buffer, int width, int height) =>
+                _boxes.Select(box => new ClassifiedObject(box)).ToList();
 
-            public int SelectBestCluster(IImageBuffer buffer, int width, int height, double threshold, out double score, List<_M5va6Y6XywopdJXMnuLFuXQ84nX> candidates)
+            public int SelectBestCluster(IImageBuffer buffer, int width, int height, double threshold, out double score, List<ImageObject> candidates)
             {
                 score = 0;
                 return -1;
             }
         }
 
-        private sealed class Storage : _tMrMgIKxX9rUOab05OIdLmzOhLD, IStorageProvider, IImageBuffer
+        private sealed class Storage : StorageFactory, IStorageProvider, IImageBuffer
         {
             public readonly List<Rectangle> Copied = new List<Rectangle>();
 
@@ -93,11 +93,11 @@ namespace Analysis.Tests
 
             public void CopyRegion(byte[] data, int width, int height, int stride, IObjectCollection objects, Rectangle region) => Copied.Add(region);
 
-            public double GetPixelValue(int x, int y, _M5va6Y6XywopdJXMnuLFuXQ84nX obj) => 0;
+            public double GetPixelValue(int x, int y, ImageObject obj) => 0;
 
-            public bool MatchesPattern(byte[] pattern, _M5va6Y6XywopdJXMnuLFuXQ84nX obj) => false;
+            public bool MatchesPattern(byte[] pattern, ImageObject obj) => false;
 
-            public void Reset(_M5va6Y6XywopdJXMnuLFuXQ84nX obj)
+            public void Reset(ImageObject obj)
             {
             }
         }

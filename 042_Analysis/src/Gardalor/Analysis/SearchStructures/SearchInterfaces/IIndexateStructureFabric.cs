@@ -15,7 +15,7 @@ namespace Gardalor.Analysis.SearchStructures.SearchInterfaces
         /// <summary>
         /// Initialize takes the comparer and index creator that the getters below depend on.
         /// </summary>
-        void Initialize(IObjectComparer<T> comparer, _d6haSk0ydSXUKoV5FW5vb084FEi indexCreator);
+        void Initialize(IObjectComparer<T> comparer, IndexCreator indexCreator);
 
         IIndexStructureBuilder<T> GetBuilder();
 

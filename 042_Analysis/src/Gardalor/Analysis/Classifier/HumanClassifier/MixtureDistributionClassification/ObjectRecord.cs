@@ -52,5 +52,5 @@ public struct ObjectRecord
     /// <summary>
     /// The cluster.
     /// </summary>
-    public _jMnDxYHo4GlgHWp7Mx6bX1uBNHk Attributes;
+    public ObjectAttributes Attributes;
 }

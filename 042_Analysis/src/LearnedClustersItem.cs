@@ -4,12 +4,12 @@ using System.Collections.Generic;
 /// An item of learned clusters, handed to an object extractor (IObjectExtractor.Process) or a cluster
 /// collection (ObjectClusterCollection.ProcessItem).
 /// </summary>
-public class _ItztaTeVWTa4t5rF4uRDjAqRxJA
+public class LearnedClustersItem
 {
-    public _ItztaTeVWTa4t5rF4uRDjAqRxJA(List<_SK5bWqtpIe1vSzLKR8Pz6I5MArP> clusters)
+    public LearnedClustersItem(List<ObjectCluster> clusters)
     {
         Clusters = clusters;
     }
 
-    public List<_SK5bWqtpIe1vSzLKR8Pz6I5MArP> Clusters { get; }
+    public List<ObjectCluster> Clusters { get; }
 }

@@ -6,13 +6,13 @@ using Gardalor;
 /// <summary>
 /// The learned clusters of an object classification and the search of their objects in an image.
 /// </summary>
-public abstract class _MXyu4DY1FaHBncOESBCTtoa9TTD
+public abstract class ObjectClusterCollectionBase
 {
     /// <summary>The clusters, in label order; null until an item was processed.</summary>
-    protected List<_SK5bWqtpIe1vSzLKR8Pz6I5MArP> _MtPzD9keekh775qcpY8UUdCFRgQ;
+    protected List<ObjectCluster> _MtPzD9keekh775qcpY8UUdCFRgQ;
 
     /// <summary>Takes the item's clusters, in label order, in place of those held.</summary>
-    protected void _yxhWhczdozFEtbxAIoyNIPEc0bbA(_ItztaTeVWTa4t5rF4uRDjAqRxJA item, string name)
+    protected void _yxhWhczdozFEtbxAIoyNIPEc0bbA(LearnedClustersItem item, string name)
     {
         _MtPzD9keekh775qcpY8UUdCFRgQ = item.Clusters.OrderBy(cluster => cluster._z6scIbOT0DXC18CyA1Zh5qffP62).ToList();
     }
@@ -23,12 +23,12 @@ public abstract class _MXyu4DY1FaHBncOESBCTtoa9TTD
     /// cluster; keeps the objects that touch a zone, at most maxCount. objectsImage is a copy of the
     /// searched image when keepImage is set, else null.
     /// </summary>
-    protected List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0> _dpBAzSlbHtBZFPKMGIoN6ZN9m8BA(ImageData image, int width, int height,
-        List<_SK5bWqtpIe1vSzLKR8Pz6I5MArP> clusters, List<Rectangle> zones, int maxCount, _tMrMgIKxX9rUOab05OIdLmzOhLD factory,
+    protected List<ClassifiedObject> _dpBAzSlbHtBZFPKMGIoN6ZN9m8BA(ImageData image, int width, int height,
+        List<ObjectCluster> clusters, List<Rectangle> zones, int maxCount, StorageFactory factory,
         out ImageData objectsImage, bool keepImage)
     {
         objectsImage = keepImage && image != null ? new ImageData(image) : null;
-        var found = new List<_o62a5Uhw3V2MCH6KjzD7xcaMEn0>();
+        var found = new List<ClassifiedObject>();
         if (image == null || clusters == null || maxCount <= 0)
         {
             return found;
@@ -41,10 +41,10 @@ public abstract class _MXyu4DY1FaHBncOESBCTtoa9TTD
         {
             buffer.CopyRegion(image.Data, width, height, image.Stride, objects, region);
         }
-        foreach (_SK5bWqtpIe1vSzLKR8Pz6I5MArP cluster in clusters)
+        foreach (ObjectCluster cluster in clusters)
         {
             cluster.Classifier.Prepare(buffer);
-            foreach (_o62a5Uhw3V2MCH6KjzD7xcaMEn0 candidate in cluster.Classifier.ClassifyObjects(buffer, width, height))
+            foreach (ClassifiedObject candidate in cluster.Classifier.ClassifyObjects(buffer, width, height))
             {
                 if (!regions.Any(region => region.IntersectsWith(candidate.Bounds)))
                 {

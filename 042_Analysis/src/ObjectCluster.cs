@@ -2,12 +2,12 @@
 /// A cluster of a clusterization (ClusterizeHandler): its label and the classifier that finds its
 /// objects in an image.
 /// </summary>
-public class _SK5bWqtpIe1vSzLKR8Pz6I5MArP
+public class ObjectCluster
 {
     /// <summary>The cluster's label.</summary>
     public int _z6scIbOT0DXC18CyA1Zh5qffP62;
 
-    public _SK5bWqtpIe1vSzLKR8Pz6I5MArP(int label, IObjectClassifier classifier)
+    public ObjectCluster(int label, IObjectClassifier classifier)
     {
         _z6scIbOT0DXC18CyA1Zh5qffP62 = label;
         Classifier = classifier;

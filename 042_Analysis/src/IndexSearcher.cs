@@ -1,4 +1,4 @@
 /// <summary>The index searcher an index manager hands out; no member of it is used here.</summary>
-public class _kxvmZDIIdb1m9yvCnVVr1ZM6qYe
+public class IndexSearcher
 {
 }

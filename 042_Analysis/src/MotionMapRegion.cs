@@ -1,4 +1,4 @@
 /// <summary>The motion map region an object was made on (TrackedObjectInfo.Region); no member of it is used here.</summary>
-public class _vtuk8DtFyQShiRS5src932gUxFd
+public class MotionMapRegion
 {
 }

@@ -1,4 +1,4 @@
 /// <summary>An object's descriptor (TrackedObjectInfo.Descriptor, ISimilarityMeasure); no member of it is used here.</summary>
-public class _ZgCrJNpoa0tEILRMZk3VLIZokef
+public class ObjectDescriptor
 {
 }

@@ -1,4 +1,4 @@
 /// <summary>The attributes of an object record (ObjectRecord.Attributes, TrackedObjectInfo.Objects); no member of them is used here.</summary>
-public class _jMnDxYHo4GlgHWp7Mx6bX1uBNHk
+public class ObjectAttributes
 {
 }
