@@ -5,11 +5,11 @@
 public class ObjectCluster
 {
     /// <summary>The cluster's label.</summary>
-    public int _z6scIbOT0DXC18CyA1Zh5qffP62;
+    public int Label;
 
     public ObjectCluster(int label, IObjectClassifier classifier)
     {
-        _z6scIbOT0DXC18CyA1Zh5qffP62 = label;
+        Label = label;
         Classifier = classifier;
     }
 

@@ -7,7 +7,7 @@ public class ObjectClusterCollection : ObjectClusterCollectionBase
 {
     public void ProcessItem(LearnedClustersItem item, string name)
     {
-        _yxhWhczdozFEtbxAIoyNIPEc0bbA(item, name);
+        SetClusters(item, name);
     }
 
     /// <summary>
@@ -18,18 +18,18 @@ public class ObjectClusterCollection : ObjectClusterCollectionBase
     {
         // False both when the cluster list is null and when it is empty, so the getters below
         // never index into a missing list.
-        get { return _MtPzD9keekh775qcpY8UUdCFRgQ != null && _MtPzD9keekh775qcpY8UUdCFRgQ.Count > 0; }
+        get { return _clusters != null && _clusters.Count > 0; }
     }
 
     public int FirstClusterLabel
     {
         // Falls back to 0 when there are no clusters, so callers cannot tell "no clusters" from a
         // real label of 0.
-        get { return HasClusters ? _MtPzD9keekh775qcpY8UUdCFRgQ[0]._z6scIbOT0DXC18CyA1Zh5qffP62 : 0; }
+        get { return HasClusters ? _clusters[0].Label : 0; }
     }
     public double MinObjHeight
     {
-        get { return HasClusters ? _MtPzD9keekh775qcpY8UUdCFRgQ[0].GetMinObjectHeight() : 0; }
+        get { return HasClusters ? _clusters[0].GetMinObjectHeight() : 0; }
     }
 
     /// <summary>
@@ -39,6 +39,6 @@ public class ObjectClusterCollection : ObjectClusterCollectionBase
     public List<ClassifiedObject> FindObjects(Gardalor.ImageData image, int width, int height, List<Rectangle> zones, int maxCount, StorageFactory factory)
     {
         Gardalor.ImageData dummy;
-        return _dpBAzSlbHtBZFPKMGIoN6ZN9m8BA(image, width, height, _MtPzD9keekh775qcpY8UUdCFRgQ, zones, maxCount, factory, out dummy, false);
+        return SearchObjects(image, width, height, _clusters, zones, maxCount, factory, out dummy, false);
     }
 };

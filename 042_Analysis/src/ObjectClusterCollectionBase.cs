@@ -9,12 +9,12 @@ using Gardalor;
 public abstract class ObjectClusterCollectionBase
 {
     /// <summary>The clusters, in label order; null until an item was processed.</summary>
-    protected List<ObjectCluster> _MtPzD9keekh775qcpY8UUdCFRgQ;
+    protected List<ObjectCluster> _clusters;
 
     /// <summary>Takes the item's clusters, in label order, in place of those held.</summary>
-    protected void _yxhWhczdozFEtbxAIoyNIPEc0bbA(LearnedClustersItem item, string name)
+    protected void SetClusters(LearnedClustersItem item, string name)
     {
-        _MtPzD9keekh775qcpY8UUdCFRgQ = item.Clusters.OrderBy(cluster => cluster._z6scIbOT0DXC18CyA1Zh5qffP62).ToList();
+        _clusters = item.Clusters.OrderBy(cluster => cluster.Label).ToList();
     }
 
     /// <summary>
@@ -23,7 +23,7 @@ public abstract class ObjectClusterCollectionBase
     /// cluster; keeps the objects that touch a zone, at most maxCount. objectsImage is a copy of the
     /// searched image when keepImage is set, else null.
     /// </summary>
-    protected List<ClassifiedObject> _dpBAzSlbHtBZFPKMGIoN6ZN9m8BA(ImageData image, int width, int height,
+    protected List<ClassifiedObject> SearchObjects(ImageData image, int width, int height,
         List<ObjectCluster> clusters, List<Rectangle> zones, int maxCount, StorageFactory factory,
         out ImageData objectsImage, bool keepImage)
     {
