@@ -332,7 +332,7 @@ class InteractiveSearchChannelSettingsVm : ViewModelWithOkCancelOptions
         }
         catch (Exception exception)
         {
-            _VNoTG3axkYHf2Sk5cNW0MFeBC2f._R76QtZnWVhcQ2oKWLxOIml9sfEC()?.LogException(exception, "InteractiveSearch. Failed to receive data from server.");
+            InteractiveSearchLog.GetLogger()?.LogException(exception, "InteractiveSearch. Failed to receive data from server.");
 
             // Null means the request failed. CheckModulesStateAsync reports it as a connection
             // error, which is different from false, meaning the modules are missing.
@@ -371,7 +371,7 @@ class InteractiveSearchChannelSettingsVm : ViewModelWithOkCancelOptions
         }
         catch (Exception exception)
         {
-            _VNoTG3axkYHf2Sk5cNW0MFeBC2f._R76QtZnWVhcQ2oKWLxOIml9sfEC()?.LogException(exception, "InteractiveSearch. Failed to check module state.");
+            InteractiveSearchLog.GetLogger()?.LogException(exception, "InteractiveSearch. Failed to check module state.");
         }
     }
 }

@@ -1,9 +1,9 @@
 using Gardalor;
 
 /// <summary>The interactive search client's log.</summary>
-internal static class _VNoTG3axkYHf2Sk5cNW0MFeBC2f
+internal static class InteractiveSearchLog
 {
-    public static IMcLogger _R76QtZnWVhcQ2oKWLxOIml9sfEC()
+    public static IMcLogger GetLogger()
     {
         return LoggerFactory.GetLogger("InteractiveSearch");
     }
