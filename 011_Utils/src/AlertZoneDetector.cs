@@ -19,22 +19,22 @@ internal class AlertZoneDetector : ZoneEventRule
     {
         var events = new List<RawEvent>();
         // Trajectories failing this check yield an empty list, not an exception.
-        if (!_fr4uLekFFlIcYdbG3WJueShJYXs(trajectory, out var detectionClass, out var detectionCategory)) return events;
-        if (_oEgEnVL44ZuNe93bPHvFd1Vfv0G(trajectory)) return events;
+        if (!TryGetDetectionClass(trajectory, out var detectionClass, out var detectionCategory)) return events;
+        if (IsTrajectoryLost(trajectory)) return events;
         var lastNode = trajectory.Nodes.Last();
         // Only the newest node is tested; earlier positions inside the zone raise nothing.
         if (!IsPointInZone(lastNode)) return events;
         // A node counts as periodic when at least the set interval has passed since the last
         // periodic one; only then does the stored time move forward, so non-periodic events in
         // between don't reset the interval.
-        bool isSendPeriodEvent = (lastNode.Time - _xaDaa3M4z4geXP477vqhfFaxTHx) >= _YC5dkexsfrgy46su4yLeqtAFW2G;
-        if (isSendPeriodEvent) _xaDaa3M4z4geXP477vqhfFaxTHx = lastNode.Time;
+        bool isSendPeriodEvent = (lastNode.Time - lastEventTime) >= eventCooldown;
+        if (isSendPeriodEvent) lastEventTime = lastNode.Time;
         var @event = GetEventInternal(lastNode, trajectory.Id, isSendPeriodEvent, detectionClass, detectionCategory);
         events.Add(@event);
         return events;
     }
     protected bool IsPointInZone(TrajectoryNode trajectoryNode)
     {
-        return GeometryHelper._W8nDtCsk8BIxddjWySfOhyCHClt(trajectoryNode.ObjPoint, AlertZoneSettings.Points);
+        return GeometryHelper.IsPointInPolygon(trajectoryNode.ObjPoint, AlertZoneSettings.Points);
     }
 }
