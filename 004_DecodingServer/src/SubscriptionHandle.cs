@@ -6,20 +6,20 @@ partial class SubscriptionHandle : System.IDisposable, _eVo0hjmGlEv138OErMMx8GM3
     public void Subscribe(System.Action handler) {
         // Lock-free add: a concurrent subscribe or unsubscribe can replace the field between read
         // and swap, so retry until CompareExchange confirms nothing changed.
-        System.Action action = _iYPeKDSNGDa7Smc6yifaZNKzB7n;
+        System.Action action = _handlers;
         System.Action action2;
         do {
             action2 = action;
             System.Action value = (System.Action)System.Delegate.
                 Combine(action2, handler);
             action = System.Threading.Interlocked.CompareExchange(
-                ref _iYPeKDSNGDa7Smc6yifaZNKzB7n, value, action2);
+                ref _handlers, value, action2);
         } while ((object)action != (object)action2);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public void Unsubscribe(System.Action handler) {
-        System.Action action = _iYPeKDSNGDa7Smc6yifaZNKzB7n;
+        System.Action action = _handlers;
         System.Action action2;
         do {
             action2 = action;
@@ -28,7 +28,7 @@ partial class SubscriptionHandle : System.IDisposable, _eVo0hjmGlEv138OErMMx8GM3
             System.Action value = (System.Action)System.Delegate.
                 Remove(action2, handler);
             action = System.Threading.Interlocked.CompareExchange(ref
-                _iYPeKDSNGDa7Smc6yifaZNKzB7n, value, action2);
+                _handlers, value, action2);
         } while ((object)action != (object)action2);
     }
 
@@ -52,6 +52,6 @@ partial class SubscriptionHandle : System.IDisposable, _eVo0hjmGlEv138OErMMx8GM3
     /// Dropping the delegate releases all handlers at once; a later Subscribe starts a fresh list.
     /// </summary>
     public void Dispose() {
-        _iYPeKDSNGDa7Smc6yifaZNKzB7n = null;
+        _handlers = null;
     }
 }
