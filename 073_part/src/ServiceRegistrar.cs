@@ -11,9 +11,9 @@ internal class ServiceRegistrar : ServiceRegistrarBase
     {
         // Each line maps a contract to the implementation this edition provides; the four together
         // make up the edition's service set.
-        container._3yOqaeSjMUoEq14fisWB85nP8j<RegistryKeyProviderBase, UpdateRegistryKeyProvider>();
-        container._3yOqaeSjMUoEq14fisWB85nP8j<IFeatureFlags, FeatureFlags>();
-        container._3yOqaeSjMUoEq14fisWB85nP8j<IProductInfo, ProductInfoProvider>();
-        container._3yOqaeSjMUoEq14fisWB85nP8j<IProductEditionUpdater, ProductEditionUpdater>();
+        container.Register<RegistryKeyProviderBase, UpdateRegistryKeyProvider>();
+        container.Register<IFeatureFlags, FeatureFlags>();
+        container.Register<IProductInfo, ProductInfoProvider>();
+        container.Register<IProductEditionUpdater, ProductEditionUpdater>();
     }
 }

@@ -64,7 +64,7 @@ namespace Gardalor
         /// Maps a service type to its implementation on the built container (the edition registrars do,
         /// before anything is resolved); the mapping replaces the modules' one.
         /// </summary>
-        public void _3yOqaeSjMUoEq14fisWB85nP8j<TService, TImplementation>() where TImplementation : TService
+        public void Register<TService, TImplementation>() where TImplementation : TService
         {
             lock (_sync)
             {
