@@ -34,7 +34,7 @@ class FtpFileCleaner
 
             // The call gets deleteAccumulator by ref together with deleteInterval, and listing and
             // deleting run only when it returns true.
-            if (_2U2WbykHgurdDxpm0a8WxY9X2Tu._hhYMFjwQn8rAciEJOk9IZTbJvtbA(ref deleteAccumulator, deleteInterval))
+            if (IntervalTimer.HasElapsed(ref deleteAccumulator, deleteInterval))
             {
                 var dataItems = await ftpClient.GetListingAsync("/DATA", cancellationToken);
                 // Files stamped more than ten minutes before now in UTC count as old.

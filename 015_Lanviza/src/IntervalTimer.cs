@@ -4,9 +4,9 @@ using System;
 /// The file cleaner's timer: true once interval milliseconds have passed since the tick count kept in
 /// lastRun (at once when it holds none yet), which then takes the current tick count.
 /// </summary>
-static class _2U2WbykHgurdDxpm0a8WxY9X2Tu
+static class IntervalTimer
 {
-    public static bool _hhYMFjwQn8rAciEJOk9IZTbJvtbA(ref int lastRun, int interval)
+    public static bool HasElapsed(ref int lastRun, int interval)
     {
         int now = Environment.TickCount;
         if (lastRun != 0 && unchecked(now - lastRun) < interval)
