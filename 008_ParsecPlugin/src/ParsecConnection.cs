@@ -34,7 +34,7 @@ public class ParsecConnection
     /// <summary>
     /// Opens a session of the integration service with the domain's login.
     /// </summary>
-    public async Task<ParsecConnection2> _b1CrCmgOaVNucNtwKnbntBlD4f(DomainConnectionSettings connectionSettings)
+    public async Task<ParsecConnection2> OpenSessionAsync(DomainConnectionSettings connectionSettings)
     {
         Guid sessionId = await IntegrationService.OpenSessionAsync(connectionSettings.DomainName, connectionSettings.Login, connectionSettings.Password);
         return new ParsecConnection2(this, sessionId);

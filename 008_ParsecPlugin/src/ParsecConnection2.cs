@@ -10,14 +10,14 @@ public class ParsecConnection2 : IDisposable
     public ParsecConnection2(ParsecConnection connection, Guid sessionId)
     {
         _connection = connection;
-        _Whu8nIYb4WqqVzkPHzbXUmcEgX = sessionId;
+        SessionId = sessionId;
     }
 
     /// <summary>The session's id, which every call of the session carries.</summary>
-    public Guid _Whu8nIYb4WqqVzkPHzbXUmcEgX { get; }
+    public Guid SessionId { get; }
 
     public void Dispose()
     {
-        _connection.IntegrationService.CloseSession(_Whu8nIYb4WqqVzkPHzbXUmcEgX);
+        _connection.IntegrationService.CloseSession(SessionId);
     }
 }

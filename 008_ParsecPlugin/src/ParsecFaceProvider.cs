@@ -60,13 +60,13 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
         {
             // The hierarchy mixes org units and persons, so only the Person entries are kept
             // before counting.
-            List<BaseObject> list = (await _connection.IntegrationService.GetOrgUnitsHierarhyWithPersonsAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX)).Body.GetOrgUnitsHierarhyWithPersonsResult.ToList().FindAll((BaseObject x) => x is Person);
+            List<BaseObject> list = (await _connection.IntegrationService.GetOrgUnitsHierarhyWithPersonsAsync(_session.SessionId)).Body.GetOrgUnitsHierarhyWithPersonsResult.ToList().FindAll((BaseObject x) => x is Person);
             List<Person> persons = new List<Person>();
             foreach (Person person in list.ConvertAll((BaseObject x) => x as Person))
             {
                 // One schedule-fix request goes out per person, so the count costs one call plus
                 // one per person. Example: 500 persons means 501 service calls.
-                if (!(await _connection.IntegrationService.GetPersonScheduleFixesAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX, person.ID)).Body.GetPersonScheduleFixesResult.ToList().Any((PersonScheduleFix x) => x.TYPE_ID == ExcludedFixTypeId))
+                if (!(await _connection.IntegrationService.GetPersonScheduleFixesAsync(_session.SessionId, person.ID)).Body.GetPersonScheduleFixesResult.ToList().Any((PersonScheduleFix x) => x.TYPE_ID == ExcludedFixTypeId))
                 {
                     persons.Add(person);
                 }
@@ -93,12 +93,12 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
         {
             // offset and portionSize are applied to the filtered list, so each call returns one
             // portion.
-            List<BaseObject> list = (await _connection.IntegrationService.GetOrgUnitsHierarhyWithPersonsAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX)).Body.GetOrgUnitsHierarhyWithPersonsResult.ToList().FindAll((BaseObject x) => x is Person);
+            List<BaseObject> list = (await _connection.IntegrationService.GetOrgUnitsHierarhyWithPersonsAsync(_session.SessionId)).Body.GetOrgUnitsHierarhyWithPersonsResult.ToList().FindAll((BaseObject x) => x is Person);
             List<Person> persons = new List<Person>();
             foreach (Person person in list.ConvertAll((BaseObject x) => x as Person))
             {
                 // Each person here goes through the same exclusion check used for the count.
-                if (!(await _connection.IntegrationService.GetPersonScheduleFixesAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX, person.ID)).Body.GetPersonScheduleFixesResult.ToList().Any((PersonScheduleFix x) => x.TYPE_ID == ExcludedFixTypeId))
+                if (!(await _connection.IntegrationService.GetPersonScheduleFixesAsync(_session.SessionId, person.ID)).Body.GetPersonScheduleFixesResult.ToList().Any((PersonScheduleFix x) => x.TYPE_ID == ExcludedFixTypeId))
                 {
                     persons.Add(person);
                 }
@@ -134,7 +134,7 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
             Guid guid = new Guid(externalId);
             // A null fix list counts as not excluded, because GetValueOrDefault turns the lifted
             // null into false.
-            if (((await _connection.IntegrationService.GetPersonScheduleFixesAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX, guid)).Body.GetPersonScheduleFixesResult?.ToList().Any((PersonScheduleFix x) => x.TYPE_ID == ExcludedFixTypeId)).GetValueOrDefault())
+            if (((await _connection.IntegrationService.GetPersonScheduleFixesAsync(_session.SessionId, guid)).Body.GetPersonScheduleFixesResult?.ToList().Any((PersonScheduleFix x) => x.TYPE_ID == ExcludedFixTypeId)).GetValueOrDefault())
             {
                 // An excluded person is reported as not found (null), the same as a missing
                 // person.
@@ -142,7 +142,7 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
             }
             else
             {
-                PersonWithPhoto getPersonResult = (await _connection.IntegrationService.GetPersonAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX, guid)).Body.GetPersonResult;
+                PersonWithPhoto getPersonResult = (await _connection.IntegrationService.GetPersonAsync(_session.SessionId, guid)).Body.GetPersonResult;
                 result = ((getPersonResult != null) ? PersonConverter.ConvertToPersonFaceWithPhoto(getPersonResult, _externalSystemId, _additionalInfo) : null);
             }
         }
@@ -163,7 +163,7 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
         {
             // Groups are counted straight from the org unit hierarchy with no exclusion applied,
             // unlike persons.
-            return (await _connection.IntegrationService.GetOrgUnitsHierarhyAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX)).Body.GetOrgUnitsHierarhyResult.Length;
+            return (await _connection.IntegrationService.GetOrgUnitsHierarhyAsync(_session.SessionId)).Body.GetOrgUnitsHierarhyResult.Length;
         }
         catch (Exception ex)
         {
@@ -181,7 +181,7 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
         {
             // offset and portionSize are applied here too, so each call returns one portion of the
             // org units.
-            return (await _connection.IntegrationService.GetOrgUnitsHierarhyAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX)).Body.GetOrgUnitsHierarhyResult.Skip(offset).Take(portionSize).ToList().ConvertAll(ToGroupDescription);
+            return (await _connection.IntegrationService.GetOrgUnitsHierarhyAsync(_session.SessionId)).Body.GetOrgUnitsHierarhyResult.Skip(offset).Take(portionSize).ToList().ConvertAll(ToGroupDescription);
         }
         catch (Exception ex)
         {
@@ -199,7 +199,7 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
         try
         {
             Guid guid = new Guid(externalId);
-            GetOrgUnitResponse getOrgUnitResponse = await _connection.IntegrationService.GetOrgUnitAsync(_session._Whu8nIYb4WqqVzkPHzbXUmcEgX, guid);
+            GetOrgUnitResponse getOrgUnitResponse = await _connection.IntegrationService.GetOrgUnitAsync(_session.SessionId, guid);
             // A missing org unit is reported as null instead of an exception.
             if (getOrgUnitResponse.Body.GetOrgUnitResult == null)
             {
@@ -243,7 +243,7 @@ internal class ParsecFaceProvider : IDisposable, IExternalFaceProvider
         try
         {
             DomainConnectionSettings connectionSettings = new DomainConnectionSettings(domain, login, password);
-            _session = await _connection._b1CrCmgOaVNucNtwKnbntBlD4f(connectionSettings);
+            _session = await _connection.OpenSessionAsync(connectionSettings);
         }
         catch (Exception ex)
         {
