@@ -29,12 +29,12 @@ internal class ExternalGroupDeleter
   public async Task DeleteGroupsAsync(IExternalFaceProvider faceProvider, ExternalSystemSettings repository, CancellationToken cancellationToken)
   {
     // The total is read once, so the loop ends at that count or at the first empty page.
-    int total = await repository._KFmFqIlEOCp9SVe6eun2Rcbd0Dn();
+    int total = await repository.GetGroupsCountAsync();
     int offset = 0;
     while (offset < total)
     {
       cancellationToken.ThrowIfCancellationRequested();
-      var groups = (await repository._nHYTUxhWkJdTfp8PP9CBwcdMSLM(offset, this._pageSize)).ToList();
+      var groups = (await repository.GetGroupsAsync(offset, this._pageSize)).ToList();
       // An empty page ends the walk early, so the loop cannot spin when fewer groups come back
       // than counted.
       if (!groups.Any())
@@ -56,15 +56,15 @@ internal class ExternalGroupDeleter
       try
       {
         {
-          if (group._Uaw27T2yAHGszD5Dqa88BS8Amnb())
+          if (group.HasExternalId())
           {
 
-            var existingGroup = await faceProvider.FindGroupByIdAsync(group._1iMdpGHes1dDYGZr0dDI5ql0HPb);
+            var existingGroup = await faceProvider.FindGroupByIdAsync(group.ExternalId);
             // A group still found externally is kept and raises no event.
             if (existingGroup != null) 
               continue;
 
-            await repository._EOQ9wCnHwvGw5aRlGSdf96XDuiF(group.Id);
+            await repository.DeleteGroupAsync(group.Id);
             OnGroupDeleted();
 
           }
@@ -78,7 +78,7 @@ internal class ExternalGroupDeleter
         // Any other SynchronizationException is dropped with no log and no event.
         if (e is RecoverableSyncException || e is ExternalSystemException)
         {
-            _logger.LogInfo("Skip delete group (" + name + ") delete with external ID=" + group._1iMdpGHes1dDYGZr0dDI5ql0HPb + ". " + Environment.NewLine + " " + e.Message + " ");
+            _logger.LogInfo("Skip delete group (" + name + ") delete with external ID=" + group.ExternalId + ". " + Environment.NewLine + " " + e.Message + " ");
             OnGroupDeletionSkipped();
         }
       }

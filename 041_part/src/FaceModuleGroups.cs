@@ -4,20 +4,20 @@ using System.Threading.Tasks;
 
 namespace ServerLib
 {
-    /// <summary>The face module's groups as the group deleter reads them (the names are the ones its callers spell).</summary>
+    /// <summary>The face module's groups as the group deleter reads them.</summary>
     internal static class FaceModuleGroups
     {
         /// <summary>How many groups of the outside system the face module holds.</summary>
-        public static Task<int> _KFmFqIlEOCp9SVe6eun2Rcbd0Dn(this ExternalSystemSettings repository) => repository.Groups.GetGroupsCountAsync();
+        public static Task<int> GetGroupsCountAsync(this ExternalSystemSettings repository) => repository.Groups.GetGroupsCountAsync();
 
         /// <summary>A page of them.</summary>
-        public static Task<IEnumerable<FaceGroupSummary>> _nHYTUxhWkJdTfp8PP9CBwcdMSLM(this ExternalSystemSettings repository, int offset, int count) =>
+        public static Task<IEnumerable<FaceGroupSummary>> GetGroupsAsync(this ExternalSystemSettings repository, int offset, int count) =>
             repository.Groups.GetGroupsAsync(offset, count);
 
         /// <summary>Deletes one from the face module.</summary>
-        public static Task _EOQ9wCnHwvGw5aRlGSdf96XDuiF(this ExternalSystemSettings repository, Guid groupId) => repository.Groups.DeleteGroupAsync(groupId);
+        public static Task DeleteGroupAsync(this ExternalSystemSettings repository, Guid groupId) => repository.Groups.DeleteGroupAsync(groupId);
 
         /// <summary>Whether the group came from the outside system (carries its id there), so the outside system decides whether it stays.</summary>
-        public static bool _Uaw27T2yAHGszD5Dqa88BS8Amnb(this FaceGroupSummary group) => !string.IsNullOrEmpty(group._1iMdpGHes1dDYGZr0dDI5ql0HPb);
+        public static bool HasExternalId(this FaceGroupSummary group) => !string.IsNullOrEmpty(group.ExternalId);
     }
 }
