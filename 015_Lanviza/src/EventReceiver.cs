@@ -19,7 +19,7 @@ class FtpFileCleaner
     /// The interval is drawn once per instance, between 10 and 30 minutes.
     /// </summary>
     readonly int deleteInterval = new Random().Next(FileAgeMin, DeleteIntervalMax);
-    int deleteAccumulator = 0;
+    int lastDeleteTickCount = 0;
 
     public FtpFileCleaner()
     {
@@ -32,9 +32,9 @@ class FtpFileCleaner
         {
             cancellationToken.ThrowIfCancellationRequested();
 
-            // The call gets deleteAccumulator by ref together with deleteInterval, and listing and
+            // The call gets lastDeleteTickCount by ref together with deleteInterval, and listing and
             // deleting run only when it returns true.
-            if (IntervalTimer.HasElapsed(ref deleteAccumulator, deleteInterval))
+            if (IntervalTimer.HasElapsed(ref lastDeleteTickCount, deleteInterval))
             {
                 var dataItems = await ftpClient.GetListingAsync("/DATA", cancellationToken);
                 // Files stamped more than ten minutes before now in UTC count as old.
