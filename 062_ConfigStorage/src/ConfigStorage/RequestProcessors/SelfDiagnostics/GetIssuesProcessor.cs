@@ -6,7 +6,7 @@ using Gardalor.SelfDiagnostics.Issues;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ConfigStorage.RequestProcessors.SelfDiagnostics.ConfigStorage.RequestProcessors.ArchiveInfo
+namespace ConfigStorage.RequestProcessors.SelfDiagnostics
 {
     [RequestProcessorRegInfo(NeedSameVersion = true, NeedLicense = true, NeedAuth = true, NeedConfig = false, CanExecuteWhenIncorrectState = true)]
     class GetIssuesProcessor : StreamedRequestProcessor<SelfDiagnosticsGetIssuesRequest, List<Gardalor.SelfDiagnostics.SelfDiagnosticsIssue>>
