@@ -150,24 +150,24 @@ internal class ArchiveFileStorage : FileFilter
 		{
 			return false;
 		}
-		string text = string.Empty;
+		string fullName = string.Empty;
 		try
 		{
 			PerformanceTracer tracer = new PerformanceTracer(1500);
 			tracer.SetCustomDescription("");
-			text = StoragePathBuilder.GetFullName(item, _storageDriveInfo.StoragePath);
-			if (!System.IO.File.Exists(text))
+			fullName = StoragePathBuilder.GetFullName(item, _storageDriveInfo.StoragePath);
+			if (!System.IO.File.Exists(fullName))
 			{
 				return true;
 			}
-			System.IO.File.Delete(text);
+			System.IO.File.Delete(fullName);
 			deleted = true;
 			tracer.HighSpeedStop("StorageDriveHdd.TryDeleteFile");
 			return true;
 		}
 		catch (Exception ex)
 		{
-			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not delete the archive file on the way {0}", text));
+			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not delete the archive file on the way {0}", fullName));
 			return false;
 		}
 	}
@@ -181,18 +181,18 @@ internal class ArchiveFileStorage : FileFilter
 		{
 			return false;
 		}
-		string text = string.Empty;
+		string fullName = string.Empty;
 		try
 		{
-			text = StoragePathBuilder.GetFullName(indexKey, _storageDriveInfo.StoragePath);
-			if (System.IO.File.Exists(text))
+			fullName = StoragePathBuilder.GetFullName(indexKey, _storageDriveInfo.StoragePath);
+			if (System.IO.File.Exists(fullName))
 			{
-				System.IO.File.Delete(text);
+				System.IO.File.Delete(fullName);
 			}
 		}
 		catch (Exception ex)
 		{
-			ApplicationLog.Log.LogInfoException(ex, string.Format("Unable to delete archive index on the way {0}", text));
+			ApplicationLog.Log.LogInfoException(ex, string.Format("Unable to delete archive index on the way {0}", fullName));
 			return false;
 		}
 		return true;
@@ -209,12 +209,12 @@ internal class ArchiveFileStorage : FileFilter
 		}
 		try
 		{
-			string text = StoragePathBuilder.GetFullName(folderIndexKey, _storageDriveInfo.StoragePath);
-			if (!System.IO.File.Exists(text))
+			string fullName = StoragePathBuilder.GetFullName(folderIndexKey, _storageDriveInfo.StoragePath);
+			if (!System.IO.File.Exists(fullName))
 			{
 				return true;
 			}
-			System.IO.File.Delete(text);
+			System.IO.File.Delete(fullName);
 			return true;
 		}
 		catch (Exception ex)
@@ -254,18 +254,18 @@ internal class ArchiveFileStorage : FileFilter
 		{
 			return false;
 		}
-		string text = string.Empty;
+		string folderPath = string.Empty;
 		try
 		{
-			text = StoragePathBuilder.GetFullName(folderKey, folderId, _storageDriveInfo.StoragePath);
-			if (System.IO.Directory.Exists(text))
+			folderPath = StoragePathBuilder.GetFullName(folderKey, folderId, _storageDriveInfo.StoragePath);
+			if (System.IO.Directory.Exists(folderPath))
 			{
-				System.IO.Directory.Delete(text);
+				System.IO.Directory.Delete(folderPath);
 			}
 		}
 		catch (Exception ex)
 		{
-			ApplicationLog.Log.LogInfoException(ex, string.Format("Failed to delete the folder {0}.", text));
+			ApplicationLog.Log.LogInfoException(ex, string.Format("Failed to delete the folder {0}.", folderPath));
 		}
 		return true;
 	}
@@ -293,25 +293,24 @@ internal class ArchiveFileStorage : FileFilter
 			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not get a list of channel folders on the way {0}", archivePath));
 			return list;
 		}
-		string[] array = directories;
-		foreach (string path2 in array)
+		foreach (string channelFolder in directories)
 		{
-			bool flag;
-			Guid result;
+			bool isIndexFolder;
+			Guid channelId;
 			try
 			{
 				// GetFileName can throw ArgumentException for bad path characters; only that entry
 				// is skipped.
-				flag = string.Equals(System.IO.Path.GetFileName(path2), "22228fe590fd4280850d55e218b34ebf", StringComparison.InvariantCultureIgnoreCase);
+				isIndexFolder = string.Equals(System.IO.Path.GetFileName(channelFolder), "22228fe590fd4280850d55e218b34ebf", StringComparison.InvariantCultureIgnoreCase);
 			}
 			catch (ArgumentException ex2)
 			{
-				ApplicationLog.Log.LogInfoException(ex2, string.Format("Incorrect path {0}", path2));
+				ApplicationLog.Log.LogInfoException(ex2, string.Format("Incorrect path {0}", channelFolder));
 				continue;
 			}
-			if (!flag && StoragePathBuilder.TryParseGuid(path2, out result))
+			if (!isIndexFolder && StoragePathBuilder.TryParseGuid(channelFolder, out channelId))
 			{
-				list.Add(result);
+				list.Add(channelId);
 			}
 		}
 		return list;
@@ -340,10 +339,9 @@ internal class ArchiveFileStorage : FileFilter
 			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not get a list of folders on the way {0}", pathTo));
 			return list;
 		}
-		string[] array = directories;
-		foreach (string text in array)
+		foreach (string archiveTypeFolder in directories)
 		{
-			if (StoragePathBuilder.TryParseNumber(text, out var number) && Enum.IsDefined(typeof(ArchiveTypes), number))
+			if (StoragePathBuilder.TryParseNumber(archiveTypeFolder, out var number) && Enum.IsDefined(typeof(ArchiveTypes), number))
 			{
 				ArchiveTypes item = (ArchiveTypes)number;
 				list.Add(item);
@@ -375,22 +373,21 @@ internal class ArchiveFileStorage : FileFilter
 			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not get a list of folders on the way {0}", pathTo));
 			return list;
 		}
-		string[] array = directories;
-		foreach (string path in array)
+		foreach (string path in directories)
 		{
-			// Parsing array2[0] through GetFileNameWithoutExtension just returns that part,
+			// Parsing nameParts[0] through GetFileNameWithoutExtension just returns that part,
 			// because it contains no dot.
-			string[] array2 = System.IO.Path.GetFileName(path).Split('.');
-			if (!StoragePathBuilder.TryParseNumber(array2[0], out var number) || !Enum.IsDefined(typeof(MediaTypes), number))
+			string[] nameParts = System.IO.Path.GetFileName(path).Split('.');
+			if (!StoragePathBuilder.TryParseNumber(nameParts[0], out var number) || !Enum.IsDefined(typeof(MediaTypes), number))
 			{
 				continue;
 			}
 			MediaTypes type = (MediaTypes)number;
-			if (array2.Length > 1)
+			if (nameParts.Length > 1)
 			{
-				if (int.TryParse(array2[1], out var result))
+				if (int.TryParse(nameParts[1], out var version))
 				{
-					list.Add(new MediaTypeVersion(type, result));
+					list.Add(new MediaTypeVersion(type, version));
 				}
 			}
 			else
@@ -423,12 +420,11 @@ internal class ArchiveFileStorage : FileFilter
 			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not get a list of folders on the way {0}", pathTo));
 			return list;
 		}
-		string[] array = directories;
-		foreach (string path in array)
+		foreach (string path in directories)
 		{
-			if (StoragePathBuilder.TryParseGuid(path, out var result))
+			if (StoragePathBuilder.TryParseGuid(path, out var folderId))
 			{
-				list.Add(result);
+				list.Add(folderId);
 			}
 		}
 		return list;
@@ -440,11 +436,11 @@ internal class ArchiveFileStorage : FileFilter
 	/// </summary>
 	public IEnumerable<Guid> GetFileIdList(Guid channelId, ArchiveTypes archiveType, MediaTypeVersion mediaTypeVersion, Guid folderId)
 	{
-		string text = string.Empty;
+		string folderIndexPath = string.Empty;
 		try
 		{
-			text = System.IO.Path.Combine(StorageDriveInfo.StoragePath, channelId.ToString("N"), ((int)archiveType).ToString(CultureInfo.InvariantCulture), mediaTypeVersion.MediaDataSetDescription, folderId.ToString("N") + ".fidx");
-			if (System.IO.File.Exists(text))
+			folderIndexPath = System.IO.Path.Combine(StorageDriveInfo.StoragePath, channelId.ToString("N"), ((int)archiveType).ToString(CultureInfo.InvariantCulture), mediaTypeVersion.MediaDataSetDescription, folderId.ToString("N") + ".fidx");
+			if (System.IO.File.Exists(folderIndexPath))
 			{
 				ArchiveFolderIndexKey folderIndexKey = new ArchiveFolderIndexKey(new ArchiveFolderKey(archiveType, mediaTypeVersion.MediaType, channelId, mediaTypeVersion.Version), folderId);
 				using (ArchiveReader2 stream = GetReadOnlyStreamToRead(folderIndexKey))
@@ -459,33 +455,32 @@ internal class ArchiveFileStorage : FileFilter
 		}
 		catch (Exception ex)
 		{
-			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not read the index for the archive file folder on the way {0}.", text));
+			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not read the index for the archive file folder on the way {0}.", folderIndexPath));
 		}
 		List<Guid> list = new List<Guid>();
 		string[] files;
-		string path2 = string.Empty;
+		string folderPath = string.Empty;
 		try
 		{
-			path2 = System.IO.Path.Combine(StorageDriveInfo.StoragePath, channelId.ToString("N"), ((int)archiveType).ToString(CultureInfo.InvariantCulture), mediaTypeVersion.MediaDataSetDescription, folderId.ToString("N"));
-			if (!System.IO.Directory.Exists(path2))
+			folderPath = System.IO.Path.Combine(StorageDriveInfo.StoragePath, channelId.ToString("N"), ((int)archiveType).ToString(CultureInfo.InvariantCulture), mediaTypeVersion.MediaDataSetDescription, folderId.ToString("N"));
+			if (!System.IO.Directory.Exists(folderPath))
 			{
 				return list;
 			}
-			files = System.IO.Directory.GetFiles(path2);
+			files = System.IO.Directory.GetFiles(folderPath);
 		}
 		catch (Exception ex2)
 		{
-			ApplicationLog.Log.LogInfoException(ex2, string.Format("Could not get a list of files on the way {0}", path2));
+			ApplicationLog.Log.LogInfoException(ex2, string.Format("Could not get a list of files on the way {0}", folderPath));
 			return list;
 		}
-		string[] array = files;
-		foreach (string path3 in array)
+		foreach (string filePath in files)
 		{
 			// File names are parsed without their extension, so any file whose base name is a Guid
 			// counts.
-			if (StoragePathBuilder.TryParseGuid(path3, out var result))
+			if (StoragePathBuilder.TryParseGuid(filePath, out var fileId))
 			{
-				list.Add(result);
+				list.Add(fileId);
 			}
 		}
 		return list;
@@ -517,12 +512,11 @@ internal class ArchiveFileStorage : FileFilter
 			ApplicationLog.Log.LogInfoException(ex, string.Format("Failed to get a list of folders indexes on the way {0}", pathTo));
 			return list;
 		}
-		string[] array = directories;
-		foreach (string path2 in array)
+		foreach (string path in directories)
 		{
-			if (StoragePathBuilder.TryParseGuid(path2, out var result))
+			if (StoragePathBuilder.TryParseGuid(path, out var folderIndexId))
 			{
-				list.Add(result);
+				list.Add(folderIndexId);
 			}
 		}
 		return list;
@@ -552,12 +546,11 @@ internal class ArchiveFileStorage : FileFilter
 			ApplicationLog.Log.LogInfoException(ex, string.Format("Could not get a list of indexes on the way {0}", archivePath));
 			return list;
 		}
-		string[] array = files;
-		foreach (string path in array)
+		foreach (string path in files)
 		{
-			if (StoragePathBuilder.TryParseGuid(path, out var result))
+			if (StoragePathBuilder.TryParseGuid(path, out var indexId))
 			{
-				list.Add(result);
+				list.Add(indexId);
 			}
 		}
 		tracer.HighSpeedStop("GetIndexes");
