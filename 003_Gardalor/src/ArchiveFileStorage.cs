@@ -301,7 +301,7 @@ internal class ArchiveFileStorage : FileFilter
 			{
 				// GetFileName can throw ArgumentException for bad path characters; only that entry
 				// is skipped.
-				isIndexFolder = string.Equals(System.IO.Path.GetFileName(channelFolder), "22228fe590fd4280850d55e218b34ebf", StringComparison.InvariantCultureIgnoreCase);
+				isIndexFolder = string.Equals(System.IO.Path.GetFileName(channelFolder), StoragePathBuilder.IndexFolderName, StringComparison.InvariantCultureIgnoreCase);
 			}
 			catch (ArgumentException ex2)
 			{
@@ -439,7 +439,7 @@ internal class ArchiveFileStorage : FileFilter
 		string folderIndexPath = string.Empty;
 		try
 		{
-			folderIndexPath = System.IO.Path.Combine(StorageDriveInfo.StoragePath, channelId.ToString("N"), ((int)archiveType).ToString(CultureInfo.InvariantCulture), mediaTypeVersion.MediaDataSetDescription, folderId.ToString("N") + ".fidx");
+			folderIndexPath = System.IO.Path.Combine(StorageDriveInfo.StoragePath, channelId.ToString("N"), ((int)archiveType).ToString(CultureInfo.InvariantCulture), mediaTypeVersion.MediaDataSetDescription, folderId.ToString("N") + StoragePathBuilder.FolderIndexFileExtension);
 			if (System.IO.File.Exists(folderIndexPath))
 			{
 				ArchiveFolderIndexKey folderIndexKey = new ArchiveFolderIndexKey(new ArchiveFolderKey(archiveType, mediaTypeVersion.MediaType, channelId, mediaTypeVersion.Version), folderId);
@@ -500,7 +500,7 @@ internal class ArchiveFileStorage : FileFilter
 		string pathTo = string.Empty;
 		try
 		{
-			pathTo = System.IO.Path.Combine(_storageDriveInfo.StoragePath, "22228fe590fd4280850d55e218b34ebf");
+			pathTo = System.IO.Path.Combine(_storageDriveInfo.StoragePath, StoragePathBuilder.IndexFolderName);
 			if (!System.IO.Directory.Exists(pathTo))
 			{
 				return list;
@@ -533,7 +533,7 @@ internal class ArchiveFileStorage : FileFilter
 		{
 			// Matches StoragePathBuilder.GetFullName for index keys: Guid.Empty maps to the index
 			// folder root.
-			archivePath = System.IO.Path.Combine(_storageDriveInfo.StoragePath, "22228fe590fd4280850d55e218b34ebf", (folderId == Guid.Empty) ? string.Empty : folderId.ToString("N"));
+			archivePath = System.IO.Path.Combine(_storageDriveInfo.StoragePath, StoragePathBuilder.IndexFolderName, (folderId == Guid.Empty) ? string.Empty : folderId.ToString("N"));
 			if (!System.IO.Directory.Exists(archivePath))
 			{
 				return list;
