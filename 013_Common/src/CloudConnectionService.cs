@@ -46,12 +46,12 @@ internal class CloudConnectionService : CloudServiceBase, IService
         _systemInfoCollector = systemInfoCollector;
     }
 
-    public ConfigReceiveResult Authenticate(ClientCredentials p)
+    public ConfigReceiveResult Authenticate(ClientCredentials credentials)
     {
-        var flag = p.GetAuthenticationMode() == AuthenticationMode.Program;
-        if (flag == false)
+        var isProgramMode = credentials.GetAuthenticationMode() == AuthenticationMode.Program;
+        if (isProgramMode == false)
         {
-            var localLoginFormUrl = ClientSessionState.GetWebLoginForm(p.MainServer, p.ComputerName, p.LocalSystemName());
+            var localLoginFormUrl = ClientSessionState.GetWebLoginForm(credentials.MainServer, credentials.ComputerName, credentials.LocalSystemName());
             _statusReporter.SetCurrentPageUrl(localLoginFormUrl);
         }
         else
@@ -59,17 +59,17 @@ internal class CloudConnectionService : CloudServiceBase, IService
             _statusReporter.InitCurrentPageUrl();
         }
 
-        var userConnectionInformationResponse = GetUserConnectionInformation(p);
+        var userConnectionInformationResponse = GetUserConnectionInformation(credentials);
         var isWindowsConnectionAuth = ((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == HttpStatusCode.Unauthorized;
         // This is true for every status other than OK, including the 401 and 460 cases tested on
         // the neighbouring lines.
-        var isRequestSucceed = !(((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == HttpStatusCode.OK);
+        var isRequestFailed = !(((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == HttpStatusCode.OK);
         // Status 460 counts as a license error only outside Program mode; in Program mode it falls
         // through to the ConnectionInfoException below.
-        var isUnionLicenseError = ((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == (HttpStatusCode)460 && !flag;
+        var isUnionLicenseError = ((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == (HttpStatusCode)460 && !isProgramMode;
 
         // Every non-OK outcome resets the page URL chosen above before any throw or early return.
-        if (isWindowsConnectionAuth || isRequestSucceed || isUnionLicenseError)
+        if (isWindowsConnectionAuth || isRequestFailed || isUnionLicenseError)
         {
             _statusReporter.InitCurrentPageUrl();
         }
@@ -87,33 +87,33 @@ internal class CloudConnectionService : CloudServiceBase, IService
 
         // In Program mode a failed request throws, while other modes return
         // ConfigReceiveResult.Error.
-        if (isRequestSucceed && flag)
+        if (isRequestFailed && isProgramMode)
         {
             throw new ConnectionInfoException("Error during get user connection information. " +
                                                      $"Status code: {((CloudRawResponse)userConnectionInformationResponse).GetStatusCode()}");
         }
 
-        if (isRequestSucceed)
+        if (isRequestFailed)
             return ConfigReceiveResult.Error;
 
         var cloudUserConnectionInformation = userConnectionInformationResponse.Data;
         // Outside Program mode the typed user name becomes the display name if none was set. Then
         // the credentials are replaced with the server login and hash from the cloud response, so
         // every later config request uses them.
-        if (!flag)
+        if (!isProgramMode)
         {
-            if (string.IsNullOrEmpty(p.GetAuthInfo().UserDisplayName))
+            if (string.IsNullOrEmpty(credentials.GetAuthInfo().UserDisplayName))
             {
-                p.GetAuthInfo().UserDisplayName = p.GetAuthInfo().UserName;
+                credentials.GetAuthInfo().UserDisplayName = credentials.GetAuthInfo().UserName;
             }
 
-            p.GetAuthInfo().UserName = cloudUserConnectionInformation.ServerLogin;
-            p.GetAuthInfo().Password = cloudUserConnectionInformation.PasswordHash; //see DataTransferObjects.CloudUserConnectionInformation.PasswordHash
+            credentials.GetAuthInfo().UserName = cloudUserConnectionInformation.ServerLogin;
+            credentials.GetAuthInfo().Password = cloudUserConnectionInformation.PasswordHash; //see DataTransferObjects.CloudUserConnectionInformation.PasswordHash
         }
 
         // From here on the session is a cloud user in Program mode, whichever mode the sign-in
         // started in.
-        p.GetAuthInfo().UserType = UserType.Cloud;
+        credentials.GetAuthInfo().UserType = UserType.Cloud;
         AuthModeSwitcher.SetUserSelectedMode(AuthenticationMode.Program);
 
         // The connection information is saved before any config is fetched, so it stays saved even
@@ -125,12 +125,12 @@ internal class CloudConnectionService : CloudServiceBase, IService
             case CloudConfigIntent.None:
                 return ConfigReceiveResult.NoConfigs;
             case CloudConfigIntent.Cloud:
-                return CloudServersCommonConfigReceive(cloudUserConnectionInformation.SystemsInformation, p.GetAuthInfo());
+                return CloudServersCommonConfigReceive(cloudUserConnectionInformation.SystemsInformation, credentials.GetAuthInfo());
             case CloudConfigIntent.Peer:
-                return new ConfigReceiveResult(ReceiveCommonConfig(p.GetMainServerUrl(), p.GetAuthInfo()));
+                return new ConfigReceiveResult(ReceiveCommonConfig(credentials.GetMainServerUrl(), credentials.GetAuthInfo()));
             case CloudConfigIntent.PeerAndCloud:
 
-                return ReceiveCloudAndPeerConfig(p, cloudUserConnectionInformation);
+                return ReceiveCloudAndPeerConfig(credentials, cloudUserConnectionInformation);
 
             default:
                 throw new ArgumentOutOfRangeException($"Not supported intent ${cloudConfigIntent}");
@@ -169,13 +169,13 @@ internal class CloudConnectionService : CloudServiceBase, IService
     /// Both sources are always tried, and a failure in one does not stop the other. Only when both
     /// fail is an error result returned.
     /// </summary>
-    private ConfigReceiveResult ReceiveCloudAndPeerConfig(ClientCredentials p, CloudUserConnectionInformation cloudUserConnectionInformation)
+    private ConfigReceiveResult ReceiveCloudAndPeerConfig(ClientCredentials credentials, CloudUserConnectionInformation cloudUserConnectionInformation)
     {
         CommonConfig cloudConfig;
-        var cloudConfigReceived = TryReceiveCloudCommonConfig(p, cloudUserConnectionInformation, out cloudConfig);
+        var cloudConfigReceived = TryReceiveCloudCommonConfig(credentials, cloudUserConnectionInformation, out cloudConfig);
 
         CommonConfig peerCommonConfig;
-        var peerCommonConfigReceived = TryReceivePeerCommonConfig(p, out peerCommonConfig);
+        var peerCommonConfigReceived = TryReceivePeerCommonConfig(credentials, out peerCommonConfig);
 
         if (cloudConfigReceived && peerCommonConfigReceived)
         {
