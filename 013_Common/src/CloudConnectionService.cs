@@ -60,10 +60,10 @@ internal class CloudConnectionService : CloudServiceBase, IService
         }
 
         var userConnectionInformationResponse = GetUserConnectionInformation(credentials);
-        var isWindowsConnectionAuth = ((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == HttpStatusCode.Unauthorized;
+        var isWindowsConnectionAuth = userConnectionInformationResponse.GetStatusCode() == HttpStatusCode.Unauthorized;
         // This is true for every status other than OK, including the 401 and 460 cases tested on
         // the neighbouring lines.
-        var isRequestFailed = !(((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == HttpStatusCode.OK);
+        var isRequestFailed = !(userConnectionInformationResponse.GetStatusCode() == HttpStatusCode.OK);
         // Status 460 counts as a license error only outside Program mode; in Program mode it falls
         // through to the ConnectionInfoException below.
         var isUnionLicenseError = ((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == (HttpStatusCode)460 && !isProgramMode;
@@ -90,7 +90,7 @@ internal class CloudConnectionService : CloudServiceBase, IService
         if (isRequestFailed && isProgramMode)
         {
             throw new ConnectionInfoException("Error during get user connection information. " +
-                                                     $"Status code: {((CloudRawResponse)userConnectionInformationResponse).GetStatusCode()}");
+                                                     $"Status code: {userConnectionInformationResponse.GetStatusCode()}");
         }
 
         if (isRequestFailed)
