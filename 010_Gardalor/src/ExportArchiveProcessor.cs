@@ -122,9 +122,9 @@ internal class ExportArchiveProcessor : RawRequestProcessorBase
       ArchiveEditor editor = new ArchiveEditor(_archiveFramesReceiverFactory, _channelsConfigReader, _multiServerConfigReader, base.User);
       TimeZoneInfo timeZoneInfo = _timeZoneSettingsProvider.GetCameraTimeZoneOrLocal(channel.Id);
       Guid channelId = channel.Id;
-      string text = channel.Name;
+      string channelName = channel.Name;
       Guid devTypeId = channel.DevTypeId;
-      ArchiveRequest exportInfo = new ArchiveRequest(channelId, text, addHvc1TagForHevc, RotationModes.RotationMode0, devTypeId, exportFromDevice, timeZoneInfo, new Gardalor.Action_.TimeInterval(fromTime, toTime));
+      ArchiveRequest exportInfo = new ArchiveRequest(channelId, channelName, addHvc1TagForHevc, RotationModes.RotationMode0, devTypeId, exportFromDevice, timeZoneInfo, new Gardalor.Action_.TimeInterval(fromTime, toTime));
       using (ArchiveExporter exportVideoProcessor = new ArchiveExporter(_frameDecodingService, editor, _timeZoneSettingsProvider))
       {
          using (System.IO.Stream stream = exportVideoProcessor.Export(exportInfo, exportFromDevice, fps, useTimestamps, needCloseSocket, sound))

@@ -68,7 +68,7 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
         var extendedToMinutes = 6;
         var extendedFromTime = reqFrom.AddMinutes(-extendedToMinutes); // internal prefetch time from
 
-        var ev1 = GetMotionDetectedEvents(
+        var motionArchiveEvents = GetMotionDetectedEvents(
             extendedFromTime, toTime, camerasIds, limit, ArchiveTypes.Motion);
         var evRec = new List<IArchiveEvent>();
         if (IsTimelineInHlsArchive(_archiveInfoService))
@@ -77,7 +77,7 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
                 extendedFromTime, toTime, camerasIds, limit, ArchiveTypes.HLS);
         }
 
-        var events = ev1.Concat(evRec)
+        var events = motionArchiveEvents.Concat(evRec)
             .Distinct(new ArchiveEventEqualityComparer())
             .OrderBy(x => x.RawEvent.EventTime)
             .SkipWhile(x => ((MotionDetectedEvent)x.RawEvent).EndMotionTimeUtc < reqFrom);

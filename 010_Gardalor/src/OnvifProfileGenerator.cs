@@ -68,8 +68,8 @@ internal class OnvifProfileGenerator
 	{
 		ChannelStreamTypes channelStreamType = token.StreamType.ToVideoChannelStreamType();
 		Resolution resolution = this._channelMetricsProvider.GetResolution(channelDefinition.Id, channelStreamType);
-		int num1 = this._channelMetricsProvider.GetBitrate(channelDefinition.Id, channelStreamType);
-		int num2 = this._channelMetricsProvider.GetGovLength(channelDefinition.Id, channelStreamType);
+		int bitrate = this._channelMetricsProvider.GetBitrate(channelDefinition.Id, channelStreamType);
+		int govLength = this._channelMetricsProvider.GetGovLength(channelDefinition.Id, channelStreamType);
 		int fps = this._channelMetricsProvider.GetFrameRate(channelDefinition.Id, channelStreamType);
 		VideoResolution videoResolution = new VideoResolution()
 		{
@@ -78,7 +78,7 @@ internal class OnvifProfileGenerator
 		};
 		VideoRateControl videoRateControl = new VideoRateControl()
 		{
-			BitrateLimit = num1,
+			BitrateLimit = bitrate,
 			EncodingInterval = 1,
 			FrameRateLimit = fps
 		};
@@ -106,7 +106,7 @@ internal class OnvifProfileGenerator
 		if (videoEncoding == VideoEncoding.H264)
 			encoderConfiguration.H264 = new H264Configuration()
 			{
-				GovLength = num2
+				GovLength = govLength
 			};
 		return encoderConfiguration;
 	}
@@ -152,7 +152,7 @@ internal class OnvifProfileGenerator
 		VideoEncoderConfiguration videoEncoderConfiguration = this.GenerateVideoEncoderConfiguration(channelDefinition, token);
 		string configurationName = OnvifProfileGenerator
 			.GetConfigurationName(channelDefinition.Name, token);
-		string str = token.ToString();
+		string streamToken = token.ToString();
 		return new AnalyticsEngineInput()
 		{
 			SourceIdentification = new SourceIdentification()
@@ -160,10 +160,10 @@ internal class OnvifProfileGenerator
 				Name = channelDefinition.Name,
 				Token = new string[1]
 				{
-					str
+					streamToken
 				}
 			},
-			token = str,
+			token = streamToken,
 			Name = configurationName,
 			UseCount = 1,
 			VideoInput = videoEncoderConfiguration
@@ -207,21 +207,21 @@ internal class OnvifProfileGenerator
 			string inputToken = new ChannelStreamToken(channel.Id, channel.AnalyseStreamType).ToString();
 			stringList.Add(inputToken);
 		}
-		string[] array = stringList.ToArray();
-		string str = filter.analyticId.ToString();
+		string[] inputTokens = stringList.ToArray();
+		string analyticToken = filter.analyticId.ToString();
 		Config config = new Config()
 		{
-			Name = str + "_Subscription"
+			Name = analyticToken + "_Subscription"
 		};
 		return new AnalyticsEngineControl()
 		{
-			token = str,
+			token = analyticToken,
 			Name = "Engine_Control",
-			UseCount = array.Length,
-			EngineToken = str,
-			InputToken = array,
-			EngineConfigToken = str,
-			ReceiverToken = array,
+			UseCount = inputTokens.Length,
+			EngineToken = analyticToken,
+			InputToken = inputTokens,
+			EngineConfigToken = analyticToken,
+			ReceiverToken = inputTokens,
 			Subscription = config,
 			Mode = ModeOfOperation.Active
 		};
@@ -231,7 +231,7 @@ internal class OnvifProfileGenerator
 	{
 		OnvifProfileGenerator.AnalyticCountFilter filter = new OnvifProfileGenerator.AnalyticCountFilter();
 		filter.analyticId = analyticId;
-		int num = this._onvifChannelProvider
+		int attachedChannelCount = this._onvifChannelProvider
 			.GetOnvifCompatibleSecChannels().Count<SecChannel>(new Func<SecChannel, bool>(filter.IsAttachedToAnalytic));
 		string analyticName = "unknownAnalytics";
 		if (AnalyticsDescriptionsRegistry
@@ -246,22 +246,22 @@ internal class OnvifProfileGenerator
 			analyticName = AnalyticsDescriptionsRegistry
 				.GetInstance()
 				.OnvifEventDescriptions[filter.analyticId].Name;
-		string str = filter.analyticId.ToString();
+		string analyticToken = filter.analyticId.ToString();
 		Config config = new Config()
 		{
-			Name = str + "_InputInfo"
+			Name = analyticToken + "_InputInfo"
 		};
 		AnalyticsEngineInputInfo engineInputInfo = new AnalyticsEngineInputInfo()
 		{
 			InputInfo = config
 		};
-		VideoAnalyticsConfiguration configuration = this.GenerateVideoAnalyticsConfiguration(str);
+		VideoAnalyticsConfiguration configuration = this.GenerateVideoAnalyticsConfiguration(analyticToken);
 		EngineConfiguration engineConfiguration = new EngineConfiguration()
 		{
 			VideoAnalyticsConfiguration = configuration,
 			AnalyticsEngineInputInfo = engineInputInfo
 		};
-		AnalyticsDeviceEngineConfiguration engineConfiguration1 = new AnalyticsDeviceEngineConfiguration()
+		AnalyticsDeviceEngineConfiguration deviceEngineConfiguration = new AnalyticsDeviceEngineConfiguration()
 		{
 			EngineConfiguration = new EngineConfiguration[1]
 			{
@@ -270,10 +270,10 @@ internal class OnvifProfileGenerator
 		};
 		return new AnalyticsEngine()
 		{
-			token = str,
+			token = analyticToken,
 			Name = analyticName,
-			UseCount = num,
-			AnalyticsEngineConfiguration = engineConfiguration1
+			UseCount = attachedChannelCount,
+			AnalyticsEngineConfiguration = deviceEngineConfiguration
 		};
 	}
 
@@ -286,8 +286,8 @@ internal class OnvifProfileGenerator
 
 	private static string GetConfigurationName(string channelName, ChannelStreamToken token)
 	{
-		string str = ChannelStreamToken.StreamTypeToName(token.StreamType);
-		return channelName + "_" + str;
+		string streamTypeName = ChannelStreamToken.StreamTypeToName(token.StreamType);
+		return channelName + "_" + streamTypeName;
 	}
 
 	private sealed class AnalyticIdFilter

@@ -45,14 +45,14 @@ internal class ArchiveFramesReceiver2 : ArchiveFramesReceiverBase
     /// Blocks the worker's thread, polling every 10 ms, until the queue signals either a thread
     /// request or stop; the failure is passed on only in the stop case.
     /// </summary>
-    void m_ReceiverWorker_WorkerFailed(FrameWithRequestId obj)
+    void m_ReceiverWorker_WorkerFailed(FrameWithRequestId failedFrame)
     {
         while (!FrameQueue.IsThreadSignalRequested() && !FrameQueue.IsStopSignalRequested())
         {
             System.Threading.Thread.Sleep(10);
         }
         if (!FrameQueue.IsThreadSignalRequested())
-        FrameQueue.ProcessWorkerFailed(obj);
+        FrameQueue.ProcessWorkerFailed(failedFrame);
     }
     #endregion Methods
 }

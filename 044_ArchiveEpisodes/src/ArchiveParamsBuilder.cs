@@ -53,19 +53,19 @@ internal class ArchiveParamsBuilder {
 		}
 
 		// Works on a clone so the incoming frame keeps its own channel id.
-		var frameWithReqIdEx1 = frameWithReqIdEx.CloneFrame();
+		var frameCopy = frameWithReqIdEx.CloneFrame();
 
-		if (frameWithReqIdEx1.FrameDrawingTag != null) {
-			frameWithReqIdEx1.FrameDrawingTag.srcid = _receiverParams.ChannelId;
+		if (frameCopy.FrameDrawingTag != null) {
+			frameCopy.FrameDrawingTag.srcid = _receiverParams.ChannelId;
 		}
 
-		if (frameWithReqIdEx1.frame != null) {
+		if (frameCopy.frame != null) {
 			// The frame is rewrapped rather than edited, pairing the same frame data with this
 			// receiver's channel id.
-			var frame = new FrameRef(frameWithReqIdEx1.frame.FrameWithDepends, _receiverParams.ChannelId);
-			frameWithReqIdEx1.frame = frame;
+			var frame = new FrameRef(frameCopy.frame.FrameWithDepends, _receiverParams.ChannelId);
+			frameCopy.frame = frame;
 		}
 
-		return frameWithReqIdEx1;
+		return frameCopy;
 	}
 }

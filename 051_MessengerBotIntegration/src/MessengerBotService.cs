@@ -126,9 +126,9 @@ internal partial class MessengerBotService : IService, IMessengerBotClient
         await _hubConnection.Start();
 
         Guid systemToken = botSettings.SystemToken;
-        string s = "%%% Bot service integration running.";
-        Console.WriteLine(s);
-        LoggerFactory.Instance().LogInfo($"{s} System token {systemToken}");
+        string message = "%%% Bot service integration running.";
+        Console.WriteLine(message);
+        LoggerFactory.Instance().LogInfo($"{message} System token {systemToken}");
     }
 
     /// <summary>

@@ -36,12 +36,12 @@ internal class AuthorizationService
 			ExceptionLogger.LogExceptionInfo(ex, "Auth.It is impossible to authorize: it is impossible to get config.");
 			return false;
 		}
-		bool flag = config.GetAuthorizedUser(authInfo) != null || config.CheckSuperUser(authInfo);
-		if (!flag)
+		bool isAuthorized = config.GetAuthorizedUser(authInfo) != null || config.CheckSuperUser(authInfo);
+		if (!isAuthorized)
 		{
 			ExceptionLogger.LogExceptionInfo(null, "Authorisation Error.Request =. " + request + ", user: " + authInfo.UserName + ".");
 		}
-		return flag;
+		return isAuthorized;
 	}
 
 	public bool CanConfigure(AuthInfo authInfo, string request)

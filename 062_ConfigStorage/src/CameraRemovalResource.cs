@@ -65,36 +65,36 @@ internal class CameraRemovalResource : RestResourceBase
 
 	private static List<string> RemoveUserGroupsWithoutCameras(CommonConfig commonConfig)
 	{
-		List<string> list = new List<string>();
-		List<UserGroup> list2 = commonConfig.UserGroups.ToList<UserGroup>();
+		List<string> removedUserNames = new List<string>();
+		List<UserGroup> userGroups = commonConfig.UserGroups.ToList<UserGroup>();
 		// The root user's group is always kept. First throws if no user is named "root".
 		Guid rootGroupId = commonConfig.Users.First((User user) => user.Name == "root").Group.Id;
 		Dictionary<Guid, ChannelBindings> channelBindings = commonConfig.ChannelsBindings;
-		List<UserGroup> list3 = new List<UserGroup>();
-		foreach (UserGroup userGroup in list2)
+		List<UserGroup> groupsWithoutCameras = new List<UserGroup>();
+		foreach (UserGroup userGroup in userGroups)
 		{
 			// A group keeps its place if any remaining binding leaves real-time, archive or
 			// configure access open to it. With no bindings left, every group except root's is
 			// removed.
 			if (userGroup.Id != rootGroupId && !channelBindings.Keys.Where((Guid id) => !channelBindings[id].IsRealTimeForbidden(userGroup) || !channelBindings[id].IsArchiveForbidden(userGroup) || !channelBindings[id].IsConfigureForbidden(userGroup)).ToList<Guid>().Any<Guid>())
 			{
-				list3.Add(userGroup);
+				groupsWithoutCameras.Add(userGroup);
 			}
 		}
-		HashSet<Guid> toRemoveUserGroupIds = new HashSet<Guid>(from @group in list3
+		HashSet<Guid> toRemoveUserGroupIds = new HashSet<Guid>(from @group in groupsWithoutCameras
 		select @group.Id);
 		// Users are removed before their groups and from a copied list, so the collection is not
 		// changed while it is being enumerated.
-		foreach (User user2 in commonConfig.Users.Where((User user) => toRemoveUserGroupIds.Contains(user.Group.Id)).ToList<User>())
+		foreach (User userToRemove in commonConfig.Users.Where((User user) => toRemoveUserGroupIds.Contains(user.Group.Id)).ToList<User>())
 		{
-			commonConfig.RemoveUser(user2);
-			list.Add(user2.Name);
+			commonConfig.RemoveUser(userToRemove);
+			removedUserNames.Add(userToRemove.Name);
 		}
-		foreach (UserGroup userGroup2 in list3)
+		foreach (UserGroup groupToRemove in groupsWithoutCameras)
 		{
-			commonConfig.RemoveUserGroup(userGroup2);
+			commonConfig.RemoveUserGroup(groupToRemove);
 		}
-		return list;
+		return removedUserNames;
 	}
 
 	private static readonly IMcLogger log = LoggerFactory.GetLogger("RemoveCamerasAndTheirUsersResource");

@@ -27,9 +27,9 @@ internal class ConfigFileStorage
 		{
 			return result;
 		}
-		string text = "fail read config from file";
-		this._logger.LogInfo(text);
-		throw new ConfigStorageException(text);
+		string message = "fail read config from file";
+		this._logger.LogInfo(message);
+		throw new ConfigStorageException(message);
 	}
 
 	public void RefreshConfigCache()
@@ -40,9 +40,9 @@ internal class ConfigFileStorage
 		}
 		catch (Exception ex)
 		{
-			string text = "fail update cache from file";
-			this._logger.LogException(ex, text);
-			throw new ConfigStorageException(text, ex);
+			string message = "fail update cache from file";
+			this._logger.LogException(ex, message);
+			throw new ConfigStorageException(message, ex);
 		}
 	}
 
@@ -53,19 +53,19 @@ internal class ConfigFileStorage
 		{
 			return result;
 		}
-		string text = "fail get config";
-		this._logger.LogInfo(text);
-		throw new ConfigStorageException(text);
+		string message = "fail get config";
+		this._logger.LogInfo(message);
+		throw new ConfigStorageException(message);
 	}
 
 	public byte[] ReadPlanFile(Guid planId)
 	{
-		string text = Path.Combine(this._paths.ThirdPath, planId.ToString());
-		if (!FileHelper.FileExists(text))
+		string planPath = Path.Combine(this._paths.ThirdPath, planId.ToString());
+		if (!FileHelper.FileExists(planPath))
 		{
 			return null;
 		}
-		return FileHelper.ReadAllBytes(text);
+		return FileHelper.ReadAllBytes(planPath);
 	}
 
 	public StorageStatus ReadStorageStatus()
@@ -144,12 +144,12 @@ internal class ConfigFileStorage
 			{
 				return;
 			}
-			string text = "save full config at drive and cache: " + string.Format("\n\trevId: {0}, id: {1}, name: {2}", config.RevId, config.Id, config.Name);
-			text += "\nSERVERS:";
+			string logText = "save full config at drive and cache: " + string.Format("\n\trevId: {0}, id: {1}, name: {2}", config.RevId, config.Id, config.Name);
+			logText += "\nSERVERS:";
 			foreach (SecServer secServer in config.Servers)
 			{
 				SecServer server = config.GetServer(secServer.Id);
-				text = text + string.Format("\n\tid: {0}, port: {1}, serverUrl: {2}, name: {3} ", new object[]
+				logText = logText + string.Format("\n\tid: {0}, port: {1}, serverUrl: {2}, name: {3} ", new object[]
 				{
 					secServer.Id,
 					server.Port,
@@ -157,7 +157,7 @@ internal class ConfigFileStorage
 					server.Name
 				}) + string.Format("isReplicationServer: {0}, useFastReserving: {1}", server.IsReplicationServer, server.UseFastReservation);
 			}
-			text += "\nCHANNEL_BINDINGS:";
+			logText += "\nCHANNEL_BINDINGS:";
 			foreach (KeyValuePair<Guid, ChannelBindings> keyValuePair in config.ChannelsBindings)
 			{
 				SecChannel channel = config.ChannelsConfig.GetChannel(keyValuePair.Key);
@@ -165,27 +165,27 @@ internal class ConfigFileStorage
 				SecServer reservedServer = config.GetServer(keyValuePair.Value.ReservedServerId);
 				SecServer replicationServer = config.GetServer(keyValuePair.Value.ReplicationServerId);
 				SecServer analyticsServer = config.GetServer(keyValuePair.Value.VideoAnalyticsServerId);
-				text = text + string.Format("\n\tchannelId: {0}({1}), ", keyValuePair.Key, channel.Name) + string.Format("serverId: {0}({1})", keyValuePair.Value.ServerId, (mainServer != null) ? mainServer.Name : null);
+				logText = logText + string.Format("\n\tchannelId: {0}({1}), ", keyValuePair.Key, channel.Name) + string.Format("serverId: {0}({1})", keyValuePair.Value.ServerId, (mainServer != null) ? mainServer.Name : null);
 				if (reservedServer != null)
 				{
-					text += string.Format(", reservedServerId: {0}({1})", keyValuePair.Value.ReservedServerId, reservedServer.Name);
+					logText += string.Format(", reservedServerId: {0}({1})", keyValuePair.Value.ReservedServerId, reservedServer.Name);
 				}
 				if (replicationServer != null)
 				{
-					text += string.Format(", replicationServerId: {0}({1})", keyValuePair.Value.ReplicationServerId, replicationServer.Name);
+					logText += string.Format(", replicationServerId: {0}({1})", keyValuePair.Value.ReplicationServerId, replicationServer.Name);
 				}
 				if (analyticsServer != null)
 				{
-					text += string.Format(", videoAnalyticsServerId: {0}({1})", keyValuePair.Value.VideoAnalyticsServerId, analyticsServer.Name);
+					logText += string.Format(", videoAnalyticsServerId: {0}({1})", keyValuePair.Value.VideoAnalyticsServerId, analyticsServer.Name);
 				}
 			}
-			text += "\nUSERS:";
+			logText += "\nUSERS:";
 			foreach (User user in config.Users)
 			{
 				bool canConfigure = user.Group.CanConfigure;
-				text += string.Format("\n\tname: {0}, canConfigure: {1}", user.Name, canConfigure);
+				logText += string.Format("\n\tname: {0}, canConfigure: {1}", user.Name, canConfigure);
 			}
-			this._logger.LogInfo(text);
+			this._logger.LogInfo(logText);
 		}
 		catch (Exception ex)
 		{

@@ -83,7 +83,7 @@ internal class ServerConfigUpgrader
   /// </summary>
   public static SecServer DetermineMainServer(CommonConfig oldConfig)
   {
-    var num = 0;
+    var mainServerIndex = 0;
     var list = oldConfig.Servers.ToList();
     if (oldConfig.Servers.Count() > 1)
     {
@@ -91,13 +91,13 @@ internal class ServerConfigUpgrader
       {
         if (!INetworkHelper.IsIpAddress(SecServerExtensions.GetServerUrls(list[i])))
         {
-          num = i;
+          mainServerIndex = i;
           break;
         }
       }
     }
 
-    return list[num];
+    return list[mainServerIndex];
   }
 
   /// <summary>
@@ -164,11 +164,11 @@ internal class ServerConfigUpgrader
   /// </summary>
   private void ForceBackup(CommonConfig oldConfig)
   {
-    var text = Path.Combine(OldPlansCachePath, oldConfig.Id.ToString());
+    var plansDirPath = Path.Combine(OldPlansCachePath, oldConfig.Id.ToString());
     var videowallPath = GetVideowallPath(oldConfig);
-    _logger.LogInfo("Purify a full backup.Config.name: " + oldConfig.Name + ", \n" + $"revId: {oldConfig.RevId}, \n" + "plansDirPath: " + text + ", \nvideowallConfigPath: " + videowallPath + "," + $"serversCount: {oldConfig.ServersCount}");
+    _logger.LogInfo("Purify a full backup.Config.name: " + oldConfig.Name + ", \n" + $"revId: {oldConfig.RevId}, \n" + "plansDirPath: " + plansDirPath + ", \nvideowallConfigPath: " + videowallPath + "," + $"serversCount: {oldConfig.ServersCount}");
     _configStore.MakeBackup(oldConfig);
-    TryLoadPlans(text);
+    TryLoadPlans(plansDirPath);
     TryMergeVideowall(videowallPath);
     _logger.LogInfo("Create a full backup on the current server.");
   }
@@ -187,18 +187,18 @@ internal class ServerConfigUpgrader
   /// </summary>
   private void CheckServerExistInOldConfig(Guid serverId, CommonConfig oldConfig, int currentServerPort)
   {
-    var flag = false;
+    var currentServerFound = false;
     foreach (var server in oldConfig.Servers)
     {
       if (server.Id == serverId)
       {
         server.Port = currentServerPort;
         server.SslPort = INetworkHelper.DefaultScheme;
-        flag = true;
+        currentServerFound = true;
       }
     }
 
-    if (!flag)
+    if (!currentServerFound)
     {
       if (oldConfig.ServersCount > 1)
       {

@@ -17,9 +17,9 @@ public class ServerTimeSynchronizer
   public void SynchronizeTime(IConfigServerConnection configDataProvider) 
   {
     // Ten samples; any single failed read aborts the whole run without touching the clock.
-    var val = 10;
-    var list = new List<DateTime>();
-    for (var i = 0; i < val; i++)
+    var sampleCount = 10;
+    var serverTimes = new List<DateTime>();
+    for (var i = 0; i < sampleCount; i++)
     {
       DateTime utcTimeFromServer;
       try
@@ -31,15 +31,15 @@ public class ServerTimeSynchronizer
         Loggers.LogExceptionInfo(e, "Failed to synchronize time");
         return;
       }
-      list.Add(utcTimeFromServer);
+      serverTimes.Add(utcTimeFromServer);
     }
 
     var serverAverageTicks = 0d;
-    for (var i = 0; i < val; i++)
+    for (var i = 0; i < sampleCount; i++)
     {
       // Dividing each term before summing keeps the total near one DateTime's tick range instead
       // of ten times it.
-      serverAverageTicks += (double)list[i].Ticks / val;
+      serverAverageTicks += (double)serverTimes[i].Ticks / sampleCount;
     }
 
     var serverAverageTime = new DateTime((long)serverAverageTicks, DateTimeKind.Utc);

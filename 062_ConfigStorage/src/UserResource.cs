@@ -114,22 +114,22 @@ internal class UserResource : RestResourceBase
 	/// </summary>
 	public override void Delete(CommonConfig config, string requestBody)
 	{
-		List<Guid> list = JsonConvert.DeserializeObject<List<Guid>>(requestBody);
-		if (!list.Any<Guid>())
+		List<Guid> userIds = JsonConvert.DeserializeObject<List<Guid>>(requestBody);
+		if (!userIds.Any<Guid>())
 		{
 			throw new RestParsingException("empty user id list");
 		}
-		List<User> list2 = new List<User>();
-		foreach (Guid guid in list)
+		List<User> usersToRemove = new List<User>();
+		foreach (Guid guid in userIds)
 		{
 			User userById = config.GetUserById(guid);
 			if (userById == null)
 			{
 				throw new RestNotFoundException(string.Format("user {0:D} is not found in config", guid));
 			}
-			list2.Add(userById);
+			usersToRemove.Add(userById);
 		}
-		foreach (User user in list2)
+		foreach (User user in usersToRemove)
 		{
 			config.RemoveUser(user);
 		}

@@ -98,12 +98,12 @@ namespace Gardalor
                 {
                     try
                     {
-                        byte[] array = configDataProvider.ReceiveServerConfigBytes(plan.ImageId);
+                        byte[] planImageBytes = configDataProvider.ReceiveServerConfigBytes(plan.ImageId);
                         // A null result is skipped rather than overwriting an image already
                         // stored.
-                        if (array != null)
+                        if (planImageBytes != null)
                         {
-                            SaveConfigFile(plan.ImageId.ToString(), array);
+                            SaveConfigFile(plan.ImageId.ToString(), planImageBytes);
                         }
                     }
                     catch (ConfigStorageException ex)
