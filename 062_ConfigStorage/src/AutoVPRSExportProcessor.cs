@@ -380,8 +380,8 @@ class AutoVprsExportProcessor : RawRequestProcessorBase
     private static readonly Guid AlternativePlateModuleId = new Guid("5E779E1C-6AC9-4561-A004-1F4B11760B31");
     private static bool IsPlateEventsArchiveForbiddenForUser(User user, ChannelBindings requiredChannelBindings)
     {
-        var list = user.Group.ForbiddenAnaliticModules;
-        if (list.Contains(PlateModuleId) && list.Contains(AlternativePlateModuleId)) return true;
+        var forbiddenModules = user.Group.ForbiddenAnaliticModules;
+        if (forbiddenModules.Contains(PlateModuleId) && forbiddenModules.Contains(AlternativePlateModuleId)) return true;
         return requiredChannelBindings.IsArchiveForbidden(user.Group);
     }
     /// <summary>
