@@ -47,14 +47,14 @@ internal class ChannelStreamToken
             case StreamTypes.alt: return AltStreamName;
             case StreamTypes.secondalt: return SecondAltStreamName;
             case StreamTypes.thirdalt: return ThirdAltStreamName;
-            default: throw new ArgumentException(string.Format("Unexpected stream type format - {0}", (object)streamType));
+            default: throw new ArgumentException(string.Format("Unexpected stream type format - {0}", streamType));
         }
     }
 
     public override string ToString()
     {
         string streamTypeName = StreamTypeToName(this.StreamType);
-        return string.Format("{0}_{1}", (object)this.ChannelId, (object)streamTypeName);
+        return string.Format("{0}_{1}", this.ChannelId, streamTypeName);
     }
 
     private static StreamTypes NameToStreamType(string name)

@@ -11,6 +11,6 @@ internal static class CoordinateMapper
 		double relativeY = shiftedY / 14.0;
 		int width = (int)(size.Width * relativeX);
 		int height = (int)(size.Height * relativeY);
-		return new System.Windows.Point((double)width, (double)height);
+		return new System.Windows.Point(width, height);
 	}
 }

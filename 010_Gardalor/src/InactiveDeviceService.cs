@@ -101,7 +101,7 @@ public class InactiveDeviceService : IService, IDisposable, IManagedService
     if (stringContent != string.Empty)
     {
       var inactiveDevicesTokens = DeserializeInactiveDevices(stringContent);
-      devices.AddRange((IEnumerable<string>)inactiveDevicesTokens.GetTokens());
+      devices.AddRange(inactiveDevicesTokens.GetTokens());
     }
     return devices;
   }

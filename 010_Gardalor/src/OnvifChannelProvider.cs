@@ -40,7 +40,7 @@ internal class OnvifChannelProvider
 		this.GetEnabledSecChannels().Where<SecChannel>(new Func<SecChannel, bool>(this.IsChannelCompatibleWithOnvifServer));
 
 	public IEnumerable<RealTimeCameraChannel> GetOnvifCompatibleRtChannels() =>
-		this._rtChannelsProvider.GetAllRealTimeCameraChannels().Where<RealTimeCameraChannel>((Func<RealTimeCameraChannel, bool>)(rtch => this.IsChannelIdOnvifCompatible(rtch.ChannelId)));
+		this._rtChannelsProvider.GetAllRealTimeCameraChannels().Where<RealTimeCameraChannel>(rtch => this.IsChannelIdOnvifCompatible(rtch.ChannelId));
 
 	public string CreateStreamUri(string serverAddress, ChannelStreamToken token)
 	{
@@ -48,8 +48,8 @@ internal class OnvifChannelProvider
 			throw new InvalidOperationException("Cannot provide stream URI - RTSP Server disabled");
 		SecChannel channel;
 		if (!ChannelsConfigReaderExtensions.TryGetChannelDefinition(this._channelsConfigReader, token.ChannelId, out channel) || !this.IsChannelIdOnvifCompatible(channel.Id))
-			throw new ArgumentException(string.Format("Cannot provide stream URI - channel for token '{0}' not found", (object)token));
-		string uri = string.Format("rtsp://{0}:{1}/rtsp", (object)serverAddress, (object)this._rtspServerSettings.Port) + string.Format("?channelid={0}", (object)token.ChannelId) + "&login=onvif&password=" + this._onvifPasswordHash;
+			throw new ArgumentException(string.Format("Cannot provide stream URI - channel for token '{0}' not found", token));
+		string uri = string.Format("rtsp://{0}:{1}/rtsp", serverAddress, this._rtspServerSettings.Port) + string.Format("?channelid={0}", token.ChannelId) + "&login=onvif&password=" + this._onvifPasswordHash;
 		if (channel.IsSoundOn)
 			uri += "&sound=on";
 		string streamType = RtspStreamTypeName(token.StreamType);

@@ -172,12 +172,12 @@ internal class RtspSession : System.IDisposable
         }
         // The track list is copied before the encoder is built, so the RTP-Info order follows the
         // order of Setups (replaced tracks move to the end).
-        System.Collections.Generic.List<IFrameSegment> tracks = System.Linq.Enumerable.ToList<IFrameSegment>(System.Linq.Enumerable.Select<ClientSession, IFrameSegment>((System.Collections.Generic.IEnumerable<ClientSession>)_clientSessions, new System.Func<ClientSession, IFrameSegment>((ClientSession configured) =>
+        System.Collections.Generic.List<IFrameSegment> tracks = System.Linq.Enumerable.ToList<IFrameSegment>(System.Linq.Enumerable.Select<ClientSession, IFrameSegment>(_clientSessions, new System.Func<ClientSession, IFrameSegment>((ClientSession configured) =>
 {
     return configured.Track;
 }
 )));
-        using (IFrameEncoder encoder = _packetBuilder.BuildFrame(_source, new System.Collections.ObjectModel.ReadOnlyCollection<ClientSession>((System.Collections.Generic.IList<ClientSession>)_clientSessions), _memoryManager))
+        using (IFrameEncoder encoder = _packetBuilder.BuildFrame(_source, new System.Collections.ObjectModel.ReadOnlyCollection<ClientSession>(_clientSessions), _memoryManager))
         {
             System.Collections.Generic.List<PlayResponse.RtpInfo> rtpInfos = new System.Collections.Generic.List<PlayResponse.RtpInfo>();
             string response;
@@ -273,7 +273,7 @@ internal class OkResponse : CSeqResponse
     }
     public override string Serialize()
     {
-        return string.Format("RTSP/1.0 200 OK{0}CSeq: {1}{0}{0}", (object)RtspConstants.NewLine, (object)CSeq);
+        return string.Format("RTSP/1.0 200 OK{0}CSeq: {1}{0}{0}", RtspConstants.NewLine, CSeq);
     }
 }
 internal class DescribeResponse : CSeqResponse
@@ -297,20 +297,20 @@ internal class DescribeResponse : CSeqResponse
         startTime = start.HasValue ? start.GetValueOrDefault().ToString("yyyyMMddTHHmmssZ") : null;
         // With a known start time the range is absolute wall-clock time (e.g.
         // clock=20240101T120000Z-), otherwise it is relative play time from 0.
-        range = startTime != null ? string.Format("clock={0}-", (object)startTime) : "npt=0-";
+        range = startTime != null ? string.Format("clock={0}-", startTime) : "npt=0-";
         // The range line uses Environment.NewLine, while the RTSP headers use
         // RtspConstants.NewLine.
-        body = string.Format("a=range:{0}{1}{2}", (object)range, (object)System.Environment.NewLine, (object)body);
+        body = string.Format("a=range:{0}{1}{2}", range, System.Environment.NewLine, body);
         // Content-Length is body.Length in characters. This equals the byte count only while the
         // SDP text is single-byte.
-        return string.Format("RTSP/1.0 200 OK{0}CSeq: {1}{0}Content-Base: {2}{0}Content-Type: {3}{0}Content-Length: {4}{0}{0}{5}", new object[]{RtspConstants.NewLine, (object)CSeq, _contentBase, "application/sdp", (object)body.Length, body});
+        return string.Format("RTSP/1.0 200 OK{0}CSeq: {1}{0}Content-Base: {2}{0}Content-Type: {3}{0}Content-Length: {4}{0}{0}{5}", new object[]{RtspConstants.NewLine, CSeq, _contentBase, "application/sdp", body.Length, body});
     }
 }
 internal class TunnelledHttpResponse : RtspResponse
 {
     public override string Serialize()
     {
-        return string.Format("HTTP/1.0 200 OK{0}Content-Type: {1}{0}{0}", (object)RtspConstants.NewLine, (object)"application/x-rtsp-tunnelled");
+        return string.Format("HTTP/1.0 200 OK{0}Content-Type: {1}{0}{0}", RtspConstants.NewLine, "application/x-rtsp-tunnelled");
     }
     public TunnelledHttpResponse()
     {
@@ -331,7 +331,7 @@ internal class OptionsResponse : CSeqResponse
     }
     public override string Serialize()
     {
-        return string.Format("RTSP/1.0 200 OK{0}CSeq: {1}{0}Public: OPTIONS, DESCRIBE, SETUP, PLAY, TEARDOWN{0}{0}", (object)RtspConstants.NewLine, (object)CSeq);
+        return string.Format("RTSP/1.0 200 OK{0}CSeq: {1}{0}Public: OPTIONS, DESCRIBE, SETUP, PLAY, TEARDOWN{0}{0}", RtspConstants.NewLine, CSeq);
     }
 }
 internal class PlayResponse : CSeqResponse
@@ -354,7 +354,7 @@ internal class PlayResponse : CSeqResponse
     {
         // RTP-Info entries are joined with " ," and each one repeats the header name. Each track
         // URL is the request URL plus "/" plus the track id.
-        return current + (current == string.Empty ? "" : " ,") + string.Format("RTP-Info: url={0};seq={1};rtptime={2}", (object)(_url + "/" + info.Track.TrackId), (object)info.SequenceNumber, (object)info.Timestamp);
+        return current + (current == string.Empty ? "" : " ,") + string.Format("RTP-Info: url={0};seq={1};rtptime={2}", _url + "/" + info.Track.TrackId, info.SequenceNumber, info.Timestamp);
     }
     internal class RtpInfo
     {
@@ -419,7 +419,7 @@ internal abstract partial class MessageChannelBase : System.IDisposable, IMessag
             Disposed = null;
             if (handler != null)
             {
-                handler.Invoke((IMessageChannel)this);
+                handler.Invoke(this);
             }
             // _disposed is set only after the handlers return. If a handler throws, the exception
             // is logged and a later Dispose runs again, with the event already cleared.

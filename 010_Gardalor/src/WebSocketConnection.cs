@@ -230,7 +230,7 @@ public class WebSocketConnection : IDisposable
 		}
 		catch (Exception)
 		{
-			_logger.LogError($"WebSocketConnection: Exception while sending command {((object)c).GetType()}");
+			_logger.LogError($"WebSocketConnection: Exception while sending command {c.GetType()}");
 			throw;
 		}
 	}

@@ -308,9 +308,9 @@ internal class SecChannelSettingsMapper : ISecChannelSettingsMapper {
 
   private void CheckVideoStreamFormatsValues(SecChannel secChannel, RestConnectionSettings settings) {
     VideoStreamFormats? videoStreamFormatMain =
-        settings.StreamsSettings?.MainStreamSettings?.VideoFormat ?? (VideoStreamFormats?)settings.MainVideoStreamFormat;
+        settings.StreamsSettings?.MainStreamSettings?.VideoFormat ?? settings.MainVideoStreamFormat;
     VideoStreamFormats? videoStreamFormatAlt =
-        settings.StreamsSettings?.AlternativeStreamSettings?.VideoFormat ?? (VideoStreamFormats?)settings.AltVideoStreamFormat;
+        settings.StreamsSettings?.AlternativeStreamSettings?.VideoFormat ?? settings.AltVideoStreamFormat;
     VideoStreamFormats? videoStreamFormatSecondAlt =
         settings.StreamsSettings?.SecondAlternativeStreamSettings?.VideoFormat;
     VideoStreamFormats? videoStreamFormatThirdAlt =

@@ -213,7 +213,7 @@ internal class UserConfigProvider : IUserConfigProvider, IDisposable
     {
         foreach (var secChannels in commonConfig.ChannelsConfig.SecChannels)
         {
-            (secChannels.Zones as List<Gardalor.Config.MDZoneDef>)?.Clear();
+            secChannels.Zones?.Clear();
             secChannels.SheduledTasksList = null;
             secChannels.EventProcessorsSettings = null;
             secChannels.EventHandlers = null;

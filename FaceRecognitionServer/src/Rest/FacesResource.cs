@@ -37,7 +37,7 @@ namespace FaceRecognition.Server.Rest
             return new FacesPortion
             {
                 TotalCount = persons.Count,
-                Faces = Page(persons).Select(person => (FaceDescription)new FaceDescription
+                Faces = Page(persons).Select(person => new FaceDescription
                 {
                     Id = person.Id,
                     ExternalId = person.ExternalId,

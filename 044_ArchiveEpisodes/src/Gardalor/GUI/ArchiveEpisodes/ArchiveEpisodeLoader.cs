@@ -56,7 +56,7 @@ namespace Gardalor.GUI.ArchiveEpisodes
 
                 // The cast to object picks the object overload of the ToJson extension.
                 var content = new StringContent(
-                    (requestInfo as object).ToJson(), Encoding.UTF8, "application/json");
+                    requestInfo.ToJson(), Encoding.UTF8, "application/json");
                 response = await httpSender.PostAsync(serverUrls, content, CancellationToken.None);
                 if (!response.IsSuccessStatusCode)
                     return archiveEpisodes;
@@ -164,7 +164,7 @@ namespace Gardalor.GUI.ArchiveEpisodes
                 };
 
                 var content = new StringContent(
-                    (deleteEpisodesDto as object).ToJson(), Encoding.UTF8, "application/json");
+                    deleteEpisodesDto.ToJson(), Encoding.UTF8, "application/json");
                 // The response status is not checked here. An unsuccessful delete is neither
                 // logged nor reported to the caller.
                 response = await httpSender.DeleteAsync(serverUrls, content, CancellationToken.None);
@@ -223,7 +223,7 @@ namespace Gardalor.GUI.ArchiveEpisodes
                 var serverUrls = GetServerUrls(server, "/episodes/retry-upload");
 
                 var content = new StringContent(
-                    (episodesToUpdateIds as object).ToJson(), Encoding.UTF8, "application/json");
+                    episodesToUpdateIds.ToJson(), Encoding.UTF8, "application/json");
                 // As with delete, a non-success status goes unnoticed. Only exceptions are logged.
                 response = await httpSender.PatchAsync(serverUrls, content, CancellationToken.None);
             }
@@ -251,7 +251,7 @@ namespace Gardalor.GUI.ArchiveEpisodes
                 var serverUrls = GetServerUrls(server, "/episode-fragments/search");
 
                 var content = new StringContent(
-                    (requestInfo as object).ToJson(), Encoding.UTF8, "application/json");
+                    requestInfo.ToJson(), Encoding.UTF8, "application/json");
                 response = await httpSender.PostAsync(serverUrls, content, CancellationToken.None);
                 if (!response.IsSuccessStatusCode)
                     return archiveEpisodeFragments;

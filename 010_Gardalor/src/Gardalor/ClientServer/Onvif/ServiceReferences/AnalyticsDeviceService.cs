@@ -175,7 +175,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences
             // Distinct matters because one analytic can be attached to several channels; without
             // it the engine and control lists would repeat the same engine once per channel.
             return _channelProvider.GetOnvifCompatibleSecChannels().ToList()
-                .SelectMany((Config.SecChannel ch) => ch.AttachedAnalysts).Distinct().ToList() as IEnumerable<Guid>;
+                .SelectMany((Config.SecChannel ch) => ch.AttachedAnalysts).Distinct().ToList();
         }
 
     }
