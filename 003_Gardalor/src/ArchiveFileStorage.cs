@@ -87,7 +87,7 @@ internal class ArchiveFileStorage : FileFilter
 
 	public override IArchiveStream OpenStream(ArchiveItem item, long size, bool append) => GetStreamToWrite(item, size, append);
 
-	public override bool TryGetFileByDescription(ArchiveItem item, out bool deleted) => TryDeleteFile(item, out deleted);
+	public override bool TryDeleteRecording(ArchiveItem item, out bool deleted) => TryDeleteFile(item, out deleted);
 
 	public ArchiveReader2 GetReadOnlyStreamToRead(ArchiveItem item)
 	{

@@ -39,7 +39,7 @@ internal class InternalFileRecoverer
 
             GlobalManager.StartOperationsRecord();
 
-            log.DeleteDirectory("Start restoring files without index.");
+            log.LogStepStarted("Start restoring files without index.");
             int totalFilesRecovered = 0;
             List<ValueWithTime<ArchiveItem>> sortedFilesForFilesWithoutIndex =
                 GetSortedFilesForFilesWithoutIndex();
@@ -86,7 +86,7 @@ internal class InternalFileRecoverer
             // Called both before and after the restore run. Nothing separate ends the recording.
             GlobalManager.StartOperationsRecord();
 
-            log.CleanDirectory(String.Format("End of file recovery without index. All {0} files to recover, " +
+            log.LogStepEnded(String.Format("End of file recovery without index. All {0} files to recover, " +
                                              "was recovered {1} files. Please restart server to access restored archive.",
                                              sortedFilesForFilesWithoutIndex.Count, totalFilesRecovered));
         }
@@ -128,7 +128,7 @@ internal class InternalFileRecoverer
     private List<ValueWithTime<ArchiveItem>> GetSortedFilesForFilesWithoutIndex()
     {
         IPathCleanup log = new WriteDebugInfoLog(ArchiveEntryPoint.Log, m_WriteDebugInfo);
-        log.DeleteDirectory(String.Format("Start sorting files for recovery {0}",
+        log.LogStepStarted(String.Format("Start sorting files for recovery {0}",
             m_ArchiveLoaderResult.AllFilesList.Count));
         var sortedFilesForFilesWithoutIndex =
             new List<ValueWithTime<ArchiveItem>>(
@@ -144,7 +144,7 @@ internal class InternalFileRecoverer
         sortedFilesForFilesWithoutIndex.Sort((first, second) =>
                                              first.Time.CompareTo(second.Time));
 
-        log.CleanDirectory(String.Format("End of sorting files for recovery {0}",
+        log.LogStepEnded(String.Format("End of sorting files for recovery {0}",
                                          m_ArchiveLoaderResult.AllFilesList.Count));
         return sortedFilesForFilesWithoutIndex;
     }
@@ -171,7 +171,7 @@ internal class InternalFileRecoverer
         }
     }
 
-    private bool TryRestoreFileWithoutIndex(IFileAccessChecker fileAccessChecker, ArchiveItem fileCorrupted, out IntPtr fileHandle, out GeneratedIndex generatedIndex)
+    private bool TryRestoreFileWithoutIndex(IFileAccessChecker folderIndexGenerator, ArchiveItem fileCorrupted, out IntPtr fileHandle, out GeneratedIndex generatedIndex)
     {
         fileHandle = IntPtr.Zero;
         generatedIndex = null;
@@ -186,7 +186,7 @@ internal class InternalFileRecoverer
                 {
                     ArchiveFolderIndexKey corruptedFileKey =
                         new ArchiveFolderIndexKey(fileCorrupted.Description, fileCorrupted.StorageDriveIndex);
-                    fileAccessChecker.CanWrite(corruptedFileKey);
+                    folderIndexGenerator.TryRewriteFolderIndex(corruptedFileKey);
                     readSuccessful = false;
                 }
             }
@@ -195,7 +195,7 @@ internal class InternalFileRecoverer
             if (!readSuccessful)
             {
                 bool ignoreResult;
-                m_StorageDrive.TryGetFileByDescription(fileCorrupted, out ignoreResult);
+                m_StorageDrive.TryDeleteRecording(fileCorrupted, out ignoreResult);
                 NativeFileHeader.Close(fileHandle);
                 return false;
             }

@@ -1,8 +1,8 @@
 /// <summary>
-/// Checks read and write access per folder index key.
+/// Checks that a folder reads and rewrites its folder index, per folder index key.
 /// </summary>
 internal interface IFileAccessChecker
 {
     bool CanRead(ArchiveFolderIndexKey key);
-    bool CanWrite(ArchiveFolderIndexKey key);
+    bool TryRewriteFolderIndex(ArchiveFolderIndexKey key);
 }

@@ -1,8 +1,8 @@
 /// <summary>
-/// Deletes a directory or cleans its contents.
+/// Logs where a step of an archive repair starts and where it ends.
 /// </summary>
 internal interface IPathCleanup
 {
-    void DeleteDirectory(string path);
-    void CleanDirectory(string path);
+    void LogStepStarted(string message);
+    void LogStepEnded(string message);
 }

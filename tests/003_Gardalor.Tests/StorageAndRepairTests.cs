@@ -53,7 +53,7 @@ namespace Gardalor003.Tests
             Assert.Equal(Gardalor.NewArchive.ArchiveTypes.Main, storage.GetArchiveTypeList(DiskArchiveTests.Channel).Single());
             MediaTypeVersion media = storage.GetMediaTypeAndVersionList(DiskArchiveTests.Channel, Gardalor.NewArchive.ArchiveTypes.Main).Single();
             Assert.Equal("0.2", media.MediaDataSetDescription);
-            Assert.True(new FolderIndexGenerator(storage).CanWrite(new ArchiveFolderIndexKey(Folder, folderId)));
+            Assert.True(new FolderIndexGenerator(storage).TryRewriteFolderIndex(new ArchiveFolderIndexKey(Folder, folderId)));
             bool deleted;
             Assert.True(storage.TryDeleteFile(second, out deleted) && deleted);
             Assert.Equal(new[] { first.Id, second.Id }.OrderBy(id => id), storage.GetFileIdList(DiskArchiveTests.Channel, Gardalor.NewArchive.ArchiveTypes.Main, media, folderId).OrderBy(id => id));

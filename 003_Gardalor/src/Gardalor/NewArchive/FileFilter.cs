@@ -12,6 +12,6 @@ namespace Gardalor.NewArchive
         public abstract IArchiveStream OpenStream(ArchiveItem item, long size, bool append);
 
         /// <summary>Removes the recording; true when it is gone (deleted tells whether it was there).</summary>
-        public abstract bool TryGetFileByDescription(ArchiveItem item, out bool deleted);
+        public abstract bool TryDeleteRecording(ArchiveItem item, out bool deleted);
     }
 }

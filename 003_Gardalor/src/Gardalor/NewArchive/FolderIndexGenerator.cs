@@ -22,7 +22,7 @@ namespace Gardalor.NewArchive
         }
 
         /// <summary>Writes the folder's index anew from the files in the folder; false in read-only mode or on failure.</summary>
-        public bool CanWrite(ArchiveFolderIndexKey key)
+        public bool TryRewriteFolderIndex(ArchiveFolderIndexKey key)
         {
             if (_storage.IsReadonly || !_storage.TryDeleteFolderIndex(key))
             {

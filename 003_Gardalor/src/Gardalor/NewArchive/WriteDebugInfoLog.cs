@@ -13,10 +13,10 @@ namespace Gardalor.NewArchive
         }
 
         /// <summary>A step begins.</summary>
-        public void DeleteDirectory(string message) => Write(message);
+        public void LogStepStarted(string message) => Write(message);
 
         /// <summary>A step ended.</summary>
-        public void CleanDirectory(string message) => Write(message);
+        public void LogStepEnded(string message) => Write(message);
 
         private void Write(string message)
         {
