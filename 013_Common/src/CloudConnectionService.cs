@@ -48,8 +48,8 @@ internal class CloudConnectionService : CloudServiceBase, IService
 
     public ConfigReceiveResult Authenticate(ClientCredentials credentials)
     {
-        var isProgramMode = credentials.GetAuthenticationMode() == AuthenticationMode.Program;
-        if (isProgramMode == false)
+        var flag = credentials.GetAuthenticationMode() == AuthenticationMode.Program;
+        if (flag == false)
         {
             var localLoginFormUrl = ClientSessionState.GetWebLoginForm(credentials.MainServer, credentials.ComputerName, credentials.LocalSystemName());
             _statusReporter.SetCurrentPageUrl(localLoginFormUrl);
@@ -66,7 +66,7 @@ internal class CloudConnectionService : CloudServiceBase, IService
         var isRequestFailed = !(userConnectionInformationResponse.GetStatusCode() == HttpStatusCode.OK);
         // Status 460 counts as a license error only outside Program mode; in Program mode it falls
         // through to the ConnectionInfoException below.
-        var isUnionLicenseError = ((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == (HttpStatusCode)460 && !isProgramMode;
+        var isUnionLicenseError = ((CloudRawResponse)userConnectionInformationResponse).GetStatusCode() == (HttpStatusCode)460 && !flag;
 
         // Every non-OK outcome resets the page URL chosen above before any throw or early return.
         if (isWindowsConnectionAuth || isRequestFailed || isUnionLicenseError)
@@ -87,7 +87,7 @@ internal class CloudConnectionService : CloudServiceBase, IService
 
         // In Program mode a failed request throws, while other modes return
         // ConfigReceiveResult.Error.
-        if (isRequestFailed && isProgramMode)
+        if (isRequestFailed && flag)
         {
             throw new ConnectionInfoException("Error during get user connection information. " +
                                                      $"Status code: {userConnectionInformationResponse.GetStatusCode()}");
@@ -100,7 +100,7 @@ internal class CloudConnectionService : CloudServiceBase, IService
         // Outside Program mode the typed user name becomes the display name if none was set. Then
         // the credentials are replaced with the server login and hash from the cloud response, so
         // every later config request uses them.
-        if (!isProgramMode)
+        if (!flag)
         {
             if (string.IsNullOrEmpty(credentials.GetAuthInfo().UserDisplayName))
             {
