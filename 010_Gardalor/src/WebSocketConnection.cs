@@ -15,7 +15,7 @@ using System.Timers;
 
 public class WebSocketConnection : IDisposable
 {
-	public WebSocketConnection(_JAG49LL6vH9LYi1VRugaXw62sML c, ServersUrlAvailabilityMonitor d)
+	public WebSocketConnection(WebSocketClientParams c, ServersUrlAvailabilityMonitor d)
 	{
 		_settings = c;
 		_urlMonitor = d;
@@ -422,7 +422,7 @@ public class WebSocketConnection : IDisposable
 
 	private const int KeepAliveIntervalMs = 30000;
 
-	private readonly _JAG49LL6vH9LYi1VRugaXw62sML _settings;
+	private readonly WebSocketClientParams _settings;
 
 	private readonly ServersUrlAvailabilityMonitor _urlMonitor;
 

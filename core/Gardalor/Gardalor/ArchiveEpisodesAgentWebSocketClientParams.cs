@@ -6,7 +6,7 @@ namespace Gardalor
     /// The connection to the local archive episodes agent: its web socket address serves as its HTTP
     /// address too, and the credentials are those of the archive service.
     /// </summary>
-    public class ArchiveEpisodesAgentWebSocketClientParams : _JAG49LL6vH9LYi1VRugaXw62sML
+    public class ArchiveEpisodesAgentWebSocketClientParams : WebSocketClientParams
     {
         private readonly ServerUrls _serverUrls;
         private readonly AuthInfo _authInfo;

@@ -4,7 +4,7 @@ namespace Gardalor.ClientServer
     /// The web socket connection to another server of the system: its web socket API at /ws of its
     /// addresses (ws for http, wss for https), with the given credentials.
     /// </summary>
-    public class ServerConnectionInfo : _JAG49LL6vH9LYi1VRugaXw62sML
+    public class ServerConnectionInfo : WebSocketClientParams
     {
         private readonly ServerUrls _serverUrls;
         private readonly AuthInfo _authInfo;

@@ -23,7 +23,7 @@ namespace Gardalor.Network.WebSockets
     }
 }
 
-public class WebSocketServerUrls: _JAG49LL6vH9LYi1VRugaXw62sML, IEquatable<WebSocketServerUrls> {
+public class WebSocketServerUrls: WebSocketClientParams, IEquatable<WebSocketServerUrls> {
         private readonly ServerUrls _localServerUrls;
         private readonly ServerUrls _externalServerUrls;
 

@@ -7,7 +7,7 @@ namespace Gardalor
     /// Where and how a web socket client connects: the web socket addresses, the HTTP addresses of the
     /// same server (watched for availability), the credentials and extra connection parameters.
     /// </summary>
-    public abstract class _JAG49LL6vH9LYi1VRugaXw62sML
+    public abstract class WebSocketClientParams
     {
         public abstract ServerUrls WebSocketUrls { get; }
 
