@@ -121,7 +121,7 @@ public class WebSocketConnection : IDisposable
 		await _sendLock.WaitAsync();
 		try
 		{
-			await _socket._f8ZzbfLrCAR0mVrKhtY086kulH(c);
+			await _socket.SendBinaryAsync(c);
 		}
 		finally
 		{
@@ -190,8 +190,8 @@ public class WebSocketConnection : IDisposable
 
 	private void ReleaseSocket()
 	{
-		_socket._yLCVbnXKZdKJyphS3q7nR3ypcJk(OnSocketMessage);
-		_socket._L29FLGZJCAVKZekqdNTNZHcAx1P(OnSocketClosed);
+		_socket.RemoveMessageHandler(OnSocketMessage);
+		_socket.RemoveClosedHandler(OnSocketClosed);
 		_socket.Dispose();
 		_socket = null;
 	}
@@ -205,7 +205,7 @@ public class WebSocketConnection : IDisposable
 		_keepAliveTimer.Stop();
 		if (_socket != null)
 		{
-			await _socket._WFsBW2F4mp6pTFYCWp47mNJaPFQ();
+			await _socket.CloseAsync();
 			ReleaseSocket();
 		}
 	}
@@ -340,9 +340,9 @@ public class WebSocketConnection : IDisposable
 			ReleaseSocket();
 		}
 		_socket = new SocketClient(url, _settings.Login, _settings.Password, _settings.ExtraParameters, 0u);
-		_socket._21tFk9AbdU3NhKHpgm7Mkc8fbLt(OnSocketMessage);
-		_socket._mqdRMiyBmxLSEItRVb683kMbuQY(OnSocketClosed);
-		await _socket._bxJyCPRPjnKVV3SBOsFpJ8B01Df();
+		_socket.AddMessageHandler(OnSocketMessage);
+		_socket.AddClosedHandler(OnSocketClosed);
+		await _socket.ConnectAsync();
 		SetConnected(true);
 		_reconnectDelay = 5000;
 		_keepAliveTimer.Elapsed += OnKeepAliveTimerElapsed;
@@ -406,7 +406,7 @@ public class WebSocketConnection : IDisposable
 		await _sendLock.WaitAsync();
 		try
 		{
-			await _socket._PGYU7I1DwWLrb5iENHmIiIao6XhA(json);
+			await _socket.SendTextAsync(json);
 		}
 		finally
 		{

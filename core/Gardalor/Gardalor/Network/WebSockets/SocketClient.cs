@@ -36,28 +36,28 @@ namespace Gardalor.Network.WebSockets
 
         private event Action<WebSocketCloseStatusExtension> Closed;
 
-        public void _21tFk9AbdU3NhKHpgm7Mkc8fbLt(Action<byte[]> handler)
+        public void AddMessageHandler(Action<byte[]> handler)
         {
             MessageReceived += handler;
         }
 
-        public void _yLCVbnXKZdKJyphS3q7nR3ypcJk(Action<byte[]> handler)
+        public void RemoveMessageHandler(Action<byte[]> handler)
         {
             MessageReceived -= handler;
         }
 
-        public void _mqdRMiyBmxLSEItRVb683kMbuQY(Action<WebSocketCloseStatusExtension> handler)
+        public void AddClosedHandler(Action<WebSocketCloseStatusExtension> handler)
         {
             Closed += handler;
         }
 
-        public void _L29FLGZJCAVKZekqdNTNZHcAx1P(Action<WebSocketCloseStatusExtension> handler)
+        public void RemoveClosedHandler(Action<WebSocketCloseStatusExtension> handler)
         {
             Closed -= handler;
         }
 
         /// <summary>Connects, then receives in the background.</summary>
-        public async Task _bxJyCPRPjnKVV3SBOsFpJ8B01Df()
+        public async Task ConnectAsync()
         {
             if (!string.IsNullOrEmpty(_login))
             {
@@ -76,18 +76,18 @@ namespace Gardalor.Network.WebSockets
             Task.Run(ReceiveLoopAsync);
         }
 
-        public Task _f8ZzbfLrCAR0mVrKhtY086kulH(byte[] message)
+        public Task SendBinaryAsync(byte[] message)
         {
             return _socket.SendAsync(new ArraySegment<byte>(message), WebSocketMessageType.Binary, true, CancellationToken.None);
         }
 
-        public Task _PGYU7I1DwWLrb5iENHmIiIao6XhA(string message)
+        public Task SendTextAsync(string message)
         {
             return _socket.SendAsync(new ArraySegment<byte>(Encoding.UTF8.GetBytes(message)), WebSocketMessageType.Text, true, CancellationToken.None);
         }
 
         /// <summary>Closes the socket; the receive loop then ends.</summary>
-        public async Task _WFsBW2F4mp6pTFYCWp47mNJaPFQ()
+        public async Task CloseAsync()
         {
             _receiveCancellation.Cancel();
             if (_socket.State == WebSocketState.Open)
