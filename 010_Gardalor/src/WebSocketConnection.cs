@@ -56,7 +56,7 @@ public class WebSocketConnection : IDisposable
 		}
 		// Unsubscribing from the monitor prevents a later availability notice from restarting a
 		// disposed connection.
-		_urlMonitor._N04bWUhJHRI1IeK9jkCZ44iF2zS(OnLocalUrlAvailable);
+		_urlMonitor.RemoveUrlAvailableHandler(OnLocalUrlAvailable);
 		ReconnectDelayMaxed = null;
 		Disconnected = null;
 		_sendLock.Dispose();
@@ -151,7 +151,7 @@ public class WebSocketConnection : IDisposable
 		string localSocketUrl = _settings.WebSocketUrls.LocalUrl;
 		try
 		{
-			bool useExternal = _urlMonitor._KNeRXdIHb9cxGlhD6D05LqOTJAc(localHttpUrl);
+			bool useExternal = _urlMonitor.IsUrlUnavailable(localHttpUrl);
 			if (useExternal)
 			{
 				await ConnectExternalAsync();
@@ -184,8 +184,8 @@ public class WebSocketConnection : IDisposable
 		await ConnectSocketAsync(externalUrl);
 		// After connecting externally, the monitor is asked to watch the local address, and
 		// OnLocalUrlAvailable reconnects so the local path is preferred again.
-		_urlMonitor._vm7K5pxn0F3sVtT1fEwQHwofo0e(OnLocalUrlAvailable);
-		_urlMonitor._l6ImwnMEHgTmyrdhJaTWX3UXuqF(_settings.HttpServerUrls.LocalUrl);
+		_urlMonitor.AddUrlAvailableHandler(OnLocalUrlAvailable);
+		_urlMonitor.WatchUrl(_settings.HttpServerUrls.LocalUrl);
 	}
 
 	private void ReleaseSocket()

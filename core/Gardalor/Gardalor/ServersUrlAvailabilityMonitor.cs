@@ -29,7 +29,7 @@ namespace Gardalor
         private event Action<string> UrlAvailable;
 
         /// <summary>Whether the address is known to be unreachable (it is being watched).</summary>
-        public bool _KNeRXdIHb9cxGlhD6D05LqOTJAc(string url)
+        public bool IsUrlUnavailable(string url)
         {
             lock (_sync)
             {
@@ -38,7 +38,7 @@ namespace Gardalor
         }
 
         /// <summary>Starts watching an address until it answers.</summary>
-        public void _l6ImwnMEHgTmyrdhJaTWX3UXuqF(string url)
+        public void WatchUrl(string url)
         {
             if (string.IsNullOrEmpty(url))
             {
@@ -51,12 +51,12 @@ namespace Gardalor
             }
         }
 
-        public void _vm7K5pxn0F3sVtT1fEwQHwofo0e(Action<string> handler)
+        public void AddUrlAvailableHandler(Action<string> handler)
         {
             UrlAvailable += handler;
         }
 
-        public void _N04bWUhJHRI1IeK9jkCZ44iF2zS(Action<string> handler)
+        public void RemoveUrlAvailableHandler(Action<string> handler)
         {
             UrlAvailable -= handler;
         }
