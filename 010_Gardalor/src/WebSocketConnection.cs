@@ -264,7 +264,7 @@ public class WebSocketConnection : IDisposable
 			CommandResponse result = ResponseCodec._aRLkn5pO8UA5XpKicNcvSdk3f1G(c);
 			// A reply whose id matches a pending request completes that request and is not raised
 			// as a message; unmatched replies go to MessageReceived.
-			if (_pendingRequests.TryRemove(result._QjfwfwfFgvVSaAiBT4ZxVfTC8Hh(), out var value))
+			if (_pendingRequests.TryRemove(result.GetRequestId(), out var value))
 			{
 				value.TrySetResult(result);
 			}

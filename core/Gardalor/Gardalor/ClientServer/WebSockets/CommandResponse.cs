@@ -36,7 +36,7 @@ namespace Gardalor.ClientServer.WebSockets
             get { return Data; }
         }
 
-        public Guid _QjfwfwfFgvVSaAiBT4ZxVfTC8Hh()
+        public Guid GetRequestId()
         {
             return RequestId;
         }
