@@ -261,7 +261,7 @@ public class WebSocketConnection : IDisposable
 				this.FrameReceived?.Invoke(requestId, frame);
 				return;
 			}
-			CommandResponse result = ResponseCodec._aRLkn5pO8UA5XpKicNcvSdk3f1G(c);
+			CommandResponse result = ResponseCodec.Deserialize(c);
 			// A reply whose id matches a pending request completes that request and is not raised
 			// as a message; unmatched replies go to MessageReceived.
 			if (_pendingRequests.TryRemove(result.GetRequestId(), out var value))

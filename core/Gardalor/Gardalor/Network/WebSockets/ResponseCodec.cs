@@ -9,7 +9,7 @@ namespace Gardalor.Network.WebSockets
     /// </summary>
     public static class ResponseCodec
     {
-        public static CommandResponse _aRLkn5pO8UA5XpKicNcvSdk3f1G(byte[] message)
+        public static CommandResponse Deserialize(byte[] message)
         {
             return JsonConvert.DeserializeObject<CommandResponse>(Encoding.UTF8.GetString(message));
         }
