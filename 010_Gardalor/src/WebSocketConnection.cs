@@ -253,7 +253,7 @@ public class WebSocketConnection : IDisposable
 		{
 			// Frames are told apart from command replies only by the leading bytes matching the
 			// codec's marker; everything else is parsed as a reply.
-			if (c.Take(FrameMessageCodec._pubQFcr7WaioZmuhcJwxdvPJxLp.Length).SequenceEqual(FrameMessageCodec._pubQFcr7WaioZmuhcJwxdvPJxLp))
+			if (c.Take(FrameMessageCodec.Marker.Length).SequenceEqual(FrameMessageCodec.Marker))
 			{
 				Tuple<Guid, RawFrameWrapper> tuple = FrameMessageCodec.Deserialize(c);
 				Guid requestId = tuple.Item1;

@@ -13,14 +13,14 @@ namespace Gardalor
     /// </summary>
     public static class FrameMessageCodec
     {
-        public static readonly byte[] _pubQFcr7WaioZmuhcJwxdvPJxLp = Encoding.ASCII.GetBytes("GFRM");
+        public static readonly byte[] Marker = Encoding.ASCII.GetBytes("GFRM");
 
         public static byte[] Serialize(RawFrameWrapper frame, Guid transferId)
         {
             using (var stream = new MemoryStream())
             using (var writer = new BinaryWriter(stream))
             {
-                writer.Write(_pubQFcr7WaioZmuhcJwxdvPJxLp);
+                writer.Write(Marker);
                 writer.Write(transferId.ToByteArray());
                 writer.Write((int)frame.FrameType);
                 writer.Write(frame.TimeStamp.ToUniversalTime().Ticks);
@@ -34,7 +34,7 @@ namespace Gardalor
         {
             using (var reader = new BinaryReader(new MemoryStream(message)))
             {
-                reader.ReadBytes(_pubQFcr7WaioZmuhcJwxdvPJxLp.Length);
+                reader.ReadBytes(Marker.Length);
                 var transferId = new Guid(reader.ReadBytes(16));
                 var frameType = (FrameTypes)reader.ReadInt32();
                 var timeStamp = new DateTime(reader.ReadInt64(), DateTimeKind.Utc);
