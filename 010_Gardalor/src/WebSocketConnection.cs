@@ -428,7 +428,7 @@ public class WebSocketConnection : IDisposable
 
 	private readonly ConcurrentDictionary<Guid, TaskCompletionSource<CommandResponse>> _pendingRequests = new ConcurrentDictionary<Guid, TaskCompletionSource<CommandResponse>>();
 
-	private readonly IMcLogger _logger = LoggerFactory._Bmbaae0ZKEUw5hUCSDOuHsssvk0("WebSocketConnection");
+	private readonly IMcLogger _logger = LoggerFactory.CreateLogger("WebSocketConnection");
 
 	private readonly SemaphoreSlim _connectionLock = new SemaphoreSlim(1, 1);
 

@@ -27,11 +27,6 @@ public static class LoggerFactory
         return GetLogger(name);
     }
 
-    public static IMcLogger _Bmbaae0ZKEUw5hUCSDOuHsssvk0(string name)
-    {
-        return GetLogger(name);
-    }
-
     /// <summary>The main log.</summary>
     public static IMcLogger Instance()
     {
