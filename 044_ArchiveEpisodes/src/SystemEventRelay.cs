@@ -7,7 +7,7 @@ using Gardalor.RealTimeFrameProviding;
 /// Routes core events to the server and keeps one system-event subscription per subscriber id,
 /// guarded by _syncRoot.
 /// </summary>
-public class SystemEventRelay : _vFufcG9APfEG3XjMWhhcJeMBLQH
+public class SystemEventRelay : ISystemEventRelay
 {
 	private readonly ISystemEventsGeneratorHost _systemEventsChannel;
 	private readonly IRtChannelsController _rtChannelsController;

@@ -2,10 +2,9 @@ using System;
 using Gardalor.RealTimeFrameProviding;
 
 /// <summary>
-/// The client's relay of events to the servers and of system-event subscriptions (the name is the one
-/// its implementation spells).
+/// The client's relay of events to the servers and of system-event subscriptions.
 /// </summary>
-public interface _vFufcG9APfEG3XjMWhhcJeMBLQH
+public interface ISystemEventRelay
 {
     void GenerateCoreEventOnServer(CoreEvent coreEvent);
 
