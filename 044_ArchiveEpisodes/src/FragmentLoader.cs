@@ -110,7 +110,7 @@ class FragmentLoader : IFragmentLoader
         {
             // When this check returns true, no request is sent, and the set comes back empty with
             // the flag still true.
-            if (!archiveIntervalsSource._eYjJOxBX4AJaKidv2TyzBHeTO6P(archive._KjTqvoDUZtGPpDgueRgI1o4bAqQ, 
+            if (!archiveIntervalsSource.IsOldArchiveServer(archive._KjTqvoDUZtGPpDgueRgI1o4bAqQ, 
                 archive._64ncClJed5JGYLtD1PiE53umKsvA))
             {
                 var request =
