@@ -80,8 +80,8 @@ class FragmentLoader : IFragmentLoader
                 // because it timed out or its task has not finished, gets a placeholder instead.
                 // This means every input archive appears at least once in the result.
                 if (resultCopy.Find(item => Equals(item.Archive.
-                                   _KjTqvoDUZtGPpDgueRgI1o4bAqQ,
-                                   targetArchive._KjTqvoDUZtGPpDgueRgI1o4bAqQ)) == null)
+                                   ServerUrls,
+                                   targetArchive.ServerUrls)) == null)
                 {
                     // A placeholder always has an empty fragment list and passes true as the flag,
                     // the same value an unfinished request would carry.
@@ -110,13 +110,13 @@ class FragmentLoader : IFragmentLoader
         {
             // When this check returns true, no request is sent, and the set comes back empty with
             // the flag still true.
-            if (!archiveIntervalsSource.IsOldArchiveServer(archive._KjTqvoDUZtGPpDgueRgI1o4bAqQ, 
-                archive._64ncClJed5JGYLtD1PiE53umKsvA))
+            if (!archiveIntervalsSource.IsOldArchiveServer(archive.ServerUrls, 
+                archive.AuthInfo))
             {
                 var request =
-                    new GetFragmentsRudeRequest(archive._KjTqvoDUZtGPpDgueRgI1o4bAqQ, channel.ChannelId,
-                        archive._lOocDKtn27cWhLY79OzfuAwk8cU, MediaTypes.Video, channel._StmRAsFJqOxVYN1YKStVdXUh3rw,
-                        archive._64ncClJed5JGYLtD1PiE53umKsvA);
+                    new GetFragmentsRudeRequest(archive.ServerUrls, channel.ChannelId,
+                        archive.ArchiveType, MediaTypes.Video, channel._StmRAsFJqOxVYN1YKStVdXUh3rw,
+                        archive.AuthInfo);
                 // The per-request timeout of 10 s is shorter than the 30 s overall wait in
                 // GetFragments, so a stalled request can end before the outer wait gives up.
                 request.TimeoutMs = 10000;

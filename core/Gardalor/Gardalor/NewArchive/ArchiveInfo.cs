@@ -23,24 +23,6 @@ namespace Gardalor.NewArchive
 
         public AuthInfo AuthInfo { get; }
 
-        /// <summary>ServerUrls under the name some callers use.</summary>
-        public ServerUrls _KjTqvoDUZtGPpDgueRgI1o4bAqQ
-        {
-            get { return ServerUrls; }
-        }
-
-        /// <summary>AuthInfo under the name some callers use.</summary>
-        public AuthInfo _64ncClJed5JGYLtD1PiE53umKsvA
-        {
-            get { return AuthInfo; }
-        }
-
-        /// <summary>ArchiveType under the name some callers use.</summary>
-        public ArchiveTypes _lOocDKtn27cWhLY79OzfuAwk8cU
-        {
-            get { return ArchiveType; }
-        }
-
         public override bool Equals(object obj)
         {
             var other = obj as ArchiveInfo;
