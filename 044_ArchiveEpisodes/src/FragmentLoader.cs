@@ -134,7 +134,7 @@ class FragmentLoader : IFragmentLoader
         }
         catch (ServerConnectionException)
         {
-            ErrorLogger._0VTiLM4CUwJCxXm9E2hG0IuAtr4("Network error when receiving gross fragments");
+            ErrorLogger.LogError("Network error when receiving gross fragments");
         }
         catch (OutOfMemoryException)
         {
@@ -144,7 +144,7 @@ class FragmentLoader : IFragmentLoader
         }
         catch (Exception e)
         {
-            ErrorLogger._FshVHgBN5UTBBjc8MNLtmq1XrCb
+            ErrorLogger.LogException
                 (e,"Not a successful attempt to request rough fragments of video archive to the server");
         }
 

@@ -48,7 +48,7 @@ public class ServerInfoCollector : global::Gardalor.IService
     }
     catch (global::System.Exception ev)
     {
-      ErrorLogger._FshVHgBN5UTBBjc8MNLtmq1XrCb(ev, "Error when receiving server information.");
+      ErrorLogger.LogException(ev, "Error when receiving server information.");
     }
     return new List<ServerInfoEx>();
   }

@@ -2,8 +2,7 @@ using System;
 using Gardalor;
 
 /// <summary>
-/// The library code's entry to the program's log (the same log as AppLog). Some callers name its
-/// members under scrambled names; those are the same calls.
+/// The library code's entry to the program's log (the same log as AppLog).
 /// </summary>
 public static class ErrorLogger
 {
@@ -51,17 +50,5 @@ public static class ErrorLogger
     public static void Emergency(Exception exception, string message)
     {
         AppLog.Manager.LogException(exception, "EMERGENCY " + message);
-    }
-
-    /// <summary>LogException under the name its callers use.</summary>
-    public static void _FshVHgBN5UTBBjc8MNLtmq1XrCb(Exception exception, string message)
-    {
-        LogException(exception, message);
-    }
-
-    /// <summary>LogError under the name its callers use.</summary>
-    public static void _0VTiLM4CUwJCxXm9E2hG0IuAtr4(string message)
-    {
-        LogError(message);
     }
 }
