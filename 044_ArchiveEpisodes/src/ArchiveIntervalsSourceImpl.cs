@@ -42,7 +42,7 @@ internal class ArchiveIntervalsSourceImpl : ArchiveIntervalsSource
     {
         return _oldServers.GetOrAdd(serverUrls, urls =>
         {
-            var serverInfo = ArchiveConnection._UXk9EPWSC4hz4uF0asLfRtHU63M(new ServerInfoRequest(urls)) as ServerInfoEx;
+            var serverInfo = ArchiveConnection.ExecuteRequest(new ServerInfoRequest(urls)) as ServerInfoEx;
             return serverInfo == null || !serverInfo.IsArchiveIntervalsSupported;
         });
     }

@@ -125,7 +125,7 @@ class FragmentLoader : IFragmentLoader
                 {
                     // If the reply is null or not a VideoFragment array, an empty set is returned
                     // with the flag unchanged.
-                    if (!(serverRequest._HQzBixwslde4aOg28Skg8kjujVC() is VideoFragment[] arch)) return new ArchiveFragmentSet(archive, fragmentList, failed);
+                    if (!(serverRequest.GetResult() is VideoFragment[] arch)) return new ArchiveFragmentSet(archive, fragmentList, failed);
                     var fragments = ConvertFragments(arch);
                     fragmentList.AddRange(fragments);
                     failed = false; 

@@ -55,6 +55,6 @@ public class ServerInfoCollector : global::Gardalor.IService
 
   private ServerInfoEx ReceiveServerInfo(ServerUrls serverUrls)
   {
-    return ArchiveConnection._UXk9EPWSC4hz4uF0asLfRtHU63M(new ServerInfoRequest(serverUrls)) as ServerInfoEx;
+    return ArchiveConnection.ExecuteRequest(new ServerInfoRequest(serverUrls)) as ServerInfoEx;
   }
 }

@@ -95,12 +95,6 @@ namespace Gardalor.ClientServer
             return ReceiveObject();
         }
 
-        /// <summary>GetResult under the name its callers use.</summary>
-        public object _HQzBixwslde4aOg28Skg8kjujVC()
-        {
-            return GetResult();
-        }
-
         /// <summary>Sends the request and reads the answer; returns the error instead of throwing it.</summary>
         public static Exception SendRequest(Request request)
         {
@@ -125,12 +119,6 @@ namespace Gardalor.ClientServer
             {
                 return connection.GetResult();
             }
-        }
-
-        /// <summary>ExecuteRequest under the name its callers use.</summary>
-        public static object _UXk9EPWSC4hz4uF0asLfRtHU63M(Request request)
-        {
-            return ExecuteRequest(request);
         }
 
         /// <summary>True when servers are reached through proxy URLs (systems joined through the cloud).</summary>
