@@ -33,7 +33,7 @@ public class ServerInfoCollector : global::Gardalor.IService
       // the server order.
       ConcurrentBag<ServerInfoEx> serverInfos = new ConcurrentBag<ServerInfoEx>();
       TaskAggregator aggregator = new TaskAggregator();
-      foreach (ServerUrls serverUrls in this._serverUrlsSet._wt30KCM8uI8cz4SFSK1YnRDr1dC())
+      foreach (ServerUrls serverUrls in this._serverUrlsSet.GetServerUrlsList())
       {
         aggregator.StartNew("ReceiveServerInfosEx Task", delegate
         {
