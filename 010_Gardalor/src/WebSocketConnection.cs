@@ -15,10 +15,10 @@ using System.Timers;
 
 public class WebSocketConnection : IDisposable
 {
-	public WebSocketConnection(WebSocketClientParams c, ServersUrlAvailabilityMonitor d)
+	public WebSocketConnection(WebSocketClientParams settings, ServersUrlAvailabilityMonitor urlMonitor)
 	{
-		_settings = c;
-		_urlMonitor = d;
+		_settings = settings;
+		_urlMonitor = urlMonitor;
 	}
 
 	public bool IsConnected
@@ -104,14 +104,14 @@ public class WebSocketConnection : IDisposable
 	public async Task ShutdownAsync()
 	{
 		await StopAsync();
-		Action que = ShutdownCompleted;
-		if (que != null)
+		Action handler = ShutdownCompleted;
+		if (handler != null)
 		{
-			que();
+			handler();
 		}
 	}
 
-	public async Task SendBytesAsync(byte[] c)
+	public async Task SendBytesAsync(byte[] data)
 	{
 		if (!IsConnected)
 		{
@@ -121,7 +121,7 @@ public class WebSocketConnection : IDisposable
 		await _sendLock.WaitAsync();
 		try
 		{
-			await _socket.SendBinaryAsync(c);
+			await _socket.SendBinaryAsync(data);
 		}
 		finally
 		{
@@ -129,7 +129,7 @@ public class WebSocketConnection : IDisposable
 		}
 	}
 
-	public async Task<CommandResponse> SendCommandAsync(BaseClientCommand c)
+	public async Task<CommandResponse> SendCommandAsync(BaseClientCommand command)
 	{
 		if (!IsConnected)
 		{
@@ -137,7 +137,7 @@ public class WebSocketConnection : IDisposable
 		}
 		try
 		{
-			return await SendCommandInternalAsync(c);
+			return await SendCommandInternalAsync(command);
 		}
 		catch (InvalidOperationException)
 		{
@@ -210,12 +210,12 @@ public class WebSocketConnection : IDisposable
 		}
 	}
 
-	private async Task<CommandResponse> SendCommandInternalAsync(BaseClientCommand c)
+	private async Task<CommandResponse> SendCommandInternalAsync(BaseClientCommand command)
 	{
-		TaskCompletionSource<CommandResponse> tcs = RegisterPendingRequest(c.RequestId);
+		TaskCompletionSource<CommandResponse> tcs = RegisterPendingRequest(command.RequestId);
 		try
 		{
-			string json = JsonConvert.SerializeObject(c);
+			string json = JsonConvert.SerializeObject(command);
 			await SendTextAsync(json);
 			// A timeout surfaces as TaskCanceledException and removes the pending entry; on other
 			// failures the entry stays registered until a reply with its id arrives.
@@ -225,43 +225,43 @@ public class WebSocketConnection : IDisposable
 		{
 			// Removing the entry before throwing means a late reply is raised through
 			// MessageReceived instead of completing a request nobody awaits.
-			RemovePendingRequest(c.RequestId);
-			throw new WebSocketRequestTimedOutException(c.RequestId, c.CommandType);
+			RemovePendingRequest(command.RequestId);
+			throw new WebSocketRequestTimedOutException(command.RequestId, command.CommandType);
 		}
 		catch (Exception)
 		{
-			_logger.LogError($"WebSocketConnection: Exception while sending command {c.GetType()}");
+			_logger.LogError($"WebSocketConnection: Exception while sending command {command.GetType()}");
 			throw;
 		}
 	}
 
-	private TaskCompletionSource<CommandResponse> RegisterPendingRequest(Guid c)
+	private TaskCompletionSource<CommandResponse> RegisterPendingRequest(Guid requestId)
 	{
 		TaskCompletionSource<CommandResponse> tcs = new TaskCompletionSource<CommandResponse>();
-		_pendingRequests[c] = tcs;
+		_pendingRequests[requestId] = tcs;
 		return tcs;
 	}
 
-	private void RemovePendingRequest(Guid c)
+	private void RemovePendingRequest(Guid requestId)
 	{
-		_pendingRequests.TryRemove(c, out var item);
+		_pendingRequests.TryRemove(requestId, out var item);
 	}
 
-	private void OnSocketMessage(byte[] c)
+	private void OnSocketMessage(byte[] message)
 	{
 		try
 		{
 			// Frames are told apart from command replies only by the leading bytes matching the
 			// codec's marker; everything else is parsed as a reply.
-			if (c.Take(FrameMessageCodec.Marker.Length).SequenceEqual(FrameMessageCodec.Marker))
+			if (message.Take(FrameMessageCodec.Marker.Length).SequenceEqual(FrameMessageCodec.Marker))
 			{
-				Tuple<Guid, RawFrameWrapper> tuple = FrameMessageCodec.Deserialize(c);
+				Tuple<Guid, RawFrameWrapper> tuple = FrameMessageCodec.Deserialize(message);
 				Guid requestId = tuple.Item1;
 				RawFrameWrapper frame = tuple.Item2;
 				this.FrameReceived?.Invoke(requestId, frame);
 				return;
 			}
-			CommandResponse result = ResponseCodec.Deserialize(c);
+			CommandResponse result = ResponseCodec.Deserialize(message);
 			// A reply whose id matches a pending request completes that request and is not raised
 			// as a message; unmatched replies go to MessageReceived.
 			if (_pendingRequests.TryRemove(result.GetRequestId(), out var value))
@@ -300,15 +300,15 @@ public class WebSocketConnection : IDisposable
 		}
 	}
 
-	private void SetConnected(bool c)
+	private void SetConnected(bool connected)
 	{
 		// Connected and Disconnected are raised only when the state actually changes, so repeated
 		// calls with the same value raise nothing.
 		bool wasConnected = IsConnected;
-		IsConnected = c;
-		if (wasConnected != c)
+		IsConnected = connected;
+		if (wasConnected != connected)
 		{
-			if (c)
+			if (connected)
 			{
 				this.Connected?.Invoke();
 				return;
@@ -391,9 +391,8 @@ public class WebSocketConnection : IDisposable
 				}
 				return;
 			}
-			catch (Exception ex2)
+			catch (Exception exception)
 			{
-				Exception exception = ex2;
 				// Any failure, including one from the fallback connect, keeps the loop going with
 				// the next, longer delay.
 				_logger.LogException(exception, "Error when trying to reconnect on a web socket " + string.Format("(Urls={0}.(036989C8-3FB3-48C5-BC2E-BB07EA57DCD4) We try again", ServerAddresses));
