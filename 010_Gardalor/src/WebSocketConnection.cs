@@ -219,7 +219,7 @@ public class WebSocketConnection : IDisposable
 			await SendTextAsync(json);
 			// A timeout surfaces as TaskCanceledException and removes the pending entry; on other
 			// failures the entry stays registered until a reply with its id arrives.
-			return await tcs.WaitAsync(30000);
+			return await tcs.WaitAsync(RequestTimeoutMs);
 		}
 		catch (TaskCanceledException)
 		{
@@ -360,8 +360,8 @@ public class WebSocketConnection : IDisposable
 				// The delay doubles before each wait, so with the initial 5000 the first retry
 				// waits 10000, then 20000, 40000, 80000, and from then on it stays at 120000. The
 				// delay is reset after a successful connect, so a later disconnect starts again.
-				_reconnectDelay = Math.Min(_reconnectDelay * 2, 120000);
-				if (_reconnectDelay >= 120000)
+				_reconnectDelay = Math.Min(_reconnectDelay * 2, MaxReconnectDelayMs);
+				if (_reconnectDelay >= MaxReconnectDelayMs)
 				{
 					this.ReconnectDelayMaxed?.Invoke();
 				}
@@ -433,7 +433,7 @@ public class WebSocketConnection : IDisposable
 
 	private readonly SemaphoreSlim _sendLock = new SemaphoreSlim(1, 1);
 
-	private readonly System.Timers.Timer _keepAliveTimer = new System.Timers.Timer(30000.0);
+	private readonly System.Timers.Timer _keepAliveTimer = new System.Timers.Timer(KeepAliveIntervalMs);
 
 	private bool _shouldBeConnected = true;
 
