@@ -13,15 +13,15 @@ internal sealed class ChannelIndexAdapter : ServiceInstallerBase, IChannelIndexe
     private readonly ChannelIndexData _indexData;
 
     // Methods
-    public ChannelIndexAdapter(ChannelIndexData a, BrirarelServiceInstaller f) : base(a, f)
+    public ChannelIndexAdapter(ChannelIndexData indexData, BrirarelServiceInstaller serviceInstaller) : base(indexData, serviceInstaller)
     {
         // The index data must be present because both index getters read from it without further
         // checks.
-        if (a == null)
+        if (indexData == null)
         {
             throw CreateNullArgumentException(Module.y<string>(1670312307u));
         }
-        this._indexData = a;
+        this._indexData = indexData;
     }
 
     int[] IChannelIndexes.GetSecondIndexes()
@@ -36,9 +36,9 @@ internal sealed class ChannelIndexAdapter : ServiceInstallerBase, IChannelIndexe
         return this._indexData.FirstIndexes;
     }
 
-    internal static ArgumentNullException CreateNullArgumentException(string a)
+    internal static ArgumentNullException CreateNullArgumentException(string paramName)
     {
-        return new ArgumentNullException(a);
+        return new ArgumentNullException(paramName);
     }
 }
 
@@ -48,23 +48,23 @@ internal sealed class BrirarelServiceInstaller : ServiceInstaller
     private const string DefaultDisplayName = "Galsavel";
 
     // Methods
-    public BrirarelServiceInstaller(string a) : base(string.Empty)
+    public BrirarelServiceInstaller(string serviceName) : base(string.Empty)
     {
         // A service name read from the file overrides the constructor argument and also becomes
         // the display name and description; a null or empty result falls back to the argument and
         // the built-in display name and description.
-        string d = ReadServiceNameFromFile();
-        if (IsBlank(d))
+        string nameFromFile = ReadServiceNameFromFile();
+        if (IsBlank(nameFromFile))
         {
-            SetServiceName(this, a);
+            SetServiceName(this, serviceName);
             SetDisplayName(this, Module.t<string>(3551622756u));
             SetDescription(this, Module.w<string>(3515702181u));
         }
         else
         {
-            SetServiceName(this, d);
-            SetDisplayName(this, d);
-            SetDescription(this, d);
+            SetServiceName(this, nameFromFile);
+            SetDisplayName(this, nameFromFile);
+            SetDescription(this, nameFromFile);
         }
         SetCanStop(this, true);
         // The service is registered to start with Windows and may be stopped by the service
@@ -72,24 +72,24 @@ internal sealed class BrirarelServiceInstaller : ServiceInstaller
         SetStartMode(this, ServiceStartMode.Automatic);
     }
 
-    internal static string TrimText(string a)
+    internal static string TrimText(string text)
     {
-        return a.Trim();
+        return text.Trim();
     }
 
-    internal static void DisposeResource(IDisposable a)
+    internal static void DisposeResource(IDisposable resource)
     {
-        a.Dispose();
+        resource.Dispose();
     }
 
-    internal static void LogException(Exception a, string f)
+    internal static void LogException(Exception exception, string message)
     {
-        ServiceLog.LogError(a, f);
+        ServiceLog.LogError(exception, message);
     }
 
-    internal static string ReadFirstLine(TextReader a)
+    internal static string ReadFirstLine(TextReader reader)
     {
-        return a.ReadLine();
+        return reader.ReadLine();
     }
 
     internal static Encoding GetUtf8Encoding()
@@ -97,39 +97,39 @@ internal sealed class BrirarelServiceInstaller : ServiceInstaller
         return Encoding.UTF8;
     }
 
-    internal static StreamReader OpenStreamReader(string a, Encoding f)
+    internal static StreamReader OpenStreamReader(string path, Encoding encoding)
     {
-        return new StreamReader(a, f);
+        return new StreamReader(path, encoding);
     }
 
-    internal static bool IsBlank(string a)
+    internal static bool IsBlank(string text)
     {
-        return string.IsNullOrEmpty(a);
+        return string.IsNullOrEmpty(text);
     }
 
-    internal static void SetServiceName(ServiceInstaller a, string f)
+    internal static void SetServiceName(ServiceInstaller installer, string serviceName)
     {
-        a.UpdateServiceName(f);
+        installer.UpdateServiceName(serviceName);
     }
 
-    internal static void SetDisplayName(ServiceInstaller a, string f)
+    internal static void SetDisplayName(ServiceInstaller installer, string displayName)
     {
-        a.UpdateDisplayName(f);
+        installer.UpdateDisplayName(displayName);
     }
 
-    internal static void SetDescription(ServiceInstaller a, string f)
+    internal static void SetDescription(ServiceInstaller installer, string description)
     {
-        a.UpdateDescription(f);
+        installer.UpdateDescription(description);
     }
 
-    internal static void SetCanStop(ServiceInstaller a, bool f)
+    internal static void SetCanStop(ServiceInstaller installer, bool canStop)
     {
-        a.UpdateCanStop(f);
+        installer.UpdateCanStop(canStop);
     }
 
-    internal static void SetStartMode(ServiceInstaller a, ServiceStartMode f)
+    internal static void SetStartMode(ServiceInstaller installer, ServiceStartMode startMode)
     {
-        a.UpdateStartMode(f);
+        installer.UpdateStartMode(startMode);
     }
 
     internal static bool FileExists(string path)
@@ -145,9 +145,9 @@ internal sealed class BrirarelServiceInstaller : ServiceInstaller
         {
             if (FileExists(ConfigPaths.ServiceNameFilePath))
             {
-                using (StreamReader d = OpenStreamReader(ConfigPaths.ServiceNameFilePath, GetUtf8Encoding()))
+                using (StreamReader reader = OpenStreamReader(ConfigPaths.ServiceNameFilePath, GetUtf8Encoding()))
                 {
-                    string line = ReadFirstLine(d);
+                    string line = ReadFirstLine(reader);
                     // Only the first line is used, trimmed, so a name with surrounding spaces or a
                     // trailing line break still matches; a line of only spaces yields an empty
                     // string, which counts as blank and selects the fallback.
@@ -220,19 +220,19 @@ internal class ChannelAnalyserFactory
         return analyser;
     }
 
-    internal static ArgumentNullException CreateNullArgumentException(string a)
+    internal static ArgumentNullException CreateNullArgumentException(string paramName)
     {
-        return new ArgumentNullException(a);
+        return new ArgumentNullException(paramName);
     }
 
-    internal static Gardalor.ClientServer.ServerStateSaveable GetServerStates(ReservingService a)
+    internal static Gardalor.ClientServer.ServerStateSaveable GetServerStates(ReservingService reservingService)
     {
-        return a.GetServerStates();
+        return reservingService.GetServerStates();
     }
 
-    internal static Guid GetChannelId(Gardalor.Config.SecChannel a)
+    internal static Guid GetChannelId(Gardalor.Config.SecChannel channel)
     {
-        return a.Id;
+        return channel.Id;
     }
 
     internal static ChannelAnalyser CreateAnalyserFor(Gardalor.Config.SecChannel channel, Gardalor.ClientServer.ChannelAnalyserState state, ArchiveWriter archiveWriter, ArchiveSynchronizer archiveSynchronizer, Gardalor.RealTimeFrameProviding.ServerEventReceiver eventReceiver, bool isReserved, Gardalor.ConfigProviding.IReplicationArchiveProvider replicationArchiveProvider, Gardalor.Analysis.IPluginAnalystToolSet pluginAnalystToolSet, Gardalor.Config.IMultiServerConfigReader multiServerConfigReader, Gardalor.Config.IChannelsConfigReader channelsConfigReader)
