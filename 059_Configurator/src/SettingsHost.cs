@@ -93,7 +93,7 @@ namespace Configurator
                     // The plugin handler runs synchronously on the UI thread, so the decoding
                     // thread waits until the plugin returns.
                     System.Windows.Application.Current.Dispatcher.Invoke(
-                        (Action)(() => _handler?.Invoke(width, height, offset, stride, pixels, bpp)),
+                        () => _handler?.Invoke(width, height, offset, stride, pixels, bpp),
                         Gardalor.SDKCommon.DefaultPluginDispatcherPriority);
                 }
             }

@@ -77,7 +77,7 @@ namespace Configurator.TabAutomation
                     return;
                 }
 
-                foreach (TabItem item in (IEnumerable)tabControl.Items)
+                foreach (TabItem item in tabControl.Items)
                 {
                     if (item.Visibility == Visibility.Visible)
                     {

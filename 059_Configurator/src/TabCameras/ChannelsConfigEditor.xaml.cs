@@ -664,7 +664,7 @@ namespace Configurator.TabCameras
                 return clickedItem.Parent as ConfigureChannelsTreeViewModel;
             }
             //никакой элемент не выбран - вернем корневой
-            return (ConfigureChannelsTreeViewModel)(_channelsTreeBuilderWithEditingAndIcons.TopVisibleNode);
+            return _channelsTreeBuilderWithEditingAndIcons.TopVisibleNode;
         }
 
         private ISecObjectDescription BuildDescrBySecObject(SecObject sourceSecObject)
@@ -834,8 +834,7 @@ namespace Configurator.TabCameras
 
             var newNode = _channelsTreeBuilderWithEditingAndIcons.InitializeObjectItem(newSecObject, parentNodeObject);
 
-            var newNodeConfigure = newNode as ConfigureChannelsTreeViewModel;
-            newNodeConfigure?.UpdatePasteItemState(_bufferChConfig == null);
+            newNode?.UpdatePasteItemState(_bufferChConfig == null);
 
             var itemInsertionPosition = _channelsTreeBuilderWithEditingAndIcons.GetInsertionPositionForChildSecObject(parentNodeObject);
             // Folders are inserted at the builder's position, not appended, so the child folders
@@ -1178,7 +1177,7 @@ namespace Configurator.TabCameras
                 return;
             }
 
-            var description = ((ChannelTreeViewModel)nodeToSave).Description;
+            var description = nodeToSave.Description;
 
             var secObjects = new List<SecObject>();
             var secChannels = new List<SecChannel>();
@@ -1267,7 +1266,7 @@ namespace Configurator.TabCameras
         {
             UsageMetricsCollector.LogConfiguratorAction("ImportCameras");
 
-            var parent = ((ChannelTreeViewModel)targetNodeObject).Description as SecObject;
+            var parent = targetNodeObject.Description as SecObject;
             if (parent == null)
             {
                 parent = _cmnConf.ChannelsConfig.RootSecObject;
@@ -1475,14 +1474,14 @@ namespace Configurator.TabCameras
         {
             SecObject[] secObjects = null;
             SecChannel[] secChannels = null;
-            var secObject = ((ChannelTreeViewModel)sourceNode).Description as SecObject;
+            var secObject = sourceNode.Description as SecObject;
             if (secObject != null)
             {
                 secObjects = new[] { secObject };
             }
-            else if (((ChannelTreeViewModel)sourceNode).Description is SecChannel)
+            else if (sourceNode.Description is SecChannel)
             {
-                secChannels = new[] { ((ChannelTreeViewModel) sourceNode).Description as SecChannel };
+                secChannels = new[] { sourceNode.Description as SecChannel };
             }
 
             _bufferChConfig = ChannelsConfig.ExtractChannelsConfig(secObjects,secChannels);
@@ -1571,7 +1570,7 @@ namespace Configurator.TabCameras
 
         private void PasteFromBuffer(ConfigureChannelsTreeViewModel target)
         {
-            var secObject = ((ChannelTreeViewModel)target).Description as SecObject;
+            var secObject = target.Description as SecObject;
             if (secObject == null)
             {
                 return;
@@ -1598,7 +1597,7 @@ namespace Configurator.TabCameras
             _bufferChConfig = null;
             _bufferChConfigBindings = new Dictionary<Guid, ChannelBindings>();
             UpdateBufferState();
-            RefreshSubTreeVisualStates(((ChannelTreeViewModel)target).Description.Id);
+            RefreshSubTreeVisualStates(target.Description.Id);
         }
 
         private void AttachBindingsFromBuffer()
@@ -1622,7 +1621,7 @@ namespace Configurator.TabCameras
         {
             try
             {
-                Guid channelId = ((ChannelTreeViewModel)channelNode).Description.Id;
+                Guid channelId = channelNode.Description.Id;
 
                 var chanelValidationResultProvider = _channelsTestingStatusStorage;
                 GUISDK.Validators.ValidationResult chValidationResult = chanelValidationResultProvider.GetChannelValidationResult(channelId);
@@ -1643,7 +1642,7 @@ namespace Configurator.TabCameras
                 return;
             }
 
-            var firstChildrenGroup = secObject.ChildObject[0] as SecObject;
+            var firstChildrenGroup = secObject.ChildObject[0];
             var rootGroupId = _channelsTreeBuilderWithEditingAndIcons.TopVisibleNode.Description.Id;
 
             if ((firstChildrenGroup != null) && (firstChildrenGroup.Id == rootGroupId))
@@ -1689,7 +1688,7 @@ namespace Configurator.TabCameras
             }
             bool res;
 
-            if (((ChannelTreeViewModel)selected).Description is SecChannel)
+            if (selected.Description is SecChannel)
             {
                 // Tree children list the child objects first and the channels after them. The tree
                 // index is therefore shifted into the channel-only index for the move, then
@@ -1735,7 +1734,7 @@ namespace Configurator.TabCameras
 
             bool res;
 
-            if (((ChannelTreeViewModel)selected).Description is SecChannel)
+            if (selected.Description is SecChannel)
             {
                 // Same folder-first offset as in moveUp: the tree index becomes the channel-only
                 // index and is restored afterwards.

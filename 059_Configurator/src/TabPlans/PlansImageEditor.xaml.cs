@@ -969,7 +969,7 @@ namespace Configurator.TabPlans
         private void CameraContextMenuShowVideo_Click(object sender)
         {
             var ma = (MenuAction) sender;
-            var parentControl = ((ContextMenu) ((FrameworkElement) ma).Parent).PlacementTarget;
+            var parentControl = ((ContextMenu) ma.Parent).PlacementTarget;
             double abscissa = Canvas.GetLeft(parentControl) + 50;
             double ordinata = Canvas.GetTop(parentControl);
             var point = new Point(abscissa, ordinata);

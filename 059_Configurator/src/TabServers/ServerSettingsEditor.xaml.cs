@@ -398,7 +398,7 @@ namespace Configurator.TabServers
             // MAC is written instead.
             FillComboBoxFromAdaptersList(cmbMulticastInterface, _serverSettings.MulticastInterfaceMacAddress);
 
-            ((ToggleButton)CbAllowMobileClients).IsChecked = !_serverSettings.GatewaySettings.ForbidGateway;
+            CbAllowMobileClients.IsChecked = !_serverSettings.GatewaySettings.ForbidGateway;
 
             // Default data context for bindings in this tree.
             DataContext = _serverSettings.EventsSaveSettings;

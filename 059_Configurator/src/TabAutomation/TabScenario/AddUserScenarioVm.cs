@@ -47,7 +47,7 @@ namespace Configurator.TabAutomation.TabScenario
                 ScenarioActions = new System.Collections.Generic.List<ScenarioAction>()
             };
             
-            ((System.Collections.Generic.List<UserScenario>)_chDef.UserScenarios).Add(userScenario);
+            _chDef.UserScenarios.Add(userScenario);
         }
     }
 }

@@ -373,7 +373,7 @@ namespace Configurator.TabCameras.TestConnection
                            ?? EventsConverter.Convert(newEventEventArgs.Event as IpDeviceEvent);
             if (rawEvent != null)
             {
-                _deviceDiagnoster.ProcessEvent(rawEvent as RawEvent);
+                _deviceDiagnoster.ProcessEvent(rawEvent);
             }
 
             // A rejected login ends the preview. The event may arrive off the UI thread, so the
@@ -508,19 +508,19 @@ namespace Configurator.TabCameras.TestConnection
             // 50 two thirds and 80 full.
             if (Math.Abs(e.NewValue) < 0.01)
             {
-                SoundImg.Data = (Geometry)PathIconDictionary.GetTemplateByName("SoundOff19Px");
+                SoundImg.Data = PathIconDictionary.GetTemplateByName("SoundOff19Px");
             }
             else if (e.NewValue > 0 && e.NewValue <= 33)
             {
-                SoundImg.Data = (Geometry)PathIconDictionary.GetTemplateByName("SoundOneThirds19Px");
+                SoundImg.Data = PathIconDictionary.GetTemplateByName("SoundOneThirds19Px");
             }
             else if (e.NewValue > 33 && e.NewValue <= 66)
             {
-                SoundImg.Data = (Geometry)PathIconDictionary.GetTemplateByName("SoundTwoThirds19Px");
+                SoundImg.Data = PathIconDictionary.GetTemplateByName("SoundTwoThirds19Px");
             }
             else if (e.NewValue > 66)
             {
-                SoundImg.Data = (Geometry)PathIconDictionary.GetTemplateByName("SoundFull19Px");
+                SoundImg.Data = PathIconDictionary.GetTemplateByName("SoundFull19Px");
             }
         }
 

@@ -72,7 +72,7 @@ namespace Configurator.TabPermissions.SystemTree
                         systemPermissionsComboboxItem.SystemRight.SaveRightAction(false, _currentGroup);
                     }
 
-                    ((SystemPermissionsComboboxItem) node.SelectedPermissionOption).SystemRight
+                    node.SelectedPermissionOption.SystemRight
                             .SaveRightAction(true, _currentGroup);
                 }
 

@@ -226,16 +226,13 @@ namespace Configurator.TabServers.MultiServerInfo
           //Заполнение листов для комбо-боксов
           var serverComboboxItemsGetter = new ServerComboboxItemsGetter();
 
-          // The cast throws InvalidCastException if a getter returns any other collection type.
-          _generalServersList = (System.Collections.ObjectModel.ObservableCollection<SecServerComboboxItem>)
+          _generalServersList =
             serverComboboxItemsGetter.GetMainServerComboboxItems(servers);
           _reservingServersList =
-            (System.Collections.ObjectModel.ObservableCollection<SecServerComboboxItem>)
             serverComboboxItemsGetter.GetReservationServerComboboxItems(servers);
           _replicationServersList =
-            (System.Collections.ObjectModel.ObservableCollection<SecServerComboboxItem>)
             serverComboboxItemsGetter.GetReplicationServerComboboxItems(servers);
-          _videoAnalyticsServersList = (System.Collections.ObjectModel.ObservableCollection<SecServerComboboxItem>)
+          _videoAnalyticsServersList =
             serverComboboxItemsGetter.GetVideoAnalyticsServerComboboxItems(servers);
         });
     }
