@@ -491,7 +491,7 @@ namespace FaceRecognition.Client.FaceDatabase {
       if (FiltersVm.IsFacePhotoLoaded) {
         // A single search index is wrapped in a list with a byte value of 1 to fit
         // FindSimilarRecordsAsync's list parameter.
-        List<FaceCompressedIndex> similarIndices = new List<byte[]> { FiltersVm.SearchIndex }.Select(i => new FaceCompressedIndex(i, (byte)1)).ToList();
+        List<FaceCompressedIndex> similarIndices = new List<byte[]> { FiltersVm.SearchIndex }.Select(i => new FaceCompressedIndex(i, 1)).ToList();
         _recordIdsFoundByPhoto = await _faceDatabaseCache.FindSimilarRecordsAsync(similarIndices, FiltersVm.UnknownFaceThreshold);
       }
 
