@@ -242,10 +242,10 @@ public partial class StandaloneWindow : DxHostWindow, IDisposable, IAuthRequeste
 			// right.
 			if (!authenticationService.Authenticate(this, this, request, out credentials))
 			{
-				((IDisposable)authenticationService).Dispose();
+				authenticationService.Dispose();
 				return;
 			}
-			((IDisposable)authenticationService).Dispose();
+			authenticationService.Dispose();
 			this.CloseServer();
 		}
 		catch (Exception ex)

@@ -160,7 +160,7 @@ public class NvrShellController :
     string info = !reboot
       ? Localization.Strings.DordeTec.StatusWindow.NvrUserHasNoRightsShutdown
       : Localization.Strings.DordeTec.StatusWindow.NvrUserHasNoRightsShutdownReboot;
-    Gardalor.GUI.GUIcommon.ShowInfo((Visual) System.Windows.Application.Current.MainWindow, info);
+    Gardalor.GUI.GUIcommon.ShowInfo(System.Windows.Application.Current.MainWindow, info);
   }
 
   private void PrepareShellSwitch() =>
@@ -321,8 +321,8 @@ public class NvrShellController :
       Gardalor.GUI.Authentication.AuthenticationServiceFactory.Create();
     AuthenticationRequest backgroundContent =
       new AuthenticationRequest(Localization.Strings.Configurator.ConfigStorage.ClosingNvr, result.GetConnectionInfo());
-    return authenticationService.Authenticate((IAuthRequester) this,
-      (IAuthResponder) this, backgroundContent, out result);
+    return authenticationService.Authenticate(this,
+      this, backgroundContent, out result);
   }
 
   private void ShutdownSystem()
