@@ -113,7 +113,7 @@ internal class DecodedFrameSerializer
             pixelFormat = ((IVideoFrame)videoFrame).GetPixelFormat();
         }
         int stride = convertor.GetStride(videoFrame);
-        DecodedVideoFrameHeader header = new DecodedVideoFrameHeader((IVideoFrame)videoFrame, ((DecodedFrame)videoFrame).GetTimestamp(), ((IVideoFrame)videoFrame).GetSourceSize(), scaledWidth, scaledHeight, pixelFormat, stride);
+        DecodedVideoFrameHeader header = new DecodedVideoFrameHeader(videoFrame, videoFrame.GetTimestamp(), ((IVideoFrame)videoFrame).GetSourceSize(), scaledWidth, scaledHeight, pixelFormat, stride);
         IntPtr ptr = unsafeBytes.Ptr;
         // The header is written at the start of the buffer, and the converted pixels follow at
         // header.StructureSize. Readers use the size stored there to find the pixels.
