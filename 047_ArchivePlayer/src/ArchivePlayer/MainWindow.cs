@@ -563,7 +563,7 @@ namespace ArchivePlayer
 			}
 
 			// With no known start, the search begins at ArchiveDateTime.MinValue.
-			ArchiveFile archiveFile = (ArchiveFile)_archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, fromTime.HasValue ? fromTime.Value : ArchiveDateTime.MinValue, true, Gardalor.Archiving.FrameTypes.Video);
+			ArchiveFile archiveFile = _archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, fromTime.HasValue ? fromTime.Value : ArchiveDateTime.MinValue, true, Gardalor.Archiving.FrameTypes.Video);
 			if (archiveFile != null && archiveFile.Header != null && archiveFile.Header.ChannelsGuids.Contains(channelId))
 			{
 				Gardalor.Archiving.ArchiveFileHeaderItem headerItem = archiveFile.Header.GetHeaderItem_THREAD_UNSAFE(channelId);
@@ -624,7 +624,7 @@ namespace ArchivePlayer
 		private string GetChannelName(System.Guid channelId)
 		{
 			System.DateTime frameTime = ArcViewer.LastVideoComingFrameTime;
-			ArchiveFile archiveFile = (ArchiveFile)_archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, frameTime, true, Gardalor.Archiving.FrameTypes.Video);
+			ArchiveFile archiveFile = _archive.Index.FindFile(LocalArchive.DefaultRingId, channelId, frameTime, true, Gardalor.Archiving.FrameTypes.Video);
 			// The old-archive name is used only when the file found at the viewer's last frame
 			// time holds a header item for this channel and the index knows both its first and
 			// last video frame.
