@@ -174,7 +174,7 @@ internal class ClientApplication2 : IApplication, IClientApplicationHost
         AppEvents.FireApplicationExiting(ExitingReason.OutOfMemory);
         // The dialog must be created on the UI thread, so Invoke blocks until the user closes it
         // or it closes itself.
-        Application.Current.Dispatcher.Invoke((Action)ShowOutOfMemory);
+        Application.Current.Dispatcher.Invoke(ShowOutOfMemory);
         ClientReloadHelper.TryReloadClient(false);
     }
 

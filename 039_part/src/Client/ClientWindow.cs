@@ -107,7 +107,7 @@ internal class ClientWindow : UserControl, IClientWindowContent
         ClientHost.BeforeClientClosed();
         if (options == ClientCloseOptions.AsyncEnd)
         {
-            Dispatcher.BeginInvoke((Action)(() => Application.Current.Shutdown()));
+            Dispatcher.BeginInvoke(() => Application.Current.Shutdown());
         }
         else
         {
