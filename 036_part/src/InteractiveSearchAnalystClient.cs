@@ -61,7 +61,7 @@ internal sealed class InteractiveSearchAnalystClient : IVideoAnalystClient
             var commonConfig = settingsHost.CommonConfig as Gardalor.Config.CommonConfig;
             // The indexing flag is written into the live channel config as well as into the
             // returned settings; a channel that is not a SecChannel keeps its old flag.
-            var channel = commonConfig != null ? commonConfig.ChannelsConfig.GetChannel(channelId) as Gardalor.Config.SecChannel : null;
+            var channel = commonConfig != null ? commonConfig.ChannelsConfig.GetChannel(channelId) : null;
             if (channel != null)
             {
                 channel.IsIndexatorEnabled = result.IsIndexing;
