@@ -54,7 +54,6 @@ namespace Gardalor.GUI.ArchiveEpisodes
                 var httpSender = GetHttpRequestSenderWithProxy(server.Id);
                 var serverUrls = GetServerUrls(server, "/episodes/search");
 
-                // The cast to object picks the object overload of the ToJson extension.
                 var content = new StringContent(
                     requestInfo.ToJson(), Encoding.UTF8, "application/json");
                 response = await httpSender.PostAsync(serverUrls, content, CancellationToken.None);
