@@ -1279,8 +1279,7 @@ namespace Configurator {
             }
             var srcElem = e.OriginalSource as UIElement;
             var parent = AncestorHelper.FindVisualParent<TreeListViewItem>(srcElem);
-            // The cast throws if the menu opens outside a tree row, because parent is then null.
-            var node = ((FrameworkElement)parent).DataContext as ChannelsTreeNode;
+            var node = parent?.DataContext as ChannelsTreeNode;
             _channelsTreeBuilder.SetSelectedNode(node, false);
             _isContextMenuOpen = true;
         }
