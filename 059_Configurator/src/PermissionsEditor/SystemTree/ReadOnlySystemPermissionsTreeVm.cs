@@ -93,7 +93,7 @@ namespace Configurator.PermissionsEditor.SystemTree
 			SystemPermissionsEditorVm systemPermissionsEditorVm = new SystemPermissionsEditorVm(_config, pti.SystemRight, _currentGroup.Id, _disabledFeaturesInfo);
 			systemPermissionsEditorVm.Header = string.Format(Strings.PermissionsEditor.RigthOnSystemRigth, pti.Name);
 			// The tree is recreated after editing, so the old item objects are stale and the
-			// selection is restored by matching the SystemRight instead.
+			// selection is restored by matching the SystemRight's name instead.
 			systemPermissionsEditorVm.OnCloseEditor += delegate
 			{
 				systemPermissionsEditorCreator.CloseWindow();
@@ -104,21 +104,21 @@ namespace Configurator.PermissionsEditor.SystemTree
 		}
 
 		/// <summary>
-		/// Compares by reference, which works because the rebuilt tree gets its SystemRight objects
-		/// from a fresh CreateSystemTree. Only the top two levels are searched.
+		/// Compares by name, because the rebuilt tree gets new SystemRight objects from a fresh
+		/// CreateSystemTree. Only the top two levels are searched.
 		/// </summary>
 		private void SelectItemById(SystemRight id)
 		{
 			foreach (ReadOnlySystemPermissionsTreeItem permission in Permissions)
 			{
-				if (permission.SystemRight == id)
+				if (permission.SystemRight.Name == id.Name)
 				{
 					permission.IsSelected = true;
 					break;
 				}
 				foreach (ReadOnlySystemPermissionsTreeItem item in permission.Items)
 				{
-					if (item.SystemRight == id)
+					if (item.SystemRight.Name == id.Name)
 					{
 						item.IsSelected = true;
 						return;
