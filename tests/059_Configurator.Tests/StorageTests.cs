@@ -163,6 +163,23 @@ public class StorageTests
         }
     }
 
+    [Fact]
+    public void RevisionChangedWhileTheServerKeepsRunningIsReported()
+    {
+        using (var storage = new Storage())
+        using (var checker = new Configurator.ConfigStorage.ServerRevIdChecker(storage.Url, Admin, storage.Config.RevId, new ServerInfoEx().ServerInitTime))
+        {
+            var changes = new List<Guid>();
+            checker.RevisionIdChanged += e => changes.Add(e.NewRevId);
+            storage.Config.RevId = Guid.NewGuid();
+
+            // The 5 s timer's callback, run at once.
+            typeof(Configurator.ConfigStorage.ServerRevIdChecker).GetMethod("Check", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(checker, new object[] { null });
+
+            Assert.Equal(new[] { storage.Config.RevId }, changes);
+        }
+    }
+
     private class FakeConnector : IServerConnector
     {
         public ServerInfoEx Info = new ServerInfoEx { ServerId = Guid.NewGuid(), ServerState = ServerStates.ReadyOk };

@@ -87,10 +87,8 @@ namespace Configurator.ConfigStorage
                 var eventArgs = new RevIdChangedEventArgs(_lastRevId, newRevId);
                 _lastRevId = newRevId;
                 
-                // A changed revision without a restart still moves _lastRevId forward, so that
-                // change is consumed silently.
-                if (serverInitTimeChanged)
-                    GUIcommon.InvokeIfRequired(() => RevisionIdChanged?.Invoke(eventArgs));
+                // Every changed revision is raised, whether or not the server restarted.
+                GUIcommon.InvokeIfRequired(() => RevisionIdChanged?.Invoke(eventArgs));
             }
         }
     }
