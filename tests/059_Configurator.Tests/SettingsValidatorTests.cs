@@ -1,8 +1,11 @@
 using System.Net;
 using System.Net.Sockets;
 using Configurator.SettingsValidator;
+using Configurator.SettingsValidator.MotionDetection;
+using Configurator.TabCameras.CommonConfigLogic;
 using Gardalor.Config;
 using GUISDK;
+using Moq;
 using Xunit;
 
 /// <summary>The rules the configurator checks the entered server and monitoring addresses with.</summary>
@@ -40,5 +43,22 @@ public class SettingsValidatorTests
         }
         Assert.Equal(ValidationStatus.Warning, Check(new MonitoringAddressValidator(), new MonitoringInfo { MonitoringUrl = "http://127.0.0.1:" + port }));
         Assert.Equal(ValidationStatus.Warning, Check(new MonitoringAddressValidator(), new MonitoringInfo { MonitoringUrl = " " }));
+    }
+
+    [Fact]
+    public void GroupRateWithIFramesOnlyCountsTheChannelsUsingIFramesOnly()
+    {
+        var settings = new Mock<IChannelMotionDetectionSettings>();
+        settings.Setup(s => s.AnalyzeTemp).Returns(5);
+        settings.Setup(s => s.IsUsingOnlyIFrameActive).Returns(true);
+        var validator = new AnalyseTempValidator(settings.Object, true);
+        GUISDK.Validators.ValidationResult result = null;
+        validator.ValidationStatusChanged += changed => result = changed;
+
+        validator.UpdateValidationObject();
+
+        Assert.IsType<ApplyingMultiChannelsValidationResult>(result);
+        settings.Verify(s => s.GetCountOfChannelsWithUsingOnlyIFrameIsActive(), Times.Once());
+        settings.Verify(s => s.GetCountOfChannelsWithUsingOptimizedAnalyzeTemp(), Times.Never());
     }
 }

@@ -43,9 +43,8 @@ namespace Configurator.SettingsValidator.MotionDetection
 			if (_channelMotionDetectionSettings.IsUsingOptimizedAnalyzeTempActive == true)
 				return new ApplyingMultiChannelsValidationResult(_channelMotionDetectionSettings.GetCountOfChannelsWithUsingOptimizedAnalyzeTemp());
 
-			// This branch uses the optimized-rate count, the same as the branch above.
 			if (_channelMotionDetectionSettings.IsUsingOnlyIFrameActive == true)
-				return new ApplyingMultiChannelsValidationResult(_channelMotionDetectionSettings.GetCountOfChannelsWithUsingOptimizedAnalyzeTemp());
+				return new ApplyingMultiChannelsValidationResult(_channelMotionDetectionSettings.GetCountOfChannelsWithUsingOnlyIFrameIsActive());
 
 			if (_channelMotionDetectionSettings.AnalyzeTemp <= 0)
 			{
