@@ -19,7 +19,7 @@ namespace Configurator.TabAutomation.TabSchedule.Schedule
                 var startTimeSTr = StartTime.ToString(ScheduledTasksControl.ScheduledDatesTimeFormat);
                 // A fixed 24-hour hours:minutes format, separate from the localized date format.
                 var localTime = StartTime.ToString("HH:mm");
-                Description = string.Format(ScheduledTasksControl.EveryDayInCertainTime, startTimeSTr, localTime);
+                Description = string.Format(ScheduledTasksControl.EveryDayInCertainTime, localTime, startTimeSTr);
             }
             else
             {
