@@ -145,7 +145,11 @@ namespace Configurator.TabAutomation.TabSchedule
 			IScheduledReportSettings
 				reportSettings = reportAction.ReportSettings;
 			if( reportSettings == null )
-				reportSettings = ScheduledReportSettings.GetReportSettings();
+				reportSettings = ScheduledReportSettings?.GetReportSettings();
+			// Without a settings control (analytic not loaded or without scheduled reports) there is
+			// nothing to keep the choice in, so the task is left as it is.
+			if( reportSettings == null )
+				return;
 
 			reportSettings.ChannelIds = _channelsAndZonesTree.CheckedChannels;
 
