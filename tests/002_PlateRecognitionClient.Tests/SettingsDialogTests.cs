@@ -130,6 +130,17 @@ namespace PlateRecognition.Client.Tests
             Assert.Equal(("North", true), (settings.ParkingZones.Single().ZoneName, settings.EnableParkingMode));
         }
 
+        /// <summary>The first engine has only the entry camera, so the exit field stays flagged once the entry tree shows its camera.</summary>
+        [Fact]
+        public void AZoneWhoseExitCameraIsNotOfTheEngineFlagsTheExitField()
+        {
+            var zone = new ParkingZoneEditorVm(_system.AddZone("North"), _system.Root, CarUtils.AnalystVitId, _system.ToolSet.ConfigReader);
+
+            zone.EntryCamerasString = "Entry";
+
+            Assert.False(zone.AreAllPropertiesValid);
+        }
+
         [Fact]
         public void AScheduledParkingReportNeedsAZone()
         {

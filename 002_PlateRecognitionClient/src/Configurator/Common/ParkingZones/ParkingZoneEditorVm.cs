@@ -35,12 +35,12 @@ namespace PlateRecognition.Client.Configurator.Common.ParkingZones
 			// Only enabled cameras with this plugin attached count. A zone whose saved cameras are
 			// all outside this set starts with its camera fields flagged invalid.
 			var allowedChannels = GetAllowedChannels();
-			if (!allowedChannels.Where(ParkingZoneSettings.OutChannels.Contains).Any())
+			if (!allowedChannels.Where(ParkingZoneSettings.InChannels.Contains).Any())
 			{
 				MarkPropertyInvalid(() => EntryCamerasString);
 			}
 
-			if (!allowedChannels.Where(ParkingZoneSettings.InChannels.Contains).Any())
+			if (!allowedChannels.Where(ParkingZoneSettings.OutChannels.Contains).Any())
 			{
 				MarkPropertyInvalid(() => ExitCamerasString);
 			}
