@@ -49,8 +49,10 @@ public class BackgroundZoneCounter : ZoneCounterBase
     /// Same setup as the public constructor, but the sizes and learning values come from the
     /// holder. A Contrast or Smoothing value of zero or less becomes rate 1.
     /// </summary>
-    internal BackgroundZoneCounter( ResizeParameters holder)
+    internal BackgroundZoneCounter(IImageResizer imageResizer, IImageCreator imageCreator, ResizeParameters holder)
     {
+        _imageResizer = imageResizer;
+        _imageCreator = imageCreator;
         var paramFast = GetPersonBackgroundModelParam(holder.XScale, holder.TimeFast, holder.Contrast > 0 ? holder.Contrast : 1);
         var paramSlow = GetPersonBackgroundModelParam(holder.XScale, holder.Brightness, holder.Smoothing > 0 ? holder.Smoothing : 1);
         _bgFast = new CVBackgroundModel();

@@ -72,6 +72,23 @@ namespace QueueCounter.Tests
             Assert.Equal(new[] { "Left", "Right" }, _events.Select(e => e.Item1).OfType<QueueCountAlertEvent>().Select(a => a.ZoneName));
         }
 
+        [Fact]
+        public void ACounterBuiltFromResizeParametersTakesAFrame()
+        {
+            object holder = Activator.CreateInstance(Assembly.Load("012_part").GetType("ResizeParameters"));
+            holder.GetType().GetField("XScale").SetValue(holder, 0.5f);
+            holder.GetType().GetField("TimeFast").SetValue(holder, 5f);
+            holder.GetType().GetField("Brightness").SetValue(holder, 360f);
+            holder.GetType().GetField("TargetSize").SetValue(holder, new System.Drawing.Size(80, 60));
+            var counter = (BackgroundZoneCounter)Activator.CreateInstance(typeof(BackgroundZoneCounter), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { new ImageResizer(), new ImageCreator(), holder }, null);
+            var settings = QueueCounterSettings.DefaultSettings();
+
+            int[] counts = counter.GetAnalysisValues(Frame(DateTime.UtcNow, false), new MotionMap(80, 60, new List<MotionObject>()), settings.DetectionAreas, settings);
+
+            Assert.Equal(new[] { -1 }, counts);
+        }
+
         private VideoAnalyst StartAnalyst(QueueCounterSettings settings)
         {
             var host = new PluginHost(new McLogManager(null), new NewtonsoftJsonConverter());
