@@ -244,6 +244,18 @@ namespace RusGuardIntegration.Tests
             }
         }
 
+        [Fact]
+        public async Task AFilterLoadThatFailsLeavesTheStoredChannelSettings()
+        {
+            var initial = new RusGuardChannelSettings();
+            using (var channel = ChannelSettingsViewModel.Create(initial))
+            {
+                await Assert.ThrowsAnyAsync<Exception>(() => channel.LoadChannelSettingsAsync(initial, RusGuardClient.CreateClient(new RusGuardGeneralSettings { ServerPath = "http://127.0.0.1:1/" })));
+
+                Assert.Same(initial, channel.GetChannelSettings());
+            }
+        }
+
         private EventProcessor Processor(ConcurrentQueue<RawEvent> raised, RusGuardChannelSettings channelSettings)
         {
             var processor = (EventProcessor)Activator.CreateInstance(_host.EventProcessors.Single(), true);

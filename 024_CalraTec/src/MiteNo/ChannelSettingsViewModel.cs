@@ -90,12 +90,12 @@ namespace MiteNo
 		}
 
 		/// <summary>
-		/// IsConnected is set before any loader runs, so if one of them throws, GetChannelSettings
-		/// still reads from the partly loaded view models.
+		/// IsConnected is set only after all three loaders have run, so if one of them throws,
+		/// GetChannelSettings hands back the initial settings rather than the partly loaded view models.
 		/// </summary>
 		public async Task LoadChannelSettingsAsync(RusGuardChannelSettings initialSettings, RusGuardClient authorizedClient)
 		{
-			IsConnected      = true;
+			IsConnected      = false;
 			_currentSettings = initialSettings;
 			_service         = authorizedClient;
 
@@ -104,6 +104,8 @@ namespace MiteNo
 			await Task.Run(() => MessageTypeFilterViewModel.LoadMessageTypesAsync(initialSettings.MsgTypeFilterSettings, authorizedClient));
 			await Task.Run(() => EmployeeFilterViewModel.LoadEmployeeFilterViewModelAsync(initialSettings.EmployeeFilterSettings, authorizedClient));
 			await Task.Run(() => DriverFilterViewModel.LoadDriverFilterViewModelAsync(initialSettings.DriverFilterSettings, authorizedClient));
+
+			IsConnected = true;
 		}
 
 		public static ChannelSettingsViewModel Create(RusGuardChannelSettings d)
