@@ -28,5 +28,11 @@ namespace Tracking.Tests
             Assert.Equal(30, zoneEvent.Settings.Time);
             Assert.Equal(DetectionSubClasses.Bus, zoneEvent.Settings.DetectionSubClasses);
         }
+
+        [Fact]
+        public void TheGpuEventIsNotTakenForTheBaseStatusEvent()
+        {
+            Assert.NotEqual(typeof(Tracking.Common.Events.StatusEvents.StatusEvent).GUID, typeof(Tracking.Common.Events.StatusEvents.GpuNotWorkingEvent).GUID);
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace Tracking.Common.Events.StatusEvents
     /// Класс события о статусе модуля детектирования
     /// </summary>
     [Serializable, GardalorSerializable]
-    [Guid("4CB85395-DEC4-42C5-B563-D7F6958CF46A")]
+    [Guid("2848C748-6BF4-4B50-8C6B-430CFA4EA14F")]
     [DistributeEventOnArchiveServer(true, false)]
     public class StatusEvent : RawEvent
     {
