@@ -227,7 +227,7 @@ namespace FaceRecognition.Client.Tests
             }
         }
 
-        private static FaceDetectedNotifyEvent Face(DateTime time, Guid faceId, FaceGender gender, int age, FaceEmotion emotion, byte[] index)
+        internal static FaceDetectedNotifyEvent Face(DateTime time, Guid faceId, FaceGender gender, int age, FaceEmotion emotion, byte[] index)
         {
             return new FaceDetectedNotifyEvent(time, faceId, null, true, "", "", "", "", "", new System.Windows.Rect(0.25, 0.25, 0.5, 0.5), index, 0.9, age, gender,
                 null, emotion, 0.8, Guid.Empty, false, false);

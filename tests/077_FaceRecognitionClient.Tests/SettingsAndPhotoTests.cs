@@ -8,11 +8,14 @@ using FaceRecognition.Client.Configurator;
 using FaceRecognition.Client.Configurator.Complete;
 using FaceRecognition.Client.ScheduledReports;
 using FaceRecognition.Commands;
+using FaceRecognition.Common;
 using FaceRecognition.Settings;
 using Gardalor;
 using Gardalor.Analysis;
 using Gardalor.Archiving;
+using Gardalor.RealTimeFrameProviding;
 using Gardalor.ScheduledReports;
+using GUISDK;
 using Moq;
 using Xunit;
 
@@ -142,6 +145,35 @@ namespace FaceRecognition.Client.Tests
 
             Assert.Same(older, await Task.WhenAny(older, Task.Delay(5000)));
             Assert.Equal(4, (await older).Width);
+        }
+
+        /// <summary>Newest first, a full page of faces that the temperature filter drops is followed by the page up to its oldest face.</summary>
+        [Fact]
+        public void ADescendingFaceReportGoesOnFromTheOldestFaceOfAFilteredPage()
+        {
+            var start = new DateTime(2024, 5, 6, 7, 0, 0, DateTimeKind.Utc);
+            var faces = Enumerable.Range(0, 30).Select(i => new ArchiveEvent(FaceServerTests.Face(start.AddMinutes(i), Guid.NewGuid(), FaceGender.Male, 30, FaceEmotion.Neutral, null), _system.Complete, EventCategories.Simple)).ToList();
+            var requests = new List<DateTime?>();
+            var archive = new Mock<IArchiveEventsReader>();
+            archive.Setup(a => a.RequestEventsAsync(It.IsAny<SpecialEventsSearchParams>())).Returns((SpecialEventsSearchParams search) =>
+            {
+                requests.Add(search.EndTime);
+                var page = faces.Where(face => requests.Count < 4 && (search.EndTime == null || face.RawEvent.EventTime <= search.EndTime))
+                    .OrderByDescending(face => face.RawEvent.EventTime).Take(search.MaxEventsCount).ToArray<IArchiveEvent>();
+                return Task.FromResult(new FindSpecialEventsResult(page));
+            });
+            var toolSet = new Mock<IPluginClientToolSet> { DefaultValue = DefaultValue.Mock };
+            toolSet.Setup(t => t.ArchiveEventsReader).Returns(archive.Object);
+            var provider = new Report.FaceReportArchiveProvider(Mock.Of<IFaceContext>(c => c.PluginToolSet == toolSet.Object), toolSet.Object, true);
+            provider.SetParams(new Report.FaceReportSearchOptions(new UnifiedLogEventsSearchParams(SelectedItemsStrict<Guid>.CreateStrictSelective(new[] { _system.Complete }),
+                null, null, null, null, null, null, false), new RawQueryOptions(), new Report.FaceReportFilterParameters { AlarmTemperatureDegreesCelsius = 37 }), null);
+            var ended = new ManualResetEventSlim();
+            provider.EndOfItems += status => ended.Set();
+
+            ((IScrollableListViewArchiveProvider)provider).GetArchiveItemsSortByDesc(null, 25);
+
+            Assert.True(ended.Wait(10000));
+            Assert.Equal(new DateTime?[] { null, start.AddMinutes(5) }, requests);
         }
     }
 }

@@ -201,7 +201,7 @@ namespace FaceRecognition.Client.Report
                         if (!sortByDesc)
                             fromTime = eventsList.Last().RawEvent.EventTime;
                         else
-                            toTime = eventsList.First().RawEvent.EventTime;
+                            toTime = eventsList.Last().RawEvent.EventTime;
 					}
                     while (eventsList.Count == count && resList.Count < count);
 
