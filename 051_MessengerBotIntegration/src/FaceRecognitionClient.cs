@@ -67,12 +67,12 @@ class FaceRecognitionClient : IMessengerBotRestClient
         if (personsByNameRequestParameters == null)
             throw new ArgumentNullException(nameof(personsByNameRequestParameters));
 
-        // Filter values are inserted between single quotes without escaping, so a quote inside a
-        // name ends the value early. Only the finished filter is URL-encoded, as one query
-        // parameter; an empty name part still appears in the filter as ''.
-        var filter = $"first_name='{personsByNameRequestParameters.FirstName}'" +
-                     $" AND last_name='{personsByNameRequestParameters.LastName}'" +
-                     $" AND patronymic='{personsByNameRequestParameters.Patronymic}'" +
+        // Filter values are inserted between single quotes, a quote inside a name doubled as the
+        // server reads it, so the value ends only at its closing quote. Only the finished filter is
+        // URL-encoded, as one query parameter; an empty name part still appears in the filter as ''.
+        var filter = $"first_name='{personsByNameRequestParameters.FirstName?.Replace("'", "''")}'" +
+                     $" AND last_name='{personsByNameRequestParameters.LastName?.Replace("'", "''")}'" +
+                     $" AND patronymic='{personsByNameRequestParameters.Patronymic?.Replace("'", "''")}'" +
                      $" AND required_ratio='{personsByNameRequestParameters.MinMatchRatio}'";
 
         var relativePath = $"/api/faces?portion={personsByNameRequestParameters.Portion}" +

@@ -117,6 +117,21 @@ namespace MessengerBotIntegration.Tests
         }
 
         [Fact]
+        public void APersonIsFoundByANameWithAnApostrophe()
+        {
+            using (var assistant = new SmartAssistantStub())
+            using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: AddFaceChannel))
+            {
+                FillFaceDatabase(server);
+                Connect(server, assistant);
+                var liam = new DetailedFaceDescription { Id = Guid.NewGuid(), FirstName = "Liam", SecondName = "O'Brien" };
+                Assert.Equal(AddPersonCommandResult.Ok, Ask(assistant, "addface", new { Module = "light", PersonRecord = liam })["Payload"].ToObject<AddPersonCommandResult>());
+                var byName = new { Portion = 10, Module = "light", FirstName = "", LastName = "O'Brien", Patronymic = "", MinMatchRatio = 1 };
+                Assert.Equal(liam.Id, (Guid)Ask(assistant, "getfacesbyname", byName)["Payload"]["faces"].Single()["id"]);
+            }
+        }
+
+        [Fact]
         public void AWrongPasswordBadParametersUnknownPersonsAndRefusedAdditionsAreAnsweredWithTheirStatus()
         {
             using (var assistant = new SmartAssistantStub())
