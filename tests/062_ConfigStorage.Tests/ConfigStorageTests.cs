@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Gardalor;
 using Gardalor.ClientServer;
@@ -6,6 +7,7 @@ using Gardalor.ClientServer.Videowall;
 using Gardalor.Config;
 using Gardalor.ConfigProviding;
 using Gardalor.ConfigProviding.Requests.ConfigWriter;
+using Gardalor.Util;
 using Xunit;
 
 namespace ConfigStorage.Tests
@@ -44,6 +46,19 @@ namespace ConfigStorage.Tests
                 server.Send(new SaveConfigRequest(null, ServerOf062.Admin, server.StoredConfig()));
                 Assert.Throws<ConfigStorageConfigurationSaveException>(() => server.Send(new SaveConfigRequest(null, ServerOf062.Admin, outdated)));
                 Assert.Throws<ConfigStorageAuthException>(() => server.Send(new SaveConfigRequest(null, ServerOf062.Operator, server.StoredConfig())));
+            }
+        }
+
+        [Fact]
+        public void AUserWhoMayNotConfigureCannotActivateTheStorageWhenTheBackupConfigCannotBeRead()
+        {
+            using (var server = new ServerOf062())
+            {
+                new CycledFileKeeper<CommonConfig>(Path.Combine(ConfigStoragePaths.BackupPath, ConfigStoragePaths.BackupConfigFileName), new McLogManager(null), true, false).Clear();
+
+                Assert.ThrowsAny<Exception>(() => server.Send(new ConfigStorage.Requests.ActivateStorageRequest(null, ServerOf062.Operator, Guid.NewGuid())));
+
+                Assert.Equal(new[] { "admin", "operator" }, server.StoredConfig().Users.Select(user => user.Name));
             }
         }
 

@@ -41,6 +41,7 @@ namespace ConfigStorage.RequestProcessors.Storage
                 catch (Exception e)
                 {
                     Loggers.LogExceptionInfo(e, "Unable to read the configuration required to verify the rights to set the status of the repository.");
+                    throw;
                 }
 
                 if (!ReferenceEquals(config, null) && !AccessRights.CanConfigure(config, request.AuthInfo))
