@@ -27,9 +27,6 @@ internal class ZkBioSecurityEventProcessor : EventProcessor
 
 			return;
 		}
-		// Set before the pool call so Stop still cancels and releases the consumer if Start is
-		// stopped mid-await.
-		_isInitialized = true;
 		try
 		{
 			_cancellationTokenSource = new CancellationTokenSource();
@@ -39,6 +36,9 @@ internal class ZkBioSecurityEventProcessor : EventProcessor
 
 			_eventDelegate = new EventTranslator(GenerateEvent, channelSettings.EventReceivingSettings);
 
+			// Set before the pool call so Stop still cancels and releases the consumer if Start is
+			// stopped mid-await, and not before: a failure before it asked the pool for nothing.
+			_isInitialized = true;
 			// The pool shares one client per settings among all processors and counts consumers.
 			_clientHolder = await ZkBioSecurityEventsClientPool.Instance.GetResourceAsync(generalSettings, _cancellationTokenSource.Token);
 			_clientHolder.EventReceived += HandleRawEvent;

@@ -22,9 +22,6 @@ internal class LanvizaEventProcessor : Gardalor.RealTimeFrameProviding.EventProc
             Log.GetLogger().LogError("An error occured while initialize Lanviza plugin. Empty configuration..");
             return;
         }
-        // This is set before the await, so a Stop during initialization still cancels the pending
-        // request and removes the consumer.
-        _isStarted = true;
         try
         {
             _cancellationTokenSource = new System.Threading.CancellationTokenSource();
@@ -34,6 +31,9 @@ internal class LanvizaEventProcessor : Gardalor.RealTimeFrameProviding.EventProc
             // The relay must exist before the handler is attached, because OnRawEvent forwards
             // every event to it.
             _rawEventRelay = new RawEventRelay(GenerateEvent, eventReceivingSettings);
+            // This is set before the await, so a Stop during initialization still cancels the pending
+            // request and removes the consumer, and not before: a failure before it asked for none.
+            _isStarted = true;
             // Processors with equal general settings get the same source instance, so they share
             // one polling client.
             var eventSource = await CommonTools.Tools.SharedResource.SharedResourceHolder<EventReceiver, Lanviza.Settings.GeneralSettings.LanvizaGeneralSettings, LanvizaEventSourceFactory>.Instance.GetResourceAsync(generalSettings, _cancellationTokenSource.Token);

@@ -43,15 +43,15 @@ internal class PaxtonEventProcessor : EventProcessor
             return;
         }
 
-        // Set before the resource is requested, so a stop during the await still removes the
-        // consumer and cancels the request.
-        _isSettingsCorrect = true;
         try
         {
             SubscribeExternalEvent = new CancellationTokenSource();
             PaxtonGeneralSettings generalSettings = (PaxtonGeneralSettings)pluginSettings.generalSettings;
             PaxtonChannelSettings channelSettings = (PaxtonChannelSettings)pluginSettings.channelSpecificSettings;
             Settings = channelSettings;
+            // Set before the resource is requested, so a stop during the await still removes the
+            // consumer and cancels the request, and not before: a failure before it asked for none.
+            _isSettingsCorrect = true;
             LiveEventService = await SharedResourceHolder<PaxtonLiveEventSource, PaxtonGeneralSettings, PaxtonConnectionFactory>.Instance.GetResourceAsync(generalSettings, SubscribeExternalEvent.Token);
             LiveEventService.Request += LiveEventServiceOnRequest;
             // Created after the handler is attached, so a filter-less event in between would throw

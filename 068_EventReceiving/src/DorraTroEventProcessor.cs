@@ -40,10 +40,6 @@ internal class DorraTroEventProcessor : EventProcessor
             DorraTroPlugin.Log.LogError("An error occured while initialize DorraTro plugin. Empty configuration.");
             return;
         }
-        // Set before the client is obtained, so Stop cancels and releases a consumer even if the
-        // awaited pool request fails or is still pending.
-        _isConfigured = true;
-
         try
         {
             // A fresh token per configuration; Stop cancels it to abort a pool request that has
@@ -55,6 +51,10 @@ internal class DorraTroEventProcessor : EventProcessor
 
             _eventHandler = new DorraTroEventHandler(channelSettings.EventReceivingSettings, GenerateEvent);
 
+            // Set before the client is obtained, so Stop cancels and releases a consumer even if the
+            // awaited pool request fails or is still pending, and not before: a failure before it
+            // asked the pool for nothing.
+            _isConfigured = true;
             // The pool hands out one client per general settings, so channels with equal settings
             // share a single polling client.
             _client = await DorraTroEventsClientPool.Instance.GetResourceAsync(generalSettings, _cancellationTokenSource.Token);

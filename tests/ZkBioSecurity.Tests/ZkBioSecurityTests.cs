@@ -71,6 +71,15 @@ namespace ZkBioSecurityIntegration.Tests
         }
 
         [Fact]
+        public void StoppingAProcessorWhoseSettingsCouldNotBeReadReleasesNoConsumerOfThePool()
+        {
+            var processor = (EventProcessor)Activator.CreateInstance(_host.EventProcessors.Single(), true);
+            processor.Start(new PluginSettings { generalSettings = JsonConvert.SerializeObject(Settings("token-1")), channelSpecificSettings = "{" });
+            processor.Stop();
+            Assert.Equal(0, ZkBioSecurity.ClientPool.ZkBioSecurityEventsClientPool.Instance.ConsumersCount);
+        }
+
+        [Fact]
         public async Task CursorSkipsTransactionsAlreadyTakenAndOlderThanTheLastOne()
         {
             DateTime now = DateTime.Now;
