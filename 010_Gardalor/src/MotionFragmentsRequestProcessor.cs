@@ -23,14 +23,16 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
     private readonly VideoServerProvider _videoServerProvider;
     private readonly ArchiveInfoService _archiveInfoService;
     private readonly MotionFragmentMerger _motionFragmentMerger;
+    private readonly ICommonConfigReader _commonConfigReader;
 
     public MotionFragmentsRequestProcessor(
         IAuthorizator authorizator, VideoServerProvider videoServerProvider,
-        ArchiveInfoService archiveInfoService)
+        ArchiveInfoService archiveInfoService, ICommonConfigReader commonConfigReader)
     {
         _authorizator = authorizator;
         _videoServerProvider = videoServerProvider;
         _archiveInfoService = archiveInfoService;
+        _commonConfigReader = commonConfigReader;
         _motionFragmentMerger = new MotionFragmentMerger();
     }
 
@@ -174,6 +176,12 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
 
             if (!inParams.RedirectServerUrls.IsUrlsNullOrEmpty())
             {
+                var redirectServerUrls = inParams.RedirectServerUrls;
+                if (!_commonConfigReader.GetCommonConfig().Servers.Any(server => server.GetServerUrls(NetworkProtocolSettings.GetProtocol()).Equals(redirectServerUrls)))
+                {
+                    ResponseError(HttpStatusCode.Forbidden, "Unknown target server");
+                    return false;
+                }
                 return true;
             }
 

@@ -123,6 +123,17 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void MotionFragmentsSendsTheCallerOnToAServerOfTheSystemOnly()
+        {
+            using (var stranger = new StandInWebServer(NativeRequestsTests.FreePort(), Path.GetTempPath()))
+            using (var server = new ServerOf010(prepareDataFolder: EventsArchive(Motion(0, 2))))
+            {
+                Assert.Equal(HttpStatusCode.Forbidden, server.Get("/motionfragments?targetserverurl=" + stranger.Url).StatusCode);
+                Assert.Empty(stranger.Requests);
+            }
+        }
+
+        [Fact]
         public void ArchiveFragmentsAndArchiveEventsAreAnsweredByTheWebGateway()
         {
             string gatewayFolder = Path.Combine(Path.GetTempPath(), "gateway-" + Guid.NewGuid().ToString("N"));
