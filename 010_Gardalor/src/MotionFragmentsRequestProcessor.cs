@@ -147,6 +147,7 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
             AuthorizationHelper.SetupUser(authorizedRequest, User.GetAuthInfo());
             var response = AuthorizationHelper.GetResponseAsync(authorizedRequest, correctedUrls, CancellationToken.None)
                 .GetAwaiter().GetResult();
+            response.EnsureSuccessStatusCode();
             var responseBytes = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             GetResponse().SetJsonCallBack(requestContext.JsonCallBack);
             GetResponse().SetContentLength(responseBytes.Length);
@@ -247,7 +248,7 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
     private string CorrectUrl(string oldUrl)
     {
         var correctedUrl = oldUrl + "/motionfragments?";
-        foreach (var param in GetRequestParams())
+        foreach (var param in GetRequestParams().Where(p => !p.Key.StartsWith("target", StringComparison.OrdinalIgnoreCase)))
         {
             correctedUrl += param.Key + "=" + param.Value + "&";
         }

@@ -130,6 +130,11 @@ namespace Gardalor010.Tests
             {
                 Assert.Equal(HttpStatusCode.Forbidden, server.Get("/motionfragments?targetserverurl=" + stranger.Url).StatusCode);
                 Assert.Empty(stranger.Requests);
+
+                // This server is the config's server: the request is answered there.
+                string query = "/motionfragments?camerasids=" + ServerOf010.ChannelId + "&fromtime=2024-05-01T12:00:00Z&totime=2024-05-01T13:00:00Z";
+                Assert.Single(JArray.Parse(server.Get(query + "&targetserverurl=" + server.Url).Content.ReadAsStringAsync().Result));
+                Assert.False(server.Get("/motionfragments?camerasids=" + Guid.NewGuid() + "&targetserverurl=" + server.Url).IsSuccessStatusCode);
             }
         }
 
