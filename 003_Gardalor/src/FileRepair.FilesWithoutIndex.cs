@@ -83,8 +83,7 @@ internal class InternalFileRecoverer
                 NecessaryToPutInFilesWithoutIndex(list, true);
             }
 
-            // Called both before and after the restore run. Nothing separate ends the recording.
-            GlobalManager.StartOperationsRecord();
+            GlobalManager.StopOperationsRecord();
 
             log.LogStepEnded(String.Format("End of file recovery without index. All {0} files to recover, " +
                                              "was recovered {1} files. Please restart server to access restored archive.",

@@ -80,6 +80,7 @@ namespace Gardalor003.Tests
 
             new InternalFileRecoverer(ArchiveLoaderResult.Load(storage), new FolderIndexGenerator(storage), storage, new ArchiveIndexFileStore(storage),
                 new SizeGroupClassifier(new List<double>()), true).RestoreFilesWithoutIndex();
+            Assert.Null(GlobalManager.OperationsRecordStarted);
 
             Assert.False(File.Exists(StoragePathBuilder.GetFullName(broken, path)));
             Guid indexId = storage.GetIndexIdList(Guid.Empty).Single();

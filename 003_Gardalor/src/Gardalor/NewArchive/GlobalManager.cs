@@ -12,5 +12,11 @@ namespace Gardalor.NewArchive
             OperationsRecordStarted = DateTime.UtcNow;
             ArchiveEntryPoint.Log.LogInfo("Archive operations record: " + OperationsRecordStarted.Value.ToString("o"));
         }
+
+        public static void StopOperationsRecord()
+        {
+            ArchiveEntryPoint.Log.LogInfo("Archive operations record ended: " + DateTime.UtcNow.ToString("o"));
+            OperationsRecordStarted = null;
+        }
     }
 }
