@@ -127,6 +127,21 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void TheVideoSourcesOperationsAreAnsweredUnderTheirOnvifActions()
+        {
+            using (OnvifServer())
+            {
+                Func<string, string> refusal = operation => Assert.Throws<InvalidOperationException>(() => Soap("media",
+                    "http://www.onvif.org/ver10/media/wsdl/" + operation, "<" + operation + " xmlns=\"http://www.onvif.org/ver10/media/wsdl\"/>")).Message;
+                // Refused by the media service as its other unsupported operations are, not as an unknown action.
+                foreach (string operation in new[] { "GetVideoSources", "GetAudioSourceConfigurations", "GetVideoSourceConfigurationOptions" })
+                {
+                    Assert.Equal(refusal("GetAudioSources"), refusal(operation));
+                }
+            }
+        }
+
+        [Fact]
         public void TheStreamUriPlaysTheChannelLiveWithTheOnvifPasswordOnly()
         {
             int port = NativeRequestsTests.FreePort();

@@ -14,7 +14,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences.Media {
         [return: System.ServiceModel.MessageParameterAttribute(Name="Capabilities")]
         Capabilities GetServiceCapabilities();
         
-        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdlGetVideoSources/")]
+        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdl/GetVideoSources")]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigurationEntity))]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.DeviceEntity))]
         [XmlSerializerFormatAttribute()]
@@ -184,7 +184,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences.Media {
         [return: System.ServiceModel.MessageParameterAttribute(Name="Configurations")]
         GetVideoEncoderConfigurationsResponse GetVideoEncoderConfigurations(GetVideoEncoderConfigurationsRequest request);
         
-        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdlGetAudioSourceConfigurations/")]
+        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdl/GetAudioSourceConfigurations")]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigurationEntity))]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.DeviceEntity))]
         [XmlSerializerFormatAttribute()]
@@ -386,7 +386,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences.Media {
         [XmlSerializerFormatAttribute()]
         void SetAudioDecoderConfiguration(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.AudioDecoderConfiguration Configuration, bool ForcePersistence);
         
-        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdlGetVideoSourceConfigurationOptions/")]
+        [OperationContractAttribute(Action="http://www.onvif.org/ver10/media/wsdl/GetVideoSourceConfigurationOptions")]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigurationEntity))]
         [ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.DeviceEntity))]
         [XmlSerializerFormatAttribute()]

@@ -59,7 +59,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences.Media2 {
         [return: System.ServiceModel.MessageParameter(Name="Configurations")]
         Gardalor.ClientServer.Onvif.ServiceReferences.Media2.GetVideoEncoderConfigurationsResponse1 GetVideoEncoderConfigurations(Gardalor.ClientServer.Onvif.ServiceReferences.Media2.GetVideoEncoderConfigurationsRequest1 request);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onvif.org/ver20/media/wsdl/GetAudioSourceConfigurations/")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.onvif.org/ver20/media/wsdl/GetAudioSourceConfigurations")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.DeviceEntity))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigurationEntity))]
@@ -143,7 +143,7 @@ namespace Gardalor.ClientServer.Onvif.ServiceReferences.Media2 {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigurationEntity))]
         void SetAudioDecoderConfiguration(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.AudioDecoderConfiguration Configuration);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onvif.org/ver20/media/wsdl/GetVideoSourceConfigurationOptions/")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.onvif.org/ver20/media/wsdl/GetVideoSourceConfigurationOptions")]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.DeviceEntity))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Gardalor.ClientServer.Onvif.ServiceReferences.Schema.ConfigurationEntity))]
