@@ -23,14 +23,16 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
     private readonly VideoServerProvider _videoServerProvider;
     private readonly ArchiveInfoService _archiveInfoService;
     private readonly MotionFragmentMerger _motionFragmentMerger;
+    private readonly ICommonConfigReader _commonConfigReader;
 
     public MotionFragmentsRequestProcessor(
         IAuthorizator authorizator, VideoServerProvider videoServerProvider,
-        ArchiveInfoService archiveInfoService)
+        ArchiveInfoService archiveInfoService, ICommonConfigReader commonConfigReader)
     {
         _authorizator = authorizator;
         _videoServerProvider = videoServerProvider;
         _archiveInfoService = archiveInfoService;
+        _commonConfigReader = commonConfigReader;
         _motionFragmentMerger = new MotionFragmentMerger();
     }
 
@@ -145,6 +147,7 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
             AuthorizationHelper.SetupUser(authorizedRequest, User.GetAuthInfo());
             var response = AuthorizationHelper.GetResponseAsync(authorizedRequest, correctedUrls, CancellationToken.None)
                 .GetAwaiter().GetResult();
+            response.EnsureSuccessStatusCode();
             var responseBytes = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             GetResponse().SetJsonCallBack(requestContext.JsonCallBack);
             GetResponse().SetContentLength(responseBytes.Length);
@@ -174,6 +177,12 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
 
             if (!inParams.RedirectServerUrls.IsUrlsNullOrEmpty())
             {
+                var redirectServerUrls = inParams.RedirectServerUrls;
+                if (!_commonConfigReader.GetCommonConfig().Servers.Any(server => server.GetServerUrls(NetworkProtocolSettings.GetProtocol()).Equals(redirectServerUrls)))
+                {
+                    ResponseError(HttpStatusCode.Forbidden, "Unknown target server");
+                    return false;
+                }
                 return true;
             }
 
@@ -239,7 +248,7 @@ class MotionFragmentsRequestProcessor : HttpHandlerBase
     private string CorrectUrl(string oldUrl)
     {
         var correctedUrl = oldUrl + "/motionfragments?";
-        foreach (var param in GetRequestParams())
+        foreach (var param in GetRequestParams().Where(p => !p.Key.StartsWith("target", StringComparison.OrdinalIgnoreCase)))
         {
             correctedUrl += param.Key + "=" + param.Value + "&";
         }

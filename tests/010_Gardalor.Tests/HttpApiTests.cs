@@ -123,6 +123,22 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void MotionFragmentsSendsTheCallerOnToAServerOfTheSystemOnly()
+        {
+            using (var stranger = new StandInWebServer(NativeRequestsTests.FreePort(), Path.GetTempPath()))
+            using (var server = new ServerOf010(prepareDataFolder: EventsArchive(Motion(0, 2))))
+            {
+                Assert.Equal(HttpStatusCode.Forbidden, server.Get("/motionfragments?targetserverurl=" + stranger.Url).StatusCode);
+                Assert.Empty(stranger.Requests);
+
+                // This server is the config's server: the request is answered there.
+                string query = "/motionfragments?camerasids=" + ServerOf010.ChannelId + "&fromtime=2024-05-01T12:00:00Z&totime=2024-05-01T13:00:00Z";
+                Assert.Single(JArray.Parse(server.Get(query + "&targetserverurl=" + server.Url).Content.ReadAsStringAsync().Result));
+                Assert.False(server.Get("/motionfragments?camerasids=" + Guid.NewGuid() + "&targetserverurl=" + server.Url).IsSuccessStatusCode);
+            }
+        }
+
+        [Fact]
         public void ArchiveFragmentsAndArchiveEventsAreAnsweredByTheWebGateway()
         {
             string gatewayFolder = Path.Combine(Path.GetTempPath(), "gateway-" + Guid.NewGuid().ToString("N"));
