@@ -113,21 +113,12 @@ namespace MessengerBotIntegration.Tests
                 Assert.Equal(2, (int)Ask(assistant, "getfaces", new { Portion = 10, Module = "light" })["Payload"]["total_count"]);
                 Assert.Equal(200, (int)Ask(assistant, "deleteface", new { PersonId = bob.Id, Module = "light" })["Code"]);
                 Assert.Equal(1, (int)Ask(assistant, "getfaces", new { Portion = 10, Module = "light" })["Payload"]["total_count"]);
-            }
-        }
 
-        [Fact]
-        public void APersonIsFoundByANameWithAnApostrophe()
-        {
-            using (var assistant = new SmartAssistantStub())
-            using (var server = new ServerOf051(assistantUrl: assistant.Url, configure: AddFaceChannel))
-            {
-                FillFaceDatabase(server);
-                Connect(server, assistant);
+                // A quote in a name stays part of the name in the filter.
                 var liam = new DetailedFaceDescription { Id = Guid.NewGuid(), FirstName = "Liam", SecondName = "O'Brien" };
                 Assert.Equal(AddPersonCommandResult.Ok, Ask(assistant, "addface", new { Module = "light", PersonRecord = liam })["Payload"].ToObject<AddPersonCommandResult>());
-                var byName = new { Portion = 10, Module = "light", FirstName = "", LastName = "O'Brien", Patronymic = "", MinMatchRatio = 1 };
-                Assert.Equal(liam.Id, (Guid)Ask(assistant, "getfacesbyname", byName)["Payload"]["faces"].Single()["id"]);
+                var byApostrophe = new { Portion = 10, Module = "light", FirstName = "", LastName = "O'Brien", Patronymic = "", MinMatchRatio = 1 };
+                Assert.Equal(liam.Id, (Guid)Ask(assistant, "getfacesbyname", byApostrophe)["Payload"]["faces"].Single()["id"]);
             }
         }
 
