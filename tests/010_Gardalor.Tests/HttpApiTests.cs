@@ -106,6 +106,7 @@ namespace Gardalor010.Tests
         [Fact]
         public void MotionFragmentsJoinsTheMotionOfACameraIntoFragments()
         {
+            using (var stranger = new StandInWebServer(NativeRequestsTests.FreePort(), Path.GetTempPath()))
             using (var server = new ServerOf010(prepareDataFolder: EventsArchive(Motion(0, 2), Motion(1, 3), Motion(4, 5), Motion(10, 11))))
             {
                 string query = "/motionfragments?camerasids=" + ServerOf010.ChannelId + "&fromtime=2024-05-01T12:00:00Z&totime=2024-05-01T13:00:00Z";
@@ -119,21 +120,11 @@ namespace Gardalor010.Tests
 
                 Assert.Equal(HttpStatusCode.Forbidden, server.Get("/motionfragments?camerasids=" + Guid.NewGuid()).StatusCode);
                 Assert.Equal(HttpStatusCode.BadRequest, server.Get("/motionfragments").StatusCode);
-            }
-        }
 
-        [Fact]
-        public void MotionFragmentsSendsTheCallerOnToAServerOfTheSystemOnly()
-        {
-            using (var stranger = new StandInWebServer(NativeRequestsTests.FreePort(), Path.GetTempPath()))
-            using (var server = new ServerOf010(prepareDataFolder: EventsArchive(Motion(0, 2))))
-            {
+                // Sent on only to a server of the system: this server is the config's server, so the request is answered there.
                 Assert.Equal(HttpStatusCode.Forbidden, server.Get("/motionfragments?targetserverurl=" + stranger.Url).StatusCode);
                 Assert.Empty(stranger.Requests);
-
-                // This server is the config's server: the request is answered there.
-                string query = "/motionfragments?camerasids=" + ServerOf010.ChannelId + "&fromtime=2024-05-01T12:00:00Z&totime=2024-05-01T13:00:00Z";
-                Assert.Single(JArray.Parse(server.Get(query + "&targetserverurl=" + server.Url).Content.ReadAsStringAsync().Result));
+                Assert.Equal(3, JArray.Parse(server.Get(query + "&targetserverurl=" + server.Url).Content.ReadAsStringAsync().Result).Count);
                 Assert.False(server.Get("/motionfragments?camerasids=" + Guid.NewGuid() + "&targetserverurl=" + server.Url).IsSuccessStatusCode);
             }
         }

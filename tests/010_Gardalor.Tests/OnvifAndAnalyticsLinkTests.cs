@@ -99,6 +99,14 @@ namespace Gardalor010.Tests
                 XElement receivers = Soap("receiver", "http://www.onvif.org/ver10/receiver/wsdl/GetReceivers", "<GetReceivers xmlns=\"http://www.onvif.org/ver10/receiver/wsdl\"/>");
                 Assert.Equal(2, receivers.Elements().Count());
                 Assert.EndsWith("&streamtype=main", receivers.Elements().First().Element(Schema + "Configuration").Element(Schema + "MediaUri").Value);
+
+                Func<string, string> refusal = operation => Assert.Throws<InvalidOperationException>(() => Soap("media",
+                    "http://www.onvif.org/ver10/media/wsdl/" + operation, "<" + operation + " xmlns=\"http://www.onvif.org/ver10/media/wsdl\"/>")).Message;
+                // The video sources operations are refused by the media service as its other unsupported operations are, not as an unknown action.
+                foreach (string operation in new[] { "GetVideoSources", "GetAudioSourceConfigurations", "GetVideoSourceConfigurationOptions" })
+                {
+                    Assert.Equal(refusal("GetAudioSources"), refusal(operation));
+                }
             }
         }
 
@@ -123,21 +131,6 @@ namespace Gardalor010.Tests
                 // Nor does the RTSP server take the ONVIF account.
                 Assert.StartsWith("RTSP/1.0 401", rtsp.Send("DESCRIBE", "rtsp://127.0.0.1:" + port + "/rtsp?channelid=" + ServerOf010.ChannelId
                     + "&login=onvif&password=" + MD5Helper.MD5HashWithCheckEmpty("onvif-pw") + "&streamtype=main"));
-            }
-        }
-
-        [Fact]
-        public void TheVideoSourcesOperationsAreAnsweredUnderTheirOnvifActions()
-        {
-            using (OnvifServer())
-            {
-                Func<string, string> refusal = operation => Assert.Throws<InvalidOperationException>(() => Soap("media",
-                    "http://www.onvif.org/ver10/media/wsdl/" + operation, "<" + operation + " xmlns=\"http://www.onvif.org/ver10/media/wsdl\"/>")).Message;
-                // Refused by the media service as its other unsupported operations are, not as an unknown action.
-                foreach (string operation in new[] { "GetVideoSources", "GetAudioSourceConfigurations", "GetVideoSourceConfigurationOptions" })
-                {
-                    Assert.Equal(refusal("GetAudioSources"), refusal(operation));
-                }
             }
         }
 
