@@ -128,8 +128,8 @@ namespace Configurator.TabAutomation.TabSchedule
         public void Apply(ref ScheduledTask outTask)
         {
             var analyticTask = outTask as AnalyticScheduledTask;
-            var analyticId = analyticTask.AnalyticId;
-            var reportAction = analyticTask.ReportAction;
+            var analyticId = analyticTask?.AnalyticId ?? Guid.Empty;
+            var reportAction = analyticTask?.ReportAction;
 
             switch (CbRepeat.SelectedIndex)
             {
