@@ -216,7 +216,10 @@ public class ProfilesAndGisTests : IDisposable
 
         // Nothing reaches the config until the tab saves.
         Assert.Equal(new[] { hall.Id }, _config.GisConfig.GisPlan.Objects.Select(o => o.Id));
-        var gisEditorVm = new GisEditorVm(null, _config, null);
+        // The tab's view reports loading finished once it has joined the map, not the view model.
+        bool loaded = false;
+        var gisEditorVm = new GisEditorVm(() => loaded = true, _config, null);
+        Assert.False(loaded);
         gisEditorVm.GisConfigSaved += () => _config.GisConfig.GisPlan = overlaysProvider.GisPlanModel.Serialize();
         gisEditorVm.SaveConfigSettings();
         Assert.Equal(new[] { gate.Id }, _config.GisConfig.GisPlan.Objects.Select(o => o.Id));

@@ -19,9 +19,6 @@ namespace Configurator.TabGis
             FinishLoading = finishLoading;
             CommonConfig = commonConfig;
             RtChannelsProvider = rtChannelsProvider;
-
-            // Reports loading as finished once the inputs are stored. A null callback is skipped.
-            FinishLoading?.Invoke();
         }
 
         public event Action GisConfigSaved;
