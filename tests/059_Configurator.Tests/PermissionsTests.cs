@@ -143,6 +143,7 @@ public class PermissionsTests : IDisposable
         UserGroup added = _config.UserGroups.Single(group => group.Name == "night shift");
         Assert.True(added.CanAccessReports);
         Assert.True(added.IsOperator);
+        Assert.False(added.FullConfigAccess);
         Assert.Contains("night shift", root.Children.Select(node => node.Name));
     }
 

@@ -124,13 +124,13 @@ namespace Configurator.PermissionsEditor.Masters
                 if (Category == GroupCategory.JuniorAdmininstartor)
                 {
                     _currentGroup.CanConfigure = true;
-                    _currentGroup.FullConfigAccess = false;
+                    _currentGroup.FullConfigAccess = true;
                     _currentGroup.CanAccessNewCamera = false;
                 }
                 else if (Category == GroupCategory.Operator)
                 {
                     _currentGroup.CanConfigure = false; 
-                    _currentGroup.FullConfigAccess = true;
+                    _currentGroup.FullConfigAccess = false;
                 }
             }
         }

@@ -132,14 +132,14 @@ namespace Configurator.TabPermissions.Masters
                 {
                     case GroupCategory.JuniorAdmininstartor:
                         _currentGroup.CanConfigure = true;
-                        _currentGroup.FullConfigAccess = false;
+                        _currentGroup.FullConfigAccess = true;
                         _currentGroup.CanAccessNewCamera = false;
                         break;
                     case GroupCategory.Operator:
                         _currentGroup.CanConfigure = false;
                         // The operator case leaves CanAccessNewCamera as it was. Only the
                         // junior-admin case resets it.
-                        _currentGroup.FullConfigAccess = true;
+                        _currentGroup.FullConfigAccess = false;
                         break;
                 }
             }
