@@ -1376,7 +1376,7 @@ namespace Configurator {
             // A node may not be dropped onto itself or onto one of its own descendants.
             // IsNodeParentFor walks up from the target, so a drop inside the dragged subtree is
             // refused before anything is deleted.
-            if (sourceNode == node || IsNodeParentFor(sourceNode, node)) {
+            if (sourceNode == null || sourceNode == node || IsNodeParentFor(sourceNode, node)) {
                 // запрещаем сбрасывать тому в себя или родителю
                 return;
             }
