@@ -671,6 +671,7 @@ namespace Configurator.TabPlans
         private void CoordLinkChangeDistance_Click(object sender)
         {
             _lastPlan = PlansCommonProcessor.GetPlansIndexById(_commonConfig.Plans[CurrentPlanNum].FindCoordLinkById(_selectedCoordLink).target_plan, _commonConfig.Plans);
+            _selectedFirstCoordLink = _commonConfig.Plans[CurrentPlanNum].FindCoordLinkById(_selectedCoordLink).id2;
             BuildDistanceWindow();
         }
 
