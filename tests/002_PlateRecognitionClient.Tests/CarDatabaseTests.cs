@@ -175,17 +175,17 @@ namespace PlateRecognition.Client.Tests
         }
 
         [Fact]
-        public async Task AShortRowStopsTheImportWithoutAddingAnyCar()
+        public async Task AShortOrBlankRowIsSkippedAndTheOtherCarsImport()
         {
             await _cache.InitializeAsync(_provider);
             string file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { "A1;;Smith;John;;;;;;Lada;red;Staff;;;", "B2;;too;short" });
+            File.WriteAllLines(file, new[] { "A1;;Smith;John;;;;;;Lada;red;Staff;;;", "B2;;too;short", "C3;;Jones;Ann;;;;;;Kia;blue;Staff;;;", "" });
             var importer = new CarDatabaseImporter(_cache);
             SetFile(importer, file);
 
             Assert.True(await importer.ImportAsync());
 
-            Assert.Empty(_system.Records);
+            Assert.Equal(new[] { "A1", "C3" }, _system.Records.Select(r => r.LicensePlateNumber).OrderBy(p => p));
             Assert.Equal("Staff", _system.Groups.Single().Name);
         }
 

@@ -122,10 +122,9 @@ namespace PlateRecognition.Client.ImportExport {
                 while (line != null) {
                     string[] carProperties = line.Split(';');
                     if (carProperties.Length < 12) {
-                        // A row with fewer than 12 fields stops reading and discards every vehicle
-                        // gathered so far.
-                        records.Clear();
-                        break;
+                        // A row with fewer than 12 fields, such as a blank line, is skipped.
+                        line = streamReader.ReadLine();
+                        continue;
                     }
 
                     string plateNumber = carProperties[0];
