@@ -101,7 +101,11 @@ namespace Gardalor003.Tests
                 {
                     new FbCommand(sql, c).ExecuteNonQuery();
                 }
-                byte[] track = Guid.NewGuid().ToByteArray(), motionObject = Guid.NewGuid().ToByteArray();
+                byte[] track = Guid.NewGuid().ToByteArray(), motionObject = Guid.NewGuid().ToByteArray(), earlierObject = Guid.NewGuid().ToByteArray();
+                // An earlier step of the track away from the line is scanned first and is no hit.
+                Execute(c, "insert into TRACKELEMENT values (50, @p0, 'step', 0, @p1, 90, 0, 20, 2, 2, 10, 20, 2, 2)", source, track);
+                Execute(c, "insert into TRACKMOLINK values (@p0, @p1)", track, earlierObject);
+                Execute(c, "insert into MOTIONOBJECTS values (@p0, 50, @p1)", earlierObject, new byte[] { 6 });
                 Execute(c, "insert into TRACKELEMENT values (100, @p0, 'step', 0, @p1, 90, 0, 0, 2, 2, 10, 0, 2, 2)", source, track);
                 Execute(c, "insert into TRACKMOLINK values (@p0, @p1)", track, motionObject);
                 Execute(c, "insert into MOTIONOBJECTS values (@p0, 100, @p1)", motionObject, new byte[] { 7 });
