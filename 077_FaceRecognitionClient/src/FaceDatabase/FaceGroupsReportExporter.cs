@@ -68,8 +68,6 @@ namespace FaceRecognition.Client.FaceDatabase
                 await RunLongRunningTaskAsync(() => GeneratePdfReport(facesCountToGroupsMap, recordsCount),
                     "Error while generating pdf report ");
 
-                // The box offers OK and Cancel, so a Yes result is never returned and the file is
-                // never opened from here.
                 if (ShowReportOpenMessage() == MessageBoxResult.Yes)
                 {
                     Process.Start(_fullPathFileName ?? "");
@@ -92,7 +90,7 @@ namespace FaceRecognition.Client.FaceDatabase
             return McMessageBox.Show(AncestorHelper.FindActiveWindow(),
                 Strings.FaceGroupsReport.ReportOpenMessageBoxText,
                 Strings.FaceGroupsReport.ReportOpenMessageBoxCaption,
-                McMessageBoxButton.OKCancel,
+                McMessageBoxButton.YesNo,
                 MessageBoxType.Question);
         }
 
