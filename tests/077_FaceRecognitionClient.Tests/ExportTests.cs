@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
 using FaceRecognition.Client.Common;
 using FaceRecognition.Client.FaceDatabase;
 using FaceRecognition.Client.Report.Export;
@@ -67,8 +68,9 @@ namespace FaceRecognition.Client.Tests
             string groupsFile = Path.GetTempFileName();
             var groupsExporter = new FaceGroupsReportExporter();
             typeof(FaceGroupsReportExporter).GetField("_fullPathFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(groupsExporter, groupsFile);
-            typeof(FaceGroupsReportExporter).GetMethod("GeneratePdfReport", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(groupsExporter, new object[] { new Dictionary<string, int> { { "Staff", 12 }, { "A group whose name is far too long to fit in its column of the table", 3 } }, 14 });
+            MethodInfo generatePdfReport = typeof(FaceGroupsReportExporter).GetMethod("GeneratePdfReport", BindingFlags.Instance | BindingFlags.NonPublic);
+            var groupCounts = new Dictionary<string, int> { { "Staff", 12 }, { "A group whose name is far too long to fit in its column of the table", 3 } };
+            generatePdfReport.Invoke(groupsExporter, new object[] { groupCounts, 14 });
 
             string text = PdfText(file);
             Assert.Contains("Face report", text);
@@ -78,6 +80,15 @@ namespace FaceRecognition.Client.Tests
             Assert.Contains("Staff", groups);
             Assert.Contains("Records in the database", groups);
             Assert.Contains("14", groups);
+
+            // A report that can't be saved (its folder is missing) faults the PDF task the export awaits,
+            // so the export warns instead of offering to open a file that was never written.
+            var failingExporter = new FaceGroupsReportExporter();
+            typeof(FaceGroupsReportExporter).GetField("_fullPathFileName", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(failingExporter, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "groups.pdf"));
+            var pdfTask = (Task)typeof(FaceGroupsReportExporter).GetMethod("RunLongRunningTaskAsync", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { (Action)(() => generatePdfReport.Invoke(failingExporter, new object[] { groupCounts, 14 })), "Error while generating pdf report " });
+            Assert.ThrowsAny<Exception>(() => pdfTask.Wait());
         }
 
         private static string[] Cells(NPOI.SS.UserModel.IRow row)

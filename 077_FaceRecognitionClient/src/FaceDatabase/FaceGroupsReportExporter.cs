@@ -63,8 +63,8 @@ namespace FaceRecognition.Client.FaceDatabase
                     return;
                 }
 
-                // Failures inside the PDF work are logged by the task wrapper and swallowed, so
-                // the open prompt below still appears even when no file was written.
+                // Failures inside the PDF work are logged by the task wrapper and rethrown, so they
+                // reach the warning below instead of the open prompt.
                 await RunLongRunningTaskAsync(() => GeneratePdfReport(facesCountToGroupsMap, recordsCount),
                     "Error while generating pdf report ");
 
@@ -393,8 +393,7 @@ namespace FaceRecognition.Client.FaceDatabase
         }
 
         /// <summary>
-        /// Exceptions are logged and swallowed here, so the returned task always completes without
-        /// faulting.
+        /// Exceptions are logged here and rethrown, so the returned task faults with them.
         /// </summary>
         private static Task RunLongRunningTaskAsync(Action workAction, string exceptionMessage = "Exception during task execution")
         {
@@ -408,6 +407,7 @@ namespace FaceRecognition.Client.FaceDatabase
                 catch (Exception ex)
                 {
                     LogManager.LogException(ex, exceptionMessage);
+                    throw;
                 }
             }, TaskCreationOptions.LongRunning);
 
