@@ -89,9 +89,6 @@ namespace AbandonedObject.Client
             InitializeComponent();
             FillSettingsLists();
             Settings = settings;
-            // Settings and the option lists are assigned before DataContext, so the bindings find
-            // them when the context is set.
-            DataContext = this;
             _detectionTimes = new Dictionary<string, TimeSpan>();
             _zoneExisted = true;
             // A missing zone is replaced by an empty one, so the zone editor and the Apply check
@@ -148,6 +145,10 @@ namespace AbandonedObject.Client
             {
                 _selectedTime = closestTime;
             }
+
+            // Settings, the option lists and the selected time are all set before DataContext, so
+            // the bindings find them when the context is set.
+            DataContext = this;
         }
 
         /// <summary>
