@@ -219,11 +219,11 @@ namespace AbandonedObject.Client
             { return; }
             
             var tmpZones = zoneEditorVm.Zones;
-            if (tmpZones == null)
+            if (tmpZones == null || tmpZones.Count == 0)
             { return; }
 
             // Only the first returned zone is kept, and it is copied again. An empty returned
-            // collection would throw here.
+            // collection keeps the old zone.
             Settings.Zone = new ZoneBase(tmpZones[0].Map);
         }
 
