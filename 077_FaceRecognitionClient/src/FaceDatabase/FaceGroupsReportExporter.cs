@@ -63,13 +63,11 @@ namespace FaceRecognition.Client.FaceDatabase
                     return;
                 }
 
-                // Failures inside the PDF work are logged by the task wrapper and swallowed, so
-                // the open prompt below still appears even when no file was written.
+                // Failures inside the PDF work are logged by the task wrapper and rethrown, so they
+                // reach the warning below instead of the open prompt.
                 await RunLongRunningTaskAsync(() => GeneratePdfReport(facesCountToGroupsMap, recordsCount),
                     "Error while generating pdf report ");
 
-                // The box offers OK and Cancel, so a Yes result is never returned and the file is
-                // never opened from here.
                 if (ShowReportOpenMessage() == MessageBoxResult.Yes)
                 {
                     Process.Start(_fullPathFileName ?? "");
@@ -92,7 +90,7 @@ namespace FaceRecognition.Client.FaceDatabase
             return McMessageBox.Show(AncestorHelper.FindActiveWindow(),
                 Strings.FaceGroupsReport.ReportOpenMessageBoxText,
                 Strings.FaceGroupsReport.ReportOpenMessageBoxCaption,
-                McMessageBoxButton.OKCancel,
+                McMessageBoxButton.YesNo,
                 MessageBoxType.Question);
         }
 
@@ -395,8 +393,7 @@ namespace FaceRecognition.Client.FaceDatabase
         }
 
         /// <summary>
-        /// Exceptions are logged and swallowed here, so the returned task always completes without
-        /// faulting.
+        /// Exceptions are logged here and rethrown, so the returned task faults with them.
         /// </summary>
         private static Task RunLongRunningTaskAsync(Action workAction, string exceptionMessage = "Exception during task execution")
         {
@@ -410,6 +407,7 @@ namespace FaceRecognition.Client.FaceDatabase
                 catch (Exception ex)
                 {
                     LogManager.LogException(ex, exceptionMessage);
+                    throw;
                 }
             }, TaskCreationOptions.LongRunning);
 
