@@ -193,7 +193,7 @@ namespace Configurator.TabCameras.TabAnalyze
 		[InjectableField] private readonly IWindowPresenter _windowPresenter;
 
 		[InjectableField] private readonly IFrameDecodingService _frameDecodingService;
-		public IFrameDecodingService FrameDecodingService { get; }
+		public IFrameDecodingService FrameDecodingService => _frameDecodingService;
 
 		[InjectableField] private readonly IRtChannelsProvider _rtChannelsProvider;
 		[InjectableField] private readonly Configurator.Common.IRemoteAnalyticsServerProvider _remoteAnalyticsServerProvider;
