@@ -185,9 +185,9 @@ namespace Configurator.TabCameras.TabConnection.ThermalSettings
         /// </summary>
         private async void SetupBlackBodySettingsAsync(object obj)
         {
+            if (IsBlackBodySettingsLoading) return;
             try
             {
-                if (IsBlackBodySettingsLoading) return;
                 IsBlackBodySettingsLoading = true;
                 var temperatureProcessor = GetRealFrameTemperatureProcessor();
                 await StartCameraThermalStreamAsync(temperatureProcessor);
