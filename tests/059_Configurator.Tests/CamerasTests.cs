@@ -15,6 +15,7 @@ using Configurator.MainMenu;
 using Configurator.TabCameras;
 using Configurator.TabCameras.CommonConfigLogic;
 using Configurator.TabCameras.NetworkPortsSetup.Model;
+using Configurator.TabCameras.TabArchive;
 using Configurator.TabCameras.TabMotionDetection;
 using Configurator.TabCameras.TabConnection.RtspUrl;
 using Configurator.TabCamerasForSecObject.CommonConfigLogic;
@@ -26,6 +27,7 @@ using Gardalor.IPDevice;
 using Gardalor.IpDevices;
 using Gardalor.IpDevices.NetworkPorts;
 using Gardalor.IpDevices.Registration;
+using Gardalor.Persistence;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Schedule;
 using Gardalor.ScheduledReports;
@@ -158,6 +160,24 @@ public class CamerasTests
 
         Assert.True(gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
         Assert.False(door.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
+    }
+
+    [Fact]
+    public void ArchivePageShowsTheSdControlsForAnSdDeviceOnly()
+    {
+        foreach (DeviceStorageType storage in new[] { DeviceStorageType.SD, DeviceStorageType.LOCAL })
+        {
+            SecChannel gate = Camera("Gate", "10.0.0.1");
+            var settings = new ChannelSettings(gate, new CommonConfig());
+            var devices = new Moq.Mock<IDeviceInfoProvider>();
+            devices.Setup(d => d.ArchiveIsSupported(OnvifLikeType)).Returns(true);
+            devices.Setup(d => d.GetDeviceStorageType(OnvifLikeType)).Returns(storage);
+            var basic = new BasicCameraSettingsVm(false, settings.ChannelConnectionSettings, settings.ChannelMotionDetectionSettings, devices.Object, new ChannelBasicSettings(gate));
+
+            var page = new SdArchiveSyncParamsVm(devices.Object, settings.ChannelArchiveSettings, basic, new Moq.Mock<IUserInteractiveService>().Object);
+
+            Assert.Equal(storage == DeviceStorageType.SD, page.IsStorageTypeSd);
+        }
     }
 
     [Fact]

@@ -347,11 +347,11 @@ namespace Configurator.TabCameras.TabArchive
             // IsStorageTypeSd keeps its previous value.
             if (_channelArchiveSettings.DeviceArchiveSettings.DeviceStorageType.HasFlag(DeviceStorageType.SD))
             {
-                IsStorageTypeSd = false;
+                IsStorageTypeSd = true;
             }
             else if (_channelArchiveSettings.DeviceArchiveSettings.DeviceStorageType.HasFlag(DeviceStorageType.LOCAL))
             {
-                IsStorageTypeSd = true;
+                IsStorageTypeSd = false;
             }
 
             // Playback speeds come from a single device type, so group editing leaves the stored
