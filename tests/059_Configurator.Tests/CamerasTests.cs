@@ -16,6 +16,7 @@ using Configurator.TabCameras;
 using Configurator.TabCameras.CommonConfigLogic;
 using Configurator.TabCameras.NetworkPortsSetup.Model;
 using Configurator.TabCameras.TabArchive;
+using Configurator.TabCameras.TabConnection;
 using Configurator.TabCameras.TabMotionDetection;
 using Configurator.TabCameras.TabConnection.RtspUrl;
 using Configurator.TabCamerasForSecObject.CommonConfigLogic;
@@ -160,6 +161,31 @@ public class CamerasTests
 
         Assert.True(gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
         Assert.False(door.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
+    }
+
+    [Fact]
+    public void StreamPageKeepsTheEncoderConfigurationOfItsOwnResolution()
+    {
+        SecChannel gate = Camera("Gate", "10.0.0.1");
+        var fullHd = new OnvifVideoSourceResolution { Wdith = 1920, Height = 1080 };
+        gate.OnvifSettings = new OnvifSettings();
+        gate.OnvifSettings.DeviceCaps.H264Configuration = new OnvifVideoConfiguration();
+        gate.OnvifSettings.DeviceCaps.H264Configuration.VideoEncoderResolutionsMap["encoder0"] = new List<OnvifVideoSourceResolution> { fullHd };
+        gate.OnvifSettings.StreamResolutions[StreamTypes.Main] = fullHd;
+        gate.OnvifSettings.StreamResolutionTokens[StreamTypes.Main] = "encoder0";
+        gate.StreamsSettings[StreamTypes.Main].Parameters.StreamFormat = VideoStreamFormats.H264;
+        gate.StreamsSettings[StreamTypes.Main].Parameters.IsUsingCamResolutionSetting = false;
+        var settings = new ChannelSettings(gate, new CommonConfig());
+        var devices = new Moq.Mock<IDeviceInfoProvider>();
+        var basic = new BasicCameraSettingsVm(false, settings.ChannelConnectionSettings, settings.ChannelMotionDetectionSettings, devices.Object, new ChannelBasicSettings(gate));
+
+        var page = new StreamSettingsVm(devices.Object, settings.ChannelConnectionSettings, settings.CameraStreamsSettingsEditor,
+            new Moq.Mock<IStreamVideoOptionEditor>().Object, basic, StreamTypes.Main);
+
+        Assert.Equal(VideoStreamFormats.H264, page.SelectedStreamFormat);
+        Assert.Equal("encoder0", gate.OnvifSettings.StreamResolutionTokens[StreamTypes.Main]);
+        Assert.Same(fullHd, gate.OnvifSettings.StreamResolutions[StreamTypes.Main]);
+        Assert.False(gate.StreamsSettings[StreamTypes.Main].Parameters.IsUsingCamResolutionSetting);
     }
 
     [Fact]

@@ -262,8 +262,8 @@ namespace Configurator.TabCameras.TabConnection
             if (onvif != null
                 && streamResolution != null)
             {
-                string
-                    otherStreamResolutionToken = _channelConnectionSettings.OnvifSettings.StreamResolutionTokens[_streamType];
+                IEnumerable<string>
+                    otherStreamResolutionTokens = _channelConnectionSettings.OnvifSettings.StreamResolutionTokens.Where(x => x.Key != _streamType).Select(x => x.Value);
                 Dictionary<string, List<OnvifVideoSourceResolution>>
                     videoResolutionsMap = _channelConnectionSettings.OnvifSettings.DeviceCaps.GetVideoConfigurationByFormat(streamConfig.StreamFormat)
                     .VideoEncoderResolutionsMap;
@@ -272,12 +272,12 @@ namespace Configurator.TabCameras.TabConnection
                     newStreamResolutionToken = null;
                 if (videoResolutionsMap != null)
                 {
-                    // Looks for an encoder configuration of the new format whose key differs from
-                    // the token this stream now holds and which offers the same width and height.
-                    // Example: the stream holds token A at 1920x1080, and the new format offers A
-                    // and B, both at 1920x1080; B is chosen.
+                    // Looks for an encoder configuration of the new format whose key no other
+                    // stream holds and which offers the same width and height.
+                    // Example: the other stream holds token A at 1920x1080, and the new format
+                    // offers A and B, both at 1920x1080; B is chosen.
                     newStreamResolutionToken = videoResolutionsMap
-                        .FirstOrDefault(x => x.Key != otherStreamResolutionToken
+                        .FirstOrDefault(x => !otherStreamResolutionTokens.Contains(x.Key)
                             && x.Value.Any(
                                 y => (y.Wdith == streamResolution.Wdith) && (y.Height == streamResolution.Height)))
                         .Key;
@@ -420,8 +420,9 @@ namespace Configurator.TabCameras.TabConnection
 
         /// <summary>
         /// Handler for BasicCameraSettingsChanged. It revalidates every field with the current
-        /// values, then pulls the stream's activity from the camera settings; the setter's equality
-        /// checks keep this from writing back.
+        /// values and pulls the stream's activity from the camera settings, whose new value the
+        /// stream-active validator then takes; the setter's equality checks keep this from writing
+        /// back.
         /// </summary>
         public void UpdateStreamInfo()
         {
