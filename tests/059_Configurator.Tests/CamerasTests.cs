@@ -164,6 +164,25 @@ public class CamerasTests
     }
 
     [Fact]
+    public void GroupStreamPageRevalidatesWhenTheBasicSettingsSwitchTheStream()
+    {
+        var config = new CommonConfig();
+        SecChannel gate = Camera("Gate", "10.0.0.1");
+        SecChannel door = Camera("Door", "10.0.0.2");
+        gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled = true;
+        var group = new ObjectSettings(new List<SecChannel> { gate, door }, "Site", new ChannelMediaDeviceInfoProvider(), config, new ChannelServerProvider(config, null));
+        var devices = new Moq.Mock<IDeviceInfoProvider>();
+        var basic = new BasicCameraSettingsVm(true, group.ChannelConnectionSettings, group.ChannelMotionDetectionSettings, devices.Object, new Moq.Mock<IChannelBasicSettings>().Object);
+        var page = new StreamSettingsVm(devices.Object, group.ChannelConnectionSettings, group.CameraStreamsSettingsEditor,
+            new Moq.Mock<IStreamVideoOptionEditor>().Object, basic, StreamTypes.AlternativeStream);
+
+        basic.SetIsStreamActive(StreamTypes.AlternativeStream, true);
+
+        Assert.True(page.IsStreamActive);
+        Assert.IsType<Configurator.SettingsValidator.ApplyingMultiChannelsValidationResult>(page.StreamSettingsValidationVm.StreamEnableValidationResult);
+    }
+
+    [Fact]
     public void StreamPageKeepsTheEncoderConfigurationOfItsOwnResolution()
     {
         SecChannel gate = Camera("Gate", "10.0.0.1");

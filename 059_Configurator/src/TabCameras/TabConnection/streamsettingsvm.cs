@@ -429,9 +429,9 @@ namespace Configurator.TabCameras.TabConnection
             StreamSettingsValidationVm.UpdateStreamFormatValidator(_cameraStreamsSettingsEditor.GetStreamFormat(_streamType));
             StreamSettingsValidationVm.UpdateMobileClientRoleValidator(IsStreamAvailableForMobileClients);
             StreamSettingsValidationVm.UpdateDesktopClientRoleValidator(IsStreamAvailableForDesktopClient);
-            StreamSettingsValidationVm.UpdateStreamEnableValidator(IsStreamActive);
 
             IsStreamActive = BasicCameraSettingsVm.IsStreamActive(_streamType);
+            StreamSettingsValidationVm.UpdateStreamEnableValidator(IsStreamActive);
         }
 
         private readonly string _brandName;
