@@ -46,6 +46,12 @@ public class SettingsValidatorTests
     }
 
     [Fact]
+    public void ChannelWhoseTestStatusIsLeftUnsetIsNotTakenForTested()
+    {
+        Assert.Equal(ValidationStatus.Error, Check(new Configurator.SettingsValidator.Connection.ChannelTestValidator(), default(Configurator.TabCameras.TestConnection.ChannelConnectionTestStatus)));
+    }
+
+    [Fact]
     public void GroupRateWithIFramesOnlyCountsTheChannelsUsingIFramesOnly()
     {
         var settings = new Mock<IChannelMotionDetectionSettings>();

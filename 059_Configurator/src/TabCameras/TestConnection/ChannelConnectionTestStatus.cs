@@ -1,12 +1,12 @@
 namespace Configurator.TabCameras.TestConnection
 {
     /// <summary>
-    /// NotYetRun is not the zero value, so a default status reads as Success.
+    /// NotYetRun is the zero value, so a default status reads as not tested yet.
     /// </summary>
     internal enum ChannelConnectionTestStatus
     {
-        Success,
         NotYetRun,
+        Success,
         Failed,
 
         /// <summary>The test's result under the names the testing page gives it.</summary>
