@@ -15,6 +15,8 @@ using Configurator.MainMenu;
 using Configurator.TabCameras;
 using Configurator.TabCameras.CommonConfigLogic;
 using Configurator.TabCameras.NetworkPortsSetup.Model;
+using Configurator.TabCameras.TabArchive;
+using Configurator.TabCameras.TabConnection;
 using Configurator.TabCameras.TabMotionDetection;
 using Configurator.TabCameras.TabConnection.RtspUrl;
 using Configurator.TabCamerasForSecObject.CommonConfigLogic;
@@ -26,6 +28,7 @@ using Gardalor.IPDevice;
 using Gardalor.IpDevices;
 using Gardalor.IpDevices.NetworkPorts;
 using Gardalor.IpDevices.Registration;
+using Gardalor.Persistence;
 using Gardalor.RealTimeFrameProviding;
 using Gardalor.Schedule;
 using Gardalor.ScheduledReports;
@@ -158,6 +161,68 @@ public class CamerasTests
 
         Assert.True(gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
         Assert.False(door.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled);
+    }
+
+    [Fact]
+    public void GroupStreamPageRevalidatesWhenTheBasicSettingsSwitchTheStream()
+    {
+        var config = new CommonConfig();
+        SecChannel gate = Camera("Gate", "10.0.0.1");
+        SecChannel door = Camera("Door", "10.0.0.2");
+        gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled = true;
+        var group = new ObjectSettings(new List<SecChannel> { gate, door }, "Site", new ChannelMediaDeviceInfoProvider(), config, new ChannelServerProvider(config, null));
+        var devices = new Moq.Mock<IDeviceInfoProvider>();
+        var basic = new BasicCameraSettingsVm(true, group.ChannelConnectionSettings, group.ChannelMotionDetectionSettings, devices.Object, new Moq.Mock<IChannelBasicSettings>().Object);
+        var page = new StreamSettingsVm(devices.Object, group.ChannelConnectionSettings, group.CameraStreamsSettingsEditor,
+            new Moq.Mock<IStreamVideoOptionEditor>().Object, basic, StreamTypes.AlternativeStream);
+
+        basic.SetIsStreamActive(StreamTypes.AlternativeStream, true);
+
+        Assert.True(page.IsStreamActive);
+        Assert.IsType<Configurator.SettingsValidator.ApplyingMultiChannelsValidationResult>(page.StreamSettingsValidationVm.StreamEnableValidationResult);
+    }
+
+    [Fact]
+    public void StreamPageKeepsTheEncoderConfigurationOfItsOwnResolution()
+    {
+        SecChannel gate = Camera("Gate", "10.0.0.1");
+        var fullHd = new OnvifVideoSourceResolution { Wdith = 1920, Height = 1080 };
+        gate.OnvifSettings = new OnvifSettings();
+        gate.OnvifSettings.DeviceCaps.H264Configuration = new OnvifVideoConfiguration();
+        gate.OnvifSettings.DeviceCaps.H264Configuration.VideoEncoderResolutionsMap["encoder0"] = new List<OnvifVideoSourceResolution> { fullHd };
+        gate.OnvifSettings.StreamResolutions[StreamTypes.Main] = fullHd;
+        gate.OnvifSettings.StreamResolutionTokens[StreamTypes.Main] = "encoder0";
+        gate.StreamsSettings[StreamTypes.Main].Parameters.StreamFormat = VideoStreamFormats.H264;
+        gate.StreamsSettings[StreamTypes.Main].Parameters.IsUsingCamResolutionSetting = false;
+        var settings = new ChannelSettings(gate, new CommonConfig());
+        var devices = new Moq.Mock<IDeviceInfoProvider>();
+        var basic = new BasicCameraSettingsVm(false, settings.ChannelConnectionSettings, settings.ChannelMotionDetectionSettings, devices.Object, new ChannelBasicSettings(gate));
+
+        var page = new StreamSettingsVm(devices.Object, settings.ChannelConnectionSettings, settings.CameraStreamsSettingsEditor,
+            new Moq.Mock<IStreamVideoOptionEditor>().Object, basic, StreamTypes.Main);
+
+        Assert.Equal(VideoStreamFormats.H264, page.SelectedStreamFormat);
+        Assert.Equal("encoder0", gate.OnvifSettings.StreamResolutionTokens[StreamTypes.Main]);
+        Assert.Same(fullHd, gate.OnvifSettings.StreamResolutions[StreamTypes.Main]);
+        Assert.False(gate.StreamsSettings[StreamTypes.Main].Parameters.IsUsingCamResolutionSetting);
+    }
+
+    [Fact]
+    public void ArchivePageShowsTheSdControlsForAnSdDeviceOnly()
+    {
+        foreach (DeviceStorageType storage in new[] { DeviceStorageType.SD, DeviceStorageType.LOCAL })
+        {
+            SecChannel gate = Camera("Gate", "10.0.0.1");
+            var settings = new ChannelSettings(gate, new CommonConfig());
+            var devices = new Moq.Mock<IDeviceInfoProvider>();
+            devices.Setup(d => d.ArchiveIsSupported(OnvifLikeType)).Returns(true);
+            devices.Setup(d => d.GetDeviceStorageType(OnvifLikeType)).Returns(storage);
+            var basic = new BasicCameraSettingsVm(false, settings.ChannelConnectionSettings, settings.ChannelMotionDetectionSettings, devices.Object, new ChannelBasicSettings(gate));
+
+            var page = new SdArchiveSyncParamsVm(devices.Object, settings.ChannelArchiveSettings, basic, new Moq.Mock<IUserInteractiveService>().Object);
+
+            Assert.Equal(storage == DeviceStorageType.SD, page.IsStorageTypeSd);
+        }
     }
 
     [Fact]
