@@ -172,7 +172,10 @@ public class CamerasTests
         gate.StreamsSettings[StreamTypes.AlternativeStream].IsEnabled = true;
         var group = new ObjectSettings(new List<SecChannel> { gate, door }, "Site", new ChannelMediaDeviceInfoProvider(), config, new ChannelServerProvider(config, null));
         var devices = new Moq.Mock<IDeviceInfoProvider>();
-        var basic = new BasicCameraSettingsVm(true, group.ChannelConnectionSettings, group.ChannelMotionDetectionSettings, devices.Object, new Moq.Mock<IChannelBasicSettings>().Object);
+        var features = new Moq.Mock<IOneChannelConnectionFeatures>();
+        features.Setup(f => f.IsStreamSupported(Moq.It.IsAny<SecChannel>(), Moq.It.IsAny<StreamTypes>())).Returns(true);
+        var basic = new BasicCameraSettingsVm(true, group.ChannelConnectionSettings, group.ChannelMotionDetectionSettings, devices.Object,
+            new MultiChannelBasicSettings(new List<SecChannel> { gate, door }, features.Object, devices.Object));
         var page = new StreamSettingsVm(devices.Object, group.ChannelConnectionSettings, group.CameraStreamsSettingsEditor,
             new Moq.Mock<IStreamVideoOptionEditor>().Object, basic, StreamTypes.AlternativeStream);
 

@@ -26,11 +26,11 @@ namespace Configurator.TabCamerasForSecObject.CommonConfigLogic
             _channelConnectionFeatures = channelConnectionFeatures;
             _deviceInfoProvider = deviceInfoProvider;
 
-            // Only these three stream types are seeded, so IsStreamActive finds a key for them and
-            // throws for any other type.
+            // The four stream types are seeded, so IsStreamActive finds a key for each of them.
             _streamActiveMap[StreamTypes.MainStream] = null;
             _streamActiveMap[StreamTypes.AdditionalStream1] = null;
             _streamActiveMap[StreamTypes.AdditionalStream2] = null;
+            _streamActiveMap[StreamTypes.ThirdAlternativeStream] = null;
 
             _isMotionDetectorActive = null;
         }
