@@ -335,8 +335,12 @@ internal class ConfigMerger
     {
         List<SecMap> allSecMaps = GetAllSecMaps(oldConfig, newConfig);
         RemoveMissingSecMaps(oldConfig, newConfig, allSecMaps);
-        // The result already holds the system maps from the deep copy. Only maps not in the system
-        // config are added.
+        // The result already holds the system maps from the deep copy: those the user deleted are
+        // removed from it, and only maps not in the system config are added.
+        foreach (SecMap secMap in resultConfig.SecMaps.Where(secMap => !allSecMaps.Contains(secMap)).ToList())
+        {
+            resultConfig.RemoveMap(secMap);
+        }
         List<SecMap> newSecMaps = GetNewSecMaps(oldConfig, allSecMaps);
         foreach (SecMap secMap in newSecMaps)
         {

@@ -104,9 +104,10 @@ namespace ConfigStorage.Tests
         }
 
         [Fact]
-        public void AJuniorAdministratorsConfigKeepsTheChannelsHeMayNotConfigure()
+        public void AJuniorAdministratorsConfigKeepsTheChannelsHeMayNotConfigureAndLosesTheMapHeDeletes()
         {
             Guid hidden = Guid.NewGuid();
+            var lobby = new SecMap { Name = "Lobby" };
             var juniors = new UserGroup { Id = Guid.NewGuid(), Name = "Juniors", IsJuniorAdmin = true, CanConfigure = true, CanConfigureChannels = true };
             using (var server = new ServerOf062(config =>
             {
@@ -114,18 +115,22 @@ namespace ConfigStorage.Tests
                 config.Users.Add(new User { Id = Guid.NewGuid(), Name = "junior", PassHash = MD5Helper.MD5HashWithCheckEmpty("jr"), Group = juniors });
                 config.ChannelsConfig.RootSecObject.channels.Add(new SecChannel { Id = hidden, Name = "Vault" });
                 config.ChannelsBindings[hidden] = new ChannelBindings { ServerId = config.Servers[0].Id, ConfigureForbiddenGroups = { juniors.Id } };
+                config.AddMap(lobby);
+                config.AllowSecMap(juniors.Id, lobby);
             }))
             {
                 var junior = AuthInfo.CreateFromStrings("junior", MD5Helper.MD5HashWithCheckEmpty("jr"));
                 var juniorsConfig = (CommonConfig)server.Send(new GetConfigForConfigureRequest(null, junior)).Single();
                 Assert.Null(juniorsConfig.ChannelsConfig.GetChannel(hidden));
                 juniorsConfig.ChannelsConfig.GetChannel(ServerOf062.ChannelId).Name = "Junior's gate";
+                juniorsConfig.RemoveMap(lobby);
 
                 server.Send(new SaveConfigRequest(null, junior, juniorsConfig));
 
                 CommonConfig stored = server.StoredConfig();
                 Assert.Equal("Junior's gate", stored.ChannelsConfig.GetChannel(ServerOf062.ChannelId).Name);
                 Assert.Equal("Vault", stored.ChannelsConfig.GetChannel(hidden).Name);
+                Assert.DoesNotContain(lobby, stored.SecMaps);
             }
         }
 
