@@ -53,10 +53,9 @@ internal class PaxtonEventProcessor : EventProcessor
             // consumer and cancels the request, and not before: a failure before it asked for none.
             _isSettingsCorrect = true;
             LiveEventService = await SharedResourceHolder<PaxtonLiveEventSource, PaxtonGeneralSettings, PaxtonConnectionFactory>.Instance.GetResourceAsync(generalSettings, SubscribeExternalEvent.Token);
-            LiveEventService.Request += LiveEventServiceOnRequest;
-            // Created after the handler is attached, so a filter-less event in between would throw
-            // in the handler.
+            // Created before the handler is attached: the shared source may already be raising events.
             FilterExtension = new LiveEventFilter(Settings);
+            LiveEventService.Request += LiveEventServiceOnRequest;
             generalSettings = null; //to help GC clean this useless component objects in time
             channelSettings = null;
         }

@@ -40,7 +40,7 @@ namespace PaxtonIntegration.Tests
             processor.EventSink = (rawEvent, immediately) => raised.Enqueue(rawEvent);
             processor.Start(new PluginSettings { generalSettings = Settings("secret"), channelSpecificSettings = new PaxtonChannelSettings { DoorIdList = { 1 } } });
             Assert.True(await WaitUntil(() => _stub.ConnectionCount == 1));
-            // The processor listens only once its shared connection has subscribed (it sets its filter last).
+            // The processor listens only once its shared connection has subscribed (it sets its filter just before it attaches its handler).
             Assert.True(await WaitUntil(() => processor.GetType().GetField("FilterExtension", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(processor) != null));
 
             _stub.SendLiveEvent(JObject.Parse("{\"EventType\":20,\"EventSubType\":1,\"UserId\":11,\"UserName\":\"Anna Berg\",\"DoorId\":1,\"AreaName\":\"Hall\"}"));
