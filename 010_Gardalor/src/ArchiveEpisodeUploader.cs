@@ -54,15 +54,19 @@ public class ArchiveEpisodeUploader : IDisposable
 
     public async Task<ArchiveEpisodeUploadStatus> UploadAsync(CancellationToken cancellationToken)
     {
-        var registration = cancellationToken.Register(CancelUpload);
+        var registration = cancellationToken.Register(() =>
+        {
+            CancelUpload();
+            _uploadCompletion.TrySetResult(ArchiveEpisodeUploadStatus.Interrupted);
+        });
 
         _connection.MessageReceived += OnMessageReceived;
 
         await SendUploadCommandAsync(ArchiveEpisodeUploadMessageCode.StartUpload);
 
         TaskLauncher.LaunchTask(RunMaintenanceAsync, "Exception during task execution");
-        // Completes only through a result, error or disconnect; cancelling the caller's token
-        // stops sending but does not complete this task by itself.
+        // Completes through a result, an error, a disconnect or the caller's cancellation, which
+        // also stops sending.
         await _uploadCompletion.Task;
 
         registration.Dispose();

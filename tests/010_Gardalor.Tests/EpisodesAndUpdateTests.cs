@@ -53,6 +53,44 @@ namespace Gardalor010.Tests
         }
 
         [Fact]
+        public void AnEpisodeUploadTheCallerCancelsEndsAsInterrupted()
+        {
+            using (var agent = new ArchiveEpisodesAgentStub(0, Path.GetTempPath(), "archive", "archive-pw"))
+            using (var cancellation = new System.Threading.CancellationTokenSource())
+            {
+                DebugParams.Instance.DebugServicesParams.ArchiveEpisodesAgentPort = agent.Port;
+                var connection = new ArchiveEpisodesConnectionFactory(new ServersUrlAvailabilityMonitor()).CreateConnection(new Uri("http://127.0.0.1:1/archive"),
+                    new Gardalor.Config.Services.BasicAuthorizationCredentials { Login = "archive", Password = "archive-pw" });
+
+                // The agent takes the start and the end of the (empty) episode but never reports a result.
+                var upload = connection.UploadEpisodeAsync(42, new NoFrames(), cancellation.Token);
+                Assert.True(NativeRequestsTests.WaitFor(() => { lock (agent.Commands) { return agent.Commands.Count >= 2; } }));
+                cancellation.Cancel();
+
+                Assert.True(upload.Wait(5000));
+                Assert.Equal(ArchiveEpisodeUploadStatus.Interrupted, upload.Result);
+                ((IDisposable)connection).Dispose();
+            }
+        }
+
+        private class NoFrames : IArchiveFrameEnumerator
+        {
+            public RawFrameWrapper CurrentFrame
+            {
+                get { return null; }
+            }
+
+            public System.Threading.Tasks.Task<bool> MoveNextAsync()
+            {
+                return System.Threading.Tasks.Task.FromResult(false);
+            }
+
+            public void Dispose()
+            {
+            }
+        }
+
+        [Fact]
         public void AnEpisodeDownloadWhoseStartCannotBeSentEndsWithAnError()
         {
             using (var connection = new WebSocketConnection(new WebSocketServerUrls(new ServerUrls("http://127.0.0.1:1"), ServerOf010.Admin), new ServersUrlAvailabilityMonitor()))
