@@ -54,11 +54,8 @@ public class ArchiveEpisodeUploader : IDisposable
 
     public async Task<ArchiveEpisodeUploadStatus> UploadAsync(CancellationToken cancellationToken)
     {
-        var registration = cancellationToken.Register(() =>
-        {
-            CancelUpload();
-            _uploadCompletion.TrySetResult(ArchiveEpisodeUploadStatus.Interrupted);
-        });
+        // The caller's cancellation ends the upload as a lost connection does.
+        var registration = cancellationToken.Register(OnDisconnected);
 
         _connection.MessageReceived += OnMessageReceived;
 
