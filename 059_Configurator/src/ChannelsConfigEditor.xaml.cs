@@ -796,21 +796,21 @@ namespace Configurator {
 
             if (dlg.ShowDialog() == true) {
                 ConfiguratorMain.InitialPath = System.IO.Path.GetDirectoryName(dlg.FileName);
-                // The toolbar Load replaces the contents of the root: children are deleted one by
-                // one until none are left. The loop stops at the first child that is not a
-                // ChannelsTreeNode, so that it cannot spin forever. This deletion happens before
-                // the file is read, so a file that fails to load still leaves the root empty.
-                if (isClearNeeded) {
-                    while (selectedNode.Children.Count > 0) {
-                        var node = selectedNode.Children[0] as ChannelsTreeNode;
-                        if (node == null) break;
-                        DelElement(node);
-                    }
-                }
                 string filePath = dlg.FileName;
                 try {
                     using (var ms = new System.IO.MemoryStream(FileHelper.ReadAllBytes(filePath))) {
                         var config = XmlSerializer.Deserialize<ChannelsConfig>(ms);
+                        // The toolbar Load replaces the contents of the root: children are deleted one by
+                        // one until none are left. The loop stops at the first child that is not a
+                        // ChannelsTreeNode, so that it cannot spin forever. This deletion happens after
+                        // the file is read, so a file that fails to load leaves the root as it was.
+                        if (isClearNeeded) {
+                            while (selectedNode.Children.Count > 0) {
+                                var node = selectedNode.Children[0] as ChannelsTreeNode;
+                                if (node == null) break;
+                                DelElement(node);
+                            }
+                        }
                         // The model merge runs before the tree is built from the loaded root. An
                         // exception in either step is reported as a load error.
                         _chConf.AddChannelsConfig(secObject, config);
