@@ -56,7 +56,7 @@ namespace Configurator.PermissionsEditor
                 // A module is shown checked unless the group forbids it, so new modules default to
                 // allowed.
                 var isAllowed = !currentUserGrp.ForbiddenAnaliticModules.Contains(analiticModId.Key);
-                var analitic = new AnaliticTreeItem(false, true, null, analiticModId.Value.Name, root, analiticModId.Key);
+                var analitic = new AnaliticTreeItem(false, true, null, analiticModId.Value.Name, root, analiticModId.Key, false);
                 root.Items.Add(analitic);             
                 analitic.IsChecked = isAllowed;
             }
@@ -78,7 +78,7 @@ namespace Configurator.PermissionsEditor
             foreach (var analiticModId in analiticModules)
             {
                 var isAllowed = !currentUserGrp.ForbiddenAnaliticModules.Contains(analiticModId.Key);
-                var analitic = new AnaliticTreeItem(true, true, null, analiticModId.Value.Name, null, analiticModId.Key);
+                var analitic = new AnaliticTreeItem(true, true, null, analiticModId.Value.Name, null, analiticModId.Key, false);
                 lst.Add(analitic);
                 analitic.IsChecked = isAllowed;
             }
