@@ -103,7 +103,7 @@ namespace Configurator.PermissionsEditor.UsersAndGroups
         public Guid Id { get; }
 
         protected ReadOnlyUsersAndGroupsTreeItem(string name, Guid id, bool isGroup, string comment,
-            Action<object> editAction, Action<object> copyGroupAction, bool isBlocked, DisabledFeaturesInfo disabledFeaturesInfo, bool isInternal)
+            Action<object> editAction, Action<object> copyGroupAction, bool isBlocked, IDisabledFeaturesInfo disabledFeaturesInfo, bool isInternal)
         {
             this.Items = new ObservableCollection<ReadOnlyUsersAndGroupsTreeItem>();
 
@@ -124,7 +124,7 @@ namespace Configurator.PermissionsEditor.UsersAndGroups
 
         public ReadOnlyUsersAndGroupsTreeItem(string name, Guid id, string comment, 
             Action<object> editAction, Action<object> copyGroupAction,
-            DisabledFeaturesInfo disabledFeaturesInfo, bool isInternal, bool isGroup = false, bool isBlocked = false) 
+            IDisabledFeaturesInfo disabledFeaturesInfo, bool isInternal, bool isGroup = false, bool isBlocked = false) 
             : this(name, id, isGroup, comment, editAction, copyGroupAction, isBlocked, disabledFeaturesInfo, isInternal)
         {
         }
@@ -134,7 +134,7 @@ namespace Configurator.PermissionsEditor.UsersAndGroups
         /// </summary>
         public bool IsJuniorAdminDisabled => _disabledFeaturesInfo.IsProLicense();
 
-        private readonly DisabledFeaturesInfo _disabledFeaturesInfo;
+        private readonly IDisabledFeaturesInfo _disabledFeaturesInfo;
 
         /// <summary>
         /// Edit and copy are blocked only for admin groups when the license is not Pro. Group is
